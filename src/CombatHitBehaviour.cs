@@ -1,0 +1,29 @@
+using Mivador;
+using Mivador.Core;
+using UnityEngine;
+using Mivador.Unit;
+
+public class CombatHitBehaviour : MonoBehaviour, IFSMBehaviour<PossessCombatFSMController.CombatStateType>
+{
+    /// <summary>
+    /// The state type is RangeAttack, the same as CombatRangeAttackBehaviour.
+    /// </summary>
+    PossessCombatFSMController.CombatStateType state_type = PossessCombatFSMController.CombatStateType.RangeAttack;
+
+    public PossessCombatFSMController.CombatStateType StateType
+    {
+        get { return state_type; }
+    }
+
+    public void OnStateEnter()
+    {
+    }
+
+    public void OnStateUpdate()
+    {
+    }
+
+    public void OnStateExit()
+    {
+    }
+}

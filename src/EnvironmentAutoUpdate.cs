@@ -1,0 +1,9 @@
+using UnityEngine;
+public class EnvironmentAutoUpdate : MonoBehaviour
+{
+    private void Awake()
+    {
+        // Rebuilds ambient environment lighting once when this object loads.
+        DynamicGI.UpdateEnvironment();
+    }
+}

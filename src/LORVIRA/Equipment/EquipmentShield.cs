@@ -1,0 +1,7 @@
+namespace LORVIRA.Equipment
+{
+    /// <summary>
+    /// Empty type with no members.
+    /// </summary>
+    public class EquipmentShield { }
+}

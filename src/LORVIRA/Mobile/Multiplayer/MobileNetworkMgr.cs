@@ -1,0 +1,90 @@
+using System.Collections;
+using ExitGames.Client.Photon;
+using Mivador;
+using Photon.Pun;
+using Photon.Realtime;
+using UnityEngine;
+
+namespace LORVIRA.Mobile.Multiplayer {
+[DisallowMultipleComponent]
+public class MobileNetworkMgr : MonoBehaviourPunCallbacks
+{
+    void Start() {
+        var path = System.IO.Path.Combine(Application.streamingAssetsPath, "Photon.txt");
+        // Throws if Photon.txt is missing from StreamingAssets; the connection is never attempted
+        // then.
+        var json = System.IO.File.ReadAllText(path);
+        var model = JsonUtility.FromJson<CustomPhotonServerInfo>(json);
+        PhotonNetwork.ConnectUsingSettings(new AppSettings {
+            Server = model.Server,
+            Port = model.Port,
+            UseNameServer = true
+        });
+    }
+
+    public void Register(SelectableValidator validator) {
+        if (validator) {
+            validator.Register(() => PhotonNetwork.InRoom);
+        }
+    }
+
+    public override void OnConnectedToMaster() {
+        Debug.Log($"Connected to {PhotonNetwork.Server}: {PhotonNetwork.ServerAddress}");
+    }
+
+    /// <summary>
+    /// Waits until the client is ready, because join calls fail while still connecting.
+    /// </summary>
+    public IEnumerator CoJoinRandomRoom() {
+        while (!PhotonNetwork.IsConnectedAndReady) yield return null;
+        var result = PhotonNetwork.JoinRandomRoom();
+        Debug.Log($"Join Random Room: {result}");
+    }
+
+    public override void OnJoinedRoom() {
+        ChangeNickName();
+        Debug.Log($"Joined room: {PhotonNetwork.CurrentRoom.Name}");
+        Singleton<SWSNetworkManager>.shared.PlayMode = SWSNetworkManager.NetworkPlayMode.MultiPlayers;
+    }
+
+    private void ChangeNickName() {
+        // Nicknames are random and can repeat between players.
+        var nickName = $"P{UnityEngine.Random.Range(0, 256)}";
+        var hashtable = new ExitGames.Client.Photon.Hashtable();
+        hashtable.Add("NickName", nickName);
+        var result = PhotonNetwork.SetPlayerCustomProperties(hashtable);
+        if (result == false) Debug.LogError($"Failed to set nick name: {nickName}");
+    }
+
+    public override void OnJoinRandomFailed(short returnCode, string message) {
+        // If no room is available, a new room with a unique GUID name is created, so the first
+        // player becomes its host.
+        if (returnCode == (short)ErrorCode.NoRandomMatchFound) {
+            PhotonNetwork.CreateRoom(System.Guid.NewGuid().ToString());
+        }
+        else {
+            Debug.LogError($"Failed to join random room. Code: {returnCode}. Error: {message}");
+        }
+    }
+
+    public override void OnDisconnected(DisconnectCause cause) {
+        Debug.LogError($"Disconnected from server: {cause}");
+    }
+
+    public override void OnPlayerEnteredRoom(Player newPlayer) {
+        Debug.Log($"Enter Room: {newPlayer}");
+    }
+
+    public override void OnPlayerLeftRoom(Player otherPlayer) {
+        Debug.Log($"Left Room: {otherPlayer}");
+    }
+
+    void OnDestroy() {
+        PhotonNetwork.Disconnect();
+    }
+
+    void OnApplicationQuit() {
+        PhotonNetwork.Disconnect();
+    }
+}
+}

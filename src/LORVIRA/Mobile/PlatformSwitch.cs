@@ -1,0 +1,31 @@
+using UnityEngine;
+namespace LORVIRA.Mobile
+{
+    [DisallowMultipleComponent]
+    public class PlatformSwitch : MonoBehaviour
+    {
+        [SerializeField]
+        private Platform allowedPlatform;
+        private enum Platform
+        {
+            Standalone,
+            Mobile,
+        }
+        /// <summary>
+        /// Only Mobile triggers removal; Standalone and any other value keep the object.
+        /// </summary>
+        private void Start()
+        {
+            switch (allowedPlatform)
+            {
+                case Platform.Standalone:
+                    break;
+                case Platform.Mobile:
+                    Destroy(gameObject);
+                    break;
+                default:
+                    break;
+            }
+        }
+    }
+}

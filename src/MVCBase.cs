@@ -1,0 +1,11 @@
+using Shared.Regulation;
+using UnityEngine;
+using UnityEngine.Assertions;
+using UnityEngine.Serialization;
+
+/// <summary>
+/// Declares no members; derived components inherit only MonoBehaviour behaviour.
+/// </summary>
+public class MVCBase : MonoBehaviour
+{
+}

@@ -1,0 +1,11 @@
+namespace Mivador.Campaign {
+    /// <summary>
+    /// Current activity of the campaign.
+    /// </summary>
+    public enum EnumCampaignStatus {
+        Idle,
+        Moving,
+        Event,
+        Battle,
+    }
+}

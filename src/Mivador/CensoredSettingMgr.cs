@@ -1,0 +1,11 @@
+namespace Mivador
+{
+public class CensoredSettingMgr : Singleton<CensoredSettingMgr>
+{
+    public bool CorpseDisappearImmediately { get; set; }
+
+    private CensoredSettingMgr()
+    {
+    }
+}
+}

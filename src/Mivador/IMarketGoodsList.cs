@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Mivador {
+    /// <summary>
+    /// Exposes a list of market goods.
+    /// </summary>
+    public interface IMarketGoodsList {
+        List<IMarketGoods> ListIGoods { get; }
+    }
+}

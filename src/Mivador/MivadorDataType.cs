@@ -1,0 +1,12 @@
+using Mivador.Unit;
+using UnityEngine;
+
+namespace Mivador
+{
+    /// <summary>
+    /// Has no members.
+    /// </summary>
+    public class MivadorDataType
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Mivador.UI {
+    /// <summary>
+    /// The route data shown by the item.
+    /// </summary>
+    public interface IUIRouteItem {
+        CustomWaypointRouteData Data { get; set; }
+    }
+}

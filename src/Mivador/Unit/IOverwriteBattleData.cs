@@ -1,0 +1,8 @@
+namespace Mivador.Unit {
+    /// <summary>
+    /// Replaces battle data with the given item.
+    /// </summary>
+    public interface IOverwriteBattleData {
+        void OverwriteBattleData(UnitBattleDataItem data);
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Tester
+{
+    /// <summary>
+    /// Empty component; it adds no behaviour to its object.
+    /// </summary>
+    public class MeshTest : MonoBehaviour
+    {
+    }
+}

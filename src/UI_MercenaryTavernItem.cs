@@ -1,0 +1,13 @@
+using UnityEngine;
+using Mivador.UI;
+using Mivador;
+using UnityEngine.UI;
+using NaughtyAttributes;
+
+/// <summary>
+/// Tavern list entry; it holds no members.
+/// </summary>
+public class UI_MercenaryTavernItem : MonoBehaviour
+{
+
+}
