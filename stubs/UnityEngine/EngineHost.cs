@@ -1,0 +1,150 @@
+// Stand-in for the Unity engine: the surface the player (host/) and tests drive it through
+// (start-up methods, scene and prefab builders, frames, input, quit, reset), and the hooks other stand-ins use.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine.SceneManagement;
+
+namespace UnityEngine
+{
+    public static class EngineHost
+    {
+        // ---- hooks for other stand-ins (physics, tweens, ...) ----
+
+        // Called once per fixed step, after FixedUpdate (physics: trigger and collision events).
+        internal static event Action FixedStep;
+        // Called once per frame, after Update and the coroutines, before LateUpdate (tweens, agents, ...).
+        internal static event Action Frame;
+        // Called by Reset, to clear a stand-in's own static state.
+        internal static event Action Resetting;
+
+        internal static void RunFixedStepHooks() => FixedStep?.Invoke();
+
+        // ---- settings ----
+
+        // Real time one frame takes; Time.deltaTime is this times Time.timeScale.
+        public static float FrameStep { get; set; } = 1f / 60f;
+
+        // When true, an exception thrown by game code in a lifecycle call, coroutine or Invoke is rethrown
+        // instead of logged (tests).
+        public static bool ThrowExceptions { get; set; }
+
+        // Set by Application.Quit.
+        public static bool QuitRequested { get; internal set; }
+
+        // ---- start-up ----
+
+        public static void RegisterScene(string name, Action build) => SceneManager.Register(name, build);
+
+        public static void RegisterPrefab(string resourcesPath, Func<GameObject> build) => Resources.RegisterPrefab(resourcesPath, build);
+
+        // Unity's start: the SubsystemRegistration, AfterAssembliesLoaded, BeforeSplashScreen and BeforeSceneLoad
+        // methods, the first scene, then the AfterSceneLoad methods.
+        public static void Boot(string firstScene, params Assembly[] assemblies)
+        {
+            RunInitializeMethods(assemblies, RuntimeInitializeLoadType.SubsystemRegistration);
+            RunInitializeMethods(assemblies, RuntimeInitializeLoadType.AfterAssembliesLoaded);
+            RunInitializeMethods(assemblies, RuntimeInitializeLoadType.BeforeSplashScreen);
+            RunInitializeMethods(assemblies, RuntimeInitializeLoadType.BeforeSceneLoad);
+            LoadScene(firstScene);
+            RunInitializeMethods(assemblies, RuntimeInitializeLoadType.AfterSceneLoad);
+        }
+
+        public static void RunInitializeMethods(IEnumerable<Assembly> assemblies, RuntimeInitializeLoadType loadType)
+        {
+            foreach (var assembly in assemblies)
+            {
+                Type[] types;
+                try { types = assembly.GetTypes(); }
+                catch (ReflectionTypeLoadException e) { types = Array.FindAll(e.Types, t => t != null); }
+                foreach (var type in types)
+                    foreach (var method in type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        var attr = method.GetCustomAttribute<RuntimeInitializeOnLoadMethodAttribute>();
+                        if (attr != null && attr.loadType == loadType && method.GetParameters().Length == 0 && !method.ContainsGenericParameters)
+                            EngineLoop.Call(null, method);
+                    }
+            }
+        }
+
+        // Loads a scene now (single mode), as for the first scene.
+        public static void LoadScene(string name)
+        {
+            SceneManager.LoadScene(name, LoadSceneMode.Single);
+            SceneManager.ProcessPending();
+        }
+
+        // ---- frames ----
+
+        public static void RunFrame()
+        {
+            SceneManager.ProcessPending();
+            Time.BeginFrame(FrameStep);
+            EngineLoop.RunStarts();
+            EngineLoop.FixedSteps();
+            EngineLoop.RunStarts();
+            EngineLoop.CallAll(m => m.Update);
+            EngineLoop.RunInvokes();
+            EngineLoop.ResumeCoroutines(Coroutine.Wait.NextFrame);
+            Frame?.Invoke();
+            EngineLoop.CallAll(m => m.LateUpdate);
+            EngineLoop.ProcessDestroys();
+            EngineLoop.ResumeCoroutines(Coroutine.Wait.EndOfFrame);
+            EngineLoop.ProcessDestroys();
+            Input.EndFrame();
+        }
+
+        public static void RunFrames(int count)
+        {
+            for (int i = 0; i < count && !QuitRequested; i++) RunFrame();
+        }
+
+        // Runs frames until that much real (unscaled) time has passed.
+        public static void RunFor(float seconds)
+        {
+            double end = Time.s_UnscaledTime + seconds - 1e-9;
+            while (Time.s_UnscaledTime < end && !QuitRequested) RunFrame();
+        }
+
+        // ---- input (takes effect in the next frame; presses last one frame) ----
+
+        public static void SetKey(KeyCode key, bool down) => Input.SetKey(key, down);
+        public static void SetMouseButton(int button, bool down) => Input.SetKey(KeyCode.Mouse0 + button, down);
+        public static void SetMousePosition(Vector3 position) => Input.SetMousePosition(position);
+        public static void Scroll(Vector2 delta) => Input.AddScroll(delta);
+        public static void TypeText(string text) => Input.AddText(text);
+        // Fixes an axis to a value (null gives it back to the keys and mouse).
+        public static void SetAxis(string axisName, float? value) => Input.SetAxis(axisName, value);
+
+        // ---- looking at the world ----
+
+        // The root objects of every loaded scene and of DontDestroyOnLoad.
+        public static GameObject[] AllRoots() => SceneManager.AllRoots().ToArray();
+
+        // Resources paths the game asked for and found nothing at.
+        public static IReadOnlyCollection<string> MissingResources => Resources.s_Missing;
+
+        // ---- end ----
+
+        // What Unity does on quitting: OnApplicationQuit to every script, and PlayerPrefs saved.
+        public static void Quit()
+        {
+            EngineLoop.CallAllAlive(m => m.OnApplicationQuit, null);
+            PlayerPrefs.Save();
+            QuitRequested = true;
+        }
+
+        // Forgets every object, scene, builder, timer, input and cached asset (tests).
+        public static void Reset()
+        {
+            EngineLoop.Reset();
+            SceneManager.Reset();
+            Resources.Reset();
+            Time.Reset();
+            Input.Reset();
+            PlayerPrefs.Reset();
+            QuitRequested = false;
+            Resetting?.Invoke();
+        }
+    }
+}
