@@ -116,6 +116,9 @@ namespace UnityEngine
         // Fixes an axis to a value (null gives it back to the keys and mouse).
         public static void SetAxis(string axisName, float? value) => Input.SetAxis(axisName, value);
 
+        // Names a layer (0-31), as the project's tag manager would; LayerMask.NameToLayer and GetMask read these.
+        public static void SetLayerName(int layer, string name) => LayerMask.SetName(layer, name);
+
         // ---- looking at the world ----
 
         // The root objects of every loaded scene and of DontDestroyOnLoad.
@@ -142,6 +145,10 @@ namespace UnityEngine
             Resources.Reset();
             Time.Reset();
             Input.Reset();
+            Screen.Reset();
+            Cursor.lockState = CursorLockMode.None;
+            Cursor.visible = true;
+            LayerMask.ResetNames();
             PlayerPrefs.Reset();
             QuitRequested = false;
             Resetting?.Invoke();

@@ -195,7 +195,7 @@ namespace UnityEngine
             var c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = go;
             go.m_Components.Add(c);
-            Serialization.FillDefaults(c);
+            FieldRules.FillDefaults(c);
             if (go.m_IsAsset) return c;
             RegisterComponent(c);
             if (s_DeferDepth == 0 && go.activeInHierarchy) Wake(c);
@@ -415,7 +415,7 @@ namespace UnityEngine
             if (original is ScriptableObject so)
             {
                 var copy = (ScriptableObject)Activator.CreateInstance(so.GetType(), true);
-                Serialization.CopyFields(so, copy, new Dictionary<Object, Object>());
+                FieldRules.CopyFields(so, copy, new Dictionary<Object, Object>());
                 copy.m_Name = so.name + "(Clone)";
                 ScriptableObject.Created(copy);
                 return copy;
@@ -427,7 +427,7 @@ namespace UnityEngine
             GameObject clone = CloneTree(source, map);
             foreach (var pair in map)
                 if (pair.Key is Component from && !(from is Transform))
-                    Serialization.CopyFields(from, pair.Value, map);
+                    FieldRules.CopyFields(from, pair.Value, map);
             clone.m_Name = source.m_Name + "(Clone)";
 
             Transform src = source.m_Transform, dst = clone.m_Transform;

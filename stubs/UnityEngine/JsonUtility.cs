@@ -24,13 +24,13 @@ namespace UnityEngine
             {
                 if (typeof(Object).IsAssignableFrom(t)) return true;
                 if (t.IsArray) return typeof(Object).IsAssignableFrom(t.GetElementType());
-                return Serialization.IsList(t) && typeof(Object).IsAssignableFrom(t.GetGenericArguments()[0]);
+                return FieldRules.IsList(t) && typeof(Object).IsAssignableFrom(t.GetGenericArguments()[0]);
             }
 
             protected override List<MemberInfo> GetSerializableMembers(Type objectType)
             {
                 var members = new List<MemberInfo>();
-                foreach (var f in Serialization.SerializedFields(objectType))
+                foreach (var f in FieldRules.SerializedFields(objectType))
                     if (m_AssetReferences || !IsEngineReference(f.FieldType)) members.Add(f);
                 return members;
             }
@@ -41,7 +41,7 @@ namespace UnityEngine
                 p.Readable = true;
                 p.Writable = true;
                 Type t = ((FieldInfo)member).FieldType;
-                if (t == typeof(string) || t.IsArray || Serialization.IsList(t)) p.ValueProvider = new NeverNull(p.ValueProvider, t);
+                if (t == typeof(string) || t.IsArray || FieldRules.IsList(t)) p.ValueProvider = new NeverNull(p.ValueProvider, t);
                 if (m_AssetReferences && IsEngineReference(t))
                 {
                     if (typeof(Object).IsAssignableFrom(t)) p.Converter = AssetPath.Instance;
@@ -54,8 +54,8 @@ namespace UnityEngine
             {
                 JsonObjectContract contract = base.CreateObjectContract(objectType);
                 if (contract.DefaultCreator == null && !objectType.IsAbstract && !objectType.IsInterface)
-                    contract.DefaultCreator = () => Serialization.New(objectType);
-                contract.OnDeserializedCallbacks.Add((o, context) => Serialization.FillDefaults(o));
+                    contract.DefaultCreator = () => FieldRules.New(objectType);
+                contract.OnDeserializedCallbacks.Add((o, context) => FieldRules.FillDefaults(o));
                 if (typeof(ISerializationCallbackReceiver).IsAssignableFrom(objectType))
                 {
                     contract.OnSerializingCallbacks.Add((o, context) => ((ISerializationCallbackReceiver)o).OnBeforeSerialize());
@@ -130,7 +130,7 @@ namespace UnityEngine
             if (type == null) throw new ArgumentNullException(nameof(type));
             if (typeof(Object).IsAssignableFrom(type))
                 throw new ArgumentException("Cannot deserialize JSON to new instances of type '" + type.Name + ".'");
-            object obj = Serialization.New(type);
+            object obj = FieldRules.New(type);
             Populate(s_Serializer, json, obj);
             return obj;
         }

@@ -214,13 +214,13 @@ namespace UnityEngine
                 Type soType = ScriptableType(file, type == typeof(Object) ? typeof(ScriptableObject) : type);
                 var so = (ScriptableObject)Activator.CreateInstance(soType, true);
                 JsonUtility.PopulateAsset(File.ReadAllText(file), so);
-                Serialization.FillDefaults(so);
+                FieldRules.FillDefaults(so);
                 ScriptableObject.Created(so);
                 return so;
             }
             Type made = type == typeof(Object) ? EngineType(file) : type;
             if (made == null) return null;
-            return (Object)Serialization.New(made);
+            return (Object)FieldRules.New(made);
         }
 
         // ---- EngineHost ----

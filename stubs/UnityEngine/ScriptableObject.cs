@@ -13,7 +13,7 @@ namespace UnityEngine
         {
             if (type == null || !typeof(ScriptableObject).IsAssignableFrom(type) || type.IsAbstract) return null;
             var so = (ScriptableObject)Activator.CreateInstance(type, true);
-            Serialization.FillDefaults(so);
+            FieldRules.FillDefaults(so);
             Created(so);
             return so;
         }

@@ -8,7 +8,7 @@ using UnityEngine.Events;
 
 namespace UnityEngine
 {
-    internal static class Serialization
+    internal static class FieldRules
     {
         const int MaxDepth = 10;
         static readonly object Skip = new object();
@@ -47,7 +47,7 @@ namespace UnityEngine
                 if (s_Serialized.TryGetValue(type, out var cached)) return cached;
                 var list = new List<FieldInfo>();
                 foreach (var f in DeclaredFields(type))
-                    if (!f.IsInitOnly && !f.IsNotSerialized && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && IsSerializableType(f.FieldType))
+                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && IsSerializableType(f.FieldType))
                         list.Add(f);
                 return s_Serialized[type] = list.ToArray();
             }
@@ -61,7 +61,7 @@ namespace UnityEngine
                 if (s_Copied.TryGetValue(type, out var cached)) return cached;
                 var list = new List<FieldInfo>();
                 foreach (var f in DeclaredFields(type))
-                    if (!f.IsNotSerialized) list.Add(f);
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false)) list.Add(f);
                 return s_Copied[type] = list.ToArray();
             }
         }
