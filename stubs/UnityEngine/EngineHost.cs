@@ -40,7 +40,7 @@ namespace UnityEngine
 
         // Unity's start: the SubsystemRegistration, AfterAssembliesLoaded, BeforeSplashScreen and BeforeSceneLoad
         // methods, the first scene, then the AfterSceneLoad methods.
-        public static void Boot(string firstScene, params Assembly[] assemblies)
+        public static void Boot(string firstScene, params Assembly[] assemblies) => EngineLoop.WithContext(() =>
         {
             RunInitializeMethods(assemblies, RuntimeInitializeLoadType.SubsystemRegistration);
             RunInitializeMethods(assemblies, RuntimeInitializeLoadType.AfterAssembliesLoaded);
@@ -48,9 +48,9 @@ namespace UnityEngine
             RunInitializeMethods(assemblies, RuntimeInitializeLoadType.BeforeSceneLoad);
             LoadScene(firstScene);
             RunInitializeMethods(assemblies, RuntimeInitializeLoadType.AfterSceneLoad);
-        }
+        });
 
-        public static void RunInitializeMethods(IEnumerable<Assembly> assemblies, RuntimeInitializeLoadType loadType)
+        public static void RunInitializeMethods(IEnumerable<Assembly> assemblies, RuntimeInitializeLoadType loadType) => EngineLoop.WithContext(() =>
         {
             foreach (var assembly in assemblies)
             {
@@ -65,18 +65,18 @@ namespace UnityEngine
                             EngineLoop.Call(null, method);
                     }
             }
-        }
+        });
 
         // Loads a scene now (single mode), as for the first scene.
-        public static void LoadScene(string name)
+        public static void LoadScene(string name) => EngineLoop.WithContext(() =>
         {
             SceneManager.LoadScene(name, LoadSceneMode.Single);
             SceneManager.ProcessPending();
-        }
+        });
 
         // ---- frames ----
 
-        public static void RunFrame()
+        public static void RunFrame() => EngineLoop.WithContext(() =>
         {
             SceneManager.ProcessPending();
             Time.BeginFrame(FrameStep);
@@ -85,6 +85,7 @@ namespace UnityEngine
             EngineLoop.RunStarts();
             EngineLoop.CallAll(m => m.Update);
             EngineLoop.RunInvokes();
+            EngineLoop.s_Context.Execute();
             EngineLoop.ResumeCoroutines(Coroutine.Wait.NextFrame);
             Frame?.Invoke();
             EngineLoop.CallAll(m => m.LateUpdate);
@@ -92,7 +93,7 @@ namespace UnityEngine
             EngineLoop.ResumeCoroutines(Coroutine.Wait.EndOfFrame);
             EngineLoop.ProcessDestroys();
             Input.EndFrame();
-        }
+        });
 
         public static void RunFrames(int count)
         {
@@ -130,17 +131,18 @@ namespace UnityEngine
         // ---- end ----
 
         // What Unity does on quitting: OnApplicationQuit to every script, and PlayerPrefs saved.
-        public static void Quit()
+        public static void Quit() => EngineLoop.WithContext(() =>
         {
             EngineLoop.CallAllAlive(m => m.OnApplicationQuit, null);
             PlayerPrefs.Save();
             QuitRequested = true;
-        }
+        });
 
         // Forgets every object, scene, builder, timer, input and cached asset (tests).
         public static void Reset()
         {
             EngineLoop.Reset();
+            EngineLoop.s_Context.Clear();
             SceneManager.Reset();
             Resources.Reset();
             Time.Reset();

@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
+using System.Threading;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 
@@ -17,7 +18,7 @@ namespace UnityEngine
         static readonly Dictionary<Type, Messages> s_Cache = new Dictionary<Type, Messages>();
 
         public MethodInfo Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy;
-        public MethodInfo OnApplicationQuit, OnApplicationFocus, OnApplicationPause;
+        public MethodInfo OnApplicationQuit;
         public int Order;
         public bool Any;
 
@@ -35,13 +36,10 @@ namespace UnityEngine
                 OnDisable = Find(type, "OnDisable", 0),
                 OnDestroy = Find(type, "OnDestroy", 0),
                 OnApplicationQuit = Find(type, "OnApplicationQuit", 0),
-                OnApplicationFocus = Find(type, "OnApplicationFocus", 1),
-                OnApplicationPause = Find(type, "OnApplicationPause", 1),
                 Order = type.GetCustomAttribute<DefaultExecutionOrder>(true)?.order ?? 0,
             };
             m.Any = m.Awake != null || m.OnEnable != null || m.Start != null || m.FixedUpdate != null || m.Update != null ||
-                    m.LateUpdate != null || m.OnDisable != null || m.OnDestroy != null || m.OnApplicationQuit != null ||
-                    m.OnApplicationFocus != null || m.OnApplicationPause != null;
+                    m.LateUpdate != null || m.OnDisable != null || m.OnDestroy != null || m.OnApplicationQuit != null;
             s_Cache[type] = m;
             return m;
         }
@@ -56,8 +54,58 @@ namespace UnityEngine
         }
     }
 
+    // Like Unity's, the continuations of awaits started on the engine's thread come back to it, and run each frame.
+    internal sealed class EngineSynchronizationContext : SynchronizationContext
+    {
+        readonly System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>> m_Queue =
+            new System.Collections.Concurrent.ConcurrentQueue<KeyValuePair<SendOrPostCallback, object>>();
+        internal int m_ThreadId = Thread.CurrentThread.ManagedThreadId;
+
+        public override void Post(SendOrPostCallback d, object state) => m_Queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            if (Thread.CurrentThread.ManagedThreadId == m_ThreadId) { d(state); return; }
+            using (var done = new ManualResetEventSlim())
+            {
+                Post(s => { try { d(s); } finally { done.Set(); } }, state);
+                done.Wait();
+            }
+        }
+
+        public override SynchronizationContext CreateCopy() => this;
+
+        // Runs what was posted before this call.
+        internal void Execute()
+        {
+            int count = m_Queue.Count;
+            for (int i = 0; i < count && m_Queue.TryDequeue(out var work); i++)
+            {
+                try { work.Key(work.Value); }
+                catch (Exception e) { EngineLoop.Report(e); }
+            }
+        }
+
+        internal void Clear()
+        {
+            while (m_Queue.TryDequeue(out _)) { }
+        }
+    }
+
     internal static class EngineLoop
     {
+        internal static readonly EngineSynchronizationContext s_Context = new EngineSynchronizationContext();
+
+        // Game code run by the engine runs with the engine's synchronization context; the caller's comes back after.
+        internal static void WithContext(Action run)
+        {
+            SynchronizationContext previous = SynchronizationContext.Current;
+            s_Context.m_ThreadId = Thread.CurrentThread.ManagedThreadId;
+            SynchronizationContext.SetSynchronizationContext(s_Context);
+            try { run(); }
+            finally { SynchronizationContext.SetSynchronizationContext(previous); }
+        }
+
         // Live (non-asset) objects in creation order, and the components with lifecycle methods, by execution order.
         static readonly List<GameObject> s_Objects = new List<GameObject>();
         static readonly List<Component> s_Components = new List<Component>();
@@ -540,7 +588,7 @@ namespace UnityEngine
             }
         }
 
-        // Sends an application message (quit, focus, pause) to every live component that takes it.
+        // Sends an application message (quit) to every live component that takes it.
         internal static void CallAllAlive(Func<Messages, MethodInfo> which, object[] args)
         {
             foreach (var c in s_Components.ToArray())

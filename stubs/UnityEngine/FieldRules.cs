@@ -139,6 +139,7 @@ namespace UnityEngine
             {
                 var src = (Array)value;
                 Type element = t.GetElementType();
+                if (element.IsPrimitive || element.IsEnum || element == typeof(string)) return src.Clone();
                 var dst = Array.CreateInstance(element, src.Length);
                 for (int i = 0; i < src.Length; i++)
                 {
@@ -150,6 +151,7 @@ namespace UnityEngine
             if (IsList(t))
             {
                 Type element = t.GetGenericArguments()[0];
+                if (element.IsPrimitive || element.IsEnum || element == typeof(string)) return Activator.CreateInstance(t, value);
                 var dst = (IList)Activator.CreateInstance(t);
                 foreach (var e in (IList)value)
                 {

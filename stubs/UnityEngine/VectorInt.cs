@@ -99,6 +99,7 @@ namespace UnityEngine
         public static Vector3Int operator *(Vector3Int a, int b) => new Vector3Int(a.x * b, a.y * b, a.z * b);
         public static Vector3Int operator *(int b, Vector3Int a) => new Vector3Int(a.x * b, a.y * b, a.z * b);
         public static Vector3Int operator *(Vector3Int a, Vector3Int b) => new Vector3Int(a.x * b.x, a.y * b.y, a.z * b.z);
+        public static Vector3 operator *(Vector3Int a, float b) => new Vector3(a.x * b, a.y * b, a.z * b);
         public static Vector3Int operator /(Vector3Int a, int b) => new Vector3Int(a.x / b, a.y / b, a.z / b);
         public static bool operator ==(Vector3Int a, Vector3Int b) => a.x == b.x && a.y == b.y && a.z == b.z;
         public static bool operator !=(Vector3Int a, Vector3Int b) => !(a == b);
