@@ -1,5 +1,7 @@
 using Photon.Pun;
 using Unity.VisualScripting;
+using Mivador;
+using Mivador.Unit;
 
 using static UnityEngine.UI.GridLayoutGroup;
 
@@ -8,7 +10,7 @@ using static UnityEngine.UI.GridLayoutGroup;
 /// </summary>
 [UnitCategory("攻城器操作")]
 [UnitTitle("进入井栏")]
-[TypeIcon(typeof(IUnit))]
+[TypeIcon(typeof(Unity.VisualScripting.IUnit))]
 public class BlotSiegeTower : BoltCustomSimpleUnit
 {
     /// <summary>

@@ -2,13 +2,15 @@ using UnityEngine;
 using static UnityEngine.UI.GridLayoutGroup;
 using Photon.Pun;
 using Unity.VisualScripting;
+using Mivador;
+using Mivador.Unit;
 
 /// <summary>
 /// Visual script node that reads the siege tower component from a GameObject.
 /// </summary>
 [UnitCategory("攻城器操作")]
 [UnitTitle("从GameObject获取井栏TU")]
-[TypeIcon(typeof(IUnit))]
+[TypeIcon(typeof(Unity.VisualScripting.IUnit))]
 public class SiegeTowerExtract : BoltCustomSimpleUnit
 {
     /// <summary>

@@ -8,7 +8,7 @@ namespace Mivador
 	[UnitCategory("部队")]
 	[UnitTitleAttribute("(Create) 从兵营呼出所有部队")]
 	[UnitSubtitleAttribute("Call All Troops From Barrack")]
-	[TypeIconAttribute(typeof(IUnit))]
+	[TypeIconAttribute(typeof(Unity.VisualScripting.IUnit))]
 	public class BoltBarrackCallAllTroops : BoltCustomSimpleUnit
 	{
         /// <summary>

@@ -8,7 +8,7 @@ namespace Mivador
 	[UnitCategory("部队")]
 	[UnitTitleAttribute("(Create) 从兵营呼叫援军")]
 	[UnitSubtitleAttribute("Call Reinforcement From Barrack")]
-	[TypeIconAttribute(typeof(IUnit))]
+	[TypeIconAttribute(typeof(Unity.VisualScripting.IUnit))]
 	public class BoltBarrackCallReinforcement : BoltCustomSimpleUnit
 	{
 

@@ -12,7 +12,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Create) 从Troop Spawn Data创建部队预览标记")]
     [UnitSubtitle(" 从Troop Spawn Data创建部队预览标记")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltCreateMarkerFromSpawnData : BoltCustomSimpleUnit
     {
         #region Value Input

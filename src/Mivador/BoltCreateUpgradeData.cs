@@ -12,7 +12,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Create)创建部队升级数据(Upgrade Data)")]
     [UnitSubtitle("创建一个Upgrade Data")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltCreateUpgradeData : BoltCustomSimpleUnit
     {
         //Input

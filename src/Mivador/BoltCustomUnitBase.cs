@@ -2,7 +2,7 @@ using UnityEngine;
 using Unity.VisualScripting;
 
 namespace Mivador {
-    public abstract class BoltCustomUnitBase : Unit {
+    public abstract class BoltCustomUnitBase : Unity.VisualScripting.Unit {
         /// <summary>
         /// In coroutine mode the exit is started in a new flow and null is returned so the current
         /// flow stops; otherwise the exit is returned to continue directly.

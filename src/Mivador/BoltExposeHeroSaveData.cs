@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("获取HeroSaveData具体数值")]
     [UnitSubtitle("输入HeroSaveData，获取英雄的具体数值")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltExposeHeroSaveData : BoltCustomSimpleUnit
     {
         //Input

@@ -12,7 +12,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get) 从Troop Save Data中获取技能状态")]
     [UnitSubtitle("Create troop from hero save data")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetAbilitySaveDataFromTroopSaveData : BoltCustomSimpleUnit
     {
         #region Input Output

@@ -11,7 +11,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get) 获取部队HeroSaveData")]
     [UnitSubtitle("Get troop's HeroSaveData")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetHeroSaveDataFromTroop : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

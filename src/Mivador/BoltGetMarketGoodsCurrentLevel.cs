@@ -7,7 +7,7 @@ namespace Mivador
 
 	[UnitCategory("部队")]
     [UnitTitle("(Get) 获取商品购买次数")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetMarketGoodsCurrentLevel : BoltCustomSimpleUnit
     {
         [DoNotSerialize]

@@ -2,13 +2,13 @@ using UnityEngine;
 using Unity.VisualScripting;
 using Mivador.Unit;
 using UnityEngine.AI;
-using static BoltUtil;
+using static Mivador.BoltUtil;
 
 namespace Mivador
 {
     [UnitCategory("部队")]
     [UnitTitle("(Get) 获取距离最近的城门")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetNearestGate : BoltCustomSimpleUnit
     {
         [DoNotSerialize]

@@ -17,7 +17,7 @@ namespace Mivador
     /// </summary>
     [UnitCategory("地图")]
     [UnitTitle("(Get) 获取最近的城墙")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetNearestWall : BoltCustomSimpleUnitWithControlPort
     {
 

@@ -9,7 +9,7 @@ namespace Mivador
 
     [UnitCategory("AI/Params")]
     [UnitTitle("Get Param")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     
     
     public class BoltGetParamFromAIUnit : BoltCustomSimpleUnit
@@ -67,7 +67,7 @@ namespace Mivador
 
     [UnitCategory("逻辑组件/Params")]
     [UnitTitle("Get Param")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     
     
     public class BoltGetParamFromLogicUnit : BoltCustomSimpleUnit
@@ -124,7 +124,7 @@ namespace Mivador
 
     [UnitCategory("逻辑组件/Params")]
     [UnitTitle("Get Param From Trigger")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     
     
     public class BoltGetParamFromTrigger : BoltCustomSimpleUnit
@@ -184,7 +184,7 @@ namespace Mivador
 
     [UnitCategory("逻辑组件/Params")]
     [UnitTitle("Get Param From TroopAction")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetTroopFromTroopAction : BoltCustomSimpleUnit
     {
 

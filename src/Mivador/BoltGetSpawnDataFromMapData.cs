@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get) 从地图存档中获得Troop Spawn Data")]
     [UnitSubtitle(" 从地图存档中获得Troop Spawn Data")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetSpawnDataFromMapData : BoltCustomSimpleUnit
     {
         [DoNotSerialize]

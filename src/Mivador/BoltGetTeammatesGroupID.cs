@@ -12,7 +12,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get) 根据阵营 ID 获取 GroupID 列表")]
     [UnitSubtitle("根据阵营 ID 获取 GroupID 列表")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetTeammatesGroupID : BoltCustomSimpleUnit
     {
         #region Inout Port

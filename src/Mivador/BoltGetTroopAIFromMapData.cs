@@ -11,7 +11,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 从地图存档中设置Troop AI")]
     [UnitSubtitle(" 从地图存档中设置Troop AI")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetTroopAIFromMapData : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

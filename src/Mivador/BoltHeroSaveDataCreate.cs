@@ -15,7 +15,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Create) 创建HeroSaveData")]
     [UnitSubtitle(" Create HeroSaveData")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltHeroSaveDataCreate : BoltCustomSimpleUnitWithControlPort
     {
         #region ValueInput

@@ -75,6 +75,8 @@ namespace Mivador {
         /// </summary>
         protected override bool register => false;
 
+        public class DumpArgs { }
+
         public new class Data : EventUnit<DumpArgs>.Data {
             public string MsgID;
             public Action<object, object> Hanlder;

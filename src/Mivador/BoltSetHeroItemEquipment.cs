@@ -15,7 +15,7 @@ namespace Mivador
     [UnitCategory("节点地图")]
     [UnitTitle("更改战利品用英雄信息的预设装备")]
     [UnitSubtitle("")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltSetHeroItemEquipment : BoltCustomSimpleUnit
     {
         // 换装备

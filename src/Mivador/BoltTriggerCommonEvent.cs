@@ -8,7 +8,7 @@ namespace Mivador
     [UnitCategory("Events/自定义")]
     [UnitTitle("触发TroopUnit事件")]
     [UnitSubtitle("Invoke CommonEvent on TroopUnit")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTriggerCommonEvent : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

@@ -8,7 +8,7 @@ namespace Mivador
     [UnitCategory("Events/自定义")]
     [UnitTitle("整队触发TroopUnit事件")]
     [UnitSubtitle("Invoke CommonEvent on every TroopUnit in Troop")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
 
     public class BoltTriggerCommonEventByTroop : BoltCustomSimpleUnitWithControlPort
     {

@@ -12,7 +12,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Create) 创建部队预览标记")]
     [UnitSubtitle(" 创建部队预览标记")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopCreateMarker : BoltCustomSimpleUnit
     {
         [DoNotSerialize]
@@ -160,7 +160,7 @@ namespace Mivador
     /// </summary>
     [UnitCategory("部队")]
     [UnitTitle("(Get)获取部队当前 AI GameObject")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopCurAIGameObject : BoltCustomSimpleUnit
     {
         [DoNotSerialize]
@@ -191,7 +191,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 奖励部队经验值")]
     [UnitSubtitle("奖励部队指定量的经验值")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopGainExp : BoltCustomSimpleUnit
     {
         [DoNotSerialize]
@@ -236,7 +236,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 移除部队(单机版)")]
     [UnitSubtitle(" 立刻移除部队中的所有单位，并移除部队")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopDestroy : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]
@@ -316,7 +316,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 设置部队AI")]
     [UnitSubtitle("设置部队AI")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopEnalbeAI : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]
@@ -412,7 +412,7 @@ namespace Mivador
     /// </summary>
     [UnitCategory("部队")]
     [UnitTitle("(Set) 设置部队朝向")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopFaceDirection : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]
@@ -457,7 +457,7 @@ namespace Mivador
     /// </summary>
     [UnitCategory("部队")]
     [UnitTitle("(Set) 取消部队朝向")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopFaceNothing : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]
@@ -493,7 +493,7 @@ namespace Mivador
     /// </summary>
     [UnitCategory("部队")]
     [UnitTitle("(Set) 部队朝向目标（持续更新朝向）")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopFaceTarget : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

@@ -9,7 +9,7 @@ namespace Mivador
 {
     [UnitTitle("(Create) 创建部队")]
     [UnitSubtitle("已弃用，请使用 [从Troop Spawn Data 创建部队] 节点")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     [UnitCategory("部队")]
     public class BoltTroopCreate : BoltCustomSimpleUnitWithControlPort
     {
@@ -279,7 +279,7 @@ namespace Mivador
     /// </summary>
     [UnitTitle("(Create) 由HeroSaveData创建部队")]
     [UnitSubtitle("Create troop from hero save data")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     [UnitCategory("部队")]
     public class BoltTroopCreateFromHeroSaveData : BoltCustomSimpleUnitWithControlPort
     {
@@ -521,7 +521,7 @@ namespace Mivador
     /// </summary>
     [UnitTitle("(Create) 由TroopSaveData创建部队")]
     [UnitSubtitle("Create troop from troop save data")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     [UnitCategory("部队")]
     public class BoltTroopCreateFromTroopSaveData : BoltCustomSimpleUnitWithControlPort
     {

@@ -11,7 +11,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Create) Troop Spawn Data创建部队")]
     [UnitSubtitle(" 从Troop Spawn Data创建部队")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopCreateFromTroopSpawnData : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

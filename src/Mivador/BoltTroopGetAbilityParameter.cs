@@ -13,7 +13,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(技能) 部队获取已学习的技能参数")]
     [UnitSubtitle(" 部队获取已学习的技能参数")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopGetAbilityParameter : BoltCustomUnitWithControlPort
     {
         [DoNotSerialize]

@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 部队获得商店商品")]
     [UnitSubtitle("部队获得指定商店商品的内容")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopGetMarketItem : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

@@ -12,7 +12,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 操作员及护卫部队脱离攻城器")]
     [UnitSubtitle("操作员及护卫部队脱离攻城器")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopGetOffSiegeMachine : BoltCustomUnitWithControlPort
     {
         [DoNotSerialize]

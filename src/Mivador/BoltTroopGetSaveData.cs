@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get) 从Troop获取Save Data")]
     [UnitSubtitle("Create troop from hero save data")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopGetSaveData : BoltCustomSimpleUnit
     {
         [DoNotSerialize]

@@ -106,6 +106,8 @@ namespace Mivador
             yield return hasFatalError? ExitIfFail : Exit;
         }
 
+        protected override IEnumerator CoDoAction(Flow flow) => _CoDoAction(flow);
+
         protected override void DoAction(Flow flow)
         {
             _lastBF = null;

@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(技能) 部队学习新技能( 限 主动，建造，高级指令 )")]
     [UnitSubtitle("部队学习新技能")] //副标题
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopLearnAbility : BoltCustomSimpleUnitWithControlPort // Unit
     {
         #region 相关数据

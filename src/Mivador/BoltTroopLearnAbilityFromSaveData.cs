@@ -9,7 +9,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("（技能）从AbilitySaveData学习技能")]
     [UnitSubtitle("从AbilitySaveData学习技能并继承等级等状态")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopLearnAbilityFromSaveData : BoltCustomSimpleUnit // Unit
     {
         // 技能所有者 部队

@@ -12,7 +12,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Merge Array)将多支部队合并成一支部队")]
     [UnitSubtitle("")] //副标题
-    [TypeIcon(typeof(IUnit))] // IUnit
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))] // IUnit
     public class BoltTroopMergeArray : BoltCustomSimpleUnitWithControlPort // Unit
     {
         private Mivador.Unit.Troop _last;

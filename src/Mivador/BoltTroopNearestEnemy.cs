@@ -11,7 +11,7 @@ namespace Mivador
   [UnitCategory("部队")]
   [UnitTitle("(Get) 获取距离最近的敌人")]
   [UnitSubtitle("无视雷达距离")]
-  [TypeIcon(typeof(IUnit))]
+  [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
   public class BoltTroopNearestEnemy : BoltCustomSimpleUnit
   {
     [DoNotSerialize]

@@ -13,7 +13,7 @@ namespace Mivador
   [UnitCategory("部队")]
   [UnitTitle("(Command) 给攻城器指派操作员及护卫部队")]
   [UnitSubtitle("给攻城器指派操作员及护卫部队，必须使用协程")]
-  [TypeIcon(typeof(IUnit))]
+  [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
   public class BoltTroopOperateSiegeMachine : BoltCustomUnitWithControlPort
   {
     [DoNotSerialize]

@@ -11,7 +11,7 @@ using UnityEngine.Rendering;
 using Mivador.Unit;
 
 namespace Mivador{
-    [UnitCategory("部队"), UnitTitle("(技能) 部队移除技能( 限 主动，建造，高级指令 )"), UnitSubtitle("部队移除新技能"), TypeIcon(typeof(IUnit))]
+    [UnitCategory("部队"), UnitTitle("(技能) 部队移除技能( 限 主动，建造，高级指令 )"), UnitSubtitle("部队移除新技能"), TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopRemoveAbility : BoltCustomSimpleUnitWithControlPort
     {
         [Serializable]

@@ -11,7 +11,7 @@ using Mivador.Unit;
 using System.Collections.Generic;
 
 namespace Mivador{
-    [UnitCategory("部队"), UnitTitle("(部队)替换部队中的英雄单位"), UnitSubtitle("(部队)替换部队中的英雄单位"), TypeIcon(typeof(IUnit))]
+    [UnitCategory("部队"), UnitTitle("(部队)替换部队中的英雄单位"), UnitSubtitle("(部队)替换部队中的英雄单位"), TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopReplaceHero : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize, PortLabel("原部队(Troop)")]

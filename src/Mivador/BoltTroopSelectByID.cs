@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using LORVIRA;
 namespace Mivador
 {
-    [UnitCategory("部队"), UnitTitle("(Select) 根据 [GroupID] 选择部队"), UnitSubtitle("Select Troop(s) By GroupID"), TypeIcon(typeof(IUnit))]
+    [UnitCategory("部队"), UnitTitle("(Select) 根据 [GroupID] 选择部队"), UnitSubtitle("Select Troop(s) By GroupID"), TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSelectByID : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize, PortLabel("部队 GroupID")]

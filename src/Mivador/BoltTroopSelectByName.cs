@@ -14,7 +14,7 @@ using LORVIRA;
 
 namespace Mivador
 {
-    [UnitCategory("部队"), UnitTitle("(Select) 根据 [名称] 选择部队"), UnitSubtitle("根据名称选择部队"), TypeIcon(typeof(IUnit))]
+    [UnitCategory("部队"), UnitTitle("(Select) 根据 [名称] 选择部队"), UnitSubtitle("根据名称选择部队"), TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSelectByName : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize, PortLabel("TroopGroupName")]

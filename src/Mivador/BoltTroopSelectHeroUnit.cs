@@ -7,7 +7,7 @@ namespace Mivador
     [UnitCategory("选择")]
     [UnitTitle("选择部队中的英雄单位")]
     [UnitSubtitle("")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSelectHeroUnit : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

@@ -8,7 +8,7 @@ namespace Mivador
     [UnitCategory("选择")]
     [UnitTitle("选择部队中的所有单位")]
     [UnitSubtitle("")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSelectUnits : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

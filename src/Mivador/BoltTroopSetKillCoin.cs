@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 设置部队单位金币奖励")]
     [UnitSubtitle(" 设置部队单位被击杀时的金币奖励")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSetKillCoin : BoltCustomSimpleUnit
     {
         [DoNotSerialize]

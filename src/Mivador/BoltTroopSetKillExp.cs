@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 设置部队单位经验值奖励")]
     [UnitSubtitle(" 设置部队单位被击杀时的经验值奖励")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSetKillExp : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

@@ -9,7 +9,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 设置部队人数上限")]
     [UnitSubtitle(" 设置部队人数上限 到 指定值")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSetMaxUnitCount : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

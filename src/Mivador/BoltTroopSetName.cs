@@ -11,7 +11,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 设置部队组名、名称")]
     [UnitSubtitle("注：勾选对应选项后才会更新")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSetName : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

@@ -11,7 +11,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 设置部队雷达范围")]
     [UnitSubtitle("设置部队雷达范围")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSetRadarRange : BoltCustomSimpleUnit
     {
         /// <summary>

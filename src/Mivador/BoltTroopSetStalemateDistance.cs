@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 设置部队单位对峙距离")]
     [UnitSubtitle("设置部队单位对峙距离")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSetStalemateDistance : BoltCustomSimpleUnitWithControlPort
     {
         /// <summary>

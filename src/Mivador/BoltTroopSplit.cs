@@ -12,7 +12,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Split)将 1 支部队拆分为 2 支部队")]
     [UnitSubtitle("")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopSplit : BoltCustomSimpleUnitWithControlPort
     {
         public enum BoltTroopSplitTypeEnum

@@ -14,7 +14,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(技能) 部队释放技能")]
     [UnitSubtitle(" 部队释放技能")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopTriggerAbility : BoltCustomUnitWithControlPort
     {
 

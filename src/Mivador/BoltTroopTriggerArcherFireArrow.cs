@@ -13,7 +13,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(技能) 部队释放 火箭 技能")]
     [UnitSubtitle(" 部队释放 火箭 技能")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopTriggerArcherFireArrow : BoltCustomUnitWithControlPort
     {
 

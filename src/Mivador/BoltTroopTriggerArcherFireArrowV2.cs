@@ -13,7 +13,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(技能) 部队释放 火焰弹 技能")]
     [UnitSubtitle(" 部队释放 火焰弹 技能")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopTriggerArcherFireArrowV2 : BoltCustomUnitWithControlPort
     {
         [DoNotSerialize]

@@ -17,7 +17,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(技能) 部队释放 大锤(奋力一击) 技能")]
     [UnitSubtitle(" 部队释放 大锤(奋力一击) 技能")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopTriggerTwoHandedHammerSmash : BoltCustomUnitWithControlPort
     {
         [DoNotSerialize, PortLabel("部队 (Troop)")]

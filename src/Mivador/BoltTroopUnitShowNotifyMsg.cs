@@ -13,7 +13,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("单位显示提示信息")]
     [UnitSubtitle("在单位头顶显示获得金币/经验等提示信息")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopUnitShowNotifyMsg : BoltCustomSimpleUnit
     {
         [DoNotSerialize, PortLabel("信息显示位置(Game Object)")]

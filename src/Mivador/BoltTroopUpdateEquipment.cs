@@ -10,9 +10,7 @@ using System.Linq;
 namespace Mivador
 {
     using UnitCategory = Unity.VisualScripting.UnitCategory;
-    using UnitTitle = Unity.VisualScripting.UnitTitleAttribute;
     using UnitShortTitle = Unity.VisualScripting.UnitOptionAttribute;
-    using UnitSubtitle = Unity.VisualScripting.UnitSubtitleAttribute;
     using PortLable = Unity.VisualScripting.PortLabelAttribute;
     using IconType = Unity.VisualScripting.TypeIconAttribute;
 
@@ -23,7 +21,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 部队更新装备")]
     [UnitSubtitle("部队更新装备")]
-    [IconType(typeof(IUnit))]
+    [IconType(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopUpdateEquipment : BoltCustomSimpleUnit
     {
         [DoNotSerialize] //Tips:这个比较麻烦，因为数据来源是装备，我们需要装备上面所有的效果属性
@@ -453,7 +451,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 部队更新装备（数组）")]
     [UnitSubtitle("部队更新装备(数组)")]
-    [IconType(typeof(IUnit))]
+    [IconType(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopUpdateEquipmentArray : BoltCustomSimpleUnit
     {
         [DoNotSerialize]

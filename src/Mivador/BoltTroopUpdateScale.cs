@@ -5,9 +5,7 @@ using UnityEngine;
 namespace Mivador
 {
     using UnitCategory = Unity.VisualScripting.UnitCategory;
-    using UnitTitle = Unity.VisualScripting.UnitTitleAttribute;
     using UnitShortTitle = Unity.VisualScripting.UnitOptionAttribute;
-    using UnitSubtitle = Unity.VisualScripting.UnitSubtitleAttribute;
     using PortLable = Unity.VisualScripting.PortLabelAttribute;
     using IconType = Unity.VisualScripting.TypeIconAttribute;
 
@@ -18,7 +16,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 部队更新尺寸")]
     [UnitSubtitle("更新部队单位大小")]
-    [IconType(typeof(IUnit))]
+    [IconType(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopUpdateScale : BoltCustomSimpleUnit
     {
         [DoNotSerialize]

@@ -5,9 +5,7 @@ using UnityEngine;
 namespace Mivador
 {
     using UnitCategory = Unity.VisualScripting.UnitCategory;
-    using UnitTitle = Unity.VisualScripting.UnitTitleAttribute;
     using UnitShortTitle = Unity.VisualScripting.UnitOptionAttribute;
-    using UnitSubtitle = Unity.VisualScripting.UnitSubtitleAttribute;
     using PortLable = Unity.VisualScripting.PortLabelAttribute;
     using IconType = Unity.VisualScripting.TypeIconAttribute;
 
@@ -18,7 +16,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set)修改或创建Troop Spawn Data")]
     [UnitSubtitle("修改Troop Spawn Data数据，或创建新的Troop Spawn Data")]
-    [IconType(typeof(IUnit))]
+    [IconType(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopUpdateSpawnData : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

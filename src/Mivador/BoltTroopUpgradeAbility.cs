@@ -5,9 +5,7 @@ using UnityEngine;
 namespace Mivador
 {
     using UnitCategory = Unity.VisualScripting.UnitCategory;
-    using UnitTitle = Unity.VisualScripting.UnitTitleAttribute;
     using UnitShortTitle = Unity.VisualScripting.UnitOptionAttribute;
-    using UnitSubtitle = Unity.VisualScripting.UnitSubtitleAttribute;
     using PortLable = Unity.VisualScripting.PortLabelAttribute;
     using IconType = Unity.VisualScripting.TypeIconAttribute;
 

@@ -11,7 +11,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 更新CustomUnitData")]
     [UnitSubtitle("更改CustomUnit的数值数据")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltUpdateCustomUnitData : BoltCustomSimpleUnitWithControlPort
     {
         #region vars

@@ -14,7 +14,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 更新CustomUnitData装备")]
     [UnitSubtitle("更改CustomUnit的装备数据")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltUpdateCustomUnitDataEquipment : BoltCustomSimpleUnitWithControlPort
     {
         #region vars

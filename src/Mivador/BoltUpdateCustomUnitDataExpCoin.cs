@@ -10,7 +10,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 更新CustomUnitData击杀奖励")]
     [UnitSubtitle("更改CustomUnit的击杀奖励数据")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltUpdateCustomUnitDataExpCoin : BoltCustomSimpleUnitWithControlPort
     {
         #region vars

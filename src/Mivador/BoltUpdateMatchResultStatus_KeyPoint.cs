@@ -7,7 +7,7 @@ namespace Mivador
     [UnitCategory("游戏")]
     [UnitTitle("(Update)更新统计数据_关键目标")]
     [UnitSubtitle("记录完成此目标的玩家信息")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltUpdateMatchResultStatus_KeyPoint : BoltCustomSimpleUnitWithControlPort
     {
         #region vars

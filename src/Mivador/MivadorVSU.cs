@@ -13,7 +13,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 设置部队GroupID")]
     [UnitSubtitle("设置GroupID")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltSetTroopGroupID : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]
@@ -141,7 +141,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 设置部队头像")]
     [UnitSubtitle("设置头像")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltSetTroopPortrait : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]
@@ -275,7 +275,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 设置单位自订参数")]
     [UnitSubtitle("Set Troop Unit Custom Property")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltSetTroopUnitCustomProperty : BoltCustomSimpleUnit
     {
         [SerializeField]
@@ -649,7 +649,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Command) 部队配置并初始化Editor AI")]
     [UnitSubtitle("")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltTroopAssignEditorAI : BoltCustomSimpleUnitWithControlPort
     {
         [UnitHeaderInspectable("Resource Type")]

@@ -9,7 +9,7 @@ namespace Mivador
     [UnitCategory("选择")]
     [UnitTitle("选择建筑")]
     [UnitSubtitle("筛选条件为空时不进行筛选")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class SelectBuildings : BoltCustomSimpleUnitWithControlPort
     {
         [System.Serializable]

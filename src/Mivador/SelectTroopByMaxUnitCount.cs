@@ -7,7 +7,7 @@ namespace Mivador
     [UnitCategory("选择")]
     [UnitTitle("从 部队数组(A) 中选择 人数最多的部队")]
     [UnitSubtitle("部队数组 中的对象须拥有 Troop 组件")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class SelectTroopByMaxUnitCount : BoltCustomSimpleUnitWithControlPort
     {
         [DoNotSerialize]

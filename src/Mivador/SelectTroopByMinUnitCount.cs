@@ -9,7 +9,7 @@ namespace Mivador
 [UnitCategory("选择")]
 [UnitTitle("从 部队数组(A) 中选择 人数最少的部队")]
 [UnitSubtitle("部队数组 中的对象须拥有 Troop 组件")]
-[TypeIcon(typeof(IUnit))]
+[TypeIcon(typeof(Unity.VisualScripting.IUnit))]
 //继承自BoltCustomSimpleUnitWithControlPort
 public class SelectTroopByMinUnitCount : BoltCustomSimpleUnitWithControlPort
 {

@@ -9,7 +9,7 @@ namespace Mivador
 [UnitCategory("选择")]
 [UnitTitle("从 单位数组(A) 中选择 血量最少的单位")]
 [UnitSubtitle("单位数组 中的对象须拥有 IUnitHealth 组件")]
-[TypeIcon(typeof(IUnit))]
+[TypeIcon(typeof(Unity.VisualScripting.IUnit))]
 //继承自BoltCustomSimpleUnitWithControlPort
 public class SelectTroopUnitByLowestHP : BoltCustomSimpleUnitWithControlPort
 {

@@ -14,7 +14,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get)-获取部队信息")]
     [UnitSubtitle("(Get)-Troop Info")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetTroopInfo : BoltCustomSimpleUnit
     {
         [DoNotSerialize]
@@ -159,7 +159,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Set) 设置部队自订参数")]
     [UnitSubtitle("Set Troop Custom Property")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltSetTroopCustomProperty : BoltCustomSimpleUnit
     {
         [SerializeField]
@@ -215,7 +215,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get) 获取部队自订参数")]
     [UnitSubtitle("Get Troop Custom Property")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetTroopCustomProperty : BoltCustomSimpleUnit
     {
         [DoNotSerialize]
@@ -274,7 +274,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get) 获取单位自订参数")]
     [UnitSubtitle("Get Troop Unit Custom Property")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetTroopUnitCustomProperty : BoltCustomSimpleUnit
     {
         [DoNotSerialize]
@@ -352,7 +352,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get)-(不包括附身单位) 获取获取异常单位列表")]
     [UnitSubtitle("(Get)-(不包括附身单位) 获取获取异常单位列表")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetUnitsInSpecifiedStatus : BoltCustomUnitWithControlPort
     {
         [SerializeField]
@@ -434,7 +434,7 @@ namespace Mivador
     [UnitCategory("部队")]
     [UnitTitle("(Get) 根据部队GroupID获取部队阵营")]
     [UnitSubtitle("输入部队的GroupID，获取阵营TeamID")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetTroopTeamByGroupID : BoltCustomSimpleUnit
     {
         [DoNotSerialize]
@@ -534,7 +534,7 @@ namespace Mivador
         }
     }
 
-    [TypeIcon((typeof(IUnit)))]
+    [TypeIcon((typeof(Unity.VisualScripting.IUnit)))]
     public class BoltSelectTroop : BoltCustomSimpleUnit
     {
         /// <summary>

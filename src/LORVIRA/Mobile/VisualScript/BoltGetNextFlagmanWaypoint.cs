@@ -7,7 +7,7 @@ namespace LORVIRA.Mobile.VisualScript
 {
     [UnitCategory("Troop")]
     [UnitTitle("(Get) Next Flagman's Waypoint")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltGetNextFlagmanWaypoint : BoltCustomSimpleUnit
     {
         // Inputs
@@ -38,7 +38,7 @@ namespace LORVIRA.Mobile.VisualScript
 
     [UnitCategory("Troop")]
     [UnitTitle("(Get) Flagman Has Waypoint")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltFlagmanHasWaypoint : BoltCustomSimpleUnit
     {
         // Inputs

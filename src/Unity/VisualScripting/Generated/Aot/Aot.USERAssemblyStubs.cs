@@ -13,7 +13,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// ahead-of-time build.
     /// </summary>
     [UnityEngine.Scripting.Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         
         /// <summary>

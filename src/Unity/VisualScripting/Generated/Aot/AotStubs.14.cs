@@ -15,7 +15,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// operator call appears in source.
     /// </summary>
     [UnityEngine.Scripting.Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// Each stub carries its own Preserve attribute so the method, and every call inside it, is

@@ -11,7 +11,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// stripping can remove individual members of a class that is itself kept.
 	/// </summary>
 	[Preserve]
-	public class AotStubs
+	public partial class AotStubs
 		{
 			/// <summary>
 			/// The name prefix only marks which component type the stub was made for. The body is

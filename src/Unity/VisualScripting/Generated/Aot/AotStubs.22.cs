@@ -12,7 +12,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// builds where graphs reach them only through reflection.
     /// </summary>
     [Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// The prefix of each stub name is the component it was listed for, and the suffix is the

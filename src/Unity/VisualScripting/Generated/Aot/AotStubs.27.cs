@@ -11,7 +11,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// class along with everything it references.
     /// </summary>
     [Preserve]
-    public class AotStubs 
+    public partial class AotStubs 
     {
         /// <summary>
         /// Each stub below follows one fixed pattern: declare typed locals, evaluate the operator

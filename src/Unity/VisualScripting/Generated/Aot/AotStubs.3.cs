@@ -7,7 +7,7 @@
 namespace Unity.VisualScripting.Generated.Aot
 {
 	[global::UnityEngine.Scripting.PreserveAttribute]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		[global::UnityEngine.Scripting.PreserveAttribute]
 		public static void UnityEngine_SpriteRenderer_op_Inequality()

@@ -10,7 +10,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// keeps the class and its members from being stripped as unused.
     /// </summary>
     [Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// Equality stub for the class in the method name. The operands are typed as

@@ -6,7 +6,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// and generic instantiations that an ahead-of-time build must contain.
 	/// </summary>
 	[UnityEngine.Scripting.Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		/// <summary>
 		/// Preserve on each method keeps that method, and with it every reference in its body. The

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine.Scripting;
 using UnityEngine;
-using Unity.VisualScripting.FullSerializer;
 using Unity.VisualScripting;
 #pragma warning disable 1591
 

@@ -17,7 +17,6 @@ namespace Unity.VisualScripting.Generated.Aot
 	using global::System.Linq;
 	using global::System.Reflection;
 	using global::Unity.VisualScripting;
-	using global::Unity.VisualScripting.FullSerializer;
 	using global::Newtonsoft.Json;
 	using global::UnityEngine;
 	using global::UnityEngine.SceneManagement;

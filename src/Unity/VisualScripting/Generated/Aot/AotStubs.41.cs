@@ -2,7 +2,6 @@ using System;
 using System.Reflection;
 using UnityEngine.Scripting;
 using Unity.VisualScripting;
-using Unity.VisualScripting.FullSerializer;
 namespace Unity.VisualScripting.Generated.Aot {
   /// <summary>
   /// The class carries the preserve attribute so managed code stripping in an IL2CPP build cannot
@@ -12,7 +11,7 @@ namespace Unity.VisualScripting.Generated.Aot {
   /// compiler to produce them when they are first needed.
   /// </summary>
   [UnityEngine.Scripting.PreserveAttribute]
-  public class AotStubs {
+  public partial class AotStubs {
     /// <summary>
     /// Every stub in this class follows one order. It applies the operator once directly, then
     /// builds a static invoker with matching type arguments and calls it in both shapes. The direct

@@ -10,7 +10,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// no code ever calls it.
 	/// </summary>
 	[Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		/// <summary>
 		/// Each type named in a method is a UnityEngine.Object subclass that inherits its operators

@@ -13,7 +13,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// every stub with it.
 	/// </summary>
 	[UnityEngine.Scripting.Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		/// <summary>
 		/// Each method carries Preserve as well as the class. A method that nothing calls can still

@@ -7,7 +7,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// keeps the type in the build even though nothing in this file calls its methods.
 	/// </summary>
 	[Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		/// <summary>
 		/// Each stub carries its own [Preserve] so its body, the only place these references

@@ -10,7 +10,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// ahead-of-time build.
     /// </summary>
     [Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
 		/// <summary>
 		/// The operands are UnityEngine.Object even though the method name carries a game type,

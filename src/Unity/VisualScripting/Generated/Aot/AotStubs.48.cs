@@ -10,7 +10,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// calls its methods, so each method also carries the attribute to be kept on its own terms.
     /// </summary>
     [UnityEngine.Scripting.Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// Each component type gets up to three stubs in a fixed order: truth test, ==, then !=.

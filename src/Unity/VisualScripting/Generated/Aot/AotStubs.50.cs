@@ -17,7 +17,7 @@ namespace Unity.VisualScripting.Generated.Aot
   /// from UnityEngine.Object, typed as UnityEngine.Object.
   /// </summary>
   [UnityEngine.Scripting.Preserve]
-  public class AotStubs
+  public partial class AotStubs
   {
     /// <summary>
     /// [Preserve] keeps a member that the linker could otherwise strip because it sees no reference

@@ -7,7 +7,7 @@ namespace Unity.VisualScripting.Generated.Aot
   /// three stubs added here with names not already used.
   /// </summary>
   [UnityEngine.Scripting.PreserveAttribute]
-  public class AotStubs
+  public partial class AotStubs
   {
     /// <summary>
     /// Preserve keeps this method through managed code stripping even though nothing in the shown

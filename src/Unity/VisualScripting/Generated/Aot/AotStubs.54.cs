@@ -2,7 +2,6 @@ using Unity.VisualScripting;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
-using Unity.VisualScripting.FullSerializer;
 using UnityEngine.Scripting;
 
 namespace Unity.VisualScripting.Generated.Aot

@@ -9,7 +9,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// the operators in place.
 	/// </summary>
 	[global::UnityEngine.Scripting.Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		/// <summary>
 		/// The method name records which game type the operator is kept for. The body only touches

@@ -14,7 +14,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// keep the operators and the closed generic invoker types they name.
 	/// </summary>
 	[Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		/// <summary>
 		/// Keeps the equality operator and a two-argument invoker under the MapEditTileChangeView

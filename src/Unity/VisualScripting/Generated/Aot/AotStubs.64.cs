@@ -9,7 +9,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// keeps this class and each stub in the build even with no caller.
 	/// </summary>
 	[UnityEngine.Scripting.Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		[UnityEngine.Scripting.Preserve]
 		public static void Mivador_Campaign_MapChessAPIndicator_op_Equality()

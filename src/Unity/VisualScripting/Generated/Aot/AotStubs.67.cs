@@ -12,7 +12,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// from being stripped, because nothing in the game calls them.
 	/// </summary>
 	[UnityEngine.Scripting.PreserveAttribute]
-	public class AotStubs
+	public partial class AotStubs
 	{
 
 		/// <summary>

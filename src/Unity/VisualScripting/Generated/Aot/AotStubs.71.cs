@@ -13,7 +13,7 @@ namespace Unity.VisualScripting.Generated.Aot
 	/// stripped.
 	/// </summary>
 	[UnityEngine.Scripting.Preserve]
-	public class AotStubs
+	public partial class AotStubs
 	{
 		/// <summary>
 		/// Every method here exists only to be compiled, never to run. Each one casts default to a

@@ -11,7 +11,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// They only have to compile and survive the build.
     /// </summary>
     [UnityEngine.Scripting.Preserve]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// Each method follows one pattern: build the visual-scripting accessor or invoker for the

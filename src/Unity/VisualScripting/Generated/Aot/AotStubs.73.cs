@@ -16,7 +16,7 @@ namespace Unity.VisualScripting.Generated.Aot {
     /// throw at once if executed.
     /// </summary>
     [Preserve]
-    public class AotStubs {
+    public partial class AotStubs {
         /// <summary>
         /// Preserve keeps this method itself from being stripped, and with it every member it
         /// names, even though no code calls it.

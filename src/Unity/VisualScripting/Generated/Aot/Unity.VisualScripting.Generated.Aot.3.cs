@@ -14,7 +14,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// though they work in the editor.
     /// </summary>
     [Preserve]
-    public class AotStubs {
+    public partial class AotStubs {
 
         /// <summary>
         /// [Preserve] stops the linker from removing this method, which in turn keeps every

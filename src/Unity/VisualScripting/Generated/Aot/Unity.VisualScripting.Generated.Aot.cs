@@ -8,7 +8,7 @@ namespace Unity.VisualScripting.Generated.Aot
     /// references it.
     /// </summary>
     [UnityEngine.Scripting.PreserveAttribute]
-    public class AotStubs
+    public partial class AotStubs
     {
         /// <summary>
         /// The attribute is needed on each method as well as on the class. Without it, a method

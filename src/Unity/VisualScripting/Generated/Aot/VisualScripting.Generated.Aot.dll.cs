@@ -6,7 +6,7 @@ namespace Unity.VisualScripting.Generated.Aot {
     /// scripting graphs reach through reflection.
     /// </summary>
     [UnityEngine.Scripting.PreserveAttribute]
-    public class AotStubs {
+    public partial class AotStubs {
         /// <summary>
         /// Preserves the implicit bool conversion that graphs use to test a unit, ability or effect
         /// reference. The conversion is declared on UnityEngine.Object, so every local is typed as

@@ -1,0 +1,96 @@
+// Stand-in for Unity Visual Scripting: units (graph nodes) and the helpers their Definition() uses.
+using System;
+using System.Collections;
+using System.Reflection;
+
+namespace Unity.VisualScripting
+{
+    public interface IUnit { }
+
+    public interface IBranchUnit : IUnit { }
+
+    /// <summary>
+    /// A node of a graph. Definition() declares its ports; Define() runs it, and then marks the
+    /// value inputs that carry [NullMeansSelf].
+    /// </summary>
+    public abstract class Unit : IUnit
+    {
+        public bool isDefined { get; private set; }
+
+        public void Define()
+        {
+            Definition();
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+            for (var t = GetType(); t != typeof(Unit); t = t.BaseType)
+            {
+                foreach (var p in t.GetProperties(all | BindingFlags.DeclaredOnly))
+                    if (p.PropertyType == typeof(ValueInput) && p.IsDefined(typeof(NullMeansSelfAttribute)) && p.GetIndexParameters().Length == 0)
+                        (p.GetValue(this) as ValueInput)?.NullMeansSelf();
+                foreach (var f in t.GetFields(all | BindingFlags.DeclaredOnly))
+                    if (f.FieldType == typeof(ValueInput) && f.IsDefined(typeof(NullMeansSelfAttribute)))
+                        (f.GetValue(this) as ValueInput)?.NullMeansSelf();
+            }
+            isDefined = true;
+        }
+
+        protected abstract void Definition();
+
+        protected ControlInput ControlInput(string key, Func<Flow, ControlOutput> action)
+        {
+            return new ControlInput(this, key, action, null);
+        }
+
+        protected ControlInput ControlInputCoroutine(string key, Func<Flow, ControlOutput> action, Func<Flow, IEnumerator> coroutineAction)
+        {
+            return new ControlInput(this, key, action, coroutineAction);
+        }
+
+        protected ControlOutput ControlOutput(string key)
+        {
+            return new ControlOutput(this, key);
+        }
+
+        protected ValueInput ValueInput<T>(string key)
+        {
+            return new ValueInput(this, key, typeof(T));
+        }
+
+        protected ValueInput ValueInput<T>(string key, T @default)
+        {
+            var port = new ValueInput(this, key, typeof(T));
+            port.SetDefaultValue(@default);
+            return port;
+        }
+
+        protected ValueOutput ValueOutput(Type type, string key)
+        {
+            return new ValueOutput(this, key, type, null);
+        }
+
+        protected ValueOutput ValueOutput<T>(string key)
+        {
+            return new ValueOutput(this, key, typeof(T), null);
+        }
+
+        protected ValueOutput ValueOutput<T>(string key, Func<Flow, T> getValue)
+        {
+            return new ValueOutput(this, key, typeof(T), flow => getValue(flow));
+        }
+
+        /// <summary>Declares that entering the input may leave by the output; only the editor draws it.</summary>
+        protected void Succession(ControlInput source, ControlOutput destination) { }
+
+        public override string ToString() => GetType().Name;
+    }
+
+    // The types below are named only as node icons in [TypeIcon(typeof(...))].
+    public sealed class Timer { }
+
+    public sealed class ForEach { }
+
+    public sealed class Sequence { }
+
+    public sealed class And { }
+
+    public sealed class Or { }
+}
