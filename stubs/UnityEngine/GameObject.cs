@@ -187,7 +187,7 @@ namespace UnityEngine
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
         {
             results.Clear();
-            CollectInChildren(this, includeInactive, results);
+            if (includeInactive || activeInHierarchy) CollectInChildren(this, includeInactive, results);
         }
 
         static void CollectInChildren<T>(GameObject go, bool includeInactive, List<T> results)
@@ -203,7 +203,7 @@ namespace UnityEngine
         public Component[] GetComponentsInChildren(Type type, bool includeInactive)
         {
             var all = new List<Component>();
-            CollectInChildren(this, includeInactive, all);
+            if (includeInactive || activeInHierarchy) CollectInChildren(this, includeInactive, all);
             return all.FindAll(type.IsInstanceOfType).ToArray();
         }
 
