@@ -1,4 +1,5 @@
-// The player: does the engine's part for the game assembly (start, scenes, frames, typed input).
+// The player: does the engine's part for the game assembly. It starts the game as Unity does, then
+// reads typed commands, one a line, from standard input (see README.md).
 using System;
 
 namespace Host
@@ -7,7 +8,14 @@ namespace Host
     {
         public static int Main(string[] args)
         {
-            Console.WriteLine("player: the game is not in the build yet");
+            Player.Start();
+            string line;
+            while (!Player.Quitting && (line = Console.ReadLine()) != null)
+            {
+                try { Player.Execute(line); }
+                catch (Exception e) { Console.WriteLine("player: " + e.Message); }
+            }
+            Player.Stop();
             return 0;
         }
     }

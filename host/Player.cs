@@ -1,0 +1,112 @@
+// The player's commands: start the game, run frames, hand input to the engine stand-in, print the scene.
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Host
+{
+    public static class Player
+    {
+        public const string FirstScene = "LoadingLogo";
+
+        public static bool Quitting => EngineHost.QuitRequested;
+
+        public static Assembly Game => Assembly.Load("Assembly-CSharp");
+
+        // Registers the scenes and prefabs the game loads, then runs Unity's start and one frame.
+        public static void Start()
+        {
+            Scenes.RegisterAll();
+            EngineHost.Boot(FirstScene, Game);
+            EngineHost.RunFrame();
+        }
+
+        public static void Stop()
+        {
+            if (!EngineHost.QuitRequested) EngineHost.Quit();
+        }
+
+        public static void Execute(string line)
+        {
+            var parts = line.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0) return;
+            string rest = parts.Length > 1 ? parts[1].Trim() : "";
+            switch (parts[0])
+            {
+                case "frames": EngineHost.RunFrames(int.Parse(rest, CultureInfo.InvariantCulture)); break;
+                case "wait": EngineHost.RunFor(float.Parse(rest, CultureInfo.InvariantCulture)); break;
+                case "key": Key(rest); break;
+                case "mouse": Mouse(rest); break;
+                case "tree": Console.Write(Tree(rest)); break;
+                case "quit": EngineHost.Quit(); break;
+                default: Console.WriteLine("player: unknown command " + parts[0]); break;
+            }
+        }
+
+        static void Key(string name)
+        {
+            var key = (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
+            EngineHost.SetKey(key, true);
+            EngineHost.RunFrame();
+            EngineHost.SetKey(key, false);
+            EngineHost.RunFrame();
+        }
+
+        static void Mouse(string args)
+        {
+            var a = args.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            EngineHost.SetMousePosition(new Vector3(float.Parse(a[0], CultureInfo.InvariantCulture), float.Parse(a[1], CultureInfo.InvariantCulture), 0));
+            if (a.Length < 3)
+            {
+                EngineHost.RunFrame();
+                return;
+            }
+            int button = int.Parse(a[2], CultureInfo.InvariantCulture);
+            EngineHost.SetMouseButton(button, true);
+            EngineHost.RunFrame();
+            EngineHost.SetMouseButton(button, false);
+            EngineHost.RunFrame();
+        }
+
+        // The object at a hierarchy path ("Root/Child/Grandchild") in any loaded scene, active or not.
+        public static GameObject Find(string path)
+        {
+            var names = path.Trim('/').Split('/', 2);
+            foreach (var root in EngineHost.AllRoots())
+            {
+                if (root.name != names[0]) continue;
+                if (names.Length == 1) return root;
+                var child = root.transform.Find(names[1]);
+                if (child != null) return child.gameObject;
+            }
+            throw new ArgumentException("no object at " + path);
+        }
+
+        // The active scene's objects (with the DontDestroyOnLoad ones), or those under a path.
+        public static string Tree(string path)
+        {
+            var sb = new StringBuilder();
+            if (string.IsNullOrEmpty(path))
+            {
+                sb.Append("scene ").Append(SceneManager.GetActiveScene().name).Append('\n');
+                foreach (var root in EngineHost.AllRoots()) Print(root.transform, 1, sb);
+            }
+            else Print(Find(path).transform, 0, sb);
+            return sb.ToString();
+        }
+
+        static void Print(Transform t, int depth, StringBuilder sb)
+        {
+            sb.Append(' ', depth * 2).Append(t.name);
+            if (!t.gameObject.activeSelf) sb.Append(" (inactive)");
+            var comps = t.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name);
+            if (comps.Any()) sb.Append(" [").Append(string.Join(", ", comps)).Append(']');
+            sb.Append('\n');
+            foreach (Transform child in t) Print(child, depth + 1, sb);
+        }
+    }
+}
