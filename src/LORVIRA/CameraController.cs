@@ -1,0 +1,7 @@
+using Mivador;
+namespace LORVIRA
+{
+    public class CameraController : CurrentBaseT<CameraController>
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace Mivador.Unit
+{
+    /// <summary>
+    /// A siege weapon that can fire on its own.
+    /// </summary>
+    public interface IAutoFireToggle
+    {
+        bool IsAutoFire { get; set; }
+
+        void ToggleAutoFire(bool target_status);
+    }
+}
