@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A component on a map tile prefab that the tile set reaches through its GameObject once the
-/// tile is instantiated.
+/// A component of a map tile prefab (grid info, grass marker) that belongs to its tile once the
+/// tile is instantiated; it gives the GameObject it sits on.
 /// </summary>
 public interface IMapTileRunAfterInstantiate
 {

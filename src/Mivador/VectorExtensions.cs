@@ -19,34 +19,14 @@ namespace Mivador
             return new Vector3(v.x, 0f, 0f);
         }
 
-        public static Vector3 _00x(this Vector3 v)
-        {
-            return new Vector3(0f, 0f, v.x);
-        }
-
         public static Vector3 _00z(this Vector3 v)
         {
             return new Vector3(0f, 0f, v.z);
         }
 
-        public static Vector3 z0x(this Vector3 v)
-        {
-            return new Vector3(v.z, 0f, v.x);
-        }
-
         public static Vector3 _0y0(this Vector3 v)
         {
             return new Vector3(0f, v.y, 0f);
-        }
-
-        public static Vector3 _0yz(this Vector3 v)
-        {
-            return new Vector3(0f, v.y, v.z);
-        }
-
-        public static Vector3 x0x(this Vector3 v)
-        {
-            return new Vector3(v.x, 0f, v.x);
         }
 
         public static Vector3 xy0(this Vector3 v)
@@ -102,11 +82,6 @@ namespace Mivador
         public static Vector3Int xy0(this Vector3Int v)
         {
             return new Vector3Int(v.x, v.y, 0);
-        }
-
-        public static Vector3Int xz0(this Vector3Int v)
-        {
-            return new Vector3Int(v.x, v.z, 0);
         }
     }
 }

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Mivador.Condition;
+using Mivador.Unit;
 
 namespace Mivador.LevelDesign
 {

@@ -158,7 +158,7 @@ namespace Mivador.Unit {
             if (IsUnitAlive) {
                 // Goes back to Idle only for a live unit that is either not possessed or whose
                 // controller can aim.
-                if (!IsPossess || PossessController.current.CanAiming()) {
+                if (!IsPossess || LORVIRA.PossessController.current.CanAiming()) {
                     _anim.SetTrigger("Idle");
                 }
             }
