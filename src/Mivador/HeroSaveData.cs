@@ -153,10 +153,10 @@ namespace Mivador
         }
 
         /// <summary>
-        /// Fills a new hero of a troop key at the given levels. Base stats come from the hero
-        /// table, then from the troop's growth data (base plus step times level), and a special
-        /// hero or unit (a growth ID such as "PreDefine_Guard") overrides its own stats, portrait
-        /// and appearance. A portrait group of 0 or more colours the portrait by that team.
+        /// Makes this a new hero (with a new ID) of a troop key at the given levels. Base stats come
+        /// from the hero table, then from the troop's growth data (base plus step times level), and
+        /// a special hero or unit (a growth ID such as "PreDefine_Guard") overrides its own stats,
+        /// portrait and appearance. A portrait group of 0 or more colours the portrait by that team.
         /// </summary>
         public void InitData(string unitKey, string specialHeroID, int heroLevel, string specialUnitID, int unitLevel, int portraitGroupID)
         {
@@ -164,8 +164,7 @@ namespace Mivador
             unitLevel = Mathf.Max(0, unitLevel);
             UnitType = unitKey;
             EquipGroupID = unitKey;
-            if (string.IsNullOrEmpty(HeroID))
-                HeroID = Guid.NewGuid().ToString();
+            HeroID = Guid.NewGuid().ToString();
             HeroStatusMgr.Owner = this;
 
             var readOnlyData = Singleton<GameReadOnlyDataMgr>.shared;
