@@ -13,10 +13,10 @@ namespace Mivador
     /// stats (Org is the base, Enhanced the sum of traits, hero abilities and equipment), levels
     /// and experience, abilities and traits, equipment and appearance slots, money and status. It
     /// is stored with the save slot through JsonUtility, so everything kept is a public or
-    /// [SerializeField] field.
+    /// [SerializeField] field. As an IUnitProperty it gives the hero's own stats.
     /// </summary>
     [Serializable, IncludeInSettings(true)]
-    public class HeroSaveData
+    public class HeroSaveData : IUnitProperty
     {
         public enum HeroStatusEnum
         {
@@ -129,6 +129,12 @@ namespace Mivador
         {
             get { return Mathf.Max(0, UnitCount.Value); }
         }
+
+        int IUnitProperty.Hp => HeroHP.Value;
+        int IUnitProperty.Atk => HeroAtk.Value;
+        float IUnitProperty.Speed => HeroSpeed.Value;
+        float IUnitProperty.Knockdown => HeroKnockDown.Value;
+        float IUnitProperty.Resistance => HeroKnockDownResist.Value;
         #endregion
 
         public HeroSaveData()
