@@ -4,14 +4,6 @@ using System.Linq;
 
 namespace Mivador
 {
-    namespace Weapon
-    {
-        public interface IWeaponMultiplier
-        {
-            public float Multiplier { get; set; }
-        }
-    }
-
     namespace Unit
     {
 

@@ -3,20 +3,6 @@ using UnityEngine;
 
 namespace Mivador
 {
-    [System.Serializable]
-    public class CustomUnitData
-    {
-        public bool _Init;
-
-        /// <summary>
-        /// Shallow copy: reference fields are shared with the source.
-        /// </summary>
-        public CustomUnitData Duplicate()
-        {
-            return base.MemberwiseClone() as CustomUnitData;
-        }
-    }
-
     [CreateAssetMenu(menuName = "Utilities/Custom Unit Data")]
     public class CustomUnitDataItem : ScriptableObject
     {

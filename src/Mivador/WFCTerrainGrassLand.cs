@@ -4,10 +4,6 @@ using UnityEngine.Rendering;
 
 namespace Mivador
 {
-    public interface IWFCDEtailTerrain
-    {
-        void SetTerrainSize(float sizeX, float sizeZ);
-    }
     /// <summary>
     /// Repaints grass on its own height layer from the grass markers, fully or per queued cell.
     /// </summary>

@@ -3,12 +3,6 @@ using System.Collections.Generic;
 
 namespace Mivador.Unit
 {
-    public interface IVisualEffectAttachHelper
-    {
-        void AttachVisualEffect(GameObject target, GameObject prefabEffect);
-        void StopVisualEffect();
-    }
-
     public class ParticleAttachHelper : IVisualEffectAttachHelper
     {
         private VisualEffectDescription m_desc;

@@ -1,13 +1,5 @@
 using UnityEngine;
 
-public interface ITargetRepath
-{
-    bool ShouldRepath(ItemInfo info);
-
-    void Reset(ItemInfo info);
-
-}
-
 namespace Mivador.Unit
 {
     public class TargetRepathDefault : MonoBehaviour,ITargetRepath

@@ -3,11 +3,6 @@ using UnityEngine;
 
 namespace Mivador.Unit
 {
-	public interface IUnitEventHandler
-	{
-		void OnEvent(string eventName, object wParam, object lParam);
-	}
-
     public class UnitEventHandlerDefault : MonoBehaviour, IUnitEventHandler,IUnitFunctionComponent
     {
         public delegate void OnEvent(object w,object l);

@@ -1,11 +1,6 @@
 using UnityEngine;
 
 
-public interface IUnitTargetSelectInterface
-{
-    GameObject Select(GameObject go1, GameObject go2);
-}
-
 namespace Mivador.Unit
 {
     /// <summary>
