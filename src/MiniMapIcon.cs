@@ -1,5 +1,4 @@
 using UnityEngine;
-using static TroopManualMgr;
 using UnityEngine.UI;
 using Mivador.Unit;
 using Mivador;

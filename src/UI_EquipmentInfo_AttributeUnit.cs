@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ElmeVik.Tranlation;
 
 /// <summary>
 /// One attribute row whose title is either text or an empty and filled icon pair, chosen by

@@ -2,12 +2,10 @@ namespace Mivador
 {
     namespace Unit
     {
-        using BattleUnitData;
         using Mivador.Weapon;
         using System.Collections;
         using System.Collections.Generic;
         using UnityEngine;
-        using static Mivador.AnimationHelper;
 
         /// <summary> 燃烧罐子, 地面会留下一个火圈 </summary>
         public class AbilityMolotov_WorkerThread : MonoBehaviour, ITroopAbilityWorkerThread

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Unity.VisualScripting;
-using Mivador.Control;
 using UnityEngine.UI;
 
 namespace Mivador

@@ -1,7 +1,6 @@
 using Mivador.Campaign;
 using UnityEngine;
 using Unity.VisualScripting;
-using static Mivador.TextEditor.BoltControlDataModel;
 
 namespace Mivador
 {

@@ -2,7 +2,7 @@ using UnityEngine;
 using Unity.VisualScripting;
 using Mivador.Unit;
 using UnityEngine.AI;
-using static BoltUtil;
+using static Mivador.BoltUtil;
 
 namespace Mivador
 {

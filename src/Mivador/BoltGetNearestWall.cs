@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Mivador;
 using Mivador.Unit;
-using Mivador.Control;
 using Mivador.Building;
 using UnityEngine;
 using UnityEngine.AI;

@@ -2,7 +2,6 @@ using Mivador.Campaign;
 using System.Collections.Generic;
 using UnityEngine;
 using Unity.VisualScripting;
-using static Mivador.TextEditor.BoltControlDataModel;
 
 namespace Mivador
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Mivador.Unit;
-using LORVIRA.Effect;
-using LORVIRA.SFX;
 using LORVIRA.Equipment;
 using Unity.VisualScripting;
 

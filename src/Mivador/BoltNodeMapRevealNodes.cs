@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Unity.VisualScripting;
-using static Mivador.TextEditor.BoltControlDataModel;
 
 namespace Mivador
 {

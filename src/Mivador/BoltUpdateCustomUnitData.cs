@@ -1,4 +1,3 @@
-using Mivador.LORVIRA;
 using UnityEngine;
 using Mivador.Unit;
 using Unity.VisualScripting;

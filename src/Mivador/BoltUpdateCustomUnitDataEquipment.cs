@@ -1,4 +1,3 @@
-using Mivador.LORVIRA;
 using System.Collections.Generic;
 using System.Linq;
 using Mivador.Unit;

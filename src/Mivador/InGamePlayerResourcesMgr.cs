@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Mivador.Unit;
-using LORVIRA.Base;
 using Mivador.Core;
 using ProtoBuf;
 namespace Mivador

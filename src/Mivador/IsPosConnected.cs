@@ -1,7 +1,6 @@
 using System;
 using Mivador;
 using Mivador.UI;
-using Mivador.Control;
 using UnityEngine;
 using UnityEngine.AI;
 using Unity.VisualScripting;

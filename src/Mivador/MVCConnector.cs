@@ -1,4 +1,3 @@
-using ClickerNation.ObjectMsgCenter;
 using System;
 using System.Collections.Generic;
 using System.Reflection;

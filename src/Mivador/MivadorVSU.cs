@@ -7,7 +7,6 @@ namespace Mivador
     using Unity.VisualScripting;
     using Mivador.Unit;
     using Mivador.UI;
-    using Mivador.Placement;
     #region 部队系列
 
     [UnitCategory("部队")]

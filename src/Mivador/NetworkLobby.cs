@@ -8,7 +8,6 @@ using System;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine.Events;
-using WolframSpaceIndex.Attributes;
 using UnityEngine.EventSystems;
 using LitJson;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Mivador.UI;
-using QuadTree2D;
 using UnityEngine;
 using Object = UnityEngine.Object;
 

@@ -1,4 +1,3 @@
-using Game;
 
 namespace Mivador {
     public static class PrimitiveTypeExtensions {

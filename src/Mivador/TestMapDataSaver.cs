@@ -1,7 +1,6 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Text;
-using TinyTeam.UI;
 using Unity.VisualScripting;
 using UnityEngine;
 

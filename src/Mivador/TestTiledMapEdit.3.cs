@@ -3,14 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using WFC3D;
-using Calvira;
 using PhotonHashtable = ExitGames.Client.Photon.Hashtable;
 using Object = UnityEngine.Object;
 using Debug = UnityEngine.Debug;
 using UnityEngine.Video;
 using DG.Tweening;
-using b1;
 
 namespace Mivador
 {

@@ -11,7 +11,6 @@ using Mivador.UI;
 using MilkShake;
 using UnityEngine.EventSystems;
 using Mivador;
-using Mivador.LogicContent;
 
 namespace Mivador
 {

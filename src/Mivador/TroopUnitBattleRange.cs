@@ -1,4 +1,3 @@
-using PROTOCOL.GAME;
 using LORVIRA;
 using System;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using ExitGames.Client.Photon;
 using Photon.Pun;
 using Photon.Realtime;
-using SteamworksPhoton.Scripts;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;

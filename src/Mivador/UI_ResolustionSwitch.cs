@@ -7,8 +7,6 @@ using UnityEngine.UI;
 using System.Linq;
 using LORVIRA;
 using LORVIRA.UI;
-using UICTRL;
-using static UICTRL.UIWindowManager;
 
 namespace Mivador
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using Mivador.UI;
 using Mivador.Unit;
-using Mivador.Unit.HeroKeys;
+using static Mivador.Unit.HeroKeys;
 using UnityEngine;
 using UnityEngine.Serialization;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Mivador.Unit;
-using Mivador.UI.PortraitData;
+using static Mivador.UI.PortraitData;
 using UnityEngine;
 
 namespace LORVIRA.Equipment

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Mivador.Unit;
-using Mivador.Stages;
 
 namespace LORVIRA.Equipment
 {

@@ -1,5 +1,4 @@
-using Mivador.Data;
-using Mivador.Unit.HeroKeys;
+using static Mivador.Unit.HeroKeys;
 using System.Collections.Generic;
 using UnityEngine;
 using static Mivador.UI.PortraitData;

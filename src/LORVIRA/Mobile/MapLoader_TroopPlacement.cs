@@ -3,7 +3,6 @@ using Mivador.Unit;
 using LORVIRA.Mobile.UI;
 using System;
 using System.Collections.Generic;
-using UI.Template;
 using UnityEngine;
 
 namespace LORVIRA.Mobile

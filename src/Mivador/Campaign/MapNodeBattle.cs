@@ -1,6 +1,5 @@
 using Mivador.UI;
 using Mivador.Unit;
-using Mivador.UnitSkill;
 using LORVIRA.Equipment;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using Homebrew;
 using Mivador.UI;
 using Mivador.Unit;
-using Mivador.UnitSkill;
 using LORVIRA.Equipment;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,8 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Mivador.UI;
-using PogoDreams.ConnectLine;
 using LORVIRA.Equipment;
 using System.Linq;
-using Mivador.Battle;
 
 namespace Mivador.Campaign
 {

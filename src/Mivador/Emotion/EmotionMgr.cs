@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Mivador.Unit;
 using UnityEngine.UI;
-using Mivador.EntityComponent;
 
 namespace Mivador.Emotion
 {

@@ -1,5 +1,4 @@
 using Mivador;
-using Mivador.EntityComponent;
 using Mivador.Unit;
 using UnityEngine;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-using Mivador.EntityComponent;
 using Mivador.Unit;
 
 namespace Mivador.UI

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using UnityEngine;
 
-using Mivador.EntityComponent;
 using Mivador.Unit;
 
 namespace Mivador.UI

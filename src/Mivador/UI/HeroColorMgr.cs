@@ -2,9 +2,7 @@ using Mivador.Unit;
 using UnityEngine;
 using System.Collections.Generic;
 using LORVIRA;
-using Mivador.GameEvent;
 using UnityEngine.SceneManagement;
-using Mivador.Localization;
 
 namespace Mivador.UI {
     /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mivador.Indicator;
 
 namespace Mivador.UI
 {

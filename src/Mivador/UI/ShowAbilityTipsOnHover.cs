@@ -1,5 +1,4 @@
 using System.Collections;
-using Mivador.Localization;
 using UnityEngine;
 using UnityEngine.EventSystems;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mivador.Indicator;
 using UnityEngine;
 namespace Mivador.UI
 {

@@ -1,7 +1,6 @@
 using Mivador.Unit;
 using UnityEngine;
 using UnityEngine.UI;
-using Mivador.Ability;
 using System.Collections.Generic;
 using Mivador;
 

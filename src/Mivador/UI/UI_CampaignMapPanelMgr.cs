@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Mivador.Indicator;
-using RTS20.Unit;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

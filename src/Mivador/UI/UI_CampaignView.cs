@@ -1,4 +1,3 @@
-using RTS20.Unit;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using LORVIRA;
-using Mivador.Runtime;
 
 namespace Mivador.UI
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Mivador.Runtime;
 
 namespace Mivador.UI
 {

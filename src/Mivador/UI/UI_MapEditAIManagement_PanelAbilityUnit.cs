@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using System;
 using Mivador.Unit;
 using UnityEngine.Events;
-using Mivador.Map;
 using Mivador.UI;
 
 namespace Mivador.UI {

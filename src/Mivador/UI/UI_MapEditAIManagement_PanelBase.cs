@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using Mivador.Map;
 using Mivador.UI;
 
 namespace Mivador.UI {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using UnityEngine;
 using UnityEngine.UI;
-using Message = Prototype.Core.Message;
 
 namespace Mivador.UI
 {

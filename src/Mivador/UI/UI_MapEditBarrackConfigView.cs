@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Net.NetworkInformation;
 using UnityEngine;
 using UnityEngine.UI;
-using Message = Prototype.Core.Message;
 
 namespace Mivador.UI
 {

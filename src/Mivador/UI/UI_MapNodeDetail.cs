@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using ConditionalExpressionParser;
 using Mivador.Campaign;
 
 namespace Mivador.UI

@@ -1,7 +1,5 @@
 using Mivador.Campaign;
 using System.Collections.Generic;
-using UI;
-using UIPanel;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,7 +1,6 @@
 using Mivador.Campaign;
 using Mivador.Unit;
 using System.Collections.Generic;
-using UI;
 using UnityEngine;
 using UnityEngine.UI;
 

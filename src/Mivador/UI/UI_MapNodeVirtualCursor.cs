@@ -1,6 +1,5 @@
 using Mivador.Campaign;
 using System.Collections.Generic;
-using UIPanel;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

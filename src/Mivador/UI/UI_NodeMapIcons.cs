@@ -1,7 +1,6 @@
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
-using ConditionalExpressionParser;
 using Mivador.Campaign;
 
 namespace Mivador.UI

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Mivador;
-using Mivador.Common;
 using Mivador.Unit;
 using UnityEngine;
 using UnityEngine.UI;

@@ -1,4 +1,3 @@
-using GameLogicCore;
 using I2.Loc;
 using Mivador.Unit;
 using LORVIRA;

@@ -1,5 +1,3 @@
-using GameData;
-using GameLogicCore;
 using Mivador;
 using Mivador.Unit;
 using System;

@@ -1,5 +1,3 @@
-using PartyGrooveGame;
-using Server;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;

@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using static Mivador.UnitSubAISetting;
-using PartyGrooveGame;
-using Server;
 
 namespace Mivador.UI
 {

@@ -1,8 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
-using Mivador.Unit.HeroKeys;
+using static Mivador.Unit.HeroKeys;
 using LORVIRA.Equipment;
-using LORVIRA.Unit;
 using UnityEngine;
 using UnityEngine.UI;
 

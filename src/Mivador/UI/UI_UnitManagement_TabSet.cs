@@ -9,7 +9,6 @@ using UnityEngine.Networking;
 
 using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
-using static PlayerMgr;
 
 namespace Mivador.UI
 {

@@ -1,7 +1,5 @@
 using LORVIRA.Equipment;
-using LORVIRA.Equipment.ScriptableObjects;
 using Mivador;
-using Mivador.SaveData;
 using Mivador.Unit;
 using System;
 using System.Collections.Generic;
@@ -9,8 +7,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using static UnityEngine.UI.Button;
-using Mivador.Unit.HeroKeys;
-using Mivador.UI.UnitPortrait;
+using static Mivador.Unit.HeroKeys;
 
 namespace Mivador.UI
 {

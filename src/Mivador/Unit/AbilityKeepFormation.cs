@@ -1,4 +1,3 @@
-using PortableRoutine;
 using UnityEngine;
 
 namespace Mivador.Unit

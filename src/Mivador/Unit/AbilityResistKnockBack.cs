@@ -1,7 +1,6 @@
 using LORVIRA;
 using SonicBloom.Koreo;
 using UnityEngine;
-using Mivador.SWS;
 
 namespace Mivador.Unit
 {

@@ -1,4 +1,3 @@
-using Mivador.Calculator;
 using Mivador.UI;
 using LORVIRA.UI;
 using System.Collections;

@@ -1,6 +1,5 @@
 using Mivador.UI;
 using Photon.Pun;
-using PhotonPV;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

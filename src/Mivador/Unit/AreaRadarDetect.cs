@@ -1,4 +1,3 @@
-using Mivador.Navigator;
 using UnityEngine;
 
 namespace Mivador.Unit

@@ -1,4 +1,3 @@
-using Mivador.AI;
 using Mivador.Core;
 using Mivador.UI;
 using System;

@@ -1,9 +1,7 @@
 using UnityEngine;
-using Mivador.Building.Deco;
 using Mivador.UI;
 using LORVIRA;
 using Mivador.Unit;
-using Mivador.Resource;
 
 namespace Mivador.Unit
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Mivador.AI.DecisionTree;
 using UnityEngine;
 namespace Mivador.Unit
 {

@@ -1,4 +1,3 @@
-using CCC.Utility;
 using Rewired;
 using LORVIRA;
 using UnityEngine;
@@ -181,7 +180,7 @@ namespace Mivador.Unit
             BattleUtility.BattleMsg(TargetSeeking.gameObject, "UNDERATTACK", TroopUnitReference, null);
 
             // 将触发攻击事件，通知其他玩家播放特定攻击动画
-            if (CCC.Utility.Singleton<SWSNetworkManager>.shared.IsMultiPlayers)
+            if (Singleton<SWSNetworkManager>.shared.IsMultiPlayers)
             {
                 (TroopUnitReference as TroopUnitViking).PunVikingAttack_OthersJustPlayAnimation();
             }

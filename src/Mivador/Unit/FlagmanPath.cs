@@ -1,4 +1,3 @@
-using Mivador.General;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Mivador.Miscellaneous;
 
 namespace Mivador.Unit
 {

@@ -8,8 +8,6 @@ using UnityEngine.EventSystems;
 using System.Reflection;
 using Mivador.UI;
 using LORVIRA;
-using Mivador.Localize;
-using Mivador.Netowkring;
 using Mivador.Core;
 using UnityEngine;
 #if ODIN_INSPECTOR
@@ -18,10 +16,7 @@ using Sirenix.OdinInspector;
 #if UNITY_EDITOR
 using UnityEditor;
 #endif
-using Mivador.Common;
 using Photon.Pun;
-using BasicFramework;
-using SCBattleFramework.Script.Common;
 using Application = UnityEngine.Application;
 
 namespace Mivador.Unit

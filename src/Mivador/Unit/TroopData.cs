@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Mivador.DataManager;
 using LORVIRA.Equipment;
 
 namespace Mivador.Unit

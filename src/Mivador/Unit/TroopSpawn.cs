@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
 using System;
-using Mivador.TroopFormationEditor;
-using Mivador.TroopFormation;
 using LORVIRA.Equipment;
 
 namespace Mivador.Unit
@@ -191,7 +189,7 @@ namespace Mivador.Unit
 
             // Offsets are computed for InitUnitCount slots. Each unit i in the final list is
             // placed at offsetArray[i], so the list must not grow beyond that count.
-            var offsetArray = TroopFormation.TroopFormation.UpdateTroopFormation(troop, troopData.InitUnitCount, troop.RowCol);
+            var offsetArray = TroopFormation.UpdateTroopFormation(troop, troopData.InitUnitCount, troop.RowCol);
             var tBuffs = troop.GetComponentsInChildren<IAbilityBuff>();
             if (tBuffs != null)
             {
@@ -665,11 +663,11 @@ namespace Mivador.Unit
             troop.UnitsGap += Vector2.one * 0.15f;
 
             List<Vector3> offsetArray = new List<Vector3>();
-            offsetArray.AddRange(TroopFormation.TroopFormation.UpdateTroopFormation(troop, Data.InitUnitCount));
+            offsetArray.AddRange(TroopFormation.UpdateTroopFormation(troop, Data.InitUnitCount));
 
             List<Vector3> offsetArrayOrg = new List<Vector3>();
             troop.UnitsGap = orgGap;
-            offsetArrayOrg.AddRange(TroopFormation.TroopFormation.UpdateTroopFormation(troop, Data.InitUnitCount));
+            offsetArrayOrg.AddRange(TroopFormation.UpdateTroopFormation(troop, Data.InitUnitCount));
 
 
             for (int i = 0; i < Data.InitUnitCount; i++)

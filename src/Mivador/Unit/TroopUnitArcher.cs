@@ -5,10 +5,7 @@ namespace Mivador.Unit
     using System.Collections;
     using Photon.Pun;
     using Mivador.AnimationEvent;
-    using Data;
-    using Gml;
     using System.Collections.Generic;
-    using BattleSystem;
 
     public class TroopUnitArcher : TroopUnitRange
     {

@@ -6,9 +6,6 @@ using NavMeshComponents.SampleScenes;
 using System.Collections.Generic;
 using System.Linq;
 using Mivador.Unit;
-using Game.Util;
-using Game.UI;
-using LORVIRA.Unit;
 using Pathfinding;
 
 namespace Mivador.Unit

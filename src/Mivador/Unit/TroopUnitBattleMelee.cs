@@ -1,9 +1,7 @@
 using UnityEngine;
 using Mivador;
-using Mivador.ZPF;
 using System.Collections.Generic;
 using UnityEngine.AI;
-using PROTOCOL.GAME;
 using DG.Tweening;
 /// <summary>
 /// 这种战斗单位可以在高水平面战地与敌方遭遇
@@ -219,9 +217,9 @@ namespace Mivador.Unit
                 }
                 if (!TroopUnitReference.ParentTroop.IsLocalTroop)
                 {
-                    if (TroopUnitReference.ParentTroop.TroopCommand.Command == global::PROTOCOL.GAME.TroopCommandEnum.ATTACK
-                    || TroopUnitReference.ParentTroop.TroopCommand.Command == global::PROTOCOL.GAME.TroopCommandEnum.MOVEATTACK
-                    || TroopUnitReference.ParentTroop.TroopCommand.Command == global::PROTOCOL.GAME.TroopCommandEnum.MOVEATTACK_SLOWLY)
+                    if (TroopUnitReference.ParentTroop.TroopCommand.Command == TroopCommandEnum.ATTACK
+                    || TroopUnitReference.ParentTroop.TroopCommand.Command == TroopCommandEnum.MOVEATTACK
+                    || TroopUnitReference.ParentTroop.TroopCommand.Command == TroopCommandEnum.MOVEATTACK_SLOWLY)
                     {
                         // Non-local troops under an attack command re-detect and take the nearest
                         // target, without hold filtering.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using PokeIF;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Assertions;
@@ -9,7 +8,6 @@ using UnityEngine.Events;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;
 using Random = UnityEngine.Random;
-using Mivador.Input;
 
 namespace Mivador.Unit
 {

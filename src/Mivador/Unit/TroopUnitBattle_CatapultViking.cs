@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Mivador.AnimationEvent;
 using Mivador.Weapon;
-using PokeIF;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.Assertions;
@@ -11,7 +10,6 @@ using UnityEngine.Events;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;
 using Random = UnityEngine.Random;
-using Mivador.Input;
 
 namespace Mivador.Unit
 {

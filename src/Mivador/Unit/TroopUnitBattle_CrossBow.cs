@@ -3,7 +3,6 @@ using System.Collections;
 using Mivador.AnimationEvent;
 using Photon.Pun;
 
-using Mivador.Unit.Ability;
 
 namespace Mivador.Unit {
 	public class TroopUnitBattle_CrossBow : TroopUnitBattleRange {

@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Pathfinding;
 using System.Collections;
-using Mathema;
 using LORVIRA;
-using GlobalConfig;
 using DG.Tweening;
 
 using Mivador.AnimationEvent;

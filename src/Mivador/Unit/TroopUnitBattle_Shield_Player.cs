@@ -10,7 +10,6 @@ using UnityEngine.AI;
 using UnityEngine.UI;
 using static Cinemachine.CinemachineFreeLook;
 using static Mivador.Unit.TroopUnit;
-using static Mivador.Unit.TroopUnitBattle;
 using static UnityEngine.GraphicsBuffer;
 namespace Mivador.Unit
 {

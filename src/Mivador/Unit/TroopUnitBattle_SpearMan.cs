@@ -2,11 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Photon.Pun;
 using UnityEngine;
-using SDM.Pooling;
-using SDM.DamageSystem;
-using SDM.BattleUnit;
-using SDM.TroopSystem;
-using Mivador.VS;
 using LORVIRA;
 namespace Mivador.Unit  {
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Mivador.Unit.AI;
 using UnityEngine.AI;
 using LORVIRA;
 using Photon.Pun;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using RelationManager;
 using Font = UnityEngine.Font;
 using SqlCommand = Mono.Data.Sqlite.SqliteCommand;
 using SqlConnection = Mono.Data.Sqlite.SqliteConnection;

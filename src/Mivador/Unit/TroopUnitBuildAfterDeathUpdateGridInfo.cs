@@ -1,6 +1,4 @@
 using UnityEngine;
-using Mivador.Resource;
-using Mivador.Tasks;
 using Mivador.UI;
 using LORVIRA;
 

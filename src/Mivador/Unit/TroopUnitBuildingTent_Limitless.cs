@@ -1,4 +1,3 @@
-using Common;
 using Mivador.Unit;
 using UnityEngine;
 using Photon.Pun;

@@ -4,7 +4,6 @@ namespace Mivador.Unit
     using System.Collections;
     using System.Collections.Generic;
     using UnityEngine;
-    using Data;
 
     public class TroopUnitBuildingWall : TroopUnitBuilding, IBuildingCanFallDown
     {

@@ -1,4 +1,3 @@
-using Mivador.AI.DecisionTree;
 using Mivador.Weapon;
 using Photon.Pun;
 using UnityEngine;

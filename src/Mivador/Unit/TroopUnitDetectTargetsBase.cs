@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using CollisionPlus;
 using GameDataEditor;
-using Mivador.Status;
 using UnityEngine;
 using Rewired.ComponentControls;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using GameDataEditor;
-using Mivador.Status;
 using UnityEngine;
 using Rewired.ComponentControls;
 

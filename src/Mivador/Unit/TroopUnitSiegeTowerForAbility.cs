@@ -7,9 +7,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Random = UnityEngine.Random;
 using GameSparks.Core;
-using Dorvimex.W3.CharaterComponent;
 using Mivador.Core;
-using Mivador.BattleUI;
 
 namespace Mivador.Unit
 {

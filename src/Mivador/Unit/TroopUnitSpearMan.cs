@@ -1,12 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using Mivador.LORVIRA;
-using Mivador.TopLogic;
 using UnityEngine;
-using Mivador.Utility;
 using NaughtyAttributes;
 using Photon.Pun;
-using RenownedGames.PrefabPreview.Coroutines;
 
 namespace Mivador.Unit {
 	// 长矛兵

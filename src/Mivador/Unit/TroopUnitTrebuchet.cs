@@ -1,6 +1,5 @@
 using System;
 using Mivador.Unit;
-using RelationManager;
 using LORVIRA;
 using BitStrap;
 using UnityEngine.AI;

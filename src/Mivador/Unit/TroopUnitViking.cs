@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using Photon.Pun;
-using Msg;
 using TroopUnit = Mivador.Unit.TroopUnit;
 
 namespace Mivador.Unit

@@ -1,5 +1,4 @@
 using Mivador.Condition;
-using Mivador.Scene;
 using UnityEngine;
 
 namespace Mivador.Unit

@@ -1,5 +1,4 @@
 using Mivador.Condition;
-using Mivador.Scene;
 using System;
 using UnityEngine;
 using UnityEngine.AI;

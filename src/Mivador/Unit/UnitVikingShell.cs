@@ -1,4 +1,3 @@
-using PokeIF;
 using UnityEngine;
 using UnityEngine.AI;
 

@@ -5,7 +5,6 @@ using UnityEngine.UI;
 using UnityEngine.SceneManagement;
 using Mivador.Unit;
 using Mivador;
-using Mivador.Multiplayer;
 using Photon.Pun;
 using LORVIRA.Mobile.Multiplayer;
 using System.Collections.Generic;

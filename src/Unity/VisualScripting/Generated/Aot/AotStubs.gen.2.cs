@@ -22,8 +22,6 @@ using Photon.Pun;
 using Com.LuisPedroFonseca.ProCamera2D;
 using spine_matchscene;
 using PlayMaker.Actions;
-using LORVIRA.GameSetting.StatPanel;
-using LORVIRA.UI.SubSummonUI;
 using Steamworks;
 
 namespace Unity.VisualScripting.Generated.Aot
