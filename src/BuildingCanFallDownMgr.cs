@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using Mivador;
 
 /// <summary>
 /// Maps grid cells to stacked buildings and links each one to the building directly below and

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using Mivador;
 
 /// <summary>
 /// Drops a transform by an accumulated distance with gravity-like acceleration, driven by the

@@ -2,6 +2,8 @@ using UnityEngine;
 using static UnityEngine.UI.GridLayoutGroup;
 using Photon.Pun;
 using Unity.VisualScripting;
+using Mivador;
+using Mivador.Unit;
 
 /// <summary>
 /// Visual script node that reads the siege tower component from a GameObject.

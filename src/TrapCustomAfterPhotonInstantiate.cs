@@ -1,6 +1,7 @@
 using Photon.Pun;
 using UnityEngine;
 using UnityEngine.UI;
+using Mivador;
 
 public class TrapCustomAfterPhotonInstantiate : MonoBehaviour, ICustomAfterPhotonInstantiate
 {

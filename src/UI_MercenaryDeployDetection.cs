@@ -6,6 +6,7 @@ using System.Collections;
 using ExitGames.Client.Photon;
 using Photon.Realtime;
 using Hashtable = ExitGames.Client.Photon.Hashtable;
+using Mivador;
 
 public class UI_MercenaryDeployDetection : MonoBehaviour
 {

@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using Photon.Pun;
 using UnityEngine;
 using Mivador.Unit;
+using Mivador;
+using Mivador.UI;
 
 /// <summary>
 /// Drives the tavern list: spawns candidate entries, keeps them in step with the save slot's tavern

@@ -1,5 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
+using Mivador;
+using Mivador.UI;
 
 /// <summary>
 /// View half of the tavern MVC pair; Awake connects it to its model.

@@ -2,6 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using Mivador;
+using Mivador.UI;
 
 /// <summary>
 /// Switches between overview, combat and siege equipment pages and keeps a per-page escape action

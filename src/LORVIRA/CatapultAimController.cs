@@ -93,7 +93,7 @@ namespace LORVIRA {
                 UpdateAim();
                 if (Input.touchSupported) {
                     var screenPosition = Camera.main.WorldToScreenPoint(transform.position);
-                    Mivador.Unit.SelectTargetIndicator.PanCameraNearScreenEdge(screenPosition);
+                    Mivador.Core.SelectTargetIndicator.PanCameraNearScreenEdge(screenPosition);
                 }
             }
 

@@ -6,6 +6,7 @@ namespace Mivador
         using System;
         using System.Collections.Generic;
         using UnityEngine;
+        using Mivador.Core;
 
         /// <summary> 燃烧弹 </summary>
         public class AbilityMolotov : TroopAbilityUpgradableT<AbilityMolotov.Data>

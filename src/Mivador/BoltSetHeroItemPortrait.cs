@@ -3,6 +3,7 @@ using Mivador.UI;
 using System.Collections.Generic;
 using Unity.VisualScripting;
 using UnityEngine;
+using Mivador.Unit;
 
 namespace Mivador
 {

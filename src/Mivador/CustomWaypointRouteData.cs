@@ -81,7 +81,7 @@ namespace Mivador
             {
                 foreach (var point in ListRoutePoints)
                 {
-                    waypoints.Add(Mivador.GameUtility.GridIndex2PositionV3(point));
+                    waypoints.Add(GameUtility.GridIndex2PositionV3(point));
                     // only first one required in not a route.
                     if (!IsRoute)
                     {

@@ -14,11 +14,11 @@ namespace Mivador
         public static string Format(double rawdata, double numSystem, string[] units, int digits)
         {
             if (units == null || units.Length == 0 || numSystem <= 0 || rawdata <= 0)
-                return $"{Math.Round(rawdata, digits)}";
+                return $"{System.Math.Round(rawdata, digits)}";
             int i =0;
             for (int last = units.Length - 1; i < last && rawdata >= numSystem; ++i)
                 rawdata /= numSystem;
-            return $"{Math.Round(rawdata, digits)} {units[i]}";
+            return $"{System.Math.Round(rawdata, digits)} {units[i]}";
         }
 
         /// <summary>

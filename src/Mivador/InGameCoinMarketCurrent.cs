@@ -90,7 +90,7 @@ namespace Mivador
         /// Any selection change away from the shown unit closes the panel, including when no unit
         /// was bound.
         /// </summary>
-        [Mivador.Unit.OnMessage("WM.TROOP.SELECTCHANGED")]
+        [OnMessage("WM.TROOP.SELECTCHANGED")]
         public void OnMsgHideMarket(object w, object l)
         {
             if (_currentTroop == null || (!_currentTroop.Equals(w)))
@@ -98,7 +98,7 @@ namespace Mivador
                 HideMarket();
             }
         }
-        [Mivador.Unit.OnMessage("WM.MARKET.CLOSEGLOBAL")]
+        [OnMessage("WM.MARKET.CLOSEGLOBAL")]
         public void OnMsgCloseGlobal(object w, object a)
         {
             if (TargetMarket && TargetMarket.Market != null && !TargetMarket.Market.RequireTroopSelectd)
@@ -107,7 +107,7 @@ namespace Mivador
             }
         }
 
-        [Mivador.Unit.OnMessage("WM.MARKET.REFRESH.GOODS")]
+        [OnMessage("WM.MARKET.REFRESH.GOODS")]
         public void OnMsgRefreshMarket(object w, object l)
         {
             var market = w as IInGameMarket;

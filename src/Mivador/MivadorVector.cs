@@ -77,7 +77,7 @@ namespace Mivador{
 	    {
 	        get
 	        {
-	            return Math.Sqrt(this.sqrMagnitude);
+	            return System.Math.Sqrt(this.sqrMagnitude);
 	        }
 	    }
 	    public double sqrMagnitude

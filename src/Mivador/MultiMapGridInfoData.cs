@@ -10,14 +10,14 @@ namespace Mivador
     /// </summary>
     public class MultiMapGridInfoData : MonoBehaviour
     {
-        public List<Mivador.MapGridInfoData> ListData = new List<MapGridInfoData>();
+        public List<MapGridInfoData> ListData = new List<MapGridInfoData>();
 
 
         private void Awake()
         {
             if (ListData.Count > 0)
             {
-                foreach (Mivador.MapGridInfoData item in ListData)
+                foreach (MapGridInfoData item in ListData)
                 {
                     // Set in Awake so children see the flag before their own Start runs.
                     item.ControlByOthers = true;
@@ -29,13 +29,13 @@ namespace Mivador
         {
             if (ListData.Count == 0)
                 return;
-            Mivador.MapGridInfoData data = ListData[0];
+            MapGridInfoData data = ListData[0];
             // Only the first entry refreshes the grid, with its own ForceUpdate flag; the others
             // are added to that same cell data below.
             data.UpdateGridInfo(data.ForceUpdate);
             for (int i = 0; i < ListData.Count; i++)
             {
-                Mivador.MapGridInfoData item = ListData[i];
+                MapGridInfoData item = ListData[i];
                 MapGridInfoBase mgi = item.CreateMapGridInfo();
                 Vector2Int index = GameUtility.Position2GridIndex(item.transform.position);
                 var gridinfo = Mivador.Unit.MapGridMgr.shared.GridInfo(index.x, index.y);

@@ -16,9 +16,9 @@ namespace Mivador
         /// </summary>
         bool m_bGridInfoRemoved;
         [MivadorRename("可行走 MapGridInfoData")]
-        public List<Mivador.MapGridInfoData> ListDataAdditional = new List<MapGridInfoData>();
+        public List<MapGridInfoData> ListDataAdditional = new List<MapGridInfoData>();
         [MivadorRename("不可行走 MapGridInfoData")]
-        public List<Mivador.MapGridInfoData> ListDataNotWalkable = new List<MapGridInfoData>();
+        public List<MapGridInfoData> ListDataNotWalkable = new List<MapGridInfoData>();
 
         /// <summary>
         /// Positions are posWorld plus each item's local position, so this works before the object

@@ -66,7 +66,7 @@ namespace Mivador
             }
             catch (Exception err)
             {
-                Debug.LogError("SaveData is not Base64 string\n" + str.Substring(0, Math.Min(128, str.Length)) + "\n" + err.Message + "\n" + err.StackTrace);
+                Debug.LogError("SaveData is not Base64 string\n" + str.Substring(0, System.Math.Min(128, str.Length)) + "\n" + err.Message + "\n" + err.StackTrace);
             }
 
             // If decoding fails the input comes back unchanged, so callers can still try to parse

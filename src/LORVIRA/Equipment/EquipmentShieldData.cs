@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Mivador.Unit;
+using static LORVIRA.Equipment.EquipmentBase;
 
 namespace LORVIRA.Equipment
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Mivador.Unit;
+using static LORVIRA.Equipment.EquipmentBase;
 
 namespace LORVIRA.Equipment
 {

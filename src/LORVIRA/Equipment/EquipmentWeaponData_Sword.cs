@@ -1,4 +1,5 @@
 using UnityEngine;
+using static LORVIRA.Equipment.EquipmentBase;
 
 namespace LORVIRA.Equipment
 {

@@ -1,5 +1,6 @@
 using UnityEngine.Rendering.Universal;
 using UnityEngine;
+using Mivador.Unit;
 
 namespace Mivador.Core
 {

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Mivador.Unit;
 
 namespace Mivador.Core
 {

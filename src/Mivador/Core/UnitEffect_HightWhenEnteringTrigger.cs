@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using System;
+using Mivador.Unit;
 
 namespace Mivador.Core
 {

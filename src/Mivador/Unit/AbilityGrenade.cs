@@ -4,6 +4,7 @@ using Photon.Pun;
 using UnityEngine;
 using System;
 using System.Collections.Generic;
+using Mivador.Core;
 
 namespace Mivador.Unit
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Mivador.UI;
+using Mivador.Core;
 
 namespace Mivador.Unit
 {

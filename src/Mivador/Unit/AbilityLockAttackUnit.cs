@@ -6,6 +6,7 @@ namespace Mivador.Unit
     using System;
     using System.Collections.Generic;
     using UnityEngine;
+    using Mivador.Core;
 
     /// <summary>
     /// Advanced command: the player sizes a circle on the ground and the troop move-attacks there,

@@ -1,6 +1,7 @@
 using Mivador.CommonInterface;
 using System.Collections.Generic;
 using UnityEngine;
+using Mivador.Core;
 
 namespace Mivador.Unit
 {

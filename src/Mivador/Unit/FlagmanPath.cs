@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
+using LORVIRA.Mobile;
 
 namespace Mivador.Unit
 {

@@ -18,7 +18,7 @@ namespace Mivador.Unit
             if (BattleMgr.CurrentBattle is TroopUnitBattleArtillery battle)
             {
                 bool shouldColor = false;
-                System.Collections.Generic.IEnumerable<Ammo> ammos = battle.Artillery.Ammos;
+                System.Collections.Generic.IEnumerable<LORVIRA.Ammo> ammos = battle.Artillery.Ammos;
                 // Only indices present in both lists are compared.
                 for (int i = 0, j = Mathf.Min(ammos.Count(), ammoCount.Length); i < j; i++)
                 {

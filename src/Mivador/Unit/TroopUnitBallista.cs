@@ -95,7 +95,7 @@ namespace Mivador.Unit
             projectile_cache.transform.rotation = rotation;
             Rigidbody rigidbody = projectile_cache.GetComponent<Rigidbody>();
             rigidbody.velocity = velocity;
-            var _arrow = projectile_cache.GetComponent<global::CrossBowArrow>();
+            var _arrow = projectile_cache.GetComponent<CrossBowArrow>();
             _arrow.Owner = this;
             _arrow.MaxPenetrationCount = Battle_ballista.MaxPenetrationCount;
             // The arrow must skip its own ballista, or it could hit it on spawn.

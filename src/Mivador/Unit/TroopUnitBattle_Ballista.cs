@@ -114,7 +114,7 @@ namespace Mivador.Unit
 
         private void InitArtillery()
         {
-            var ammo = new Ammo()
+            var ammo = new LORVIRA.Ammo()
             {
                 Icon = ammoIcon,
                 Count = ammoCount,
@@ -305,7 +305,7 @@ namespace Mivador.Unit
             projectile_go.GetComponent<Rigidbody>().velocity = v;
 
 
-            global::CrossBowArrow projectile = projectile_go.GetComponent<global::CrossBowArrow>();
+            CrossBowArrow projectile = projectile_go.GetComponent<CrossBowArrow>();
             projectile.Owner = TroopUnitReference;
             projectile.TeammateDamage= TeammateDamage;
             projectile.IgnoreUnit(TroopUnitReference);

@@ -12,6 +12,7 @@ using Object = UnityEngine.Object;
 
 namespace Mivador.Unit
 {
+	using Ammo = LORVIRA.Ammo;
 	public class TroopUnitBattle_Catapult : TroopUnitBattleArtillery, IUnitForceAttackTarget, IUnitAttackRange, IUnitAttack, IAutoFireToggle, IAmmo
 	{
 		[Header("仅在有弹药的情况下才能射击")]
@@ -97,7 +98,7 @@ namespace Mivador.Unit
 			shootPosition = attackPosition + vector;
 			// The launch is solved with an elevation bound of tan 50°, the same constant
 			// CreateProjectile uses, so the predicted and real trajectories match.
-			Vector2 vector2 = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, shootPosition, tgtPosition, Mathf.Tan(50f * ((float)Math.PI / 180f)));
+			Vector2 vector2 = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, shootPosition, tgtPosition, Mathf.Tan(50f * ((float)System.Math.PI / 180f)));
 			Vector3 vector3 = GameUtility.HorizonOffset(tgtPosition, shootPosition).normalized;
 			// x of the solved speed is horizontal and is split along the flat direction to the
 			// target; y is vertical.
@@ -442,13 +443,13 @@ namespace Mivador.Unit
 				// Folds the normal sample through |sin(n·90°)|, so the scatter factor always stays
 				// in [0, 1]. For example, n = 0.5 gives sin 45° ≈ 0.71, and n = 1 or n = -1 gives
 				// 1.
-				float num3 = Mathf.Abs(Mathf.Sin(num2 * 90f * ((float)Math.PI / 180f)));
+				float num3 = Mathf.Abs(Mathf.Sin(num2 * 90f * ((float)System.Math.PI / 180f)));
 				DebugText($"Graph Fix Value {num3}");
 				Vector3 vector2 = vector * r * num3;
 				posTarget2 += vector2;
 			}
 			Ammo curAmmo = request.Ammo;
-			Vector2 vector3 = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, position, posTarget2, Mathf.Tan(50f * ((float)Math.PI / 180f)));
+			Vector2 vector3 = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, position, posTarget2, Mathf.Tan(50f * ((float)System.Math.PI / 180f)));
 			GameObject gameObject = Object.Instantiate(curAmmo.Prefab);
 			gameObject.transform.position = position;
 			if (gameObject.TryGetComponent<Mivador.Weapon.IWeaponDamage>(out var component))

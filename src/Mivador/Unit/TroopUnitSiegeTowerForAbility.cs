@@ -103,7 +103,7 @@ namespace Mivador.Unit
             this.Agent.enabled = true;
             deployed = false;
             // 修复撞墙攻击云梯之后 Select状态下托盘状态没有更新的问题
-            if (Mivador.Core.TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && Singleton<TroopMgr>.shared.TroopSelected == t && null != t && t.IsLocalTroop)
+            if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && Singleton<TroopMgr>.shared.TroopSelected == t && null != t && t.IsLocalTroop)
             {
                 Singleton<TroopMgr>.shared.DeSelectCurrentTroop();
                 Singleton<TroopMgr>.shared.TroopSelected = this.ParentTroop;
@@ -837,7 +837,7 @@ namespace Mivador.Unit
                 t.CarrierPlatform = null;
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Add(this.transform);
                 t.Agent.enabled = true;
-                Vector3 pos = Mivador.Core.GameUtility.NormalizePositionV3(this.transform.position);
+                Vector3 pos = GameUtility.NormalizePositionV3(this.transform.position);
                 pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(t, pos);
                 destination = pos;
                 t.Agent.Warp(pos);
@@ -845,7 +845,7 @@ namespace Mivador.Unit
                 t.ExecuteCommand(TroopCommandEnum.MOVEATTACK, pos, force: true);
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Remove(this.transform);
                 Singleton<TroopMgr>.shared.TroopSelected = null;
-                if (Mivador.Core.TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && this.ParentTroop == selectTroop && null != t && t.IsLocalTroop)
+                if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && this.ParentTroop == selectTroop && null != t && t.IsLocalTroop)
                 {
                     Singleton<TroopMgr>.shared.DeSelectCurrentTroop();
                     Singleton<TroopMgr>.shared.TroopSelected = t;
@@ -918,10 +918,10 @@ namespace Mivador.Unit
                 }
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Add(this.transform);
                 this.ListPassengerTroop[0].Agent.Warp(deployDestiny.position);
-                this.ListPassengerTroop[0].SetDestination(Mivador.Core.GameUtility.NormalizePositionV3(deployDestiny.position));
+                this.ListPassengerTroop[0].SetDestination(GameUtility.NormalizePositionV3(deployDestiny.position));
                 // The destination from deployDestiny is then replaced by a suggested spot near it.
-                this.ListPassengerTroop[0].SetDestination(Mivador.Core.TroopMgr.shared.SuggestDestination(this.ListPassengerTroop[0], this.ListPassengerTroop[0].Destination));
-                this.ListPassengerTroop[0].ExecuteCommand(Mivador.Core.TroopCommandEnum.MOVEATTACK, this.ListPassengerTroop[0].Destination, force: true);
+                this.ListPassengerTroop[0].SetDestination(TroopMgr.shared.SuggestDestination(this.ListPassengerTroop[0], this.ListPassengerTroop[0].Destination));
+                this.ListPassengerTroop[0].ExecuteCommand(TroopCommandEnum.MOVEATTACK, this.ListPassengerTroop[0].Destination, force: true);
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Remove(this.transform);
 
                 var tuListTemp = new List<TroopUnit>(); ;
@@ -973,7 +973,7 @@ namespace Mivador.Unit
                     ListPassengerTroop.RemoveAt(0);
 
                     // 修复运兵卡
-                    if (Mivador.Core.TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && Singleton<TroopMgr>.shared.TroopSelected == this.ParentTroop && eTroopTemp != null)
+                    if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && Singleton<TroopMgr>.shared.TroopSelected == this.ParentTroop && eTroopTemp != null)
                     {
                         Singleton<TroopMgr>.shared.DeSelectCurrentTroop();
                         Singleton<TroopMgr>.shared.TroopSelected = eTroopTemp;
@@ -1016,7 +1016,7 @@ namespace Mivador.Unit
                     if ((element.Destination - destination).sqrMagnitude <= 1f)
                     {
                         // 原队伍重新下达指令
-                        var eDestination = Mivador.Core.TroopMgr.shared.SuggestDestination(element, element.Destination);
+                        var eDestination = TroopMgr.shared.SuggestDestination(element, element.Destination);
                         element.TroopCommand.CommandParamW = eDestination;
                         foreach (var etroopunit in element.Units)
                         {
@@ -1026,7 +1026,7 @@ namespace Mivador.Unit
                     }
                 }
             }
-            return troop.SetDestination(Mivador.Core.TroopMgr.shared.SuggestDestination(troop, destination));
+            return troop.SetDestination(TroopMgr.shared.SuggestDestination(troop, destination));
         }
         public void RetratBridge(bool PlayUnDeployAnimation = true)
         {
