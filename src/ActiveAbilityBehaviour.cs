@@ -39,9 +39,9 @@ public class ActiveAbilityBehaviour : MonoBehaviour, IFSMBehaviour<BattleFSMCont
 
     private void HandleConfirm()
     {
-        // After a confirm, RTT mode returns to no selection, while RTS mode keeps the troop
+        // After a confirm, Strategy mode returns to no selection, while RTS mode keeps the troop
         // selected.
-        if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTT)
+        if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.Strategy)
         {
             BattleFSMController.current.SwitchState(BattleFSMController.BattleStateType.NoneSelect);
         }

@@ -20,7 +20,7 @@ public class CheckListPossessController : CheckListController
     /// scene starts with no types recorded.
     /// </summary>
     static List<HeroType> TypeList = new List<HeroType>();//运行时序列，防止重复生成  
-    HeroType current_herotype = HeroType.UnDefine;//用于保存当前兵种类别  
+    HeroType current_herotype = HeroType.Undefine;//用于保存当前兵种类别  
 
     public bool CheckTypeListStatus(HeroType hero_type)
     {
@@ -44,7 +44,7 @@ public class CheckListPossessController : CheckListController
         var hero_type = GetTypeByKey(troop_key);//获取兵种标识类型  
         // Re-possessing the same troop type returns here, so the same tips are never listed twice
         // in a row.
-        if (hero_type == HeroType.UnDefine || hero_type == current_herotype)//不属于现有类型或与当前类型相同，不生成新的清单提示  
+        if (hero_type == HeroType.Undefine || hero_type == current_herotype)//不属于现有类型或与当前类型相同，不生成新的清单提示  
             yield break;
         current_herotype = hero_type;//更新当前兵种类别  
         if (!TypeList.Contains(hero_type))
@@ -127,7 +127,7 @@ public class CheckListPossessController : CheckListController
         }
         string target_troop_key = possess_unit.ParentTroop.Data.TroopName;//获取当前附身的士兵的兵种类别
         HeroType target_hero_type = GetTypeByKey(target_troop_key);//通过兵种的名称的字符串，得到枚举类型（HeroType）  
-        if (target_troop_key == string.Empty || target_hero_type == HeroType.UnDefine)//类型获取错误
+        if (target_troop_key == string.Empty || target_hero_type == HeroType.Undefine)//类型获取错误
         {
             Debug.LogError("Generate CheckList Failed, Weapon Category Error");
             return;

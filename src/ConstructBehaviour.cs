@@ -38,7 +38,7 @@ public class ConstructBehaviour : MonoBehaviour, IFSMBehaviour<BattleFSMControll
     {
         // Cleared before the switch, so OnStateExit does not cancel a confirmed construction.
         ConstructAbility = null;
-        if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTT)
+        if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.Strategy)
         {
             BattleFSMController.current.SwitchState(BattleFSMController.BattleStateType.NoneSelect);
         }

@@ -55,7 +55,7 @@ public class PossessNavMeshLinkAssist : MonoBehaviour
         receiver?.OnMeshLink(unit);
     }
     /// <summary>
-    /// A gate receiver lets every movement type through. Otherwise PILOT, DRIVE, TROLLEY and STEADY
+    /// A gate receiver lets every movement type through. Otherwise TROLLEY and STEADY
     /// are refused and every other type is accepted.
     /// </summary>
     public bool AcceptUnitType(TroopUnit.TroopUnitMovementTypeEnum type)
@@ -63,8 +63,6 @@ public class PossessNavMeshLinkAssist : MonoBehaviour
         if (CanWalkThrough) return true;
         return !new[]
         {
-            TroopUnit.TroopUnitMovementTypeEnum.PILOT,
-            TroopUnit.TroopUnitMovementTypeEnum.DRIVE,
             TroopUnit.TroopUnitMovementTypeEnum.TROLLEY,
             TroopUnit.TroopUnitMovementTypeEnum.STEADY,
         }.Contains(type);

@@ -111,7 +111,7 @@ namespace LORVIRA {
                     // Disabling stops Update from re-triggering the handover while the tween runs.
                     enabled = false;
                     //角色立即向目标点移动
-                    troop.CaptainUnit.ExecuteCommand(TroopCommandEnum.MOVE, troop.transform.position);
+                    troop.CaptainUnit.ExecuteCommand(TroopCommandEnum.MOVE, troop.transform.position, null);
                     troop.CaptainUnit.BattleMgr.StartBattle(); // 移动时使用移动的动画
                     // Clearing DesiredOprator stops later frames from retargeting the artillery.
                     troop.DesiredOprator = null;
@@ -121,7 +121,7 @@ namespace LORVIRA {
                 // is retried every frame.
                 if (troop.Agent.pathStatus == NavMeshPathStatus.PathComplete) { // 目标可达
                     troopNearArtillery = true;
-                    troop.ExecuteCommand(TroopCommandEnum.NONE, targetArtillery, null, executeUI: true, forceMove: true);
+                    troop.ExecuteCommand(TroopCommandEnum.NONE, targetArtillery, null);
                     troop.CaptainUnit.BattleMgr.StopBattle(false);
                     troop.CaptainUnit.SetDestination(targetArtillery);
                 }

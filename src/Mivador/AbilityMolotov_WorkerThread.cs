@@ -201,7 +201,7 @@ namespace Mivador
                 // 禁用 battle，避免 navma_agent stop useAutoTraverse 属性发生变化
                 WorkerThreadMgr.AddWorkerThread(this);
 
-                _tu.BattleMgr.StopBattle();
+                _tu.BattleMgr.StopBattle(true);
                 _tu.Agent.ResetPath();
                 _tu.Agent.isStopped = true;// stop movement
 

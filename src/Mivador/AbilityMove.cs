@@ -109,7 +109,7 @@ namespace Mivador
                 Singleton<TroopMgr>.shared.DeselectTroopBasedOnInteractionMode(Singleton<TroopMgr>.shared.TroopSelected, TroopMgr.WhoWannaDeselectTroopEnum.CastingSkill_Active);
 
                 // 引导
-                if (TutorialEnabled && Mivador.UI.TutorialManager.CurrentTutorial <= Mivador.UI.TutorialManager.TutorialType.KEYBOARD_OPERATION_HELP)
+                if (TutorialEnabled && Mivador.UI.TutorialManager.CurrentTutorial <= Mivador.UI.TutorialManager.TutorialType.KEYBOARD_ADVANCED_COMMAND_MOVE)
                     Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", Mivador.UI.TutorialManager.TutorialType.KEYBOARD_ADVANCED_COMMAND_MOVE);
             }
 
@@ -133,7 +133,7 @@ namespace Mivador
             public bool OnSetCursor()
             {
                 if(null != m_ati && null != this._lastTroop)
-                    _lastTroop.SetCursor(m_ati.IsWalkable ? CursorDataTypeEnum.Terrain_Position : CursorDataTypeEnum.Terrain_Forbidden);
+                    _lastTroop.SetCursor(m_ati.IsWalkable ? CursorDataTypeEnum.Ability_Move : CursorDataTypeEnum.Ability_MoveDisabled);
                 // True is returned even when no cursor was set.
                 return true;
             }

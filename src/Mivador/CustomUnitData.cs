@@ -31,7 +31,7 @@ namespace Mivador
         /// 单位类型:ID名，设定后会自动读取单位相关信息/图片等
         /// </summary>
         [Space(10)]
-        public HeroKeys.HeroType UnitType = HeroKeys.HeroType.UNDEFINED;
+        public HeroKeys.HeroType UnitType = HeroKeys.HeroType.Undefine;
 
         /// <summary>
         /// 当前使用预设的单位名
@@ -558,7 +558,7 @@ namespace Mivador
             {
                 var spawnConfigKey = HeroKeys.GetTypeByKey(spawnConfig._TroopUnitPrefabID);
 
-                if (spawnConfigKey != HeroKeys.HeroType.UNDEFINED)
+                if (spawnConfigKey != HeroKeys.HeroType.Undefine)
                 {
                     unitData = CurrentBaseT<TroopDataMgr>.current.DefaultUnitDataByKey(spawnConfigKey, false);
                 }
@@ -584,7 +584,7 @@ namespace Mivador
                 if (heroData == null || !heroData._Init)
                 {
                     var spawnConfigKey = HeroKeys.GetTypeByKey(spawnConfig._HeroUnitPrefabID);
-                    if (spawnConfigKey != HeroKeys.HeroType.UNDEFINED)
+                    if (spawnConfigKey != HeroKeys.HeroType.Undefine)
                     {
                         heroData = CurrentBaseT<TroopDataMgr>.current.DefaultUnitDataByKey(spawnConfigKey, true);
                     }

@@ -53,7 +53,7 @@ namespace Mivador
 		/// <summary>
 		/// Static, so every team block shares one layout mode; set it before calling RefreshUI.
 		/// </summary>
-		public static Network_Team_UIEnum TeamUIMode = Network_Team_UIEnum.LocalPlayerUI;
+		public static Network_Team_UIEnum TeamUIMode = Network_Team_UIEnum.OneTeamUI;
 		[SerializeField] private RectTransform RootPlayerList = null;
 		[SerializeField] private Text TeamTitle = null;
 	}

@@ -89,7 +89,7 @@ namespace Mivador {
                 Result.OverrideUnitData._Init = true;
                 // A standard type takes precedence over PreDefineUnit; the predefined data is used
                 // only when UnitType is None.
-                if(config.UnitType != Unit.HeroKeys.HeroType.None)
+                if(config.UnitType != Unit.HeroKeys.HeroType.Undefine)
                 {
                     Result._TroopUnitPrefabID = Unit.HeroKeys.GetKeyByType(config.UnitType);
                     Result.OverrideUnitData.UnitKey = Unit.HeroKeys.GetKeyByType(config.UnitType);
@@ -173,7 +173,7 @@ namespace Mivador {
             if (config.UseCustomizeHeroData)
             {
                 Result.OverrideHeroData._Init = true;
-                if (config.HeroType != Unit.HeroKeys.HeroType.None)
+                if (config.HeroType != Unit.HeroKeys.HeroType.Undefine)
                 {
                     Result._HeroUnitPrefabID = Unit.HeroKeys.GetKeyByType(config.HeroType);
                     Result.OverrideHeroData.UnitKey = Unit.HeroKeys.GetKeyByType(config.HeroType);

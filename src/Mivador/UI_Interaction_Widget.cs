@@ -53,7 +53,7 @@ namespace Mivador
                     // bullet-time encoding. Switching mode also sets bullet time to the same
                     // value.
                     Singleton<GameSaveMgr>.shared.Storage.Save("UserInteractionMode", BitConverter.GetBytes(isOn  ? 0 : 1));
-                    TroopMgr.UserInteractionMode = isOn ? TroopMgr.UserInteractionModeEnum.Strategy : TroopMgr.UserInteractionModeEnum.ActionGame;
+                    TroopMgr.UserInteractionMode = isOn ? TroopMgr.UserInteractionModeEnum.Strategy : TroopMgr.UserInteractionModeEnum.RTS;
 
                     Singleton<GameSaveMgr>.shared.Storage.Save("BulletTimeMode", BitConverter.GetBytes(isOn ? 1 : 0));
                     TroopMgr.BulletTimeMode = isOn;

@@ -247,7 +247,7 @@ namespace LORVIRA.Equipment
                     break;
                 }
 
-                if (HeroKeys.HeroType.UnDefined == appearance_data.UnitType)
+                if (HeroKeys.HeroType.Undefine == appearance_data.UnitType)
                 {
                     common_prefab = is_hero_unit && null != appearance_data.HeroModelPrefab ? appearance_data.HeroModelPrefab : appearance_data.ModelPrefab;
                 }

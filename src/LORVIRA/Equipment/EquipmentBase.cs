@@ -42,6 +42,7 @@ namespace LORVIRA.Equipment
             Mount=3,
             SiegeWeapon=4,
             Accessory=5,
+            Null=-1,
         }
 
         [System.Serializable]

@@ -249,7 +249,7 @@ namespace LORVIRA.Equipment
             GameObject prefab = null;
             foreach (var app in equipment.AppearanceDatas)
             {
-                if (app.UnitType == EquipmentBase.AppearanceUnitType.Visualized)
+                if (app.UnitType == HeroKeys.HeroType.Undefine)
                 { prefab = app.ModelPrefab; break; }
             }
             if (prefab == null) { Debug.LogError("No appearance model on equipment, equipment id is " + equipment.EquipmentID); return; }

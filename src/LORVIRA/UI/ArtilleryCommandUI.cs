@@ -236,7 +236,7 @@ namespace LORVIRA.UI
 
 		private void UpdateAmmoIndex(int index)
 		{
-			if (ammoIndex != index && TroopAbilityBase.TutorialEnabled && Mivador.UI.TutorialManager.CurrentTutorial <= Mivador.UI.TutorialManager.TutorialType.TOP_LANE_RAMP)
+			if (ammoIndex != index && TroopAbilityBase.TutorialEnabled && Mivador.UI.TutorialManager.CurrentTutorial <= Mivador.UI.TutorialManager.TutorialType.ICON_ARTILLERY_AMMO_SELECT)
 			{
 				Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", Mivador.UI.TutorialManager.TutorialType.ICON_ARTILLERY_AMMO_SELECT);
 			}

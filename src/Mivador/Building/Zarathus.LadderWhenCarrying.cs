@@ -489,7 +489,7 @@ namespace Mivador.Building
             {
                 //持续朝向
                 Quaternion quat = Quaternion.LookRotation(_dir.normalized, Vector3.up);
-                _troopUnitCarrying.BattleMgr.StopBattle();
+                _troopUnitCarrying.BattleMgr.StopBattle(false);
                 // Using deltaTime divided by PlaceLadderDuration as the lerp factor gives a smooth
                 // turn that depends on frame rate and is not a fixed-time turn.
                 _troopUnitCarrying.transform.rotation = Quaternion.Lerp(_troopUnitCarrying.transform.rotation, quat, Time.deltaTime / PlaceLadderDuration);

@@ -4,6 +4,7 @@ namespace Mivador.Campaign {
     /// </summary>
     [System.Flags]
     public enum EnumNodeStatus {
+        None = 0,
         Visited = 1, // Children nodes not available 
         Highlighted = 2, // Available nodes are highlighted(Has not visite yet)
         Selected = 4, // Current Selecting, adjacent visited nodes are selected

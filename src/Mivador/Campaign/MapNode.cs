@@ -611,7 +611,7 @@ namespace Mivador.Campaign
 
         /// <summary>
         /// currentState keeps the caller's state without Selected or Visited added, so later
-        /// refreshes recompute these flags. Selected clears Highlight, so a selected node never
+        /// refreshes recompute these flags. Selected clears Highlighted, so a selected node never
         /// shows both.
         /// </summary>
         public void UpdateState(EnumNodeStatus state)
@@ -620,7 +620,7 @@ namespace Mivador.Campaign
             if (selected)
             {
                 state |= EnumNodeStatus.Selected;
-                state &= ~EnumNodeStatus.Highlight;
+                state &= ~EnumNodeStatus.Highlighted;
             }
             if (Visited)
             {

@@ -433,7 +433,7 @@ namespace Mivador.Campaign
                 if (_CurrentChesspiece != null)
                 {
                     _CurrentChesspiece.Selected = false;
-                    _CurrentChesspiece.UpdateAPPreview(0);
+                    _CurrentChesspiece.UpdateAPPreview(0, true);
                 }
                 _CurrentChesspiece = value;
                 if (_CurrentChesspiece != null)
@@ -693,7 +693,7 @@ namespace Mivador.Campaign
             foreach (MapNode node in ListToRemove)
             {
                 ListPreviewNode.Remove(node);
-                node.UpdateState(EnumNodeStatus.Normal);
+                node.UpdateState(EnumNodeStatus.None);
             }
             foreach (MapNode node in ListRouteNode)
             {
@@ -786,7 +786,7 @@ namespace Mivador.Campaign
                 else
                 {
                     var lastNode = CurrentNode;
-                    if (lastNode != null && lastNode.NodeLocked())
+                    if (lastNode != null && lastNode.NodeLocked(CurrentChesspiece.ChessTeam))
                     {
                         // The block position is the index of the locked node, the last entry in
                         // the route before adding, so steps past it exceed RemainAP.
@@ -802,7 +802,7 @@ namespace Mivador.Campaign
             }
             // The result tells whether the node now at the cursor is unlocked. It throws if no
             // current node can be found.
-            return !CurrentNode.NodeLocked();
+            return !CurrentNode.NodeLocked(CurrentChesspiece.ChessTeam);
         }
 
         public void ResetCursorToNode(MapNode node = null)
@@ -843,7 +843,7 @@ namespace Mivador.Campaign
                     Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_TOGGLE_CONFIG_TAB_VISUALIZE", false, "BTN_BLOCK_SWITCH");
                     // The route is passed as a copy, because a selector update during the move can
                     // clear ListRouteNode.
-                    CurrentChesspiece.MoveToNode(new List<MapNode>(ListRouteNode), signalSelectorUpdate: true, includeAP: true);
+                    CurrentChesspiece.MoveToNode(new List<MapNode>(ListRouteNode), spendAP: true);
                     break;
                 case MapNodeSelector.CursorState.View:
                     

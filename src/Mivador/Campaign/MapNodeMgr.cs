@@ -1510,11 +1510,11 @@ namespace Mivador.Campaign
                     }
                 }
             }
-            // Unreached nodes keep _TempDistance 0 and therefore stay Normal, as does the start
+            // Unreached nodes keep _TempDistance 0 and therefore stay None, as does the start
             // node. Every node here needs a live Instance.
             foreach(var node in instance._dictNodes.Dict.Values)
             {
-                node.Instance.UpdateState(node._TempDistance>MaxDistance?EnumNodeStatus.Disabled:EnumNodeStatus.Normal);
+                node.Instance.UpdateState(node._TempDistance>MaxDistance?EnumNodeStatus.Invalid:EnumNodeStatus.None);
             }
         }
 
@@ -1532,7 +1532,7 @@ namespace Mivador.Campaign
             foreach(var node in instance._dictNodes.Dict.Values)
             {
                 node._TempDistance=0;
-                node.Instance.UpdateState(EnumNodeStatus.Normal);
+                node.Instance.UpdateState(EnumNodeStatus.None);
             }
         }
         

@@ -124,7 +124,7 @@ namespace Mivador.Core {
                     if (acceptAmmo && Input.GetMouseButtonDown (1)) {
                         ammo.SendTutorialMessage ();
                     }
-                    currentTroop.SetCursor (acceptAmmo ? CursorDataTypeEnum.CarriableArtilleryAmmoValid : CursorDataTypeEnum.CarriableArtilleryAmmoInvalid);
+                    currentTroop.SetCursor (acceptAmmo ? CursorDataTypeEnum.ArtilleryAmmo : CursorDataTypeEnum.ArtilleryAmmoDisabled);
                     return;
                 }
             }
@@ -132,12 +132,12 @@ namespace Mivador.Core {
             // 查看是否指向了克里斯泰姆大炮 没操作员
             if (tmpArtillery && !tmpArtillery.HasOperators) {
                 var canOperateByTroop = tmpArtillery.TroopOperator.CanOperateByTroop (currentTroop);
-                currentTroop.SetCursor (canOperateByTroop ? CursorDataTypeEnum.OprableArtillery : CursorDataTypeEnum.OprableArtilleryInvalid);
+                currentTroop.SetCursor (canOperateByTroop ? CursorDataTypeEnum.OperateArtillery : CursorDataTypeEnum.OperateArtilleryDisabled);
                 return;
             }
 
             if (CurrentBaseT<PathIndicator>.current.Walkable) {
-                currentTroop.SetCursor (hasEnemyNearby ? CursorDataTypeEnum.Walkable_AttackEnabled : CursorDataTypeEnum.WalkableArea);
+                currentTroop.SetCursor (hasEnemyNearby ? CursorDataTypeEnum.Free_Attack : CursorDataTypeEnum.Free_AttackMove);
             } else {
                 currentTroop.SetCursor (CursorDataTypeEnum.Free_AttackDisabled);
             }
@@ -306,7 +306,7 @@ namespace Mivador.Core {
                         _flag = false;
                     
                         // 在使用模式下才返回成功
-                        if (TroopMgr.UserInteractionMode == TroopMgr.InteractionModeEnum.CLICK_INTERATION) {
+                        if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.Strategy) {
                             nRetCode = 0;
                         } else {
                             nRetCode = -1;
@@ -405,9 +405,9 @@ namespace Mivador.Core {
                 Share<MessageCenter>.shared.SendMessage ("WM.TROOP.SELECTCHANGED");
             }
 
-            // In click interaction mode the troop is always deselected after the order, even if
+            // In Strategy mode the troop is always deselected after the order, even if
             // the tent branch already did so.
-            if (TroopMgr.UserInteractionMode == TroopMgr.InteractionModeEnum.CLICK_INTERATION) {
+            if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.Strategy) {
                 troop_selected.Selected = false;
                 TroopMgr.shared.TroopSelected = null;
                 Share<MessageCenter>.shared.SendMessage ("WM.TROOP.SELECTCHANGED");

@@ -395,7 +395,7 @@ namespace Mivador.UI
                             _lastTroop?.TriggerAbility(abilitie);
                         }
                     });
-                    uiBtn.UpdateStatus((m_ListAbility[item.AbilityIndex].Count == 0) ? TroopAbilityUIBtn.TroopAbilityUIBtnStatusEnum.Used : TroopAbilityUIBtn.TroopAbilityUIBtnStatusEnum.Idle);
+                    uiBtn.UpdateStatus((m_ListAbility[item.AbilityIndex].Count == 0) ? TroopAbilityUIBtn.TroopAbilityUIBtnStatusEnum.Disabled : TroopAbilityUIBtn.TroopAbilityUIBtnStatusEnum.Normal);
                 }
 
                 // Traits, passives and interactives skip the setup above but still show or hide

@@ -62,9 +62,9 @@ namespace Mivador.UI
         {
             get 
             {
-                // An item counts as fitted only when its first type entry is not Null; the blank
+                // An item counts as fitted only when its first type entry is not Undefine; the blank
                 // data object assigned in Awake and RemoveFromSlot therefore reads as empty.
-                return (Equipment != null && Equipment.Type.Count != 0 && Equipment.Type[0] != LORVIRA.Equipment.EquipmentBase.EquipmentType.Null);
+                return (Equipment != null && Equipment.Type.Count != 0 && Equipment.Type[0] != LORVIRA.Equipment.EquipmentBase.EquipmentType.Undefine);
             }
         }
 

@@ -67,9 +67,9 @@ namespace Mivador.UI
 
         public virtual bool UpdateValid()
         {
-            // A missing item counts as INVALID, so the rest of the refresh still runs with no
+            // A missing item counts as OTHER, so the rest of the refresh still runs with no
             // goods bound.
-            EnumGoodsValidStatus stat = Item?.CheckValid(Controller.CurrentTroop) ?? EnumGoodsValidStatus.INVALID;
+            EnumGoodsValidStatus stat = Item?.CheckValid(Controller.CurrentTroop) ?? EnumGoodsValidStatus.OTHER;
             bool valid = stat == EnumGoodsValidStatus.VALID;
 
             int remain = Controller.Market.GetRemainCount(Controller.CurrentTroop, Item);

@@ -140,8 +140,8 @@ namespace Mivador.UI
 
         public void DoChangeBrush()
         {
-            // Anything other than Other counts as a stone tile.
-            BrushParam param = new BrushParam() { TileGroup = TileGroup, IsAddition = IsAddition, IsStoneTile = placeSoundType != PlaceSoundType.Other};
+            // Anything other than Natural counts as a stone tile.
+            BrushParam param = new BrushParam() { TileGroup = TileGroup, IsAddition = IsAddition, IsStoneTile = placeSoundType != PlaceSoundType.Natural};
             Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_BRUSH_CHANGE", param);
         }
 

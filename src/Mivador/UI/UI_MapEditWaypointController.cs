@@ -356,7 +356,7 @@ namespace Mivador.UI
                     if (preIdx != this._InsertIdx)
                     {
                         Share<MessageCenter>.shared.SendMessage(MessageConstants.WM_MAP_EDITOR_CURSOR_UPDATE,
-                            this._InsertIdx >= 0 ? EditorCursorDataTypeEnum.Drag : EditorCursorDataTypeEnum.Select_Single); ;
+                            this._InsertIdx >= 0 ? EditorCursorDataTypeEnum.Insert : EditorCursorDataTypeEnum.Select_Single); ;
                     }
                 }
             }

@@ -244,8 +244,8 @@ namespace Mivador.UI
                     pressKey &= targetNode.Revealed;
                     // While traveling, a node off the planned route can only be reached when the
                     // current node is not locked.
-                    if (!MapNodeSelector.current.ListRouteNode.Contains(targetNode) && MapNodeSelector.current.CurrentState == MapNodeSelector.StateTraveling)
-                        pressKey &= !_CurrentNode.NodeLocked();
+                    if (!MapNodeSelector.current.ListRouteNode.Contains(targetNode) && MapNodeSelector.current.CurrentState == MapNodeSelector.CursorState.Move)
+                        pressKey &= !_CurrentNode.NodeLocked(MapNodeSelector.current.CurrentChesspiece.ChessTeam);
                 }
 
                 if (pressKey)

@@ -82,7 +82,7 @@ namespace Mivador.UI
         [OnMessage ("WM_UI_EQUIPMENT_SKILL_ORIGINAL")]
         protected void OnShowOriginal(object w = null, object l = null)
         {
-            _view.SkillReadOnlyItems.UpdateUI(org_hero.ListHeroAbility, Mivador.Unit.TroopAbilityBase.TroopAbilityTypeEnum.HERO, true);
+            _view.SkillReadOnlyItems.UpdateUI(org_hero.ListHeroAbility, Mivador.Unit.TroopAbilityBase.TroopAbilityTypeEnum.HeroGeneralPurpose, true);
         }
         void Awake()
         {

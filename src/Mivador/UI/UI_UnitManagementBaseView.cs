@@ -282,10 +282,10 @@ namespace Mivador.UI
                 var data = item.Data;
                 var sourceSet = item.ItemSet;
 
-                // LOCAL_DEFAULT sets are not given the unit ID in their ListUnitID, so only other
+                // DEFAULT sets are not given the unit ID in their ListUnitID, so only other
                 // sources are edited and saved. Default membership comes from the unit being in no
                 // other set.
-                if (sourceSet.SetData.SetSource != CustomUnitSetData.EnumSetSource.LOCAL_DEFAULT)
+                if (sourceSet.SetData.SetSource != CustomUnitSetData.EnumSetSource.DEFAULT)
                 {
                     sourceSet.SetData.ListUnitID.Remove(data.UnitID);
                     UpdateLocalSetData(sourceSet.SetData);
@@ -297,7 +297,7 @@ namespace Mivador.UI
                 item = TabUnit.AddUnitToSet(data, i.SetID);
 
                 var targetSet = item.ItemSet;
-                if (targetSet.SetData.SetSource != CustomUnitSetData.EnumSetSource.LOCAL_DEFAULT)
+                if (targetSet.SetData.SetSource != CustomUnitSetData.EnumSetSource.DEFAULT)
                 {
                     targetSet.SetData.ListUnitID.Add(data.UnitID);
                     UpdateLocalSetData(targetSet.SetData);
@@ -520,7 +520,7 @@ namespace Mivador.UI
                 DeleteLocalUnitData(item.Data);
                 // The unit file is deleted first. The unit ID is then removed from its owning set,
                 // unless that set is the default set, which keeps no ID list.
-                if (item.ItemSet.SetData.SetSource != CustomUnitSetData.EnumSetSource.LOCAL_DEFAULT)
+                if (item.ItemSet.SetData.SetSource != CustomUnitSetData.EnumSetSource.DEFAULT)
                 {
                     item.ItemSet.SetData.ListUnitID.Remove(item.Data.UnitID);
                     UpdateLocalSetData(item.ItemSet.SetData);

@@ -297,7 +297,7 @@ namespace Mivador.UI
             }
             foreach (UI_UnitManagementBaseView.UnitListSetItem set in BaseView.ListUnitSet.Values)
             {
-                if (set.SetData.SetSource == CustomUnitSetData.EnumSetSource.UNDEFINE)
+                if (set.SetData.SetSource == CustomUnitSetData.EnumSetSource.DEFAULT)
                 {
                     foreach (UI_UnitManagement_UnitItem item in set.ListUnit)
                     {

@@ -51,21 +51,21 @@ namespace Mivador.UI
 			//兵种类型图鉴处理
 			_tempItem = item.Duplicate();
 
-			// Bow and grenadier show ranged fields, horse warriors and lancers show horseman
+			// Bow and crossbow show ranged fields, knights and knight spears show horseman
 			// fields, horse archers show both, and every other type falls back to the melee
 			// fields.
 			switch (unitType)
             {
                 case Mivador.Unit.HeroKeys.HeroType.Bow:
-                case Mivador.Unit.HeroKeys.HeroType.grenadier:
+                case Mivador.Unit.HeroKeys.HeroType.CrossBow:
 					{
 						ToggleMeleeConfigs(false);
 						ToggleRangeConfigs(true);
 						ToggleHorsemanConfigs(false);
 						break;
 					}
-				case Mivador.Unit.HeroKeys.HeroType.HorseWarrior:
-				case Mivador.Unit.HeroKeys.HeroType.HorseLancer:
+				case Mivador.Unit.HeroKeys.HeroType.Knight:
+				case Mivador.Unit.HeroKeys.HeroType.KnightSpear:
 					{
 						ToggleMeleeConfigs(false);
 						ToggleRangeConfigs(false);

@@ -48,8 +48,8 @@ namespace Mivador.UI
             var _type = typeof(HeroKeys.HeroType);
             foreach (HeroKeys.HeroType _value in Enum.GetValues(_type))
             {
-                // Unknow is not a choice the player can pick.
-                if (_value == HeroKeys.HeroType.Unknow)
+                // Undefine is not a choice the player can pick.
+                if (_value == HeroKeys.HeroType.Undefine)
                 {
                     continue;
                 }

@@ -92,7 +92,7 @@ public class AbilityGrenade_WorkerThread : MonoBehaviour, ITroopAbilityWorkerThr
 
         _workerThreadMgr.AddWorkerThread(this);
 
-        _tu.BattleMgr.StopBattle();
+        _tu.BattleMgr.StopBattle(true);
         _tu.Agent.ResetPath();
         _tu.Agent.isStopped = true; // 停止移动，禁用导航
 

@@ -264,7 +264,7 @@ namespace Mivador.Unit
         {
             // Radii at or below 1.25 show the unselectable cursor; the default clamp never reaches
             // it.
-            _lastTroop.SetCursor(HoldRadius <= 1.25f ? CursorDataTypeEnum.AbilityHoldUnSelectableRange : CursorDataTypeEnum.AbilityHoldSelectableRange);
+            _lastTroop.SetCursor(HoldRadius <= 1.25f ? CursorDataTypeEnum.HoldPosition_SmallRange : CursorDataTypeEnum.HoldPosition_LargeRange);
             return true;
         }
 

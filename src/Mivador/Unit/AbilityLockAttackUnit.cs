@@ -223,11 +223,11 @@ namespace Mivador.Unit
             this._lastTroop = null;
             // Tutorial steps are confirmed only while the current one is at or before each step,
             // so they never repeat.
-            if (!this.FilterMode && (TroopAbilityBase.TutorialEnabled && (Mivador.UI.TutorialManager.CurrentTutorial <= 0xdf)))
+            if (!this.FilterMode && (TroopAbilityBase.TutorialEnabled && ((int)Mivador.UI.TutorialManager.CurrentTutorial <= 0xdf)))
             {
                 Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", Mivador.UI.TutorialManager.TutorialType.MOUSE_ADVANCED_COMMAND_LOCK_ATTACK_CONFIRM, null);
             }
-            else if (this.FilterMode && (TroopAbilityBase.TutorialEnabled && (Mivador.UI.TutorialManager.CurrentTutorial <= 0xe0)))
+            else if (this.FilterMode && (TroopAbilityBase.TutorialEnabled && ((int)Mivador.UI.TutorialManager.CurrentTutorial <= 0xe0)))
             {
                 Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", Mivador.UI.TutorialManager.TutorialType.MOUSE_ADVANCED_COMMAND_LOCK_ATTACK_FILTER_CONFIRM, null);
             }
@@ -258,11 +258,11 @@ namespace Mivador.Unit
                 float range = this.SelectRange(t);
                 indicator.Show(t, t.Agent, true, range);
             }
-            if (!this.FilterMode && (TroopAbilityBase.TutorialEnabled && (Mivador.UI.TutorialManager.CurrentTutorial <= 220)))
+            if (!this.FilterMode && (TroopAbilityBase.TutorialEnabled && ((int)Mivador.UI.TutorialManager.CurrentTutorial <= 220)))
             {
                 Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", Mivador.UI.TutorialManager.TutorialType.KEYBOARD_ADVANCED_COMMAND_LOCK_ATTACK, null);
             }
-            else if (this.FilterMode && (TroopAbilityBase.TutorialEnabled && (Mivador.UI.TutorialManager.CurrentTutorial <= 0xde)))
+            else if (this.FilterMode && (TroopAbilityBase.TutorialEnabled && ((int)Mivador.UI.TutorialManager.CurrentTutorial <= 0xde)))
             {
                 Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", Mivador.UI.TutorialManager.TutorialType.KEYBOARD_ADVANCED_COMMAND_LOCK_ATTACK_FILTER, null);
             }
@@ -278,7 +278,7 @@ namespace Mivador.Unit
 
         public bool OnSetCursor()
         {
-            this._lastTroop.SetCursor(string.IsNullOrEmpty(this.m_strLastFilter) ? CursorDataTypeEnum.ADVANCED_SPECIAL_BASIC : CursorDataTypeEnum.ADVANCED_SPECIAL_LIMITED);
+            this._lastTroop.SetCursor(string.IsNullOrEmpty(this.m_strLastFilter) ? CursorDataTypeEnum.LockTarget : CursorDataTypeEnum.LockTarget_Filter);
             return true;
         }
 
@@ -306,7 +306,7 @@ namespace Mivador.Unit
         private void SetRange(float range)
         {
             this.SelectTargetRange = Mathf.Clamp(range, this.SelectTargetRangeClamp.x, this.SelectTargetRangeClamp.y);
-            if (TroopAbilityBase.TutorialEnabled && (Mivador.UI.TutorialManager.CurrentTutorial <= 0xdd))
+            if (TroopAbilityBase.TutorialEnabled && ((int)Mivador.UI.TutorialManager.CurrentTutorial <= 0xdd))
             {
                 Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", Mivador.UI.TutorialManager.TutorialType.MOUSE_ADVANCED_COMMAND_LOCK_ATTACK_AREA_SIZE, null);
             }

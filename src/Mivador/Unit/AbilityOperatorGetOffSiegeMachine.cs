@@ -12,9 +12,9 @@ namespace Mivador.Unit {
             if(op != null) {
                 op.RemoveOperator(true);
             }
-            // In the tutorial, using this skill at or before the first attack step completes the
-            // stop-operating step.
-            if(TroopAbilityBase.TutorialEnabled && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.ABILITY_ATTACK_1) {
+            // In the tutorial, using this skill at or before the stop-operating step completes that
+            // step.
+            if(TroopAbilityBase.TutorialEnabled && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.ICON_STOP_OPERATE_TARGET) {
                 Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", TutorialManager.TutorialType.ICON_STOP_OPERATE_TARGET);
             }
         }

@@ -92,7 +92,7 @@ namespace Mivador.Unit
 			t.ClearAllSpecialBattleStatus ();
 
 			// trigger 
-			if (Mivador.Unit.TroopMgr.UserInteractionMode == ClickMode.SelectEmpire) {
+			if (Mivador.Unit.TroopMgr.UserInteractionMode == Mivador.Unit.TroopMgr.UserInteractionModeEnum.RTS) {
 				base.OnTrigger (t);
 			}
             

@@ -58,9 +58,9 @@ namespace Mivador.Unit
 
         public override void OnTrigger(Troop t)
         {
-            // The base trigger only runs in PC interaction mode. The effect itself is applied in
+            // The base trigger only runs in RTS mode. The effect itself is applied in
             // every mode.
-            if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionEnum.PC)
+            if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS)
             {
                 base.OnTrigger(t);
             }

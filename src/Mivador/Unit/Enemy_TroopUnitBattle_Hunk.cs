@@ -90,7 +90,7 @@ namespace Mivador.Unit
 
 			SetUnitStatus(TroopUnit.TroopUnitStatusEnum.TARGET_ATTACK);
 
-			BattleUtility.BattleMsg(TargetSeeking.gameObject, TroopUnit.SysMsgEnum.WILLUNDERATTACK.ToString(), TroopUnitReference);
+			BattleUtility.BattleMsg(TargetSeeking.gameObject, "WILLUNDERATTACK", TroopUnitReference);
 
 			//靠近目标
 			yield return new WaitForTimeOut

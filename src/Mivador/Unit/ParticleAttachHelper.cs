@@ -29,7 +29,7 @@ namespace Mivador.Unit
             {
                 case VisualEffectDescription.VisualEffectPositionEnum.Head:
                 case VisualEffectDescription.VisualEffectPositionEnum.MassCenter:
-                case VisualEffectDescription.VisualEffectPositionEnum.Pivot:
+                case VisualEffectDescription.VisualEffectPositionEnum.Foot:
                     AttachVisualEffect_SomeBodyPart(target, prefabEffect);
                     break;
                 case VisualEffectDescription.VisualEffectPositionEnum.SkinnedMesh:
@@ -98,7 +98,7 @@ namespace Mivador.Unit
                 switch (m_desc.VisualEffectPosition)
                 {
                     case VisualEffectDescription.VisualEffectPositionEnum.Head:
-                        // Head adds UnitHeight above the target's position. Pivot, or a target
+                        // Head adds UnitHeight above the target's position. Foot, or a target
                         // with no TroopUnit, uses the target's position.
                         pos = target.transform.position + Vector3.up * tu.UnitHeight;
                         break;

@@ -947,7 +947,7 @@ namespace Mivador.Unit
         /// TroopCommand before it is used. The ID is returned even when the troop is in a tent or
         /// evacuating and nothing is sent to the soldiers.
         /// </summary>
-        public string ExecuteCommand(TroopCommandEnum command, object w, object l, bool clearCommandBuffer = true, bool normalizePosition = true)
+        public string ExecuteCommand(TroopCommandEnum command, object w = null, object l = null, bool clearCommandBuffer = true, bool normalizePosition = true)
         {
             TroopCommand.Command = command;
             TroopCommand.CommandID = Guid.NewGuid().ToString();

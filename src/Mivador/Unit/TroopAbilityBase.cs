@@ -809,6 +809,8 @@ namespace Mivador.Unit
             Trait = 8,
             Interactive = 16,
             AdvancedCommand = 32,
+            BuffList = 64,
+            HeroGeneralPurpose = PassiveAbility | ActiveAbility,
         }
     }
 }

@@ -106,11 +106,11 @@ namespace Mivador.Unit
         public override void OnTrigger(Troop t)
         {
             // A new placement is refused while an earlier site from this ability exists and is not
-            // Finished, or has no BuildConstructing component.
+            // completed (State 2), or has no BuildConstructing component.
             if (_LastReadyConstruct != null)
             {
                 BuildConstructing component = _LastReadyConstruct.GetComponent<BuildConstructing>();
-                if (component == null || BuildConstructing.BuildingStatus.Finished != component.State)
+                if (component == null || 2 != component.State)
                 {
                     return;
                 }
@@ -342,9 +342,9 @@ namespace Mivador.Unit
             {
                 buildConstructing.ConstructionRotation = _LasetSemiTransparent.transform.rotation;
             }
-            // Only a site that is idle in the Finished state is re-armed; otherwise nothing
+            // Only a site that is idle in the completed state (2) is re-armed; otherwise nothing
             // happens and -1 is returned.
-            if (buildConstructing != null && BuildConstructing.BuildingStatus.Finished == buildConstructing.State)
+            if (buildConstructing != null && 2 == buildConstructing.State)
             {
                 buildConstructing.Duration = DataDuration;
                 _LastReadyConstruct.transform.position = vector2;
@@ -418,7 +418,7 @@ namespace Mivador.Unit
                 {
                     s_RotationIndicator.SetActive(value: false);
                 }
-                if (TroopAbilityBase.TutorialEnabled && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.STARTDRAG)
+                if (TroopAbilityBase.TutorialEnabled && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.MOUSE_CONSTRUCT_CONFIRM)
                 {
                     Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", TutorialManager.TutorialType.MOUSE_CONSTRUCT_CONFIRM);
                 }

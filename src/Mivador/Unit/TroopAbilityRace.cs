@@ -49,9 +49,9 @@ namespace Mivador.Unit
 
         public override void OnTrigger(Troop t)
         {
-            // The base trigger runs only in the standard interaction mode, but the effect applies
+            // The base trigger runs only in RTS mode, but the effect applies
             // in every mode.
-            if(TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.Mono_MivadorStandard) {
+            if(TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS) {
                 base.OnTrigger(t);
             }
             if(t == null) {

@@ -56,7 +56,7 @@ namespace Mivador.Unit
             {
                 // Keys that don't resolve to a HeroType are ignored.
                 HeroKeys.HeroType t = HeroKeys.GetTypeByKey(item.Key);
-                if (t == HeroKeys.HeroType.None) continue;
+                if (t == HeroKeys.HeroType.Undefine) continue;
                 if (item.Data == null) continue;
                 _dictDefaultSpawnDataCache[t] = item.Data.Item;
             }

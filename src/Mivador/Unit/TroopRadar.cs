@@ -38,14 +38,14 @@ namespace Mivador.Unit
         private bool usePlayerDetectDistance = false;
         private HeroKeys.HeroType _lastTroopType;
         /// <summary>
-        /// Canel tests a ring: distance between d.x and d.y. Other types test x and z each within
+        /// Sphere tests a ring: distance between d.x and d.y. Other types test x and z each within
         /// [d.x, d.y] and the signed height within [h.x, h.y]; e.g. d=(0,12) and h=(-20,20) accept
         /// a unit 5 m east and 3 m above.
         /// </summary>
         private bool WithinRadarRange(Transform tu ,TroopUnitMgr.DetectTypeEnum t  , Vector2 d , Vector2 h)
         {
             
-            if (t == TroopUnitMgr.DetectTypeEnum.Canel)
+            if (t == TroopUnitMgr.DetectTypeEnum.Sphere)
             {
                 var tPosition = tu.position - transform.position;
                 var distanceSqr = tPosition.sqrMagnitude;

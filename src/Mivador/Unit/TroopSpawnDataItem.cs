@@ -879,16 +879,16 @@ namespace Mivador.Unit
                         }
                         break;
                     case EquipmentSlotType.Weapon:
-                        // The weapon and shield slots both check Left_Hand and tell the two apart
+                        // The weapon and shield slots both check Hand and tell the two apart
                         // by the first entry of Type, so Type must not be empty.
-                        if (item.Equipment.SlotType == EquipmentBase.EquipmentSlotType.Left_Hand &&
+                        if (item.Equipment.SlotType == EquipmentBase.EquipmentSlotType.Hand &&
                             item.Equipment.Type[0] == EquipmentBase.EquipmentType.Weapon)
                         {
                             Return = item;
                         }
                         break;
                     case EquipmentSlotType.Shield:
-                        if (item.Equipment.SlotType == EquipmentBase.EquipmentSlotType.Left_Hand &&
+                        if (item.Equipment.SlotType == EquipmentBase.EquipmentSlotType.Hand &&
                             item.Equipment.Type[0] == EquipmentBase.EquipmentType.Shield)
                         {
                             Return = item;

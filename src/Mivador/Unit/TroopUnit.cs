@@ -38,6 +38,7 @@ namespace Mivador.Unit
             RANGE      = 1 << 2,   // 远运单位
             SIEGE      = 1 << 3,   // 海战船
             RANGEMELEE = 1 << 4,   // 火枪，弓箭手
+            HERO       = 1 << 5,
             CARRIER    = 1 << 17,   // 搬运单位
             UNITS      = 1 << 17 | 1 << 4 | 1 << 3 | 1 << 2 | 1 << 1 | 1 << 0, // 単位
             BUILDING_UNIT = 1 << 18, //　プレイヤーの城を表す単位（航海中の城なども含まれる）

@@ -623,7 +623,7 @@ namespace Mivador.Unit
         /// mustfaceTarget set, it also waits until the facing dot product exceeds 0.8, about 37
         /// degrees.
         /// </summary>
-        protected virtual WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, System.Action timeout = null, bool mustfaceTarget = false)
+        protected virtual WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, System.Action timeout, bool mustfaceTarget)
         {
             WaitForTimeOut move2Target = new WaitForTimeOut(duration, interval);
             if (null != timeout)

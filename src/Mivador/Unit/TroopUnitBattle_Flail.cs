@@ -160,7 +160,7 @@ namespace Mivador.Unit
             {
                 var move2Target =
                     MoveToTarget(
-                        TimeOut:2, 
+                        duration:2, 
                         0.1f, 
                         -1, 
                         AttackRange);

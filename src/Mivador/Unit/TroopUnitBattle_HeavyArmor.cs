@@ -239,7 +239,7 @@ namespace Mivador.Unit
 
             // The approach is capped at 2 seconds and stops 0.3 m short; a timeout abandons the
             // swing.
-            var move2Target = MoveToTarget(maxMoveSeconds: 2f, targetMinInnerRadius: 0.1f, targetMaxRange: -1f, stopDistance: 0.3f);
+            var move2Target = MoveToTarget(duration: 2f, interval: 0.1f, moveSpeed: -1f, stopDistance: 0.3f);
             yield return move2Target;
 
             if (!this.IsTargetValid || move2Target.IsTimeOut)

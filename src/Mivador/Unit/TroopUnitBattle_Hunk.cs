@@ -127,10 +127,10 @@ namespace Mivador.Unit
 
 			SetUnitStatus(TroopUnit.TroopUnitStatusEnum.TARGET_ATTACK);
 
-			BattleUtility.BattleMsg(TargetSeeking.gameObject, TroopUnit.SysMsgEnum.WILLUNDERATTACK.ToString(), TroopUnitReference);
+			BattleUtility.BattleMsg(TargetSeeking.gameObject, "WILLUNDERATTACK", TroopUnitReference);
 
 			//靠近目标
-			var wf = MoveToTarget(2f, stopDistance: AttackRange);
+			var wf = MoveToTarget(2f, 0.1f, -1f, AttackRange);
 			yield return wf;
 
 			if (!IsTargetValid)

@@ -97,7 +97,7 @@ namespace Mivador.Unit
 
 			SetUnitStatus(TroopUnit.TroopUnitStatusEnum.TARGET_ATTACK);
 
-			BattleUtility.BattleMsg(TargetSeeking.gameObject, TroopUnit.SysMsgEnum.WILLUNDERATTACK.ToString(), TroopUnitReference);
+			BattleUtility.BattleMsg(TargetSeeking.gameObject, "WILLUNDERATTACK", TroopUnitReference);
 
 			//靠近目标
 			float attack_distance = 4f;

@@ -340,7 +340,7 @@ namespace Mivador.Unit
             DebugInfo = "攻击动画结束";
         }
 
-        protected override WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, System.Action timeout = null, bool mustfaceTarget = false)
+        protected override WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, System.Action timeout, bool mustfaceTarget)
         {
             WaitForTimeOut move2Target = new WaitForTimeOut(duration, interval);
             if (timeout != null)

@@ -201,7 +201,7 @@ namespace Mivador.Unit
         {
             if (this.IsLocalTroop)
             {
-                if (TroopUnitReference.UnitCommand == TroopCommandEnum.STOP)
+                if (TroopUnitReference.UnitCommand == TroopCommandEnum.STOPALLACTION)
                 {
                     return false;
                 }

@@ -286,7 +286,7 @@ namespace Mivador.Unit
             }
             return false;
         }
-        protected override WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, Action timeout = null, bool mustfaceTarget = false)
+        protected override WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, Action timeout, bool mustfaceTarget)
         {
             var move2Target = new WaitForTimeOut(duration, interval);
             if (timeout != null)

@@ -495,7 +495,7 @@ namespace Mivador.Unit {
                 //If Highlighted, Unhighlight it
                 if (TroopMgr.shared.TroopSelected == Owner) {
                     //考虑多个Troop部队同时疗伤的情形， 而且使用的为同一个帐篷，不能无条件地隐藏高亮的特定部队
-                    if (null != Owner && TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.ARPG) {
+                    if (null != Owner && TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.Strategy) {
                         TroopMgr.shared.TroopSelected = null;
                         Owner.Selected = false;
                     }

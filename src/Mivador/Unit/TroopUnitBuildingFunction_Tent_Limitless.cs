@@ -466,7 +466,7 @@ namespace Mivador.Unit
                 GameUtility.HighlighUnit(tu, false);
                 HandleAbilityUI(Owner, false);
 
-                if(Singleton<TroopMgr>.shared.TroopSelected == Owner && Owner != null && TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.Wind)
+                if(Singleton<TroopMgr>.shared.TroopSelected == Owner && Owner != null && TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.Strategy)
                 {
                     Singleton<TroopMgr>.shared.TroopSelected = null;
                     Owner.Selected = false;

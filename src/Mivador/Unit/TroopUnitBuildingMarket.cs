@@ -40,7 +40,7 @@ namespace Mivador.Unit
             if ((bool)componentInChildren)
             {
                 // A neutral market detects every unit, while an owned one uses enemy detection.
-                componentInChildren.DetectionType = ((!ThisMarket.Neutral) ? TroopUnitDetectTargetsBase.DetectionTypeEnum.DetectEnemy : TroopUnitDetectTargetsBase.DetectionTypeEnum.All);
+                componentInChildren.DetectionType = ((!ThisMarket.Neutral) ? DetectionType.Enemy : DetectionType.All);
             }
         }
 

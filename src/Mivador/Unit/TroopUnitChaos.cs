@@ -140,7 +140,7 @@ namespace Mivador.Unit
             // 混乱时候停止战斗.
             if (m_selfTu.InChargeOfThisView)
             {
-                m_selfTu.BattleMgr.StopBattle();
+                m_selfTu.BattleMgr.StopBattle(false);
             }
 
             while (true)

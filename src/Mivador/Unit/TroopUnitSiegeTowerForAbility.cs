@@ -842,7 +842,7 @@ namespace Mivador.Unit
                 destination = pos;
                 t.Agent.Warp(pos);
                 t.SetDestination(pos, false, false, Vector3Int.zero, true, true, true);
-                t.ExecuteCommand(TroopCommandEnum.MOVEATTACK, pos, force: true);
+                t.ExecuteCommand(TroopCommandEnum.MOVEATTACK, pos);
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Remove(this.transform);
                 Singleton<TroopMgr>.shared.TroopSelected = null;
                 if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && this.ParentTroop == selectTroop && null != t && t.IsLocalTroop)
@@ -921,7 +921,7 @@ namespace Mivador.Unit
                 this.ListPassengerTroop[0].SetDestination(GameUtility.NormalizePositionV3(deployDestiny.position));
                 // The destination from deployDestiny is then replaced by a suggested spot near it.
                 this.ListPassengerTroop[0].SetDestination(TroopMgr.shared.SuggestDestination(this.ListPassengerTroop[0], this.ListPassengerTroop[0].Destination));
-                this.ListPassengerTroop[0].ExecuteCommand(TroopCommandEnum.MOVEATTACK, this.ListPassengerTroop[0].Destination, force: true);
+                this.ListPassengerTroop[0].ExecuteCommand(TroopCommandEnum.MOVEATTACK, this.ListPassengerTroop[0].Destination);
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Remove(this.transform);
 
                 var tuListTemp = new List<TroopUnit>(); ;
