@@ -70,7 +70,7 @@ public class CheckListPossessController : CheckListController
             string CheckMsg = CheckListData_Possess.GetLocalizedTipText(check_list_weapon_data.Tips[i]);
             // Passing the current count as the index appends each tip after any rows already
             // present.
-            AddCheckListUnit(CheckMsg, CheckListUnits.Count);
+            AddCheckListUnit(CheckMsg, CheckListUnits.Count, false);
             yield return new WaitForSeconds(IntervalDelay);
         }
         yield return new WaitForSeconds(AutoCompleteDelay);

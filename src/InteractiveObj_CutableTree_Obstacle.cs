@@ -50,7 +50,7 @@ public class InteractiveObj_CutableTree_Obstacle : MonoBehaviour
         RefreshFounction(noEffect);
         this._iOCTV2.Refresh();
     }
-    public void RefreshFounction(InteractiveObj_Reachable noEffect)
+    public void RefreshFounction(InteractiveObj_Reachable noEffect = null)
     {
         reachableScripts = GetComponentsInChildren<InteractiveObj_Reachable>().ToList();
         reachableObjects = new List<GameObject>();

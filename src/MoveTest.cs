@@ -115,7 +115,7 @@ public class MoveTest : MonoBehaviour
                     //視為選中進行移動，因為下面包含了移動攻擊
                     Singleton<TroopMgr>.shared.TroopSelected.ExecuteCommand(TroopCommandEnum.MOVEATTACK, nPos);
                     //一次順便更新選中的走訪點
-                    Singleton<TroopMgr>.shared.TroopSelected.ShowWayPoints();
+                    Singleton<TroopMgr>.shared.TroopSelected.ShowWayPoints(true);
                     //判斷因為點擊右鍵而進行角色取消
                     Singleton<TroopMgr>.shared.DeselectTroopBasedOnInteractionMode(_troop, TroopMgr.WhoWannaDeselectTroopEnum.CastingSkill_Active);
                 }

@@ -267,7 +267,7 @@ namespace Mivador
             // The unit list is emptied before DestroyTroop so that it no longer refers to the
             // destroyed unit objects.
             troop.Units.Clear();
-            troop.DestroyTroop(instigator: true);
+            troop.DestroyTroop(true);
         }
     }
 
@@ -305,7 +305,7 @@ namespace Mivador
                 }
             }
             troop.PunUnRegisterTroop();
-            troop.PunDestroyTroop(instigator: true);
+            troop.PunDestroyTroop(true);
         }
     }
 

@@ -733,7 +733,7 @@ namespace Mivador
                 }
                 // On a hill the barrack is raised to the tile's terrain height; otherwise it stays
                 // at y 0.
-                ListBarracks.Add(new BlockMapSourceData.ItemBarrack(pos + Offset + h * Vector3Int.up));
+                ListBarracks.Add(new BlockMapSourceData.ItemBarrack(pos + Offset + h * Vector3Int.up, 0, null));
             }
         }
         /// <summary>
@@ -780,7 +780,7 @@ namespace Mivador
                 {
                     h = HeightMap[pos.x + pos.z * Size.x];
                 }
-                ListBarracks.Add(new BlockMapSourceData.ItemBarrack(pos + Offset + h * Vector3Int.up, kind: 1));
+                ListBarracks.Add(new BlockMapSourceData.ItemBarrack(pos + Offset + h * Vector3Int.up, 0, null, BT: 1));
                 count--;
             }
         }

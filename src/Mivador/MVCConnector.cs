@@ -233,9 +233,9 @@ namespace Mivador
 
         protected virtual void OnRegisterMsgCenter()
         {
-            Share<MessageCenter>.shared.Register(_model, readCurrentMethod: true);
-            Share<MessageCenter>.shared.Register(_controller, readCurrentMethod: true);
-            Share<MessageCenter>.shared.Register(_view, readCurrentMethod: true);
+            Share<MessageCenter>.shared.Register(_model);
+            Share<MessageCenter>.shared.Register(_controller);
+            Share<MessageCenter>.shared.Register(_view);
         }
 
         protected virtual void OnUnRegisterMsgCenter()

@@ -96,7 +96,7 @@ namespace Mivador
         /// <summary>
         /// Removes and re-adds the item because its sort keys may have changed.
         /// </summary>
-        public MivadorTimeScaleMgrItem SetTimeScale(string id, float timeScale, float duration, int priority = 50)
+        public MivadorTimeScaleMgrItem SetTimeScale(string id, float timeScale, float duration = -1f, int priority = 50)
         {
             var item = UpdateItemByKey(id, priority, timeScale, duration);
             // This removal looks the item up by its new keys, so it can miss the old entry while

@@ -131,7 +131,7 @@ namespace Mivador
             {
                 switch (state)
                 {
-                    case UI_Sort_Toggle.State.Inactive:
+                    case UI_Sort_Toggle.State.None:
                         break;
                     case UI_Sort_Toggle.State.Ascending:
                         RoomListSort = asc;

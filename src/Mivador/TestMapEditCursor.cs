@@ -2264,9 +2264,9 @@ namespace Mivador
                 bool isSingleBrush = false;
                 if (MapEditor.DictTileBrushType.TryGetValue(CurrentTileGroup, out var type))
                 {
-                    // Groups with the TERRAIN brush flag are placed one tile at a time through the
+                    // Groups with the Single brush flag are placed one tile at a time through the
                     // selection wheel.
-                    isSingleBrush = (type & EnumMapEditBrushType.TERRAIN) > 0;
+                    isSingleBrush = (type & EnumMapEditBrushType.Single) > 0;
                 }
                 if (isSingleBrush)
                     CurrentCursorType = EditCursorType.Single;

@@ -274,7 +274,7 @@ namespace Mivador
                         {
                             strMapData = mapSaveData.StrEncodedSaveData;
                         }
-                        Loader.MapEditor.LoadDataFromStr(strMapData, verifySaveData: true, checkVersion: true);
+                        Loader.MapEditor.LoadDataFromStr(strMapData, true, true);
 
                         Loader.MapEditor.LoadData = true;
                         // The setup canvas is hidden only when cross-scene data exists; otherwise
@@ -318,7 +318,7 @@ namespace Mivador
                         {
                             strMapData = mapSaveData.StrEncodedSaveData;
                         }
-                        _saveDataValid = Loader.MapEditor.ValidateSaveDataStr(strMapData, verifySaveData: true, checkVersion: true);
+                        _saveDataValid = Loader.MapEditor.ValidateSaveDataStr(strMapData, true, true);
 
                         // Marked as checked only when cross-scene data exists, so later calls try
                         // again until it appears.

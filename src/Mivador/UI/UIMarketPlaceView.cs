@@ -20,7 +20,7 @@ namespace Mivador.UI
         /// </summary>
         void Awake()
         {
-            MVCConnector.InstantiateMVC(monoBeaviour: this);
+            MVCConnector.InstantiateMVC(view: this);
         }
 
         public override void ClosePanel(bool effect_world_canvas = true)

@@ -152,7 +152,7 @@ namespace Mivador.UI
             }
             foreach (var item in AdvCommands)
             {
-                item.ResetBtnStatus(null);
+                item.ResetBtnStatus(null, false);
             }
         }
 

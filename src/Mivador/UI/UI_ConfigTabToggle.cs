@@ -65,7 +65,7 @@ namespace Mivador.UI
         /// _ToggleVisualize runs before canvasGroup is fetched, so this first call leaves
         /// interactable untouched.
         /// </summary>
-        protected void Awake()
+        protected virtual void Awake()
         {
             if(_transform==null) 
                 _transform = GetComponent<RectTransform>();

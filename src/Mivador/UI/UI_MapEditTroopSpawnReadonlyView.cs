@@ -374,7 +374,7 @@ namespace Mivador.UI
                 MapEditor.Cursor.SetPointPos(curPos);
                 MapEditor.Cursor.SetCursorPos(targetPos);
 
-                MapEditor.Cursor.PlaceTroop();
+                MapEditor.Cursor.PlaceTroop(TestMapEditCursor.EnumEmptyCheckType.Troop, true);
                 if (MapEditor.Cursor.TroopMarkerCursor)
                     MapEditor.Cursor.TroopMarkerCursor.ToggleFlash(true);
             }

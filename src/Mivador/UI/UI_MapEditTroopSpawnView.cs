@@ -1307,7 +1307,7 @@ namespace Mivador.UI
 
             if (CurrentTroopMark != null)
             {
-                CurrentTroopMark.SetSpawnMark();
+                CurrentTroopMark.SetSpawnMark(null, null, null, true);
             }
 
             if (Toolbar_Troop != null)

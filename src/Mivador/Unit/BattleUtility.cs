@@ -7,6 +7,8 @@ namespace Mivador.Unit
     public class BattleUtility
     {
         public const string Reset = "RESET";
+        public const string Msg_UNDERATTACK = "UNDERATTACK";
+        public const string Msg_WILLUNDERATTACK = "WILLUNDERATTACK";
 
         public static int CompareAltitude(TroopUnit tu1, TroopUnit tu2)
         {       

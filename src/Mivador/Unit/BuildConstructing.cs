@@ -220,7 +220,7 @@ namespace Mivador.Unit
             if (IsTroopAlive() && !(TA != null && TA.ShareCount && Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.Inventory.ListData.Find(e => e.InstID == TA.AbilityID).Count <= 0))
             {
                 TroopConstruct.enabled = false;
-                TA?.OnActive(TroopConstruct);
+                TA?.OnActive(TroopConstruct, null);
 
                 if (null != TA)
                 {

@@ -68,7 +68,7 @@ namespace Mivador.Unit
 		/// <summary>
 		/// Returns defaultValue when the key is missing or the stored value cannot be cast to T.
 		/// </summary>
-		public T GetProperty<T>(string p, T defaultValue)
+		public T GetProperty<T>(string p, T defaultValue = default)
         {
             var ret = defaultValue;
             try

@@ -484,7 +484,7 @@ namespace Mivador.Unit
         /// Returns defaultValue when the key is missing or the stored value cannot be cast to T,
         /// for example an int stored and float asked.
         /// </summary>
-        public T Property<T>(string p, T defaultValue)
+        public T Property<T>(string p, T defaultValue = default)
         {
             T val = defaultValue;
             try
@@ -507,7 +507,7 @@ namespace Mivador.Unit
             }
         }
 
-        public object Property(string p, object defaultValue)
+        public object Property(string p, object defaultValue = null)
         {
             if (_properties.ContainsKey(p))
                 return _properties[p];

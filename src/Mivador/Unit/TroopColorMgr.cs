@@ -214,7 +214,7 @@ namespace Mivador.Unit
         /// Converts 0-255 integer channels to 0-1 floats with full alpha. Example: (255, 128, 0)
         /// becomes about (1, 0.502, 0, 1).
         /// </summary>
-        public static explicit operator TroopColorData(TroopColorDataJson src)
+        public static implicit operator TroopColorData(TroopColorDataJson src)
         {
             TroopColorData colorData = new TroopColorData();
             colorData.GroupID = src.GroupID;

@@ -90,7 +90,7 @@ namespace Mivador.Unit
 			if (default_data_list == null || default_data_list.Count == 0)
 			{
 				List<TroopPropertyGrowthDataItem> list = new List<TroopPropertyGrowthDataItem>();
-				HeroKeys.HeroType[] values = LORVIRA.EnumUtil.GetValues<HeroKeys.HeroType>();
+				HeroKeys.HeroType[] values = (HeroKeys.HeroType[])LORVIRA.EnumUtil.GetValues<HeroKeys.HeroType>();
 				for (int i = 0; i < values.Length; i++)
 				{
 					HeroKeys.HeroType heroType = values[i];

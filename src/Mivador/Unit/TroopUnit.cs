@@ -2311,7 +2311,7 @@ namespace Mivador.Unit
                 else
                 {
                     //应对单位死亡时正处于附身黑场转场状态的情况
-                    _anim.AnimSingle.speed = 1;
+                    this._anim.AnimSingle.speed = 1;
                     
                     CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(1, new Color(0, 0, 0, 0), 0.3f);
                     CurrentBaseT<PossessController>.current.StopPossess(1.5f);

@@ -524,11 +524,11 @@ namespace Mivador.Unit
         {
             TroopUnitReference.TroopUnitStatus = status;
         }
-        protected virtual bool TargetWithinRect(float horizontalDistance, float verticalDistance)
+        protected virtual bool TargetWithinRect(float horizontalDistance, float verticalDistance = 0.5f)
         {
             return IsTargetValid && GameUtility.WithinRect(TroopUnitReference.transform.position, TargetSeeking.transform.position, horizontalDistance, verticalDistance);
         }
-        protected virtual void LookAtTroopUnitTarget(float angularSpeed)
+        protected virtual void LookAtTroopUnitTarget(float angularSpeed = 720f)
         {
             LookAtTroopUnitTarget(TargetSeeking, angularSpeed);
         }
@@ -541,7 +541,7 @@ namespace Mivador.Unit
             Agent.updateRotation = false;
         }
 
-        protected virtual void LookAtTroopOrTroopNearestTarget(float angularSpeed)
+        protected virtual void LookAtTroopOrTroopNearestTarget(float angularSpeed = 720f)
         {
             if (null == TroopUnitReference?.ParentTroop) { return; }
             if (null == TroopUnitReference.ParentTroop.NearestTarget || !TroopUnitReference.ParentTroop.NearestTarget.IsUnitAlive)

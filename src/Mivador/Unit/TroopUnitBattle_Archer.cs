@@ -228,7 +228,7 @@ namespace Mivador.Unit
 		{
 			if (eventName == "DropEnd" && UnityEngine.Random.Range(0f, 100f) > 70f)
 			{
-				Share<EmotionMgr>.Instance("Shield").ShowEmotion(TroopUnitReference, "Angry", delayTime: 3);
+				Share<EmotionMgr>.Instance("Shield").ShowEmotion(TroopUnitReference, "Angry", duration: 3);
 			}
 		}
 

@@ -180,7 +180,7 @@ namespace Mivador.Unit
                 else if (attacker.TroopUnitType == TroopUnit.TroopUnitTypeEnum.RANGE)
                 {
                     //检测一下是否需要盾兵盾兵,盾兵范围内没有士兵,则将盾兵
-                    var list = Singleton<TroopUnitMgr>.shared.NearestUnits(TroopUnitReference, ListShiledRange);
+                    var list = Singleton<TroopUnitMgr>.shared.NearestUnits(TroopUnitReference, ListShiledRange, Vector2.zero);
                     // Raises the shield only when nobody is within ListShiledRange; otherwise the
                     // target drops to 0 so the soldier can fight in close.
                     if (list.Count == 0)

@@ -182,7 +182,7 @@ namespace Mivador.Unit
 
                 t.ListAbility.Remove(ExitTentLimitless);
             }
-            Share<MessageCenter>.shared.SendMessage<Troop>("WM.UI.UPDATETROOPABILITY", t);
+            Share<MessageCenter>.shared.SendMessage("WM.UI.UPDATETROOPABILITY", t);
         }
 
         //=======================================================================
@@ -205,7 +205,7 @@ namespace Mivador.Unit
 
                 t.RemoveUnit(this.gameObject.GetComponent<TroopUnit>()); //如果通过通过名字获取单位这样获得的是单位，但是不是本体，因为是克隆出来的
 
-                Share<MessageCenter>.shared.SendMessage<Troop>("WM.UI.UPDATETROOPABILITY", t);
+                Share<MessageCenter>.shared.SendMessage("WM.UI.UPDATETROOPABILITY", t);
                 HandleAbilityUI(t, false);
 
             }
@@ -301,7 +301,7 @@ namespace Mivador.Unit
                     _owner.BattleEnable = false;
                     _owner.Add2CurrentListAbility(_listAbility);
 
-                    Share<MessageCenter>.shared.SendMessage<Troop>("WM.UI.UPDATETROOPABILITY", _owner);
+                    Share<MessageCenter>.shared.SendMessage("WM.UI.UPDATETROOPABILITY", _owner);
 
                     {
                         // Only one recovery coroutine runs at a time, guarded by the
@@ -459,7 +459,7 @@ namespace Mivador.Unit
 
                 bool ss = Owner.Selected;
                 Owner.Selected = ss;//刷新一下ui选中面板，避免退出无用技能
-                Share<MessageCenter>.shared.SendMessage<Troop>("WM.UI.UPDATETROOPABILITY", Owner);
+                Share<MessageCenter>.shared.SendMessage("WM.UI.UPDATETROOPABILITY", Owner);
 
                 Owner.MinHpPercent = 0f;
 
@@ -776,7 +776,7 @@ namespace Mivador.Unit
                         t.Units.Remove(selfTU);
                         t._inTent = null;
                         t.PunTroopAddProperty(KeyTroopUnitBuildingFunction_Tent_Limitless, false);
-                        t.PunDestroyTroop();
+                        t.PunDestroyTroop(false);
 
                         _owner = null;
                         t = null;

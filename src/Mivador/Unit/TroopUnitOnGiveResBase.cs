@@ -116,7 +116,7 @@ namespace Mivador.Unit
 
                 // {t} is replaced by the colored troop name and {p} by the player name; either one
                 // may be empty.
-                Notification.ShowMessage(NotifyMsg.Replace("{t}", troopName).Replace("{p}", playerName), NotifyDuration, onOKCallback: null, messageBadge: NotifyHasAdditioalMsg ? paMsg : null);
+                Notification.ShowMessage(NotifyMsg.Replace("{t}", troopName).Replace("{p}", playerName), NotifyDuration, msg: NotifyHasAdditioalMsg ? paMsg : null);
             }
         }
     }
