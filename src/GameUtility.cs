@@ -246,7 +246,7 @@ public static class GameUtility
         return (pos1 - pos2).y;
     }
 
-    public static Vector3 HorizonOffset(Vector3 pos1, Vector3 pos2)
+    public static Vector3 HorizonOffset(this Vector3 pos1, Vector3 pos2)
     {
         Vector3 offset = pos1 - pos2;
         offset.y = 0f;
@@ -260,7 +260,7 @@ public static class GameUtility
         return HorizonOffset(pos1, pos2).sqrMagnitude <= horizontalDistance * horizontalDistance && VerticalOffsetAbs(pos1, pos2) < Mathf.Abs(verticalDistance);
     }
 
-    public static Vector3 NormalizePositionExceptY(Vector3 pos)
+    public static Vector3 NormalizePositionExceptY(this Vector3 pos)
     {
         Vector3 newPosition = NormalizePositionV3(pos);
         newPosition.y = pos.y;

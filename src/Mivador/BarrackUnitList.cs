@@ -170,7 +170,7 @@ namespace Mivador
                 // The spawned size is the smaller of the request and the stock, e.g. a request of
                 // 10 against a stock of 6 spawns 6.
                 TroopData.InitUnitCount = Mathf.Min(Count, subCount);
-                troop = TroopSpawn.Spawn4PlayMaker(TroopData.PrefabTroop, 1, TroopData, transform.position);
+                troop = TroopSpawn.Spawn4PlayMaker(TroopData.PrefabTroop, 1, TroopData, transform.position, Vector2Int.zero, Vector2.zero);
                 troop.TroopReadableName = "";
                 troop.TroopReadableGroupName = "";
                 troop.Init();

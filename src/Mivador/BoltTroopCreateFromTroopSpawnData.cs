@@ -120,7 +120,7 @@ namespace Mivador
             // stacking.
             spawned.SetDestination(spawnPos);
             spawnPos = TroopMgr.shared.SetDestinationAndAvoidTroopOverlap(
-                    spawned, spawnPos, checkTroop: true, checkUnit: true);
+                    spawned, spawnPos);
             spawned.ExecuteCommand(TroopCommandEnum.MOVE, spawnPos);
 
             flow.SetValue(Troop, spawned);

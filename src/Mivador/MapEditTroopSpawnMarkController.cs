@@ -327,7 +327,7 @@ namespace Mivador
 
                 if (CurrentBaseT<LORVIRA.Equipment.EquipmentAppearanceMgr>.current != null)
                 {
-                    CurrentBaseT<LORVIRA.Equipment.EquipmentAppearanceMgr>.current.UpdatePreviewEquipmentAppearance(unit_mesh, ov_hero);
+                    CurrentBaseT<LORVIRA.Equipment.EquipmentAppearanceMgr>.current.UpdatePreviewEquipmentAppearance(unit_mesh, ov_hero, false);
                 }
             }
             if (hero_mesh != null)

@@ -3,13 +3,13 @@ using UnityEngine.UI;
 
 namespace Mivador
 {
-    public class MivadorTextureUtility
+    public static class MivadorTextureUtility
     {
         /// <summary>
         /// Copies the render texture into a new CPU-side texture of the same size without mipmaps.
         /// Returns null for a null input.
         /// </summary>
-        public static Texture2D RenderTexture2Texture2D(RenderTexture rt)
+        public static Texture2D RenderTexture2Texture2D(this RenderTexture rt)
         {
             Texture2D result = null;
             if (rt != null)
@@ -32,7 +32,7 @@ namespace Mivador
         /// <summary>
         /// The pivot of (0.5, 0.5) centres the sprite over the whole texture.
         /// </summary>
-        public static Sprite SpriteFromTexture2D(Texture2D t)
+        public static Sprite SpriteFromTexture2D(this Texture2D t)
         {
             if (t == null)
                 return null;
@@ -66,7 +66,7 @@ namespace Mivador
             }
         }
 
-        public static void UpdateImage(Image img, Texture2D t, bool autoUpdateImageSize = true)
+        public static void UpdateImage(this Image img, Texture2D t, bool autoUpdateImageSize = true)
             => UpdateImage(img, SpriteFromTexture2D(t), autoUpdateImageSize);
 
         public static void UpdateImage(Image img, RenderTexture rt, bool autoUpdateImageSize = true)

@@ -36,7 +36,7 @@ namespace Tester
                 }
                 if (mapData == null)
                     return;
-                float[,] densityMap = Mivador.WFCGrassTileMarker.GetGrassMap(mapData.FloorSize.x, mapData.FloorSize.z, prototypeIndex: -1);
+                float[,] densityMap = Mivador.WFCGrassTileMarker.GetGrassMap(mapData.FloorSize.x, mapData.FloorSize.z, height: -1);
                 Mivador.TerrainDetailBrushingUtil.ApplyDensityMap(TargetTerrain, densityMap, mapData.FloorSize.x, mapData.FloorSize.z, new int[] { 0 });
             }
         }

@@ -80,7 +80,7 @@ namespace LORVIRA.Temporary
             }
 
             // 移动
-            tmpl.SetDestination(spawn_pos, startBattle: false);
+            tmpl.SetDestination(spawn_pos);
             // The avoidance call may shift the target so the troop does not overlap others. The
             // troop then moves to that adjusted position, not the raw spawn point.
             spawn_pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(tmpl, spawn_pos, false, true, true);
@@ -118,7 +118,7 @@ namespace LORVIRA.Temporary
                 var tmpl_unit = target_troop.Units[n];
                 tmpl_unit.BattleMgr.StopBattle(true);
             }
-            target_troop.SetDestination(spawn_pos, startBattle: false);
+            target_troop.SetDestination(spawn_pos);
         }
 
         private void Awake()

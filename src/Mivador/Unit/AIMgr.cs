@@ -39,7 +39,7 @@ namespace Mivador.Unit
             return go.AddComponent<AIMgr>();
         }
 
-        public GameObject RegisterAIPrefab(GameObject prefab, bool enable)
+        public GameObject RegisterAIPrefab(GameObject prefab, bool enable = true)
         {
             // A null prefab with an empty name enables nothing and returns null.
             if (null == prefab)

@@ -109,7 +109,7 @@ namespace Mivador.Unit
 
                 // The small x/z offset keeps the destination off the exact snapped point.
                 var destPos = pos + new Vector3(0.01f, 0, 0.01f);
-                _lastTroop.SetDestination(destPos, shouldClearDestination:false, playerSetDest:false, default, false,true, shouldNormalizePosition);
+                _lastTroop.SetDestination(destPos, false, false, default, false,true, shouldNormalizePosition);
                 Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(_lastTroop, destPos, true,true, true);
                 _lastTroop.ExecuteCommand(TroopCommandEnum.MOVEATTACK, destPos,null, true, shouldNormalizePosition);
 

@@ -197,7 +197,7 @@ namespace Mivador.Unit
 			var hits = Singleton<TroopUnitMgr>.shared.NearestUnits
 				(
 					DamageCenter.position,
-					DamageRange
+					DamageRange, Vector2.zero
 				);
 
 			if (hits.Count == 0)
@@ -226,7 +226,7 @@ namespace Mivador.Unit
 					if (DamageAllies == false && unit.GroupID == TroopUnitReference.GroupID)
 						continue;
 
-					unit.PunKnockBack(unit.transform.position - DamageCenter.position, 0.8f, duration: 0.1f, buryInGroundHeight: true, applyForce: true);
+					unit.PunKnockBack(unit.transform.position - DamageCenter.position, 0.8f, 0.1f, true, true);
 
 					Vector3 knockbackDir = (unit.transform.position - DamageCenter.position).normalized;
 					// The knockback direction keeps its horizontal part but gets a random upward

@@ -114,7 +114,7 @@ namespace Mivador.Unit
             }
 
            
-            TroopSpawn.Spawn(selected_troop.Data.PrefabTroop, 1, spawned_troop_owner, spawnPos);
+            TroopSpawn.Spawn(selected_troop.Data.PrefabTroop, 1, spawned_troop_owner, spawnPos, Vector2Int.zero);
 
             foreach(var data in ListData)
             {

@@ -282,7 +282,7 @@ namespace Mivador.Unit
                 {
                     result = false;
                     color = Color.red;
-                    _LasetSemiTransparent.transform.position = GameUtility.NormalizePositionV3(hitInfo.point, need_y_locked: true);
+                    _LasetSemiTransparent.transform.position = GameUtility.NormalizePositionV3(hitInfo.point, true);
                 }
                 color.a = a;
                 MeshRenderer[] componentsInChildren = _LasetSemiTransparent.GetComponentsInChildren<MeshRenderer>();

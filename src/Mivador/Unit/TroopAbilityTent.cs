@@ -20,7 +20,7 @@ namespace Mivador.Unit
             }
             // Warping both the agent and the transform makes the troop's anchor sit exactly on the
             // tent.
-            Vector3 vector = GameUtility.NormalizePositionV3(t.Agent.destination, need_y_locked: true);
+            Vector3 vector = GameUtility.NormalizePositionV3(t.Agent.destination, true);
             GameObject gameObject = UnityEngine.Object.Instantiate(PrefabTent);
             gameObject.transform.position = vector;
             t.Agent.Warp(vector);

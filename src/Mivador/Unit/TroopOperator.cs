@@ -231,11 +231,11 @@ namespace Mivador.Unit
 
             // 重置队伍和驾驶员位置
             var pos = GameUtility.NormalizePositionV3(this.transform.position);
-            m_parentTroop.SetDestination(pos, updateRotation: false, commandFinished: true);
+            m_parentTroop.SetDestination(pos, false, true);
             // Both troops are sent to the machine's position. The operator troop is then nudged
             // aside by TroopMgr so it does not overlap the machine.
-            troopOperator.SetDestination(pos, updateRotation: false, avoidTroopOverlapped: false, setCameraTarget: true);
-            pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(troopOperator, pos, onlyFirstUnit: true);
+            troopOperator.SetDestination(pos);
+            pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(troopOperator, pos);
             troopOperator.ExecuteCommand(TroopCommandEnum.MOVEATTACK, pos);
 
             Share<MessageCenter>.shared.SendMessage("WM_TROOP_AVATAR_UPDATE", troopOperator);

@@ -164,7 +164,7 @@ namespace Mivador.Unit
             troop.SetDestination(pos);
             // The destination can shift so troops do not overlap, and the move command uses the
             // shifted position.
-            pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(troop, pos, dontPlayTargetEffect: true);
+            pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(troop, pos);
             troop.ExecuteCommand(TroopCommandEnum.MOVE, pos);
 
 
@@ -243,7 +243,7 @@ namespace Mivador.Unit
                     if (troop.GroupID < 0)
                         go = UnityEngine.Object.Instantiate(troopData.PrefabTroopUnit, troopPos, troopRot);
                     else
-                        go = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(troopData.PrefabTroopUnit, troopPos, troopRot, group: 0, new object[] { troop.ViewId, troop.GroupID, unitType });
+                        go = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(troopData.PrefabTroopUnit, troopPos, troopRot, photonGroup: 0, new object[] { troop.ViewId, troop.GroupID, unitType });
 
                     var tu = go.GetComponent<TroopUnit>();
                     tu.PunUpdateUnitScale(troopData.PrefabTroopUnit.transform.localScale, troopData.CalculatedUnitScaler);
@@ -293,7 +293,7 @@ namespace Mivador.Unit
                             if (troop.GroupID < 0)
                                 goHero = UnityEngine.Object.Instantiate(troopData.PrefabHero, troopPos, troopRot);
                             else
-                                goHero = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(null == troopData.PrefabHero ? troopData.PrefabTroopUnit : troopData.PrefabHero, troopPos, troopRot, group: 0, new object[] { troop.ViewId, troop.GroupID, unitType });
+                                goHero = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(null == troopData.PrefabHero ? troopData.PrefabTroopUnit : troopData.PrefabHero, troopPos, troopRot, photonGroup: 0, new object[] { troop.ViewId, troop.GroupID, unitType });
 
 
                             //insert to troop units
@@ -445,7 +445,7 @@ namespace Mivador.Unit
             if (groupID < 0)
                 goTroop = UnityEngine.Object.Instantiate(prefabTroop, pos, Quaternion.identity);
             else
-                goTroop = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(prefabTroop, pos, Quaternion.identity, group: 0, new object[] { TroopPhotonData.ToBinary(data, groupID) });
+                goTroop = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(prefabTroop, pos, Quaternion.identity, photonGroup: 0, new object[] { TroopPhotonData.ToBinary(data, groupID) });
 
 
             var troop = goTroop.GetComponent<Troop>();
@@ -642,7 +642,7 @@ namespace Mivador.Unit
             var prefabTroop = data.PrefabTroop;
 
             //Spawn troop
-            GameObject goTroop = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(prefabTroop, this.transform.position, Quaternion.identity, group: 0, new object[] { TroopPhotonData.ToBinary(data, GroupID) });
+            GameObject goTroop = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(prefabTroop, this.transform.position, Quaternion.identity, photonGroup: 0, new object[] { TroopPhotonData.ToBinary(data, GroupID) });
             var troop = goTroop.GetComponent<Troop>();
             troop.Data = Data;
             troop.GroupID = GroupID;

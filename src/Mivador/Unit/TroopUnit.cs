@@ -1067,7 +1067,7 @@ namespace Mivador.Unit
                 }
             }
         }
-        public virtual void SetDestinationIfNecessaryRangerUnitVersion(Vector3 pos,float radarRadius ,bool instant_calpath, float tolerance)
+        public virtual void SetDestinationIfNecessaryRangerUnitVersion(Vector3 pos,float radarRadius ,bool instant_calpath = false, float tolerance = 0.1f)
         {
             if (_agent == null || !_agent.enabled) return;
             if (IsOperator)
@@ -1538,7 +1538,7 @@ namespace Mivador.Unit
             }
         }
 
-        public void PunKnockDownUnit(Vector3 dir, float distance, float duration, bool playAnimation)
+        public void PunKnockDownUnit(Vector3 dir, float distance, float duration, bool playAnimation = true)
         {
             if (!SupportKnockDown()) {
                 return;

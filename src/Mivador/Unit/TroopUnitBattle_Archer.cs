@@ -322,7 +322,7 @@ namespace Mivador.Unit
 
 			// Offline, the arrow is spawned here directly. Online, the RPC goes to RpcTarget.All,
 			// so the sender also builds its own arrow through PhotonNetworkCreateArrow.
-			if (Singleton<SWSNetworkManager>.shared.PlayMode == PhotonNetworkMode.offline)
+			if (Singleton<SWSNetworkManager>.shared.PlayMode == SWSNetworkManager.NetworkPlayMode.SinglePlayer)
 			{
 				GameObject gameObject = GameObject.Instantiate(arrowPrefab);
 

@@ -87,7 +87,7 @@ namespace Mivador.Unit {
                     return false;
                 NavMeshPath path = new NavMeshPath();
                 NavMesh.CalculatePath(TroopUnitReference.transform.position, TargetSeeking.AgentPosition, Agent.areaMask, path);
-                BattleUtility.DirectlyCloseToTarget(TargetSeeking.AgentPosition, distToTargetOnAttack: 0.1f, targetResetPathDist: 0f, Agent);
+                BattleUtility.DirectlyCloseToTarget(TargetSeeking.AgentPosition, 0.1f, 0f, Agent);
                 bool close = (TroopUnitReference.transform.position - TargetSeeking.AgentPosition).magnitude <=
                              TroopUnitReference.Radius + TargetSeeking.Radius + 0.3f;
                 if (close)

@@ -172,8 +172,8 @@ namespace Mivador.Unit
 			var hits = Singleton<TroopUnitMgr>.shared.NearestUnits
 				(
 					DamageCenter.position,
-					DamageRange + 5f
-					, TroopUnit.TroopUnitTypeEnum.MELEE
+					DamageRange + 5f, Vector2.zero
+					, unitType: TroopUnit.TroopUnitTypeEnum.MELEE
 					| TroopUnit.TroopUnitTypeEnum.HEAVY
 					| TroopUnit.TroopUnitTypeEnum.RANGE
 					| TroopUnit.TroopUnitTypeEnum.SIEGE
@@ -234,7 +234,7 @@ namespace Mivador.Unit
 						}
 					}
 
-					unit.PunKnockBack(unit.transform.position - DamageCenter.position, 0.8f, duration: 0.1f, buryInGroundHeight: true, applyForce: true);
+					unit.PunKnockBack(unit.transform.position - DamageCenter.position, 0.8f, 0.1f, true, true);
 
 					Vector3 knockbackDir = (unit.transform.position - DamageCenter.position).normalized;
 					knockbackDir.y = UnityEngine.Random.Range(0.3f, 1f);

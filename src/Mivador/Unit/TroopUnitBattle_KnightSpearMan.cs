@@ -710,7 +710,7 @@ namespace Mivador.Unit
                     this._anim.speed = 0f;
                 }
 
-                if(this.PossessBehaviour.AutoFire)
+                if(PossessBehaviour.AutoFire)
                 {
                     CurrentBaseT<LORVIRA.PossessController>.current.Attack();
                 }

@@ -57,7 +57,7 @@ namespace Mivador.Unit
 					if (!IsTargetValid)
 					{
 						TroopUnitReference.ParentTroop.UpdateTroopFormation();
-						TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, isMove: true, forceLookAtDestination: true, false);
+						TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, true, true, false);
 					}
 				}
 			};
@@ -236,7 +236,7 @@ namespace Mivador.Unit
 				// again.
 				if (TroopUnitReference.ParentTroop.HasOperators && !IsTargetValid && TroopUnitReference.IsWithinTroopDestination(0.2f))
 				{
-					TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, isMove: true, forceLookAtDestination: true, false);
+					TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, true, true, false);
 				}
 				yield return new WaitForSeconds(0.1f);
 			}

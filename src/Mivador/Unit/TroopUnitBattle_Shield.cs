@@ -308,7 +308,7 @@ namespace Mivador.Unit
 					if (!inTroopFormation)
 					{
 						inTroopFormation = true;
-						TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, isMove: true, forceLookAtDestination: true, false);
+						TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, true, true, false);
 					}
 					yield return null;
 					continue;
@@ -334,7 +334,7 @@ namespace Mivador.Unit
 				// destination.
 				if (!_lastHitTarget && !IsTargetValid)
 				{
-					TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, isMove: true, forceLookAtDestination: true, false);
+					TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, true, true, false);
 				}
 			}
 		}

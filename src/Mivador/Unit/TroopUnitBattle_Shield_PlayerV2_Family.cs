@@ -110,7 +110,7 @@ namespace Mivador.Unit
 
             // The standoff distance must stay below the detect range, or the target would drop out
             // of detection while the unit holds its line.
-            Debug.Assert(distance < DetectRange);
+            Debug.Assert(distance < DetectMgr.RadarRadius);
 
             WaitForTimeOut wait = new WaitForTimeOut(duration, distanceSteadyBuffer);
             wait.CallbackInterval += () =>

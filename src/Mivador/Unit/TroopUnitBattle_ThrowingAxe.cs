@@ -194,7 +194,7 @@ namespace Mivador.Unit
                     Vector3 impluseVector = Vector3.up * 1f;
                     // The throw direction comes from the item's stored property, falling back to
                     // the unit's current facing.
-                    Vector3 aim_axis = TroopUnitReference.itemInfo.GetProperty<Vector3>(key: "ThrowingAxe", new Vector3(transform.forward.x, transform.forward.y, transform.forward.z));
+                    Vector3 aim_axis = TroopUnitReference.itemInfo.GetProperty<Vector3>(p: "ThrowingAxe", new Vector3(transform.forward.x, transform.forward.y, transform.forward.z));
 
 
                     if (IsTargetValid)
@@ -456,7 +456,7 @@ namespace Mivador.Unit
             if (aim_status != AimingStatus.None)
             {
                 StopCoroutine("StartAiming");
-                Animator _anim = BindAnim;
+                Animator _anim = this._anim;
                 _anim.speed = 1f;
                 _anim.ResetTrigger("Throw");
                 _anim.ResetTrigger("Attack");
@@ -466,7 +466,7 @@ namespace Mivador.Unit
             {
                 // Waits for cooldown; releasing the button first cancels the swing without
                 // starting it.
-                if (PossessController.current.CheckPossessAttackCoolDown(KeyAbilityAttack))
+                if (PossessController.current.CheckPossessAttackCoolDown((int)PossessPlayerBattle.PossessAttactType.Attack))
                     break;
 
                 if (PossessController.current.IsAttackInputReleased)
@@ -501,7 +501,7 @@ namespace Mivador.Unit
                 aim_status = AimingStatus.Steady;
                 TroopUnitReference.Agent.speed = steady_attack_event.SteadyAgentSpeedFix * TroopUnitReference.AgentSpeed.Value;
                 if (!PossessController.current.IsAttackInputReleased)
-                    BindAnim.speed = 0;
+                    _anim.speed = 0;
             };
 
 
@@ -535,7 +535,7 @@ namespace Mivador.Unit
                 }
 
                 //attack cool down timer
-                PossessController.current.StartPossessAttackCoolDown(KeyAbilityAttack, 0f);
+                PossessController.current.StartPossessAttackCoolDown((int)PossessPlayerBattle.PossessAttactType.Attack, 0f);
 
             };
 
@@ -571,8 +571,8 @@ namespace Mivador.Unit
 
             DebugInfo = "攻击动画";
             TroopUnitReference.AgentResetPath();
-            BindAnim.SetTrigger("Attack");
-            BindAnim.SetInteger("AttackIndex", 1);
+            _anim.SetTrigger("Attack");
+            _anim.SetInteger("AttackIndex", 1);
 
             //dispatch animation for other
             (TroopUnitReference as TroopUnitThrowingAxe).PunAxePossessAttack_Preparation_OthersJustPlayAnimation();
@@ -596,7 +596,7 @@ namespace Mivador.Unit
                     {
                         if (PossessController.current.IsAttackInputReleased)
                         {
-                            BindAnim.speed = 1;
+                            _anim.speed = 1;
                             //dispatch animation for other
                             (TroopUnitReference as TroopUnitThrowingAxe).PunAxePossessAttack_OthersJustPlayAnimation();
 
@@ -608,7 +608,7 @@ namespace Mivador.Unit
             }
 
             PossessController.current.IsAttack = false;
-            BindAnim.speed = 1;
+            _anim.speed = 1;
 
         }
 
@@ -639,12 +639,12 @@ namespace Mivador.Unit
 
         public override IEnumerator StartAiming()
         {
-            Animator _anim = BindAnim;
+            Animator _anim = this._anim;
             if (aim_status != AimingStatus.None)
                 yield break;
 
 
-            if (!PossessController.current.CheckPossessAttackCoolDown(KeyAbilityAim))
+            if (!PossessController.current.CheckPossessAttackCoolDown((int)PossessPlayerBattle.PossessAttactType.Aim))
                 yield break;
 
             if (!CanAiming())
@@ -666,8 +666,8 @@ namespace Mivador.Unit
                 TroopUnitReference.Agent.speed = TroopUnitReference.AgentSpeed.Value * steady_attack_event.PreAttackAgentSpeedFix;
 
 
-                CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(0.8f, new Color(1, 0, 0, 0), startDelayWaitFor: 0.0f);
-                CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(0.0f, Color.red, startDelayWaitFor: 0.2f);
+                CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(0.8f, new Color(1, 0, 0, 0), duration: 0.0f);
+                CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(0.0f, Color.red, duration: 0.2f);
 
             };
 
@@ -697,7 +697,7 @@ namespace Mivador.Unit
 
                 // Holding aim after a throw, with the cooldown ready, starts the next throw;
                 // otherwise the animator is reset.
-                if (PossessController.current.IsAiming && PossessController.current.CheckPossessAttackCoolDown(KeyAbilityAim))
+                if (PossessController.current.IsAiming && PossessController.current.CheckPossessAttackCoolDown((int)PossessPlayerBattle.PossessAttactType.Aim))
                 {
                     steady_attack_event.DebugText("Prepare for another round");
                     aim_status = AimingStatus.None;
@@ -762,19 +762,19 @@ namespace Mivador.Unit
             //dispatch animation for other
             (TroopUnitReference as TroopUnitThrowingAxe).PunAxePossess_StopAim_OthersJustPlayAnimation();
 
-            BindAnim.ResetTrigger("Throw");
+            _anim.ResetTrigger("Throw");
             TroopUnitReference.Agent.isStopped = false;
 
-            BindAnim.SetFloat("Velocity", 0.0f);
+            _anim.SetFloat("Velocity", 0.0f);
             if ((null != TroopUnitReference) && TroopUnitReference.IsUnitAlive)
                 if ((!TroopUnitReference.IsPossess) || (PossessController.current.CanAiming()))
-                    BindAnim.SetTrigger("Idle");
-            BindAnim.speed = 1.0f;
+                    _anim.SetTrigger("Idle");
+            _anim.speed = 1.0f;
 
             aim_status = AimingStatus.None;
             TroopUnitReference.Agent.speed = TroopUnitReference.AgentSpeed.Value;
 
-            CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(0.8f, new Color(0, 0, 0, 0), startDelayWaitFor: 0.3f);
+            CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(0.8f, new Color(0, 0, 0, 0), duration: 0.3f);
 
             // After a short delay the Idle trigger is cleared and autonomous throws are allowed
             // again by setting the flag back to true.
@@ -783,7 +783,7 @@ namespace Mivador.Unit
             if (null == battle)
                 yield break;
 
-            BindAnim.ResetTrigger("Idle");
+            _anim.ResetTrigger("Idle");
             //show the aim axe
             throwing_axe_animation_event.OnThrowShowAxe();
             m_AimingAnimFin_PossessMode = true;
@@ -801,7 +801,7 @@ namespace Mivador.Unit
             //dispatch animation for other
             (TroopUnitReference as TroopUnitThrowingAxe).PunAxePossess_AimAttack_OthersJustPlayAnimation();
 
-            Animator _anim = BindAnim;
+            Animator _anim = this._anim;
             aim_status = AimingStatus.Shooting;
             TroopUnitReference.TroopUnitStatus = TroopUnit.TroopUnitStatusEnum.TARGET_ATTACK;
 
@@ -811,8 +811,8 @@ namespace Mivador.Unit
 
             _anim.speed = 1f;
 
-            PossessController.current.StartPossessAttackCoolDown(KeyAbilityAim, 1f);
-            CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(0.8f, new Color(0, 0, 0, 0), startDelayWaitFor: 0.3f);
+            PossessController.current.StartPossessAttackCoolDown((int)PossessPlayerBattle.PossessAttactType.Aim, 1f);
+            CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(0.8f, new Color(0, 0, 0, 0), duration: 0.3f);
         }
         public override IEnumerator ExitPossess()
         {

@@ -716,7 +716,7 @@ namespace Mivador.Unit
                         }
 
                         t._inTent = null;
-                        Vector3 targetPos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(t, t.Destination, checkWater: false, allowAdjust: false, teleport: false);
+                        Vector3 targetPos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(t, t.Destination, false, false, false);
                         t.ExecuteCommand(TroopCommandEnum.MOVEATTACK, targetPos, null); //退出
 
                         yield break;

@@ -232,7 +232,7 @@ namespace Mivador.Unit
                             }
 
                             var distance = KnockDownDistance(damageSource);
-                            PunKnockBack(GameUtility.HorizonOffset(this.transform.position, damageSource.position).normalized, distance, 0.2f, isFly:false, useOriForce:false);
+                            PunKnockBack(GameUtility.HorizonOffset(this.transform.position, damageSource.position).normalized, distance, 0.2f, false, false);
 
                             if (_IsBlockAnimation)
                             {

@@ -778,7 +778,7 @@ namespace Mivador.Unit
                         eTroopunit.transform.SetParent(null);
                         eTroopunit.PunSetUnitOnCarrier(false, eTroopunit.transform.position);
                         // 播放
-                        eTroopunit.Fall(-Vector3.up, force: 50f);
+                        eTroopunit.Fall(-Vector3.up, 0.3f, 50f);
                     }
                 }
             }
@@ -892,7 +892,7 @@ namespace Mivador.Unit
             if (targetTroop != null)
             {
                 targetTroop.Agent.enabled = true;
-                targetTroop.SetDestination(destination, avoidApplyingLoadingQuaterBonus: true);
+                targetTroop.SetDestination(destination);
             }
             yield return null;
         }

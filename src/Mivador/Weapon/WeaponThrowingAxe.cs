@@ -68,7 +68,7 @@ namespace Mivador.Weapon
                     // 使士兵持有盾牌時可能被彈開
                     if (this.KnockBackDistance > 0 && this.KnockBackDuration > 0)
                     {
-                        tgtTU.PunKnockBack(GameUtility.HorizonOffset(tgtTU.transform.position,  this.transform.position).normalized, this.KnockBackDistance, this.KnockBackDuration);
+                        tgtTU.PunKnockBack(GameUtility.HorizonOffset(tgtTU.transform.position,  this.transform.position).normalized, this.KnockBackDistance, this.KnockBackDuration, true);
                     }
                 }
             }
@@ -99,7 +99,7 @@ namespace Mivador.Weapon
                     // 使士兵持有盾牌時可能被彈開
                     if (this.KnockBackDistance > 0 && this.KnockBackDuration > 0)
                     {
-                        tgtTU.PunKnockBack(GameUtility.HorizonOffset(tgtTU.transform.position,  this.transform.position).normalized, this.KnockBackDistance, this.KnockBackDuration);
+                        tgtTU.PunKnockBack(GameUtility.HorizonOffset(tgtTU.transform.position,  this.transform.position).normalized, this.KnockBackDistance, this.KnockBackDuration, true);
                     }
                 }
             }
