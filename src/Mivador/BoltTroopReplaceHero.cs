@@ -42,7 +42,7 @@ namespace Mivador{
             }
             
             // Add HERO unit
-            List<TroopUnit > addedUnits =  BoltTroopAddUnit.AddUnit(troop, prefabHero);
+            List<TroopUnit > addedUnits =  BoltTroopAddUnit.AddUnit(troop, prefabHero, 1);
             foreach (var unit in addedUnits)
             {
                 unit.AddProperty("Hero");

@@ -1,11 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public interface IButtonExtensionSelected
-{
-    void SetSelectedStatus(bool selected);
-}
-
 namespace Mivador
 {
     /// <summary>

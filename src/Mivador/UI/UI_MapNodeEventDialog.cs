@@ -274,7 +274,7 @@ namespace Mivador.UI
                 if (i < CurrentActiveSelection.Count)
                 {
                     int type = 0;
-                    if ((CurrentActiveSelection[i].SelectionType & MapNodeEventSelectionItem.MapNodeSelectionType.NextEvent) > 0)
+                    if ((CurrentActiveSelection[i].SelectionType & EnumNodeEventSelectionType.Event) > 0)
                     {
                         // not a loot -> append battle sword icon...
                         MapNodeEventItem targetEvent = CurrentCollection.ListEvents.Find(e => e.EventID == CurrentActiveSelection[i].OnSelectEventID);
@@ -286,11 +286,11 @@ namespace Mivador.UI
                             }
                         }
                     }
-                    if ((CurrentActiveSelection[i].SelectionType & MapNodeEventSelectionItem.MapNodeSelectionType.Loot) > 0)
+                    if ((CurrentActiveSelection[i].SelectionType & EnumNodeEventSelectionType.Loot) > 0)
                     {
                         type |= (int)UI_MapNodeEventOptionItem.OptionType.LOOT;
                     }
-                    if ((CurrentActiveSelection[i].SelectionType & MapNodeEventSelectionItem.MapNodeSelectionType.EndEvent) > 0)
+                    if ((CurrentActiveSelection[i].SelectionType & EnumNodeEventSelectionType.Conquer) > 0)
                     {
                         type |= (int)UI_MapNodeEventOptionItem.OptionType.CLOSE;
                     }
@@ -325,19 +325,19 @@ namespace Mivador.UI
             {
                 return;
             }
-            if ((sel.SelectionType & MapNodeEventSelectionItem.MapNodeSelectionType.NextEvent) > 0)
+            if ((sel.SelectionType & EnumNodeEventSelectionType.Event) > 0)
             {
                 // search for the next event
                 string nextEventID = sel.OnSelectEventID;
                 targetEvent = CurrentCollection.ListEvents.Find(i => i.EventID == nextEventID);
             }
-            if ((sel.SelectionType & MapNodeEventSelectionItem.MapNodeSelectionType.Loot) > 0)
+            if ((sel.SelectionType & EnumNodeEventSelectionType.Loot) > 0)
             {
                 // calc loot
                 string lootID = sel.OnSelectLootID;
                 targetLoot = CurrentCollection.ListLoots.Find(i => i.LootID == lootID);
             }
-            if ((sel.SelectionType & MapNodeEventSelectionItem.MapNodeSelectionType.EndEvent) > 0)
+            if ((sel.SelectionType & EnumNodeEventSelectionType.Conquer) > 0)
             {
                 // Completion is marked before the next event is shown, so OnEndEvent reports a
                 // win.
