@@ -284,7 +284,7 @@ public static class GameUtility
     /// grid cell has several levels, takes the level closest to the input Y rounded to the grid.
     /// With autoUpdateHeight off, Y is just rounded.
     /// </summary>
-    public static Vector3 NormalizePositionV3(Vector3 pos, bool autoUpdateHeight = true)
+    public static Vector3 NormalizePositionV3(this Vector3 pos, bool autoUpdateHeight = true)
     {
         Vector3 newPosition = Vector3.zero;
         Vector2Int gridIndex = Position2GridIndex(pos);

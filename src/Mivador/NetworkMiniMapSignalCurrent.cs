@@ -51,7 +51,7 @@ namespace Mivador
                 {
                     // Raised 0.2 units off the ground; the group ID travels as instantiation data
                     // slot 0.
-                    Singleton<SWSNetworkManager>.shared.InstantiateGameObject(PrefabSignal, transform.position + Vector3.up * 0.2f, Quaternion.identity, 0, Singleton<SWSNetworkManager>.shared.LocalPlayerGroupID);
+                    Singleton<SWSNetworkManager>.shared.InstantiateGameObject(PrefabSignal, transform.position + Vector3.up * 0.2f, Quaternion.identity, 0, new object[] { Singleton<SWSNetworkManager>.shared.LocalPlayerGroupID });
                 }
             }
             else

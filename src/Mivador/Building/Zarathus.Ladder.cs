@@ -156,14 +156,14 @@ namespace Mivador.Building
                 //否则设置位置回到目标网格对应的高度。
                 if (originalPos.y > gridHeight)
                 {
-                    unit.UnitFallAutoCalDistance();//落地的时候再计算
+                    unit.UnitFallAutoCalDistance(0);//落地的时候再计算
                 }
                 else
                 {
                     // A unit at or below the ground height is lifted to the grid height first, so
                     // the fall starts at ground level.
                     unit.transform.position = new Vector3(originalPos.x, gridHeight, originalPos.z);
-                    unit.UnitFallAutoCalDistance();
+                    unit.UnitFallAutoCalDistance(0);
                 }
             }
             m_hashGameObjectOnLink.Clear();

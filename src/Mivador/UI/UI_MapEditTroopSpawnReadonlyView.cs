@@ -552,10 +552,10 @@ namespace Mivador.UI
 
             WFCTroopSpawnConfig config = null;
             // Main spawns are checked first, then additional spawn marks.
-            TroopSpawnExist = MapEditor.TryGetTroopSpawnConfig(out config, (Vector3Int)w);
+            TroopSpawnExist = MapEditor.TryGetTroopSpawnConfig(ref config, (Vector3Int)w);
             if (TroopSpawnExist == false)
             {
-                TroopSpawnExist |= MapEditor.TryGetAdditionalSpawnMark(out config, (Vector3Int)w);
+                TroopSpawnExist |= MapEditor.TryGetAdditionalSpawnMark(ref config, (Vector3Int)w);
             }
 
             if (TroopSpawnExist)

@@ -2276,7 +2276,7 @@ namespace Mivador.UI
 
             // A new preset starts with 6 units and uses the first loaded custom unit, if any, as
             // both troop and hero.
-            var newConfig = new WFCTroopSpawnConfig(Vector3Int.zero);
+            var newConfig = new WFCTroopSpawnConfig(Vector3Int.zero, 0);
             newConfig.DefineID = MapEditor.GetUniqueSpawnConfigDefineID();
             newConfig.TroopCount = 6;
             if (CustomUnitListLoader.current != null)

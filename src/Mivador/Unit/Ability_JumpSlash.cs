@@ -279,7 +279,7 @@ namespace Mivador.Unit
             {
                 _Indicator.transform.position = t.Captain.transform.position;
                 _Indicator.SetActive(true);
-                _Indicator.GetComponent<AttackRangeIndicator>().Show(t.Captain.transform);
+                _Indicator.GetComponent<AttackRangeIndicator>().Show(t.Captain.transform, 1);
             }
         }
         /// <summary>
