@@ -106,11 +106,6 @@ namespace Mivador
             yield return hasFatalError? ExitIfFail : Exit;
         }
 
-        protected override IEnumerator CoDoAction(Flow flow)
-        {
-            yield break;
-        }
-
         protected override void DoAction(Flow flow)
         {
             _lastBF = null;
