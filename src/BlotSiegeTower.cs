@@ -2,8 +2,6 @@ using Photon.Pun;
 using Unity.VisualScripting;
 
 using static UnityEngine.UI.GridLayoutGroup;
-using Mivador;
-using Mivador.Unit;
 
 /// <summary>
 /// Visual script node that puts the passenger troop into the siege tower when the flow runs.

@@ -2,8 +2,6 @@ using UnityEngine;
 using static UnityEngine.UI.GridLayoutGroup;
 using Photon.Pun;
 using Unity.VisualScripting;
-using Mivador;
-using Mivador.Unit;
 
 /// <summary>
 /// Visual script node that reads the siege tower component from a GameObject.

@@ -14,7 +14,7 @@ namespace Mivador
     [UnitCategory("节点地图")]
     [UnitTitle("更改战利品用英雄信息的头像与立绘")]
     [UnitSubtitle("")]
-    [TypeIcon(typeof(IUnit))]
+    [TypeIcon(typeof(Unity.VisualScripting.IUnit))]
     public class BoltSetHeroItemPortrait : BoltCustomSimpleUnit
     {
         // Input
