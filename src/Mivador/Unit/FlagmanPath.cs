@@ -1,8 +1,8 @@
-using Mivador.General;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
+using LORVIRA.Mobile;
 
 namespace Mivador.Unit
 {

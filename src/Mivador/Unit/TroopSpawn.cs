@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
 using System;
-using Mivador.TroopFormationEditor;
-using Mivador.TroopFormation;
 using LORVIRA.Equipment;
 
 namespace Mivador.Unit
@@ -166,7 +164,7 @@ namespace Mivador.Unit
             troop.SetDestination(pos);
             // The destination can shift so troops do not overlap, and the move command uses the
             // shifted position.
-            pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(troop, pos, dontPlayTargetEffect: true);
+            pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(troop, pos);
             troop.ExecuteCommand(TroopCommandEnum.MOVE, pos);
 
 
@@ -191,7 +189,7 @@ namespace Mivador.Unit
 
             // Offsets are computed for InitUnitCount slots. Each unit i in the final list is
             // placed at offsetArray[i], so the list must not grow beyond that count.
-            var offsetArray = TroopFormation.TroopFormation.UpdateTroopFormation(troop, troopData.InitUnitCount, troop.RowCol);
+            var offsetArray = TroopFormation.UpdateTroopFormation(troop, troopData.InitUnitCount, troop.RowCol);
             var tBuffs = troop.GetComponentsInChildren<IAbilityBuff>();
             if (tBuffs != null)
             {
@@ -245,7 +243,7 @@ namespace Mivador.Unit
                     if (troop.GroupID < 0)
                         go = UnityEngine.Object.Instantiate(troopData.PrefabTroopUnit, troopPos, troopRot);
                     else
-                        go = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(troopData.PrefabTroopUnit, troopPos, troopRot, group: 0, new object[] { troop.ViewId, troop.GroupID, unitType });
+                        go = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(troopData.PrefabTroopUnit, troopPos, troopRot, photonGroup: 0, new object[] { troop.ViewId, troop.GroupID, unitType });
 
                     var tu = go.GetComponent<TroopUnit>();
                     tu.PunUpdateUnitScale(troopData.PrefabTroopUnit.transform.localScale, troopData.CalculatedUnitScaler);
@@ -295,7 +293,7 @@ namespace Mivador.Unit
                             if (troop.GroupID < 0)
                                 goHero = UnityEngine.Object.Instantiate(troopData.PrefabHero, troopPos, troopRot);
                             else
-                                goHero = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(null == troopData.PrefabHero ? troopData.PrefabTroopUnit : troopData.PrefabHero, troopPos, troopRot, group: 0, new object[] { troop.ViewId, troop.GroupID, unitType });
+                                goHero = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(null == troopData.PrefabHero ? troopData.PrefabTroopUnit : troopData.PrefabHero, troopPos, troopRot, photonGroup: 0, new object[] { troop.ViewId, troop.GroupID, unitType });
 
 
                             //insert to troop units
@@ -447,7 +445,7 @@ namespace Mivador.Unit
             if (groupID < 0)
                 goTroop = UnityEngine.Object.Instantiate(prefabTroop, pos, Quaternion.identity);
             else
-                goTroop = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(prefabTroop, pos, Quaternion.identity, group: 0, new object[] { TroopPhotonData.ToBinary(data, groupID) });
+                goTroop = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(prefabTroop, pos, Quaternion.identity, photonGroup: 0, new object[] { TroopPhotonData.ToBinary(data, groupID) });
 
 
             var troop = goTroop.GetComponent<Troop>();
@@ -644,7 +642,7 @@ namespace Mivador.Unit
             var prefabTroop = data.PrefabTroop;
 
             //Spawn troop
-            GameObject goTroop = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(prefabTroop, this.transform.position, Quaternion.identity, group: 0, new object[] { TroopPhotonData.ToBinary(data, GroupID) });
+            GameObject goTroop = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(prefabTroop, this.transform.position, Quaternion.identity, photonGroup: 0, new object[] { TroopPhotonData.ToBinary(data, GroupID) });
             var troop = goTroop.GetComponent<Troop>();
             troop.Data = Data;
             troop.GroupID = GroupID;
@@ -665,11 +663,11 @@ namespace Mivador.Unit
             troop.UnitsGap += Vector2.one * 0.15f;
 
             List<Vector3> offsetArray = new List<Vector3>();
-            offsetArray.AddRange(TroopFormation.TroopFormation.UpdateTroopFormation(troop, Data.InitUnitCount));
+            offsetArray.AddRange(TroopFormation.UpdateTroopFormation(troop, Data.InitUnitCount));
 
             List<Vector3> offsetArrayOrg = new List<Vector3>();
             troop.UnitsGap = orgGap;
-            offsetArrayOrg.AddRange(TroopFormation.TroopFormation.UpdateTroopFormation(troop, Data.InitUnitCount));
+            offsetArrayOrg.AddRange(TroopFormation.UpdateTroopFormation(troop, Data.InitUnitCount));
 
 
             for (int i = 0; i < Data.InitUnitCount; i++)

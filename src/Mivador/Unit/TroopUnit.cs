@@ -38,6 +38,7 @@ namespace Mivador.Unit
             RANGE      = 1 << 2,   // 远运单位
             SIEGE      = 1 << 3,   // 海战船
             RANGEMELEE = 1 << 4,   // 火枪，弓箭手
+            HERO       = 1 << 5,
             CARRIER    = 1 << 17,   // 搬运单位
             UNITS      = 1 << 17 | 1 << 4 | 1 << 3 | 1 << 2 | 1 << 1 | 1 << 0, // 単位
             BUILDING_UNIT = 1 << 18, //　プレイヤーの城を表す単位（航海中の城なども含まれる）
@@ -1066,7 +1067,7 @@ namespace Mivador.Unit
                 }
             }
         }
-        public virtual void SetDestinationIfNecessaryRangerUnitVersion(Vector3 pos,float radarRadius ,bool instant_calpath, float tolerance)
+        public virtual void SetDestinationIfNecessaryRangerUnitVersion(Vector3 pos,float radarRadius ,bool instant_calpath = false, float tolerance = 0.1f)
         {
             if (_agent == null || !_agent.enabled) return;
             if (IsOperator)
@@ -1537,7 +1538,7 @@ namespace Mivador.Unit
             }
         }
 
-        public void PunKnockDownUnit(Vector3 dir, float distance, float duration, bool playAnimation)
+        public void PunKnockDownUnit(Vector3 dir, float distance, float duration, bool playAnimation = true)
         {
             if (!SupportKnockDown()) {
                 return;
@@ -2310,7 +2311,7 @@ namespace Mivador.Unit
                 else
                 {
                     //应对单位死亡时正处于附身黑场转场状态的情况
-                    _anim.AnimSingle.speed = 1;
+                    this._anim.AnimSingle.speed = 1;
                     
                     CurrentBaseT<UI_BattleUI_CrosshairController>.current.StartCrosshairTransit(1, new Color(0, 0, 0, 0), 0.3f);
                     CurrentBaseT<PossessController>.current.StopPossess(1.5f);

@@ -524,11 +524,11 @@ namespace Mivador.Unit
         {
             TroopUnitReference.TroopUnitStatus = status;
         }
-        protected virtual bool TargetWithinRect(float horizontalDistance, float verticalDistance)
+        protected virtual bool TargetWithinRect(float horizontalDistance, float verticalDistance = 0.5f)
         {
             return IsTargetValid && GameUtility.WithinRect(TroopUnitReference.transform.position, TargetSeeking.transform.position, horizontalDistance, verticalDistance);
         }
-        protected virtual void LookAtTroopUnitTarget(float angularSpeed)
+        protected virtual void LookAtTroopUnitTarget(float angularSpeed = 720f)
         {
             LookAtTroopUnitTarget(TargetSeeking, angularSpeed);
         }
@@ -541,7 +541,7 @@ namespace Mivador.Unit
             Agent.updateRotation = false;
         }
 
-        protected virtual void LookAtTroopOrTroopNearestTarget(float angularSpeed)
+        protected virtual void LookAtTroopOrTroopNearestTarget(float angularSpeed = 720f)
         {
             if (null == TroopUnitReference?.ParentTroop) { return; }
             if (null == TroopUnitReference.ParentTroop.NearestTarget || !TroopUnitReference.ParentTroop.NearestTarget.IsUnitAlive)
@@ -623,7 +623,7 @@ namespace Mivador.Unit
         /// mustfaceTarget set, it also waits until the facing dot product exceeds 0.8, about 37
         /// degrees.
         /// </summary>
-        protected virtual WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, System.Action timeout = null, bool mustfaceTarget = false)
+        protected virtual WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, System.Action timeout, bool mustfaceTarget)
         {
             WaitForTimeOut move2Target = new WaitForTimeOut(duration, interval);
             if (null != timeout)

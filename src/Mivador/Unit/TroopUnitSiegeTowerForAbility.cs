@@ -7,9 +7,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Random = UnityEngine.Random;
 using GameSparks.Core;
-using Dorvimex.W3.CharaterComponent;
 using Mivador.Core;
-using Mivador.BattleUI;
 
 namespace Mivador.Unit
 {
@@ -105,7 +103,7 @@ namespace Mivador.Unit
             this.Agent.enabled = true;
             deployed = false;
             // 修复撞墙攻击云梯之后 Select状态下托盘状态没有更新的问题
-            if (Mivador.Core.TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && Singleton<TroopMgr>.shared.TroopSelected == t && null != t && t.IsLocalTroop)
+            if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && Singleton<TroopMgr>.shared.TroopSelected == t && null != t && t.IsLocalTroop)
             {
                 Singleton<TroopMgr>.shared.DeSelectCurrentTroop();
                 Singleton<TroopMgr>.shared.TroopSelected = this.ParentTroop;
@@ -780,7 +778,7 @@ namespace Mivador.Unit
                         eTroopunit.transform.SetParent(null);
                         eTroopunit.PunSetUnitOnCarrier(false, eTroopunit.transform.position);
                         // 播放
-                        eTroopunit.Fall(-Vector3.up, force: 50f);
+                        eTroopunit.Fall(-Vector3.up, 0.3f, 50f);
                     }
                 }
             }
@@ -839,15 +837,15 @@ namespace Mivador.Unit
                 t.CarrierPlatform = null;
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Add(this.transform);
                 t.Agent.enabled = true;
-                Vector3 pos = Mivador.Core.GameUtility.NormalizePositionV3(this.transform.position);
+                Vector3 pos = GameUtility.NormalizePositionV3(this.transform.position);
                 pos = Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(t, pos);
                 destination = pos;
                 t.Agent.Warp(pos);
                 t.SetDestination(pos, false, false, Vector3Int.zero, true, true, true);
-                t.ExecuteCommand(TroopCommandEnum.MOVEATTACK, pos, force: true);
+                t.ExecuteCommand(TroopCommandEnum.MOVEATTACK, pos);
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Remove(this.transform);
                 Singleton<TroopMgr>.shared.TroopSelected = null;
-                if (Mivador.Core.TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && this.ParentTroop == selectTroop && null != t && t.IsLocalTroop)
+                if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && this.ParentTroop == selectTroop && null != t && t.IsLocalTroop)
                 {
                     Singleton<TroopMgr>.shared.DeSelectCurrentTroop();
                     Singleton<TroopMgr>.shared.TroopSelected = t;
@@ -894,7 +892,7 @@ namespace Mivador.Unit
             if (targetTroop != null)
             {
                 targetTroop.Agent.enabled = true;
-                targetTroop.SetDestination(destination, avoidApplyingLoadingQuaterBonus: true);
+                targetTroop.SetDestination(destination);
             }
             yield return null;
         }
@@ -920,10 +918,10 @@ namespace Mivador.Unit
                 }
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Add(this.transform);
                 this.ListPassengerTroop[0].Agent.Warp(deployDestiny.position);
-                this.ListPassengerTroop[0].SetDestination(Mivador.Core.GameUtility.NormalizePositionV3(deployDestiny.position));
+                this.ListPassengerTroop[0].SetDestination(GameUtility.NormalizePositionV3(deployDestiny.position));
                 // The destination from deployDestiny is then replaced by a suggested spot near it.
-                this.ListPassengerTroop[0].SetDestination(Mivador.Core.TroopMgr.shared.SuggestDestination(this.ListPassengerTroop[0], this.ListPassengerTroop[0].Destination));
-                this.ListPassengerTroop[0].ExecuteCommand(Mivador.Core.TroopCommandEnum.MOVEATTACK, this.ListPassengerTroop[0].Destination, force: true);
+                this.ListPassengerTroop[0].SetDestination(TroopMgr.shared.SuggestDestination(this.ListPassengerTroop[0], this.ListPassengerTroop[0].Destination));
+                this.ListPassengerTroop[0].ExecuteCommand(TroopCommandEnum.MOVEATTACK, this.ListPassengerTroop[0].Destination);
                 Singleton<TroopUnitMgr>.shared.HashMiscObject.Remove(this.transform);
 
                 var tuListTemp = new List<TroopUnit>(); ;
@@ -975,7 +973,7 @@ namespace Mivador.Unit
                     ListPassengerTroop.RemoveAt(0);
 
                     // 修复运兵卡
-                    if (Mivador.Core.TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && Singleton<TroopMgr>.shared.TroopSelected == this.ParentTroop && eTroopTemp != null)
+                    if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS && Singleton<TroopMgr>.shared.TroopSelected == this.ParentTroop && eTroopTemp != null)
                     {
                         Singleton<TroopMgr>.shared.DeSelectCurrentTroop();
                         Singleton<TroopMgr>.shared.TroopSelected = eTroopTemp;
@@ -1018,7 +1016,7 @@ namespace Mivador.Unit
                     if ((element.Destination - destination).sqrMagnitude <= 1f)
                     {
                         // 原队伍重新下达指令
-                        var eDestination = Mivador.Core.TroopMgr.shared.SuggestDestination(element, element.Destination);
+                        var eDestination = TroopMgr.shared.SuggestDestination(element, element.Destination);
                         element.TroopCommand.CommandParamW = eDestination;
                         foreach (var etroopunit in element.Units)
                         {
@@ -1028,7 +1026,7 @@ namespace Mivador.Unit
                     }
                 }
             }
-            return troop.SetDestination(Mivador.Core.TroopMgr.shared.SuggestDestination(troop, destination));
+            return troop.SetDestination(TroopMgr.shared.SuggestDestination(troop, destination));
         }
         public void RetratBridge(bool PlayUnDeployAnimation = true)
         {
