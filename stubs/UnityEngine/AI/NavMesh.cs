@@ -79,6 +79,9 @@ namespace UnityEngine.AI
             return true;
         }
 
+        public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, NavMeshQueryFilter filter) =>
+            SamplePosition(sourcePosition, out hit, maxDistance, filter.areaMask);
+
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
             path.SetStraight(sourcePosition, targetPosition);

@@ -92,6 +92,11 @@ namespace UnityEngine
         public void SetColor(string name, Color value) => m_Properties.Set(Shader.PropertyToID(name), value);
         public void SetColor(int nameID, Color value) => m_Properties.Set(nameID, value);
         public Color GetColor(string name) => m_Properties.Get<Color>(Shader.PropertyToID(name));
+        public Texture GetTexture(int nameID) => m_Properties.Get<Texture>(nameID);
+
+        // A material has the properties that have been given to it (there is no shader source to list more).
+        public bool HasColor(int nameID) => m_Properties.Has<Color>(nameID);
+        public bool HasTexture(int nameID) => m_Properties.Has<Texture>(nameID);
     }
 
     public sealed class MaterialPropertyBlock

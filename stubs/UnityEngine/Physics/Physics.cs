@@ -26,13 +26,23 @@ namespace UnityEngine
         public Rigidbody rigidbody => m_Collider != null ? m_Collider.attachedRigidbody : null;
     }
 
+    // The hit of a 2D query; there are no 2D colliders here, so it is never a hit.
+    public struct RaycastHit2D
+    {
+        internal Object m_Collider;
+
+        public static implicit operator bool(RaycastHit2D hit) => hit.m_Collider != null;
+    }
+
     public struct ContactPoint
     {
         internal Vector3 m_Point;
         internal Vector3 m_Normal;
+        internal Collider m_OtherCollider;
 
         public Vector3 point => m_Point;
         public Vector3 normal => m_Normal;
+        public Collider otherCollider => m_OtherCollider;
     }
 
     // What a body touched, as seen from one side: the other collider and where they met.

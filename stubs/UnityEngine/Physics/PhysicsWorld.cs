@@ -206,8 +206,8 @@ namespace UnityEngine
                 Vector3 relative = before - (otherBody != null ? otherBody.velocity : Vector3.zero);
                 events.Add(() =>
                 {
-                    Send(mine, bodyOf[mine], "OnCollisionEnter", new Collision { m_Collider = other, m_Contacts = new[] { new ContactPoint { m_Point = point, m_Normal = normal } } });
-                    Send(other, otherBody, "OnCollisionEnter", new Collision { m_Collider = mine, m_Contacts = new[] { new ContactPoint { m_Point = point, m_Normal = -normal } } });
+                    Send(mine, bodyOf[mine], "OnCollisionEnter", new Collision { m_Collider = other, m_Contacts = new[] { new ContactPoint { m_Point = point, m_Normal = normal, m_OtherCollider = other } } });
+                    Send(other, otherBody, "OnCollisionEnter", new Collision { m_Collider = mine, m_Contacts = new[] { new ContactPoint { m_Point = point, m_Normal = -normal, m_OtherCollider = mine } } });
                 });
             }
         }
