@@ -468,8 +468,15 @@ namespace UnityEngine
                 ScriptableObject.Created(copy);
                 return copy;
             }
+            if (!(original is GameObject) && !(original is Component))
+            {
+                // An asset (controller, material, ...): a copy of its fields.
+                var copy = (Object)FieldRules.New(original.GetType());
+                FieldRules.CopyFields(original, copy, new Dictionary<Object, Object>());
+                copy.m_Name = original.name + "(Clone)";
+                return copy;
+            }
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
-            if (source == null) throw new ArgumentException("Instantiate of a " + original.GetType().Name + " is not supported here.");
 
             var map = new Dictionary<Object, Object>();
             GameObject clone = CloneTree(source, map);

@@ -37,7 +37,7 @@ namespace UnityEngine
     {
         RuntimeAnimatorController m_Controller;
         float m_Speed = 1f;
-        [NonSerialized] readonly Dictionary<string, object> m_Parameters = new Dictionary<string, object>();
+        [NonSerialized] readonly Dictionary<int, object> m_Parameters = new Dictionary<int, object>();
         [NonSerialized] readonly Dictionary<int, float> m_LayerWeights = new Dictionary<int, float>();
         [NonSerialized] readonly Dictionary<int, int> m_States = new Dictionary<int, int>();
         [NonSerialized] readonly Dictionary<AvatarIKGoal, (Vector3 position, float weight)> m_IK = new Dictionary<AvatarIKGoal, (Vector3, float)>();
@@ -57,15 +57,18 @@ namespace UnityEngine
             return (int)(crc ^ 0xFFFFFFFFu);
         }
 
-        T Get<T>(string name) => m_Parameters.TryGetValue(name, out var v) && v is T t ? t : default;
+        // Parameters are kept by their name hash, so names and ids reach the same ones.
+        T Get<T>(int id) => m_Parameters.TryGetValue(id, out var v) && v is T t ? t : default;
 
-        public void SetBool(string name, bool value) => m_Parameters[name] = value;
-        public bool GetBool(string name) => Get<bool>(name);
-        public void SetFloat(string name, float value) => m_Parameters[name] = value;
-        public float GetFloat(string name) => Get<float>(name);
-        public void SetInteger(string name, int value) => m_Parameters[name] = value;
-        public void SetTrigger(string name) => m_Parameters[name] = true;
-        public void ResetTrigger(string name) => m_Parameters[name] = false;
+        public void SetBool(string name, bool value) => m_Parameters[Hash(name)] = value;
+        public bool GetBool(string name) => Get<bool>(Hash(name));
+        public void SetFloat(string name, float value) => m_Parameters[Hash(name)] = value;
+        public float GetFloat(string name) => Get<float>(Hash(name));
+        public void SetInteger(string name, int value) => m_Parameters[Hash(name)] = value;
+        public void SetTrigger(string name) => m_Parameters[Hash(name)] = true;
+        public void SetTrigger(int id) => m_Parameters[id] = true;
+        public void ResetTrigger(string name) => m_Parameters[Hash(name)] = false;
+        public void ResetTrigger(int id) => m_Parameters[id] = false;
 
         // The base layer weighs 1 unless set; the others 0.
         public float GetLayerWeight(int layerIndex) => m_LayerWeights.TryGetValue(layerIndex, out var w) ? w : (layerIndex == 0 ? 1f : 0f);

@@ -84,6 +84,12 @@ namespace UnityEngine
             set => m_Properties.Set(Shader.PropertyToID("_Color"), value);
         }
 
+        public Texture mainTexture
+        {
+            get => m_Properties.Get<Texture>(Shader.PropertyToID("_MainTex"));
+            set => m_Properties.Set(Shader.PropertyToID("_MainTex"), value);
+        }
+
         public Vector2 mainTextureOffset { get => m_MainTextureOffset; set => m_MainTextureOffset = value; }
 
         public void SetFloat(string name, float value) => m_Properties.Set(Shader.PropertyToID(name), value);
@@ -92,6 +98,7 @@ namespace UnityEngine
         public void SetColor(string name, Color value) => m_Properties.Set(Shader.PropertyToID(name), value);
         public void SetColor(int nameID, Color value) => m_Properties.Set(nameID, value);
         public Color GetColor(string name) => m_Properties.Get<Color>(Shader.PropertyToID(name));
+        public Color GetColor(int nameID) => m_Properties.Get<Color>(nameID);
         public Texture GetTexture(int nameID) => m_Properties.Get<Texture>(nameID);
 
         // A material has the properties that have been given to it (there is no shader source to list more).
