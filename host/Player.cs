@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 
 namespace Host
@@ -41,10 +42,20 @@ namespace Host
                 case "wait": EngineHost.RunFor(float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "key": Key(rest); break;
                 case "mouse": Mouse(rest); break;
+                case "click": UI(EventSystem.PlayerClick(Find(rest)), rest); break;
+                case "type": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerType(Find(a[0]), a.Length > 1 ? a[1] : ""), a[0]); break; }
+                case "choose": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerChoose(Find(a[0]), int.Parse(a[1], CultureInfo.InvariantCulture)), a[0]); break; }
                 case "tree": Console.Write(Tree(rest)); break;
                 case "quit": EngineHost.Quit(); break;
                 default: Console.WriteLine("player: unknown command " + parts[0]); break;
             }
+        }
+
+        // A UI action takes effect in the frame that follows it.
+        static void UI(bool done, string path)
+        {
+            if (!done) Console.WriteLine("player: nothing at " + path + " takes that");
+            EngineHost.RunFrame();
         }
 
         static void Key(string name)
