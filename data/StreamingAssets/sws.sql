@@ -1,0 +1,175 @@
+-- The localization database (DbUtil.active, LocalizeUtil, Changelog).
+-- Every text table has a key column and one column a language (LocalizeUtil.LanguageCode).
+-- Rows give the English text in "en"; the other language columns are filled from it at the end,
+-- marked with their language code, so a change of language shows.
+
+-- LocalizeUtil.LocalizeText: the key is the text itself, in "cn".
+CREATE TABLE localization (cn TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+-- LocalizeUtil.GetLocalized(table, language, "KeyText", key): LocalizeDB.Table and the others the code names.
+CREATE TABLE UI_Element (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+CREATE TABLE UI_Tips (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+CREATE TABLE Data_Ability (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+CREATE TABLE Data_LevelProfile (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+CREATE TABLE Data_Name (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+CREATE TABLE Data_Equipment (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+CREATE TABLE Data_Portrait (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+-- Campaign names; chapter titles are also looked up by their "chs" text (UI_MenuLevelSelectController).
+CREATE TABLE Data_Campaign (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+-- SWSNetworkManager.Localized.
+CREATE TABLE Network (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+-- Changelog: SELECT date, "<language>" FROM changelog ORDER BY date DESC LIMIT offset, 5.
+CREATE TABLE changelog (date TEXT NOT NULL, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+
+INSERT INTO localization (cn, en) VALUES
+    ('Start', 'Start'),
+    ('Options', 'Options'),
+    ('Back', 'Back'),
+    ('Quit', 'Quit'),
+    ('OK', 'OK'),
+    ('Cancel', 'Cancel');
+
+INSERT INTO UI_Element (KeyText, en) VALUES
+    -- settings
+    ('MainMenu_Language', 'Language'),
+    ('MainMenu_Option_FullScreen', 'Full screen'),
+    ('MainMenu_Option_WindowedBordless', 'Borderless window'),
+    ('MainMenu_Option_Windowed', 'Windowed'),
+    ('MainMenu_Option_On', 'On'),
+    ('MainMenu_Option_Off', 'Off'),
+    ('MainMenu_Option_Resolution_Confirm', 'Keep this resolution?'),
+    -- battle panel
+    ('BattlePanel_Ability_CoolDown', 'Cooldown'),
+    ('BattlePanel_Ability_Second', 's'),
+    ('BattlePanel_Ability_ConstructTime', 'Build time'),
+    ('BattlePanel_Ability_ConstructTime_NoSemi', 'Build time'),
+    ('BattlePanel_Ability_Slow', 'slowed'),
+    ('BattlePanel_Ability_Mode', 'Mode:'),
+    ('BattlePanel_Ability_Formation', 'Formation'),
+    ('BattlePanel_Ability_Autofire', 'Auto fire'),
+    ('BattlePanel_Ability_IsOn', 'On'),
+    ('BattlePanel_Ability_IsOff', 'Off'),
+    ('BattlePanel_Message_GameSpeed', 'Game speed: '),
+    ('General_Level', 'Level'),
+    ('Possess_Message_AxeMan_CanNot_Aim', 'Cannot aim now'),
+    ('PossessCommand_Name_Others', 'Everyone'),
+    ('PossessCommand_Order_MoveHere', ', move here!'),
+    ('Message_Ban', 'You are banned from the chat.'),
+    ('RobotPlayer_TroopConfig_CPU', 'CPU'),
+    -- troops
+    ('Troop_Attribute_HP', 'HP'),
+    ('Troop_Attribute_ATK', 'Attack'),
+    ('Troop_Attribute_SPD', 'Speed'),
+    ('Troop_DifficultyRate', 'Difficulty: '),
+    ('Troop_DifficultyRate_Normal', 'Normal'),
+    ('Troop_DifficultyRate_Hard', 'Hard'),
+    ('Troop_DifficultyRate_Nightmare', 'Nightmare'),
+    ('Troop_Body_Undefine', 'Troop'),
+    ('Troop_Body_Shield', 'Shield Bearers'),
+    ('Troop_Body_ThrowingAxe', 'Axe Throwers'),
+    ('Troop_Body_Bow', 'Archers'),
+    ('Troop_Body_CrossBow', 'Crossbowmen'),
+    ('Troop_Body_Flail', 'Flail Men'),
+    ('Troop_Body_Hunk', 'Brutes'),
+    ('Troop_Body_Knight', 'Knights'),
+    ('Troop_Body_KnightSpear', 'Lancers'),
+    ('Troop_Body_Spear', 'Spearmen'),
+    ('Troop_Body_TwoHandedSword', 'Swordsmen'),
+    ('Troop_Body_TwoHandedHammer', 'Hammer Men'),
+    ('Troop_Body_HorseArcher', 'Horse Archers'),
+    ('Troop_Body_Minion', 'Militia'),
+    ('Challenge_SquadNumber', 'Squads'),
+    -- map editor and sandbox
+    ('Editor_Msg_MapData_Confirm_Delete', 'Delete the map {0}?'),
+    ('SandBox_Init_MapType_Small', 'Small'),
+    ('SandBox_Init_MapType_Medium', 'Medium'),
+    ('SandBox_Init_MapType_Large', 'Large'),
+    ('SandBox_Init_MapType_Custom', 'Custom'),
+    ('SandBox_Init_MapType_Plain', 'Plain'),
+    ('SandBox_Init_MapType_Forest', 'Forest'),
+    ('Sandbox_Condition_CheckType_Group', 'Group'),
+    ('Sandbox_Condition_CheckType_Team', 'Team'),
+    ('General_WinLostCondition_ALL_TROOP_DIE', 'All troops defeated'),
+    ('General_WinLostCondition_LAST_GROUP_SURVIVE', 'Last group standing'),
+    ('General_WinLostCondition_TROOP_EVACUATE', 'Troops evacuated');
+
+INSERT INTO UI_Tips (KeyText, en) VALUES
+    ('Tips_Welcome', 'Welcome, commander.');
+
+INSERT INTO Data_Name (KeyText, en) VALUES
+    ('Team_Name_Prefix', 'Team'),
+    ('Player', 'Player'),
+    ('CPU1', 'CPU 1'),
+    ('CPU2', 'CPU 2'),
+    ('CPU3', 'CPU 3'),
+    ('CPU4', 'CPU 4');
+
+INSERT INTO Network (KeyText, en) VALUES
+    ('ClientState.PeerCreated', 'Ready'),
+    ('ClientState.Authenticating', 'Signing in'),
+    ('ClientState.Authenticated', 'Signed in'),
+    ('ClientState.JoiningLobby', 'Joining the lobby'),
+    ('ClientState.JoinedLobby', 'In the lobby'),
+    ('ClientState.DisconnectingFromMasterServer', 'Leaving the server'),
+    ('ClientState.ConnectingToGameServer', 'Connecting to the game server'),
+    ('ClientState.ConnectedToGameServer', 'Connected to the game server'),
+    ('ClientState.Joining', 'Joining the room'),
+    ('ClientState.Joined', 'In the room'),
+    ('ClientState.Leaving', 'Leaving the room'),
+    ('ClientState.DisconnectingFromGameServer', 'Leaving the game server'),
+    ('ClientState.ConnectingToMasterServer', 'Connecting to the server'),
+    ('ClientState.Disconnecting', 'Disconnecting'),
+    ('ClientState.Disconnected', 'Disconnected'),
+    ('ClientState.ConnectedToMasterServer', 'Connected to the server'),
+    ('ClientState.ConnectingToNameServer', 'Looking up the server'),
+    ('ClientState.ConnectedToNameServer', 'Server found'),
+    ('ClientState.DisconnectingFromNameServer', 'Leaving the name server'),
+    ('ClientState.ConnectWithFallbackProtocol', 'Connecting another way'),
+    ('MP.CountOfPlayer', 'Players online: {0}'),
+    ('MP.DisconnectCause.MaxCcuReached', 'The server is full.'),
+    ('MP.RetryAfterSeconds', ' Retrying in {0} s'),
+    ('MP.Password.IncorrectPassword', 'Wrong password'),
+    ('MP.Player.LeftGame.PopupMsg', '{0} left the game'),
+    ('MP.Room.Team', 'Team'),
+    ('MP.Room.Observer', 'Observer'),
+    ('MP.Room.Ready', 'Ready'),
+    ('MP.Room.NotReady', 'Not ready'),
+    ('PhotonNetwork.Ping', 'Ping: {0} ms');
+
+INSERT INTO Data_LevelProfile (KeyText, en) VALUES
+    ('Level_01_Title', 'Level 1'),
+    ('Level_01_Description', 'Take the bridge and hold it.'),
+    ('Level_02_Title', 'Level 2'),
+    ('Level_02_Description', 'Break through the gate.'),
+    ('Level_03_Title', 'Level 3'),
+    ('Level_03_Description', 'Take the castle.'),
+    ('MP_01_Title', 'Field Battle'),
+    ('MP_01_Description', 'Two teams meet on an open field.');
+
+INSERT INTO Data_Campaign (KeyText, en) VALUES
+    ('Campaign_None', 'Coming soon'),
+    ('Campaign_01_Title', 'Campaign 1'),
+    ('Campaign_01_Desc', 'The first campaign.'),
+    ('Campaign_01_Chapter_1', 'Chapter 1'),
+    ('Campaign_02_Desc', 'The second campaign.');
+
+INSERT INTO changelog (date, en) VALUES
+    ('2021-01-10', 'First release.'),
+    ('2021-02-14', 'Added the campaign map.'),
+    ('2021-03-20', 'Added the map editor and sandbox.'),
+    ('2021-05-02', 'Added multiplayer rooms and chat.'),
+    ('2021-06-18', 'Added equipment and portraits.'),
+    ('2021-08-30', 'Added mercenary mode.'),
+    ('2021-11-05', 'Fixes to sieges and fire.');
+
+-- The other language columns: the English text marked with the language code.
+UPDATE localization SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE UI_Element SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE UI_Tips SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Data_Ability SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Data_LevelProfile SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Data_Name SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Data_Equipment SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Data_Portrait SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Data_Campaign SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Network SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE changelog SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
