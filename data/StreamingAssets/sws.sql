@@ -152,6 +152,63 @@ INSERT INTO Data_Campaign (KeyText, en) VALUES
     ('Campaign_01_Chapter_1', 'Chapter 1'),
     ('Campaign_02_Desc', 'The second campaign.');
 
+INSERT INTO Data_Equipment (KeyText, en) VALUES
+    ('Weapon_Sword_Sword01_Name', 'Sword'),
+    ('Weapon_Sword_Sword01_Description', 'A plain one-handed sword.'),
+    ('Weapon_Spear_Spear01_Name', 'Spear'),
+    ('Weapon_Spear_Spear01_Description', 'A plain long spear.'),
+    ('Weapon_Bow_Bow01_Name', 'Bow'),
+    ('Weapon_Bow_Bow01_Description', 'A plain short bow.'),
+    ('Armor_Helmet_Helmet01_Name', 'Helmet'),
+    ('Armor_Helmet_Helmet01_Description', 'A plain iron helmet.'),
+    ('Armor_BodyArmor_Armor01_Name', 'Mail Shirt'),
+    ('Armor_BodyArmor_Armor01_Description', 'A plain mail shirt.'),
+    ('Shield_Shield_Shield01_Name', 'Round Shield'),
+    ('Shield_Shield_Shield01_Description', 'A plain wooden shield.'),
+    ('Mount_Horse_Horse01_Name', 'Horse'),
+    ('Mount_Horse_Horse01_Description', 'A plain riding horse.'),
+    ('Accessory_Follower_Flag01_Name', 'Banner'),
+    ('Accessory_Follower_Flag01_Description', 'A plain troop banner.'),
+    ('SiegeWeapon_Ladder_Ladder01_Name', 'Ladder'),
+    ('SiegeWeapon_Ladder_Ladder01_Description', 'A plain siege ladder.'),
+    ('Weapon_Sword', 'Sword'),
+    ('Weapon_Spear', 'Spear'),
+    ('Weapon_Bow', 'Bow'),
+    ('Armor_Helmet', 'Helmet'),
+    ('Armor_BodyArmor', 'Body armour'),
+    ('Shield_Shield', 'Shield'),
+    ('Mount_Horse', 'Horse'),
+    ('Accessory_Follower', 'Follower'),
+    ('SiegeWeapon_Ladder', 'Ladder');
+
+INSERT INTO Data_Portrait (KeyText, en) VALUES
+    ('Portrait_Part_Blank', 'None'),
+    ('Portrait_Part_Body_Shield', 'Shield bearer'),
+    ('Portrait_Part_Body_ThrowingAxe', 'Axe thrower'),
+    ('Portrait_Part_Body_Bow', 'Archer'),
+    ('Portrait_Part_Body_CrossBow', 'Crossbowman'),
+    ('Portrait_Part_Body_Flail', 'Flail man'),
+    ('Portrait_Part_Body_Hunk', 'Brute'),
+    ('Portrait_Part_Body_Knight', 'Knight'),
+    ('Portrait_Part_Body_KnightSpear', 'Lancer'),
+    ('Portrait_Part_Body_Spear', 'Spearman'),
+    ('Portrait_Part_Body_TwoHandedSword', 'Swordsman'),
+    ('Portrait_Part_Body_TwoHandedHammer', 'Hammer man'),
+    ('Portrait_Part_Body_HorseArcher', 'Horse archer'),
+    ('Portrait_Part_Body_Minion', 'Militiaman');
+
+INSERT INTO Data_Ability (KeyText, en) VALUES
+    ('Ability_Ladder_Title', 'Ladder'),
+    ('Ability_Ladder_Description', 'Builds a ladder against a wall.'),
+    ('Ability_Trap_Title', 'Trap'),
+    ('Ability_Trap_Description', 'Builds a trap that holds enemies.'),
+    ('Ability_Mine_Title', 'Mine'),
+    ('Ability_Mine_Description', 'Buries a mine that explodes under enemies.'),
+    ('Ability_Schiltron_Title', 'Schiltron'),
+    ('Ability_Schiltron_Description', 'Forms a ring of spears.'),
+    ('Ability_AutoFire_Title', 'Auto Fire'),
+    ('Ability_AutoFire_Description', 'Shoots at enemies in range by itself.');
+
 INSERT INTO changelog (date, en) VALUES
     ('2021-01-10', 'First release.'),
     ('2021-02-14', 'Added the campaign map.'),
