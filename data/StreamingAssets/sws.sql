@@ -90,7 +90,10 @@ INSERT INTO UI_Element (KeyText, en) VALUES
     ('Sandbox_Condition_CheckType_Team', 'Team'),
     ('General_WinLostCondition_ALL_TROOP_DIE', 'All troops defeated'),
     ('General_WinLostCondition_LAST_GROUP_SURVIVE', 'Last group standing'),
-    ('General_WinLostCondition_TROOP_EVACUATE', 'Troops evacuated');
+    ('General_WinLostCondition_TROOP_EVACUATE', 'Troops evacuated'),
+    ('Sandbox_Init_RuleSet_Plain', 'Plain'),
+    ('TilesGroup_All', 'All'),
+    ('TilesGroup_Ground', 'Ground');
 
 INSERT INTO UI_Tips (KeyText, en) VALUES
     ('Tips_Welcome', 'Welcome, commander.');
@@ -101,7 +104,9 @@ INSERT INTO Data_Name (KeyText, en) VALUES
     ('CPU1', 'CPU 1'),
     ('CPU2', 'CPU 2'),
     ('CPU3', 'CPU 3'),
-    ('CPU4', 'CPU 4');
+    ('CPU4', 'CPU 4'),
+    ('Basic', 'Basic'),
+    ('Basic troops.', 'Basic troops.');
 
 INSERT INTO Network (KeyText, en) VALUES
     ('ClientState.PeerCreated', 'Ready'),
