@@ -17,6 +17,10 @@ namespace UnityEngine.AI
         public Vector3 startPoint = new Vector3(0f, 0f, -2.5f);
         public Vector3 endPoint = new Vector3(0f, 0f, 2.5f);
         public int costModifier = -1;
+
+        public void UpdateLink()
+        {
+        }
     }
 
     public class NavMeshModifierVolume : MonoBehaviour
