@@ -7,7 +7,6 @@ namespace UnityEngine.AI
     public enum NavMeshPathStatus
     {
         PathComplete = 0,
-        PathPartial = 1,
         PathInvalid = 2,
     }
 
@@ -15,8 +14,6 @@ namespace UnityEngine.AI
     {
         NoObstacleAvoidance = 0,
         LowQualityObstacleAvoidance = 1,
-        MedQualityObstacleAvoidance = 2,
-        GoodQualityObstacleAvoidance = 3,
         HighQualityObstacleAvoidance = 4,
     }
 
@@ -42,7 +39,7 @@ namespace UnityEngine.AI
 
     public struct NavMeshBuildSettings
     {
-        public int agentTypeID { get; set; }
+        public int agentTypeID { get; internal set; }
     }
 
     public sealed class NavMeshPath
@@ -111,9 +108,6 @@ namespace UnityEngine.AI
     {
         Mesh = 0,
         Terrain = 1,
-        Box = 2,
-        Sphere = 3,
-        Capsule = 4,
         ModifierBox = 5,
     }
 

@@ -5,16 +5,12 @@ namespace UnityEngine
 {
     public enum ParticleSystemStopBehavior
     {
-        StopEmittingAndClear = 0,
         StopEmitting = 1,
     }
 
     public enum ParticleSystemStopAction
     {
-        None = 0,
-        Disable = 1,
         Destroy = 2,
-        Callback = 3,
     }
 
     public enum ParticleSystemShapeType
@@ -73,7 +69,7 @@ namespace UnityEngine
             float m_ConstantMin;
             float m_ConstantMax;
 
-            public MinMaxCurve(float constant) { m_ConstantMin = m_ConstantMax = constant; }
+            internal MinMaxCurve(float constant) { m_ConstantMin = m_ConstantMax = constant; }
 
             public float constantMin { get => m_ConstantMin; set => m_ConstantMin = value; }
             public float constantMax { get => m_ConstantMax; set => m_ConstantMax = value; }

@@ -1,6 +1,4 @@
 // Stand-in for the Unity engine: AudioSource, AudioClip, AudioListener and UnityEngine.Audio's mixer group; values are kept and nothing is heard.
-using System;
-
 namespace UnityEngine
 {
     public sealed class AudioClip : Object
@@ -20,8 +18,6 @@ namespace UnityEngine
         float m_SpatialBlend;
         float m_MaxDistance = 500f;
         bool m_PlayOnAwake = true;
-        bool m_Loop;
-        [NonSerialized] bool m_Playing;
 
         public AudioClip clip { get => m_Clip; set => m_Clip = value; }
         public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
@@ -29,11 +25,10 @@ namespace UnityEngine
         public float spatialBlend { get => m_SpatialBlend; set => m_SpatialBlend = Mathf.Clamp01(value); }
         public float maxDistance { get => m_MaxDistance; set => m_MaxDistance = value; }
         public bool playOnAwake { get => m_PlayOnAwake; set => m_PlayOnAwake = value; }
-        public bool loop { get => m_Loop; set => m_Loop = value; }
 
-        // Playing is only a flag: no sound is made.
-        public void Play() => m_Playing = m_Clip != null;
-        public void PlayDelayed(float delay) => m_Playing = m_Clip != null;
+        // Nothing is heard.
+        public void Play() { }
+        public void PlayDelayed(float delay) { }
     }
 }
 

@@ -76,8 +76,6 @@ namespace UnityEngine
             m_Properties.CopyFrom(source.m_Properties);
         }
 
-        public Shader shader { get => m_Shader; set => m_Shader = value; }
-
         public Color color
         {
             get => m_Properties.Get<Color>(Shader.PropertyToID("_Color"));
@@ -92,11 +90,7 @@ namespace UnityEngine
 
         public Vector2 mainTextureOffset { get => m_MainTextureOffset; set => m_MainTextureOffset = value; }
 
-        public void SetFloat(string name, float value) => m_Properties.Set(Shader.PropertyToID(name), value);
-        public void SetFloat(int nameID, float value) => m_Properties.Set(nameID, value);
-        public float GetFloat(string name) => m_Properties.Get<float>(Shader.PropertyToID(name));
         public void SetColor(string name, Color value) => m_Properties.Set(Shader.PropertyToID(name), value);
-        public void SetColor(int nameID, Color value) => m_Properties.Set(nameID, value);
         public Color GetColor(string name) => m_Properties.Get<Color>(Shader.PropertyToID(name));
         public Color GetColor(int nameID) => m_Properties.Get<Color>(nameID);
         public Texture GetTexture(int nameID) => m_Properties.Get<Texture>(nameID);
@@ -113,11 +107,8 @@ namespace UnityEngine
         public void Clear() => m_Properties.Clear();
 
         public void SetFloat(string name, float value) => m_Properties.Set(Shader.PropertyToID(name), value);
-        public void SetFloat(int nameID, float value) => m_Properties.Set(nameID, value);
         public float GetFloat(string name) => m_Properties.Get<float>(Shader.PropertyToID(name));
-        public float GetFloat(int nameID) => m_Properties.Get<float>(nameID);
         public bool HasFloat(string name) => m_Properties.Has<float>(Shader.PropertyToID(name));
-        public bool HasFloat(int nameID) => m_Properties.Has<float>(nameID);
         public void SetColor(string name, Color value) => m_Properties.Set(Shader.PropertyToID(name), value);
         public void SetColor(int nameID, Color value) => m_Properties.Set(nameID, value);
         public Color GetColor(string name) => m_Properties.Get<Color>(Shader.PropertyToID(name));

@@ -92,7 +92,7 @@ namespace UnityEngine
         // ---- where it is ----
 
         // The world box of its mesh, or a point at its position.
-        public Bounds bounds
+        internal Bounds bounds
         {
             get
             {

@@ -19,8 +19,6 @@ namespace UnityEngine
 
     public enum RenderTextureReadWrite
     {
-        Default = 0,
-        Linear = 1,
         sRGB = 2,
     }
 
@@ -28,7 +26,6 @@ namespace UnityEngine
     {
         Point = 0,
         Bilinear = 1,
-        Trilinear = 2,
     }
 
     public class Texture : Object
@@ -255,10 +252,10 @@ namespace UnityEngine
             this.depthBufferBits = depthBufferBits;
         }
 
-        public int width { get; set; }
-        public int height { get; set; }
-        public RenderTextureFormat colorFormat { get; set; }
-        public int depthBufferBits { get; set; }
+        internal int width;
+        internal int height;
+        internal RenderTextureFormat colorFormat;
+        internal int depthBufferBits;
     }
 
     public class RenderTexture : Texture

@@ -20,7 +20,7 @@ namespace UnityEngine
         public bool isTrigger { get => m_IsTrigger; set => m_IsTrigger = value; }
 
         // The rigidbody on this object or the nearest parent.
-        public Rigidbody attachedRigidbody
+        internal Rigidbody attachedRigidbody
         {
             get
             {
@@ -76,27 +76,23 @@ namespace UnityEngine
 
     public partial class SphereCollider : Collider
     {
-        Vector3 m_Center = Vector3.zero;
         float m_Radius = 0.5f;
 
-        public Vector3 center { get => m_Center; set { m_Center = value; m_ShapeStamp = -1; } }
         public float radius { get => m_Radius; set { m_Radius = value; m_ShapeStamp = -1; } }
 
         internal override WorldShape ComputeShape()
         {
             Transform t = transform;
-            return WorldShape.Sphere(t.TransformPoint(m_Center), m_Radius * MaxAbs(t.lossyScale));
+            return WorldShape.Sphere(t.position, m_Radius * MaxAbs(t.lossyScale));
         }
     }
 
     public partial class CapsuleCollider : Collider
     {
-        Vector3 m_Center = Vector3.zero;
         float m_Radius = 0.5f;
         float m_Height = 2f;
         int m_Direction = 1;
 
-        public Vector3 center { get => m_Center; set { m_Center = value; m_ShapeStamp = -1; } }
         public float radius { get => m_Radius; set { m_Radius = value; m_ShapeStamp = -1; } }
         public float height { get => m_Height; set { m_Height = value; m_ShapeStamp = -1; } }
         // The axis the capsule lies along: 0 X, 1 Y, 2 Z.
@@ -113,7 +109,7 @@ namespace UnityEngine
             float half = Math.Max(0f, m_Height * along * 0.5f - r);
             var localAxis = Vector3.zero;
             localAxis[axis] = 1f;
-            Vector3 c = t.TransformPoint(m_Center), a = t.rotation * localAxis;
+            Vector3 c = t.position, a = t.rotation * localAxis;
             return WorldShape.Capsule(c - a * half, c + a * half, r);
         }
     }

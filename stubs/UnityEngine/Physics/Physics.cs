@@ -7,7 +7,6 @@ namespace UnityEngine
     public enum QueryTriggerInteraction
     {
         UseGlobal = 0,
-        Ignore = 1,
         Collide = 2,
     }
 
@@ -19,8 +18,8 @@ namespace UnityEngine
         internal Collider m_Collider;
 
         public Vector3 point { get => m_Point; set => m_Point = value; }
-        public Vector3 normal { get => m_Normal; set => m_Normal = value; }
-        public float distance { get => m_Distance; set => m_Distance = value; }
+        public Vector3 normal => m_Normal;
+        public float distance => m_Distance;
         public Collider collider => m_Collider;
         public Transform transform => m_Collider != null ? m_Collider.transform : null;
         public Rigidbody rigidbody => m_Collider != null ? m_Collider.attachedRigidbody : null;
@@ -52,7 +51,7 @@ namespace UnityEngine
         internal ContactPoint[] m_Contacts;
 
         public Collider collider => m_Collider;
-        public Rigidbody rigidbody => m_Collider != null ? m_Collider.attachedRigidbody : null;
+        internal Rigidbody rigidbody => m_Collider != null ? m_Collider.attachedRigidbody : null;
         public GameObject gameObject { get { var rb = rigidbody; return rb != null ? rb.gameObject : m_Collider?.gameObject; } }
         public Transform transform => gameObject?.transform;
         public ContactPoint[] contacts => (ContactPoint[])m_Contacts.Clone();
@@ -62,7 +61,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        public const int DefaultRaycastLayers = ~(1 << 2);
+        const int DefaultRaycastLayers = ~(1 << 2);
         const int AllLayers = ~0;
 
         public static Vector3 gravity { get; set; } = new Vector3(0f, -9.81f, 0f);

@@ -21,9 +21,7 @@ namespace UnityEngine
         FreezeRotationX = 16,
         FreezeRotationY = 32,
         FreezeRotationZ = 64,
-        FreezePosition = 14,
         FreezeRotation = 112,
-        FreezeAll = 126,
     }
 
     public partial class Rigidbody : Component
