@@ -7,7 +7,6 @@ namespace UnityEngine.AI
     public enum NavMeshPathStatus
     {
         PathComplete = 0,
-        PathPartial = 1,
         PathInvalid = 2,
     }
 
@@ -15,8 +14,6 @@ namespace UnityEngine.AI
     {
         NoObstacleAvoidance = 0,
         LowQualityObstacleAvoidance = 1,
-        MedQualityObstacleAvoidance = 2,
-        GoodQualityObstacleAvoidance = 3,
         HighQualityObstacleAvoidance = 4,
     }
 
@@ -42,7 +39,7 @@ namespace UnityEngine.AI
 
     public struct NavMeshBuildSettings
     {
-        public int agentTypeID { get; set; }
+        public int agentTypeID { get; internal set; }
     }
 
     public sealed class NavMeshPath
@@ -79,6 +76,9 @@ namespace UnityEngine.AI
             return true;
         }
 
+        public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, NavMeshQueryFilter filter) =>
+            SamplePosition(sourcePosition, out hit, maxDistance, filter.areaMask);
+
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
             path.SetStraight(sourcePosition, targetPosition);
@@ -108,9 +108,6 @@ namespace UnityEngine.AI
     {
         Mesh = 0,
         Terrain = 1,
-        Box = 2,
-        Sphere = 3,
-        Capsule = 4,
         ModifierBox = 5,
     }
 
