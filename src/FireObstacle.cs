@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Mivador;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Grows NavMeshObstacles from zero to unit size over costTime so agents route around the fire.

@@ -1,6 +1,4 @@
 using UnityEngine;
-using UnityEngine.Assertions;
-using UnityEngine.Serialization;
 
 /// <summary>
 /// Declares no members; derived components inherit only MonoBehaviour behaviour.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Mivador;
 
-using NaughtyAttributes;
 
 /// <summary>
 /// Opens Dialog when this object is clicked.

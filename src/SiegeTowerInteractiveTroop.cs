@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Mivador;
 using Mivador.Unit;
 using UnityEngine;
-using UnityEngine.Assertions;
 
 /// <summary>
 /// Worker added to a troop that walks it to a siege tower and puts it on the platform; it removes

@@ -2,7 +2,6 @@ using UnityEngine;
 using Mivador.UI;
 using Mivador;
 using UnityEngine.UI;
-using NaughtyAttributes;
 
 /// <summary>
 /// Tavern list entry; it holds no members.

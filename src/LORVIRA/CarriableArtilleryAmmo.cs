@@ -7,7 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.Serialization;
 
 namespace LORVIRA {
     public class CarriableArtilleryAmmo : MonoBehaviour, IBuildResult, ICarryingItem {

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.Networking;
 using UnityEngine.AddressableAssets;
 using UnityEngine.SceneManagement;
-using UnityEngine.Experimental.Rendering.Universal;
 using UnityEngine.ResourceManagement.AsyncOperations;
 using System;
 using System.Text;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Unity.VisualScripting;
-using DG.Tweening.Plugins;
 using JetBrains.Annotations;
 
 namespace Mivador

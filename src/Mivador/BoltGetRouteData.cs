@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using DG.Tweening;
-using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using Newtonsoft.Json;
 
 using UnityEngine;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Unity.VisualScripting; // for Unit & DoNotSerialize
 using Mivador.Unit;
-using Spine.Unity;
 using System.Linq;
 using Action = System.Action;
 namespace Mivador

@@ -1,4 +1,3 @@
-using Cysharp.Threading.Tasks;
 
 #if UNITY_EDITOR
 #endif

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using LORVIRA;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
-using UnityEngine.Playables;
 
 namespace Mivador
 {

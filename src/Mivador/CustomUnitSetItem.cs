@@ -1,7 +1,6 @@
 using LORVIRA;
 using Mivador.Unit;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 namespace Mivador
 {

@@ -1,6 +1,4 @@
-using DG.Tweening;
 using LORVIRA.UI;
-using SWS;
 using System;
 using TMPro;
 using UnityEngine;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Mivador.Unit;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 namespace Mivador
 {

@@ -4,7 +4,6 @@ using UnityEngine;
 using TMPro;
 using System;
 using UnityEngine.UI;
-using UnityEngine.Playables;
 using LORVIRA.UI;
 using UnityEngine.EventSystems;
 using Mivador.Core;

@@ -3,7 +3,6 @@ using TMPro;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.Events;
-using DG.Tweening;
 using LORVIRA.UI;
 using Mivador.Core;
 using Mivador.UI;

@@ -1,9 +1,7 @@
 using UnityEngine;
-using NodeCanvas.Framework;
 using Mivador.Core;
 using Mivador.UI;
 using Mivador.Unit;
-using NodeCanvas.Variables;
 namespace Mivador
 {
     /// <summary>

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
-using Spine;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 namespace Mivador
 {

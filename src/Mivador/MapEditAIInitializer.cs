@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Mivador.Unit;
-using Unity.Collections.LowLevel.Unsafe;
-using UnityEngine.Playables;
 using UnityEngine.EventSystems;
 
 namespace Mivador

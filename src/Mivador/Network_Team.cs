@@ -3,7 +3,6 @@ namespace Mivador
 	using System;
 	using Photon.Pun;
 	using Photon.Realtime;
-	using Rewired.UI.ControlMapper;
 	using UnityEngine;
 	using UnityEngine.UI;
 	using static TroopTeamMgr;

@@ -7,7 +7,6 @@ using PhotonHashtable = ExitGames.Client.Photon.Hashtable;
 using Object = UnityEngine.Object;
 using Debug = UnityEngine.Debug;
 using UnityEngine.Video;
-using DG.Tweening;
 
 namespace Mivador
 {

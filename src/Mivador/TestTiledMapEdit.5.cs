@@ -10,7 +10,6 @@ using Cinemachine;
 using Newtonsoft.Json;
 using Debug = UnityEngine.Debug;
 using Mivador.Campaign;
-using UnityEngine.TerrainTools;
 
 namespace Mivador
 {

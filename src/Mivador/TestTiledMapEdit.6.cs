@@ -12,7 +12,6 @@ using Cinemachine;
 using LORVIRA;
 using Mivador.Unit;
 using Mivador.UI;
-using UnityEngine.Experimental.Rendering.Universal;
 using static Mivador.UI.PortraitData;
 
 namespace Mivador

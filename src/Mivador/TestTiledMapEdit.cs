@@ -8,7 +8,6 @@ using System.IO;
 using System;
 using Mono.Data.Sqlite;
 using Mivador.UI;
-using MilkShake;
 using UnityEngine.EventSystems;
 using Mivador;
 

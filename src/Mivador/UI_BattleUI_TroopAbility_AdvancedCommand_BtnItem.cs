@@ -1,6 +1,5 @@
 using System;
 using Mivador.Unit;
-using Spine.Unity;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

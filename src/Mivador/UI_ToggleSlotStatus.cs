@@ -2,9 +2,7 @@ namespace Mivador
 {
     using UnityEngine;
     using UnityEngine.UI;
-    using I2.Loc;
     using UnityEngine.EventSystems;
-    using DG.Tweening;
 
     /// <summary>
     /// Colours a toggle slot and swaps its on and off objects to match its state.

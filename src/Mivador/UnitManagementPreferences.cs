@@ -4,7 +4,6 @@ using Mivador.UI;
 using Mivador.Unit;
 using static Mivador.Unit.HeroKeys;
 using UnityEngine;
-using UnityEngine.Serialization;
 
 namespace Mivador
 {

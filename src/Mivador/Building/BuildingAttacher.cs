@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityEngine.Assertions;
 using Mivador.Unit;
 
 namespace Mivador.Building

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Cinemachine;
-using DG.Tweening;
 using Mivador;
 using Mivador.Unit;
 using UnityEngine;

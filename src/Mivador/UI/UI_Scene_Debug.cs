@@ -1,6 +1,5 @@
 using Mivador.Unit;
 
-using DG.Tweening;
 
 using UnityEngine;
 using UnityEngine.EventSystems;

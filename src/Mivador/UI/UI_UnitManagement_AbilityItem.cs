@@ -1,4 +1,3 @@
-using I2.Loc;
 using Mivador.Unit;
 using LORVIRA;
 using System;

@@ -1,7 +1,6 @@
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
-using static Rewired.Controller;
 
 namespace Mivador.UI
 {

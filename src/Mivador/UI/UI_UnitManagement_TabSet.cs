@@ -8,7 +8,6 @@ using UnityEngine.EventSystems;
 using UnityEngine.Networking;
 
 using UnityEngine.UI;
-using UnityEngine.UI.Extensions;
 
 namespace Mivador.UI
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using LORVIRA;
-using SonicBloom.Koreo;
 using UnityEngine;
 using UnityEngine.AI;
 

@@ -1,6 +1,5 @@
 using System;
 using LORVIRA;
-using SonicBloom.Koreo;
 using UnityEngine;
 using UnityEngine.AI;
 

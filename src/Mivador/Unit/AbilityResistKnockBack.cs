@@ -1,5 +1,4 @@
 using LORVIRA;
-using SonicBloom.Koreo;
 using UnityEngine;
 
 namespace Mivador.Unit

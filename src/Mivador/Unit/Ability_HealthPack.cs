@@ -1,5 +1,4 @@
 using Mivador.Unit;
-using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
 using System;

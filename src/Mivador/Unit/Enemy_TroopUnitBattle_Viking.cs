@@ -2,7 +2,6 @@ using Rewired;
 using LORVIRA;
 using UnityEngine;
 using UnityEngine.Rendering;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 
 #pragma warning disable 0414

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Mivador.CommonInterface;
 using Photon.Pun;
-using SWS;
 using UnityEngine;
 using UnityEngine.AI;
 using Debug = UnityEngine.Debug;

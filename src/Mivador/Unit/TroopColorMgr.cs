@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Photon.Pun;
-using Spine.Unity;
 
 namespace Mivador.Unit
 {

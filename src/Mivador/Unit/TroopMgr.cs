@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Spine;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.Assertions;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;
 using UnityEngine.SceneManagement;
@@ -13,7 +11,6 @@ using Mivador.CommonInterface;
 using Mivador.Core;
 using Mivador.Unit;
 using Mivador.UI;
-using spine = Spine.Unity;
 using mobile = LORVIRA.Mobile;
 using fsm = Mivador.Core;
 using ui = Mivador.UI;

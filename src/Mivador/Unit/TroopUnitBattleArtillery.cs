@@ -2,11 +2,9 @@ using Mivador.UI;
 using UnityEngine;
 using LORVIRA;
 using LORVIRA.UI;
-using NavMeshComponents.SampleScenes;
 using System.Collections.Generic;
 using System.Linq;
 using Mivador.Unit;
-using Pathfinding;
 
 namespace Mivador.Unit
 {

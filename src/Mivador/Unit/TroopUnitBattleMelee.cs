@@ -2,7 +2,6 @@ using UnityEngine;
 using Mivador;
 using System.Collections.Generic;
 using UnityEngine.AI;
-using DG.Tweening;
 /// <summary>
 /// 这种战斗单位可以在高水平面战地与敌方遭遇
 /// 不带远程攻击，

@@ -1,16 +1,12 @@
 using Cinemachine;
-using DG.Tweening;
 using LORVIRA;
-using SWS;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using static DG.Tweening.DOTweenModuleUI;
 using Mivador.Animation;
 using Mivador.AnimationEvent;
 using Mivador.Emotion;
-using UnityEngine.PlayerLoop;
 using Photon.Pun;
 using Rewired;
 using LitJson;

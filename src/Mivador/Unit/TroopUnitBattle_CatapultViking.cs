@@ -5,7 +5,6 @@ using Mivador.AnimationEvent;
 using Mivador.Weapon;
 using UnityEngine;
 using UnityEngine.AI;
-using UnityEngine.Assertions;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
 using UnityEngine.Rendering.Universal;

@@ -8,7 +8,6 @@ namespace Mivador.Unit
     using LORVIRA;
     using UnityEngine;
     using UnityEngine.AI;
-    using UnityEngine.Serialization;
     using Random = UnityEngine.Random;
 
     /// <summary>

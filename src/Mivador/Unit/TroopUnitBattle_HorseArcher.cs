@@ -1,9 +1,7 @@
 using UnityEngine;
 using UnityEngine.AI;
-using Pathfinding;
 using System.Collections;
 using LORVIRA;
-using DG.Tweening;
 
 using Mivador.AnimationEvent;
 using Mivador.Emotion;

@@ -1,6 +1,5 @@
 using Mivador.Emotion;
 using Rewired;
-using Rewired.Utils;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -8,9 +7,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
 using UnityEngine.UI;
-using static Cinemachine.CinemachineFreeLook;
 using static Mivador.Unit.TroopUnit;
-using static UnityEngine.GraphicsBuffer;
 namespace Mivador.Unit
 {
     /// <summary>

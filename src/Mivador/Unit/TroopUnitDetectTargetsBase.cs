@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameDataEditor;
 using UnityEngine;
 using Rewired.ComponentControls;
 

@@ -3,7 +3,6 @@ namespace Mivador.Unit
     using System;
     using Photon.Pun;
     using UnityEngine;
-    using UnityEngine.Serialization;
 
     /// <summary>
     /// 链锤兵

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Mivador.CommonInterface;
 using UnityEngine;
 using Photon.Pun;
-using GameDataEditor;
 
 namespace Mivador.Unit
 {

@@ -6,7 +6,6 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.AI;
 using Random = UnityEngine.Random;
-using GameSparks.Core;
 using Mivador.Core;
 
 namespace Mivador.Unit

@@ -6,7 +6,6 @@ using Photon.Realtime;
 using TMPro;
 using Rewired;
 using static UnityEngine.Networking.UnityWebRequest;
-using Spine;
 using Mivador.UI;
 
 namespace Mivador.Unit

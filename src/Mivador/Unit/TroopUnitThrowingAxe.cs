@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using Photon.Pun;
 using UnityEngine;
-using BitStrap;
 using Mivador.Unit;
 using Mivador.AnimationEvent;
 using Font = UnityEngine.Font;

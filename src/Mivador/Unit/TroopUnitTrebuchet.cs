@@ -1,7 +1,6 @@
 using System;
 using Mivador.Unit;
 using LORVIRA;
-using BitStrap;
 using UnityEngine.AI;
 using Font = UnityEngine.Font;
 using SqlCommand = Mono.Data.Sqlite.SqliteCommand;

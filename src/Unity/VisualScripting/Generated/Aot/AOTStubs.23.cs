@@ -1,5 +1,4 @@
 using Rewired;
-using Rewired.UI.ControlMapper;
 using Unity.VisualScripting;
 using UnityEngine;
 using UnityEngine.Scripting;

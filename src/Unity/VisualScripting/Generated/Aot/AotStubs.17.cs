@@ -1,7 +1,6 @@
 using Unity.VisualScripting;
 using UnityEngine;
 using UnityEngine.Scripting;
-using UnityEngine.Scripting.APIUpdating;
 using System;
 
 namespace Unity.VisualScripting.Generated.Aot

@@ -1,7 +1,6 @@
 using Mivador.Unit;
 using Unity.VisualScripting;
 using UnityEngine;
-using UnityEngine.Playables;
 
 namespace Unity.VisualScripting.Generated.Aot
 {

@@ -7,21 +7,11 @@ using UnityEngine.Scripting;
 using Cinemachine;
 using TMPro;
 using UnityEngine.EventSystems;
-using UnityEngine.Jobs;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using RewiredConsts;
 using ExitGames.Client.Photon;
-using Photon.Voice.PUN.UtilScripts;
-using Photon.Voice.PUN;
-using Photon.Voice.Unity.UtilityScripts;
-using Photon.Voice.Unity;
 using Photon.Realtime;
-using Photon.Pun.UtilityScripts;
 using Photon.Pun;
-using Com.LuisPedroFonseca.ProCamera2D;
-using spine_matchscene;
-using PlayMaker.Actions;
 using Steamworks;
 
 namespace Unity.VisualScripting.Generated.Aot
