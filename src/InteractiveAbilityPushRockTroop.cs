@@ -27,7 +27,7 @@ public class InteractiveAbilityPushRockTroop : InteractiveAbilityTroopBaseV2
         Refresh(iob);
         foreach (var tu in _troop.Units)
         {
-            var worker = tu.AddComponent<InteractiveAbilityPushRockWorker>();
+            var worker = tu.gameObject.AddComponent<InteractiveAbilityPushRockWorker>();
             worker._parentTroop = this;
             worker.sweatPrefab = sweatPrefab;
             worker.StartWorker(iob);

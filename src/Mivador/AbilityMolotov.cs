@@ -238,7 +238,7 @@ namespace Mivador
                         this.m_InstRangeIndicator.SetActive(true);
                         this.UpdateRangeIndicatorPos(t);
 
-                        Animator[] animators = m_InstRangeIndicator.GetComponentsInChildren<Animator>().EmptyIfNull();
+                        var animators = m_InstRangeIndicator.GetComponentsInChildren<Animator>().EmptyIfNull();
                         foreach (Animator an in animators)
                             an.speed = 0;
 

@@ -39,6 +39,16 @@ namespace Mivador
             return new Vector3(v.x, v.z, 0f);
         }
 
+        public static Vector2 x0(this Vector2 v)
+        {
+            return new Vector2(v.x, 0f);
+        }
+
+        public static Vector2 _0y(this Vector2 v)
+        {
+            return new Vector2(0f, v.y);
+        }
+
         public static Vector3Int x0z(this Vector3Int v)
         {
             return new Vector3Int(v.x, 0, v.z);

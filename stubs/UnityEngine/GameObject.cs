@@ -236,6 +236,8 @@ namespace UnityEngine
             return list.ToArray();
         }
 
+        public Component[] GetComponentsInParent(Type type) => Array.FindAll(GetComponentsInParent<Component>(false), type.IsInstanceOfType);
+
         // ---- messages ----
 
         public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);

@@ -327,8 +327,8 @@ namespace Mivador.UI
                 }
                 else
                 {
-                    _view.UnitAttack.UpdateCount(data?.UnitAtk?.Value / _view.UnitAttack.SingleIndicatorAmount ?? 0);
-                    _view.UnitHP.UpdateCount(data?.UnitHP?.Value / _view.UnitHP.SingleIndicatorAmount ?? 0);
+                    _view.UnitAttack.UpdateCount(data?.UnitAtk?.Value / _view.UnitAttack.SingleIndicatorAmount ?? 0, 0);
+                    _view.UnitHP.UpdateCount(data?.UnitHP?.Value / _view.UnitHP.SingleIndicatorAmount ?? 0, 0);
 
                 }
             }
@@ -418,8 +418,8 @@ namespace Mivador.UI
                 }
                 else
                 {
-                    _view.UnitAttack.UpdateCount(data?.UnitAtk?.Value / _view.UnitAttack.SingleIndicatorAmount ?? 0);
-                    _view.UnitHP.UpdateCount(data?.UnitHP?.Value / _view.UnitHP.SingleIndicatorAmount ?? 0);
+                    _view.UnitAttack.UpdateCount(data?.UnitAtk?.Value / _view.UnitAttack.SingleIndicatorAmount ?? 0, 0);
+                    _view.UnitHP.UpdateCount(data?.UnitHP?.Value / _view.UnitHP.SingleIndicatorAmount ?? 0, 0);
 
                 }
             }

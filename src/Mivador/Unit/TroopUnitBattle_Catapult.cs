@@ -80,6 +80,8 @@ namespace Mivador.Unit
 
 		private Mivador.AnimationEvent.CatapultAnimationEvent _cae;
 
+		public int UnitAttack => (int)DefaultDamage;
+
 		public Vector2 UnitAttack_Range => ShootRange;
 
 		public Vector2 UnitAttack_Distribution => ShootDistribution;

@@ -218,6 +218,19 @@ namespace Mivador.Unit
         }
 
         /// <summary>
+        /// The building's attacher with the given Index (the index a ladder's RPC names).
+        /// </summary>
+        public BuildingAttacher GetAttacherByIndex(int index)
+        {
+            foreach (var attacher in GetComponentsInChildren<BuildingAttacher>(true))
+            {
+                if (attacher.Index == index)
+                    return attacher;
+            }
+            return null;
+        }
+
+        /// <summary>
         /// Keeps a ladder placed against this building from below, so it is let go with the
         /// building's own attachments.
         /// </summary>

@@ -40,6 +40,29 @@ namespace UnityEngine.AI
     public struct NavMeshBuildSettings
     {
         public int agentTypeID { get; internal set; }
+        public bool overrideTileSize { get; set; }
+        public int tileSize { get; set; }
+    }
+
+    // Baked nav mesh data: the world is walkable everywhere, so it holds nothing.
+    public sealed class NavMeshData : Object
+    {
+    }
+
+    public struct NavMeshDataInstance
+    {
+        public void Remove() { }
+    }
+
+    public static class NavMeshBuilder
+    {
+        // Nothing to bake: done at once.
+        public static AsyncOperation UpdateNavMeshDataAsync(NavMeshData data, NavMeshBuildSettings buildSettings, List<NavMeshBuildSource> sources, Bounds localBounds)
+        {
+            var op = new AsyncOperation();
+            op.Complete();
+            return op;
+        }
     }
 
     public sealed class NavMeshPath
@@ -94,6 +117,8 @@ namespace UnityEngine.AI
         public static float GetAreaCost(int areaIndex) => areaIndex >= 0 && areaIndex < s_Areas.Count ? s_Areas[areaIndex].cost : 1f;
 
         public static int GetAreaFromName(string areaName) => s_Areas.FindIndex(a => a.name == areaName);
+
+        public static NavMeshDataInstance AddNavMeshData(NavMeshData navMeshData) => new NavMeshDataInstance();
 
         public static int GetSettingsCount() => s_AgentTypes.Count;
 
