@@ -147,13 +147,13 @@ namespace Mivador
 			// Direction is stored as an int and compared against the enum. Any other value leaves
 			// the gate position unchanged. Inside steps one cell toward +x for East and +z for
 			// North, or the opposite way for West and South. Outside mirrors that step.
-			if (dir == (int)Direction.East)
+			if (dir == (int)LORVIRA.LocationEnum.East)
 				vec += Vector3.right * GameUtility.GridSize.x * (inside ? 1 : -1);
-			if (dir == (int)Direction.West)
+			if (dir == (int)LORVIRA.LocationEnum.West)
 				vec -= Vector3.right * GameUtility.GridSize.x * (inside ? 1 : -1);
-			if (dir == (int)Direction.North)
+			if (dir == (int)LORVIRA.LocationEnum.North)
 				vec += Vector3.forward * GameUtility.GridSize.z * (inside ? 1 : -1);
-			if (dir == (int)Direction.South)
+			if (dir == (int)LORVIRA.LocationEnum.South)
 				vec -= Vector3.forward * GameUtility.GridSize.z * (inside ? 1 : -1);
 
 			return vec;

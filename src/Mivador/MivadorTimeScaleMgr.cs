@@ -148,7 +148,7 @@ namespace Mivador
                 });
                 MivadorTimeScaleMgrItem item = _data.Min;
                 // Scaling applies only in single-player mode. Any other mode forces a scale of 1.
-                Time.timeScale = (Singleton<SWSNetworkManager>.shared.PlayMode == SWSGameMode.SINGLE) ? ((item == null) ? 1.0f : item.TimeScale) * TimeScaleMultiplier : 1;
+                Time.timeScale = (Singleton<SWSNetworkManager>.shared.PlayMode == SWSNetworkManager.NetworkPlayMode.SinglePlayer) ? ((item == null) ? 1.0f : item.TimeScale) * TimeScaleMultiplier : 1;
                 // Keeps the physics step in proportion to game time. At scale 0.5 it becomes 0.01.
                 Time.fixedDeltaTime = _InitTimeScale * Time.timeScale;
                 yield return null;

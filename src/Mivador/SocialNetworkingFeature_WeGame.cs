@@ -37,6 +37,11 @@ namespace Mivador
         }
 
         #region //----ISocialNetworking
+        string ISocialNetworking.UserID
+        {
+            get { return m_userID; }
+        }
+
         public string UserName
         {
             get

@@ -107,16 +107,16 @@ namespace Mivador.Building
             if (Mathf.Abs(dir.x) > Mathf.Abs(dir.z))
             {
                 if (dir.x > 0)
-                    return (int)DIRECTION.RIGHT;
+                    return (int)LORVIRA.LocationEnum.East;
                 else
-                    return (int)DIRECTION.LEFT;
+                    return (int)LORVIRA.LocationEnum.West;
             }
             else
             {
                 if (dir.z > 0)
-                    return (int)DIRECTION.AHEAD;
+                    return (int)LORVIRA.LocationEnum.North;
                 else
-                    return (int)DIRECTION.BEHIND;
+                    return (int)LORVIRA.LocationEnum.South;
             }
         }
 

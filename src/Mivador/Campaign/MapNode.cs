@@ -893,7 +893,7 @@ namespace Mivador.Campaign
 
         public bool OnClick()
         {
-            if(MapNodeMgr.CurrentStatus != EnumNodeMapStatus.Free)
+            if(MapNodeMgr.CurrentStatus != EnumCampaignStatus.Idle)
             {
                 return false;
             }

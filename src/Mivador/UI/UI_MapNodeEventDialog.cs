@@ -137,7 +137,7 @@ namespace Mivador.UI
             // shown.
             foreach (var TargetCondition in CurrentCollection.ListConditions)
             {
-                if (TargetCondition.ListenerType == EventConditionListenerType.OnEventBegin)
+                if (TargetCondition.ListenerType == MapNodeEventConditionListener.EnumListenerType.Event)
                 {
                     TargetCondition.TargetCondition.SetCondition();
                 }
@@ -395,7 +395,7 @@ namespace Mivador.UI
                 {
                     // Only listeners for the event's outcome fire: OnWin when it completed,
                     // OnFailed otherwise.
-                    if (listener.ListenerType == (Progress.CurrentEventComplete ? EventConditionListenerType.OnWin : EventConditionListenerType.OnFailed))
+                    if (listener.ListenerType == (Progress.CurrentEventComplete ? MapNodeEventConditionListener.EnumListenerType.End_Conquer : MapNodeEventConditionListener.EnumListenerType.End_Fail))
                     {
                         listener.TargetCondition.SetCondition();
                     }

@@ -12,6 +12,17 @@ namespace Mivador.UI
     /// </summary>
     public class UI_MapNodeEventOptionItem : MonoBehaviour
     {
+        /// <summary>
+        /// Bits of the special mark passed to Init: bit i shows ListSpecialMarker[i].
+        /// </summary>
+        [System.Flags]
+        public enum OptionType
+        {
+            BATTLE = 1,
+            LOOT = 2,
+            CLOSE = 4,
+        }
+
         public INodeEventOption Option;
         public Button BtnAction;
         public Text TxtButtonTitle;

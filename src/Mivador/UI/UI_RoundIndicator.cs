@@ -91,7 +91,7 @@ namespace Mivador.UI {
         /// Otherwise the Q key and the button do nothing.
         /// </summary>
         public void EndRound() {
-            if(MapNodeMgr.CurrentStatus != EnumDefine.NodeMapStatus.Playing) {
+            if(MapNodeMgr.CurrentStatus != EnumCampaignStatus.Idle) {
                 return;
             }
             var team = Share<MapNodeMgr>.shared.CurrentTeam;

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+namespace Mivador.Campaign
+{
+    /// <summary>
+    /// Marks a node that leads to its counterpart in another block, turned on the ground toward
+    /// that node.
+    /// </summary>
+    public class OppositeNodeIndicator : MonoBehaviour
+    {
+        public GameObject GOIndicator;
+
+        /// <summary>
+        /// A null node hides the indicator.
+        /// </summary>
+        public void UpdateIndicator(MapNode opposite)
+        {
+            var indicator = GOIndicator != null ? GOIndicator : gameObject;
+            indicator.SetActive(opposite != null);
+            if (opposite == null)
+            {
+                return;
+            }
+            Vector3 dir = opposite.AttachPos - indicator.transform.position;
+            dir.y = 0;
+            if (dir.sqrMagnitude > 0)
+            {
+                indicator.transform.rotation = Quaternion.LookRotation(dir);
+            }
+        }
+    }
+}
