@@ -2,12 +2,10 @@ namespace Mivador
 {
     namespace Unit
     {
-        using BattleUnitData;
         using Mivador.Weapon;
         using System.Collections;
         using System.Collections.Generic;
         using UnityEngine;
-        using static Mivador.AnimationHelper;
 
         /// <summary> 燃烧罐子, 地面会留下一个火圈 </summary>
         public class AbilityMolotov_WorkerThread : MonoBehaviour, ITroopAbilityWorkerThread
@@ -203,7 +201,7 @@ namespace Mivador
                 // 禁用 battle，避免 navma_agent stop useAutoTraverse 属性发生变化
                 WorkerThreadMgr.AddWorkerThread(this);
 
-                _tu.BattleMgr.StopBattle();
+                _tu.BattleMgr.StopBattle(true);
                 _tu.Agent.ResetPath();
                 _tu.Agent.isStopped = true;// stop movement
 

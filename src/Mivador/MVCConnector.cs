@@ -1,4 +1,3 @@
-using ClickerNation.ObjectMsgCenter;
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -234,9 +233,9 @@ namespace Mivador
 
         protected virtual void OnRegisterMsgCenter()
         {
-            Share<MessageCenter>.shared.Register(_model, readCurrentMethod: true);
-            Share<MessageCenter>.shared.Register(_controller, readCurrentMethod: true);
-            Share<MessageCenter>.shared.Register(_view, readCurrentMethod: true);
+            Share<MessageCenter>.shared.Register(_model);
+            Share<MessageCenter>.shared.Register(_controller);
+            Share<MessageCenter>.shared.Register(_view);
         }
 
         protected virtual void OnUnRegisterMsgCenter()

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Mivador.Unit;
-using Mivador.Stages;
+using static LORVIRA.Equipment.EquipmentBase;
 
 namespace LORVIRA.Equipment
 {

@@ -1,10 +1,10 @@
 using Mivador.UI;
 using Photon.Pun;
-using PhotonPV;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.AI;
+using Mivador.Core;
 
 
 namespace Mivador.Unit

@@ -484,7 +484,7 @@ namespace Mivador.Unit
         /// Returns defaultValue when the key is missing or the stored value cannot be cast to T,
         /// for example an int stored and float asked.
         /// </summary>
-        public T Property<T>(string p, T defaultValue)
+        public T Property<T>(string p, T defaultValue = default)
         {
             T val = defaultValue;
             try
@@ -507,7 +507,7 @@ namespace Mivador.Unit
             }
         }
 
-        public object Property(string p, object defaultValue)
+        public object Property(string p, object defaultValue = null)
         {
             if (_properties.ContainsKey(p))
                 return _properties[p];
@@ -947,7 +947,7 @@ namespace Mivador.Unit
         /// TroopCommand before it is used. The ID is returned even when the troop is in a tent or
         /// evacuating and nothing is sent to the soldiers.
         /// </summary>
-        public string ExecuteCommand(TroopCommandEnum command, object w, object l, bool clearCommandBuffer = true, bool normalizePosition = true)
+        public string ExecuteCommand(TroopCommandEnum command, object w = null, object l = null, bool clearCommandBuffer = true, bool normalizePosition = true)
         {
             TroopCommand.Command = command;
             TroopCommand.CommandID = Guid.NewGuid().ToString();

@@ -10,9 +10,7 @@ using static DG.Tweening.DOTweenModuleUI;
 using Mivador.Animation;
 using Mivador.AnimationEvent;
 using Mivador.Emotion;
-using Mivador.SkillActiveTimeEffect;
 using UnityEngine.PlayerLoop;
-using MivadorValue.OnValueChanged;
 using Photon.Pun;
 using Rewired;
 using LitJson;
@@ -230,7 +228,7 @@ namespace Mivador.Unit
 		{
 			if (eventName == "DropEnd" && UnityEngine.Random.Range(0f, 100f) > 70f)
 			{
-				Share<EmotionMgr>.Instance("Shield").ShowEmotion(TroopUnitReference, "Angry", delayTime: 3);
+				Share<EmotionMgr>.Instance("Shield").ShowEmotion(TroopUnitReference, "Angry", duration: 3);
 			}
 		}
 
@@ -324,7 +322,7 @@ namespace Mivador.Unit
 
 			// Offline, the arrow is spawned here directly. Online, the RPC goes to RpcTarget.All,
 			// so the sender also builds its own arrow through PhotonNetworkCreateArrow.
-			if (Singleton<SWSNetworkManager>.shared.PlayMode == PhotonNetworkMode.offline)
+			if (Singleton<SWSNetworkManager>.shared.PlayMode == SWSNetworkManager.NetworkPlayMode.SinglePlayer)
 			{
 				GameObject gameObject = GameObject.Instantiate(arrowPrefab);
 

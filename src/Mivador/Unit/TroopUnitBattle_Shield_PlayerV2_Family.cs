@@ -110,7 +110,7 @@ namespace Mivador.Unit
 
             // The standoff distance must stay below the detect range, or the target would drop out
             // of detection while the unit holds its line.
-            Debug.Assert(distance < DetectRange);
+            Debug.Assert(distance < DetectMgr.RadarRadius);
 
             WaitForTimeOut wait = new WaitForTimeOut(duration, distanceSteadyBuffer);
             wait.CallbackInterval += () =>
@@ -286,7 +286,7 @@ namespace Mivador.Unit
             }
             return false;
         }
-        protected override WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, Action timeout = null, bool mustfaceTarget = false)
+        protected override WaitForTimeOut MoveToTarget(float duration, float interval, float moveSpeed, float stopDistance, Action timeout, bool mustfaceTarget)
         {
             var move2Target = new WaitForTimeOut(duration, interval);
             if (timeout != null)

@@ -1,12 +1,8 @@
 using System.Collections;
 using System.Collections.Generic;
-using Mivador.LORVIRA;
-using Mivador.TopLogic;
 using UnityEngine;
-using Mivador.Utility;
 using NaughtyAttributes;
 using Photon.Pun;
-using RenownedGames.PrefabPreview.Coroutines;
 
 namespace Mivador.Unit {
 	// 长矛兵
@@ -158,7 +154,7 @@ namespace Mivador.Unit {
             if (IsUnitAlive) {
                 // Goes back to Idle only for a live unit that is either not possessed or whose
                 // controller can aim.
-                if (!IsPossess || PossessController.current.CanAiming()) {
+                if (!IsPossess || LORVIRA.PossessController.current.CanAiming()) {
                     _anim.SetTrigger("Idle");
                 }
             }
