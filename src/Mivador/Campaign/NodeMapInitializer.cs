@@ -4,51 +4,133 @@ using UnityEngine;
 namespace Mivador.Campaign
 {
     /// <summary>
-    /// The node map scene's loader of saved campaigns: it puts a slot's node map progress back
-    /// into MapNodeMgr and makes the saved chess pieces again from PrefabChesspiece.
+    /// Sets up the node map of the scene. At start it builds the map of CampaignID from the
+    /// campaign's saved map (NodeCampaignMapSaveData) and starts the first round; a waiting
+    /// MapNodeSaveDataLoader has it load a save slot instead, whose progress then replaces the
+    /// campaign's. Without saved map data the nodes placed in the scene are kept.
     /// </summary>
     public class NodeMapInitializer : MonoBehaviour
     {
-        [Header("棋子预制体")]
+        [Header("战役ID")]
+        public string CampaignID;
+
+        [Header("预制体")]
+        public GameObject PrefabNode;
+        public GameObject PrefabBlock;
+        public GameObject PrefabLink;
         public GameObject PrefabChesspiece;
 
-        /// <summary>
-        /// The slot becomes the current save slot. A slot without node map progress changes the map
-        /// no further; otherwise the pieces already on the map leave before the saved ones come,
-        /// and the round of the team in front of the saved queue resumes.
-        /// </summary>
-        public void LoadSaveSlot(int slotID)
+        private bool _initialized;
+
+        private void Start()
         {
-            var slot = Singleton<GameSaveMgr>.shared.Load(GameSaveMgr.GameMode.Campaign, slotID);
-            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = slot;
-            if (string.IsNullOrEmpty(slot.NodeMapProgress))
+            // A loader may already have used this initializer when its scene loaded.
+            if (_initialized)
             {
                 return;
             }
+            _initialized = true;
+            if (InitMap(CampaignID))
+            {
+                StartRound();
+            }
+        }
 
+        /// <summary>
+        /// The slot becomes the current save slot, and the map of its campaign is built with the
+        /// slot's node map progress.
+        /// </summary>
+        public void LoadSaveSlot(int slotID)
+        {
+            _initialized = true;
+            var slot = Singleton<GameSaveMgr>.shared.Load(GameSaveMgr.GameMode.Campaign, slotID);
+            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = slot;
+            InitMap(string.IsNullOrEmpty(slot.NodeMapCampaignID) ? CampaignID : slot.NodeMapCampaignID);
+            if (!string.IsNullOrEmpty(slot.NodeMapProgress))
+            {
+                var mgr = Share<MapNodeMgr>.shared;
+                RemoveInstances(new List<MapNodeMgr.ItemMapChesspiece>(mgr._dictChessPieces.Dict.Values), i => i.Instance);
+                mgr.ImportProgressDataFromStr(slot.NodeMapProgress);
+                InstantiateChesspieces(mgr);
+                MapNodeMgr.UpdateAllMarkers();
+            }
+            StartRound();
+        }
+
+        /// <summary>
+        /// Replaces the map with the campaign's saved one and makes its nodes, blocks, links and
+        /// pieces. Returns false, changing nothing, when the campaign has no saved map.
+        /// </summary>
+        private bool InitMap(string campaignID)
+        {
+            if (string.IsNullOrEmpty(campaignID))
+            {
+                return false;
+            }
+            var strMapData = NodeCampaignMapSaveData.GetMapData(campaignID);
+            if (string.IsNullOrEmpty(strMapData))
+            {
+                return false;
+            }
             var mgr = Share<MapNodeMgr>.shared;
-            // Disabling unregisters each piece now, so its later destruction cannot remove the saved
-            // piece of the same ID from the imported records.
-            foreach (var item in new List<MapNodeMgr.ItemMapChesspiece>(mgr._dictChessPieces.Dict.Values))
+            // Disabling unregisters each object now, so its later destruction cannot remove the
+            // imported record of the same ID.
+            RemoveInstances(new List<MapNodeMgr.ItemMapChesspiece>(mgr._dictChessPieces.Dict.Values), i => i.Instance);
+            RemoveInstances(new List<MapNodeMgr.ItemMapNode>(mgr._dictNodes.Dict.Values), i => i.Instance);
+            RemoveInstances(new List<MapNodeMgr.ItemMapNodeBlock>(mgr._dictBlock.Dict.Values), i => i.Instance);
+            if (mgr._listNodeLink != null)
             {
-                if (item.Instance != null)
-                {
-                    item.Instance.gameObject.SetActive(false);
-                    Destroy(item.Instance.gameObject);
-                }
+                RemoveInstances(new List<MapNodeMgr.ItemNodeLink>(mgr._listNodeLink), i => i.Instance);
             }
-            mgr.ImportProgressDataFromStr(slot.NodeMapProgress);
 
+            mgr.ImportSaveDataFromStr(strMapData);
+            foreach (var item in mgr._dictNodes.Dict.Values)
+            {
+                item.InstantiateNode(PrefabNode);
+            }
+            foreach (var item in mgr._dictBlock.Dict.Values)
+            {
+                item.InstantiateBlock(PrefabBlock);
+            }
+            if (PrefabLink != null)
+            {
+                MapNodeMgr.AutoGenerateLink(PrefabLink);
+            }
+            InstantiateChesspieces(mgr);
+            MapNodeMgr.UpdateAllMarkers();
+            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.NodeMapCampaignID = campaignID;
+            return true;
+        }
+
+        /// <summary>
+        /// The pieces come from their records; they are already counted on their nodes, so they
+        /// do not enter them again.
+        /// </summary>
+        private void InstantiateChesspieces(MapNodeMgr mgr)
+        {
             foreach (var item in new List<MapNodeMgr.ItemMapChesspiece>(mgr._dictChessPieces.Dict.Values))
             {
-                var go = item.InstantiateChesspiece(PrefabChesspiece);
-                if (go != null && item.Instance != null && item.Instance.CurrentNode != null)
+                item.InstantiateChesspiece(PrefabChesspiece);
+            }
+        }
+
+        private void StartRound()
+        {
+            MapNodeMgr.CurrentStatus = EnumCampaignStatus.Idle;
+            Share<MapNodeMgr>.shared.ResumeRound();
+        }
+
+        private static void RemoveInstances<T>(List<T> items, System.Func<T, Component> instance)
+        {
+            foreach (var item in items)
+            {
+                var component = instance(item);
+                if (component != null)
                 {
-                    item.Instance.CurrentNode.OnEnterNode(item.Instance, false);
+                    component.gameObject.SetActive(false);
+                    Destroy(component.gameObject);
                 }
             }
-            MapNodeMgr.UpdateAllMarkers();
-            mgr.ResumeRound();
         }
     }
 }
