@@ -140,7 +140,7 @@ namespace Mivador
                 },
             };
             // The room name is the ID players type on the join page.
-            PhotonNetwork.CreateRoom(Random.Range(100000, 1000000).ToString(), options);
+            PhotonNetwork.CreateRoom(UnityEngine.Random.Range(100000, 1000000).ToString(), options);
         }
 
         public override void OnCreateRoomFailed(short returnCode, string message)
