@@ -9,10 +9,13 @@ namespace UnityEngine
         bool m_IsTrigger;
         [NonSerialized] internal int m_ShapeStamp = -1;
         [NonSerialized] internal WorldShape m_Shape;
+        [NonSerialized] internal int m_BodyStamp = -1;
+        [NonSerialized] internal Rigidbody m_Body;
+        [NonSerialized] internal int m_Mark;
 
         public Collider()
         {
-            PhysicsWorld.Colliders.Add(this);
+            PhysicsWorld.Added(this);
         }
 
         public bool enabled { get => m_Enabled; set => m_Enabled = value; }
@@ -30,6 +33,20 @@ namespace UnityEngine
                     if (rb != null) return rb;
                 }
                 return null;
+            }
+        }
+
+        // The attached rigidbody as of this physics step.
+        internal Rigidbody Body
+        {
+            get
+            {
+                if (m_BodyStamp != PhysicsWorld.Stamp)
+                {
+                    m_Body = attachedRigidbody;
+                    m_BodyStamp = PhysicsWorld.Stamp;
+                }
+                return m_Body;
             }
         }
 
@@ -54,6 +71,12 @@ namespace UnityEngine
             }
         }
 
+        internal void ShapeChanged()
+        {
+            m_ShapeStamp = -1;
+            PhysicsWorld.Changed(this);
+        }
+
         internal virtual WorldShape ComputeShape() => WorldShape.Sphere(transform.position, 0f);
 
         internal static float MaxAbs(Vector3 v) => Math.Max(Math.Abs(v.x), Math.Max(Math.Abs(v.y), Math.Abs(v.z)));
@@ -64,8 +87,8 @@ namespace UnityEngine
         Vector3 m_Center = Vector3.zero;
         Vector3 m_Size = Vector3.one;
 
-        public Vector3 center { get => m_Center; set { m_Center = value; m_ShapeStamp = -1; } }
-        public Vector3 size { get => m_Size; set { m_Size = value; m_ShapeStamp = -1; } }
+        public Vector3 center { get => m_Center; set { m_Center = value; ShapeChanged(); } }
+        public Vector3 size { get => m_Size; set { m_Size = value; ShapeChanged(); } }
 
         internal override WorldShape ComputeShape()
         {
@@ -78,7 +101,7 @@ namespace UnityEngine
     {
         float m_Radius = 0.5f;
 
-        public float radius { get => m_Radius; set { m_Radius = value; m_ShapeStamp = -1; } }
+        public float radius { get => m_Radius; set { m_Radius = value; ShapeChanged(); } }
 
         internal override WorldShape ComputeShape()
         {
@@ -93,10 +116,10 @@ namespace UnityEngine
         float m_Height = 2f;
         int m_Direction = 1;
 
-        public float radius { get => m_Radius; set { m_Radius = value; m_ShapeStamp = -1; } }
-        public float height { get => m_Height; set { m_Height = value; m_ShapeStamp = -1; } }
+        public float radius { get => m_Radius; set { m_Radius = value; ShapeChanged(); } }
+        public float height { get => m_Height; set { m_Height = value; ShapeChanged(); } }
         // The axis the capsule lies along: 0 X, 1 Y, 2 Z.
-        public int direction { get => m_Direction; set { m_Direction = value; m_ShapeStamp = -1; } }
+        public int direction { get => m_Direction; set { m_Direction = value; ShapeChanged(); } }
 
         internal override WorldShape ComputeShape()
         {

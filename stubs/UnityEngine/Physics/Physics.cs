@@ -110,9 +110,9 @@ namespace UnityEngine
             float len = direction.magnitude;
             if (len < 1e-7f || float.IsNaN(len)) return hits;
             Vector3 dir = direction / len;
-            foreach (var c in PhysicsWorld.Colliders.Live())
+            foreach (var c in PhysicsWorld.AlongRay(origin, dir, maxDistance))
             {
-                if (!Accepts(c, layerMask, qti)) continue;
+                if (!c.Live || !Accepts(c, layerMask, qti)) continue;
                 if (ShapeMath.Raycast(c.Shape, origin, dir, maxDistance, out float d, out Vector3 n))
                     hits.Add(new RaycastHit { m_Point = origin + dir * d, m_Normal = n, m_Distance = d, m_Collider = c });
             }
@@ -149,9 +149,9 @@ namespace UnityEngine
         {
             var found = new List<Collider>();
             Bounds b = shape.Bounds;
-            foreach (var c in PhysicsWorld.Colliders.Live())
+            foreach (var c in PhysicsWorld.Near(b))
             {
-                if (!Accepts(c, layerMask, qti)) continue;
+                if (!c.Live || !Accepts(c, layerMask, qti)) continue;
                 WorldShape s = c.Shape;
                 if (!s.Bounds.Intersects(b)) continue;
                 if (ShapeMath.Overlap(shape, s)) found.Add(c);

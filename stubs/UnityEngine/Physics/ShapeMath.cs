@@ -106,6 +106,7 @@ namespace UnityEngine
         // Least distance from a segment to a box (the distance is convex along the segment).
         static float SegmentBoxDistance(in WorldShape box, Vector3 a, Vector3 b)
         {
+            if ((b - a).sqrMagnitude < Epsilon) return Distance(box, a);
             float lo = 0f, hi = 1f;
             const float g = 0.618034f;
             float x1 = hi - g * (hi - lo), x2 = lo + g * (hi - lo);
