@@ -90,6 +90,7 @@ namespace UnityEngine
 
         public Vector2 mainTextureOffset { get => m_MainTextureOffset; set => m_MainTextureOffset = value; }
 
+        public void SetFloat(string name, float value) => m_Properties.Set(Shader.PropertyToID(name), value);
         public void SetColor(string name, Color value) => m_Properties.Set(Shader.PropertyToID(name), value);
         public Color GetColor(string name) => m_Properties.Get<Color>(Shader.PropertyToID(name));
         public Color GetColor(int nameID) => m_Properties.Get<Color>(nameID);
