@@ -8,11 +8,14 @@ namespace UnityEngine.Networking
     {
         internal byte[] m_Data;
 
+        internal DownloadHandler() { }
+
         public byte[] data => m_Data;
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
+        internal UnityWebRequestAsyncOperation() { }
     }
 
     public class UnityWebRequest

@@ -342,9 +342,9 @@ namespace UnityEngine
             tr.position += move;
             float angle = w.magnitude * dt * Mathf.Rad2Deg;
             if (angle > 1e-5f) tr.rotation = Quaternion.AngleAxis(angle, w.normalized) * tr.rotation;
-            rb.velocity = v;
-            rb.angularVelocity = w;
             rb.m_RestingSteps = v.magnitude < RestSpeed && w.magnitude < RestSpeed ? rb.m_RestingSteps + 1 : 0;
+            rb.m_Velocity = v;
+            rb.m_AngularVelocity = w;
 
             foreach (var ct in contacts)
             {

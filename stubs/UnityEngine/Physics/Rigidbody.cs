@@ -34,8 +34,8 @@ namespace UnityEngine
         bool m_DetectCollisions = true;
         RigidbodyConstraints m_Constraints;
         Vector3 m_CenterOfMass;
-        [NonSerialized] Vector3 m_Velocity;
-        [NonSerialized] Vector3 m_AngularVelocity;
+        [NonSerialized] internal Vector3 m_Velocity;
+        [NonSerialized] internal Vector3 m_AngularVelocity;
         [NonSerialized] internal int m_RestingSteps;
 
         public Rigidbody()

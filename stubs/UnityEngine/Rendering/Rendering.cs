@@ -8,7 +8,7 @@ namespace UnityEngine.Rendering.Universal
         public float renderScale { get => m_RenderScale; set => m_RenderScale = Mathf.Clamp(value, 0.1f, 2f); }
     }
 
-    public sealed class UniversalRenderPipeline
+    public static class UniversalRenderPipeline
     {
         static UniversalRenderPipelineAsset s_Asset;
 

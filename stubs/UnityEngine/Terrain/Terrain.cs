@@ -6,6 +6,7 @@ namespace UnityEngine
 {
     public sealed class DetailPrototype
     {
+        internal DetailPrototype() { }
     }
 
     public sealed class TerrainData : Object
