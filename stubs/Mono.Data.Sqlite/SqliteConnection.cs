@@ -38,6 +38,14 @@ namespace Mono.Data.Sqlite
             return result.ConnectionString;
         }
 
+        // The SQLite that Mono.Data.Sqlite brings takes a double-quoted string as a string literal where no
+        // column has that name (SQLITE_DBCONFIG_DQS_DML); the one Microsoft.Data.Sqlite brings is built without.
+        public override void Open()
+        {
+            base.Open();
+            SQLitePCL.raw.sqlite3_db_config(Handle, 1013, 1, out _);
+        }
+
         // Microsoft.Data.Sqlite runs a command only inside the connection's open transaction, which Mono's
         // commands join by themselves.
         public new Microsoft.Data.Sqlite.SqliteTransaction BeginTransaction()

@@ -17,9 +17,9 @@ namespace Photon.Realtime
             return s_rooms.Find(r => r.Name == name);
         }
 
-        internal static Room Create(string name)
+        internal static Room Create(string name, RoomOptions options = null)
         {
-            var room = new Room(name, false);
+            var room = new Room(name, false, options);
             s_rooms.Add(room);
             return room;
         }

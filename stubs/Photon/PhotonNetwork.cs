@@ -351,11 +351,11 @@ namespace Photon.Pun
             return true;
         }
 
-        public static bool CreateRoom(string roomName)
+        public static bool CreateRoom(string roomName, RoomOptions roomOptions = null)
         {
             if (OfflineMode)
             {
-                return EnterOfflineRoom("CreateRoom", roomName);
+                return EnterOfflineRoom("CreateRoom", roomName, roomOptions);
             }
             return SendToMaster("CreateRoom", () =>
             {
@@ -363,9 +363,10 @@ namespace Photon.Pun
                 if (LocalMaster.Find(name) != null)
                 {
                     ReturnToMaster();
+                    ForEachCallbacks(c => c.OnCreateRoomFailed((short)ErrorCode.GameIdAlreadyExists, "A game with the specified id already exist."));
                     return;
                 }
-                EnterRoom(LocalMaster.Create(name));
+                EnterRoom(LocalMaster.Create(name, roomOptions));
             });
         }
 
@@ -373,14 +374,14 @@ namespace Photon.Pun
         {
             if (OfflineMode)
             {
-                return EnterOfflineRoom("JoinOrCreateRoom", roomName);
+                return EnterOfflineRoom("JoinOrCreateRoom", roomName, roomOptions);
             }
             return SendToMaster("JoinOrCreateRoom", () =>
             {
                 Room room = LocalMaster.Find(roomName);
                 if (room == null)
                 {
-                    EnterRoom(LocalMaster.Create(roomName));
+                    EnterRoom(LocalMaster.Create(roomName, roomOptions));
                 }
                 else
                 {
@@ -472,14 +473,14 @@ namespace Photon.Pun
             return LocalPlayer.SetCustomProperties(customProperties);
         }
 
-        static bool EnterOfflineRoom(string operation, string roomName)
+        static bool EnterOfflineRoom(string operation, string roomName, RoomOptions options = null)
         {
             if (s_offlineModeRoom != null)
             {
                 Debug.LogError(operation + " failed. In offline mode you still have to leave a room to enter another.");
                 return false;
             }
-            s_offlineModeRoom = new Room(roomName, true);
+            s_offlineModeRoom = new Room(roomName, true, options);
             LocalMaster.AddPlayer(s_offlineModeRoom, LocalPlayer);
             ForEachCallbacks(c => c.OnJoinedRoom());
             return true;

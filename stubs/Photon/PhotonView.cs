@@ -208,6 +208,10 @@ namespace Photon.Pun
         {
         }
 
+        public virtual void OnCreateRoomFailed(short returnCode, string message)
+        {
+        }
+
         public virtual void OnJoinRandomFailed(short returnCode, string message)
         {
         }

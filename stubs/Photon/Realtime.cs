@@ -94,16 +94,27 @@ namespace Photon.Realtime
         /// <summary>0 means no limit.</summary>
         public int MaxPlayers { get; internal set; }
 
-        public bool IsOpen { get; internal set; } = true;
+        public bool IsOpen { get; set; } = true;
 
         public bool IsVisible { get; internal set; } = true;
     }
 
     public class Room : RoomInfo
     {
-        internal Room(string name, bool offline) : base(name)
+        internal Room(string name, bool offline, RoomOptions options = null) : base(name)
         {
             IsOffline = offline;
+            if (options != null)
+            {
+                MaxPlayers = options.MaxPlayers;
+                if (options.CustomRoomProperties != null)
+                {
+                    foreach (var pair in PhotonNetwork.StringKeysOnly(options.CustomRoomProperties))
+                    {
+                        CustomProperties[pair.Key] = pair.Value;
+                    }
+                }
+            }
         }
 
         internal readonly bool IsOffline;
@@ -137,6 +148,11 @@ namespace Photon.Realtime
 
     public class RoomOptions
     {
+        public byte MaxPlayers;
+
+        public Hashtable CustomRoomProperties;
+
+        public string[] CustomRoomPropertiesForLobby;
     }
 
     public class TypedLobby
@@ -234,6 +250,7 @@ namespace Photon.Realtime
 
     public static class ErrorCode
     {
+        public const int GameIdAlreadyExists = 32766;
         public const int GameDoesNotExist = 32758;
         public const int NoRandomMatchFound = 32760;
         public const int GameClosed = 32764;

@@ -80,7 +80,7 @@ namespace Mivador.Unit
 
 		private Mivador.AnimationEvent.CatapultAnimationEvent _cae;
 
-		public int UnitAttack => (int)DefaultDamage;
+		public int UnitAttack => (int)TroopUnitReference.DefaultDamage;
 
 		public Vector2 UnitAttack_Range => ShootRange;
 

@@ -305,4 +305,17 @@ namespace UnityEngine
         public Texture2D texture => m_Texture;
         public Rect rect => m_Rect;
     }
+
+    // The cursor image is kept; nothing is drawn.
+    public static partial class Cursor
+    {
+        static Texture2D s_Texture;
+
+        public static void SetCursor(Texture2D texture, Vector2 hotspot, CursorMode cursorMode) => s_Texture = texture;
+    }
+
+    public partial class GUIStyleState
+    {
+        public Texture2D background { get; set; }
+    }
 }

@@ -23,10 +23,8 @@ namespace Unity.VisualScripting.Generated.Aot
 	using global::UnityEngine.UI;
 	using global::UnityEngine.Rendering;
 	using global::UnityEngine.Networking;
-	using global::UnityEngine.Serialization;
 	using global::UnityEngine.Scripting;
 	using global::UnityEngine.EventSystems;
-	using global::UnityEngine.Tilemaps;
 	using global::UnityEngine.Audio;
 	using global::UnityEngine.AI;
 	using global::UnityEngine.Video;
