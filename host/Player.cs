@@ -18,12 +18,16 @@ namespace Host
 
         public static Assembly Game => Assembly.Load("Assembly-CSharp");
 
-        // Registers the scenes and prefabs the game loads, then runs Unity's start and one frame.
+        // Registers the scenes and prefabs the game loads, runs Unity's start, then runs frames until the
+        // first scene, which ends by itself when its logos have shown, has handed over to the next.
         public static void Start()
         {
             Scenes.RegisterAll();
             EngineHost.Boot(FirstScene, Game);
-            EngineHost.RunFrame();
+            float end = Time.unscaledTime + 60f;
+            while (SceneManager.GetActiveScene().name == FirstScene && Time.unscaledTime < end && !Quitting)
+                EngineHost.RunFrame();
+            EngineHost.RunFrames(2);
         }
 
         public static void Stop()

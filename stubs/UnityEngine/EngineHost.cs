@@ -38,6 +38,9 @@ namespace UnityEngine
 
         public static void RegisterPrefab(string resourcesPath, Func<GameObject> build) => Resources.RegisterPrefab(resourcesPath, build);
 
+        // A prefab a scene refers to directly, not through Resources: an asset, kept out of the scenes.
+        public static GameObject BuildPrefab(Func<GameObject> build) => EngineLoop.BuildAsset(build);
+
         // Unity's start: the SubsystemRegistration, AfterAssembliesLoaded, BeforeSplashScreen and BeforeSceneLoad
         // methods, the first scene, then the AfterSceneLoad methods.
         public static void Boot(string firstScene, params Assembly[] assemblies) => EngineLoop.WithContext(() =>
