@@ -87,18 +87,38 @@ namespace Host
             EngineHost.RunFrame();
         }
 
-        // The object at a hierarchy path ("Root/Child/Grandchild") in any loaded scene, active or not.
+        // The object at a hierarchy path ("Root/Child/Grandchild") in any loaded scene, active or not. A name
+        // may end in [N] for the Nth (from 0) of the objects of that name there, e.g. copies of one prefab.
         public static GameObject Find(string path)
         {
-            var names = path.Trim('/').Split('/', 2);
+            var names = path.Trim('/').Split('/');
+            var (rootName, rootIndex) = Indexed(names[0]);
+            int seen = 0;
             foreach (var root in EngineHost.AllRoots())
             {
-                if (root.name != names[0]) continue;
-                if (names.Length == 1) return root;
-                var child = root.transform.Find(names[1]);
-                if (child != null) return child.gameObject;
+                if (root.name != rootName || (rootIndex >= 0 && seen++ != rootIndex)) continue;
+                var t = root.transform;
+                for (int i = 1; i < names.Length && t != null; i++) t = Child(t, names[i]);
+                if (t != null) return t.gameObject;
+                if (rootIndex >= 0) break;
             }
             throw new ArgumentException("no object at " + path);
+        }
+
+        static Transform Child(Transform parent, string segment)
+        {
+            var (name, index) = Indexed(segment);
+            foreach (Transform child in parent)
+                if (child.name == name && index-- <= 0) return child;
+            return null;
+        }
+
+        static (string, int) Indexed(string segment)
+        {
+            int open = segment.LastIndexOf('[');
+            if (open > 0 && segment.EndsWith("]") && int.TryParse(segment.AsSpan(open + 1, segment.Length - open - 2), NumberStyles.None, CultureInfo.InvariantCulture, out int index))
+                return (segment.Substring(0, open), index);
+            return (segment, -1);
         }
 
         // The active scene's objects (with the DontDestroyOnLoad ones), or those under a path.

@@ -29,6 +29,13 @@ INSERT INTO localization (cn, en) VALUES
     ('Cancel', 'Cancel');
 
 INSERT INTO UI_Element (KeyText, en) VALUES
+    -- main menu
+    ('MainMenu_Start', 'Start'),
+    ('MainMenu_Campaign', 'Campaign'),
+    ('MainMenu_Sandbox', 'Sandbox'),
+    ('MainMenu_Settings', 'Settings'),
+    ('MainMenu_Exit', 'Exit'),
+    ('MainMenu_Back', 'Back'),
     -- settings
     ('MainMenu_Language', 'Language'),
     ('MainMenu_Option_FullScreen', 'Full screen'),
@@ -36,7 +43,7 @@ INSERT INTO UI_Element (KeyText, en) VALUES
     ('MainMenu_Option_Windowed', 'Windowed'),
     ('MainMenu_Option_On', 'On'),
     ('MainMenu_Option_Off', 'Off'),
-    ('MainMenu_Option_Resolution_Confirm', 'Keep this resolution?'),
+    ('MainMenu_Option_Resolution_Confirm', 'Keep this resolution? ({0})'),
     -- battle panel
     ('BattlePanel_Ability_CoolDown', 'Cooldown'),
     ('BattlePanel_Ability_Second', 's'),

@@ -174,6 +174,7 @@ namespace LORVIRA
         public void SetLanguageByLanguageIndex(int index)
         {
             SetLanguage(LocalizeUtil.LanguageCode.GetLanguageCodeByIndex(index));
+            Save();
         }
 
         public static void SetResolution(int width, int height, FullScreenMode fs, int refreshRade)

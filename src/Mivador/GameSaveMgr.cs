@@ -151,6 +151,7 @@ namespace Mivador
                 Storage.DeleteKey($"SWS_{CurrentGameMode}_SaveSlots_{item.SlotIndex}");
             }
 
+            SaveSlots = null;
             LoadAllSlotsInformation();
         }
 

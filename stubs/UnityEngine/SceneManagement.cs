@@ -56,6 +56,7 @@ namespace UnityEngine.SceneManagement
             public int Index;
             public LoadSceneMode Mode;
             public AsyncOperation Operation;
+            public bool Loaded;
         }
 
         static readonly List<KeyValuePair<string, Action>> s_Builders = new List<KeyValuePair<string, Action>>();
@@ -195,14 +196,16 @@ namespace UnityEngine.SceneManagement
             return op;
         }
 
-        // Loads the scenes asked for since the last frame (Unity loads them at the start of the next frame).
+        // Loads the scenes asked for since the last frame (Unity loads them at the start of the next frame);
+        // one loaded in the background takes a frame to load before it is activated.
         internal static void ProcessPending()
         {
             while (s_Pending.Count > 0)
             {
                 Pending p = s_Pending[0];
-                if (p.Operation != null && !p.Operation.allowSceneActivation)
+                if (p.Operation != null && (!p.Loaded || !p.Operation.allowSceneActivation))
                 {
+                    p.Loaded = true;
                     p.Operation.m_Progress = 0.9f;
                     return;
                 }

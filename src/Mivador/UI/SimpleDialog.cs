@@ -57,7 +57,7 @@ namespace Mivador.UI
             _listButtons.ForEach(e => e.gameObject.SetActive(false));
             
             for (var i = 0; i < listButtonItems.Count; i++) {
-                _listButtons[i].GetComponentInChildren<Text>().text = listButtonItems[i].BtnTxt;
+                _listButtons[i].GetComponentInChildren<Text>(true).text = listButtonItems[i].BtnTxt;
 
                 var c = _listButtons[i].colors;
                 c.normalColor = listButtonItems[i].Clr;
