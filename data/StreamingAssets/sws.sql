@@ -14,7 +14,9 @@ CREATE TABLE Data_Name (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, d
 CREATE TABLE Data_Equipment (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 CREATE TABLE Data_Portrait (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- Campaign names; chapter titles are also looked up by their "chs" text (UI_MenuLevelSelectController).
-CREATE TABLE Data_Campaign (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+-- They are written in Simplified Chinese, English and Japanese only: the Traditional Chinese column is empty,
+-- so LocalizeUtil shows the Simplified text, and the other languages have no column, so it shows the English.
+CREATE TABLE Data_Campaign (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, jp TEXT);
 -- SWSNetworkManager.Localized.
 CREATE TABLE Network (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- Changelog: SELECT date, "<language>" FROM changelog ORDER BY date DESC LIMIT offset, 5.
@@ -239,6 +241,6 @@ UPDATE Data_LevelProfile SET chs = en || ' [chs]', cht = en || ' [cht]', de = en
 UPDATE Data_Name SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE Data_Equipment SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE Data_Portrait SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
-UPDATE Data_Campaign SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Data_Campaign SET chs = en || ' [chs]', jp = en || ' [jp]';
 UPDATE Network SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE changelog SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';

@@ -194,9 +194,9 @@ namespace Mivador
                 // Captured before _SetResolusion overwrites CurrentResolution, so the revert
                 // callback still has the old value.
                 var prevRes = CurrentResolution;
-                // IndexOf compares all three components, including refresh rate, and gives -1 if
-                // the old value is not in the list.
-                var prevIdx = ResolutionList.IndexOf(prevRes);
+                // Matched on width and height, as InitResolution does, since the saved resolution
+                // has no refresh rate.
+                var prevIdx = ResolutionList.FindIndex(v => v.x == prevRes.x && v.y == prevRes.y);
 
                 var message = LocalizeUtil.GetLocalized("UI_Element", LocalizeUtil.Suffix, "keyText", resConfirmMessage);
                 

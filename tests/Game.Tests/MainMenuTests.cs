@@ -1,0 +1,110 @@
+using System.Linq;
+using System.Text;
+using Host;
+using Mivador;
+using Mivador.UI;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class MainMenuTests
+    {
+        const string Progress = "LEVEL_COMPLETE_SAVE_DATA";
+        const string Levels = "Canvas/Levels/List/LevelItem(Clone)";
+
+        // The main menu as the game starts it: the title page, then any key for the menu.
+        internal static void OpenMenu()
+        {
+            CrossSceneEnvironmentVariables.Current?.ListMainMenuPanelStat?.Clear();
+            GameFixture.Load(Scenes.MainMenu);
+            GameFixture.Run("key Space");
+        }
+
+        static void OpenFirstCampaign(string savedProgress)
+        {
+            if (savedProgress == null) GameSaveMgr.shared.Storage.DeleteKey(Progress);
+            else GameSaveMgr.shared.Storage.Save(Progress, Encoding.UTF8.GetBytes(savedProgress));
+            // Read again, as on a start of the game.
+            UI_MenuLevelSelectController.LevelProgress = new LevelProgressRecord();
+            OpenMenu();
+            GameFixture.Run("click Canvas/Menu/Campaign\nclick Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)\nframes 3");
+        }
+
+        static UI_MenuLevelItem Level(int i) => Player.Find(Levels + "[" + i + "]").GetComponent<UI_MenuLevelItem>();
+
+        [Fact]
+        public void ALevelChosenInACampaignStartsItsSceneBehindTheLoadingBar()
+        {
+            OpenFirstCampaign(null);
+            var detail = Player.Find("Canvas/Levels/Detail").GetComponent<UI_LevelDetailController>();
+            Assert.True(detail.gameObject.activeInHierarchy);
+            Assert.Equal("Chapter 1", Player.Find("Canvas/Levels/List/ChapterTitle(Clone)/Text").GetComponent<Text>().text);
+            Assert.Equal(("Level 1", "Take the bridge and hold it."), (detail.TxtLevelTitle.text, detail.TxtLevelDescription.text));
+
+            GameFixture.Run("click Canvas/Levels/Detail/Confirm");
+            var bar = Object.FindObjectsOfType<UI_LoadingProgressBarController>().Single(b => b.transform.parent == null);
+            Assert.Equal(0.9f, bar.ImgProgressBar.fillAmount);
+            GameFixture.Run("frames 1");
+            Assert.Equal(Scenes.Battle, SceneManager.GetActiveScene().name);
+            Assert.Equal("Level_01", CrossSceneEnvironmentVariables.Current.StrLevelID);
+            Assert.Equal(1f, bar.ImgProgressBar.fillAmount);
+            GameFixture.Run("wait 0.5");
+            Assert.True(bar == null);
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+        }
+
+        [Fact]
+        public void SavedProgressUnlocksTheLevelsAfterACompletedOneAndCampaignsAfterAllOfTheirs()
+        {
+            OpenFirstCampaign("{\"LevelList\":[{\"LevelID\":\"Level_01\",\"Completed\":true}]}");
+            Assert.Equal(new[] { "Level 1", "Level 2", "? ? ?" }, Enumerable.Range(0, 3).Select(i => Level(i).TxtLevelTitle.text));
+            Assert.Equal(new[] { "Level_Completed", "Level_Open", "Level_Locked" }, Enumerable.Range(0, 3).Select(i => Level(i).ImgLevelCompleted.sprite.name));
+            // Down moves to the next level, and stops before a locked one.
+            GameFixture.Run("key S\nkey S");
+            var detail = Player.Find("Canvas/Levels/Detail").GetComponent<UI_LevelDetailController>();
+            Assert.Equal("Level_02", detail.CurrentProfile.LevelID);
+            GameFixture.Run($"click {Levels}[2]");
+            Assert.Equal("Level_02", detail.CurrentProfile.LevelID);
+            // Ctrl+L opens every level to choose (not the saved progress).
+            EngineHost.SetKey(KeyCode.LeftControl, true);
+            GameFixture.Run("key L");
+            EngineHost.SetKey(KeyCode.LeftControl, false);
+            Assert.True(Level(2).Toggle.interactable);
+
+            var second = "Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)[1]";
+            Assert.False(Player.Find(second).GetComponent<Toggle>().interactable);
+            // With all its levels done the second campaign opens, and the level list steps back to show it.
+            OpenFirstCampaign("{\"LevelList\":[{\"LevelID\":\"Level_01\",\"Completed\":true},{\"LevelID\":\"Level_02\",\"Completed\":true},{\"LevelID\":\"Level_03\",\"Completed\":true}]}");
+            Assert.True(Player.Find(second).GetComponent<Toggle>().interactable);
+            Assert.True(Player.Find(second).activeInHierarchy);
+            OpenFirstCampaign(null);
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+        }
+
+        [Fact]
+        public void HoldingCtrlShiftRForFiveSecondsWipesTheLevelProgress()
+        {
+            OpenFirstCampaign("{\"LevelList\":[{\"LevelID\":\"Level_01\",\"Completed\":true}]}");
+            var keys = new[] { KeyCode.LeftControl, KeyCode.LeftShift, KeyCode.R };
+            void Hold(float seconds)
+            {
+                foreach (var k in keys) EngineHost.SetKey(k, true);
+                EngineHost.RunFor(seconds);
+                foreach (var k in keys) EngineHost.SetKey(k, false);
+                EngineHost.RunFrame();
+            }
+            Hold(4f);
+            Hold(4f);
+            Assert.True(UI_MenuLevelSelectController.LevelProgress.GetLevelStatus("Level_01"));
+            Hold(5.2f);
+            Assert.False(UI_MenuLevelSelectController.LevelProgress.GetLevelStatus("Level_01"));
+            Assert.Null(GameSaveMgr.shared.Storage.Load(Progress));
+            Assert.Contains("Reset Level Complete Save Data", GameFixture.Log.ToString());
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System.Text;
+using Host;
+using Mivador;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class SaveSlotTests
+    {
+        const string Panel = "Canvas/Camp/PanelSaveLoad";
+
+        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
+        static Button Slot(int n) => Player.Find($"{Panel}/Slots/Slot ({n})/Button").GetComponent<Button>();
+
+        static void SaveAs(int slot, string name) =>
+            GameFixture.Run($"click {Panel}/Slots/Slot ({slot})/Button\ntype {Panel}/PanelInputName/Name {name}\nclick {Panel}/PanelInputName/OK");
+
+        static void DeleteAll() => GameFixture.Run("click Canvas/Camp/DeleteAll\nclick Canvas/SimpleDialog/Buttons/Button(Clone)[1]");
+
+        [Fact]
+        public void ACampIsSavedToASlotLoadedBackStartedAnewAndAllSlotsDeleted()
+        {
+            GameFixture.Load(Scenes.SaveSlots);
+            // Not saved yet: saving asks for a slot and a name.
+            GameFixture.Run("click Canvas/Camp/Save");
+            Assert.Equal("保存游戏存档", Text($"{Panel}/Title"));
+            SaveAs(3, "First camp");
+            Assert.False(Player.Find(Panel).activeSelf);
+            Assert.StartsWith("Slot 3/First camp/", Text("Canvas/Camp/Title"));
+
+            GameFixture.Run("click Canvas/Camp/BuySupply\nclick Canvas/Camp/Load");
+            Assert.Equal(("读取游戏存档", "First camp", false), (Text($"{Panel}/Title"), Text($"{Panel}/Slots/Slot (3)/Name"), Slot(1).interactable));
+            GameFixture.Run($"click {Panel}/Slots/Slot (3)/Button");
+            Assert.Equal("1800", Text("Canvas/Camp/Coins"));
+            // Saved once, it saves to its slot at once.
+            GameFixture.Run("click Canvas/Camp/BuySupply\nclick Canvas/Camp/Save");
+            Assert.False(Player.Find(Panel).activeSelf);
+
+            GameFixture.Run("click Canvas/Camp/NewGame\nframes 2");
+            Assert.Equal(("未保存", "1800"), (Text("Canvas/Camp/Title"), Text("Canvas/Camp/Coins")));
+            GameFixture.Run($"click Canvas/Camp/Load\nclick {Panel}/Slots/Slot (3)/Button");
+            Assert.Equal("1750", Text("Canvas/Camp/Coins"));
+
+            DeleteAll();
+            Assert.Equal("未保存", Text("Canvas/Camp/Title"));
+            // The deleted slots are not listed, nor written back by the next save.
+            GameFixture.Run("click Canvas/Camp/Save");
+            SaveAs(1, "Second camp");
+            GameFixture.Run("click Canvas/Camp/Load");
+            Assert.Equal((true, false), (Slot(1).interactable, Slot(3).interactable));
+            Assert.True(Player.Find($"{Panel}/Slots/Slot (3)/Empty").activeSelf);
+            GameFixture.Run("key Escape");
+            DeleteAll();
+        }
+
+        [Fact]
+        public void ASlotNamedEmptyIsSavedAsNoNameAndAnUnreadableSlotLoadsAsANewCamp()
+        {
+            GameFixture.Load(Scenes.SaveSlots);
+            GameFixture.Run("click Canvas/Camp/BuySupply\nclick Canvas/Camp/SaveAs");
+            SaveAs(2, "Empty");
+            Assert.StartsWith("Slot 2/NO Name/", Text("Canvas/Camp/Title"));
+            GameSaveMgr.shared.Storage.Save("SWS_Mercenary_SaveSlots_1", Encoding.UTF8.GetBytes("{\"Coins\": 17"));
+            GameFixture.Run($"click Canvas/Camp/Load\nclick {Panel}/Slots/Slot (2)/Button");
+            Assert.Equal(("1800", "1"), (Text("Canvas/Camp/Coins"), Text("Canvas/Camp/Days")));
+            Assert.StartsWith("Slot 2/NO Name/", Text("Canvas/Camp/Title"));
+            DeleteAll();
+        }
+    }
+}
