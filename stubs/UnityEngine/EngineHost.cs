@@ -91,6 +91,7 @@ namespace UnityEngine
             EngineLoop.s_Context.Execute();
             EngineLoop.ResumeCoroutines(Coroutine.Wait.NextFrame);
             Frame?.Invoke();
+            EngineLoop.AnimatorMoves();
             EngineLoop.CallAll(m => m.LateUpdate);
             EngineLoop.ProcessDestroys();
             EngineLoop.ResumeCoroutines(Coroutine.Wait.EndOfFrame);

@@ -18,7 +18,7 @@ namespace UnityEngine
         static readonly Dictionary<Type, Messages> s_Cache = new Dictionary<Type, Messages>();
 
         public MethodInfo Awake, OnEnable, Start, FixedUpdate, Update, LateUpdate, OnDisable, OnDestroy;
-        public MethodInfo OnApplicationQuit;
+        public MethodInfo OnApplicationQuit, OnAnimatorMove;
         public int Order;
         public bool Any;
 
@@ -36,10 +36,11 @@ namespace UnityEngine
                 OnDisable = Find(type, "OnDisable", 0),
                 OnDestroy = Find(type, "OnDestroy", 0),
                 OnApplicationQuit = Find(type, "OnApplicationQuit", 0),
+                OnAnimatorMove = Find(type, "OnAnimatorMove", 0),
                 Order = type.GetCustomAttribute<DefaultExecutionOrder>(true)?.order ?? 0,
             };
             m.Any = m.Awake != null || m.OnEnable != null || m.Start != null || m.FixedUpdate != null || m.Update != null ||
-                    m.LateUpdate != null || m.OnDisable != null || m.OnDestroy != null || m.OnApplicationQuit != null;
+                    m.LateUpdate != null || m.OnDisable != null || m.OnDestroy != null || m.OnApplicationQuit != null || m.OnAnimatorMove != null;
             s_Cache[type] = m;
             return m;
         }
@@ -592,6 +593,19 @@ namespace UnityEngine
             {
                 MethodInfo m = which(Messages.Of(c.GetType()));
                 if (m != null && Runs(c)) Call(c, m);
+            }
+        }
+
+        // The animation step: an enabled Animator hands its (here still) root motion to OnAnimatorMove of the
+        // scripts on its object, which then place the object themselves.
+        internal static void AnimatorMoves()
+        {
+            foreach (var c in s_Components.ToArray())
+            {
+                MethodInfo m = Messages.Of(c.GetType()).OnAnimatorMove;
+                if (m == null || !Runs(c)) continue;
+                var animator = c.m_GameObject.GetComponent<Animator>();
+                if (animator != null && animator.isActiveAndEnabled) Call(c, m);
             }
         }
 

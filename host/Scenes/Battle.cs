@@ -1,0 +1,113 @@
+// The battle scene ("Battle", and "Battle2" for the second level): the camera rig, the managers a level
+// holds, the battle input state machine with its select/move/interact parts, the path indicator,
+// the ground, the player's troop spawner with its deploy button, and the enemy troops placed in the
+// level.
+using System.Collections.Generic;
+using LORVIRA;
+using Mivador;
+using Mivador.Core;
+using Mivador.UI;
+using Mivador.Unit;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        public const string Battle = "Battle";
+        public const string Battle2 = "Battle2";
+
+        // Where the player's troops deploy, and where the level's enemies stand.
+        public static readonly Vector3 DeployPosition = new Vector3(0, 0, -10);
+        public static readonly Vector3 EnemyPosition = new Vector3(0, 0, 10);
+        public const int EnemyGroup = 1;
+
+        static void RegisterBattle()
+        {
+            Prefabs.RegisterAll();
+            EngineHost.RegisterScene(Battle, BuildBattle);
+            EngineHost.RegisterScene(Battle2, BuildBattle);
+        }
+
+        static void BuildBattle()
+        {
+            CameraRig();
+
+            var managers = Build.Object("Managers");
+            managers.AddComponent<GameServiceMgr>();
+            var teams = managers.AddComponent<TroopTeamMgr>();
+            teams.ListTroopGroupTeam = new List<TroopTeamMgr.ItemTroopGroupTeam>();
+            teams.ListTroopGroupName = new List<TroopTeamMgr.ItemTroopGroupName>();
+            var troopData = managers.AddComponent<TroopDataMgr>();
+            foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear, HeroKeys.HeroType.Knight, HeroKeys.HeroType.Bow })
+                troopData.ListData.Add(new TroopDataMgr.TroopDataMgrItem { Key = HeroKeys.GetKeyByType(type), Data = Resources.Load<TroopData>("Game/TroopData/Troop_" + type) });
+            managers.AddComponent<AbilityMgr>();
+            managers.AddComponent<TroopHotKeyMgr>();
+
+            BattleInput();
+
+            var ground = Build.Object<BoxCollider>("Ground");
+            ground.gameObject.layer = Layers.Ground;
+            ground.size = new Vector3(200, 1, 200);
+            ground.center = new Vector3(0, -0.5f, 0);
+
+            // The player's troops: from the save slot when there is one, else the level's own list.
+            var spawner = Build.Object<TroopSpawnTester>("TroopSpawner");
+            spawner.transform.position = DeployPosition;
+            foreach (var type in new[] { HeroKeys.HeroType.Shield })
+                spawner.ListTroopData.Add(Resources.Load<TroopData>("Game/TroopData/Troop_" + type));
+
+            // The level's enemies.
+            var enemy = Build.Object<TroopSpawn>("EnemySpawn");
+            enemy.transform.position = EnemyPosition;
+            enemy.Data = Resources.Load<TroopData>("Game/TroopData/Troop_Spear");
+            enemy.GroupID = EnemyGroup;
+            enemy.Test = true;
+
+            var canvas = Build.Canvas("Canvas").transform;
+            SceneSwitcher(canvas);
+            var deploy = Build.Button("Deploy", canvas);
+            var btn = deploy.gameObject.AddComponent<BtnGamePrepareDeploy>();
+            deploy.onClick.AddListener(btn.OnDeploy);
+            Build.Set(btn, "troop_spawner", spawner);
+        }
+
+        // The battle camera: the rig pans its ground point, the camera looks down at it.
+        static void CameraRig()
+        {
+            var rig = Build.Object("CameraRig");
+            rig.AddComponent<PossessController>();
+            var camera = Build.Camera();
+            camera.transform.SetParent(rig.transform, false);
+            var controller = rig.AddComponent<CameraController>();
+            controller.Cam = camera.GetComponent<Camera>();
+            controller.TargetPos = rig.transform;
+            rig.AddComponent<PlatformSpecificController>();
+        }
+
+        // The battle input: the state machine and its states, with the select, move and interact
+        // parts the states call, and the path indicator under the cursor.
+        static void BattleInput()
+        {
+            var fsm = Build.Object("BattleFSM");
+            fsm.AddComponent<NoneSelectBehaviour>();
+            fsm.AddComponent<SelectBehaviour>();
+            fsm.AddComponent<ActiveAbilityBehaviour>();
+            fsm.AddComponent<ConstructBehaviour>();
+            var controller = fsm.AddComponent<BattleFSMController>();
+            controller.BattleUserMove = fsm.AddComponent<BattleUserMove>();
+            controller.BattleUserSelect = fsm.AddComponent<BattleUserSelect>();
+            controller.BattleUserInteractive = fsm.AddComponent<BattleUserInteractive>();
+            Build.Set(controller.BattleUserSelect, "selectionAnim", Build.Object<Animator>("SelectionEffect", fsm.transform));
+
+            var indicator = Build.Object<PathIndicator>("PathIndicator");
+            indicator.RootIndicator = Build.Object("Grids", indicator.transform).transform;
+            indicator.RootGridDrictorArrow = Build.Object("Arrows", indicator.transform).transform;
+            indicator.ListGrids = new List<GameObject>();
+            for (int i = 0; i < 9; i++) indicator.ListGrids.Add(Build.Object<SpriteRenderer>("Grid" + i, indicator.RootIndicator).gameObject);
+            indicator.GridDirectionArrow = new List<GameObject>();
+            for (int i = 0; i < 5; i++) indicator.GridDirectionArrow.Add(Build.Object<SpriteRenderer>("Arrow" + i, indicator.RootGridDrictorArrow).gameObject);
+        }
+    }
+}
