@@ -49,6 +49,7 @@ namespace Host
                 case "click": UI(EventSystem.PlayerClick(Find(rest)), rest); break;
                 case "type": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerType(Find(a[0]), a.Length > 1 ? a[1] : ""), a[0]); break; }
                 case "choose": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerChoose(Find(a[0]), int.Parse(a[1], CultureInfo.InvariantCulture)), a[0]); break; }
+                case "text": EngineHost.TypeText(rest); EngineHost.RunFrame(); break;
                 case "tree": Console.Write(Tree(rest)); break;
                 case "quit": EngineHost.Quit(); break;
                 default: Console.WriteLine("player: unknown command " + parts[0]); break;
@@ -62,12 +63,13 @@ namespace Host
             EngineHost.RunFrame();
         }
 
-        static void Key(string name)
+        // A key, or keys held together ("LeftControl+Z"): pressed in order in one frame, released the next.
+        static void Key(string names)
         {
-            var key = (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
-            EngineHost.SetKey(key, true);
+            var keys = names.Split('+').Select(n => (KeyCode)Enum.Parse(typeof(KeyCode), n.Trim(), true)).ToArray();
+            foreach (var key in keys) EngineHost.SetKey(key, true);
             EngineHost.RunFrame();
-            EngineHost.SetKey(key, false);
+            foreach (var key in keys) EngineHost.SetKey(key, false);
             EngineHost.RunFrame();
         }
 
