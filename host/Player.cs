@@ -90,17 +90,35 @@ namespace Host
         }
 
         // The object at a hierarchy path ("Root/Child/Grandchild") in any loaded scene, active or not.
+        // "Name[i]" picks the i-th (from 0) of the children so named, as in a list of clones.
         public static GameObject Find(string path)
         {
-            var names = path.Trim('/').Split('/', 2);
+            var names = path.Trim('/').Split('/');
             foreach (var root in EngineHost.AllRoots())
             {
-                if (root.name != names[0]) continue;
-                if (names.Length == 1) return root;
-                var child = root.transform.Find(names[1]);
-                if (child != null) return child.gameObject;
+                if (!Matches(root.name, names[0], out _)) continue;
+                var t = root.transform;
+                for (int i = 1; i < names.Length && t != null; i++) t = Child(t, names[i]);
+                if (t != null) return t.gameObject;
             }
             throw new ArgumentException("no object at " + path);
+        }
+
+        static Transform Child(Transform parent, string name)
+        {
+            int seen = 0;
+            foreach (Transform child in parent)
+                if (Matches(child.name, name, out int index) && seen++ == index) return child;
+            return null;
+        }
+
+        static bool Matches(string objectName, string name, out int index)
+        {
+            index = 0;
+            int open = name.LastIndexOf('[');
+            if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out index))
+                name = name.Substring(0, open);
+            return objectName == name;
         }
 
         // The active scene's objects (with the DontDestroyOnLoad ones), or those under a path.

@@ -363,9 +363,9 @@ public static class GameUtility
     }
 
     /// <summary>
-    /// By default the Y index is left at zero, so positions at different heights share a 2D cell.
+    /// With SetHeight2Zero the Y index is left at zero, so positions at different heights share a 2D cell.
     /// </summary>
-    public static Vector3Int Position2GridIndexV3(Vector3 pos, bool SetHeight2Zero = true)
+    public static Vector3Int Position2GridIndexV3(Vector3 pos, bool SetHeight2Zero = false)
     {
         Vector3Int gridIndex = Vector3Int.zero;
         if (!SetHeight2Zero)

@@ -74,6 +74,10 @@ namespace Host
             rig.CurrentAngleX = 90f;
             rig.OverLookCameraOffset = new Vector3(0f, 0f, -45f);
 
+            // The editor's cross-scene settings: the troop groups its dropdowns offer.
+            var crossScene = Build.Object<CrossSceneEnvironmentVariables>("CrossSceneEnvironment");
+            crossScene.ListTroopGroup = new List<int> { 0, 1, 2, 3, 4, 5 };
+            TroopDataManager();
             Build.Object<TroopTeamMgr>("TroopTeamMgr");
             Build.Object<MapEditVisualizerContainer>("Visualizers");
             Build.Object<MapEditEscapeController>("Escape");
@@ -104,6 +108,7 @@ namespace Host
 
             var cursor = EditorCursor(editor);
             editor.Cursor = cursor;
+            editor.PrefabTroopMark = Build.Prefab(TroopMark);
 
             var loader = Build.Object<MapEditLevelLoader>("LevelLoader");
             loader.MapEditor = editor;
@@ -114,9 +119,9 @@ namespace Host
 
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
-            var editorUI = EditorPanels(canvas, editor);
-            editorUI.SetActive(false);
-            SandboxInit(canvas, loader, generator, editorUI);
+            var toolbar = EditorPanels(canvas, editor, cursor);
+            toolbar.SetActive(false);
+            SandboxInit(canvas, loader, generator, toolbar);
         }
 
         // The editor's cursor: the pointed cell, the preview of what a click places and the troop marker.
@@ -142,23 +147,111 @@ namespace Host
             return cursor;
         }
 
-        // The editor's panels, shown once a map is loaded.
-        static GameObject EditorPanels(Transform canvas, TestTiledMapEdit editor)
+        // The editor's panels; they listen for the map from the start, and the toolbar shows once a map is loaded.
+        static GameObject EditorPanels(Transform canvas, TestTiledMapEdit editor, TestMapEditCursor cursor)
         {
             var root = Build.UI("Editor", canvas);
-            editor.ButtonUndo = Build.Button("Undo", root.transform, editor.OnClickUndo);
-            editor.ButtonRedo = Build.Button("Redo", root.transform, editor.OnClickRedo);
-            return root;
+            var toolbar = Build.UI("Toolbar", root.transform);
+            editor.ButtonUndo = Build.Button("Undo", toolbar.transform, editor.OnClickUndo);
+            editor.ButtonRedo = Build.Button("Redo", toolbar.transform, editor.OnClickRedo);
+
+            // The mode bar: one toggle a mode, kept in step with the mode-change message.
+            var modes = Build.UI("Modes", root.transform);
+            var selector = modes.AddComponent<UI_MapEditModeSelector>();
+            selector.ListSelector = new List<UI_MapEditModeSelector.SelectorItem>();
+            foreach (var mode in new[] { "Select", "Brush", "Spawn", "Trigger", "PlaceTroop", "EditArea", "Waypoint", "CustomUnit", "Logic", "MixSelect" })
+            {
+                var toggle = Build.UI<Toggle>(mode, modes.transform);
+                selector.ListSelector.Add(new UI_MapEditModeSelector.SelectorItem { ModeKey = mode, TogItem = toggle });
+            }
+
+            // The brushes: one a tile group of the loaded tile set, with the two filter rows.
+            var brushes = Build.UI("Brushes", root.transform);
+            var brushView = brushes.AddComponent<UI_MapEditBrushView>();
+            brushView.Editor = editor;
+            brushView.Container = Build.UI("Items", brushes.transform);
+            brushView.ContainerFilter1 = Build.UI("Filter1", brushes.transform);
+            brushView.ContainerFilter2 = Build.UI("Filter2", brushes.transform);
+            brushView.PrefabItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditBrushItem>("Brush", null);
+                item.BtnItem = Build.Button("Button", item.transform, item.ChangeBrush);
+                item.ImageContainer = Build.Image("Icon", item.transform);
+                item.GOHighlight = Build.UI("Highlight", item.transform);
+                return item.gameObject;
+            });
+            brushView.PrefabBrushFilter1 = Build.Prefab(BrushFilter);
+            brushView.PrefabBrushFilter2 = Build.Prefab(BrushFilter);
+
+            TroopPanel(root.transform, editor, cursor);
+            return toolbar;
+        }
+
+        // The troop panel: troop definitions (new, edit, place, delete) and the selected troop's settings.
+        static void TroopPanel(Transform parent, TestTiledMapEdit editor, TestMapEditCursor cursor)
+        {
+            var panel = Build.UI("Troops", parent);
+            var view = panel.AddComponent<UI_MapEditTroopSpawnView>();
+            view.MapEditor = editor;
+            view.AutoSave = true;
+            view.TroopPlacementCursor = cursor.TroopPlacementCursor.gameObject;
+            view.CursorTroopPos = Build.Object("TroopCursorMark");
+            view._TroopMark = Build.Object<MapEditTroopSpawnMarkController>("Mark", view.CursorTroopPos.transform);
+            view.TextTroopName = Build.UI<InputField>("Name", panel.transform);
+            view.TextTroopCount = Build.UI<InputField>("Count", panel.transform);
+            view.DropdownGroupID = Build.UI<Dropdown>("Group", panel.transform);
+            view.ToggleTroopHasHero = Build.UI<Toggle>("HasHero", panel.transform);
+            view.ButtonApplyModify = Build.Button("Apply", panel.transform);
+            view.ButtonCreateDefinition = Build.Button("Create", panel.transform);
+            view.ButtonPlaceTroop = Build.Button("Place", panel.transform);
+            view.ButtonDeleteTroop = Build.Button("Delete", panel.transform);
+            view.ButtonMoveTroop = Build.Button("Move", panel.transform, view.OnMoveTroop);
+            Build.Button("NewDefinition", panel.transform, view.OnClickNewDefinition);
+            view.GODefinitionContainer = Build.UI("Definitions", panel.transform);
+            view.PrefabDefinitionItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditTroopDefinitionItem>("Definition", null);
+                item.TxtUnitName = Build.Text("Unit", item.transform);
+                item.TxtUnitCount = Build.Text("Count", item.transform);
+                item.ButtonCreateTroop = Build.Button("Place", item.transform, item.OnCreateTroop).gameObject;
+                item.ButtonEditDefinition = Build.Button("Edit", item.transform, item.OnEditDefinition).gameObject;
+                item.ButtonDeleteDefiniton = Build.Button("Delete", item.transform, item.OnDeleteDefinition).gameObject;
+                return item.gameObject;
+            });
+        }
+
+        // A troop's mark on the map: one blank soldier a unit.
+        static GameObject TroopMark()
+        {
+            var mark = Build.Object<MapEditTroopSpawnMarkController>("TroopMark");
+            mark.PrefabDefaultUnit = Build.Prefab(() => Build.Object("Soldier"));
+            return mark.gameObject;
+        }
+
+        // The troop types by unit key, from data/Resources/Game/TroopData.
+        static void TroopDataManager()
+        {
+            var mgr = Build.Object<Mivador.Unit.TroopDataMgr>("TroopDataMgr");
+            foreach (var data in Resources.LoadAll<Mivador.Unit.TroopData>("Game/TroopData"))
+                mgr.ListData.Add(new Mivador.Unit.TroopDataMgr.TroopDataMgrItem { Key = data.TroopUnitKey, Data = data });
+        }
+
+        static GameObject BrushFilter()
+        {
+            var filter = Build.UI<UI_MapEditBrushFilterItem>("Filter", null);
+            filter.TogFilter = Build.UI<Toggle>("Toggle", filter.transform);
+            filter.TxtBrushName = Build.Text("Name", filter.transform);
+            return filter.gameObject;
         }
 
         // The start panel: map size, type and rule set, the templates, Generate and Load.
-        static void SandboxInit(Transform canvas, MapEditLevelLoader loader, SandboxPlainMapGenerator generator, GameObject editorUI)
+        static void SandboxInit(Transform canvas, MapEditLevelLoader loader, SandboxPlainMapGenerator generator, GameObject toolbar)
         {
             var panel = Build.UI("SandboxInit", canvas);
             var init = panel.AddComponent<UI_SandBoxInitController>();
             init.Loader = loader;
             init.Generator = generator;
-            init.GOEditorObjects = new List<GameObject> { editorUI };
+            init.GOEditorObjects = new List<GameObject> { toolbar };
             init.DropdownMapSize = Build.UI<Dropdown>("MapSize", panel.transform);
             init.DropdownMapType = Build.UI<Dropdown>("MapType", panel.transform);
             init.DropdownRuleSet = Build.UI<Dropdown>("RuleSet", panel.transform);
