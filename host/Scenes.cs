@@ -5,16 +5,8 @@ namespace Host
 {
     public static partial class Scenes
     {
-        // The project's layers (Unity's project settings) by the names the code uses.
-        static readonly string[] Layers =
-        {
-            "Ground", "Assist", "EditorGrid", "Selectable", "BackGround", "Reveal", "MiniMap", "BuildingRayCast",
-            "BuildingRayCastLifeTime", "Attack", "TerrainDetail", "TerrainDetailInteraction",
-        };
-
         public static void RegisterAll()
         {
-            for (int i = 0; i < Layers.Length; i++) UnityEngine.EngineHost.SetLayerName(8 + i, Layers[i]);
             RegisterBoot();
             RegisterMainMenu();
             RegisterBattle();
