@@ -1,6 +1,8 @@
+using System.IO;
 using System.Text;
 using Host;
 using Mivador;
+using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
@@ -29,6 +31,8 @@ namespace Game.Tests
             SaveAs(3, "First camp");
             Assert.False(Player.Find(Panel).activeSelf);
             Assert.StartsWith("Slot 3/First camp/", Text("Canvas/Camp/Title"));
+            // Kept in PlayerPrefs (no Steam cloud here), which are written out at once.
+            Assert.Contains("\"SWS_Mercenary_SaveSlots_2\"", File.ReadAllText(Path.Combine(Application.persistentDataPath, "PlayerPrefs.json")));
 
             GameFixture.Run("click Canvas/Camp/BuySupply\nclick Canvas/Camp/Load");
             Assert.Equal(("读取游戏存档", "First camp", false), (Text($"{Panel}/Title"), Text($"{Panel}/Slots/Slot (3)/Name"), Slot(1).interactable));
