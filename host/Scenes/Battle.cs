@@ -71,7 +71,22 @@ namespace Host
             var btn = deploy.gameObject.AddComponent<BtnGamePrepareDeploy>();
             deploy.onClick.AddListener(btn.OnDeploy);
             Build.Set(btn, "troop_spawner", spawner);
+
+            // What the other parts of a level add, each in its own file.
+            BattleAbilities(canvas);
+            BattleWorld(canvas);
+            BattleHud(canvas);
+            BattleScripts(canvas);
         }
+
+        // Abilities, siege and buildings (Scenes/BattleAbilities.cs).
+        static partial void BattleAbilities(Transform canvas);
+        // Obstacles and fire, possession, the camera's states (Scenes/BattleWorld.cs).
+        static partial void BattleWorld(Transform canvas);
+        // Results, shop, HUD, tutorials (Scenes/BattleHud.cs).
+        static partial void BattleHud(Transform canvas);
+        // Level scripts: visual-scripting units and PlayMaker actions (Scenes/BattleScripts.cs).
+        static partial void BattleScripts(Transform canvas);
 
         // The battle camera: the rig pans its ground point, the camera looks down at it.
         static void CameraRig()
