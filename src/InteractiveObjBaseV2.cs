@@ -251,17 +251,17 @@ public class InteractiveObjBaseV2 : TroopUnit
     public virtual void StopAllInteractiveTroop()
     {
 
-        while (_workingTroops.Count > 0)
+        foreach (var troop in _workingTroops.ToList())
         {
-            Destroy(_workingTroops[0]);
+            Destroy(troop);
         }
     }
     public virtual void StopAllInteractiveTroop(Vector3 destiny)
     {
 
-        while (_workingTroops.Count > 0)
+        foreach (var troop in _workingTroops.ToList())
         {
-            Destroy(_workingTroops[0]);
+            Destroy(troop);
         }
 
     }

@@ -221,7 +221,11 @@ INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Ability_Schiltron_Title', 'Schiltron'),
     ('Ability_Schiltron_Description', 'Forms a ring of spears.'),
     ('Ability_AutoFire_Title', 'Auto Fire'),
-    ('Ability_AutoFire_Description', 'Shoots at enemies in range by itself.');
+    ('Ability_AutoFire_Description', 'Shoots at enemies in range by itself.'),
+    ('Ability_CutTree_Title', 'Cut Trees'),
+    ('Ability_CutTree_Description', 'Fells the trees in the way.'),
+    ('Ability_PushRock_Title', 'Push Rock'),
+    ('Ability_PushRock_Description', 'Pushes a rock over; it crushes whoever is below.');
 
 INSERT INTO changelog (date, en) VALUES
     ('2021-01-10', 'First release.'),

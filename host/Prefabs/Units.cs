@@ -81,11 +81,13 @@ namespace Host
             hit.radius = 0.3f;
             hit.height = 1.8f;
             hit.transform.localPosition = new Vector3(0, 0.9f, 0);
+            hit.gameObject.AddComponent<TroopUnitRevealBase>();
 
             var radar = Build.Object<TroopUnitDetectTargetsBase>("Radar", go.transform);
             radar.DetectTargetUnitType = TroopUnit.TroopUnitTypeEnum.UNITS;
             Build.Object<TroopUnitActionMgr>("Actions", go.transform);
             Build.Object<TroopUnitBattleMgr>("BattleMgr", go.transform);
+            Flammable(go);
             return go;
         }
 
@@ -93,7 +95,14 @@ namespace Host
         {
             var go = Body<TroopUnitMelee>(name, key, hero, hero ? 400 : 100, hero ? 40 : 25);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.MELEE;
-            Build.Object<TroopUnitBattle_Shield>("Battle", go.transform.Find("BattleMgr"));
+            var battle = Build.Object<TroopUnitBattle_Shield>("Battle", go.transform.Find("BattleMgr"));
+            // The sword's reach, which a possessed soldier's swing checks.
+            var sword = Build.Object<TroopUnitWeaponDetection>("Sword", go.transform);
+            sword.transform.localPosition = new Vector3(0, 1, 0.8f);
+            sword.WeaponType = TroopUnit.TroopUnitTypeEnum.MELEE;
+            sword.DetectionRadius = 0.8f;
+            sword.WeaponDetectionDelay = 0.3f;
+            Build.Set(battle, "MeeleWeaponDetection", sword);
             return go;
         }
     }

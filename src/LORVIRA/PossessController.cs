@@ -125,8 +125,13 @@ namespace LORVIRA
             unit.AgentResetPath();
             if (null != unit.Agent)
                 unit.Agent.updateRotation = false;
+            // The player fights with the soldier now: its own battle loop stops.
+            unit.BattleMgr?.StopBattle(false);
             battle.StartCoroutine(battle.StartPossess());
 
+            // The troop is no longer picked (nor the game slowed for the pick) while the player
+            // is the soldier.
+            TroopMgr.shared.DeselectTroopBasedOnInteractionMode(TroopMgr.shared.TroopSelected, TroopMgr.WhoWannaDeselectTroopEnum.UserSelect);
             if (null != BattleFSMController.current)
                 BattleFSMController.current.SwitchState(BattleFSMController.BattleStateType.Possess);
             Share<MessageCenter>.shared.SendMessage("WM_BATTLE_POSSESS_START", unit);
@@ -196,7 +201,11 @@ namespace LORVIRA
                     unit.Agent.updateRotation = true;
             }
             if (null != battle && battle.isActiveAndEnabled)
+            {
                 battle.StartCoroutine(battle.ExitPossess());
+                if (null != unit && unit.IsUnitAlive)
+                    unit.BattleMgr?.ForceStartBattle();
+            }
             if (null != troop)
             {
                 troop.HasPossessUnit = false;
