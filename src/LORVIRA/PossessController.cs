@@ -125,8 +125,9 @@ namespace LORVIRA
             unit.AgentResetPath();
             if (null != unit.Agent)
                 unit.Agent.updateRotation = false;
-            // The player fights with the soldier now: its own battle loop stops.
+            // The player fights with the soldier now: its own battle loop stops and drops its target.
             unit.BattleMgr?.StopBattle(false);
+            battle.TargetSeeking = null;
             battle.StartCoroutine(battle.StartPossess());
 
             // The troop is no longer picked (nor the game slowed for the pick) while the player

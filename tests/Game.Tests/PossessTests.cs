@@ -1,0 +1,167 @@
+using System.Globalization;
+using System.Linq;
+using Host;
+using LORVIRA;
+using Mivador;
+using Mivador.Core;
+using Mivador.Unit;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Possession: the player picks a troop and becomes one of its soldiers, walks and looks with the
+    // keys and mouse, swings with the mouse, calls the other troops, and gives the soldier back.
+    [Collection("Game")]
+    public class PossessTests
+    {
+        internal static TroopMgr Troops => Singleton<TroopMgr>.shared;
+        internal static Troop Shields => Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Shield);
+        static Troop Enemy => Troops.AllTroops.First(t => t.GroupID == Scenes.EnemyGroup);
+        static PossessController Possess => PossessController.current;
+        static PlatformSpecificController.CameraControllerState CameraState => PlatformSpecificController.current.CurrentCameraControllerState;
+        static BattleFSMController.BattleStateType State => BattleFSMController.current.CurrentState;
+
+        // The mouse over a point of the battlefield, with a click of that button if given.
+        internal static void Mouse(Vector3 world, int button = -1)
+        {
+            Vector3 p = Camera.main.WorldToScreenPoint(world);
+            Player.Execute(string.Format(CultureInfo.InvariantCulture, "mouse {0:0} {1:0}{2}", p.x, p.y, button < 0 ? "" : " " + button));
+        }
+
+        // Picks the shield bearers and presses F.
+        static TroopUnit PossessShields()
+        {
+            CameraTests.Deploy();
+            Mouse(Shields.CaptainUnit.transform.position + Vector3.up, 0);
+            GameFixture.Run("mouse 960 540\nkey F");
+            return Possess.PossessUnit;
+        }
+
+        [Fact]
+        public void FTakesOverASoldierWhoWalksAndLooksWithThePlayerAndFGivesHimBack()
+        {
+            var unit = PossessShields();
+            var troop = unit.ParentTroop;
+            Assert.True(unit.IsPossess && troop.HasPossessUnit);
+            Assert.DoesNotContain(unit, troop.Units);
+            Assert.Equal(BattleFSMController.BattleStateType.Possess, State);
+            Assert.Equal(PlatformSpecificController.CameraControllerState.Possess, CameraState);
+            Assert.Equal(CameraController.CameraType.ShoulderSurfingCamera, CameraController.current.CurrentCameraType);
+            Assert.Null(Troops.TroopSelected);
+            Assert.Equal(1f, Time.timeScale);   // no slow motion while the player fights
+
+            // W walks the way the camera looks; the mouse turns the view, and the camera rides along.
+            var start = unit.transform.position;
+            CameraTests.Hold(KeyCode.W, 1);
+            Assert.True(unit.transform.position.z > start.z + 1.5f);
+            GameFixture.Run("mouse 1160 540");
+            float heading = CameraController.current.Cam.transform.eulerAngles.y;
+            Assert.True(heading > 30 && heading < 90);
+            start = unit.transform.position;
+            CameraTests.Hold(KeyCode.W, 1);
+            var walked = unit.transform.position - start;
+            Assert.True(Vector3.Angle(walked, Quaternion.Euler(0, heading, 0) * Vector3.forward) < 15);
+            Assert.True(Vector3.Distance(unit.transform.position, CameraController.current.CameraUnitTracker.transform.position) < 0.1f);
+
+            GameFixture.Run("key F");
+            Assert.Null(Possess.PossessUnit);
+            Assert.False(unit.IsPossess || troop.HasPossessUnit);
+            Assert.Same(unit, troop.CaptainUnit);   // the troop's captain was taken, and is back at its head
+            Assert.Equal(BattleFSMController.BattleStateType.NoneSelect, State);
+            Assert.Equal(PlatformSpecificController.CameraControllerState.Strategy, CameraState);
+            Assert.Equal(CameraController.CameraType.OverLookCamera, CameraController.current.CurrentCameraType);
+        }
+
+        [Fact]
+        public void EachPressSwingsOnceAndASwingHurtsTheEnemyInReach()
+        {
+            var unit = PossessShields();
+            var animator = unit.GetComponent<Animator>();
+            int hits = 0;
+            foreach (var enemy in Enemy.Units)
+            {
+                var e = enemy;
+                e.OnUnitHitEvent += () => { if (e.LastDamageSourceUnit == unit) hits++; };
+            }
+            try
+            {
+                // Into the enemy line, swinging.
+                EngineHost.SetKey(KeyCode.W, true);
+                for (int i = 0; i < 600 && !Enemy.Units.Any(e => Vector3.Distance(unit.transform.position, e.transform.position) < 1.2f); i++)
+                    EngineHost.RunFrame();
+                animator.ResetTrigger("Attack");
+                EngineHost.SetMouseButton(0, true);
+                GameFixture.Run("frames 1");
+                Assert.True(animator.GetBool("Attack"));
+                animator.ResetTrigger("Attack");
+                GameFixture.Run("wait 1");
+                Assert.False(animator.GetBool("Attack"));   // held, it does not swing again
+                Assert.True(hits >= 1);
+
+                EngineHost.SetMouseButton(0, false);
+                GameFixture.Run("frames 1");
+                EngineHost.SetMouseButton(0, true);
+                GameFixture.Run("frames 1");
+                Assert.True(animator.GetBool("Attack"));
+            }
+            finally
+            {
+                EngineHost.SetKey(KeyCode.W, false);
+                EngineHost.SetMouseButton(0, false);
+                GameFixture.Run("frames 1\nkey F");
+            }
+        }
+
+        [Fact]
+        public void ThePossessedSoldiersDeathEndsThePossessionAfterAMoment()
+        {
+            var unit = PossessShields();
+            var troop = unit.ParentTroop;
+            unit.TakeDamage(1000, null, DamageTypeEnum.NONE);
+            GameFixture.Run("wait 1");
+            Assert.Same(unit, Possess.PossessUnit);
+            GameFixture.Run("wait 1");
+            Assert.Null(Possess.PossessUnit);
+            Assert.False(troop.HasPossessUnit);
+            Assert.DoesNotContain(unit, troop.Units);
+            Assert.Equal(PlatformSpecificController.CameraControllerState.Strategy, CameraState);
+            Assert.Equal(CameraController.CameraType.OverLookCamera, CameraController.current.CurrentCameraType);
+            Assert.NotEqual(BattleFSMController.BattleStateType.Possess, State);
+        }
+
+        [Fact]
+        public void HeldAimKeepsTheSoldierFacingTheViewButAKnockedBackSoldierCannotAim()
+        {
+            var unit = PossessShields();
+            EngineHost.SetMouseButton(1, true);
+            GameFixture.Run("frames 1\nmouse 1060 540\nwait 0.5");
+            Assert.True(Possess.IsAiming);
+            Assert.True(Mathf.Abs(Mathf.DeltaAngle(CameraController.current.Cam.transform.eulerAngles.y, unit.transform.eulerAngles.y)) < 5);
+
+            unit.PunKnockBack(Vector3.back, 1, 0.5f, false);
+            GameFixture.Run("frames 2");
+            Assert.False(Possess.IsAiming);
+            EngineHost.SetMouseButton(1, false);
+            GameFixture.Run("frames 1\nmouse 960 540\nkey F");
+        }
+
+        [Fact]
+        public void RCallsTheOtherTroopsToThePossessedSoldier()
+        {
+            var unit = PossessShields();
+            var others = Troops.AllPlayerTroops.Where(t => t != unit.ParentTroop).ToList();
+            GameFixture.Run("key R");
+            var dialog = Player.Find("Canvas/Possess/Dialog/Text").GetComponent<Text>();
+            Assert.True(dialog.enabled);
+            Assert.EndsWith(", move here!", dialog.text);
+            var here = GameUtility.NormalizePositionV3(unit.transform.position);
+            foreach (var troop in others)
+                Assert.Equal(here, troop.Destination);
+            GameFixture.Run("wait 4");
+            Assert.False(dialog.enabled);
+            GameFixture.Run("key F");
+        }
+    }
+}
