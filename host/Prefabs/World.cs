@@ -126,7 +126,7 @@ namespace Host
             fire.unitHealthType = FireModel.UnitHealthType.IUNITHEATH;
             var heat = tree.AddComponent<SphereCollider>();
             heat.isTrigger = true;
-            heat.radius = 1.5f;
+            heat.radius = 2f;
             var burn = Build.Object<TreeFireEffectController>("Burn", tree.transform);
             burn.gameObject.AddComponent<MeshRenderer>();
             var burnDown = burn.gameObject.AddComponent<InteractiveObjCutableTreeDestroyAfterBurn>();

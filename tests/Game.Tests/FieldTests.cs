@@ -1,0 +1,128 @@
+using System.Collections.Generic;
+using System.Linq;
+using Host;
+using Mivador;
+using Mivador.Unit;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The field's obstacles and fire: a troop told to (a right click on the obstacle) cuts a grove
+    // down or pushes a rock off a ledge onto the soldiers below; fire spreads through trees and into
+    // soldiers, and burns out.
+    [Collection("Game")]
+    public class FieldTests
+    {
+        static Troop Enemy => PossessTests.Troops.AllTroops.First(t => t.GroupID == Scenes.EnemyGroup);
+
+        // Picks the shield bearers and right-clicks that point (an obstacle, or the ground).
+        static Troop Order(Vector3 at)
+        {
+            var troop = PossessTests.Shields;
+            PossessTests.Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+            PossessTests.Mouse(at, 1);
+            GameFixture.Run("mouse 960 540");
+            return troop;
+        }
+
+        [Fact]
+        public void ATroopToldToCutAGroveChopsEachTreeUntilItFallsAndGoesBackToFightingWhenTheGroveIsGone()
+        {
+            CameraTests.Deploy();
+            var grove = GameObject.Find("Woods");
+            var tree = grove.transform.Find("Trees/Tree0");
+            var troop = Order(tree.position + Vector3.up * 2);
+            Assert.NotNull(troop.GetComponent<InteractiveAbilityCutTreeTroopV2>());
+            Assert.Null(PossessTests.Troops.TroopSelected);
+            Assert.All(troop.Units, u => Assert.True(((TroopUnitBattleBase)u.BattleMgr.CurrentBattle).PauseBattle));
+
+            // A tree takes its chops standing, and falls only when they have used up its health.
+            var health = (IUnitHealth)tree.GetComponent<UnitHealthDefault>();
+            var body = tree.GetComponent<Rigidbody>();
+            var seen = new List<(int hp, bool standing)>();
+            for (int i = 0; i < 600 && body != null && body.isKinematic; i++)
+            {
+                EngineHost.RunFrame();
+                seen.Add((health.HP, body.isKinematic));
+            }
+            Assert.Contains(seen, s => s.standing && s.hp > 0 && s.hp < 100);
+            Assert.All(seen.Where(s => s.hp > 0), s => Assert.True(s.standing));
+            Assert.Equal(0, health.HP);
+            Assert.False(body.isKinematic);
+
+            GameFixture.Run("wait 8");
+            Assert.True(grove == null);
+            Assert.Null(troop.GetComponent<InteractiveAbilityTroopBaseV2>());
+            Assert.All(troop.Units, u => Assert.False(((TroopUnitBattleBase)u.BattleMgr.CurrentBattle).PauseBattle));
+        }
+
+        [Fact]
+        public void ThreeSoldiersPushTheRockOffTheLedgeAndItCrushesTheSoldiersBelow()
+        {
+            CameraTests.Deploy();
+            var rock = GameObject.Find("Rock");
+            var enemies = Enemy.Units.ToList();
+            var troop = Order(rock.transform.position);
+            Assert.NotNull(troop.GetComponent<InteractiveAbilityPushRockTroop>());
+            var start = rock.transform.position;
+
+            // Three soldiers reach the spots behind the rock and push; the rest wait beside it.
+            int Pushing() => troop.Units.Count(u => u.GetComponent<Animator>().GetBool("Push"));
+            for (int i = 0; i < 75 && Pushing() < 3; i++)
+                GameFixture.Run("wait 0.2");
+            Assert.Equal(3, Pushing());
+            Assert.Equal(start, rock.transform.position);
+            GameFixture.Run("wait 6");
+            Assert.True(rock.transform.position.z < start.z - 2 && rock.transform.position.y < 1.5f);
+            Assert.Contains(enemies, u => !u.IsUnitAlive && u.LastDamageSourceUnit == null);
+            Assert.Null(troop.GetComponent<InteractiveAbilityTroopBaseV2>());
+        }
+
+        [Fact]
+        public void TwoSoldiersCannotMoveTheRock()
+        {
+            CameraTests.Deploy();
+            var rock = GameObject.Find("Rock");
+            var troop = PossessTests.Shields;
+            foreach (var unit in troop.Units.Skip(2).ToList())
+                unit.TakeDamage(1000, null, DamageTypeEnum.NONE);
+            GameFixture.Run("wait 1");
+            var start = rock.transform.position;
+            PossessTests.Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+            PossessTests.Mouse(start, 1);
+            GameFixture.Run("mouse 960 540\nwait 12");
+            Assert.Equal(2, troop.Units.Count(u => u.GetComponent<Animator>().GetBool("Push")));
+            Assert.Equal(start, rock.transform.position);
+        }
+
+        [Fact]
+        public void FireSpreadsFromTreeToTreeAndIntoTheSoldiersBesideThemAndBurnsOut()
+        {
+            CameraTests.Deploy();
+            // The level's own fire: a grove far off is burning as the battle starts.
+            Assert.True(GameObject.Find("Pines").GetComponentInChildren<OnFire>().isOnfire);
+
+            var grove = GameObject.Find("Woods");
+            var fires = grove.GetComponentsInChildren<OnFire>();
+            var troop = Order(fires[1].transform.position + new Vector3(1.5f, 0, 0));
+            GameFixture.Run("wait 5");
+
+            // A tree set alight (as a fire arrow does) sets the one beside it alight, and that one
+            // the soldiers beside it.
+            fires[0].SetSelfFire(1000);
+            var soldierFires = troop.Units.Select(u => u.GetComponentInChildren<OnFire>()).ToList();
+            for (int i = 0; i < 100 && !soldierFires.Any(f => f.isOnfire); i++)
+                GameFixture.Run("wait 0.2");
+            Assert.True(fires[1] == null || fires[1].isOnfire);
+            var burning = soldierFires.First(f => f.isOnfire).GetComponentInParent<TroopUnit>();
+            int hp = burning.Health.HP;
+            GameFixture.Run("wait 3");
+            Assert.True(burning.Health.HP < hp);
+
+            GameFixture.Run("wait 20");
+            Assert.True(grove == null);
+            Assert.DoesNotContain(soldierFires, f => f != null && f.isOnfire);
+        }
+    }
+}
