@@ -22,6 +22,7 @@ namespace Host
         // first scene, which ends by itself when its logos have shown, has handed over to the next.
         public static void Start()
         {
+            Layers.Register();
             Scenes.RegisterAll();
             EngineHost.Boot(FirstScene, Game);
             float end = Time.unscaledTime + 60f;
@@ -89,36 +90,38 @@ namespace Host
             EngineHost.RunFrame();
         }
 
-        // The object at a hierarchy path ("Root/Child/Grandchild") in any loaded scene, active or not.
-        // "Name[i]" picks the i-th (from 0) of the children so named, as in a list of clones.
+        // The object at a hierarchy path ("Root/Child/Grandchild") in any loaded scene, active or not. A name
+        // may end in [N] for the Nth (from 0) of the objects of that name there, e.g. copies of one prefab.
         public static GameObject Find(string path)
         {
             var names = path.Trim('/').Split('/');
+            var (rootName, rootIndex) = Indexed(names[0]);
+            int seen = 0;
             foreach (var root in EngineHost.AllRoots())
             {
-                if (!Matches(root.name, names[0], out _)) continue;
+                if (root.name != rootName || (rootIndex >= 0 && seen++ != rootIndex)) continue;
                 var t = root.transform;
                 for (int i = 1; i < names.Length && t != null; i++) t = Child(t, names[i]);
                 if (t != null) return t.gameObject;
+                if (rootIndex >= 0) break;
             }
             throw new ArgumentException("no object at " + path);
         }
 
-        static Transform Child(Transform parent, string name)
+        static Transform Child(Transform parent, string segment)
         {
-            int seen = 0;
+            var (name, index) = Indexed(segment);
             foreach (Transform child in parent)
-                if (Matches(child.name, name, out int index) && seen++ == index) return child;
+                if (child.name == name && index-- <= 0) return child;
             return null;
         }
 
-        static bool Matches(string objectName, string name, out int index)
+        static (string, int) Indexed(string segment)
         {
-            index = 0;
-            int open = name.LastIndexOf('[');
-            if (open > 0 && name.EndsWith("]") && int.TryParse(name.Substring(open + 1, name.Length - open - 2), out index))
-                name = name.Substring(0, open);
-            return objectName == name;
+            int open = segment.LastIndexOf('[');
+            if (open > 0 && segment.EndsWith("]") && int.TryParse(segment.AsSpan(open + 1, segment.Length - open - 2), NumberStyles.None, CultureInfo.InvariantCulture, out int index))
+                return (segment.Substring(0, open), index);
+            return (segment, -1);
         }
 
         // The active scene's objects (with the DontDestroyOnLoad ones), or those under a path.

@@ -34,13 +34,7 @@ namespace Host
                 var t = tile;
                 EngineHost.RegisterPrefab("Tiles/Plain/" + t.Id, () => TilePrefab(t.Id, t.Group, t.Tags, t.ExcludeBottom));
             }
-            // The cursor art (none here) and the builder of the AI that editor-made troops run.
-            EngineHost.RegisterPrefab("Game/CursorData/CursorDataProvider", () =>
-            {
-                var go = Build.Object("CursorDataProvider");
-                Build.Object<MapEditCursorData>("Editor", go.transform);
-                return go;
-            });
+            // The builder of the AI that editor-made troops run.
             EngineHost.RegisterPrefab("AI/EditorAI/BoltAIInitializer", () => Build.Object<MapEditAIInitializer>("BoltAIInitializer").gameObject);
         }
 
