@@ -72,6 +72,7 @@ namespace Host
             var crossScene = Build.Object<CrossSceneEnvironmentVariables>("CrossSceneEnvironment");
             crossScene.ListTroopGroup = new List<int> { 0, 1, 2, 3, 4, 5 };
             TroopDataManager();
+            PrefabLists();
             Build.Object<TroopTeamMgr>("TroopTeamMgr");
             Build.Object<MapEditVisualizerContainer>("Visualizers");
             Build.Object<MapEditEscapeController>("Escape");
@@ -220,6 +221,23 @@ namespace Host
             var mark = Build.Object<MapEditTroopSpawnMarkController>("TroopMark");
             mark.PrefabDefaultUnit = Build.Prefab(() => Build.Object("Soldier"));
             return mark.gameObject;
+        }
+
+        // The prefabs map data names by key: the troops' AI and the unit bodies.
+        static void PrefabLists()
+        {
+            var center = Build.Object<WFCPrefabListCenter>("PrefabLists");
+            var ai = ScriptableObject.CreateInstance<WFCConfigPrefabList>();
+            ai.ListPrefabs = new List<WFCConfigPrefabList.PrefabListItem> { new WFCConfigPrefabList.PrefabListItem("AI_Default", Build.Prefab(() => Build.Object("AI_Default"))) };
+            var units = ScriptableObject.CreateInstance<WFCConfigPrefabList>();
+            units.ListPrefabs = new List<WFCConfigPrefabList.PrefabListItem>();
+            foreach (var key in new[] { "Unit_Shield", "Unit_Spear", "Unit_Bow", "Unit_Knight" })
+                units.ListPrefabs.Add(new WFCConfigPrefabList.PrefabListItem(key, Resources.Load<GameObject>("Game/Units/" + key)));
+            center.PrefabLists = new List<WFCPrefabListCenter.ItemPrefabList>
+            {
+                new WFCPrefabListCenter.ItemPrefabList { PrefabID = "TroopAI", List = ai },
+                new WFCPrefabListCenter.ItemPrefabList { PrefabID = "TroopUnits", List = units },
+            };
         }
 
         // The troop types by unit key, from data/Resources/Game/TroopData.
