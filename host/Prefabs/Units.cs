@@ -1,7 +1,9 @@
 // The troop and unit prefabs the battle code instantiates by Resources path: the troop template that
 // carries a formation (Game/Troop/Assist/...), and one plain soldier body per kind of fighting
 // (melee, ranged, artillery) under the unit and hero names the troop data gives (Game/Units/...).
+using System.Collections.Generic;
 using Mivador;
+using Mivador.AnimationEvent;
 using Mivador.Unit;
 using Photon.Pun;
 using UnityEngine;
@@ -23,8 +25,32 @@ namespace Host
                 EngineHost.RegisterPrefab("Game/Units/Unit_" + k, () => Melee("Unit_" + k, k, false));
                 EngineHost.RegisterPrefab("Game/Units/Hero_" + k, () => Melee("Hero_" + k, k, true));
             }
+            EngineHost.RegisterPrefab("Game/Units/Unit_Bow", () => Archer("Unit_Bow", false));
+            EngineHost.RegisterPrefab("Game/Units/Hero_Bow", () => Archer("Hero_Bow", true));
             EngineHost.RegisterPrefab("Game/CursorData/CursorDataProvider", BuildCursorDataProvider);
             EngineHost.RegisterPrefab("SoundEffect/UnitSoundPlayer", () => Build.Object<UnitPlaySound>("UnitSoundPlayer").gameObject);
+            EngineHost.RegisterPrefab("Game/Effect/UI/AbilityHold_Range_Indicator_When_SelectTroop", BuildHoldRangeIndicator);
+            // The scene-wide values and relays of a battle (coins per player, network calls).
+            EngineHost.RegisterPrefab("Game/Units/NetworkSceneVariableSet", () => Build.Object<NetworkSceneVariableSet>("NetworkSceneVariableSet").gameObject);
+            EngineHost.RegisterPrefab("Game/Units/NetworkSceneAssist", () =>
+            {
+                var go = Build.Object("NetworkSceneAssist");
+                go.AddComponent<PhotonView>();
+                go.AddComponent<NetworkSceneAssistCurrent>().ListPrefab = new List<GameObject>();
+                return go;
+            });
+        }
+
+        // The ring a selected troop shows around the place it holds: a scaled ring, or a small mark
+        // for the smallest radius.
+        static GameObject BuildHoldRangeIndicator()
+        {
+            var go = Build.Object("AbilityHold_Range_Indicator_When_SelectTroop");
+            Build.Set(go.AddComponent<AbilityHold_Range_Indicator_When_SelectTroop>(), "ListRenders", new List<Renderer>());
+            var rings = go.AddComponent<GameObjectActiveSwitch>();
+            rings.ListObjects.Add(Build.Object("Ring", go.transform));
+            rings.ListObjects.Add(Build.Object("Small", go.transform));
+            return go;
         }
 
         // The cursors a unit shows over the ground and its targets, one set for each kind of unit
@@ -96,5 +122,39 @@ namespace Host
             Build.Object<TroopUnitBattle_Shield>("Battle", go.transform.Find("BattleMgr"));
             return go;
         }
+
+        // An archer: draws (the left-hand aim) and looses arrows from its fire point.
+        static GameObject Archer(string name, bool hero)
+        {
+            var go = Body<TroopUnitArcher>(name, HeroKeys.HeroType.Bow, hero, hero ? 300 : 80, hero ? 30 : 20);
+            go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+            var aim = go.AddComponent<ArcherAnimationEvent>();
+            aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
+            aim.IKRightHand = Build.Object("RightHand", go.transform).transform;
+            var battle = Build.Object<TroopUnitBattle_Archer>("Battle", go.transform.Find("BattleMgr"));
+            battle.FirePos = Build.Object("FirePos", go.transform).transform;
+            battle.FirePos.localPosition = new Vector3(0, 1.4f, 0.3f);
+            battle.PrefabArrow = Arrow;
+            return go;
+        }
+
+        static GameObject s_Arrow;
+
+        // The arrow: a body that flies under gravity (slowed by the wind), its shaft collider, and
+        // what it leaves stuck in the ground.
+        static GameObject Arrow => s_Arrow != null ? s_Arrow : s_Arrow = Build.Prefab(() =>
+        {
+            var go = Build.Object("Arrow");
+            go.layer = Layers.Attack;
+            var body = go.AddComponent<Rigidbody>();
+            var shaft = go.AddComponent<BoxCollider>();
+            shaft.size = new Vector3(0.05f, 0.05f, 0.6f);
+            go.AddComponent<WindageSim>();
+            var arrow = go.AddComponent<WeaponArrow>();
+            arrow.ArrowRigidbody = body;
+            arrow.ArrowCollider = shaft;
+            arrow.PrefabArrowDeathBody = Build.Prefab(() => Build.Object("ArrowInGround"));
+            return go;
+        });
     }
 }

@@ -55,7 +55,7 @@ namespace Host
             // The player's troops: from the save slot when there is one, else the level's own list.
             var spawner = Build.Object<TroopSpawnTester>("TroopSpawner");
             spawner.transform.position = DeployPosition;
-            foreach (var type in new[] { HeroKeys.HeroType.Shield })
+            foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow })
                 spawner.ListTroopData.Add(Resources.Load<TroopData>("Game/TroopData/Troop_" + type));
 
             // The level's enemies.
