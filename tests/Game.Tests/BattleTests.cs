@@ -15,7 +15,7 @@ namespace Game.Tests
         static Troop[] Troops(int group) => Singleton<TroopMgr>.shared.AllTroops.Where(t => t.GroupID == group).ToArray();
 
         // Loads the battle and deploys the player's troops with the deploy button.
-        public static void Deploy()
+        internal static void Deploy()
         {
             GameFixture.Load(Scenes.Battle);
             GameFixture.Run("click Canvas/Deploy\nwait 3");
@@ -26,22 +26,29 @@ namespace Game.Tests
         {
             Deploy();
 
-            var player = Assert.Single(Troops(SWSNetworkManager.shared.LocalPlayerGroupID));
-            Assert.Equal(10, player.Units.Count);
-            Assert.NotNull(player.CaptainUnit);
-            Assert.Same(player.Units[0], player.CaptainUnit);
-            // Each soldier stands on its own place of the formation around the deploy point.
-            foreach (var unit in player.Units)
+            // The level's list (a shield troop and an archer troop) deploys one troop after another,
+            // the second on the next free place beside the first.
+            var player = Troops(SWSNetworkManager.shared.LocalPlayerGroupID);
+            Assert.Equal(new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow }, player.Select(t => t.TroopUnitType));
+            Assert.True(Vector3.Distance(player[0].transform.position, Scenes.DeployPosition) < 0.1f);
+            Assert.True(Vector3.Distance(player[1].transform.position, player[0].transform.position) >= GameUtility.GridSize.x);
+            foreach (var troop in player)
             {
-                Assert.True(unit.IsUnitAlive);
-                Assert.True(Vector3.Distance(unit.transform.position, player.transform.position + unit.PositionOffsetInTroop) < 0.1f);
-                Assert.True(Vector3.Distance(unit.transform.position, Scenes.DeployPosition) < 2.5f);
+                Assert.Equal(10, troop.Units.Count);
+                Assert.Same(troop.Units[0], troop.CaptainUnit);
+                Assert.True(troop.CaptainUnit.ContainProperty("Hero"));
+                // Each soldier stands on its own place of the formation around the troop.
+                foreach (var unit in troop.Units)
+                {
+                    Assert.True(unit.IsUnitAlive);
+                    Assert.True(Vector3.Distance(unit.transform.position, troop.transform.position + unit.PositionOffsetInTroop) < 0.1f);
+                }
+                Assert.Equal(10, troop.Units.Select(u => u.transform.position).Distinct().Count());
             }
-            Assert.Equal(10, player.Units.Select(u => u.transform.position).Distinct().Count());
 
             var enemy = Assert.Single(Troops(Scenes.EnemyGroup));
             Assert.True(Vector3.Distance(enemy.transform.position, Scenes.EnemyPosition) < 0.1f);
-            Assert.False(TroopTeamMgr.InSameTeam(player.GroupID, enemy.GroupID));
+            Assert.False(TroopTeamMgr.InSameTeam(player[0].GroupID, enemy.GroupID));
             Assert.Contains("---------------Game Start---------------", GameFixture.Log.ToString());
         }
     }
