@@ -63,12 +63,13 @@ namespace Host
             EngineHost.RunFrame();
         }
 
-        static void Key(string name)
+        // A key, or keys held together ("LeftShift+Alpha3"), pressed for one frame.
+        static void Key(string names)
         {
-            var key = (KeyCode)Enum.Parse(typeof(KeyCode), name, true);
-            EngineHost.SetKey(key, true);
+            var keys = names.Split('+').Select(n => (KeyCode)Enum.Parse(typeof(KeyCode), n.Trim(), true)).ToArray();
+            foreach (var key in keys) EngineHost.SetKey(key, true);
             EngineHost.RunFrame();
-            EngineHost.SetKey(key, false);
+            foreach (var key in keys) EngineHost.SetKey(key, false);
             EngineHost.RunFrame();
         }
 

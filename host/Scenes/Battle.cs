@@ -97,6 +97,8 @@ namespace Host
             fsm.AddComponent<ConstructBehaviour>();
             var controller = fsm.AddComponent<BattleFSMController>();
             controller.BattleUserMove = fsm.AddComponent<BattleUserMove>();
+            // A right click near enemies orders an attack, elsewhere a move.
+            controller.BattleUserMove.EnableSmartMoveMode = true;
             controller.BattleUserSelect = fsm.AddComponent<BattleUserSelect>();
             controller.BattleUserInteractive = fsm.AddComponent<BattleUserInteractive>();
             Build.Set(controller.BattleUserSelect, "selectionAnim", Build.Object<Animator>("SelectionEffect", fsm.transform));

@@ -17,6 +17,8 @@ namespace Game.Tests
         // Loads the battle and deploys the player's troops with the deploy button.
         internal static void Deploy()
         {
+            // The pointer rests mid-screen (at an edge the view would pan).
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
             GameFixture.Load(Scenes.Battle);
             GameFixture.Run("click Canvas/Deploy\nwait 3");
         }
