@@ -13,13 +13,9 @@ namespace Host
 {
     public static partial class Scenes
     {
-        // The level profiles name this scene; until the battle scene is built, the level starts in an empty one.
-        public const string Battle = "Battle";
-
         static void RegisterMainMenu()
         {
             EngineHost.RegisterScene(MainMenu, BuildMainMenu);
-            EngineHost.RegisterScene(Battle, () => SceneSwitcher(Build.Canvas("Canvas").transform));
         }
 
         static void BuildMainMenu()
