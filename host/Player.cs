@@ -64,7 +64,7 @@ namespace Host
             EngineHost.RunFrame();
         }
 
-        // A key, or keys held together ("LeftControl+Z"): pressed in order in one frame, released the next.
+        // A key, or keys held together ("LeftShift+Alpha3"), pressed for one frame.
         static void Key(string names)
         {
             var keys = names.Split('+').Select(n => (KeyCode)Enum.Parse(typeof(KeyCode), n.Trim(), true)).ToArray();

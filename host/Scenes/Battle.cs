@@ -55,7 +55,7 @@ namespace Host
             // The player's troops: from the save slot when there is one, else the level's own list.
             var spawner = Build.Object<TroopSpawnTester>("TroopSpawner");
             spawner.transform.position = DeployPosition;
-            foreach (var type in new[] { HeroKeys.HeroType.Shield })
+            foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow })
                 spawner.ListTroopData.Add(Resources.Load<TroopData>("Game/TroopData/Troop_" + type));
 
             // The level's enemies.
@@ -97,6 +97,8 @@ namespace Host
             fsm.AddComponent<ConstructBehaviour>();
             var controller = fsm.AddComponent<BattleFSMController>();
             controller.BattleUserMove = fsm.AddComponent<BattleUserMove>();
+            // A right click near enemies orders an attack, elsewhere a move.
+            controller.BattleUserMove.EnableSmartMoveMode = true;
             controller.BattleUserSelect = fsm.AddComponent<BattleUserSelect>();
             controller.BattleUserInteractive = fsm.AddComponent<BattleUserInteractive>();
             Build.Set(controller.BattleUserSelect, "selectionAnim", Build.Object<Animator>("SelectionEffect", fsm.transform));
