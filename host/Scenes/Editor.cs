@@ -38,7 +38,7 @@ namespace Host
             EngineHost.RegisterPrefab("AI/EditorAI/BoltAIInitializer", () => Build.Object<MapEditAIInitializer>("BoltAIInitializer").gameObject);
         }
 
-        // A tile: its WFC settings and, unless empty, a block the troop cursor's ray can stand on.
+        // A tile: its WFC settings and, unless empty, a block the troop cursor's ray can stand on and its top in the map grid.
         static GameObject TilePrefab(string id, string group, string[] tags, int excludeBottom)
         {
             var go = Build.Object(id);
@@ -53,7 +53,10 @@ namespace Host
                 var box = go.AddComponent<BoxCollider>();
                 box.size = GameUtility.GridSize;
                 box.center = Vector3.up * GameUtility.GridSize.y * 0.5f;
-                go.layer = LayerMask.NameToLayer("Ground");
+                go.layer = Layers.Ground;
+                // The height a troop stands at on this tile, for the map grid.
+                var info = Build.Object<MapGridInfoData>("GridInfo", go.transform);
+                info.transform.localPosition = Vector3.up * GameUtility.GridSize.y;
             }
             return go;
         }

@@ -40,6 +40,9 @@ namespace Game.Tests
             output.WriteLine($"type {def.UnitType} prefabID {def._TroopUnitPrefabID} ov {def.OverrideUnitData?._Init} {def.OverrideUnitData?.UnitKey} loaded {System.Linq.Enumerable.Count(CustomUnitListLoader.current.LoadedUnits)} td {Mivador.Unit.TroopDataMgr.current.TroopDataByName(def.UnitType)?.PrefabTroopUnit} center {WFCPrefabListCenter.current}");
             output.WriteLine(GameFixture.Log.ToString().Substring(start));
             GameFixture.Run("click Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
+            var sp = Camera.main.WorldToScreenPoint(new Vector3(7.5f, 2.5f, 2.5f));
+            EngineHost.SetMousePosition(sp); EngineHost.RunFrame();
+            output.WriteLine($"hover {TestMapEditCursor.PointPos} {editor.Cursor.CurrentCursorType} panel '{editor.Cursor.CurrentActivePanel}' avail {editor.IsPosAvailableToPlaceTroop(TestMapEditCursor.PointPos)}");
             ClickCell(new Vector3Int(3, 0, 1));
             output.WriteLine($"troops {editor.CurrentMapData.ListTroopSpawn.Count} units {editor.CurrentMapData.ListCustomizedUnit.Count}");
             output.WriteLine(GameFixture.Log.ToString().Substring(start));
