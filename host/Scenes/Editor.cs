@@ -115,9 +115,19 @@ namespace Host
             loader.GOCameraContainer = rig.gameObject;
             loader.PrefabMapContainer = Build.Prefab(() => Build.Object("Map"));
 
+            // What a test play of the edited map runs on: the level's services and the battle managers.
+            var managers = Build.Object("Managers");
+            managers.AddComponent<GameServiceMgr>();
+            managers.AddComponent<Mivador.Unit.AbilityMgr>();
+            managers.AddComponent<Mivador.Unit.TroopHotKeyMgr>();
+            rig.gameObject.AddComponent<PossessController>();
+            rig.gameObject.AddComponent<PlatformSpecificController>();
+
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
             var toolbar = EditorPanels(canvas, editor, cursor);
+            Build.Button("Play", toolbar.transform, loader.DuplicateMapAndLoadLevel);
+            Build.Button("Reset", toolbar.transform, loader.ResetLevel);
             toolbar.SetActive(false);
             SandboxInit(canvas, loader, generator, toolbar);
         }
@@ -182,7 +192,40 @@ namespace Host
             brushView.PrefabBrushFilter2 = Build.Prefab(BrushFilter);
 
             TroopPanel(root.transform, editor, cursor);
+            MapFilePanels(root.transform, toolbar.transform);
             return toolbar;
+        }
+
+        // Save the map under a name, and the list of saved maps (the last edit first) to load, rename or delete.
+        static void MapFilePanels(Transform parent, Transform toolbar)
+        {
+            var save = Build.UI<UI_PanelSaveMapData>("SaveMap", parent);
+            save.GORoot = save.gameObject;
+            save.InputMapDataName = Build.UI<InputField>("Name", save.transform);
+            save.InputMapDataName.onValueChanged.AddListener(save.OnNameInput);
+            save.BtnConfirm = Build.Button("Confirm", save.transform, save.OnClickSave);
+            save.BtnCancel = Build.Button("Cancel", save.transform, save.ClosePanel);
+            save.ImgSnapshot = Build.Image("Snapshot", save.transform);
+            save.GOWarningIllegalName = Build.UI("IllegalName", save.transform);
+            save.gameObject.SetActive(false);
+            Build.Button("Save", toolbar, () => save.OpenPanel(false));
+            Build.Button("QuickSave", toolbar, () => save.OpenPanel(true));
+
+            var load = Build.UI<UI_PanelLoadMapData>("LoadMap", parent);
+            load.GORoot = load.gameObject;
+            load.ListSaveData = new List<UI_MapEditSaveDataItem>();
+            var pages = Build.UI("Pages", load.transform);
+            load.SaveDataContainer = Build.UI("NewItems", load.transform).transform;
+            Build.Set(load, "container", pages.GetComponent<RectTransform>());
+            Build.Set(load, "pagePrefab", Build.Prefab(() => Build.UI("Page", null)).GetComponent<RectTransform>());
+            Build.Set(load, "countPerPage", 6);
+            Build.Set(load, "leftArrow", Build.Button("Left", load.transform, () => load.SelectNext(-1)));
+            Build.Set(load, "rightArrow", Build.Button("Right", load.transform, () => load.SelectNext(1)));
+            load.PrefabBtn = Build.Prefab(() => SaveDataItem("MapItem"));
+            load.BtnLoadData = Build.Button("Load", load.transform, load.OnLoadData);
+            Build.Button("Close", load.transform, load.ClosePanel);
+            load.gameObject.SetActive(false);
+            Build.Button("Open", toolbar, load.OpenPanel);
         }
 
         // The troop panel: troop definitions (new, edit, place, delete) and the selected troop's settings.

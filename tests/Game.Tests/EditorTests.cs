@@ -33,18 +33,10 @@ namespace Game.Tests
         {
             int start = GameFixture.Log.ToString().Length;
             var editor = OpenTemplate();
-            GameFixture.Run("wait 1\nclick Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition");
-            output.WriteLine(Player.Tree("Canvas/Editor/Troops"));
-            var def = Player.Find("Canvas/Editor/Troops/Definitions/Definition(Clone)").GetComponent<Mivador.UI.UI_MapEditTroopDefinitionItem>().TroopConfig;
-            foreach (var it in Mivador.Unit.TroopDataMgr.current.ListData) output.WriteLine($"k {it.Key} {it.Data} {it.Data?.PrefabTroopUnit}");
-            output.WriteLine($"type {def.UnitType} prefabID {def._TroopUnitPrefabID} ov {def.OverrideUnitData?._Init} {def.OverrideUnitData?.UnitKey} loaded {System.Linq.Enumerable.Count(CustomUnitListLoader.current.LoadedUnits)} td {Mivador.Unit.TroopDataMgr.current.TroopDataByName(def.UnitType)?.PrefabTroopUnit} center {WFCPrefabListCenter.current}");
-            output.WriteLine(GameFixture.Log.ToString().Substring(start));
-            GameFixture.Run("click Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
-            var sp = Camera.main.WorldToScreenPoint(new Vector3(7.5f, 2.5f, 2.5f));
-            EngineHost.SetMousePosition(sp); EngineHost.RunFrame();
-            output.WriteLine($"hover {TestMapEditCursor.PointPos} {editor.Cursor.CurrentCursorType} panel '{editor.Cursor.CurrentActivePanel}' avail {editor.IsPosAvailableToPlaceTroop(TestMapEditCursor.PointPos)}");
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\nclick Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
             ClickCell(new Vector3Int(3, 0, 1));
-            output.WriteLine($"troops {editor.CurrentMapData.ListTroopSpawn.Count} units {editor.CurrentMapData.ListCustomizedUnit.Count}");
+            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nwait 1");
+            output.WriteLine(Player.Tree(""));
             output.WriteLine(GameFixture.Log.ToString().Substring(start));
         }
     }
