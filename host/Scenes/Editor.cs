@@ -94,6 +94,7 @@ namespace Host
             var wfcGen = wfc.AddComponent<WFCTiledMapGenerator>();
             wfcGen.CreateInstance = false;
             var wfc2d = wfc.AddComponent<WFCTiledMapPreProcessor_2DMap>();
+            // The sandbox's height maps hold terrain only (no walls, gates or barracks to lay out).
             wfc2d.TerrianOnly = true;
 
             // The editor and its containers.
@@ -193,6 +194,8 @@ namespace Host
 
             TroopPanel(root.transform, editor, cursor);
             MapFilePanels(root.transform, toolbar.transform);
+            var units = UnitManagement(root.transform);
+            Build.Button("Units", toolbar.transform, units.LoadUndo);
             return toolbar;
         }
 
@@ -226,6 +229,136 @@ namespace Host
             Build.Button("Close", load.transform, load.ClosePanel);
             load.gameObject.SetActive(false);
             Build.Button("Open", toolbar, load.OpenPanel);
+        }
+
+        // The custom units and their sets: the unit list by set, the set tabs, a unit's card and editor, a set's
+        // card and editor (name, members), and the unit-edit / set-edit switch. Opened from the toolbar.
+        static UI_UnitManagementBaseView UnitManagement(Transform parent)
+        {
+            var panel = Build.UI("Units", parent);
+            panel.SetActive(false);
+            var view = panel.AddComponent<UI_UnitManagementBaseView>();
+            view.GORoot = panel;
+            view.GOUnitListRoot = Build.UI("UnitList", panel.transform);
+            var sources = new List<CustomUnitSetData.EnumSetSource>((CustomUnitSetData.EnumSetSource[])System.Enum.GetValues(typeof(CustomUnitSetData.EnumSetSource)));
+
+            // The units, under a title a set.
+            var tabUnit = Build.UI<UI_UnitManagement_TabUnit>("TabUnit", view.GOUnitListRoot.transform);
+            tabUnit.RTScrollMask = tabUnit.GetComponent<RectTransform>();
+            var scroll = Build.UI<ScrollRect>("Scroll", tabUnit.transform);
+            scroll.viewport = scroll.GetComponent<RectTransform>();
+            scroll.content = Build.UI("Content", scroll.transform).GetComponent<RectTransform>();
+            scroll.content.gameObject.AddComponent<ContentSizeFitter>();
+            scroll.content.gameObject.AddComponent<ToggleGroup>();
+            tabUnit.ScrollUnitContainer = scroll;
+            tabUnit.SetSourceFilter = sources;
+            tabUnit.PrefabUnit = Build.Prefab(() => UnitItem("Unit"));
+            tabUnit.PrefabSetTitle = Build.Prefab(() =>
+            {
+                var title = Build.UI<UI_UnitManagement_SetTitleItem>("SetTitle", null);
+                title.TxtSetTitle = Build.Text("Name", title.transform);
+                return title.gameObject;
+            });
+            tabUnit.BaseView = view;
+            view.TabUnit = tabUnit;
+
+            // The sets.
+            var tabSet = Build.UI<UI_UnitManagement_TabSet>("TabSet", view.GOUnitListRoot.transform);
+            tabSet.RTScrollMask = tabSet.GetComponent<RectTransform>();
+            tabSet.GOSetContainer = Build.UI("Sets", tabSet.transform);
+            tabSet.SetSourceFilter = sources;
+            tabSet.PrefabSetItem = Build.Prefab(() =>
+            {
+                var set = Build.UI<UI_UnitManagement_SetItem>("Set", null);
+                set.RTScrollMask = set.GetComponent<RectTransform>();
+                set.TxtSetName = Build.Text("Name", set.transform);
+                Build.Button("Select", set.transform, set.OnSetClicked);
+                return set.gameObject;
+            });
+            tabSet.BaseView = view;
+            view.TabSet = tabSet;
+
+            // A unit's card, and its editor.
+            var detail = Build.UI<UI_UnitManagement_UnitDetail>("UnitDetail", panel.transform);
+            detail.GORoot = detail.gameObject;
+            detail.ListPanels = new List<UI_UnitManagement_UnitDetail.UnitDetailPanelItem>();
+            detail.GOPanelPreview = Build.UI("Card", detail.transform);
+            detail.TxtUnitName = Build.Text("Name", detail.GOPanelPreview.transform);
+            detail.TxtUnitHP = Build.Text("HP", detail.GOPanelPreview.transform);
+            detail.TxtUnitAtk = Build.Text("Atk", detail.GOPanelPreview.transform);
+            detail.BtnUnitEdit = Build.Button("Edit", detail.GOPanelPreview.transform);
+            detail.BtnDeleteUnit = Build.Button("Delete", detail.GOPanelPreview.transform);
+            detail.BtnAddUnit = Build.Button("AddUnit", panel.transform);
+            detail.GOPanelEdit = Build.UI("Editor", detail.transform);
+            var basic = Build.UI("Basic", detail.GOPanelEdit.transform);
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = basic, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.BASIC | UI_UnitManagement_UnitDetail.EnumEditPanel.PROPERTIES });
+            detail.InputUnitName = Build.UI<InputField>("Name", basic.transform);
+            detail.GOWarning_NameIllegal = Build.UI("IllegalName", basic.transform);
+            detail.UnitHP = ValueInput("HP", basic.transform);
+            detail.UnitAtk = ValueInput("Atk", basic.transform);
+            detail.UnitSPD = ValueInput("Speed", basic.transform);
+            detail.BtnConfirmEdit = Build.Button("Confirm", detail.GOPanelEdit.transform);
+            detail.BtnDiscardEdit = Build.Button("Discard", detail.GOPanelEdit.transform);
+            view.TabUnitDetail = detail;
+
+            // A set's card, and its editor (name, description, members moved in and out).
+            var setDetail = Build.UI<UI_UnitManagement_SetDetail>("SetDetail", panel.transform);
+            setDetail.BaseView = view;
+            setDetail.GOTabPreview = Build.UI("Card", setDetail.transform);
+            setDetail.TxtSetTitle = Build.Text("Name", setDetail.GOTabPreview.transform);
+            setDetail.TxtSetDescription = Build.Text("Description", setDetail.GOTabPreview.transform);
+            setDetail.TxtSetUnitCount = Build.Text("UnitCount", setDetail.GOTabPreview.transform);
+            setDetail.BtnAddSet = Build.Button("NewSet", setDetail.GOTabPreview.transform);
+            setDetail.BtnEditSet = Build.Button("Edit", setDetail.GOTabPreview.transform);
+            setDetail.BtnDeleteSet = Build.Button("Delete", setDetail.GOTabPreview.transform);
+            setDetail.GOTabEdit = Build.UI("Editor", setDetail.transform);
+            setDetail.InputSetTitle = Build.UI<InputField>("Name", setDetail.GOTabEdit.transform);
+            setDetail.InputSetDescription = Build.UI<InputField>("Description", setDetail.GOTabEdit.transform);
+            setDetail.ListPanelItem = new List<UI_UnitManagement_SetDetail.SetDetailPanelItem>();
+            var members = Build.UI("Members", setDetail.GOTabEdit.transform);
+            setDetail.ListPanelItem.Add(new UI_UnitManagement_SetDetail.SetDetailPanelItem { Target = members, EnumPanel = UI_UnitManagement_SetDetail.EnumEditPanel.UNIT });
+            setDetail.EditUnitContainer = Build.UI("InSet", members.transform);
+            setDetail.EditUndefineUnitContainer = Build.UI("NotInSet", members.transform);
+            setDetail.PrefabEditUnit = Build.Prefab(() => UnitItem("Member"));
+            setDetail.PrefabUndefineEditUnit = Build.Prefab(() => UnitItem("Candidate"));
+            Build.Button("Members", setDetail.GOTabEdit.transform, setDetail.OnToggleUnitManagementPanel);
+            Build.Button("ApplyMembers", members.transform, setDetail.OnApplyUnitManagement);
+            setDetail.BtnConfirmEdit = Build.Button("Confirm", setDetail.GOTabEdit.transform);
+            setDetail.BtnDiscardEdit = Build.Button("Discard", setDetail.GOTabEdit.transform);
+            view.TabSetDetail = setDetail;
+            tabSet.BtnNewSet = Build.Button("NewSet", tabSet.transform, setDetail.OnCreateSet);
+
+            // Unit editing or set editing.
+            var modes = Build.UI<UI_UnitManagement_ModeSelect>("Modes", panel.transform);
+            modes.ListModeSelectItem = new List<UI_UnitManagement_ModeSelect.ModeSelectItem>();
+            foreach (var mode in new[] { UI_UnitManagement_ModeSelect.EnumMode.UNIT_EDIT, UI_UnitManagement_ModeSelect.EnumMode.SET_EDIT })
+                modes.ListModeSelectItem.Add(new UI_UnitManagement_ModeSelect.ModeSelectItem { ItemEnumMode = mode, TogItem = Build.UI<Toggle>(mode.ToString(), modes.transform) });
+            view.ModeSelect = modes;
+            Build.Button("Close", panel.transform, view.HidePanel);
+            return view;
+        }
+
+        // A unit in a list: its name and a toggle that selects it.
+        static GameObject UnitItem(string name)
+        {
+            var item = Build.UI<UI_UnitManagement_UnitItem>(name, null);
+            item.TxtUnitName = Build.Text("Name", item.transform);
+            item.TogUnit = Build.UI<Toggle>("Select", item.transform);
+            item.TogUnit.onValueChanged.AddListener(item.OnSelectUnit);
+            Build.Button("ChangeSet", item.transform, item.OnChangeUnitSet);
+            return item.gameObject;
+        }
+
+        // A number typed in directly, kept in the range its setting gives.
+        static UI_ScrollValueInput ValueInput(string name, Transform parent)
+        {
+            var input = Build.UI<UI_ScrollValueInput>(name, parent);
+            input.InputType = UI_ScrollValueInput.EnumInputType.Direct;
+            input.GOView = Build.UI("View", input.transform);
+            input.TxtValue = Build.Text("Value", input.GOView.transform);
+            input.GOChangeView = Build.UI("Edit", input.transform);
+            input.InputValue = Build.UI<InputField>("Input", input.GOChangeView.transform);
+            return input;
         }
 
         // The troop panel: troop definitions (new, edit, place, delete) and the selected troop's settings.
@@ -286,12 +419,15 @@ namespace Host
             };
         }
 
-        // The troop types by unit key, from data/Resources/Game/TroopData.
+        // The troop types by unit key, from data/Resources/Game/TroopData and TroopSpawnData.
         static void TroopDataManager()
         {
             var mgr = Build.Object<Mivador.Unit.TroopDataMgr>("TroopDataMgr");
             foreach (var data in Resources.LoadAll<Mivador.Unit.TroopData>("Game/TroopData"))
                 mgr.ListData.Add(new Mivador.Unit.TroopDataMgr.TroopDataMgrItem { Key = data.TroopUnitKey, Data = data });
+            // Each type's default soldier and hero, the start of a new custom unit.
+            foreach (var data in Resources.LoadAll<Mivador.Unit.TroopSpawnData>("Game/TroopSpawnData"))
+                mgr.ListDefaultSpawnData.Add(new Mivador.Unit.TroopDataMgr.MgrTroopSpawnDataItem { Key = Mivador.Unit.HeroKeys.GetKeyByType(data.Item.UnitType), Data = data });
         }
 
         static GameObject BrushFilter()

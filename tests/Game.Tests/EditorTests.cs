@@ -33,10 +33,9 @@ namespace Game.Tests
         {
             int start = GameFixture.Log.ToString().Length;
             var editor = OpenTemplate();
-            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\nclick Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
-            ClickCell(new Vector3Int(3, 0, 1));
-            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nwait 1");
-            output.WriteLine(Player.Tree(""));
+            GameFixture.Run("click Canvas/Editor/Toolbar/Units\nwait 0.5");
+            GameFixture.Run("click Canvas/Editor/Units/AddUnit\ntype Canvas/Editor/Units/UnitDetail/Editor/Basic/Name Pikeman\ntype Canvas/Editor/Units/UnitDetail/Editor/Basic/HP/Edit/Input 9999\nclick Canvas/Editor/Units/UnitDetail/Editor/Confirm\nwait 0.5");
+            output.WriteLine(Player.Tree("Canvas/Editor/Units"));
             output.WriteLine(GameFixture.Log.ToString().Substring(start));
         }
     }
