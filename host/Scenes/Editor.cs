@@ -446,15 +446,26 @@ namespace Host
             init.Loader = loader;
             init.Generator = generator;
             init.GOEditorObjects = new List<GameObject> { toolbar };
-            init.DropdownMapSize = Build.UI<Dropdown>("MapSize", panel.transform);
-            init.DropdownMapType = Build.UI<Dropdown>("MapType", panel.transform);
-            init.DropdownRuleSet = Build.UI<Dropdown>("RuleSet", panel.transform);
+            init.DropdownMapSize = Choice("MapSize", panel.transform);
+            init.DropdownMapType = Choice("MapType", panel.transform);
+            init.DropdownRuleSet = Choice("RuleSet", panel.transform);
             init.TxtMapSize = Build.Text("MapSizeText", panel.transform);
+            init.InputSizeX = Build.UI<InputField>("SizeX", panel.transform);
+            init.InputSizeY = Build.UI<InputField>("SizeY", panel.transform);
+            init.InputSizeZ = Build.UI<InputField>("SizeZ", panel.transform);
             init.MapTemplateContainer = Build.UI("Templates", panel.transform).transform;
             init.PrefabMapTemplateItem = Build.Prefab(() => SaveDataItem("Template"));
             init.DefaultMapTemplate = SaveDataItem("NoTemplate", init.MapTemplateContainer).GetComponent<UI_MapEditSaveDataItem>();
             Build.Button("Generate", panel.transform, init.OnGenerate);
             init.BtnLoadData = Build.Button("Load", panel.transform, init.OnClickLoad);
+        }
+
+        // A dropdown with the caption that shows its choice.
+        static Dropdown Choice(string name, Transform parent)
+        {
+            var dropdown = Build.UI<Dropdown>(name, parent);
+            dropdown.captionText = Build.Text("Caption", dropdown.transform);
+            return dropdown;
         }
 
         // One saved map in a list: name, thumbnail, select toggle, rename field and delete button.

@@ -504,7 +504,7 @@ namespace Mivador
 
             // The new size is broadcast only after CurrentMapData is fully updated, so listeners
             // see a consistent map.
-            Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_RESIZE", CurrentData.FloorSize);
+            Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_RESIZE", CurrentMapData.FloorSize);
             Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_TRIGGER_LIST_UPDATE");
 
             return true;
