@@ -328,6 +328,23 @@ namespace Host
             view.TabSetDetail = setDetail;
             tabSet.BtnNewSet = Build.Button("NewSet", tabSet.transform, setDetail.OnCreateSet);
 
+            // Which sets the lists show: all, the player's own (and the units in none), the built-in ones.
+            var filters = Build.UI<ToggleGroup>("Filters", panel.transform);
+            foreach (var (name, shown) in new[]
+            {
+                ("All", sources),
+                ("Custom", new List<CustomUnitSetData.EnumSetSource> { CustomUnitSetData.EnumSetSource.CUSTOM, CustomUnitSetData.EnumSetSource.DEFAULT }),
+                ("BuildIn", new List<CustomUnitSetData.EnumSetSource> { CustomUnitSetData.EnumSetSource.BUILD_IN }),
+            })
+            {
+                var toggle = Build.UI<Toggle>(name, filters.transform);
+                toggle.isOn = name == "All";
+                toggle.group = filters;
+                var filter = toggle.gameObject.AddComponent<UI_UnitManagement_SetFilter>();
+                filter.ListFilter = shown;
+                filter.BaseView = view;
+            }
+
             // Unit editing or set editing.
             var modes = Build.UI<UI_UnitManagement_ModeSelect>("Modes", panel.transform);
             modes.ListModeSelectItem = new List<UI_UnitManagement_ModeSelect.ModeSelectItem>();
