@@ -321,7 +321,7 @@ namespace Host
             setDetail.EditUndefineUnitContainer = Build.UI("NotInSet", members.transform);
             setDetail.PrefabEditUnit = Build.Prefab(() => UnitItem("Member"));
             setDetail.PrefabUndefineEditUnit = Build.Prefab(() => UnitItem("Candidate"));
-            Build.Button("Members", setDetail.GOTabEdit.transform, setDetail.OnToggleUnitManagementPanel);
+            Build.Button("EditMembers", setDetail.GOTabEdit.transform, setDetail.OnToggleUnitManagementPanel);
             Build.Button("ApplyMembers", members.transform, setDetail.OnApplyUnitManagement);
             setDetail.BtnConfirmEdit = Build.Button("Confirm", setDetail.GOTabEdit.transform);
             setDetail.BtnDiscardEdit = Build.Button("Discard", setDetail.GOTabEdit.transform);

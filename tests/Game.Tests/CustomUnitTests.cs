@@ -1,0 +1,93 @@
+using System.IO;
+using System.Linq;
+using Host;
+using Mivador;
+using Mivador.UI;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class CustomUnitTests
+    {
+        const string Units = "Canvas/Editor/Units";
+
+        static string UnitFolder => Application.persistentDataPath + MapEditSaveDataMgr._UnitDataPath;
+
+        // The sandbox's unit manager, open, with no units or sets of the player's yet.
+        static UI_UnitManagementBaseView OpenManager()
+        {
+            if (Directory.Exists(UnitFolder)) Directory.Delete(UnitFolder, true);
+            Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Toolbar/Units\nwait 0.3");
+            return Player.Find(Units).GetComponent<UI_UnitManagementBaseView>();
+        }
+
+        static void AddUnit(string name, string hp) => GameFixture.Run(
+            "click " + Units + "/AddUnit\n" +
+            "type " + Units + "/UnitDetail/Editor/Basic/Name " + name + "\n" +
+            "type " + Units + "/UnitDetail/Editor/Basic/HP/Edit/Input " + hp + "\n" +
+            "click " + Units + "/UnitDetail/Editor/Confirm\nwait 0.3");
+
+        [Fact]
+        public void ANewUnitIsSavedAndListedWithTheBuiltInOnesNextTime()
+        {
+            var manager = OpenManager();
+            Assert.Equal(3, manager.DictUnits.Count);
+            AddUnit("Pikeman", "120");
+            var unit = manager.DictUnits.Values.Single(u => u.CustomUnitName == "Pikeman");
+            Assert.Equal(120, unit.UnitHP);
+            Assert.True(File.Exists(UnitFolder + "UNIT_" + unit.UnitID + ".tu"));
+
+            Sandbox.OpenTemplate();
+            var loaded = CustomUnitListLoader.current.GetUnit(unit.UnitID);
+            Assert.Equal(("Pikeman", 120), (loaded.CustomUnitName, loaded.UnitHP));
+            Assert.Equal(4, CustomUnitListLoader.current.LoadedUnits.Count());
+        }
+
+        [Fact]
+        public void ANewSetTakesInTheUnitsMovedIntoItAndIsSaved()
+        {
+            var manager = OpenManager();
+            AddUnit("Pikeman", "120");
+            GameFixture.Run(
+                "click " + Units + "/Filters/Custom\nwait 0.2\n" +
+                "click " + Units + "/Modes/SET_EDIT\nwait 0.2\n" +
+                "click " + Units + "/UnitList/TabSet/NewSet\n" +
+                "type " + Units + "/SetDetail/Editor/Name Guards\n" +
+                "click " + Units + "/SetDetail/Editor/EditMembers\n" +
+                "click " + Units + "/SetDetail/Editor/Members/NotInSet/Candidate(Clone)/Select\n" +
+                "click " + Units + "/SetDetail/Editor/Members/ApplyMembers\n" +
+                "click " + Units + "/SetDetail/Editor/Confirm\nwait 0.3");
+
+            var unit = manager.DictUnits.Values.Single(u => u.CustomUnitName == "Pikeman");
+            var set = manager.ListUnitSet.Values.Single(s => s.SetData.SetName == "Guards");
+            Assert.Equal(unit, set.ListUnit.Single().Data);
+            var saved = Singleton<MapEditSaveDataMgr>.shared.GetSetData(new FileInfo(UnitFolder + "SET_" + set.SetData.SetID + ".set"));
+            Assert.Equal(new[] { unit.UnitID }, saved.ListUnitID);
+        }
+
+        [Fact]
+        public void AUnitsValuesStayInTheirLimitsAndAnUnfitNameIsRefused()
+        {
+            var manager = OpenManager();
+            AddUnit("badword", "9999");
+            // The HP typed past its most (500) comes out at 500; the filtered name leaves the type's default name.
+            var unit = manager.DictUnits.Values.Single(u => u.UnitID == manager.CurrentUnit.Data.UnitID);
+            Assert.Equal(500, unit.UnitHP);
+            Assert.NotEqual("badword", unit.CustomUnitName);
+        }
+
+        [Fact]
+        public void DeletingAUnitRemovesItsFile()
+        {
+            var manager = OpenManager();
+            AddUnit("Pikeman", "120");
+            var id = manager.CurrentUnit.Data.UnitID;
+            GameFixture.Run("click " + Units + "/UnitDetail/Card/Delete\nwait 0.3");
+            Assert.False(manager.DictUnits.ContainsKey(id));
+            Assert.False(File.Exists(UnitFolder + "UNIT_" + id + ".tu"));
+        }
+    }
+}
