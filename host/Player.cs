@@ -47,6 +47,7 @@ namespace Host
                 case "wait": EngineHost.RunFor(float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "key": Key(rest); break;
                 case "mouse": Mouse(rest); break;
+                case "drag": Drag(rest); break;
                 case "click": UI(EventSystem.PlayerClick(Find(rest)), rest); break;
                 case "type": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerType(Find(a[0]), a.Length > 1 ? a[1] : ""), a[0]); break; }
                 case "choose": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerChoose(Find(a[0]), int.Parse(a[1], CultureInfo.InvariantCulture)), a[0]); break; }
@@ -85,6 +86,21 @@ namespace Host
             }
             int button = int.Parse(a[2], CultureInfo.InvariantCulture);
             EngineHost.SetMouseButton(button, true);
+            EngineHost.RunFrame();
+            EngineHost.SetMouseButton(button, false);
+            EngineHost.RunFrame();
+        }
+
+        // Presses a mouse button at the first point, moves to the second with it held, and lets go there.
+        static void Drag(string args)
+        {
+            var a = args.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+            int button = a.Length > 4 ? (int)a[4] : 0;
+            EngineHost.SetMousePosition(new Vector3(a[0], a[1], 0));
+            EngineHost.RunFrame();
+            EngineHost.SetMouseButton(button, true);
+            EngineHost.RunFrame();
+            EngineHost.SetMousePosition(new Vector3(a[2], a[3], 0));
             EngineHost.RunFrame();
             EngineHost.SetMouseButton(button, false);
             EngineHost.RunFrame();

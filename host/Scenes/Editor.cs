@@ -127,8 +127,8 @@ namespace Host
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
             var toolbar = EditorPanels(canvas, editor, cursor);
-            Build.Button("Play", toolbar.transform, loader.DuplicateMapAndLoadLevel);
-            Build.Button("Reset", toolbar.transform, loader.ResetLevel);
+            MessageButton("Play", toolbar.transform, "WM.MAPEDITOR.DUPLICATE");
+            MessageButton("Reset", toolbar.transform, "WM.MAPEDITOR.CLICKRESET");
             toolbar.SetActive(false);
             SandboxInit(canvas, loader, generator, toolbar);
         }
@@ -151,6 +151,8 @@ namespace Host
             troopCursor.GOActive = Build.Object("Active", troopCursor.transform);
             troopCursor.GOInactive = Build.Object("Inactive", troopCursor.transform);
             cursor.TroopPlacementCursor = troopCursor;
+            cursor.TriggerCursor = Build.Object<MapEditTriggerVisualizer>("TriggerCursor", cursor.transform);
+            cursor.TriggerCursor.GOVisualizer = Build.Object("Box", cursor.TriggerCursor.transform);
             var confirm = Build.Object<LORVIRA.UI.ConfirmUI>("TroopConfirm", cursor.transform);
             Build.Set(cursor, "troopPlacementConfirm", confirm);
             return cursor;
@@ -192,6 +194,18 @@ namespace Host
             brushView.PrefabBrushFilter1 = Build.Prefab(BrushFilter);
             brushView.PrefabBrushFilter2 = Build.Prefab(BrushFilter);
 
+            // The yes/no bar and the text box the editor calls up (a trigger's placing and naming).
+            var confirmBar = Build.UI<MapEditConfirmBarController>("ConfirmBar", root.transform);
+            Build.Button("Yes", confirmBar.transform, confirmBar.OnClickYes);
+            Build.Button("No", confirmBar.transform, confirmBar.OnClickNo);
+            var textInput = Build.UI<UI_MapEditTextInput>("TextInput", root.transform);
+            textInput.InputField = Build.UI<InputField>("Text", textInput.transform);
+            textInput.Placeholder = Build.Text("Placeholder", textInput.transform);
+            Build.Button("Confirm", textInput.transform, textInput.OnClickConfirm);
+            Build.Button("Cancel", textInput.transform, textInput.OnClickCancel);
+            MessageButton("NewTrigger", root.transform, "WM_MAP_EDITOR_NEW_TRIGGER");
+
+            TeamPanel(root.transform, toolbar.transform, editor);
             TroopPanel(root.transform, editor, cursor);
             MapFilePanels(root.transform, toolbar.transform);
             var units = UnitManagement(root.transform);
@@ -378,6 +392,54 @@ namespace Host
             return input;
         }
 
+        // The teams: which team each troop group fights for, and each team's win and lose conditions.
+        static void TeamPanel(Transform parent, Transform toolbar, TestTiledMapEdit editor)
+        {
+            var teams = Build.UI<UI_MapEditTroopTeamController>("Teams", parent);
+            teams.MapEditor = editor;
+            teams.GOItemContainer = Build.UI("Groups", teams.transform);
+            teams.GOConditionContainer = Build.UI("Conditions", teams.transform);
+            teams.PrefabItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditTroopTeamItem>("Group", null);
+                item.TextTroopGroupName = Build.Text("Name", item.transform);
+                item.DropDownTeamSelect = Choice("Team", item.transform);
+                item.DropDownTeamSelect.template = Build.UI("Template", item.DropDownTeamSelect.transform).GetComponent<RectTransform>();
+                return item.gameObject;
+            });
+            teams.PrefabTeamCondition = Build.Prefab(() =>
+            {
+                var team = Build.UI<UI_WinLostConditionContainer>("Team", null);
+                team.ItemList = new List<ItemWinLostCondition>();
+                team.UI_AllConditions = new List<UI_MapEditCondition_Base>();
+                team.TxtTeamName = Build.Text("Name", team.transform);
+                team.RTWinContainer = Build.UI("Win", team.transform).GetComponent<RectTransform>();
+                team.RTLoseContainer = Build.UI("Lose", team.transform).GetComponent<RectTransform>();
+                team.BtnAddWin = Build.Button("AddWin", team.transform, team.SetNextConditionToWin);
+                team.BtnAddWin.onClick.AddListener(team.OnOpenTypeSelection);
+                team.BtnAddLose = Build.Button("AddLose", team.transform, team.SetNextConditionToLose);
+                team.BtnAddLose.onClick.AddListener(team.OnOpenTypeSelection);
+                team.PanelConditionTypeSelect = Build.UI("TypeSelect", team.transform);
+                team.DropdownTypeSelect = Choice("Type", team.PanelConditionTypeSelect.transform);
+                Build.Button("Add", team.PanelConditionTypeSelect.transform, team.AddCondition);
+                team.GOCondition_AllTroopDie = Build.Prefab(() => Condition<UI_MapEditCondition_AllTroopDie>("AllTroopDie"));
+                team.GOCondition_LastGroupSurvive = Build.Prefab(() => Condition<UI_MapEditCondition_LastGroupSurvive>("LastGroupSurvive"));
+                team.GOCondition_TroopEvacuate = Build.Prefab(() => Condition<UI_MapEditCondition_TroopEvacuate>("TroopEvacuate"));
+                return team.gameObject;
+            });
+            Build.Button("Apply", teams.transform, teams.ApplyConditions);
+            Build.Button("Close", teams.transform, teams.OnClosePanel);
+            Build.Button("Teams", toolbar, teams.OnWakeUp);
+        }
+
+        // A win or lose condition in a team's list, with its remove button.
+        static GameObject Condition<T>(string name) where T : UI_MapEditCondition_Base
+        {
+            var condition = Build.UI<T>(name, null);
+            condition.BtnRemoveCondition = Build.Button("Remove", condition.transform, condition.OnRemoveCondition);
+            return condition.gameObject;
+        }
+
         // The troop panel: troop definitions (new, edit, place, delete) and the selected troop's settings.
         static void TroopPanel(Transform parent, TestTiledMapEdit editor, TestMapEditCursor cursor)
         {
@@ -475,6 +537,16 @@ namespace Host
             init.DefaultMapTemplate = SaveDataItem("NoTemplate", init.MapTemplateContainer).GetComponent<UI_MapEditSaveDataItem>();
             Build.Button("Generate", panel.transform, init.OnGenerate);
             init.BtnLoadData = Build.Button("Load", panel.transform, init.OnClickLoad);
+        }
+
+        // A button that sends a message, as the editor's scene buttons do.
+        static Button MessageButton(string name, Transform parent, string message)
+        {
+            var send = Build.UI<MsgCenterSendCustomMsg>(name, parent);
+            send.MsgID = message;
+            var button = send.gameObject.AddComponent<Button>();
+            button.onClick.AddListener(send.SendCustomMsg);
+            return button;
         }
 
         // A dropdown with the caption that shows its choice.
