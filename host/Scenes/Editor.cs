@@ -206,6 +206,8 @@ namespace Host
             MessageButton("NewTrigger", root.transform, "WM_MAP_EDITOR_NEW_TRIGGER");
 
             TeamPanel(root.transform, toolbar.transform, editor);
+            BarrackPanel(root.transform, editor);
+            WaypointPanel(root.transform, editor);
             TroopPanel(root.transform, editor, cursor);
             MapFilePanels(root.transform, toolbar.transform);
             var units = UnitManagement(root.transform);
@@ -430,6 +432,89 @@ namespace Host
             Build.Button("Apply", teams.transform, teams.ApplyConditions);
             Build.Button("Close", teams.transform, teams.OnClosePanel);
             Build.Button("Teams", toolbar, teams.OnWakeUp);
+        }
+
+        // Waypoints and routes: the lists, a new one, its name, its points set by clicks on the map, and the
+        // visual on the map (a marker a point, a line through a route).
+        static void WaypointPanel(Transform parent, TestTiledMapEdit editor)
+        {
+            var panel = Build.UI<UI_MapEditWaypointController>("Waypoints", parent);
+            panel.MapEditor = editor;
+            panel.ListRouteNodes = new List<UI_MapEditRouteNodeItem>();
+            panel.PrefabVisualizer = Build.Prefab(WaypointVisualizer);
+            panel.PreviewVisualizer = WaypointVisualizer().GetComponent<MapEditWaypointVisualizer>();
+            panel.PreviewVisualizer.name = "WaypointPreview";
+            panel.GOTabWapoints = Build.UI("WaypointTab", panel.transform);
+            panel.ContainerWaypoints = Build.UI("List", panel.GOTabWapoints.transform).transform;
+            panel.GOTabRoutes = Build.UI("RouteTab", panel.transform);
+            panel.ContainerRoutes = Build.UI("List", panel.GOTabRoutes.transform).transform;
+            panel.PrefabWaypointItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditWaypointItem>("Waypoint", null);
+                item.TxtWaypointName = Build.Text("Name", item.transform);
+                Build.Button("Select", item.transform, item.OnSelectItem);
+                return item.gameObject;
+            });
+            panel.PrefabRouteItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditRouteItem>("Route", null);
+                item.TxtRouteName = Build.Text("Name", item.transform);
+                Build.Button("Select", item.transform, item.OnSelectItem);
+                return item.gameObject;
+            });
+            panel.InputWaypointName = Build.UI<InputField>("Name", panel.transform);
+            panel.TogEditRoute = Build.UI<Toggle>("Edit", panel.transform);
+            panel.TogEditRoute.onValueChanged.AddListener(panel.OnToggleEditMode);
+            panel.TogIsRouteLoop = Build.UI<Toggle>("Loop", panel.transform);
+            panel.TogIsRouteLoop.onValueChanged.AddListener(panel.OnToggleRouteLoop);
+            panel.BtnDeleteRoute = Build.Button("Delete", panel.transform, panel.OnDeleteCurrentRouteWaypoint);
+            panel.ContainerRouteNodes = Build.UI<ScrollRect>("Nodes", panel.transform);
+            panel.ContainerRouteNodes.content = Build.UI("Content", panel.ContainerRouteNodes.transform).GetComponent<RectTransform>();
+            panel.PrefabRouteNode = Build.Prefab(() =>
+            {
+                var node = Build.UI<UI_MapEditRouteNodeItem>("Node", null);
+                node.TxtNodePos = Build.Text("Pos", node.transform);
+                return node.gameObject;
+            });
+            panel.ToggleWaypointMode = Build.UI<Toggle>("WaypointMode", panel.transform);
+            panel.ToggleWaypointMode.onValueChanged.AddListener(panel.SwitchToWaypointMode);
+            panel.ToggleRouteMode = Build.UI<Toggle>("RouteMode", panel.transform);
+            panel.ToggleRouteMode.onValueChanged.AddListener(panel.SwitchToRouteMode);
+            Build.Button("NewWaypoint", panel.transform, panel.OnEnterAddMode);
+            Build.Button("NewRoute", panel.transform, panel.OnCreateNewRoute);
+        }
+
+        // A waypoint's or route's marks on the map.
+        static GameObject WaypointVisualizer()
+        {
+            var visualizer = Build.Object<MapEditWaypointVisualizer>("WaypointVisualizer");
+            visualizer.ListRouteNodes = new List<MapEditWaypointNodeItem>();
+            visualizer.PrefabRouteNodeItem = Build.Prefab(() => Build.Object<MapEditWaypointNodeItem>("Node").gameObject);
+            visualizer.ContainerRouteNode = Build.Object("Nodes", visualizer.transform);
+            visualizer.WaypointItem = Build.Object<MapEditWaypointNodeItem>("Waypoint", visualizer.transform);
+            return visualizer.gameObject;
+        }
+
+        // A selected barrack's panel: its turn and the troops it sends (unit, count, group, AI, delay, what wakes it).
+        static void BarrackPanel(Transform parent, TestTiledMapEdit editor)
+        {
+            var view = Build.UI<UI_MapEditBarrackConfigView>("Barrack", parent);
+            view.MapEditor = editor;
+            view.ButtonNewParam = Build.Button("NewTroops", view.transform);
+            view.GOButtonRotateContainer = Build.UI("Turn", view.transform);
+            view.ButtonRotateBarrackClockwise = Build.Button("Clockwise", view.GOButtonRotateContainer.transform);
+            view.ButtonRotateBarrackCounterClockwise = Build.Button("CounterClockwise", view.GOButtonRotateContainer.transform);
+            view.PrefabConfigItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditBarrackConfigItem>("Troops", null);
+                item.DropdownTroopUnits = Choice("Unit", item.transform);
+                item.DropdownTroopAI = Choice("AI", item.transform);
+                item.DropdownGroupID = Choice("Group", item.transform);
+                item.TextTroopCount = Build.UI<InputField>("Count", item.transform);
+                item.TextDelay = Build.UI<InputField>("Delay", item.transform);
+                item.ButtonDeleteParam = Build.Button("Delete", item.transform);
+                return item.gameObject;
+            });
         }
 
         // A win or lose condition in a team's list, with its remove button.

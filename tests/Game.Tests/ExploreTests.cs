@@ -17,12 +17,16 @@ namespace Game.Tests
         {
             int start = GameFixture.Log.ToString().Length;
             var editor = Sandbox.OpenTemplate();
-            GameFixture.Run("click Canvas/Editor/Toolbar/Teams\nchoose Canvas/Editor/Teams/Groups/Group(Clone)[1]/Team 0\nclick Canvas/Editor/Teams/Conditions/Team(Clone)[0]/AddWin\nchoose Canvas/Editor/Teams/Conditions/Team(Clone)[0]/TypeSelect/Type 1\nclick Canvas/Editor/Teams/Conditions/Team(Clone)[0]/TypeSelect/Add\nclick Canvas/Editor/Teams/Apply");
-            output.WriteLine(Player.Tree("Canvas/Editor/Teams"));
-            foreach (var c in editor.CurrentMapData.ListWinLostCondition) output.WriteLine($"{c.ConditionType} team {c.ConditionTroopTeam} win {c.IsWin}");
-            output.WriteLine($"group1 team {TroopTeamMgr.GetTeamByGroupID(1)}");
-            editor.PrepareSaveData();
-            foreach (var t in editor.CurrentMapData.ListTroopGroupTeam) output.WriteLine($"saved {t.GroupID}:{t.GroupTeam}");
+            GameFixture.Run("click Canvas/Editor/Modes/Waypoint\nclick Canvas/Editor/Waypoints/NewWaypoint");
+            Sandbox.Click(2, 0, 5);
+            output.WriteLine(Player.Tree("Canvas/Editor/Waypoints"));
+            foreach (var w in editor.CurrentMapData.DictWaypoints.Dict.Values) output.WriteLine($"wp {w.Name} {string.Join(";", w.ListRoutePoints)}");
+            GameFixture.Run("click Canvas/Editor/Waypoints/RouteMode\nclick Canvas/Editor/Waypoints/NewRoute");
+            Sandbox.Click(1, 0, 1);
+            Sandbox.Click(5, 0, 1);
+            Sandbox.Click(5, 0, 6);
+            GameFixture.Run("click Canvas/Editor/Waypoints/Edit");
+            foreach (var w in editor.CurrentMapData.DictRoutes.Dict.Values) output.WriteLine($"route {w.Name} {string.Join(";", w.ListRoutePoints)}");
             output.WriteLine(GameFixture.Log.ToString().Substring(start));
         }
     }
