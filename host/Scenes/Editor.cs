@@ -36,6 +36,20 @@ namespace Host
             }
             // The builder of the AI that editor-made troops run.
             EngineHost.RegisterPrefab("AI/EditorAI/BoltAIInitializer", () => Build.Object<MapEditAIInitializer>("BoltAIInitializer").gameObject);
+            // The blocks an editor-made AI is put together from: follow a route, use an ability, switch after a time.
+            EngineHost.RegisterPrefab("AI/EditorAI/PathFollow", () => AIUnit<MapEditAIUnit>("PathFollow"));
+            EngineHost.RegisterPrefab("AI/EditorAI/AutoAbility", () => AIUnit<MapEditAIAbilityUnit>("AutoAbility"));
+            EngineHost.RegisterPrefab("AI/EditorAI/SwitchByTime", () => AIUnit<MapEditAISwitcherUnit>("SwitchByTime"));
+        }
+
+        static GameObject AIUnit<T>(string id) where T : MapEditAIUnit
+        {
+            var go = Build.Object(id);
+            go.AddComponent<MapEditAIMsgReceiverSetting>();
+            var unit = go.AddComponent<T>();
+            unit.UniqueUnitID = id;
+            unit.UnitTitle = id;
+            return go;
         }
 
         // A tile: its WFC settings and, unless empty, a block the troop cursor's ray can stand on and its top in the map grid.
@@ -545,6 +559,19 @@ namespace Host
             view.ButtonDeleteTroop = Build.Button("Delete", panel.transform);
             view.ButtonMoveTroop = Build.Button("Move", panel.transform, view.OnMoveTroop);
             Build.Button("NewDefinition", panel.transform, view.OnClickNewDefinition);
+            // The selected troop's AI: a preset, or its own (opened in the AI sets panel).
+            view.AllowCustomAI = true;
+            view.DropdownTroopAI = Choice("AI", panel.transform);
+            view.TogAIEdit = Build.UI<Toggle>("EditAI", panel.transform);
+            view.TogAIEdit.onValueChanged.AddListener(view.OnToggleAIEditor);
+            var ai = Build.UI<UI_MapEditAIManagementController>("AISets", panel.transform);
+            ai.MapEditor = editor;
+            ai.TogNavigation = Build.UI<Toggle>("Navigation", ai.transform);
+            ai.TogNavigation.onValueChanged.AddListener(ai.OnSelectNaviMode);
+            ai.TogAbility = Build.UI<Toggle>("Ability", ai.transform);
+            ai.TogAbility.onValueChanged.AddListener(ai.OnSelectAbilityMode);
+            Build.Button("AddSet", ai.transform, ai.OnAddAIItem);
+            view.AIManager = ai;
             view.GODefinitionContainer = Build.UI("Definitions", panel.transform);
             view.PrefabDefinitionItem = Build.Prefab(() =>
             {

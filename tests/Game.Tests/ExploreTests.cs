@@ -17,16 +17,17 @@ namespace Game.Tests
         {
             int start = GameFixture.Log.ToString().Length;
             var editor = Sandbox.OpenTemplate();
-            GameFixture.Run("click Canvas/Editor/Modes/Waypoint\nclick Canvas/Editor/Waypoints/NewWaypoint");
-            Sandbox.Click(2, 0, 5);
-            output.WriteLine(Player.Tree("Canvas/Editor/Waypoints"));
-            foreach (var w in editor.CurrentMapData.DictWaypoints.Dict.Values) output.WriteLine($"wp {w.Name} {string.Join(";", w.ListRoutePoints)}");
-            GameFixture.Run("click Canvas/Editor/Waypoints/RouteMode\nclick Canvas/Editor/Waypoints/NewRoute");
-            Sandbox.Click(1, 0, 1);
-            Sandbox.Click(5, 0, 1);
-            Sandbox.Click(5, 0, 6);
-            GameFixture.Run("click Canvas/Editor/Waypoints/Edit");
-            foreach (var w in editor.CurrentMapData.DictRoutes.Dict.Values) output.WriteLine($"route {w.Name} {string.Join(";", w.ListRoutePoints)}");
+            const string place = "click Canvas/Editor/Troops/Definitions/Definition(Clone)/Place";
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\n" + place);
+            Sandbox.Click(3, 0, 1);
+            Sandbox.Click(3, 0, 1);
+            output.WriteLine(Player.Tree("Canvas/Editor/Troops"));
+            GameFixture.Run("choose Canvas/Editor/Troops/Group 1\nchoose Canvas/Editor/Troops/AI 1\nwait 0.2");
+            var conf = editor.CurrentMapData.ListTroopSpawn[0];
+            output.WriteLine($"group {conf.GroupID} ai {conf._TroopAIID} data {conf.AIData?.AIID} sets {conf.AIData?.ListAISets.Count}");
+            GameFixture.Run("click Canvas/Editor/Troops/AISets/AddSet\nwait 0.2");
+            conf = editor.CurrentMapData.ListTroopSpawn[0];
+            output.WriteLine($"group {conf.GroupID} ai {conf._TroopAIID} data {conf.AIData?.AIID} sets {conf.AIData?.ListAISets.Count}");
             output.WriteLine(GameFixture.Log.ToString().Substring(start));
         }
     }
