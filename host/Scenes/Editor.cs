@@ -40,6 +40,25 @@ namespace Host
             EngineHost.RegisterPrefab("AI/EditorAI/PathFollow", () => AIUnit<MapEditAIUnit>("PathFollow"));
             EngineHost.RegisterPrefab("AI/EditorAI/AutoAbility", () => AIUnit<MapEditAIAbilityUnit>("AutoAbility"));
             EngineHost.RegisterPrefab("AI/EditorAI/SwitchByTime", () => AIUnit<MapEditAISwitcherUnit>("SwitchByTime"));
+            // The sandbox's logic: what starts a process (a troop entering an area) and the steps it runs.
+            EngineHost.RegisterPrefab("Logic/Triggers/Sandbox/OnEnterArea", () =>
+            {
+                var trigger = Build.Object<MapEditLogicTrigger_OnEnterArea>("OnEnterArea");
+                trigger.UserAssignTriggerID = true;
+                trigger.TriggerID = "OnEnterArea";
+                trigger.TriggerTitle = "Troop enters an area";
+                trigger.ListParams = new List<UnitParamItem> { new UnitParamItem { ParamName = "GroupID", ParamTitle = "Area", ParamType = EnumParamType.STRING } };
+                return trigger.gameObject;
+            });
+            EngineHost.RegisterPrefab("Logic/Units/Sandbox/ShowNotice", () =>
+            {
+                var unit = Build.Object<MapEditLogicUnit>("ShowNotice");
+                unit.UserAssignUnitID = true;
+                unit.UnitID = "ShowNotice";
+                unit.UnitTitle = "Show a notice";
+                unit.ListParams = new List<UnitParamItem> { new UnitParamItem { ParamName = "Text", ParamTitle = "Text", ParamType = EnumParamType.STRING } };
+                return unit.gameObject;
+            });
         }
 
         static GameObject AIUnit<T>(string id) where T : MapEditAIUnit
@@ -115,8 +134,8 @@ namespace Host
             var editor = Build.Object<TestTiledMapEdit>("MapEditor");
             editor.TileContainer = Build.Object("TileContainer", editor.transform);
             editor.DynamicTileContainer = Build.Object("DynamicTileContainer", editor.transform);
-            editor.ListTriggerSets = new List<string>();
-            editor.ListLogicUnitSets = new List<string>();
+            editor.ListTriggerSets = new List<string> { "Sandbox" };
+            editor.ListLogicUnitSets = new List<string> { "Sandbox" };
             editor.GOCameraContainer = rig.gameObject;
 
             var cursor = EditorCursor(editor);
@@ -221,6 +240,7 @@ namespace Host
 
             TeamPanel(root.transform, toolbar.transform, editor);
             BarrackPanel(root.transform, editor);
+            LogicPanel(root.transform);
             WaypointPanel(root.transform, editor);
             TroopPanel(root.transform, editor, cursor);
             MapFilePanels(root.transform, toolbar.transform);
@@ -507,6 +527,76 @@ namespace Host
             visualizer.ContainerRouteNode = Build.Object("Nodes", visualizer.transform);
             visualizer.WaypointItem = Build.Object<MapEditWaypointNodeItem>("Waypoint", visualizer.transform);
             return visualizer.gameObject;
+        }
+
+        // The logic builder: the map's processes by trigger; a new process (trigger, name), its steps and their values.
+        static void LogicPanel(Transform parent)
+        {
+            var logic = Build.UI<UI_MapEditLogicBuilderController>("Logic", parent);
+            logic.ListUnitItem = new List<UI_MapEditLogicUnitItem>();
+            logic.GOCategoryView = Build.UI("Processes", logic.transform);
+            var list = Build.UI<UI_MapEditProcessList>("List", logic.GOCategoryView.transform);
+            list.GOProcessContainer = list.gameObject;
+            list.PrefabCategoryItem = Build.Prefab(() =>
+            {
+                var category = Build.UI<UI_MapEditProcessCategoryItem>("Trigger", null);
+                category.ListItem = new List<UI_MapEditProcessItem>();
+                category.TxtCategoryName = Build.Text("Name", category.transform);
+                category.TxtCategoryDescription = Build.Text("Description", category.transform);
+                return category.gameObject;
+            });
+            list.PrefabProcessItem = Build.Prefab(() =>
+            {
+                var process = Build.UI<UI_MapEditProcessItem>("Process", null);
+                process.TxtProcessName = Build.Text("Name", process.transform);
+                Build.Button("Edit", process.transform, process.OnEditProcess);
+                Build.Button("Remove", process.transform, process.OnRemoveProcess);
+                return process.gameObject;
+            });
+            logic.ProcessList = list;
+
+            var newProcess = Build.UI<UI_LogicBuilderPanelNewProcess>("NewProcess", logic.GOCategoryView.transform);
+            newProcess._ProcessList = list;
+            newProcess.DropdownTriggerList = Choice("Trigger", newProcess.transform);
+            newProcess.InputTriggerName = Build.UI<InputField>("Name", newProcess.transform);
+            newProcess.BtnConfirm = Build.Button("Confirm", newProcess.transform, newProcess.OnConfirmAdd);
+            newProcess.BtnCancel = Build.Button("Cancel", newProcess.transform, newProcess.OnClosePanel);
+            logic.PanelNewProcess = newProcess;
+            Build.Button("New", logic.GOCategoryView.transform, () => newProcess.gameObject.SetActive(true));
+
+            logic.GOEditView = Build.UI("Process", logic.transform);
+            var steps = Build.UI("Steps", logic.GOEditView.transform);
+            logic.GOUnitTaregt = Build.UI("End", steps.transform);
+            logic.GOLocalParamTarget = Build.UI("ParamsEnd", Build.UI("Params", logic.GOEditView.transform).transform);
+            var paramItem = Build.Prefab(() =>
+            {
+                var param = Build.UI<UI_MapEditLogicUnitParamItem>("Value", null);
+                param.ParamName = Build.Text("Name", param.transform);
+                param.ParamInitValue = Build.UI<InputField>("Input", param.transform);
+                param.ParamInitValue.onEndEdit.AddListener(param.OnChangeInitValue);
+                return param.gameObject;
+            });
+            logic.PrefabUnitItem = Build.Prefab(() =>
+            {
+                var unit = Build.UI<UI_MapEditLogicUnitItem>("Step", null);
+                unit.TxtUnitTitle = Build.Text("Title", unit.transform);
+                unit.GOParamContainer = Build.UI("Values", unit.transform);
+                unit.PrefabParamItem = paramItem;
+                unit.BtnRemoveUnit = Build.Button("Remove", unit.transform, unit.OnRemoveUnit);
+                return unit.gameObject;
+            });
+            var trigger = Build.UI<UI_LogicBuilderPanelTriggerConfig>("Trigger", logic.GOEditView.transform);
+            trigger.TxtTriggerTitle = Build.Text("Title", trigger.transform);
+            trigger.GOParamContainer = Build.UI("Values", trigger.transform);
+            trigger.PrefabParamItem = paramItem;
+            logic.PanelTrigger = trigger;
+            var addUnit = Build.UI<UI_LogicBuilderPanelNewUnit>("AddStep", logic.GOEditView.transform);
+            addUnit.DropdownUnitList = Choice("Step", addUnit.transform);
+            addUnit.BtnConfirm = Build.Button("Confirm", addUnit.transform, addUnit.OnConfirmAdd);
+            logic.PanelAddUnit = addUnit;
+            Build.Button("Add", logic.GOEditView.transform, () => addUnit.gameObject.SetActive(true));
+            Build.Button("Save", logic.GOEditView.transform, logic.OnSaveProcess);
+            Build.Button("Cancel", logic.GOEditView.transform, logic.OnCancelEditProcess);
         }
 
         // A selected barrack's panel: its turn and the troops it sends (unit, count, group, AI, delay, what wakes it).

@@ -17,17 +17,14 @@ namespace Game.Tests
         {
             int start = GameFixture.Log.ToString().Length;
             var editor = Sandbox.OpenTemplate();
-            const string place = "click Canvas/Editor/Troops/Definitions/Definition(Clone)/Place";
-            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\n" + place);
-            Sandbox.Click(3, 0, 1);
-            Sandbox.Click(3, 0, 1);
-            output.WriteLine(Player.Tree("Canvas/Editor/Troops"));
-            GameFixture.Run("choose Canvas/Editor/Troops/Group 1\nchoose Canvas/Editor/Troops/AI 1\nwait 0.2");
-            var conf = editor.CurrentMapData.ListTroopSpawn[0];
-            output.WriteLine($"group {conf.GroupID} ai {conf._TroopAIID} data {conf.AIData?.AIID} sets {conf.AIData?.ListAISets.Count}");
-            GameFixture.Run("click Canvas/Editor/Troops/AISets/AddSet\nwait 0.2");
-            conf = editor.CurrentMapData.ListTroopSpawn[0];
-            output.WriteLine($"group {conf.GroupID} ai {conf._TroopAIID} data {conf.AIData?.AIID} sets {conf.AIData?.ListAISets.Count}");
+            GameFixture.Run("click Canvas/Editor/Modes/Logic\nclick Canvas/Editor/Logic/Processes/New\ntype Canvas/Editor/Logic/Processes/NewProcess/Name Alarm\nclick Canvas/Editor/Logic/Processes/NewProcess/Confirm");
+            output.WriteLine(Player.Tree("Canvas/Editor/Logic"));
+            output.WriteLine(GameFixture.Log.ToString().Substring(start));
+            GameFixture.Run("type Canvas/Editor/Logic/Process/Trigger/Values/Value(Clone)/Input Gate1\nclick Canvas/Editor/Logic/Process/Add\nclick Canvas/Editor/Logic/Process/AddStep/Confirm");
+            output.WriteLine(Player.Tree("Canvas/Editor/Logic"));
+            GameFixture.Run("type Canvas/Editor/Logic/Process/Steps/Step(Clone)/Values/Value(Clone)/Input Intruders!\nclick Canvas/Editor/Logic/Process/Save");
+            foreach (var p in editor.CurrentMapData.ListProcessSaveData) output.WriteLine($"process {p.ProcessName} {p.ProcessTrigger.TriggerID} {p.ProcessTrigger.ListParamItems[0].ParamValue} units {p.ListLogicUnits.Count} {p.ListLogicUnits[0].UnitID} {p.ListLogicUnits[0].ListParamItems[0].ParamValue}");
+            output.WriteLine(Player.Tree("Canvas/Editor/Logic/Processes"));
             output.WriteLine(GameFixture.Log.ToString().Substring(start));
         }
     }
