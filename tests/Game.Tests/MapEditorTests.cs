@@ -1,3 +1,4 @@
+using System.Linq;
 using Host;
 using Mivador;
 using UnityEngine;
@@ -108,6 +109,124 @@ namespace Game.Tests
             editor.MapShrink(new Vector3Int(20, 0, 20), new Vector3Int(20, 0, 20));
             Assert.Equal(new Vector3Int(1, 3, 1), editor.CurrentMapData.FloorSize);
             Assert.Equal(Rock, Sandbox.Tile(0, 1, 0));
+        }
+
+        static string Screen(int x, int y, int z)
+        {
+            var p = Camera.main.WorldToScreenPoint(new Vector3(x, y + 1, z) * 2.5f);
+            return System.FormattableString.Invariant($"{p.x} {p.y}");
+        }
+
+        [Fact]
+        public void AnAreaTriggerIsDrawnByDraggingAndKeptOnlyOnceNamed()
+        {
+            var editor = Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/Trigger\nclick Canvas/Editor/NewTrigger\nmouse 0 0\ndrag " + Screen(1, 0, 1) + " " + Screen(3, 0, 2));
+            GameFixture.Run("click Canvas/Editor/ConfirmBar/Yes\nclick Canvas/Editor/TextInput/Confirm");
+            Assert.Empty(editor.CurrentMapData.ListTriggers);
+
+            GameFixture.Run("click Canvas/Editor/NewTrigger\nmouse 0 0\ndrag " + Screen(1, 0, 1) + " " + Screen(3, 0, 2));
+            GameFixture.Run("click Canvas/Editor/ConfirmBar/Yes\ntype Canvas/Editor/TextInput/Text Gate1\nclick Canvas/Editor/TextInput/Confirm");
+            var trigger = Assert.Single(editor.CurrentMapData.ListTriggers);
+            Assert.Equal("Gate1", trigger.GroupID);
+            // Three cells by two, each 2.5 across.
+            Assert.Equal(new Vector2(7.5f, 5f), new Vector2(trigger.Size.x, trigger.Size.z));
+            GameFixture.Run("key LeftControl+Z");
+            Assert.Empty(editor.CurrentMapData.ListTriggers);
+        }
+
+        [Fact]
+        public void TheSpawnPointMovesToTheClickedCellAndBackWithUndo()
+        {
+            var editor = Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/Spawn");
+            Sandbox.Click(6, 0, 1);
+            Assert.Equal(new Vector3Int(6, 0, 1), editor.CurrentMapData.SpawnPoint);
+            GameFixture.Run("key LeftControl+Z");
+            Assert.Equal(new Vector3Int(4, 0, 4), editor.CurrentMapData.SpawnPoint);
+        }
+
+        [Fact]
+        public void AWaypointAndARouteTakeTheClickedCellsButTwoWaypointsNeverShareOne()
+        {
+            var editor = Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/Waypoint\nclick Canvas/Editor/Waypoints/NewWaypoint");
+            Sandbox.Click(2, 0, 5);
+            GameFixture.Run("click Canvas/Editor/Waypoints/NewWaypoint");
+            Sandbox.Click(2, 0, 5);
+            var waypoint = Assert.Single(editor.CurrentMapData.DictWaypoints.Dict.Values);
+            Assert.Equal(new[] { new Vector3Int(2, 1, 5) }, waypoint.ListRoutePoints);
+
+            GameFixture.Run("click Canvas/Editor/Waypoints/RouteMode\nclick Canvas/Editor/Waypoints/NewRoute");
+            Sandbox.Click(1, 0, 1);
+            Sandbox.Click(5, 0, 1);
+            Sandbox.Click(5, 0, 6);
+            GameFixture.Run("click Canvas/Editor/Waypoints/Edit");
+            var route = Assert.Single(editor.CurrentMapData.DictRoutes.Dict.Values);
+            Assert.Equal(new[] { new Vector3Int(1, 1, 1), new Vector3Int(5, 1, 1), new Vector3Int(5, 1, 6) }, route.ListRoutePoints);
+        }
+
+        [Fact]
+        public void TeamsAndWinConditionsSetInTheTeamsPanelGoIntoTheMap()
+        {
+            var editor = Sandbox.OpenTemplate();
+            const string team = "Canvas/Editor/Teams/Conditions/Team(Clone)[0]";
+            GameFixture.Run("click Canvas/Editor/Toolbar/Teams\nchoose Canvas/Editor/Teams/Groups/Group(Clone)[1]/Team 0\n" +
+                "click " + team + "/AddWin\nchoose " + team + "/TypeSelect/Type 1\nclick " + team + "/TypeSelect/Add\nclick Canvas/Editor/Teams/Apply");
+            var condition = Assert.Single(editor.CurrentMapData.ListWinLostCondition);
+            Assert.Equal((ItemWinLostCondition.EnumConditionType.LAST_GROUP_SURVIVE, 0, true), (condition.ConditionType, condition.ConditionTroopTeam, condition.IsWin));
+
+            GameFixture.Run("click Canvas/Editor/Toolbar/Save\ntype Canvas/Editor/SaveMap/Name Allies\nclick Canvas/Editor/SaveMap/Confirm");
+            Assert.Contains(editor.CurrentMapData.ListTroopGroupTeam, t => t.GroupID == 1 && t.GroupTeam == 0);
+        }
+
+        [Fact]
+        public void ABarrackPickedInSelectModeIsGivenTroopsToSendAndUndoTakesThemBack()
+        {
+            var editor = Sandbox.OpenTemplate();
+            PickBrush(5);
+            Sandbox.Click(6, 0, 6);
+            GameFixture.Run("click Canvas/Editor/Modes/Select");
+            Sandbox.Click(6, 1, 6);
+            GameFixture.Run("click Canvas/Editor/Barrack/NewTroops");
+            Assert.Single(Assert.Single(editor.CurrentMapData.ListBarracksInfo).ListTroopParam);
+            Assert.True(Player.Find("Canvas/Editor/Barrack/Troops(Clone)").activeSelf);
+            GameFixture.Run("key LeftControl+Z");
+            Assert.Empty(Assert.Single(editor.CurrentMapData.ListBarracksInfo).ListTroopParam);
+        }
+
+        [Fact]
+        public void ATroopGivenItsOwnAIGetsTheAISetsAddedToIt()
+        {
+            var editor = Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\nclick Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
+            Sandbox.Click(3, 0, 1);
+            Sandbox.Click(3, 0, 1);
+            // Enemy group 1, then the custom AI after the presets.
+            GameFixture.Run("choose Canvas/Editor/Troops/Group 1\nchoose Canvas/Editor/Troops/AI 1\nwait 0.2");
+            var troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
+            Assert.Equal((1, "_CUSTOM", 1), (troop.GroupID, troop._TroopAIID, troop.AIData.ListAISets.Count));
+
+            GameFixture.Run("click Canvas/Editor/Troops/AISets/AddSet\nwait 0.2");
+            troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
+            Assert.Equal(new[] { "PathFollow", "PathFollow" }, troop.AIData.ListAISets.Select(s => s.ListAllAI[0].UnitID));
+        }
+
+        [Fact]
+        public void ALogicProcessIsMadeFromATriggerAndStepsUnderAFreeName()
+        {
+            var editor = Sandbox.OpenTemplate();
+            const string steps = "Canvas/Editor/Logic/Process";
+            GameFixture.Run("click Canvas/Editor/Modes/Logic\nclick Canvas/Editor/Logic/Processes/New\ntype Canvas/Editor/Logic/Processes/NewProcess/Name Alarm\nclick Canvas/Editor/Logic/Processes/NewProcess/Confirm");
+            GameFixture.Run("type " + steps + "/Trigger/Values/Value(Clone)/Input Gate1\nclick " + steps + "/Add\nclick " + steps + "/AddStep/Confirm");
+            GameFixture.Run("type " + steps + "/Steps/Step(Clone)/Values/Value(Clone)/Input Intruders!\nclick " + steps + "/Save");
+            var process = Assert.Single(editor.CurrentMapData.ListProcessSaveData);
+            Assert.Equal(("Alarm", "OnEnterArea", "Gate1"), (process.ProcessName, process.ProcessTrigger.TriggerID, (string)process.ProcessTrigger.ListParamItems[0].ParamValue));
+            var step = Assert.Single(process.ListLogicUnits);
+            Assert.Equal(("ShowNotice", "Intruders!"), (step.UnitID, (string)step.ListParamItems[0].ParamValue));
+
+            GameFixture.Run("click Canvas/Editor/Logic/Processes/New\ntype Canvas/Editor/Logic/Processes/NewProcess/Name Alarm");
+            Assert.False(Player.Find("Canvas/Editor/Logic/Processes/NewProcess/Confirm").GetComponent<UnityEngine.UI.Button>().interactable);
         }
     }
 }
