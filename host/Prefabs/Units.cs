@@ -100,6 +100,10 @@ namespace Host
             var unit = go.AddComponent<TUnit>();
             Build.Set(unit, "_troopUnitKey", key);
             unit.DefaultDamage = damage;
+            unit.IsSupportKnockDown = true;
+            // What killing it earns (the troop data gives the same to troops it builds itself).
+            unit.UnitKillCoin = hero ? 20 : 2;
+            unit.UnitKillExp = hero ? 50 : 5;
 
             var hit = Build.Object<CapsuleCollider>("HitVolume", go.transform);
             hit.gameObject.layer = Layers.Reveal;

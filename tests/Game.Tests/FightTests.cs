@@ -1,0 +1,112 @@
+using System.Linq;
+using Host;
+using Mivador;
+using Mivador.Unit;
+using UnityEngine;
+using Xunit;
+using static Game.Tests.CommandTests;
+
+namespace Game.Tests
+{
+    // Fighting: finding enemies, shooting and striking them, hits, knock-back and death.
+    [Collection("Game")]
+    public class FightTests
+    {
+        static Troop Archers => Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+        static int PlayerCoins => InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin, 0);
+        static int HP(TroopUnit unit) => unit.GetComponent<IUnitHealth>().HP;
+
+        [Fact]
+        public void ArchersShootTheEnemiesInRangeAndShieldsSentAtThemFinishThemOff()
+        {
+            BattleTests.Deploy();
+            var enemy = Enemy;
+            var enemyPosition = enemy.transform.position;
+            var archers = Archers;
+            GameFixture.Run("wait 3");
+            // The enemy stands 20 away: within the archers' reach, beyond the spearmen's.
+            Assert.Contains(enemy.Units, u => u.LastDamageSourceUnit != null && u.LastDamageSourceUnit.ParentTroop == archers);
+            Assert.Equal(enemyPosition, enemy.transform.position);
+            Assert.All(archers.Units, u => Assert.Equal(100, u.GetComponent<IUnitHealth>().HP * 100 / u.GetComponent<IUnitHealth>().MaxHP));
+
+            Select(Shields);
+            Mouse(enemyPosition, 1);
+            for (int i = 0; i < 40 && enemy != null; i++) GameFixture.Run("wait 0.5");
+            // The beaten troop is gone, and each of its soldiers paid its kill coins to the player.
+            Assert.True(enemy == null);
+            Assert.DoesNotContain(Troops.AllTroops, t => t.GroupID == Scenes.EnemyGroup);
+            Assert.Equal(9 * 2 + 20, PlayerCoins);
+        }
+
+        [Fact]
+        public void AHitTakesItsDamageTimesTheTargetsFactorAndTheKillingHitRemovesItAndPaysTheKiller()
+        {
+            GameFixture.Load(Scenes.Battle);
+            GameFixture.Run("wait 2");
+            var enemy = Enemy;
+            var target = enemy.Units[1];
+            var killer = enemy.CaptainUnit;
+
+            target.TakeDamageTimes = 1.5f;
+            Assert.True(target.TakeDamage(20, null));
+            Assert.Equal(70, HP(target));
+            Assert.True(target.IsUnitAlive);
+
+            Assert.True(target.TakeDamage(60, killer.transform));
+            Assert.False(target.IsUnitAlive);
+            Assert.DoesNotContain(target, enemy.Units);
+            Assert.Equal(1, enemy.Casualty);
+            Assert.Equal(2, InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin, enemy.GroupID));
+            // A dead soldier takes no more hits.
+            Assert.False(target.TakeDamage(10, killer.transform));
+        }
+
+        [Fact]
+        public void AMeleeHitKnocksASoldierBackAwayFromTheStrikerAHitWithoutStrikerDoesNot()
+        {
+            GameFixture.Load(Scenes.Battle);
+            GameFixture.Run("wait 2");
+            var enemy = Enemy;
+            var striker = enemy.Units[1];
+            var target = enemy.Units[2];
+            var away = GameUtility.HorizonOffset(target.transform.position, striker.transform.position).normalized;
+
+            var before = target.transform.position;
+            target.TakeDamage(1, null);
+            GameFixture.Run("wait 0.3");
+            Assert.True(Vector3.Distance(before, target.transform.position) < 0.05f);
+
+            target.TakeDamage(1, striker.transform);
+            GameFixture.Run("wait 0.3");
+            // 0.2 plus 1.8 times the striker's knock-down share (0.2 x ratio 2), over 0.2 s.
+            float pushed = Vector3.Dot(target.transform.position - before, away);
+            Assert.InRange(pushed, 0.7f, 0.95f);
+        }
+
+        [Fact]
+        public void AnArrowHitsEnemiesButPassesOverItsOwnSide()
+        {
+            BattleTests.Deploy();
+            var archer = Archers.CaptainUnit;
+            var friend = Shields.Units[1];
+            var foe = Enemy.Units[1];
+            int foeBefore = HP(foe);
+
+            foreach (var target in new[] { friend, foe })
+            {
+                var arrow = Object.Instantiate(((TroopUnitBattle_Archer)archer.BattleMgr.CurrentBattle).PrefabArrow);
+                arrow.transform.position = target.transform.position + Vector3.up * 2.5f;
+                var weapon = arrow.GetComponent<WeaponArrow>();
+                weapon.TU = archer;
+                weapon.GroupID = archer.GroupID;
+                weapon.DefaultDamage = 15;
+                var body = arrow.GetComponent<Rigidbody>();
+                body.velocity = Vector3.down * 8;
+                arrow.transform.rotation = Quaternion.LookRotation(body.velocity, Vector3.forward);
+            }
+            GameFixture.Run("wait 0.5");
+            Assert.Equal(100, HP(friend));
+            Assert.True(HP(foe) <= foeBefore - 15);
+        }
+    }
+}
