@@ -22,7 +22,7 @@ namespace Host
         // first scene, which ends by itself when its logos have shown, has handed over to the next.
         public static void Start()
         {
-            Layers.Register();
+            ProjectSettings.Register();
             Scenes.RegisterAll();
             EngineHost.Boot(FirstScene, Game);
             float end = Time.unscaledTime + 60f;

@@ -4,6 +4,7 @@
 using System.Collections.Generic;
 using Mivador;
 using Mivador.AnimationEvent;
+using Mivador.Weapon;
 using Mivador.Unit;
 using Photon.Pun;
 using UnityEngine;
@@ -27,6 +28,7 @@ namespace Host
             }
             EngineHost.RegisterPrefab("Game/Units/Unit_Bow", () => Archer("Unit_Bow", false));
             EngineHost.RegisterPrefab("Game/Units/Hero_Bow", () => Archer("Hero_Bow", true));
+            EngineHost.RegisterPrefab("Game/Units/Catapult", Catapult);
             EngineHost.RegisterPrefab("Game/CursorData/CursorDataProvider", BuildCursorDataProvider);
             EngineHost.RegisterPrefab("SoundEffect/UnitSoundPlayer", () => Build.Object<UnitPlaySound>("UnitSoundPlayer").gameObject);
             EngineHost.RegisterPrefab("Game/Effect/UI/AbilityHold_Range_Indicator_When_SelectTroop", BuildHoldRangeIndicator);
@@ -85,6 +87,7 @@ namespace Host
             go.layer = Layers.Reveal;
             go.AddComponent<PhotonView>();
             var agent = go.AddComponent<NavMeshAgent>();
+            agent.agentTypeID = ProjectSettings.CommonAgent;
             agent.speed = 3f;
             agent.radius = 0.3f;
             go.AddComponent<Rigidbody>().isKinematic = true;
@@ -141,6 +144,66 @@ namespace Host
             battle.PrefabArrow = Arrow;
             return go;
         }
+
+        // A catapult: a machine (its own troop of one) that a troop on foot mans from two seats; it
+        // throws stones of its ammo at enemies 8 to 12 away, one loaded stone at a time.
+        static GameObject Catapult()
+        {
+            var go = Body<TroopUnitCatapult>("Catapult", HeroKeys.HeroType.Undefine, false, 500, 60);
+            var unit = go.GetComponent<TroopUnit>();
+            unit.TroopUnitType = TroopUnit.TroopUnitTypeEnum.SIEGE;
+            unit.IsSupportKnockDown = false;
+            var agent = go.GetComponent<NavMeshAgent>();
+            agent.agentTypeID = 0;
+            agent.speed = 1.5f;
+            agent.radius = 0.8f;
+            go.AddComponent<CatapultAnimationEvent>();
+            go.transform.Find("Radar").GetComponent<TroopUnitDetectTargetsBase>().DetectRange = new Vector2(0, 12);
+
+            var seats = Build.Object<OperatorPositionConfig>("Seats", go.transform);
+            seats.ListPosition.Add(Build.Object("Seat0", seats.transform).transform);
+            seats.ListPosition.Add(Build.Object("Seat1", seats.transform).transform);
+            seats.ListPosition[0].localPosition = new Vector3(-1, 0, -1);
+            seats.ListPosition[1].localPosition = new Vector3(1, 0, -1);
+
+            var battle = Build.Object<TroopUnitBattle_Catapult>("Battle", go.transform.Find("BattleMgr"));
+            battle.FirePos = Build.Object("FirePos", go.transform).transform;
+            battle.FirePos.localPosition = new Vector3(0, 3f, 0.5f);
+            var stone = Stone;
+            var ammo = typeof(TroopUnitBattleArtillery).GetNestedType("AmmoConfig", System.Reflection.BindingFlags.NonPublic);
+            var config = System.Activator.CreateInstance(ammo);
+            Build.Set(config, "Prefab", stone);
+            Build.Set(config, "Fake", Build.Prefab(() => Build.Object("StoneLoaded")));
+            Build.Set(config, "Count", 3);
+            Build.Set(config, "Damage", 60);
+            Build.Set(config, "DamageRadius", 2f);
+            var configs = System.Array.CreateInstance(ammo, 1);
+            configs.SetValue(config, 0);
+            Build.Set(battle, "ammoConfigurations", configs);
+            battle.PrefabArrow = stone;
+            Build.Set(battle, "fireRequestPrefab", Build.Prefab(() => Build.UI<UnityEngine.UI.Text>("FireRequest", null).gameObject).GetComponent<UnityEngine.UI.Text>());
+            Build.Set(battle, "fireTargetPrefab", Build.Prefab(() => Build.Object<SpriteRenderer>("FireTarget").gameObject));
+            return go;
+        }
+
+        static GameObject s_Stone;
+
+        // The stone: a ball that bursts on the first thing it touches and hurts all around it.
+        static GameObject Stone => s_Stone != null ? s_Stone : s_Stone = Build.Prefab(() =>
+        {
+            var go = Build.Object("Stone");
+            go.layer = Layers.Attack;
+            go.AddComponent<Rigidbody>();
+            var ball = go.AddComponent<SphereCollider>();
+            ball.radius = 0.3f;
+            ball.isTrigger = true;
+            go.AddComponent<WindageSim>();
+            var weapon = go.AddComponent<WeaponCatapult>();
+            weapon.VisualEffect = Build.Object("Burst", go.transform);
+            weapon.VisualEffect.SetActive(false);
+            weapon.PrefabParticle = Build.Prefab(() => Build.Object("Burning"));
+            return go;
+        });
 
         static GameObject s_Arrow;
 

@@ -21,6 +21,7 @@ namespace Host
         // Where the player's troops deploy, and where the level's enemies stand.
         public static readonly Vector3 DeployPosition = new Vector3(0, 0, -10);
         public static readonly Vector3 EnemyPosition = new Vector3(0, 0, 10);
+        public static readonly Vector3 CatapultPosition = new Vector3(-5, 0, 0);
         public const int EnemyGroup = 1;
 
         static void RegisterBattle()
@@ -64,6 +65,16 @@ namespace Host
             enemy.Data = Resources.Load<TroopData>("Game/TroopData/Troop_Spear");
             enemy.GroupID = EnemyGroup;
             enemy.Test = true;
+
+            // The player's catapult, waiting for a troop to man it.
+            var catapult = Build.Object<TroopSpawn>("CatapultSpawn");
+            catapult.transform.position = CatapultPosition;
+            catapult.Data = Resources.Load<TroopData>("Game/TroopData/Troop_Catapult");
+            catapult.Test = true;
+
+            // The canvas over the battlefield for marks and counts above units.
+            var world = Build.Object<Canvas>("WorldCanvas");
+            world.gameObject.AddComponent<WorldCanvasCurrent>();
 
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);

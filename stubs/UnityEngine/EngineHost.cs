@@ -124,6 +124,13 @@ namespace UnityEngine
         // Names a layer (0-31), as the project's tag manager would; LayerMask.NameToLayer and GetMask read these.
         public static void SetLayerName(int layer, string name) => LayerMask.SetName(layer, name);
 
+        // Adds a navigation agent type of the project (after Unity's Humanoid, 0) and gives its id.
+        public static int AddAgentType(string name)
+        {
+            if (!AI.NavMesh.s_AgentTypes.Contains(name)) AI.NavMesh.s_AgentTypes.Add(name);
+            return AI.NavMesh.s_AgentTypes.IndexOf(name);
+        }
+
         // ---- looking at the world ----
 
         // The root objects of every loaded scene and of DontDestroyOnLoad.
@@ -155,6 +162,7 @@ namespace UnityEngine
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
             LayerMask.ResetNames();
+            AI.NavMesh.s_AgentTypes.RemoveRange(1, AI.NavMesh.s_AgentTypes.Count - 1);
             PlayerPrefs.Reset();
             QuitRequested = false;
             Resetting?.Invoke();

@@ -30,7 +30,7 @@ namespace Game.Tests
 
             // The level's list (a shield troop and an archer troop) deploys one troop after another,
             // the second on the next free place beside the first.
-            var player = Troops(SWSNetworkManager.shared.LocalPlayerGroupID);
+            var player = Troops(SWSNetworkManager.shared.LocalPlayerGroupID).Where(t => t.TroopOperator == null).ToArray();
             Assert.Equal(new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow }, player.Select(t => t.TroopUnitType));
             Assert.True(Vector3.Distance(player[0].transform.position, Scenes.DeployPosition) < 0.1f);
             Assert.True(Vector3.Distance(player[1].transform.position, player[0].transform.position) >= GameUtility.GridSize.x);

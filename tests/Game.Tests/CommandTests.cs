@@ -87,7 +87,7 @@ namespace Game.Tests
             Assert.Equal(BattleFSMController.BattleStateType.Select, State);
 
             // Another troop bound to the same digit takes it over.
-            var archers = Troops.AllPlayerTroops.First(t => t != troop);
+            var archers = Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
             Select(archers);
             GameFixture.Run("key LeftShift+Alpha3\nkey Escape");
             Assert.Equal(KeyCode.Alpha3, archers.Hotkey);
@@ -105,11 +105,12 @@ namespace Game.Tests
             Mouse(new Vector3(-5, 0, -5), 1);
             Assert.False(Positive());
 
+            var foes = Enemy.Units.ToArray();
             Select(troop);
             Mouse(Enemy.transform.position, 1);
             Assert.True(Positive());
             GameFixture.Run("wait 6");
-            Assert.Contains(Enemy.Units, u => u.LastDamageSourceUnit != null && u.LastDamageSourceUnit.ParentTroop == troop);
+            Assert.Contains(foes, u => u.LastDamageSourceUnit != null && u.LastDamageSourceUnit.ParentTroop == troop);
         }
     }
 }

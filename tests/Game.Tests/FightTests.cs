@@ -12,6 +12,7 @@ namespace Game.Tests
     [Collection("Game")]
     public class FightTests
     {
+        static Troop Catapult => Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
         static Troop Archers => Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
         static int PlayerCoins => InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin, 0);
         static int HP(TroopUnit unit) => unit.GetComponent<IUnitHealth>().HP;
@@ -107,6 +108,53 @@ namespace Game.Tests
             GameFixture.Run("wait 0.5");
             Assert.Equal(100, HP(friend));
             Assert.True(HP(foe) <= foeBefore - 15);
+        }
+
+        [Fact]
+        public void ATroopSentToTheCatapultMansItAndItThrowsStonesWhileItHasAny()
+        {
+            BattleTests.Deploy();
+            var catapult = Catapult;
+            var machine = catapult.CaptainUnit;
+            var battle = (TroopUnitBattle_Catapult)machine.BattleMgr.CurrentBattle;
+            var shields = Shields;
+
+            Select(shields);
+            Mouse(machine.transform.position, 1);
+            for (int i = 0; i < 16 && !catapult.HasOperators; i++) GameFixture.Run("wait 0.5");
+            Assert.True(catapult.HasOperators);
+            Assert.Same(catapult, shields.EscortTarget);
+
+            // The level leaves it one stone; with auto fire on (as its toggle sets each machine) it
+            // throws it at the enemies in its reach.
+            battle.Artillery.SyncAmmo(new[] { 1 });
+            battle.ToggleAutoFire(true);
+            var stones = battle.Artillery.Ammos.First();
+            for (int i = 0; i < 20 && stones.Count > 0; i++) GameFixture.Run("wait 0.25");
+            Assert.Equal(0, stones.Count);
+
+            // Out of stones, an order to throw is refused.
+            battle.ToggleAutoFire(false);
+            GameFixture.Run("wait 6");
+            var target = machine.transform.position + new Vector3(0, 0, 10);
+            battle.Artillery.Fire(target);
+            GameFixture.Run("wait 3");
+            Assert.Empty(Object.FindObjectsOfType<Mivador.Weapon.WeaponCatapult>());
+            Assert.Equal(0, battle.FirePos.childCount);   // and none is shown loaded
+
+            // A stone brought to it joins its ammo, and the order is carried out.
+            battle.Artillery.AddAmmo(new LORVIRA.Ammo { Prefab = stones.Prefab, Count = 1 });
+            Assert.Single(battle.Artillery.Ammos);
+            battle.Artillery.Fire(target);
+            Mivador.Weapon.WeaponCatapult stone = null;
+            for (int i = 0; i < 20 && stone == null; i++)
+            {
+                GameFixture.Run("frames 5");
+                stone = Object.FindObjectOfType<Mivador.Weapon.WeaponCatapult>();
+            }
+            Assert.NotNull(stone);
+            Assert.Equal(0, stones.Count);
+            Assert.Same(machine, stone.TU);
         }
     }
 }

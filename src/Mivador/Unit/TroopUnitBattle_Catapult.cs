@@ -646,7 +646,7 @@ namespace Mivador.Unit
 			{
 				yield break;
 			}
-			if (state != State.Aim || fireQueue.Count >= 1)
+			if (state != State.Idle || fireQueue.Count >= 1)
 			{
 				yield break;
 			}

@@ -1,4 +1,4 @@
-// The project's layer names (its tag manager): the layers the game's code asks for by name.
+// The project's settings the code relies on: its layer names (the tag manager) and its navigation agent types.
 using UnityEngine;
 
 namespace Host
@@ -32,6 +32,18 @@ namespace Host
             EngineHost.SetLayerName(BuildingRayCastLifeTime, "BuildingRayCastLifeTime");
             EngineHost.SetLayerName(TerrainDetail, "TerrainDetail");
             EngineHost.SetLayerName(TerrainDetailInteraction, "TerrainDetailInteraction");
+        }
+    }
+
+    public static class ProjectSettings
+    {
+        // The agent type of soldiers on foot (only these may man a siege machine).
+        public static int CommonAgent { get; private set; }
+
+        public static void Register()
+        {
+            Layers.Register();
+            CommonAgent = EngineHost.AddAgentType("Common");
         }
     }
 }
