@@ -88,6 +88,7 @@ namespace Host
         }
 
         // The object at a hierarchy path ("Root/Child/Grandchild") in any loaded scene, active or not.
+        // Where children share a name (items a list made), "Name#2" is the second of them.
         public static GameObject Find(string path)
         {
             var names = path.Trim('/').Split('/', 2);
@@ -95,10 +96,22 @@ namespace Host
             {
                 if (root.name != names[0]) continue;
                 if (names.Length == 1) return root;
-                var child = root.transform.Find(names[1]);
+                var child = FindChild(root.transform, names[1]);
                 if (child != null) return child.gameObject;
             }
             throw new ArgumentException("no object at " + path);
+        }
+
+        static Transform FindChild(Transform parent, string path)
+        {
+            foreach (var name in path.Split('/'))
+            {
+                int mark = name.LastIndexOf('#');
+                if (mark < 0 || !int.TryParse(name.Substring(mark + 1), out int nth)) parent = parent.Find(name);
+                else parent = parent.Cast<Transform>().Where(c => c.name == name.Substring(0, mark)).Skip(nth - 1).FirstOrDefault();
+                if (parent == null) return null;
+            }
+            return parent;
         }
 
         // The active scene's objects (with the DontDestroyOnLoad ones), or those under a path.
@@ -120,6 +133,8 @@ namespace Host
             if (!t.gameObject.activeSelf) sb.Append(" (inactive)");
             var comps = t.GetComponents<Component>().Where(c => !(c is Transform)).Select(c => c.GetType().Name);
             if (comps.Any()) sb.Append(" [").Append(string.Join(", ", comps)).Append(']');
+            var text = t.GetComponent<UnityEngine.UI.Text>();
+            if (text != null && !string.IsNullOrEmpty(text.text)) sb.Append(" \"").Append(text.text).Append('"');
             sb.Append('\n');
             foreach (Transform child in t) Print(child, depth + 1, sb);
         }

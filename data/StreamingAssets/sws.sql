@@ -223,6 +223,27 @@ INSERT INTO changelog (date, en) VALUES
     ('2021-08-30', 'Added mercenary mode.'),
     ('2021-11-05', 'Fixes to sieges and fire.');
 
+-- The camp: the names the tavern gives new heroes, the abilities it lists, yes and no.
+INSERT INTO Data_Name (KeyText, en) VALUES
+    ('Hero_RandomName_0', 'Aldric'),
+    ('Hero_RandomName_1', 'Berin'),
+    ('Hero_RandomName_2', 'Cedric'),
+    ('Hero_RandomName_3', 'Dorran'),
+    ('Hero_RandomName_4', 'Edwin'),
+    ('Hero_RandomName_5', 'Falk'),
+    ('Hero_RandomName_6', 'Garrick'),
+    ('Hero_RandomName_7', 'Halvard');
+
+INSERT INTO Data_Ability (KeyText, en) VALUES
+    ('Ability_ResistKnockDown_Title', 'Steady Feet'),
+    ('Ability_ResistKnockDown_Description', 'Soldiers resist being knocked down by {0}.'),
+    ('Trait_UnitHP_Title', 'Hardy Men'),
+    ('Trait_UnitHP_Description', 'Soldiers have more HP.');
+
+INSERT INTO UI_Element (KeyText, en) VALUES
+    ('General_Yes', 'Yes'),
+    ('General_No', 'No');
+
 -- The other language columns: the English text marked with the language code.
 UPDATE localization SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE UI_Element SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';

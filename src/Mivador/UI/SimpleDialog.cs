@@ -48,7 +48,7 @@ namespace Mivador.UI
                 btnY.transform.SetParent(RootButton);
                 btnY.transform.localScale = Vector3.one;
 
-                var btn = btnY.GetComponentInChildren<Button>();
+                var btn = btnY.GetComponentInChildren<Button>(true);
                 _listButtons.Add(btn);
                 int index = _listButtons.Count - 1;
                 btn.onClick.AddListener(() => { OnBtnClick(index); });
@@ -57,7 +57,7 @@ namespace Mivador.UI
             _listButtons.ForEach(e => e.gameObject.SetActive(false));
             
             for (var i = 0; i < listButtonItems.Count; i++) {
-                _listButtons[i].GetComponentInChildren<Text>().text = listButtonItems[i].BtnTxt;
+                _listButtons[i].GetComponentInChildren<Text>(true).text = listButtonItems[i].BtnTxt;
 
                 var c = _listButtons[i].colors;
                 c.normalColor = listButtonItems[i].Clr;

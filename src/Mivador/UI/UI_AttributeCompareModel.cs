@@ -195,6 +195,11 @@ namespace Mivador.UI
                 Debug.LogError("Invalid Hero Index for AttributeCompare when receiving Hero Selection Change Message");
                 return;
             }
+            // A negative index means no hero is selected.
+            if ((int)w < 0)
+            {
+                return;
+            }
 
             // w must be a boxed int; it indexes ListHeroes directly, without a range check.
             last_selected_hero_index = (int)w;

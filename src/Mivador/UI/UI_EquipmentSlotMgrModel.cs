@@ -138,6 +138,11 @@ namespace Mivador.UI
 				Debug.LogError("Invalid Hero Index for EquipmentSlotMgrModel when receiving Hero Selection Change Message");
 				return;
 			}
+			// A negative index means no hero is selected.
+			if ((int)w < 0)
+			{
+				return;
+			}
 			// 如果该模块没有启用的情况下，无需进行任何操作
 			if (!gameObject.activeInHierarchy)
 			{

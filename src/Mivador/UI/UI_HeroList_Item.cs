@@ -24,9 +24,9 @@ namespace Mivador.UI
 
         public void OnValueChange()
         {
-            // Acts when the toggle turns off: pending edits are applied before the selection moves
+            // Acts when the toggle turns on: pending edits are applied before the selection moves
             // to this item.
-            if (false == TG.isOn)
+            if (TG.isOn)
             {
                 _heroList.USHCF.ApplyHeroData();
                 _heroList.OnHeroSelectionChange(Index);

@@ -59,7 +59,7 @@ namespace Mivador.UI
 
                 currentViewData.Txt.gameObject.SetActive(showLevelOrCount);
 
-                var tipsCommon = currentViewData.GetComponentInChildren<TipsCommon>();
+                var tipsCommon = currentViewData.GetComponentInChildren<TipsCommon>(true);
                 tipsCommon.Title = abilityCfg.LocalizedDataTitle();
                 if (abilityCfg.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.Constructing)
                 {
