@@ -240,6 +240,15 @@ INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Trait_UnitHP_Title', 'Hardy Men'),
     ('Trait_UnitHP_Description', 'Soldiers have more HP.');
 
+INSERT INTO Data_Portrait (KeyText, en) VALUES
+    ('Portrait_Part_Helmet_Open', 'Open helmet'),
+    ('Portrait_Part_Helmet_Closed', 'Closed helmet'),
+    ('Portrait_Part_Hair_Short', 'Short hair'),
+    ('Portrait_Part_Hair_Long', 'Long hair'),
+    ('Portrait_Part_Hair_Braid', 'Braid'),
+    ('Portrait_Part_Beard_Full', 'Full beard'),
+    ('Portrait_Part_Beard_Goatee', 'Goatee');
+
 INSERT INTO UI_Element (KeyText, en) VALUES
     ('General_Yes', 'Yes'),
     ('General_No', 'No');

@@ -1,0 +1,73 @@
+using System.Linq;
+using Host;
+using LORVIRA.Equipment;
+using Mivador.UI;
+using Xunit;
+using static Game.Tests.CampTests;
+
+namespace Game.Tests
+{
+    // The camp's equipment panel: a hero's slots, the inventory it takes gear from, and the stats before
+    // and after.
+    [Collection("Game")]
+    public class EquipmentTests
+    {
+        const string Combat = "Equipment/Combat/";
+
+        static UI_EquipmentInventoryItem Item(string name) =>
+            Player.Find(C + Combat + "Inventory/List").GetComponentsInChildren<UI_EquipmentInventoryItem>().First(i => i.ItemName.text == name);
+
+        static void Pick(string name)
+        {
+            int n = Player.Find(C + Combat + "Inventory/List").GetComponentsInChildren<UI_EquipmentInventoryItem>().ToList().IndexOf(Item(name)) + 1;
+            Run($"click @{Combat}Inventory/List/Item(Clone)#{n}/Toggle");
+        }
+
+        [Fact]
+        public void ASpearTakesBothHandSlotsOfTheSelectedHeroAndRaisesItsAttack()
+        {
+            NewGame();
+            var hero = Hire(0);
+            Select(0);
+            int atk = hero.UnitAtk.Value;
+            Run("click @Menu/Equipment\nclick @Equipment/Overall/Slots/Hand0/Toggle");
+            Assert.True(Player.Find(C + Combat).activeSelf);
+
+            // The preview compares the troop's attack before and after.
+            Pick("Spear");
+            Assert.Equal(("+12", (atk + 12).ToString()), (Text(Combat + "Attributes/Atk/Texts/Compare"), Text(Combat + "Attributes/Atk/Texts/After")));
+            Run("click @Equipment/Combat/Slots/Hand0/TakeOnOff/TakeOn");
+
+            var saved = Assert.Single(hero.EquipmentSlotSaveDatas);
+            Assert.Equal("Weapon_Spear_Spear01", saved.EquipmentID);
+            Assert.Equal(new[] { 0, 1 }, saved.PlaceHolderDatas.Select(p => p.HolderSlotIndex));
+            Assert.All(saved.PlaceHolderDatas, p => Assert.Equal(EquipmentBase.EquipmentSlotType.Hand, p.HolderSlotType));
+            Assert.Equal(atk + 12, hero.UnitAtk.Value);
+            Assert.Equal("98/99", Item("Spear").ItemCount.text);
+            Run("click @Equipment/Close");
+        }
+
+        [Fact]
+        public void GearGoesToItsOwnSlotTypeAndTakingItOffReturnsItToTheInventory()
+        {
+            NewGame();
+            var hero = Hire(0);
+            Select(0);
+            Run("click @Menu/Equipment\nclick @Equipment/Overall/Slots/Head0/Toggle");
+
+            // With the head slot selected, the weapons filter (off, then on again) adds weapons to the
+            // helmets listed, and a sword picked there still goes into a hand slot.
+            Run($"click @{Combat}Inventory/Filters/Weapon\nclick @{Combat}Inventory/Filters/Weapon");
+            Pick("Sword");
+            Run("click @Equipment/Combat/Slots/Head0/TakeOnOff/TakeOn");
+            var saved = Assert.Single(hero.EquipmentSlotSaveDatas);
+            Assert.Equal(EquipmentBase.EquipmentSlotType.Hand, saved.PlaceHolderDatas.Single().HolderSlotType);
+            Assert.False(Player.Find(C + Combat + "Slots/Head0").GetComponent<UI_EquipmentSlot>().HasEquipment);
+
+            Run("click @Equipment/Combat/Slots/Hand0/Toggle\nclick @Equipment/Combat/Slots/Hand0/TakeOnOff/TakeOff");
+            Assert.Empty(hero.EquipmentSlotSaveDatas);
+            Assert.Equal("99/99", Item("Sword").ItemCount.text);
+            Run("click @Equipment/Close");
+        }
+    }
+}
