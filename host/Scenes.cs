@@ -10,6 +10,9 @@ namespace Host
             RegisterBoot();
             RegisterMainMenu();
             RegisterCamp();
+            RegisterBattle();
+            RegisterSaveSlots();
+            RegisterEditor();
         }
     }
 }

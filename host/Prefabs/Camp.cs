@@ -19,7 +19,7 @@ namespace Host
             "Body_KnightSpear", "Body_Spear", "Body_TwoHandedSword", "Body_TwoHandedHammer", "Body_HorseArcher", "Body_Minion",
         };
 
-        static Sprite BlankSprite() => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+        static UnityEngine.Sprite BlankSprite() => UnityEngine.Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
 
         // ---- portraits ----
 

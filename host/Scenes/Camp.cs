@@ -19,13 +19,6 @@ namespace Host
         {
             EngineHost.RegisterScene(Camp, BuildCamp);
             EngineHost.RegisterPrefab("UI/Portrait/Prefab_Canvas_GenerateTexture", () => PortraitGenerator("Prefab_Canvas_GenerateTexture"));
-            // The ring a selected troop's hold range shows with; leaving a scene (GameUtility.Clear) hides it.
-            EngineHost.RegisterPrefab("Game/Effect/UI/AbilityHold_Range_Indicator_When_SelectTroop", () =>
-            {
-                var ring = Build.Object<AbilityHold_Range_Indicator_When_SelectTroop>("AbilityHold_Range_Indicator_When_SelectTroop");
-                ring.gameObject.AddComponent<GameObjectActiveSwitch>();
-                return ring.gameObject;
-            });
         }
 
         static void BuildCamp()
@@ -73,7 +66,7 @@ namespace Host
             var tavern = Tavern(canvas, readOnly);
             var healing = Healing(canvas);
             var market = Market(canvas);
-            var saveLoad = SaveLoad(canvas);
+            var saveLoad = SaveLoadPanel(canvas);
             var equipment = EquipmentPanel(canvas);
             var portraitEdit = PortraitEditor(canvas);
             Dialog(canvas);
@@ -358,48 +351,7 @@ namespace Host
             return content.transform;
         }
 
-        // ---- save slots ----
-
-        static UI_Panel_SaveLoad SaveLoad(Transform canvas)
-        {
-            var panel = Build.UI<UI_Panel_SaveLoad>("SaveLoad", canvas);
-            panel.Title = Build.Text("Title", panel.transform);
-            var slots = Build.UI("Slots", panel.transform).transform;
-            for (int i = 0; i < 10; i++)
-            {
-                var item = Build.UI<UI_Item_SaveLoad>("Slot" + i, slots);
-                Build.Button("Button", item.transform, item.OnButtonClick);
-                item.TxtSlotIndex = Build.Text("Index", item.transform);
-                item.TxtEmpty = Build.Text("Empty", item.transform, "Empty");
-                item.TxtName = Build.Text("Name", item.transform);
-                item.TxtDateTime = Build.Text("Date", item.transform);
-            }
-            var input = Build.UI<UI_Panel_InputName>("InputName", panel.transform);
-            input.TxtName = Build.UI<InputField>("Name", input.transform);
-            Build.Button("OK", input.transform, input.OnClickOK);
-            input.gameObject.SetActive(false);
-            panel.PanelInputName = input;
-            panel.gameObject.SetActive(false);
-            return panel;
-        }
-
-        // ---- shared pieces: dialog, notices, tips ----
-
-        static void Dialog(Transform canvas)
-        {
-            var dialog = Build.UI<SimpleDialog>("Dialog", canvas);
-            dialog.Dialog = Build.UI("Window", dialog.transform);
-            dialog.Title = Build.Text("Title", dialog.Dialog.transform);
-            dialog.Content = Build.Text("Content", dialog.Dialog.transform);
-            dialog.RootButton = Build.UI("Buttons", dialog.Dialog.transform).GetComponent<RectTransform>();
-            dialog.PrefabButton = Build.Prefab(() =>
-            {
-                var button = Build.Button("Button", null);
-                Build.Text("Text", button.transform);
-                return button.gameObject;
-            });
-            dialog.Dialog.SetActive(false);
-        }
+        // ---- shared pieces: notices, tips (the dialog and the save/load panel are in SaveSlots.cs) ----
 
         static void Notices(Transform canvas)
         {

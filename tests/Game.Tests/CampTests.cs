@@ -33,7 +33,7 @@ namespace Game.Tests
             return Slot.ListHeroes.Last();
         }
 
-        internal static void Select(int hero) => Run($"click @Heroes/List/Hero(Clone)#{hero + 1}/Toggle");
+        internal static void Select(int hero) => Run($"click @Heroes/List/Hero(Clone)[{hero}]/Toggle");
 
         // The first hero of a save is one of five troops (the tavern draws which); this makes it a shield
         // troop, which can build siege weapons.
@@ -183,14 +183,14 @@ namespace Game.Tests
         {
             NewGame();
             Hire(0);
-            Run("click @Menu/Market\nclick @MarketPlace/Market/Content/Item(Clone)#2\nclick @MarketPlace/Buy\nclick @MarketPlace/Buy");
+            Run("click @Menu/Market\nclick @MarketPlace/Market/Content/Item(Clone)[1]\nclick @MarketPlace/Buy\nclick @MarketPlace/Buy");
             int coins = Slot.Coins;
             var trap = Assert.Single(Slot.Inventory.ListData);
             Assert.Equal(("AbilityTrap", 2), (trap.PrefabID, trap.Count));
 
             // What costs more than the coins left is not offered.
             Slot.Coins = 149;
-            Run("click @MarketPlace/Market/Content/Item(Clone)#1\nclick @MarketPlace/Market/Content/Item(Clone)#2");
+            Run("click @MarketPlace/Market/Content/Item(Clone)[0]\nclick @MarketPlace/Market/Content/Item(Clone)[1]");
             Assert.False(Player.Find(C + "MarketPlace/Buy").activeSelf);
 
             Run("click @MarketPlace/Inventory/Content/Item(Clone)\nclick @MarketPlace/Sell\nclick @MarketPlace/Close");

@@ -19,8 +19,8 @@ namespace Game.Tests
 
         static void Pick(string name)
         {
-            int n = Player.Find(C + Combat + "Inventory/List").GetComponentsInChildren<UI_EquipmentInventoryItem>().ToList().IndexOf(Item(name)) + 1;
-            Run($"click @{Combat}Inventory/List/Item(Clone)#{n}/Toggle");
+            int n = Player.Find(C + Combat + "Inventory/List").GetComponentsInChildren<UI_EquipmentInventoryItem>().ToList().IndexOf(Item(name));
+            Run($"click @{Combat}Inventory/List/Item(Clone)[{n}]/Toggle");
         }
 
         [Fact]

@@ -18,18 +18,18 @@ namespace Game.Tests
             Run("click @Menu/Portrait");
             var edit = Player.Find(C + "PortraitEditor").GetComponent<UI_PortraitEdit>();
             string Part(string key) => edit.TargetData.ListParts.Find(p => p.Key == key)?.Value;
-            var hair = Player.Find(C + "PortraitEditor/Parts/Part(Clone)#2").GetComponent<UI_PortraitEditPartItem>();
+            var hair = Player.Find(C + "PortraitEditor/Parts/Part(Clone)[1]").GetComponent<UI_PortraitEditPartItem>();
 
             // The target names no helmet, so the editor starts on the last one, a closed helmet.
             Assert.Equal("Helmet_Closed", Part("Helmet"));
             Assert.Equal(("---", false), (hair.TxtPartName.text, hair.BtnNext.interactable));
             Assert.NotNull(edit.TargetData.TPortrait);
 
-            Run("click @PortraitEditor/Parts/Part(Clone)#1/Next");
+            Run("click @PortraitEditor/Parts/Part(Clone)[0]/Next");
             Assert.Equal("Helmet_Open", Part("Helmet"));
             Assert.True(hair.BtnNext.interactable);
             Assert.StartsWith("Hair_", Part("Hair"));
-            Assert.Equal("Open helmet", Player.Find(C + "PortraitEditor/Parts/Part(Clone)#1/Name").GetComponent<Text>().text);
+            Assert.Equal("Open helmet", Player.Find(C + "PortraitEditor/Parts/Part(Clone)[0]/Name").GetComponent<Text>().text);
             Run("click @PortraitEditor/Close");
         }
 

@@ -48,7 +48,7 @@ namespace Mivador.UI
                 btnY.transform.SetParent(RootButton);
                 btnY.transform.localScale = Vector3.one;
 
-                var btn = btnY.GetComponentInChildren<Button>(true);
+                var btn = btnY.GetComponentInChildren<Button>();
                 _listButtons.Add(btn);
                 int index = _listButtons.Count - 1;
                 btn.onClick.AddListener(() => { OnBtnClick(index); });
