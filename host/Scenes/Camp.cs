@@ -52,16 +52,16 @@ namespace Host
             var clock = Build.UI("Clock", top).GetComponent<RectTransform>();
             var units = Build.Text("Units", top);
             var recruit = Build.Button("Recruit", top);
-            var recruitTip = CostTip("RecruitTip", top);
+            var recruitTip = Tip("RecruitTip", top);
             var supply = Build.Text("Supply", top);
             var buySupply = Build.Button("BuySupply", top);
-            var supplyTip = CostTip("SupplyTip", top);
+            var supplyTip = Tip("SupplyTip", top);
             var battleLabel = Build.Text("BattleLabel", top);
             var battles = Build.UI<Dropdown>("Scenes", top);
             battles.options.Add(new Dropdown.OptionData("Battle"));
 
-            var heroes = HeroList(canvas);
-            var heroTabs = HeroTabs(canvas, readOnly, out var dismiss);
+            HeroList(canvas);
+            HeroTabs(canvas, readOnly);
             LevelUpChoice(canvas);
             var tavern = Tavern(canvas, readOnly);
             var healing = Healing(canvas);
@@ -107,28 +107,18 @@ namespace Host
             Build.Button("DeleteAll", menu, scene.OnClearAll);
         }
 
-        static Transform CostTip(string name, Transform parent)
-        {
-            var tip = Build.UI(name, parent).transform;
-            Build.Text("Text_Title", tip);
-            Build.Text("Text_Cost", tip);
-            Build.Text("Text_UnitCount", tip);
-            return tip;
-        }
-
         // ---- the hero list and the selected hero's tabs ----
 
-        static UI_HeroList HeroList(Transform canvas)
+        static void HeroList(Transform canvas)
         {
             var list = Build.UI<UI_HeroList>("Heroes", canvas);
             var group = list.gameObject.AddComponent<ToggleGroup>();
             group.allowSwitchOff = true;
             list.RootHeroList = Build.UI("List", list.transform).GetComponent<RectTransform>();
             list.PrefabHeroItem = HeroRowTemplate(list.transform, group);
-            return list;
         }
 
-        static UI_Hero_Tabs HeroTabs(Transform canvas, GameObject readOnly, out UI_Panel_Dismiss dismiss)
+        static void HeroTabs(Transform canvas, GameObject readOnly)
         {
             var heroTabs = Build.UI<UI_Hero_Tabs>("HeroTabs", canvas);
             var tabs = Build.UI<UI_Tabs>("Tabs", heroTabs.transform);
@@ -137,7 +127,7 @@ namespace Host
             heroTabs.DogTagsAvailable = Build.Image("DogTagsAvailable", heroTabs.transform).gameObject;
             var bar = Build.UI("Bar", tabs.transform).transform;
 
-            dismiss = DismissDialog(canvas);
+            var dismiss = DismissDialog(canvas);
             var panels = new GameObject[]
             {
                 HeroProperties(tabs.transform, readOnly, dismiss).gameObject,
@@ -147,7 +137,6 @@ namespace Host
             var names = new[] { "PropertiesTab", "SkillsTab", "SiegeTab" };
             for (int i = 0; i < panels.Length; i++)
                 tabs.ListTabs.Add(new UI_Tabs.UI_TabsItem { Tog = Build.Toggle(names[i], bar, tabs.TG, i == 0), PanelGo = panels[i] });
-            return heroTabs;
         }
 
         static UI_Panel_HeroPropertiesView HeroProperties(Transform parent, GameObject readOnly, UI_Panel_Dismiss dismiss)
