@@ -183,8 +183,9 @@ namespace Game.Tests
         {
             NewGame();
             Hire(0);
-            Run("click @Menu/Market\nclick @MarketPlace/Market/Content/Item(Clone)[1]\nclick @MarketPlace/Buy\nclick @MarketPlace/Buy");
             int coins = Slot.Coins;
+            Run("click @Menu/Market\nclick @MarketPlace/Market/Content/Item(Clone)[1]\nclick @MarketPlace/Buy\nclick @MarketPlace/Buy");
+            Assert.Equal(coins - 2 * 150, Slot.Coins);
             var trap = Assert.Single(Slot.Inventory.ListData);
             Assert.Equal(("AbilityTrap", 2), (trap.PrefabID, trap.Count));
 
@@ -197,7 +198,6 @@ namespace Game.Tests
             Assert.Equal(149 + 75, Slot.Coins);
             Assert.Equal(1, trap.Count);
             Assert.Equal("224", Text("Top/Coins"));
-            Assert.True(coins > 149);
         }
 
         [Fact]
