@@ -147,7 +147,7 @@ public class WordFilter
             // Each match becomes the first character of replace, repeated for the match length. An
             // empty replace deletes the match.
             return string.IsNullOrEmpty(replace) ? "" : new string(replace[0], match.Value.Length);
-        }));
+        }), RegexOptions.IgnoreCase);
         return str;
     }
 

@@ -38,6 +38,8 @@ namespace Host
             var sandbox = Build.Button("Sandbox", menu.transform, () => controller.OnClickSandBox(controller.SceneSandbox));
             sandbox.interactable = false;
             Build.Set(controller, "sandbox", (Selectable)sandbox);
+            Build.Set(menu, "MultiplayerSceneName", Multiplayer);
+            Build.Button("Multiplayer", menu.transform, menu.Multiplayer);
             Build.Button("Exit", menu.transform, controller.OnClickExit);
         }
     }

@@ -40,6 +40,8 @@ namespace Mivador
         public InputField InputFieldPasswordInRoom;
         public Button BtnStartGame;
         public Button BtnGoBack;
+        /// <summary>The player list of the match, filled when the game starts.</summary>
+        public LORVIRA.Network.SocialUI Social;
         public int MaxObserverCount = 4;
 
         [HideInInspector]
@@ -699,7 +701,7 @@ namespace Mivador
 
         /// <summary>
         /// Every client keeps what the battle scene reads: its group, the number of playing
-        /// players and teams, and the colours of the room.
+        /// players and teams, and the colours of the room; the player list shows the players.
         /// </summary>
         private void OnGameStart()
         {
@@ -729,6 +731,10 @@ namespace Mivador
                     colors.Add(new Unit.TroopColorData { GroupID = c.GroupID, GroupColor = c.GroupColor, GroupUIColor = c.GroupUIColor });
                 }
                 Unit.TroopColorMgr.NetworkListColorData = colors;
+            }
+            if (Social != null)
+            {
+                Social.Initialize(m_slotData, MapInfo.DisablePlayerColorSetting);
             }
         }
         #endregion
