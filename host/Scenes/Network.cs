@@ -259,9 +259,10 @@ namespace Host
         static void RobotPages(Transform canvas, RobotPlayerSettings settings, GameObject prePage)
         {
             var t = settings.transform;
-            var troops = Build.UI<RobotPlayerTroopConfig>("RobotTroops", canvas);
-            troops.gameObject.SetActive(false);
-            settings.NextPage = troops.gameObject;
+            var setup = Build.UI("RobotSetup", canvas);
+            setup.SetActive(false);
+            var troops = Build.UI<RobotPlayerTroopConfig>("Troops", setup.transform);
+            settings.NextPage = setup;
             settings.TextMapName = Build.Text("Map", t);
             settings.RootOptions = Build.UI("Options", t).transform;
             settings.PrefabHorizontalSeparator = Build.Prefab(() => Build.UI("Separator", null));
@@ -271,8 +272,8 @@ namespace Host
                 option.AddTextGroup(Build.Text("Title", option.transform), "");
                 var selection = Build.UI<UI_Settings_Selection>("Selection", option.transform);
                 Build.Set(selection, "label", Build.Text("Value", selection.transform));
-                Build.Set(selection, "btnL", Build.Button("Left", selection.transform, () => selection.Select(-1)));
-                Build.Set(selection, "btnR", Build.Button("Right", selection.transform, () => selection.Select(1)));
+                Build.Set(selection, "btnL", Build.Button("Left", selection.transform, Bound<UI_Settings_Selection>(selection, SelectPrevious)));
+                Build.Set(selection, "btnR", Build.Button("Right", selection.transform, Bound<UI_Settings_Selection>(selection, SelectNext)));
                 Build.Set(selection, "onValueChanged", new UnityEvent<int>());
                 return option.gameObject;
             });
@@ -297,7 +298,7 @@ namespace Host
             var tt = troops.transform;
             troops.MapName = Build.Text("Map", tt);
             troops.RootTroopConfigItem = Build.UI("Robots", tt).transform;
-            var units = troops.gameObject.AddComponent<RobotPlayerTroopUnitConfig>();
+            var units = setup.AddComponent<RobotPlayerTroopUnitConfig>();
             units.UnitItems = new[] { "Troop_Knight", "Troop_Shield", "Troop_Bow", "Troop_Spear" }
                 .Select(key => new RobotPlayerTroopUnitConfig.RobotPlayerTroopUnitConfigItem { Key = key }).ToArray();
             var slotPrefab = Build.Prefab(() =>
@@ -326,7 +327,8 @@ namespace Host
                 item.PrefabTroopUnitItem = slotPrefab;
                 return item.gameObject;
             });
-            var selector = Build.UI<RobotPlayerTroopUnitSelector>("Selector", tt);
+            // The unit picker stays usable while it locks the robots' buttons.
+            var selector = Build.UI<RobotPlayerTroopUnitSelector>("Selector", setup.transform);
             selector.gameObject.AddComponent<ToggleGroup>();
             selector.RootUnitSelectorItem = Build.UI("Units", selector.transform).transform;
             selector.PrefabUnitSelectorItem = slotPrefab;
@@ -336,6 +338,14 @@ namespace Host
             selector.GoBtnCancel = Build.Button("Cancel", selector.transform, selector.OnBtnCancelClicked).gameObject;
             Build.Button("Finish", tt, troops.OnBtnFinishClicked);
         }
+
+        static void SelectPrevious(UI_Settings_Selection selection) => selection.Select(-1);
+        static void SelectNext(UI_Settings_Selection selection) => selection.Select(1);
+
+        // A prefab's listener calling a method with a fixed argument on one of its own objects, as a
+        // persistent listener holds it: bound to that object, so each copy calls its own.
+        static UnityAction Bound<T>(T target, System.Action<T> method) where T : Object =>
+            (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), target, method.Method);
 
         static GameObject Hidden(GameObject go)
         {

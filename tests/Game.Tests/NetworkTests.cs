@@ -195,3 +195,148 @@ namespace Game.Tests
         }
     }
 }
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class ChatTests
+    {
+        static Text History => Player.Find("Social/Chat/History/Text").GetComponent<Text>();
+
+        static void Say(string text) => GameFixture.Run("type Social/Chat/Input " + text);
+
+        [Fact]
+        public void EnterOpensTheChatAndAMessageIsShownWithItsBannedWordsMasked()
+        {
+            NetworkTests.CreateRoom();
+            GameFixture.Run("key Return");
+            Assert.True(Player.Find("Social/Chat/Open").GetComponent<Toggle>().isOn);
+            Say("hello BadWord, cheater!");
+            Assert.EndsWith(PhotonNetwork.NickName + "</color>: hello *******, *******!", History.text.TrimEnd());
+            Assert.Equal("", Player.Find("Social/Chat/Input").GetComponent<InputField>().text);
+            GameFixture.Run("key Escape");
+            Assert.False(Player.Find("Social/Chat/Open").GetComponent<Toggle>().isOn);
+        }
+
+        [Fact]
+        public void TheMasterBansOnlyPlayersOfTheListTheMatchFills()
+        {
+            NetworkTests.LevelScenes();
+            NetworkTests.CreateRoom(map: 1);
+            var nick = PhotonNetwork.NickName;
+            GameFixture.Run("key Return");
+            Say("/ban " + nick);
+            Assert.EndsWith("failed to ban '" + nick + "'", History.text.TrimEnd());
+
+            // At the start the list shows each team and its players in their colours; the chat learns
+            // this player's team and colour.
+            NetworkTests.Click(NetworkTests.LocalRow(), "Ready");
+            GameFixture.Run("click Canvas/Lobby/Room/Start");
+            var list = Player.Find("Social/Players").transform;
+            Assert.Equal(2, list.childCount);
+            Assert.Contains(" 1", list.GetChild(0).GetComponentInChildren<Text>().text);
+            Assert.Contains(">" + nick + "<", list.GetChild(1).GetComponentInChildren<Text>().text);
+            Assert.Equal(new[] { nick }, LORVIRA.Network.SocialUI.Players);
+            var chat = Player.Find("Social/Chat").GetComponent<LORVIRA.Network.Chat>();
+            Assert.Equal(0, chat.TeamIndex);
+            Assert.Equal(ColorUtility.ToHtmlStringRGBA(list.GetChild(1).GetComponentInChildren<Image>().color), chat.HtmlColor);
+            Assert.True(EventSystem.PlayerType(Player.Find("Social/Chat/Input"), "/ban " + nick));
+            Assert.EndsWith("banned '" + nick + "'", History.text.TrimEnd());
+        }
+    }
+}
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class RobotTests
+    {
+        const string Robot = "Canvas/RobotSetup/Troops/Robots/Robot(Clone)/";
+
+        static RobotPlayerConfigMgr Config => Singleton<RobotPlayerConfigMgr>.shared;
+
+        static void OpenRobotPages()
+        {
+            NetworkTests.EnterLobby();
+            GameFixture.Run("click Canvas/Lobby/GameMode/Robots");
+        }
+
+        // Add on the first robot, the unit at that place of the picker, Apply.
+        static void AddUnit(int unit)
+        {
+            GameFixture.Run("click " + Robot + "InUse/Units/Add");
+            Assert.True(EventSystem.PlayerClick(Player.Find("Canvas/RobotSetup/Selector/Units").transform.GetChild(unit).Find("Unit").gameObject));
+            GameFixture.Run("click Canvas/RobotSetup/Selector/Apply");
+        }
+
+        static RobotPlayerTroopConfigItem FirstRobot => Player.Find(Robot).GetComponent<RobotPlayerTroopConfigItem>();
+
+        [Fact]
+        public void TheOpponentsOptionsAndUnitsAreKeptForTheMatch()
+        {
+            OpenRobotPages();
+            // Hard difficulty brings its preset: rich robots; the choice stops at the last option.
+            GameFixture.Run("click Canvas/Robots/Options/Option(Clone)/Selection/Right");
+            var difficulty = Player.Find("Canvas/Robots/Options/Option(Clone)/Selection/Right").GetComponent<Button>();
+            Assert.False(difficulty.interactable);
+            GameFixture.Run("click Canvas/Robots/Next");
+            Assert.True(Config.IsValid);
+            Assert.Equal(2, Config.DictConfig["RobotPlayer_Option_Difficulty"]);
+            Assert.Equal(2, Config.DictConfig["RobotPlayer_Option_Resources"]);
+
+            Assert.Equal(Config.RobotPlayerMaxCount, Player.Find("Canvas/RobotSetup/Troops/Robots").transform.childCount);
+            GameFixture.Run("click " + Robot + "Unused/Use");
+            AddUnit(2);
+            GameFixture.Run("click Canvas/RobotSetup/Troops/Finish");
+            Assert.Equal(new[] { "Troop_Bow" }, Config.DictUnits[0]);
+            Assert.Empty(Config.DictUnits[3]);
+        }
+
+        [Fact]
+        public void ARobotTakesAtMostSixUnitsAndClearingASlotRemovesItsUnit()
+        {
+            OpenRobotPages();
+            GameFixture.Run("click Canvas/Robots/Next\nclick " + Robot + "Unused/Use");
+            for (int i = 0; i < 6; i++) AddUnit(i % 4);
+            Assert.Equal(6, FirstRobot.UnitKeys.Count);
+            Assert.False(FirstRobot.GoBtnAdd.activeInHierarchy);
+
+            // The first unit's slot, Clear, Apply.
+            GameFixture.Run("click " + Robot + "InUse/Units/Unit(Clone)/Unit/Pick");
+            Assert.True(Player.Find("Canvas/RobotSetup/Selector/Clear").activeSelf);
+            Assert.False(Player.Find("Canvas/RobotSetup/Troops/Finish").GetComponent<Button>().interactable);
+            GameFixture.Run("click Canvas/RobotSetup/Selector/Clear/Toggle\nclick Canvas/RobotSetup/Selector/Apply");
+            Assert.Equal(new[] { "Troop_Shield", "Troop_Bow", "Troop_Spear", "Troop_Knight", "Troop_Shield" }, FirstRobot.UnitKeys);
+            Assert.True(FirstRobot.GoBtnAdd.activeInHierarchy);
+            Assert.True(Player.Find("Canvas/RobotSetup/Troops/Finish").GetComponent<Button>().interactable);
+        }
+    }
+}
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class PlatformTests
+    {
+        [Fact]
+        public void WithoutASteamOrWeGameClientFriendsAndInvitesAreAbsentAndSavesStayLocal()
+        {
+            Assert.False(SteamManager.Initialized);
+            Assert.Null(SocialNetworkingFeature.Instance.SocialNetworking);
+            Assert.Null(Object.FindObjectOfType<LORVIRA.SteamCloud>());
+            Assert.IsType<LORVIRA.UnityPlayerPrefs>(GameSaveMgr.shared.Storage);
+            // No invite arrives, so the title page stays in the menu.
+            Assert.False(Singleton<SWSNetworkManager>.shared.IsInviteRoomIDValid);
+            GameFixture.Load(Scenes.MainMenu);
+
+            // The room is made under a name the game draws; no platform ticket signs the player in,
+            // no friend list is offered and the joining notice stays away.
+            NetworkTests.CreateRoom();
+            Assert.Equal(Singleton<SWSNetworkManager>.shared.PlayerNickName, PhotonNetwork.NickName);
+            Assert.Null(PhotonNetwork.NetworkingClient.AuthValues);
+            Assert.Null(Object.FindObjectOfType<UI_SocialNetworking_InviteFriend>());
+            UI_SocialNetworking_Notifier.Show(true);
+            Assert.Null(Object.FindObjectOfType<UI_SocialNetworking_Notifier>());
+        }
+    }
+}
