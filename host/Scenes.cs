@@ -9,6 +9,8 @@ namespace Host
         {
             RegisterBoot();
             RegisterMainMenu();
+            RegisterBattle();
+            RegisterSaveSlots();
             RegisterNetwork();
         }
     }

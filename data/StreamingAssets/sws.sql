@@ -29,6 +29,13 @@ INSERT INTO localization (cn, en) VALUES
     ('Cancel', 'Cancel');
 
 INSERT INTO UI_Element (KeyText, en) VALUES
+    -- main menu
+    ('MainMenu_Start', 'Start'),
+    ('MainMenu_Campaign', 'Campaign'),
+    ('MainMenu_Sandbox', 'Sandbox'),
+    ('MainMenu_Settings', 'Settings'),
+    ('MainMenu_Exit', 'Exit'),
+    ('MainMenu_Back', 'Back'),
     -- settings
     ('MainMenu_Language', 'Language'),
     ('MainMenu_Option_FullScreen', 'Full screen'),
@@ -36,7 +43,7 @@ INSERT INTO UI_Element (KeyText, en) VALUES
     ('MainMenu_Option_Windowed', 'Windowed'),
     ('MainMenu_Option_On', 'On'),
     ('MainMenu_Option_Off', 'Off'),
-    ('MainMenu_Option_Resolution_Confirm', 'Keep this resolution?'),
+    ('MainMenu_Option_Resolution_Confirm', 'Keep this resolution? ({0})'),
     -- battle panel
     ('BattlePanel_Ability_CoolDown', 'Cooldown'),
     ('BattlePanel_Ability_Second', 's'),
@@ -222,6 +229,25 @@ INSERT INTO changelog (date, en) VALUES
     ('2021-06-18', 'Added equipment and portraits.'),
     ('2021-08-30', 'Added mercenary mode.'),
     ('2021-11-05', 'Fixes to sieges and fire.');
+
+-- Multiplayer: the menu entry, the chat's filter, the robot opponents' options, the names players get.
+INSERT INTO UI_Element (KeyText, en) VALUES
+    ('MainMenu_Multiplayer', 'Multiplayer'),
+    ('Chat_Filter_All', 'All'),
+    ('Chat_Filter_Team', 'Team'),
+    ('RobotPlayer_Option_Difficulty', 'Difficulty'),
+    ('RobotPlayer_Option_Resources', 'Resources'),
+    ('RobotPlayer_Easy', 'Easy'),
+    ('RobotPlayer_Normal', 'Normal'),
+    ('RobotPlayer_Hard', 'Hard'),
+    ('RobotPlayer_Low', 'Low'),
+    ('RobotPlayer_High', 'High');
+
+INSERT INTO Data_Name (KeyText, en) VALUES
+    ('Hero_RandomName_0', 'Aldric'),
+    ('Hero_RandomName_1', 'Brenna'),
+    ('Hero_RandomName_2', 'Corvin'),
+    ('Hero_RandomName_3', 'Delia');
 
 -- The other language columns: the English text marked with the language code.
 UPDATE localization SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';

@@ -31,7 +31,7 @@ namespace Host
             TeamColors(canvas);
 
             var lobby = Build.UI<NetworkLobby>("Lobby", canvas);
-            lobby.DropdownServerList = Dropdown("Server", lobby.transform);
+            lobby.DropdownServerList = NetDropdown("Server", lobby.transform);
             Build.UI<Network_UpdateClientState>("Status", lobby.transform).gameObject.AddComponent<Text>();
 
             var mode = Build.UI<UI_NetworkScene_GameMode_Selection>("GameMode", lobby.transform);
@@ -107,12 +107,12 @@ namespace Host
             search.gameObject.AddComponent<Animator>();
             search.FadeIn = Build.UI<Network_SearchButton_MouseEvent>("FadeIn", search.transform);
             search.FadeOut = Build.UI<Network_SearchButton_MouseEvent>("FadeOut", search.transform);
-            search.SearchInputField = Input("Field", search.transform);
+            search.SearchInputField = NetInput("Field", search.transform);
             page.SearchButton = search;
             page.SearchField = search.SearchInputField;
 
-            page.InputFieldPassword = Input("Password", t);
-            page.AllowObserver = Toggle("AllowObserver", t);
+            page.InputFieldPassword = NetInput("Password", t);
+            page.AllowObserver = NetToggle("AllowObserver", t);
             page.BtnConfirm = Build.Button("Confirm", t);
             page.BtnGoBack = Build.Button("Back", t);
         }
@@ -124,7 +124,7 @@ namespace Host
             room.RoomListPage = roomListPage;
             room.MapDetail = MapDetail("Detail", t);
             room.TeamContainer = Build.UI("Teams", t).transform;
-            room.InputFieldPasswordInRoom = Input("Password", t);
+            room.InputFieldPasswordInRoom = NetInput("Password", t);
             room.BtnStartGame = Build.Button("Start", t);
             room.BtnGoBack = Build.Button("Back", t);
             room.PrefabTeam = Build.Prefab(() =>
@@ -148,13 +148,13 @@ namespace Host
             var team = Build.UI<UINetwork_TeamDropdownV2>("Team", t);
             team.captionText = Build.Text("Caption", team.transform);
             Build.Set(row, "DropdownTeam", (Dropdown)team);
-            Build.Set(row, "DropdownTeamColor", Dropdown("Color", t));
-            var ready = Toggle("Ready", t);
+            Build.Set(row, "DropdownTeamColor", NetDropdown("Color", t));
+            var ready = NetToggle("Ready", t);
             Build.Text("Label", ready.transform);
             ready.gameObject.AddComponent<Animator>();
             ready.gameObject.AddComponent<UINetwork_ReadyInteraction>();
             Build.Set(row, "ToggleReady", ready);
-            var slot = Toggle("Slot", t);
+            var slot = NetToggle("Slot", t);
             var status = slot.gameObject.AddComponent<UI_ToggleSlotStatus>();
             status.target = Build.Image("Mark", slot.transform);
             status.GoON = Build.UI("Open", slot.transform);
@@ -163,9 +163,9 @@ namespace Host
             Build.Set(row, "ImageTeamColor", Build.Image("TeamColor", t));
             Build.Set(row, "MaskAfterReady", Build.UI("MaskReady", t));
             Build.Set(row, "MaskAfterReadyOther", Build.UI("MaskReadyOther", t));
-            Build.Set(row, "MaskAfterGameStart", Hidden(Build.UI("MaskGameStart", t)));
-            row.LocalPlaceHolder = Hidden(Build.UI("PlaceHolder", t));
-            row.ClosedSlot_Indicator = Hidden(Build.UI("ClosedSlot", t));
+            Build.Set(row, "MaskAfterGameStart", NetHidden(Build.UI("MaskGameStart", t)));
+            row.LocalPlaceHolder = NetHidden(Build.UI("PlaceHolder", t));
+            row.ClosedSlot_Indicator = NetHidden(Build.UI("ClosedSlot", t));
             Build.Set(row, "LocalPlayerIndicator", Build.UI("Local", t));
             var remote = Build.UI("Remote", t);
             Build.Set(row, "remoteGroup", remote);
@@ -210,7 +210,7 @@ namespace Host
             list.MapDetailInfo = MapDetail("Detail", t);
 
             var password = Build.UI<UI_Network_InputPassword>("Password", t);
-            password.InputFieldPassword = Input("Input", password.transform);
+            password.InputFieldPassword = NetInput("Input", password.transform);
             password.BtnConfirm = Build.Button("Confirm", password.transform);
             password.BtnReturn = Build.Button("Return", password.transform);
             password.IncorrectPasswordTips = Build.UI("Incorrect", password.transform);
@@ -222,8 +222,8 @@ namespace Host
             var t = page.transform;
             Build.Set(page, "PrePage", prePage);
             Build.Set(page, "NextPage", nextPage);
-            Build.Set(page, "RoomID", Input("RoomID", t));
-            Build.Set(page, "RoomPassword", Input("Password", t));
+            Build.Set(page, "RoomID", NetInput("RoomID", t));
+            Build.Set(page, "RoomPassword", NetInput("Password", t));
             Build.Set(page, "TextInfo", Build.Text("Info", t));
             Build.Set(page, "BtnConfirm", Build.Button("Confirm", t));
             Build.Set(page, "BtnGoBack", Build.Button("Back", t));
@@ -234,22 +234,22 @@ namespace Host
         {
             var root = Build.Canvas("Social").transform;
             var chat = Build.UI<Chat>("Chat", root);
-            Build.Set(chat, "input", Input("Input", chat.transform));
+            Build.Set(chat, "input", NetInput("Input", chat.transform));
             var scroll = Build.UI<ScrollRect>("History", chat.transform);
             Build.Set(chat, "display", Build.Text("Text", scroll.transform));
             var preview = Build.UI<CanvasGroup>("Preview", chat.transform);
             Build.Set(chat, "preview", preview.gameObject.AddComponent<Text>());
             Build.Set(chat, "previewGroup", preview);
-            Build.Set(chat, "toggle", Toggle("Open", chat.transform, chat.FocusInput));
-            var filter = Dropdown("Filter", chat.transform);
+            Build.Set(chat, "toggle", NetToggle("Open", chat.transform, chat.FocusInput));
+            var filter = NetDropdown("Filter", chat.transform);
             filter.AddOptions(new List<string> { "All", "Team" });
             filter.onValueChanged.AddListener(chat.FilterMessage);
             Build.Set(chat, "teamFilter", filter);
-            Build.Set(chat, "suggestion", Dropdown("Suggestion", chat.transform));
+            Build.Set(chat, "suggestion", NetDropdown("Suggestion", chat.transform));
             Build.Set(chat, "optionKeys", new[] { "Chat_Filter_All", "Chat_Filter_Team" });
 
             var players = Build.UI<SocialUI>("Players", root);
-            Build.Set(players, "toggle", Toggle("Show", root));
+            Build.Set(players, "toggle", NetToggle("Show", root));
             Build.Set(players, "teamPrefab", Build.Prefab(() => { var team = Build.UI("Team", null); Build.Text("Title", team.transform); return team; }));
             Build.Set(players, "playerPrefab", Build.Prefab(() => { var p = Build.UI("Player", null); Build.Image("Color", p.transform); Build.Text("Name", p.transform); return p; }));
             return players;
@@ -305,7 +305,7 @@ namespace Host
             {
                 var slot = Build.UI<RobotPlayerTroopUnitSelectorItem>("Unit", null);
                 slot.GoEmpty = Build.UI("Empty", slot.transform);
-                var toggle = Toggle("Unit", slot.transform);
+                var toggle = NetToggle("Unit", slot.transform);
                 slot.GoToggleUnit = toggle.gameObject;
                 slot.UnitIcon = Build.Image("Icon", toggle.transform);
                 Build.UI<Button>("Pick", toggle.transform);
@@ -333,7 +333,7 @@ namespace Host
             selector.RootUnitSelectorItem = Build.UI("Units", selector.transform).transform;
             selector.PrefabUnitSelectorItem = slotPrefab;
             selector.GoClear = Build.UI("Clear", selector.transform);
-            Toggle("Toggle", selector.GoClear.transform);
+            NetToggle("Toggle", selector.GoClear.transform);
             selector.GoBtnApply = Build.Button("Apply", selector.transform, selector.OnBtnApplyClicked).gameObject;
             selector.GoBtnCancel = Build.Button("Cancel", selector.transform, selector.OnBtnCancelClicked).gameObject;
             Build.Button("Finish", tt, troops.OnBtnFinishClicked);
@@ -347,7 +347,7 @@ namespace Host
         static UnityAction Bound<T>(T target, System.Action<T> method) where T : Object =>
             (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), target, method.Method);
 
-        static GameObject Hidden(GameObject go)
+        static GameObject NetHidden(GameObject go)
         {
             go.SetActive(false);
             return go;
@@ -372,14 +372,14 @@ namespace Host
 
         static Toggle IndexToggle(string name, ToggleGroup group, int index, bool on)
         {
-            var toggle = Toggle(name, group.transform);
+            var toggle = NetToggle(name, group.transform);
             toggle.gameObject.AddComponent<Network_Toggle_Index>().Index = index;
             toggle.SetIsOnWithoutNotify(on);
             toggle.group = group;
             return toggle;
         }
 
-        static Toggle Toggle(string name, Transform parent, UnityAction<bool> onChanged = null)
+        static Toggle NetToggle(string name, Transform parent, UnityAction<bool> onChanged = null)
         {
             var toggle = Build.UI<Toggle>(name, parent);
             toggle.image = Build.Image("Background", toggle.transform);
@@ -387,14 +387,14 @@ namespace Host
             return toggle;
         }
 
-        static Dropdown Dropdown(string name, Transform parent)
+        static Dropdown NetDropdown(string name, Transform parent)
         {
             var dropdown = Build.UI<Dropdown>(name, parent);
             dropdown.captionText = Build.Text("Caption", dropdown.transform);
             return dropdown;
         }
 
-        static InputField Input(string name, Transform parent)
+        static InputField NetInput(string name, Transform parent)
         {
             var field = Build.UI<InputField>(name, parent);
             Build.Text("Text", field.transform);

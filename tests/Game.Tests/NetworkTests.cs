@@ -13,17 +13,29 @@ using Xunit;
 namespace Game.Tests
 {
     [Collection("Game")]
-    public class NetworkTests
+    public class NetworkTests : System.IDisposable
     {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
         const string Page = "Canvas/Lobby/";
 
         static SWSNetworkManager Sws => Singleton<SWSNetworkManager>.shared;
 
+        // Back to the main menu's title page, which takes the game off the server and into single player.
+        internal static void LeaveMultiplayer()
+        {
+            CrossSceneEnvironmentVariables.Current?.ListMainMenuPanelStat?.Clear();
+            GameFixture.Load(Scenes.MainMenu);
+            EngineHost.RunFrames(2);
+            Assert.False(PhotonNetwork.IsConnected);
+        }
+
         // From the main menu to the multiplayer scene, connected to the local master and in its lobby.
         internal static void EnterLobby()
         {
-            GameFixture.Load(Scenes.MainMenu);
-            GameFixture.Run("key Space\nclick Canvas/Menu/Multiplayer\nframes 5");
+            LeaveMultiplayer();
+            GameFixture.Run("key Space\nclick Canvas/Menu/Multiplayer");
+            for (int i = 0; i < 20 && !PhotonNetwork.InLobby; i++) EngineHost.RunFrame();
             Assert.Equal(Scenes.Multiplayer, SceneManager.GetActiveScene().name);
             Assert.True(PhotonNetwork.InLobby);
         }
@@ -66,18 +78,9 @@ namespace Game.Tests
 
         static int RoomInt(string key) => (int)PhotonNetwork.CurrentRoom.CustomProperties[key];
 
-        // The level scenes are built with the battle; until their builder is in, a bare scene stands for them.
-        internal static void LevelScenes()
-        {
-            if (typeof(Scenes).GetField("Battle") != null) return;
-            EngineHost.RegisterScene("Battle", () => Build.Camera());
-            EngineHost.RegisterScene("Battle2", () => Build.Camera());
-        }
-
         [Fact]
         public void AMatchIsMadeInARoomAndStartsTheLevelOnEveryClient()
         {
-            LevelScenes();
             CreateRoom(password: "secret");
             var room = PhotonNetwork.CurrentRoom;
             Assert.Equal(NetworkLobby.CalculateMD5Hash("secret"), room.CustomProperties["PswMD5"]);
@@ -95,7 +98,7 @@ namespace Game.Tests
             Assert.False(LocalRow().transform.Find("Team").GetComponent<Dropdown>().interactable);
 
             GameFixture.Run("click " + Page + "Room/Start\nframes 3");
-            Assert.Equal("Battle", SceneManager.GetActiveScene().name);
+            Assert.Equal(Scenes.Battle, SceneManager.GetActiveScene().name);
             Assert.False(room.IsOpen);
             Assert.False(NetworkLobby.CanJoinRoom(room));
             Assert.Equal(2, Mine(SWSNetworkManager.Player_GroupID));
@@ -199,8 +202,10 @@ namespace Game.Tests
 namespace Game.Tests
 {
     [Collection("Game")]
-    public class ChatTests
+    public class ChatTests : System.IDisposable
     {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
         static Text History => Player.Find("Social/Chat/History/Text").GetComponent<Text>();
 
         static void Say(string text) => GameFixture.Run("type Social/Chat/Input " + text);
@@ -221,7 +226,6 @@ namespace Game.Tests
         [Fact]
         public void TheMasterBansOnlyPlayersOfTheListTheMatchFills()
         {
-            NetworkTests.LevelScenes();
             NetworkTests.CreateRoom(map: 1);
             var nick = PhotonNetwork.NickName;
             GameFixture.Run("key Return");
@@ -249,8 +253,10 @@ namespace Game.Tests
 namespace Game.Tests
 {
     [Collection("Game")]
-    public class RobotTests
+    public class RobotTests : System.IDisposable
     {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
         const string Robot = "Canvas/RobotSetup/Troops/Robots/Robot(Clone)/";
 
         static RobotPlayerConfigMgr Config => Singleton<RobotPlayerConfigMgr>.shared;
@@ -316,8 +322,10 @@ namespace Game.Tests
 namespace Game.Tests
 {
     [Collection("Game")]
-    public class PlatformTests
+    public class PlatformTests : System.IDisposable
     {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
         [Fact]
         public void WithoutASteamOrWeGameClientFriendsAndInvitesAreAbsentAndSavesStayLocal()
         {
