@@ -20,11 +20,11 @@ namespace Host
 
         // Registers the scenes and prefabs the game loads, runs Unity's start, then runs frames until the
         // first scene, which ends by itself when its logos have shown, has handed over to the next.
-        public static void Start()
+        public static void Start(string firstScene = FirstScene)
         {
             Layers.Register();
             Scenes.RegisterAll();
-            EngineHost.Boot(FirstScene, Game);
+            EngineHost.Boot(firstScene, Game);
             float end = Time.unscaledTime + 60f;
             while (SceneManager.GetActiveScene().name == FirstScene && Time.unscaledTime < end && !Quitting)
                 EngineHost.RunFrame();
@@ -49,6 +49,7 @@ namespace Host
                 case "mouse": Mouse(rest); break;
                 case "click": UI(EventSystem.PlayerClick(Find(rest)), rest); break;
                 case "type": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerType(Find(a[0]), a.Length > 1 ? a[1] : ""), a[0]); break; }
+                case "drag": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerDrag(Find(a[0]), a.Length > 1 ? Find(a[1]) : null), a[0]); break; }
                 case "choose": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerChoose(Find(a[0]), int.Parse(a[1], CultureInfo.InvariantCulture)), a[0]); break; }
                 case "tree": Console.Write(Tree(rest)); break;
                 case "quit": EngineHost.Quit(); break;

@@ -8,7 +8,8 @@ namespace Host
     {
         public static int Main(string[] args)
         {
-            Player.Start();
+            // A first scene other than the logos may be named, as a build that starts elsewhere (Mobile).
+            Player.Start(args.Length > 0 ? args[0] : Player.FirstScene);
             string line;
             while (!Player.Quitting && (line = Console.ReadLine()) != null)
             {

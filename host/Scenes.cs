@@ -12,6 +12,7 @@ namespace Host
             RegisterBattle();
             RegisterSaveSlots();
             RegisterNetwork();
+            RegisterMobile();
         }
     }
 }

@@ -348,3 +348,63 @@ namespace Game.Tests
         }
     }
 }
+
+namespace Game.Tests
+{
+    // The mobile prototype: its own scene, loaded as its build starts it.
+    [Collection("Game")]
+    public class MobileTests : System.IDisposable
+    {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
+        static LORVIRA.Mobile.Army Army => Mivador.Unit.TroopMgr.shared.Army;
+
+        static Transform Cards => Player.Find("Canvas/Troops").transform;
+
+        static void Start()
+        {
+            GameFixture.Load(Scenes.Mobile);
+            GameFixture.Run("frames 10");
+        }
+
+        [Fact]
+        public void TheRosterGivesACardToEachTroopThatCostsAndTheGrowingResourcesPayForThem()
+        {
+            Start();
+            Assert.Equal((0, 10, 5f, 100), (Army.Id, Army.PlaceRadius, Army.ResGrowthRate, Army.ResMax));
+            var roster = LORVIRA.Mobile.Army.TroopDataConfigurations;
+            Assert.Equal(new[] { "TroopFlagMan", "Shield Bearers", "Archers", "Spearmen" }, roster.Select(c => c.Key));
+            Assert.Equal(10, roster[1].Data.InitUnitCount);
+            // The flag man costs nothing and leads the army; he has no card.
+            Assert.Equal(new[] { "20", "30", "25" }, Cards.Cast<Transform>().Select(c => c.Find("Cost").GetComponent<Text>().text));
+
+            // Matchmaking: no room to join, so the player opens one under a drawn name.
+            Assert.True(PhotonNetwork.InRoom);
+            Assert.Matches("^P[0-9]+$", (string)PhotonNetwork.LocalPlayer.CustomProperties["NickName"]);
+            Assert.Equal(Army.Id, PhotonNetwork.LocalPlayer.CustomProperties[SWSNetworkManager.Player_GroupID]);
+
+            GameFixture.Run("wait 4.5");
+            var costs = Cards.Cast<Transform>().Select(c => c.Find("Cost").GetComponent<Text>().color).ToArray();
+            Assert.InRange(Army.Resource, 22f, 24f);
+            Assert.Equal(new[] { Color.green, Color.red, Color.red }, costs);
+        }
+
+        [Fact]
+        public void ADroppedTroopIsRefusedWhenItCostsTooMuchOrNoFlagManLeadsTheArmy()
+        {
+            Start();
+            var archers = Cards.GetChild(1).gameObject;
+            GameFixture.Run("mouse 960 540");
+            Assert.True(EventSystem.PlayerDrag(archers, null));
+            GameFixture.Run("wait 6");
+            Assert.True(Army.Resource >= 30f);
+            var before = Army.Resource;
+            Assert.True(EventSystem.PlayerDrag(archers, null));
+            Assert.Equal(before, Army.Resource);
+            Assert.Null(Object.FindObjectOfType<LORVIRA.Mobile.UI.TroopSpawnDelayUI>());
+            // The drop reached the ground: the troop's preview followed the pointer to where it hit.
+            var preview = (Transform)typeof(LORVIRA.Mobile.UI.TroopDispatchUI).GetField("preview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(archers.GetComponent<LORVIRA.Mobile.UI.TroopDispatchUI>());
+            Assert.True(Vector3.Distance(Vector3.zero, preview.position) < 2f, preview.position.ToString());
+        }
+    }
+}

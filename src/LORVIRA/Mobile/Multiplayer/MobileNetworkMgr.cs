@@ -45,6 +45,7 @@ public class MobileNetworkMgr : MonoBehaviourPunCallbacks
         ChangeNickName();
         Debug.Log($"Joined room: {PhotonNetwork.CurrentRoom.Name}");
         Singleton<SWSNetworkManager>.shared.PlayMode = SWSNetworkManager.NetworkPlayMode.MultiPlayers;
+        Singleton<SWSNetworkManager>.shared.WritePlayerGroupID2CustomProperties(PhotonNetwork.LocalPlayer, Singleton<SWSNetworkManager>.shared.LocalPlayerGroupID);
     }
 
     private void ChangeNickName() {
