@@ -11,6 +11,7 @@ namespace Host
             RegisterMainMenu();
             RegisterBattle();
             RegisterSaveSlots();
+            RegisterEditor();
             RegisterNetwork();
             RegisterMobile();
         }
