@@ -53,7 +53,10 @@ namespace Host
             Build.Set(mode, "JoinRoomPage", joinPage.gameObject);
             Build.Set(mode, "BtnCreateGame", Build.Button("Create", mode.transform, mode.OnBtnClick_CreateGame));
             Build.Set(mode, "BtnJoinGame", Build.Button("Join", mode.transform));
-            Build.Set(mode, "BtnQuickMatch", Build.Button("QuickMatch", mode.transform, mode.OnBtnClick_QuickMatch));
+            // Quick match only hides the page in the code; its button stays off.
+            var quick = Build.Button("QuickMatch", mode.transform);
+            quick.interactable = false;
+            Build.Set(mode, "BtnQuickMatch", quick);
             Build.Set(mode, "BtnReturn", Build.Button("Return", mode.transform, mode.OnBtnClick_Return));
             Build.Button("Robots", mode.transform, () => { mode.gameObject.SetActive(false); robots.gameObject.SetActive(true); });
 
