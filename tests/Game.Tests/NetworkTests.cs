@@ -79,7 +79,7 @@ namespace Game.Tests
         static int RoomInt(string key) => (int)PhotonNetwork.CurrentRoom.CustomProperties[key];
 
         [Fact]
-        public void AMatchIsMadeInARoomAndStartsTheLevelOnEveryClient()
+        public void AMatchIsMadeInARoomWithAPasswordAndItsStartLoadsTheLevel()
         {
             CreateRoom(password: "secret");
             var room = PhotonNetwork.CurrentRoom;
