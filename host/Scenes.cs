@@ -13,6 +13,8 @@ namespace Host
             RegisterBattle();
             RegisterSaveSlots();
             RegisterEditor();
+            RegisterNetwork();
+            RegisterMobile();
         }
     }
 }

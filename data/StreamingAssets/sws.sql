@@ -262,6 +262,19 @@ INSERT INTO UI_Element (KeyText, en) VALUES
     ('General_Yes', 'Yes'),
     ('General_No', 'No');
 
+-- Multiplayer: the menu entry, the chat's filter, the robot opponents' options.
+INSERT INTO UI_Element (KeyText, en) VALUES
+    ('MainMenu_Multiplayer', 'Multiplayer'),
+    ('Chat_Filter_All', 'All'),
+    ('Chat_Filter_Team', 'Team'),
+    ('RobotPlayer_Option_Difficulty', 'Difficulty'),
+    ('RobotPlayer_Option_Resources', 'Resources'),
+    ('RobotPlayer_Easy', 'Easy'),
+    ('RobotPlayer_Normal', 'Normal'),
+    ('RobotPlayer_Hard', 'Hard'),
+    ('RobotPlayer_Low', 'Low'),
+    ('RobotPlayer_High', 'High');
+
 -- The other language columns: the English text marked with the language code.
 UPDATE localization SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE UI_Element SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';

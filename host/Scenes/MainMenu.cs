@@ -55,6 +55,8 @@ namespace Host
             Label(sandbox, "MainMenu_Sandbox");
             sandbox.interactable = false;
             Build.Set(controller, "sandbox", (Selectable)sandbox);
+            Build.Set(menu, "MultiplayerSceneName", Multiplayer);
+            Label(Build.Button("Multiplayer", menu.transform, menu.Multiplayer), "MainMenu_Multiplayer");
             Label(Build.Button("Settings", menu.transform, () => menu.OpenChildView("SETTINGS")), "MainMenu_Settings");
             Label(Build.Button("Exit", menu.transform, controller.OnClickExit), "MainMenu_Exit");
             Changelog(menu.transform);

@@ -1,0 +1,410 @@
+// Multiplayer through the Photon stand-in's local master: this player alone, so what it sees and does
+// in a room it makes, and the master's rules as they settle its requests.
+using System.Linq;
+using Host;
+using Mivador;
+using Photon.Pun;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class NetworkTests : System.IDisposable
+    {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
+        const string Page = "Canvas/Lobby/";
+
+        static SWSNetworkManager Sws => Singleton<SWSNetworkManager>.shared;
+
+        // Back to the main menu's title page, which takes the game off the server and into single player.
+        internal static void LeaveMultiplayer()
+        {
+            CrossSceneEnvironmentVariables.Current?.ListMainMenuPanelStat?.Clear();
+            GameFixture.Load(Scenes.MainMenu);
+            EngineHost.RunFrames(2);
+            Assert.False(PhotonNetwork.IsConnected);
+        }
+
+        // From the main menu to the multiplayer scene, connected to the local master and in its lobby.
+        internal static void EnterLobby()
+        {
+            LeaveMultiplayer();
+            GameFixture.Run("key Space\nclick Canvas/Menu/Multiplayer");
+            for (int i = 0; i < 20 && !PhotonNetwork.InLobby; i++) EngineHost.RunFrame();
+            Assert.Equal(Scenes.Multiplayer, SceneManager.GetActiveScene().name);
+            Assert.True(PhotonNetwork.InLobby);
+        }
+
+        // Create, a PVP map (0: Field Battle, 2 teams of 2; 1: Duel, fixed colours), a password, Confirm.
+        internal static void CreateRoom(int map = 0, string password = "", bool observers = false)
+        {
+            EnterLobby();
+            GameFixture.Run("click " + Page + "GameMode/Create\nclick " + Page + "MapSelect/Types/PVP");
+            var item = Player.Find(Page + "MapSelect/Maps").transform.GetChild(map).gameObject;
+            Assert.True(EventSystem.PlayerClick(item));
+            EngineHost.RunFrame();
+            if (password != "") GameFixture.Run("type " + Page + "MapSelect/Password " + password);
+            if (observers) GameFixture.Run("click " + Page + "MapSelect/AllowObserver");
+            GameFixture.Run("click " + Page + "MapSelect/Confirm\nframes 3");
+            Assert.True(PhotonNetwork.InRoom);
+        }
+
+        internal static Network_PlayerItem_InRoom LocalRow() =>
+            Object.FindObjectsOfType<Network_PlayerItem_InRoom>().Single(r => r.CustomPlayerData?.Player?.IsLocal == true);
+
+        static Network_PlayerItem_InRoom SlotRow(int slot) =>
+            Object.FindObjectsOfType<Network_PlayerItem_InRoom>().Single(r => !r.IsObserverUI && r.SlotIndex == slot);
+
+        internal static T Part<T>(Component c, string name) where T : Component => c.transform.Find(name).GetComponent<T>();
+
+        internal static void Choose(Network_PlayerItem_InRoom row, string dropdown, int index)
+        {
+            Assert.True(EventSystem.PlayerChoose(Part<Dropdown>(row, dropdown).gameObject, index));
+            EngineHost.RunFrames(3);
+        }
+
+        internal static void Click(Component c, string name)
+        {
+            Assert.True(EventSystem.PlayerClick(c.transform.Find(name).gameObject));
+            EngineHost.RunFrames(2);
+        }
+
+        static int Mine(string key) => Sws.GetPlayerIntProperties(PhotonNetwork.LocalPlayer, key, -1);
+
+        static int RoomInt(string key) => (int)PhotonNetwork.CurrentRoom.CustomProperties[key];
+
+        [Fact]
+        public void AMatchIsMadeInARoomWithAPasswordAndItsStartLoadsTheLevel()
+        {
+            CreateRoom(password: "secret");
+            var room = PhotonNetwork.CurrentRoom;
+            Assert.Equal(NetworkLobby.CalculateMD5Hash("secret"), room.CustomProperties["PswMD5"]);
+            Assert.Equal(PhotonNetwork.NickName, room.CustomProperties["Creator"]);
+            var row = LocalRow();
+            Assert.Equal(PhotonNetwork.NickName, Part<Text>(row, "Name").text);
+            Assert.Equal((0, 0), (Mine(SWSNetworkManager.Player_SlotIndex_In_Room), Mine(SWSNetworkManager.Player_Team_In_Room)));
+
+            // Team 2: the master moves the player to the first slot of that team.
+            Choose(row, "Team", 1);
+            Assert.Equal((2, 1), (Mine(SWSNetworkManager.Player_SlotIndex_In_Room), Mine(SWSNetworkManager.Player_Team_In_Room)));
+            Assert.False(Player.Find(Page + "Room/Start").GetComponent<Button>().interactable);
+            Click(LocalRow(), "Ready");
+            Assert.True(Sws.GetPlayerBoolProperties(PhotonNetwork.LocalPlayer, SWSNetworkManager.Player_Ready_In_Room));
+            Assert.False(LocalRow().transform.Find("Team").GetComponent<Dropdown>().interactable);
+
+            GameFixture.Run("click " + Page + "Room/Start\nframes 3");
+            Assert.Equal(Scenes.Battle, SceneManager.GetActiveScene().name);
+            Assert.False(room.IsOpen);
+            Assert.False(NetworkLobby.CanJoinRoom(room));
+            Assert.Equal(2, Mine(SWSNetworkManager.Player_GroupID));
+            Assert.Equal(2, Sws.LocalPlayerGroupID);
+            Assert.Equal((1, 2), (Sws.PlayerCount, Sws.MultiplayerTeamCount));
+        }
+
+        [Fact]
+        public void LeavingTheRoomClosesItAndReturnsToTheMapPageInTheLobby()
+        {
+            CreateRoom();
+            var name = PhotonNetwork.CurrentRoom.Name;
+            GameFixture.Run("click " + Page + "Room/Back\nframes 4");
+            Assert.False(PhotonNetwork.InRoom);
+            Assert.True(PhotonNetwork.InLobby);
+            Assert.True(Player.Find(Page + "MapSelect").activeSelf);
+            Assert.Equal(-1, Mine(SWSNetworkManager.Player_SlotIndex_In_Room));
+            // The room went with its last player: joining it by name fails.
+            PhotonNetwork.JoinRoom(name);
+            EngineHost.RunFrames(2);
+            Assert.False(PhotonNetwork.InRoom);
+        }
+
+        [Fact]
+        public void ATeamWhoseSlotsAreClosedRefusesThePlayer()
+        {
+            CreateRoom();
+            Click(SlotRow(2), "Slot");
+            Click(SlotRow(3), "Slot");
+            Assert.Equal(0b1100, RoomInt("ClosedSlotMask"));
+            Assert.Equal(2, RoomInt("MaxPlayingCount"));
+            Choose(LocalRow(), "Team", 1);
+            Assert.Equal((0, 0), (Mine(SWSNetworkManager.Player_SlotIndex_In_Room), Mine(SWSNetworkManager.Player_Team_In_Room)));
+
+            Click(SlotRow(3), "Slot");
+            Choose(LocalRow(), "Team", 1);
+            Assert.Equal((3, 1), (Mine(SWSNetworkManager.Player_SlotIndex_In_Room), Mine(SWSNetworkManager.Player_Team_In_Room)));
+        }
+
+        [Fact]
+        public void AnObserverLeavesItsSlotAndNoGameStartsWithoutPlayers()
+        {
+            CreateRoom(observers: true);
+            Assert.Equal(4, RoomInt("MaxOBCount"));
+            Choose(LocalRow(), "Team", 2);
+            Assert.True(Sws.GetPlayerBoolProperties(PhotonNetwork.LocalPlayer, SWSNetworkManager.Player_OB));
+            Assert.Equal(-1, Mine(SWSNetworkManager.Player_SlotIndex_In_Room));
+            Assert.True(LocalRow().IsObserverUI);
+            Assert.Equal((0, 1), (RoomInt("CurPlayingCount"), RoomInt("CurOBCount")));
+            Assert.False(Player.Find(Page + "Room/Start").GetComponent<Button>().interactable);
+        }
+
+        [Fact]
+        public void ColoursAreChosenFreelyUnlessTheMapFixesThemBySlot()
+        {
+            CreateRoom();
+            Choose(LocalRow(), "Color", 3);
+            Assert.Equal(3, Mine(SWSNetworkManager.Player_TeamColor_In_Room));
+
+            CreateRoom(map: 1);
+            var row = LocalRow();
+            Assert.Equal(0, Mine(SWSNetworkManager.Player_TeamColor_In_Room));
+            Assert.False(Part<Dropdown>(row, "Color").interactable);
+            // A request the dropdown would not send is refused by the master too.
+            Sws.TrySetPlayerTeamColorIndex(PhotonNetwork.LocalPlayer, 1);
+            EngineHost.RunFrames(3);
+            Assert.Equal(0, Mine(SWSNetworkManager.Player_TeamColor_In_Room));
+        }
+
+        [Fact]
+        public void ARoomPasswordTravelsAsItsHashAndOnlyTheRightOneMatches()
+        {
+            CreateRoom(password: "secret");
+            var room = PhotonNetwork.CurrentRoom;
+            Assert.False(NetworkLobby.IsRoomPasswordMatched(room, "wrong"));
+            Assert.False(NetworkLobby.IsRoomPasswordMatched(room, ""));
+            Assert.True(NetworkLobby.IsRoomPasswordMatched(room, "secret"));
+            // The master changes it in the room; clearing it opens the room to anyone.
+            GameFixture.Run("type " + Page + "Room/Password other\nframes 2");
+            Assert.False(NetworkLobby.IsRoomPasswordMatched(room, "secret"));
+            Assert.True(NetworkLobby.IsRoomPasswordMatched(room, "other"));
+            Player.Find(Page + "Room/Password").GetComponent<InputField>().text = "";
+            GameFixture.Run("type " + Page + "Room/Password \nframes 2");
+            Assert.True(NetworkLobby.IsRoomPasswordMatched(room, ""));
+        }
+
+        [Fact]
+        public void AnotherServerIsChosenByReconnectingToItAndRemembered()
+        {
+            EnterLobby();
+            GameFixture.Run("choose " + Page + "Server 1\nframes 6");
+            Assert.True(PhotonNetwork.InLobby);
+            Assert.Equal("localhost:5055", PhotonNetwork.ServerAddress);
+            Assert.Equal(1, System.BitConverter.ToInt32(GameSaveMgr.shared.Storage.Load("PhotonServerIndex")));
+            GameFixture.Run("choose " + Page + "Server 0\nframes 6");
+            Assert.Equal("localhost", PhotonNetwork.ServerAddress);
+        }
+    }
+}
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class ChatTests : System.IDisposable
+    {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
+        static Text History => Player.Find("Social/Chat/History/Text").GetComponent<Text>();
+
+        static void Say(string text) => GameFixture.Run("type Social/Chat/Input " + text);
+
+        [Fact]
+        public void EnterOpensTheChatAndAMessageIsShownWithItsBannedWordsMasked()
+        {
+            NetworkTests.CreateRoom();
+            GameFixture.Run("key Return");
+            Assert.True(Player.Find("Social/Chat/Open").GetComponent<Toggle>().isOn);
+            Say("hello BadWord, cheater!");
+            Assert.EndsWith(PhotonNetwork.NickName + "</color>: hello *******, *******!", History.text.TrimEnd());
+            Assert.Equal("", Player.Find("Social/Chat/Input").GetComponent<InputField>().text);
+            GameFixture.Run("key Escape");
+            Assert.False(Player.Find("Social/Chat/Open").GetComponent<Toggle>().isOn);
+        }
+
+        [Fact]
+        public void TheMasterBansOnlyPlayersOfTheListTheMatchFills()
+        {
+            NetworkTests.CreateRoom(map: 1);
+            var nick = PhotonNetwork.NickName;
+            GameFixture.Run("key Return");
+            Say("/ban " + nick);
+            Assert.EndsWith("failed to ban '" + nick + "'", History.text.TrimEnd());
+
+            // At the start the list shows each team and its players in their colours; the chat learns
+            // this player's team and colour.
+            NetworkTests.Click(NetworkTests.LocalRow(), "Ready");
+            GameFixture.Run("click Canvas/Lobby/Room/Start");
+            var list = Player.Find("Social/Players").transform;
+            Assert.Equal(2, list.childCount);
+            Assert.Contains(" 1", list.GetChild(0).GetComponentInChildren<Text>().text);
+            Assert.Contains(">" + nick + "<", list.GetChild(1).GetComponentInChildren<Text>().text);
+            Assert.Equal(new[] { nick }, LORVIRA.Network.SocialUI.Players);
+            var chat = Player.Find("Social/Chat").GetComponent<LORVIRA.Network.Chat>();
+            Assert.Equal(0, chat.TeamIndex);
+            Assert.Equal(ColorUtility.ToHtmlStringRGBA(list.GetChild(1).GetComponentInChildren<Image>().color), chat.HtmlColor);
+            Assert.True(EventSystem.PlayerType(Player.Find("Social/Chat/Input"), "/ban " + nick));
+            Assert.EndsWith("banned '" + nick + "'", History.text.TrimEnd());
+        }
+    }
+}
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class RobotTests : System.IDisposable
+    {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
+        const string Robot = "Canvas/RobotSetup/Troops/Robots/Robot(Clone)/";
+
+        static RobotPlayerConfigMgr Config => Singleton<RobotPlayerConfigMgr>.shared;
+
+        static void OpenRobotPages()
+        {
+            NetworkTests.EnterLobby();
+            GameFixture.Run("click Canvas/Lobby/GameMode/Robots");
+        }
+
+        // Add on the first robot, the unit at that place of the picker, Apply.
+        static void AddUnit(int unit)
+        {
+            GameFixture.Run("click " + Robot + "InUse/Units/Add");
+            Assert.True(EventSystem.PlayerClick(Player.Find("Canvas/RobotSetup/Selector/Units").transform.GetChild(unit).Find("Unit").gameObject));
+            GameFixture.Run("click Canvas/RobotSetup/Selector/Apply");
+        }
+
+        static RobotPlayerTroopConfigItem FirstRobot => Player.Find(Robot).GetComponent<RobotPlayerTroopConfigItem>();
+
+        [Fact]
+        public void TheOpponentsOptionsAndUnitsAreKeptForTheMatch()
+        {
+            OpenRobotPages();
+            // Hard difficulty brings its preset: rich robots; the choice stops at the last option.
+            GameFixture.Run("click Canvas/Robots/Options/Option(Clone)/Selection/Right");
+            var difficulty = Player.Find("Canvas/Robots/Options/Option(Clone)/Selection/Right").GetComponent<Button>();
+            Assert.False(difficulty.interactable);
+            GameFixture.Run("click Canvas/Robots/Next");
+            Assert.True(Config.IsValid);
+            Assert.Equal(2, Config.DictConfig["RobotPlayer_Option_Difficulty"]);
+            Assert.Equal(2, Config.DictConfig["RobotPlayer_Option_Resources"]);
+
+            Assert.Equal(Config.RobotPlayerMaxCount, Player.Find("Canvas/RobotSetup/Troops/Robots").transform.childCount);
+            GameFixture.Run("click " + Robot + "Unused/Use");
+            AddUnit(2);
+            GameFixture.Run("click Canvas/RobotSetup/Troops/Finish");
+            Assert.Equal(new[] { "Troop_Bow" }, Config.DictUnits[0]);
+            Assert.Empty(Config.DictUnits[3]);
+        }
+
+        [Fact]
+        public void ARobotTakesAtMostSixUnitsAndClearingASlotRemovesItsUnit()
+        {
+            OpenRobotPages();
+            GameFixture.Run("click Canvas/Robots/Next\nclick " + Robot + "Unused/Use");
+            for (int i = 0; i < 6; i++) AddUnit(i % 4);
+            Assert.Equal(6, FirstRobot.UnitKeys.Count);
+            Assert.False(FirstRobot.GoBtnAdd.activeInHierarchy);
+
+            // The first unit's slot, Clear, Apply.
+            GameFixture.Run("click " + Robot + "InUse/Units/Unit(Clone)/Unit/Pick");
+            Assert.True(Player.Find("Canvas/RobotSetup/Selector/Clear").activeSelf);
+            Assert.False(Player.Find("Canvas/RobotSetup/Troops/Finish").GetComponent<Button>().interactable);
+            GameFixture.Run("click Canvas/RobotSetup/Selector/Clear/Toggle\nclick Canvas/RobotSetup/Selector/Apply");
+            Assert.Equal(new[] { "Troop_Shield", "Troop_Bow", "Troop_Spear", "Troop_Knight", "Troop_Shield" }, FirstRobot.UnitKeys);
+            Assert.True(FirstRobot.GoBtnAdd.activeInHierarchy);
+            Assert.True(Player.Find("Canvas/RobotSetup/Troops/Finish").GetComponent<Button>().interactable);
+        }
+    }
+}
+
+namespace Game.Tests
+{
+    [Collection("Game")]
+    public class PlatformTests : System.IDisposable
+    {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
+        [Fact]
+        public void WithoutASteamOrWeGameClientFriendsAndInvitesAreAbsentAndSavesStayLocal()
+        {
+            Assert.False(SteamManager.Initialized);
+            Assert.Null(SocialNetworkingFeature.Instance.SocialNetworking);
+            Assert.Null(Object.FindObjectOfType<LORVIRA.SteamCloud>());
+            Assert.IsType<LORVIRA.UnityPlayerPrefs>(GameSaveMgr.shared.Storage);
+            // No invite arrives, so the title page stays in the menu.
+            Assert.False(Singleton<SWSNetworkManager>.shared.IsInviteRoomIDValid);
+            GameFixture.Load(Scenes.MainMenu);
+
+            // The room is made under a name the game draws; no platform ticket signs the player in,
+            // no friend list is offered and the joining notice stays away.
+            NetworkTests.CreateRoom();
+            Assert.Equal(Singleton<SWSNetworkManager>.shared.PlayerNickName, PhotonNetwork.NickName);
+            Assert.Null(PhotonNetwork.NetworkingClient.AuthValues);
+            Assert.Null(Object.FindObjectOfType<UI_SocialNetworking_InviteFriend>());
+            UI_SocialNetworking_Notifier.Show(true);
+            Assert.Null(Object.FindObjectOfType<UI_SocialNetworking_Notifier>());
+        }
+    }
+}
+
+namespace Game.Tests
+{
+    // The mobile prototype: its own scene, loaded as its build starts it.
+    [Collection("Game")]
+    public class MobileTests : System.IDisposable
+    {
+        public void Dispose() => NetworkTests.LeaveMultiplayer();
+
+        static LORVIRA.Mobile.Army Army => Mivador.Unit.TroopMgr.shared.Army;
+
+        static Transform Cards => Player.Find("Canvas/Troops").transform;
+
+        static void Start()
+        {
+            GameFixture.Load(Scenes.Mobile);
+            GameFixture.Run("frames 10");
+        }
+
+        [Fact]
+        public void TheRosterGivesACardToEachTroopThatCostsAndTheGrowingResourcesPayForThem()
+        {
+            Start();
+            Assert.Equal((0, 10, 5f, 100), (Army.Id, Army.PlaceRadius, Army.ResGrowthRate, Army.ResMax));
+            var roster = LORVIRA.Mobile.Army.TroopDataConfigurations;
+            Assert.Equal(new[] { "TroopFlagMan", "Shield Bearers", "Archers", "Spearmen" }, roster.Select(c => c.Key));
+            Assert.Equal(10, roster[1].Data.InitUnitCount);
+            // The flag man costs nothing and leads the army; he has no card.
+            Assert.Equal(new[] { "20", "30", "25" }, Cards.Cast<Transform>().Select(c => c.Find("Cost").GetComponent<Text>().text));
+
+            // Matchmaking: no room to join, so the player opens one under a drawn name.
+            Assert.True(PhotonNetwork.InRoom);
+            Assert.Matches("^P[0-9]+$", (string)PhotonNetwork.LocalPlayer.CustomProperties["NickName"]);
+            Assert.Equal(Army.Id, PhotonNetwork.LocalPlayer.CustomProperties[SWSNetworkManager.Player_GroupID]);
+
+            GameFixture.Run("wait 4.5");
+            var costs = Cards.Cast<Transform>().Select(c => c.Find("Cost").GetComponent<Text>().color).ToArray();
+            Assert.InRange(Army.Resource, 22f, 24f);
+            Assert.Equal(new[] { Color.green, Color.red, Color.red }, costs);
+        }
+
+        [Fact]
+        public void ADroppedTroopIsRefusedWhenItCostsTooMuchOrNoFlagManLeadsTheArmy()
+        {
+            Start();
+            var archers = Cards.GetChild(1).gameObject;
+            GameFixture.Run("mouse 960 540");
+            Assert.True(EventSystem.PlayerDrag(archers, null));
+            GameFixture.Run("wait 6");
+            Assert.True(Army.Resource >= 30f);
+            var before = Army.Resource;
+            Assert.True(EventSystem.PlayerDrag(archers, null));
+            Assert.Equal(before, Army.Resource);
+            Assert.Null(Object.FindObjectOfType<LORVIRA.Mobile.UI.TroopSpawnDelayUI>());
+            // The drop reached the ground: the troop's preview followed the pointer to where it hit.
+            var preview = (Transform)typeof(LORVIRA.Mobile.UI.TroopDispatchUI).GetField("preview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(archers.GetComponent<LORVIRA.Mobile.UI.TroopDispatchUI>());
+            Assert.True(Vector3.Distance(Vector3.zero, preview.position) < 2f, preview.position.ToString());
+        }
+    }
+}
