@@ -9,6 +9,7 @@ namespace Host
         {
             RegisterBoot();
             RegisterMainMenu();
+            RegisterCampaign();
         }
     }
 }

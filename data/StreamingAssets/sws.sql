@@ -147,6 +147,8 @@ INSERT INTO Data_LevelProfile (KeyText, en) VALUES
     ('Level_02_Description', 'Break through the gate.'),
     ('Level_03_Title', 'Level 3'),
     ('Level_03_Description', 'Take the castle.'),
+    ('NodeMap_01_Title', 'The Road to the Hill Fort'),
+    ('NodeMap_01_Description', 'March across the campaign map and take the hill fort.'),
     ('MP_01_Title', 'Field Battle'),
     ('MP_01_Description', 'Two teams meet on an open field.');
 
@@ -155,6 +157,7 @@ INSERT INTO Data_Campaign (KeyText, en) VALUES
     ('Campaign_01_Title', 'Campaign 1'),
     ('Campaign_01_Desc', 'The first campaign.'),
     ('Campaign_01_Chapter_1', 'Chapter 1'),
+    ('Campaign_01_Chapter_2', 'Chapter 2'),
     ('Campaign_02_Desc', 'The second campaign.');
 
 INSERT INTO Data_Equipment (KeyText, en) VALUES

@@ -7,7 +7,10 @@ namespace Mivador.Campaign
     /// Sets up the node map of the scene. At start it builds the map of CampaignID from the
     /// campaign's saved map (NodeCampaignMapSaveData) and starts the first round; a waiting
     /// MapNodeSaveDataLoader has it load a save slot instead, whose progress then replaces the
-    /// campaign's. Without saved map data the nodes placed in the scene are kept.
+    /// campaign's. Back from a node's battle, it rebuilds the map as it was when the battle began
+    /// and hands the battle's result to the event. Without saved map data the nodes placed in the
+    /// scene are kept. The progress at the start of each new round of the player's team is kept in
+    /// campaign save slot 0, the slot the load panel continues from.
     /// </summary>
     public class NodeMapInitializer : MonoBehaviour
     {
@@ -22,6 +25,17 @@ namespace Mivador.Campaign
 
         private bool _initialized;
 
+        private void Awake()
+        {
+            Singleton<GameSaveMgr>.shared.CurrentGameMode = GameSaveMgr.GameMode.Campaign;
+            Share<MessageCenter>.shared.Register(this);
+        }
+
+        private void OnDestroy()
+        {
+            Share<MessageCenter>.shared.UnRegister(this);
+        }
+
         private void Start()
         {
             // A loader may already have used this initializer when its scene loaded.
@@ -30,10 +44,38 @@ namespace Mivador.Campaign
                 return;
             }
             _initialized = true;
+            var mgr = Share<MapNodeMgr>.shared;
+            // A campaign started anew comes with a new save slot, which names no campaign yet.
+            if (MapNodeMgr.CurrentStatus == EnumCampaignStatus.Battle && !string.IsNullOrEmpty(mgr._CurrentMapStatus)
+                && !string.IsNullOrEmpty(Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.NodeMapCampaignID))
+            {
+                // The event that started the battle goes on from its result and resumes the round.
+                BuildMap(mgr._CurrentMapStatus);
+                mgr._CurrentMapStatus = null;
+                MapNodeMgr.ApplyBattleEventResult();
+                return;
+            }
             if (InitMap(CampaignID))
             {
                 StartRound();
             }
+        }
+
+        /// <summary>
+        /// A new round of the player's team (with fresh action points) is kept; a resumed one is
+        /// not, so starting the map again does not overwrite the slot before it is continued.
+        /// </summary>
+        [OnMessage("WM.NODEMAP.ROUND.START")]
+        public void OnRoundStart(object w, object l)
+        {
+            if ((int)w != 0 || !(bool)l)
+            {
+                return;
+            }
+            var slot = Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot;
+            slot.Initialized = true;
+            slot.NodeMapProgress = Share<MapNodeMgr>.shared.ExportProgressDataToString();
+            Singleton<GameSaveMgr>.shared.Save(new GameSaveSlotInformation { SlotIndex = 0, Name = slot.NodeMapCampaignID }, slot);
         }
 
         /// <summary>
@@ -72,6 +114,13 @@ namespace Mivador.Campaign
             {
                 return false;
             }
+            BuildMap(strMapData);
+            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.NodeMapCampaignID = campaignID;
+            return true;
+        }
+
+        private void BuildMap(string strMapData)
+        {
             var mgr = Share<MapNodeMgr>.shared;
             // Disabling unregisters each object now, so its later destruction cannot remove the
             // imported record of the same ID.
@@ -98,8 +147,6 @@ namespace Mivador.Campaign
             }
             InstantiateChesspieces(mgr);
             MapNodeMgr.UpdateAllMarkers();
-            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.NodeMapCampaignID = campaignID;
-            return true;
         }
 
         /// <summary>
