@@ -21,16 +21,6 @@ namespace Host
             EngineHost.RegisterScene(NodeMap, BuildNodeMap);
         }
 
-        // The layer the cursor's ray looks for nodes on.
-        static int SelectableLayer()
-        {
-            int layer = LayerMask.NameToLayer("Selectable");
-            if (layer >= 0) return layer;
-            for (layer = 8; LayerMask.LayerToName(layer) != ""; layer++) { }
-            EngineHost.SetLayerName(layer, "Selectable");
-            return layer;
-        }
-
         static void BuildNodeMap()
         {
             Build.Object<CrossSceneEnvironmentVariables>("CrossSceneEnvironmentVariables");
@@ -181,7 +171,7 @@ namespace Host
         static GameObject NodePrefab() => Build.Prefab(() =>
         {
             var node = Build.Object<MapNode>("MapNode");
-            node.gameObject.layer = SelectableLayer();
+            node.gameObject.layer = Layers.Selectable;
             node.gameObject.AddComponent<SphereCollider>().radius = 2f;
             node.StateSwitch = Build.Object<NodeStateSwitch>("State", node.transform);
             foreach (var state in new[] { EnumNodeStatus.None, EnumNodeStatus.Visited, EnumNodeStatus.Highlighted, EnumNodeStatus.Selected, EnumNodeStatus.Invalid })
