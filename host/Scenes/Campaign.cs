@@ -1,6 +1,7 @@
 // The campaign node map ("NodeMap", named by the menu level profile Network/Profile/NodeMap_01): the
 // map built by NodeMapInitializer from the campaign's saved map, the cursor and selector, the round,
 // event, loot and result panels, and the graph that plays the enemy's turn and starts encounters.
+// The campaign map ("CampaignMap"): the player walking the map, and the events its places hold.
 using System.Collections.Generic;
 using System.Reflection;
 using Mivador;
@@ -15,10 +16,19 @@ namespace Host
     public static partial class Scenes
     {
         public const string NodeMap = "NodeMap";
+        public const string CampaignMap = "CampaignMap";
 
         static void RegisterCampaign()
         {
             EngineHost.RegisterScene(NodeMap, BuildNodeMap);
+            EngineHost.RegisterScene(CampaignMap, BuildCampaignMap);
+            EngineHost.RegisterPrefab("Game/CampaignMap/UI/EventPanel", CampaignMapEventPanel);
+            EngineHost.RegisterPrefab("Game/CampaignMap/UI/SelectionButton", () =>
+            {
+                var button = Build.Button("SelectionButton", null);
+                Build.Text("Text", button.transform);
+                return button.gameObject;
+            });
         }
 
         static void BuildNodeMap()
@@ -129,6 +139,51 @@ namespace Host
             var saveLoad = Build.UI<UI_MapNodeSaveLoad>("SaveLoad", canvas);
             saveLoad.Initializer = init;
             saveLoad.BtnLoadPanel = Build.Button("Continue", saveLoad.transform, () => saveLoad.GenerateLoader(0));
+        }
+
+        static void BuildCampaignMap()
+        {
+            var cam = Build.Camera();
+            cam.transform.rotation = Quaternion.Euler(90, 0, 0);
+            var canvas = Build.Canvas("Canvas").transform;
+            SceneSwitcher(canvas);
+            CampaignMapObjects(cam.GetComponent<Camera>(), canvas);
+        }
+
+        // The campaign map's part of a scene: the ground, the player and the camera following it, the
+        // places whose events it meets, and the manager that opens their panels.
+        public static void CampaignMapObjects(Camera cam, Transform canvas)
+        {
+            var ground = Build.Object<BoxCollider>("Ground");
+            ground.size = new Vector3(100, 1, 100);
+            ground.center = new Vector3(0, -0.5f, 0);
+
+            var player = Build.Object<UnityEngine.AI.NavMeshAgent>("Player");
+            player.gameObject.AddComponent<Game_CampaignMapPlayerInput>();
+            var travel = player.gameObject.AddComponent<Game_CampaignMapNavigationWaPointsVisualization>();
+            travel.text = Build.Text("TravelTime", canvas);
+            cam.gameObject.AddComponent<Game_CampaignMapCamera>().Player = player.gameObject;
+
+            var events = Build.UI<Game_CampaignMapEventMgr>("Events", canvas);
+            events.PlayerObj = player.gameObject;
+            foreach (var (name, pos) in new[] { ("Inn", new Vector3(10, 0, 0)), ("Bandits", new Vector3(0, 0, -10)) })
+            {
+                var place = Build.Object<Game_CampaignMapEventTrigger>(name);
+                place.transform.position = pos;
+                place.radius = 2f;
+                place.MapEvent = Resources.Load<Game_CampaignMapEventBase>("Game/CampaignMap/Events/Event_" + name);
+            }
+        }
+
+        static GameObject CampaignMapEventPanel()
+        {
+            var panel = Build.UI<Game_CampaignMapEventLoader>("EventPanel", null);
+            panel.TitleContainer = Build.Text("Title", panel.transform);
+            panel.DialogueContainer = Build.Text("Dialogue", panel.transform);
+            panel.illustrationContainer = Build.Image("Illustration", panel.transform);
+            panel.ButtonHeight = -40;
+            Build.UI<Game_CampaignMapEventSelectionLoader>("Selections", panel.transform);
+            return panel.gameObject;
         }
 
         // The scene's graph: the enemy team passes its turn, and pieces that meet start the fort's battle event.

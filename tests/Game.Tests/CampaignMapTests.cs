@@ -1,0 +1,122 @@
+using System.Collections.Generic;
+using System.Globalization;
+using Host;
+using Mivador;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The campaign map: the player walks it with the right mouse button; the inn (10, 0, 0) offers the
+    // market, the tavern and the news, and the bandits at the pass (0, 0, -10) wait past the third day.
+    [Collection("Game")]
+    public class CampaignMapTests
+    {
+        readonly List<string> sent = new List<string>();
+        static GameSaveSlot Slot => Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot;
+        static readonly Vector3 Inn = new Vector3(10, 0, 0), Pass = new Vector3(0, 0, -10);
+        const string Panel = "Canvas/Events/EventPanel(Clone)";
+
+        // A new game (the camp's New Game leaves no slot) on the map; what the map asks of the camp is
+        // noted.
+        void NewGame(int coins = 1800)
+        {
+            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = null;
+            Slot.Coins = coins;
+            GameFixture.Load(Scenes.CampaignMap);
+            foreach (var msg in new[] { "WM_UI_LOAD_LEVEL", "WM_UI_LOAD_MARKET", "WM_UI_LOAD_TAVERN" })
+                Share<MessageCenter>.shared.Register(msg, (w, l) => sent.Add(msg + (w is GameLevelInformation level ? " " + level.Tile + " " + l : "")));
+        }
+
+        static void WalkTo(Vector3 place)
+        {
+            var p = Camera.main.WorldToScreenPoint(place);
+            Player.Execute(string.Format(CultureInfo.InvariantCulture, "mouse {0} {1} 1", p.x, p.y));
+            Player.Execute("wait 6");
+        }
+
+        static Transform Choices => Player.Find(Panel + "/Selections").transform;
+        static string Dialogue => Player.Find(Panel + "/Dialogue").GetComponent<Text>().text;
+
+        static void Choose(string title)
+        {
+            foreach (Transform choice in Choices)
+                if (choice.GetComponentInChildren<Text>().text == title)
+                {
+                    EventSystem.PlayerClick(choice.gameObject);
+                    EngineHost.RunFrames(2);
+                    return;
+                }
+            Assert.Fail("no choice " + title);
+        }
+
+        static bool PanelOpen => Player.Find("Canvas/Events").transform.childCount > 0;
+
+        [Fact]
+        public void ThePlacesTheWalkReachesOpenTheirEventsAndSendTheCampOnward()
+        {
+            NewGame();
+            WalkTo(Inn);
+            Assert.StartsWith("An inn stands", Dialogue);
+            Assert.Equal(4, Choices.childCount);
+            Assert.True(Slot.Days > 0);
+            // The walk halts while the event is open.
+            Assert.Equal(0f, Time.timeScale);
+
+            Choose("Hear the news");
+            Assert.StartsWith("Bandits hold", Dialogue);
+            Choose("Go back");
+            Assert.StartsWith("An inn stands", Dialogue);
+            Choose("Visit the tavern");
+            Assert.False(PanelOpen);
+            Assert.Equal(new[] { "WM_UI_LOAD_TAVERN" }, sent);
+            Player.Execute("frames 2");
+            Assert.Equal(1f, Time.timeScale);
+
+            WalkTo(Pass);
+            Assert.True(Slot.Days > 3);
+            Assert.Equal(new[] { "WM_UI_LOAD_TAVERN", "WM_UI_LOAD_LEVEL The southern pass True" }, sent);
+        }
+
+        // Before the fourth day the bandits are not at the pass yet.
+        [Fact]
+        public void ThePassIsQuietBeforeTheFourthDay()
+        {
+            NewGame();
+            WalkTo(Pass);
+            Assert.InRange(Slot.Days, 1, 3);
+            Assert.Empty(sent);
+            Assert.False(PanelOpen);
+            Assert.Equal(1f, Time.timeScale);
+        }
+
+        // The guide is offered only to a party with more than 99 coins, and costs 100 for 5 more men
+        // (a party that has lost some, as a new one is full).
+        [Theory]
+        [InlineData(1800)]
+        [InlineData(50)]
+        public void TheGuideIsOfferedOnlyToThoseWhoCanPay(int coins)
+        {
+            NewGame(coins);
+            int units = Slot.UnitCount -= 5;
+            WalkTo(Inn);
+            Choose("Hear the news");
+            if (coins < 100)
+            {
+                Assert.Equal(1, Choices.childCount);
+                Choose("Go back");
+                Assert.StartsWith("An inn stands", Dialogue);
+                Choose("Leave");
+            }
+            else
+            {
+                Assert.Equal(2, Choices.childCount);
+                Choose("Pay for a guide (100 coins)");
+                Assert.Equal((coins - 100, units + 5), (Slot.Coins, Slot.UnitCount));
+            }
+            Assert.False(PanelOpen);
+        }
+    }
+}
