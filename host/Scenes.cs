@@ -10,6 +10,8 @@ namespace Host
             RegisterBoot();
             RegisterMainMenu();
             RegisterBattle();
+            RegisterSaveSlots();
+            RegisterEditor();
             RegisterCampaign();
         }
     }
