@@ -13,6 +13,7 @@ namespace Host
             RegisterSaveSlots();
             RegisterEditor();
             RegisterCampaign();
+            RegisterMercenary();
         }
     }
 }

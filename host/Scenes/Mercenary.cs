@@ -1,0 +1,129 @@
+// Mercenary mode ("Mercenary"): a level whose map is generated from the level's block settings
+// (MercenaryLevelMgr, RandomBlockMapGenerator and the WFC builder), and the tavern of heroes to hire for
+// it, under the camp's root in mercenary mode.
+using System.Collections.Generic;
+using Mivador;
+using Mivador.UI;
+using Mivador.Unit;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        public const string Mercenary = "Mercenary";
+
+        static void RegisterMercenary()
+        {
+            EngineHost.RegisterScene(Mercenary, BuildMercenary);
+        }
+
+        static void BuildMercenary()
+        {
+            CameraRig();
+            var managers = Build.Object("Managers");
+            managers.AddComponent<GameServiceMgr>();
+            managers.AddComponent<AbilityMgr>();
+
+            var wfc = Build.Object("WFC");
+            var generator = wfc.AddComponent<RandomBlockMapGenerator>();
+            var builder = wfc.AddComponent<WFCTiledMapGenerator>();
+            builder.ListAdjacencyRules = new List<string> { "Plain" };
+            wfc.AddComponent<WFCTiledMapPreProcessor_2DMap>().TerrianOnly = true;
+
+            var canvas = Build.Canvas("Canvas").transform;
+            SceneSwitcher(canvas);
+
+            // The camp's root in mercenary mode: the slot's coins and days, recruiting and supply.
+            var camp = Build.UI<UI_Scene_HeroConfigure>("Camp", canvas);
+            camp.GameMode = GameSaveMgr.GameMode.Mercenary;
+            camp.TxtSceneTitle = Build.Text("Title", camp.transform);
+            camp.TxtDays = Build.Text("Days", camp.transform);
+            camp.TxtCoins = Build.Text("Coins", camp.transform);
+            camp.TxtUnitCount = Build.Text("UnitCount", camp.transform);
+            camp.TxtSupply = Build.Text("Supply", camp.transform);
+            camp.TransClockFace = Build.UI("ClockFace", camp.transform).GetComponent<RectTransform>();
+            camp.BtnUnitRecruit = Build.Button("Recruit", camp.transform);
+            camp.BtnSupply = Build.Button("BuySupply", camp.transform);
+            camp.TxtBattle = Build.Text("BattleLabel", camp.transform);
+            camp.Scenes = Build.UI<Dropdown>("BattleScenes", camp.transform);
+            camp.Scenes.AddOptions(new List<string> { Battle });
+            camp.PanelSaveLoad = Build.UI<UI_Panel_SaveLoad>("PanelSaveLoad", camp.transform);
+            camp.PanelSaveLoad.gameObject.SetActive(false);
+
+            var merc = Build.UI<UI_Scene_Mercenary_Configure>("Mercenary", camp.transform);
+            merc.gameObject.AddComponent<Canvas>();
+            Build.Set(merc, "BlurQuad", Build.Object("BlurQuad"));
+            merc.HeroProperties = HeroProperties(merc.transform);
+
+            var tavern = Build.UI<UI_MercenaryTavernView>("Tavern", merc.transform);
+            tavern.MaxHeroInTavern = 5;
+            tavern.PrefabCandidateMercenary = Build.Prefab(MercenaryCandidate);
+            tavern.TavernScrollRect = Build.UI<ScrollRect>("Scroll", tavern.transform);
+            tavern.TavernScrollRect.viewport = Build.UI<RectTransform>("Viewport", tavern.TavernScrollRect.transform);
+            tavern.TavernScrollRect.content = Build.UI<RectTransform>("Candidates", tavern.TavernScrollRect.viewport);
+            tavern.t_CandidateSpawn = tavern.TavernScrollRect.content;
+            tavern.TavernToggleGroup = tavern.t_CandidateSpawn.gameObject.AddComponent<ToggleGroup>();
+            tavern.RemainHeroSelectionText = Build.Text("Squad", tavern.transform);
+            merc.MercenaryTavern = tavern;
+            merc.ButtonOpenTavern = Build.Button("OpenTavern", merc.transform, () => tavern.OpenPanel());
+            merc.ButtonCloseTavern = Build.Button("CloseTavern", merc.transform, () => tavern.ClosePanel());
+
+            // The levels of the mode, their generated map, and the tent the camera starts over.
+            var levels = Build.Object<MercenaryLevelMgr>("MercenaryLevelMgr");
+            foreach (var name in new[] { "Level_01", "Level_02" })
+                levels.LevelDataList.Add(Resources.Load<MercenaryLevelData>("Game/MercenaryMode/LevelData/" + name));
+            levels.InfiniteLevelData = Resources.Load<MercenaryLevelData>("Game/MercenaryMode/LevelData/Infinite");
+            levels.MaxHeroCount = 3;
+            levels.EnableMapGenerate = true;
+            levels.MapGenerator = generator;
+            levels.t_PrePlaceTent = Build.Object("Tent").transform;
+            Build.Set(levels, "MercenaryTavern", tavern);
+        }
+
+        // The selected hero's properties: the panel's texts, images and buttons by their field names, the
+        // unit indicators and the read-only ability lists.
+        static UI_Panel_HeroPropertiesView HeroProperties(Transform parent)
+        {
+            var panel = Build.UI("HeroProperties", parent);
+            panel.SetActive(false);
+            var view = panel.AddComponent<UI_Panel_HeroPropertiesView>();
+            foreach (var f in typeof(UI_Panel_HeroPropertiesView).GetFields())
+            {
+                if (f.FieldType == typeof(Text)) f.SetValue(view, Build.Text(f.Name, panel.transform));
+                else if (f.FieldType == typeof(Image)) f.SetValue(view, Build.Image(f.Name, panel.transform));
+                else if (f.FieldType == typeof(Button)) f.SetValue(view, Build.Button(f.Name, panel.transform));
+                else if (f.FieldType == typeof(UI_Panel_AbilityItem_ReadOnlyList)) f.SetValue(view, Build.UI<UI_Panel_AbilityItem_ReadOnlyList>(f.Name, panel.transform));
+                else if (f.FieldType == typeof(UICountIndicatorMonoBahviour)) f.SetValue(view, Build.UI<UICountIndicatorMonoBahviour>(f.Name, panel.transform));
+            }
+            view.HeroPortraitRectHelper = panel.AddComponent<PortraitRectHelper>();
+            view.ConstructingIndicator = Build.UI<GameObjectActiveSwitch>("ConstructingIndicator", panel.transform);
+            return view;
+        }
+
+        // A candidate of the tavern list: portrait, name, hit points, hiring fee and the hire button.
+        static GameObject MercenaryCandidate()
+        {
+            var c = Build.UI<UI_Panel_MercenaryCandidate>("Candidate", null);
+            c.PortraitImage = Build.Image("Portrait", c.transform);
+            c.PortraitImageRectHelper = c.gameObject.AddComponent<PortraitRectHelper>();
+            c.CandidateToggle = Build.UI<Toggle>("Select", c.transform);
+            c.CandidateToggle.onValueChanged.AddListener(_ => c.OnSelected());
+            c.InputFieldName = Build.UI<InputField>("Name", c.transform);
+            c.HeroTraits = Build.UI<UI_Panel_AbilityItem_ReadOnlyList>("Traits", c.transform);
+            c.UnitHP = Build.UI<UICountIndicatorMonoBahviour>("UnitHP", c.transform);
+            c.UnitAttack = Build.UI<UICountIndicatorMonoBahviour>("UnitAttack", c.transform);
+            c.ConstructingIndicator = Build.UI<GameObjectActiveSwitch>("Constructing", c.transform);
+            c.TxtHP = Build.Text("HP", c.transform);
+            c.DifficultyRate = Build.UI("Difficulty", c.transform);
+            c.DifficultyRate_Text = Build.Text("Text", c.DifficultyRate.transform);
+            var hire = Build.Button("Hire", c.transform, c.OnClickHire);
+            c.TxtHire = Build.Text("Text", hire.transform, "Hire");
+            c.TxtHiringFee = Build.Text("Fee", c.transform);
+            c.HireSwitch = Build.UI<GameObjectActiveSwitch>("Hired", c.transform);
+            c.HireSwitch.ListObjects = new List<GameObject> { Build.UI("No", c.HireSwitch.transform), Build.UI("Yes", c.HireSwitch.transform) };
+            return c.gameObject;
+        }
+    }
+}

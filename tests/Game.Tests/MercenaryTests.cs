@@ -1,0 +1,103 @@
+using System.Linq;
+using Host;
+using Mivador;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Mercenary mode: level 1 is two 12x12 blocks (the second with one barrack) and offers a shield,
+    // a spear and a level-2 bow hero; level 2 has three blocks; past them the infinite level follows.
+    [Collection("Game")]
+    public class MercenaryTests
+    {
+        static GameSaveSlot Slot => Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot;
+        static BlockMapSourceData Source => Singleton<WFCGeneratedMapDataCollectionSingleton>.shared.SourceData;
+        const string Candidates = "Canvas/Camp/Mercenary/Tavern/Scroll/Viewport/Candidates/";
+
+        // A new run of the mode at a level (the slot a new game starts with).
+        static void StartLevel(int levelIndex, int seed = 0)
+        {
+            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = null;
+            Slot.LevelIndex = levelIndex;
+            Slot.RandomSeed = seed;
+            GameFixture.Load(Scenes.Mercenary, 5);
+        }
+
+        [Fact]
+        public void TheLevelsMapIsGeneratedFromItsBlocksAndItsHeroesWaitInTheTavernForHire()
+        {
+            int log = GameFixture.Log.ToString().Length;
+            StartLevel(0);
+            Assert.Equal(GameSaveMgr.GameMode.Mercenary, Singleton<GameSaveMgr>.shared.CurrentGameMode);
+            // Two blocks side by side, a gate between them, the player's base in the first and the
+            // enemy's base and the barrack in the second.
+            Assert.Equal((24, 12), (Source.MapSize.x, Source.MapSize.z));
+            Assert.Equal(2, Source.ListBlocks.Count);
+            Assert.NotEmpty(Source.ListGates);
+            Assert.InRange(Source.PlayerBasePos.x, 0, 11);
+            Assert.InRange(Source.EnemyBasePos.x, 12, 23);
+            Assert.Single(Source.ListBarracks);
+            Assert.Contains("time consumed", GameFixture.Log.ToString().Substring(log));
+            Assert.NotNull(Singleton<WFCGeneratedMapDataCollectionSingleton>.shared.MapData);
+
+            Assert.Equal(new[] { "Body_Shield", "Body_Spear", "Body_Bow" }, Slot.ListTavernHeroes.Select(h => h.UnitType));
+            int coins = Slot.Coins, fee = Slot.ListTavernHeroes[0].HiringFee;
+            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nclick " + Candidates + "Candidate(Clone)[0]/Hire");
+            Assert.Equal(coins - fee, Slot.Coins);
+            Assert.Equal("Body_Shield", Assert.Single(Slot.ListHeroes).UnitType);
+            Assert.Equal(new[] { true, false, false }, Slot.HiredStatus);
+            Assert.True(Player.Find(Candidates + "Candidate(Clone)[0]/Hired/Yes").activeSelf);
+        }
+
+        // The same seed (the slot's, else the level's) gives the same map; the infinite levels past
+        // the list draw a new one each time.
+        [Fact]
+        public void ASeedGivesTheSameMapAndTheInfiniteLevelsDoNotKeepOne()
+        {
+            StartLevel(1, 77);
+            var generator = Object.FindObjectOfType<RandomBlockMapGenerator>();
+            Assert.Equal((true, 77), (generator.UseRandomSeed, generator.RandomSeed));
+            Assert.Equal(3, Source.ListBlocks.Count);
+            var map = Source._Map.ToArray();
+            var walls = Source._WallMap.ToArray();
+            MercenaryLevelMgr.current.GenerateLevel(1);
+            EngineHost.RunFrames(2);
+            Assert.Equal(map, Source._Map);
+            Assert.Equal(walls, Source._WallMap);
+
+            StartLevel(0);
+            generator = Object.FindObjectOfType<RandomBlockMapGenerator>();
+            Assert.Equal((true, 1201), (generator.UseRandomSeed, generator.RandomSeed));
+            MercenaryLevelMgr.current.GenerateLevel(5);
+            Assert.False(generator.UseRandomSeed);
+            Assert.Equal(3, generator.ListBlockSettings.Count);
+        }
+
+        // A won level pays the level's coins; past the list it pays 800 and 400 a level.
+        [Theory]
+        [InlineData(0, 600)]
+        [InlineData(5, 2800)]
+        public void ALevelPaysItsReward(int levelIndex, int reward)
+        {
+            StartLevel(levelIndex);
+            int coins = Slot.Coins;
+            MercenaryLevelMgr.current.CalLevelReward(levelIndex);
+            Assert.Equal(coins + reward, Slot.Coins);
+        }
+
+        // Hiring needs the fee and a free place in the squad of three.
+        [Theory]
+        [InlineData(100, 0, 0)]
+        [InlineData(5000, 3, 3)]
+        public void AHeroIsNotHiredWithoutTheFeeOrPastTheSquadsSize(int coins, int squad, int hired)
+        {
+            StartLevel(0);
+            Slot.Coins = coins;
+            for (int i = 0; i < squad; i++) Slot.ListHeroes.Add(new HeroSaveData());
+            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nclick " + Candidates + "Candidate(Clone)[1]/Hire");
+            Assert.Equal((coins, hired), (Slot.Coins, Slot.ListHeroes.Count));
+            Assert.False(Slot.HiredStatus[1]);
+        }
+    }
+}
