@@ -164,7 +164,8 @@ INSERT INTO Data_Campaign (KeyText, en) VALUES
     ('Campaign_01_Title', 'Campaign 1'),
     ('Campaign_01_Desc', 'The first campaign.'),
     ('Campaign_01_Chapter_1', 'Chapter 1'),
-    ('Campaign_01_Chapter_2', 'Chapter 2'),
+    ('Campaign_02_Title', 'Campaign 2'),
+    ('Campaign_02_Chapter_1', 'The March'),
     ('Campaign_02_Desc', 'The second campaign.');
 
 INSERT INTO Data_Equipment (KeyText, en) VALUES

@@ -23,12 +23,10 @@ namespace Game.Tests
         static bool NodeShows(string node, string child) => MapNodeMgr.NodeByKey(node).transform.Find(child).gameObject.activeSelf;
 
         // Starts the campaign as the level detail's Start button does, from the main menu with the
-        // level profile that names the node map scene. Conditions are kept by the map manager for the
-        // whole run, so they are cleared as a new run would have them.
+        // level profile that names the node map scene (the second campaign's one level).
         static void StartCampaign()
         {
             GameFixture.Load(Scenes.MainMenu);
-            Mgr._ListActiveConditon?.Clear();
             UI_SceneSwitcher.current.LoadSceneByProfile(Resources.Load<MenuLevelSelectProfile>("Network/Profile/NodeMap_01"));
             EngineHost.RunFrames(3);
             Assert.Equal(Scenes.NodeMap, SceneManager.GetActiveScene().name);
@@ -43,7 +41,14 @@ namespace Game.Tests
         [Fact]
         public void ThePieceMarchesWithItsActionPointsAndMeetingTheEnemyStartsTheFortsBattle()
         {
-            StartCampaign();
+            // Through the menu: the second campaign (opened with Ctrl+A) and its level.
+            CrossSceneEnvironmentVariables.Current?.ListMainMenuPanelStat?.Clear();
+            GameFixture.Load(Scenes.MainMenu);
+            GameFixture.Run("key Space\nclick Canvas/Menu/Campaign\nkey LeftControl+A\n" +
+                "click Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)[1]\nframes 3\n" +
+                "click Canvas/Levels/Detail/Confirm\nframes 3");
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+            Assert.Equal(Scenes.NodeMap, SceneManager.GetActiveScene().name);
             Assert.Equal("001日", Text("Canvas/Round/Day"));
             Assert.Equal(("Node_1", 2), (Piece("Chess_Player").CurrentNodeID, Piece("Chess_Player").RemainAP));
 

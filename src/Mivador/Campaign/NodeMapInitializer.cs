@@ -115,6 +115,8 @@ namespace Mivador.Campaign
                 return false;
             }
             BuildMap(strMapData);
+            // The manager keeps conditions across scenes; the campaign begins with none met.
+            Share<MapNodeMgr>.shared._ListActiveConditon?.Clear();
             Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.NodeMapCampaignID = campaignID;
             return true;
         }
