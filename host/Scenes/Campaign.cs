@@ -1,7 +1,8 @@
 // The campaign node map ("NodeMap", named by the menu level profile Network/Profile/NodeMap_01): the
 // map built by NodeMapInitializer from the campaign's saved map, the cursor and selector, the round,
 // event, loot and result panels, and the graph that plays the enemy's turn and starts encounters.
-// The campaign map ("CampaignMap"): the player walking the map, and the events its places hold.
+// The campaign map ("CampaignMap"): the player walking the map, and the events its places hold; the
+// camp answers what they ask for (level, market, tavern), so its scene may add the same part.
 using System.Collections.Generic;
 using System.Reflection;
 using Mivador;
