@@ -15,6 +15,8 @@ namespace Host
             RegisterEditor();
             RegisterNetwork();
             RegisterMobile();
+            RegisterCampaign();
+            RegisterMercenary();
         }
     }
 }
