@@ -9,8 +9,14 @@ namespace Host
         {
             RegisterBoot();
             RegisterMainMenu();
+            RegisterCamp();
             RegisterBattle();
             RegisterSaveSlots();
+            RegisterEditor();
+            RegisterNetwork();
+            RegisterMobile();
+            RegisterCampaign();
+            RegisterMercenary();
         }
     }
 }

@@ -56,12 +56,13 @@ namespace Host
         }
 
         // The cursors a unit shows over the ground and its targets, one set for each kind of unit
-        // (the cursor images are art, so blank).
+        // (the cursor images are art, so blank), and the map editor's.
         static GameObject BuildCursorDataProvider()
         {
             var go = Build.Object("CursorDataProvider");
             foreach (var type in new[] { TroopUnit.TroopUnitTypeEnum.MELEE, TroopUnit.TroopUnitTypeEnum.RANGE, TroopUnit.TroopUnitTypeEnum.SIEGE })
                 Build.Object<TroopUnitCursorData>(type.ToString(), go.transform).UnitType = type;
+            Build.Object<MapEditCursorData>("Editor", go.transform);
             return go;
         }
 
