@@ -9,9 +9,14 @@ namespace Host
         {
             RegisterBoot();
             RegisterMainMenu();
+            RegisterCamp();
             RegisterBattle();
             RegisterSaveSlots();
             RegisterEditor();
+            RegisterNetwork();
+            RegisterMobile();
+            RegisterCampaign();
+            RegisterMercenary();
         }
     }
 }

@@ -14,7 +14,9 @@ CREATE TABLE Data_Name (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, d
 CREATE TABLE Data_Equipment (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 CREATE TABLE Data_Portrait (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- Campaign names; chapter titles are also looked up by their "chs" text (UI_MenuLevelSelectController).
-CREATE TABLE Data_Campaign (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
+-- They are written in Simplified Chinese, English and Japanese only: the Traditional Chinese column is empty,
+-- so LocalizeUtil shows the Simplified text, and the other languages have no column, so it shows the English.
+CREATE TABLE Data_Campaign (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, jp TEXT);
 -- SWSNetworkManager.Localized.
 CREATE TABLE Network (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- Changelog: SELECT date, "<language>" FROM changelog ORDER BY date DESC LIMIT offset, 5.
@@ -154,6 +156,8 @@ INSERT INTO Data_LevelProfile (KeyText, en) VALUES
     ('Level_02_Description', 'Break through the gate.'),
     ('Level_03_Title', 'Level 3'),
     ('Level_03_Description', 'Take the castle.'),
+    ('NodeMap_01_Title', 'The Road to the Hill Fort'),
+    ('NodeMap_01_Description', 'March across the campaign map and take the hill fort.'),
     ('MP_01_Title', 'Field Battle'),
     ('MP_01_Description', 'Two teams meet on an open field.');
 
@@ -162,6 +166,8 @@ INSERT INTO Data_Campaign (KeyText, en) VALUES
     ('Campaign_01_Title', 'Campaign 1'),
     ('Campaign_01_Desc', 'The first campaign.'),
     ('Campaign_01_Chapter_1', 'Chapter 1'),
+    ('Campaign_02_Title', 'Campaign 2'),
+    ('Campaign_02_Chapter_1', 'The March'),
     ('Campaign_02_Desc', 'The second campaign.');
 
 INSERT INTO Data_Equipment (KeyText, en) VALUES
@@ -230,6 +236,49 @@ INSERT INTO changelog (date, en) VALUES
     ('2021-08-30', 'Added mercenary mode.'),
     ('2021-11-05', 'Fixes to sieges and fire.');
 
+-- The camp: the names the tavern gives new heroes, the abilities it lists, yes and no.
+INSERT INTO Data_Name (KeyText, en) VALUES
+    ('Hero_RandomName_0', 'Aldric'),
+    ('Hero_RandomName_1', 'Berin'),
+    ('Hero_RandomName_2', 'Cedric'),
+    ('Hero_RandomName_3', 'Dorran'),
+    ('Hero_RandomName_4', 'Edwin'),
+    ('Hero_RandomName_5', 'Falk'),
+    ('Hero_RandomName_6', 'Garrick'),
+    ('Hero_RandomName_7', 'Halvard');
+
+INSERT INTO Data_Ability (KeyText, en) VALUES
+    ('Ability_ResistKnockDown_Title', 'Steady Feet'),
+    ('Ability_ResistKnockDown_Description', 'Soldiers resist being knocked down by {0}.'),
+    ('Trait_UnitHP_Title', 'Hardy Men'),
+    ('Trait_UnitHP_Description', 'Soldiers have more HP.');
+
+INSERT INTO Data_Portrait (KeyText, en) VALUES
+    ('Portrait_Part_Helmet_Open', 'Open helmet'),
+    ('Portrait_Part_Helmet_Closed', 'Closed helmet'),
+    ('Portrait_Part_Hair_Short', 'Short hair'),
+    ('Portrait_Part_Hair_Long', 'Long hair'),
+    ('Portrait_Part_Hair_Braid', 'Braid'),
+    ('Portrait_Part_Beard_Full', 'Full beard'),
+    ('Portrait_Part_Beard_Goatee', 'Goatee');
+
+INSERT INTO UI_Element (KeyText, en) VALUES
+    ('General_Yes', 'Yes'),
+    ('General_No', 'No');
+
+-- Multiplayer: the menu entry, the chat's filter, the robot opponents' options.
+INSERT INTO UI_Element (KeyText, en) VALUES
+    ('MainMenu_Multiplayer', 'Multiplayer'),
+    ('Chat_Filter_All', 'All'),
+    ('Chat_Filter_Team', 'Team'),
+    ('RobotPlayer_Option_Difficulty', 'Difficulty'),
+    ('RobotPlayer_Option_Resources', 'Resources'),
+    ('RobotPlayer_Easy', 'Easy'),
+    ('RobotPlayer_Normal', 'Normal'),
+    ('RobotPlayer_Hard', 'Hard'),
+    ('RobotPlayer_Low', 'Low'),
+    ('RobotPlayer_High', 'High');
+
 -- The other language columns: the English text marked with the language code.
 UPDATE localization SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE UI_Element SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
@@ -239,6 +288,6 @@ UPDATE Data_LevelProfile SET chs = en || ' [chs]', cht = en || ' [cht]', de = en
 UPDATE Data_Name SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE Data_Equipment SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE Data_Portrait SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
-UPDATE Data_Campaign SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
+UPDATE Data_Campaign SET chs = en || ' [chs]', jp = en || ' [jp]';
 UPDATE Network SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE changelog SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';

@@ -21,6 +21,7 @@ namespace Host
         // Where the player's troops deploy, and where the level's enemies stand.
         public static readonly Vector3 DeployPosition = new Vector3(0, 0, -10);
         public static readonly Vector3 EnemyPosition = new Vector3(0, 0, 10);
+        public static readonly Vector3 CatapultPosition = new Vector3(-5, 0, 0);
         public const int EnemyGroup = 1;
 
         static void RegisterBattle()
@@ -65,13 +66,38 @@ namespace Host
             enemy.GroupID = EnemyGroup;
             enemy.Test = true;
 
+            // The player's catapult, waiting for a troop to man it.
+            var catapult = Build.Object<TroopSpawn>("CatapultSpawn");
+            catapult.transform.position = CatapultPosition;
+            catapult.Data = Resources.Load<TroopData>("Game/TroopData/Troop_Catapult");
+            catapult.Test = true;
+
+            // The canvas over the battlefield for marks and counts above units.
+            var world = Build.Object<Canvas>("WorldCanvas");
+            world.gameObject.AddComponent<WorldCanvasCurrent>();
+
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
             var deploy = Build.Button("Deploy", canvas);
             var btn = deploy.gameObject.AddComponent<BtnGamePrepareDeploy>();
             deploy.onClick.AddListener(btn.OnDeploy);
             Build.Set(btn, "troop_spawner", spawner);
+
+            // What the other parts of a level add, each in its own file.
+            BattleAbilities(canvas);
+            BattleWorld(canvas);
+            BattleHud(canvas);
+            BattleScripts(canvas);
         }
+
+        // Abilities, siege and buildings (Scenes/BattleAbilities.cs).
+        static partial void BattleAbilities(Transform canvas);
+        // Obstacles and fire, possession, the camera's states (Scenes/BattleWorld.cs).
+        static partial void BattleWorld(Transform canvas);
+        // Results, shop, HUD, tutorials (Scenes/BattleHud.cs).
+        static partial void BattleHud(Transform canvas);
+        // Level scripts: visual-scripting units and PlayMaker actions (Scenes/BattleScripts.cs).
+        static partial void BattleScripts(Transform canvas);
 
         // The battle camera: the rig pans its ground point, the camera looks down at it.
         static void CameraRig()
