@@ -47,7 +47,7 @@ namespace Host
                 case "wait": EngineHost.RunFor(float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "key": Key(rest); break;
                 case "mouse": Mouse(rest); break;
-                case "drag": Drag(rest); break;
+                case "mousedrag": MouseDrag(rest); break;
                 case "click": UI(EventSystem.PlayerClick(Find(rest)), rest); break;
                 case "type": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerType(Find(a[0]), a.Length > 1 ? a[1] : ""), a[0]); break; }
                 case "drag": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerDrag(Find(a[0]), a.Length > 1 ? Find(a[1]) : null), a[0]); break; }
@@ -93,7 +93,7 @@ namespace Host
         }
 
         // Presses a mouse button at the first point, moves to the second with it held, and lets go there.
-        static void Drag(string args)
+        static void MouseDrag(string args)
         {
             var a = args.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
             int button = a.Length > 4 ? (int)a[4] : 0;
