@@ -159,6 +159,10 @@ namespace Host
 
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
+            var speed = Build.UI<TimeScaleControl>("GameSpeed", canvas);
+            speed.TimeScaleFixClamp = new Vector2(0.5f, 2f);
+            Build.Set(speed, "timeScaleFixText", Build.Text("Text", speed.transform));
+            Build.Set(speed, "textPresentingTime", 1f);
             var toolbar = EditorPanels(canvas, editor, cursor);
             MessageButton("Play", toolbar.transform, "WM.MAPEDITOR.DUPLICATE");
             MessageButton("Reset", toolbar.transform, "WM.MAPEDITOR.CLICKRESET");

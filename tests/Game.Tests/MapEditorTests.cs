@@ -121,11 +121,11 @@ namespace Game.Tests
         public void AnAreaTriggerIsDrawnByDraggingAndKeptOnlyOnceNamed()
         {
             var editor = Sandbox.OpenTemplate();
-            GameFixture.Run("click Canvas/Editor/Modes/Trigger\nclick Canvas/Editor/NewTrigger\nmouse 0 0\nmousedrag " + Screen(1, 0, 1) + " " + Screen(3, 0, 2));
+            GameFixture.Run("click Canvas/Editor/Modes/Trigger\nclick Canvas/Editor/NewTrigger\nmouse -100 -100\nmousedrag " + Screen(1, 0, 1) + " " + Screen(3, 0, 2));
             GameFixture.Run("click Canvas/Editor/ConfirmBar/Yes\nclick Canvas/Editor/TextInput/Confirm");
             Assert.Empty(editor.CurrentMapData.ListTriggers);
 
-            GameFixture.Run("click Canvas/Editor/NewTrigger\nmouse 0 0\nmousedrag " + Screen(1, 0, 1) + " " + Screen(3, 0, 2));
+            GameFixture.Run("click Canvas/Editor/NewTrigger\nmouse -100 -100\nmousedrag " + Screen(1, 0, 1) + " " + Screen(3, 0, 2));
             GameFixture.Run("click Canvas/Editor/ConfirmBar/Yes\ntype Canvas/Editor/TextInput/Text Gate1\nclick Canvas/Editor/TextInput/Confirm");
             var trigger = Assert.Single(editor.CurrentMapData.ListTriggers);
             Assert.Equal("Gate1", trigger.GroupID);

@@ -20,11 +20,11 @@ namespace Game.Tests
         }
 
         // Comes from the panels to the top of a cell, as a mouse does (off the panel, off the map, onto the cell),
-        // then clicks it with that mouse button.
+        // then clicks it with that mouse button. Off the map is off the screen, where the view does not pan as it does at the edge.
         public static void Click(int x, int y, int z, int button = 0)
         {
             UnityEngine.EventSystems.EventSystem.PlayerHover(null);
-            Player.Execute("mouse 0 0");
+            Player.Execute("mouse -100 -100");
             var p = Camera.main.WorldToScreenPoint(new Vector3(x, y + 1, z) * 2.5f);
             Player.Execute(System.FormattableString.Invariant($"mouse {p.x} {p.y}"));
             Player.Execute(System.FormattableString.Invariant($"mouse {p.x} {p.y} {button}"));
