@@ -117,15 +117,24 @@ namespace Game.Tests
             return System.FormattableString.Invariant($"{p.x} {p.y}");
         }
 
+        // Drags the mouse over the ground from one cell to another, coming from the panels as in Sandbox.Click.
+        static void Drag(int x1, int z1, int x2, int z2)
+        {
+            UnityEngine.EventSystems.EventSystem.PlayerHover(null);
+            GameFixture.Run("mouse -100 -100\nmousedrag " + Screen(x1, 0, z1) + " " + Screen(x2, 0, z2));
+        }
+
         [Fact]
         public void AnAreaTriggerIsDrawnByDraggingAndKeptOnlyOnceNamed()
         {
             var editor = Sandbox.OpenTemplate();
-            GameFixture.Run("click Canvas/Editor/Modes/Trigger\nclick Canvas/Editor/NewTrigger\nmouse -100 -100\nmousedrag " + Screen(1, 0, 1) + " " + Screen(3, 0, 2));
+            GameFixture.Run("click Canvas/Editor/Modes/Trigger\nclick Canvas/Editor/NewTrigger");
+            Drag(1, 1, 3, 2);
             GameFixture.Run("click Canvas/Editor/ConfirmBar/Yes\nclick Canvas/Editor/TextInput/Confirm");
             Assert.Empty(editor.CurrentMapData.ListTriggers);
 
-            GameFixture.Run("click Canvas/Editor/NewTrigger\nmouse -100 -100\nmousedrag " + Screen(1, 0, 1) + " " + Screen(3, 0, 2));
+            GameFixture.Run("click Canvas/Editor/NewTrigger");
+            Drag(1, 1, 3, 2);
             GameFixture.Run("click Canvas/Editor/ConfirmBar/Yes\ntype Canvas/Editor/TextInput/Text Gate1\nclick Canvas/Editor/TextInput/Confirm");
             var trigger = Assert.Single(editor.CurrentMapData.ListTriggers);
             Assert.Equal("Gate1", trigger.GroupID);
