@@ -209,7 +209,7 @@ namespace Host
         }
 
         // A port's inline value, as the graph asset holds it.
-        static void Inline(ValueInput port, object value) =>
+        public static void Inline(ValueInput port, object value) =>
             typeof(ValueInput).GetMethod("SetDefaultValue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(port, new[] { value });
 
         static UI_MapNodeEventOptionItem Option(string name, Transform parent)

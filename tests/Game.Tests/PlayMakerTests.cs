@@ -1,0 +1,86 @@
+using System.Linq;
+using HutongGames.PlayMaker;
+using HutongGames.PlayMaker.Actions;
+using Host;
+using Mivador;
+using Mivador.Unit;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // Level scripts as PlayMaker state machines of the game's actions, run in the battle scene.
+    [Collection("Game")]
+    public class PlayMakerTests
+    {
+        // A door of the level: a gate that opens and closes by its animator.
+        static GateAnimationControl Door(Vector3 position)
+        {
+            var door = Build.Object<GateAnimationControl>("Door");
+            door.transform.position = position;
+            door._anim = door.gameObject.AddComponent<Animator>();
+            return door;
+        }
+
+        static FsmOwnerDefault Target(GameObject go) =>
+            new FsmOwnerDefault { OwnerOption = OwnerDefaultOption.SpecifyGameObject, GameObject = new FsmGameObject { Value = go } };
+
+        [Fact]
+        public void TheLevelsMachineWaitsForTheStartCreatesATroopMarchesItToTheDoorAndOpensIt()
+        {
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Load(Scenes.Battle);
+            var door = Door(new Vector3(-10, 0, 0));
+
+            var machine = Build.Object<PlayMakerFSM>("Gatekeeper");
+            machine.transform.position = new Vector3(-20, 0, 0);
+            var fsm = machine.Fsm;
+            // The troop the machine creates, a variable the later states read.
+            var troopVar = new FsmGameObject { Name = "Troop", UseVariable = true };
+            fsm.AddState("Wait", new WaitForGameStart()).Transitions["FINISHED"] = "Create";
+            fsm.AddState("Create", new TroopCreate
+            {
+                Unit = new FsmGameObject { Value = Resources.Load<GameObject>("Game/Units/Unit_Shield") },
+                Hero = new FsmGameObject { Value = Resources.Load<GameObject>("Game/Units/Hero_Shield") },
+                UnitCount = new FsmInt { Value = 4 },
+                GroupID = 0,
+                TroopName = new FsmString { Value = "Gatekeepers" },
+                StoreValue = troopVar,
+            }).Transitions["FINISHED"] = "March";
+            fsm.AddState("March", new TroopCommandMove
+            {
+                GameObjectTroopSelected = new FsmOwnerDefault { OwnerOption = OwnerDefaultOption.SpecifyGameObject, GameObject = troopVar },
+                targetObject = new FsmGameObject { Value = door.gameObject },
+                targetPosition = new FsmVector3 { Value = new Vector3(0, 0, -2) },
+            }).Transitions["FINISHED"] = "Open";
+            fsm.AddState("Open", new DoorOpenClose { DoorGameObject = Target(door.gameObject), IsOpen = new FsmBool { Value = true }, AutoCloseDoorDelay = 3 });
+
+            GameFixture.Run("frames 10");
+            Assert.Equal("Wait", fsm.ActiveState.Name);
+            Assert.DoesNotContain(Singleton<TroopMgr>.shared.AllTroops, t => t.TroopReadableName == "Gatekeepers");
+
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            var troop = Singleton<TroopMgr>.shared.AllTroops.Single(t => t.TroopReadableName == "Gatekeepers");
+            Assert.Same(troop.gameObject, troopVar.Value);
+            Assert.Equal(0, troop.GroupID);
+            Assert.Equal(4, troop.Units.Count);
+            Assert.Equal("March", fsm.ActiveState.Name);
+            Assert.False(door.IsDoorOpen);
+
+            // The door opens on the frame the troop arrives.
+            for (int i = 0; i < 600 && fsm.ActiveState.Name == "March"; i++) EngineHost.RunFrames(1);
+            Assert.Equal("Open", fsm.ActiveState.Name);
+            // The troop stands at the door's side (on the grid), and its finished order is cleared.
+            Assert.True(GameUtility.HorizonOffset(troop.transform.position, new Vector3(-10, 0, -2)).magnitude < 1f);
+            Assert.Equal(TroopCommandEnum.NONE, troop.TroopCommand.Command);
+            Assert.True(door.IsDoorOpen);
+            Assert.True(door._anim.GetBool("OpenDoor"));
+
+            // It closes by itself after the delay.
+            GameFixture.Run("wait 2.5");
+            Assert.True(door.IsDoorOpen);
+            GameFixture.Run("wait 1");
+            Assert.False(door.IsDoorOpen);
+        }
+    }
+}
