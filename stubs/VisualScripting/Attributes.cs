@@ -1,5 +1,5 @@
 // Stand-in for Unity Visual Scripting: the attributes the game's units and data classes carry.
-// Only NullMeansSelf is read at run time (see Unit.Define); the rest keep their values.
+// None is read at run time; they keep their values.
 using System;
 
 namespace Unity.VisualScripting
@@ -59,7 +59,6 @@ namespace Unity.VisualScripting
         public string label { get; }
     }
 
-    /// <summary>An unset input marked with this reads the graph's own object (see Flow.TryGetDefaultValue).</summary>
     public sealed class NullMeansSelfAttribute : Attribute { }
 
     public sealed class AllowsNullAttribute : Attribute { }

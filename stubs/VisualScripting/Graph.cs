@@ -1,5 +1,5 @@
-// Stand-in for Unity Visual Scripting: a graph of units on a GameObject (ScriptMachine), its
-// per-instance data (GraphReference/GraphStack) and the editor's debug records.
+// Stand-in for Unity Visual Scripting: a graph of units (ScriptGraphAsset) run on a GameObject by a
+// ScriptMachine, its per-instance data (GraphReference/GraphStack) and the editor's debug records.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -82,9 +82,12 @@ namespace Unity.VisualScripting
     /// </summary>
     public sealed class ScriptMachine : MonoBehaviour
     {
-        private readonly List<Unit> _units = new List<Unit>();
+        // The graph, an asset the machine refers to: a copy of the machine made by Instantiate runs the same units.
+        private ScriptGraphAsset _graph;
         private GraphReference _reference;
-        private bool _listening;
+        [System.NonSerialized] private bool _listening;
+
+        private List<Unit> _units => (_graph != null ? _graph : _graph = ScriptableObject.CreateInstance<ScriptGraphAsset>()).units;
 
         public GraphReference reference => _reference != null && _reference.machine == this ? _reference : (_reference = new GraphReference(this));
 
@@ -114,5 +117,11 @@ namespace Unity.VisualScripting
         {
             EventBus.Trigger(new EventHook("Update", this), new EmptyEventArgs());
         }
+    }
+
+    /// <summary>The units of a graph, kept apart from the machines that run it.</summary>
+    internal sealed class ScriptGraphAsset : ScriptableObject
+    {
+        internal readonly List<Unit> units = new List<Unit>();
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for Unity Visual Scripting: units (graph nodes) and the helpers their Definition() uses.
 using System;
 using System.Collections;
-using System.Reflection;
 
 namespace Unity.VisualScripting
 {
@@ -10,8 +9,9 @@ namespace Unity.VisualScripting
     public interface IBranchUnit : IUnit { }
 
     /// <summary>
-    /// A node of a graph. Definition() declares its ports; Define() runs it, and then marks the
-    /// value inputs that carry [NullMeansSelf].
+    /// A node of a graph. Definition() declares its ports; Define() runs it. An input reads the
+    /// graph's own object only where Definition() asks for it with ValueInput.NullMeansSelf(); the
+    /// [NullMeansSelf] attribute on a port property is not read at run time.
     /// </summary>
     public abstract class Unit : IUnit
     {
@@ -20,16 +20,6 @@ namespace Unity.VisualScripting
         public void Define()
         {
             Definition();
-            const BindingFlags all = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            for (var t = GetType(); t != typeof(Unit); t = t.BaseType)
-            {
-                foreach (var p in t.GetProperties(all | BindingFlags.DeclaredOnly))
-                    if (p.PropertyType == typeof(ValueInput) && p.IsDefined(typeof(NullMeansSelfAttribute)) && p.GetIndexParameters().Length == 0)
-                        (p.GetValue(this) as ValueInput)?.NullMeansSelf();
-                foreach (var f in t.GetFields(all | BindingFlags.DeclaredOnly))
-                    if (f.FieldType == typeof(ValueInput) && f.IsDefined(typeof(NullMeansSelfAttribute)))
-                        (f.GetValue(this) as ValueInput)?.NullMeansSelf();
-            }
             isDefined = true;
         }
 

@@ -67,5 +67,51 @@ namespace Game.Tests
                 Share<MessageCenter>.shared.UnRegister("WM.LEVEL.REINFORCEMENTS", heard);
             }
         }
+
+        // A troop AI: a graph that, when an enemy comes within the troop's radar, sends the troop at it.
+        static GameObject ChargeAI() => Build.Prefab(() =>
+        {
+            var ai = Build.Object("AI_Charge");
+            ai.AddComponent<TroopEvent_OnEnemyEnter>();
+            var graph = ai.AddComponent<ScriptMachine>();
+            var sighted = graph.AddUnit(new CustomEvent());
+            Set(sighted.name, "OnEnemyEnter");
+            var nearest = graph.AddUnit(new BoltTroopNearestEnemy { HasControlPort = false });
+            var attack = graph.AddUnit(new BoltTroopMoveAttackTo());
+            nearest.PosTroopEnemy.ConnectToValid(attack.Destination);
+            sighted.trigger.ConnectToValid(attack.Enter);
+            return ai;
+        });
+
+        [Fact]
+        public void ATroopSpawnedWithAnAIGraphChargesTheEnemyThatEntersItsRadar()
+        {
+            Load();
+            var graph = Graph;
+            var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START" });
+            var create = graph.AddUnit(new BoltTroopCreate());
+            Set(create.Unit, Resources.Load<GameObject>("Game/Units/Unit_Spear"));
+            Set(create.Group, Scenes.EnemyGroup);
+            Set(create.SpawnPosition, new Vector3(-20, 0, 0));
+            Set(create.TroopName, "Ambush");
+            Set(create.TroopAI, ChargeAI());
+            start.trigger.ConnectToValid(create.Enter);
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+
+            var ambush = CommandTests.Troops.AllTroops.Single(t => t.TroopReadableName == "Ambush");
+            Assert.Equal("AI_Charge", ambush.AIMgr.CurAI.name);
+            Assert.True(ambush.AIMgr.CurAI.activeSelf);
+            GameFixture.Run("wait 2");
+            Assert.NotEqual(TroopCommandEnum.MOVEATTACK, ambush.TroopCommand.Command);
+
+            // The player's shields march past the ambush.
+            var shields = CommandTests.Shields;
+            CommandTests.Select(shields);
+            CommandTests.Mouse(new Vector3(-14, 0, -2), 1);
+            GameFixture.Run("wait 4");
+            Assert.Equal(TroopCommandEnum.MOVEATTACK, ambush.TroopCommand.Command);
+            // at the place the shields had reached when they came within its radar's twelve metres
+            Assert.True(GameUtility.HorizonOffset(ambush.Destination, shields.transform.position).magnitude < 5f);
+        }
     }
 }
