@@ -82,5 +82,100 @@ namespace Game.Tests
             GameFixture.Run("wait 1");
             Assert.False(door.IsDoorOpen);
         }
+    
+        static Fsm Machine(string name)
+        {
+            var machine = Build.Object<PlayMakerFSM>(name);
+            return machine.Fsm;
+        }
+
+        static TroopCommandMove March(FsmOwnerDefault troop, Vector3 to) =>
+            new TroopCommandMove { GameObjectTroopSelected = troop, targetPosition = new FsmVector3 { Value = to } };
+
+        [Fact]
+        public void AMarchEndsAtOnceWithoutATroopAndWhenThePlayerGivesTheTroopAnotherOrderWhichStands()
+        {
+            BattleTests.Deploy();
+            var shields = CommandTests.Shields;
+            var lone = Machine("NoTroop");
+            lone.AddState("March", March(new FsmOwnerDefault(), new Vector3(0, 0, 20))).Transitions["FINISHED"] = "Done";
+            lone.AddState("Done");
+            var guard = Machine("Guard");
+            guard.AddState("March", March(Target(shields.gameObject), new Vector3(-10, 0, -20))).Transitions["FINISHED"] = "Done";
+            guard.AddState("Done");
+
+            GameFixture.Run("frames 3");
+            Assert.Equal("Done", lone.ActiveState.Name);
+            Assert.Equal("March", guard.ActiveState.Name);
+            Assert.Equal(TroopCommandEnum.MOVE, shields.TroopCommand.Command);
+
+            CommandTests.Select(shields);
+            CommandTests.Mouse(new Vector3(5, 0, -10), 1);
+            GameFixture.Run("frames 2");
+            Assert.Equal("Done", guard.ActiveState.Name);
+            Assert.Equal(TroopCommandEnum.MOVEATTACK, shields.TroopCommand.Command);
+            GameFixture.Run("wait 3");
+            Assert.True(GameUtility.HorizonOffset(shields.transform.position, new Vector3(5, 0, -10)).magnitude < 1f);
+        }
+
+        [Fact]
+        public void ATroopIsFoundByItsNamesTheFirstOneOrAllAndEmptyNamesFindNothing()
+        {
+            BattleTests.Deploy();
+            var fsm = Machine("Finder");
+            FsmState Create(string name) => fsm.AddState(name, new TroopCreate
+            {
+                Unit = new FsmGameObject { Value = Resources.Load<GameObject>("Game/Units/Unit_Spear") },
+                UnitCount = new FsmInt { Value = 3 },
+                GroupID = Scenes.EnemyGroup,
+                TroopName = new FsmString { Value = name },
+                TroopGroupName = new FsmString { Value = "Patrol" },
+                SpawnPos = new FsmGameObject(),
+            });
+            var first = new FsmGameObject { Name = "First", UseVariable = true };
+            var all = new FsmArray { Name = "All", UseVariable = true };
+            var nothing = new FsmGameObject { Name = "Nothing", UseVariable = true, Value = fsm.GameObject };
+            Create("North").Transitions["FINISHED"] = "South";
+            Create("South").Transitions["FINISHED"] = "Find";
+            fsm.AddState("Find",
+                new GetTroopByName { TroopGroupName = new FsmString { Value = "Patrol" }, StoreValue = first },
+                new GetMultiTroopByName { TroopGroupName = new FsmString { Value = "Patrol" }, StoreValue = all },
+                new GetTroopByName { StoreValue = nothing });
+            GameFixture.Run("frames 10");
+
+            var patrol = CommandTests.Troops.AllTroops.Where(t => t.TroopReadableGroupName == "Patrol").ToArray();
+            Assert.Equal(new[] { "North", "South" }, patrol.Select(t => t.TroopReadableName));
+            Assert.Same(patrol[0].gameObject, first.Value);
+            Assert.Equal(patrol.Select(t => t.gameObject), all.Values);
+            Assert.Null(nothing.Value);
+        }
+
+        [Fact]
+        public void ADoorStaysOpenUntilEveryMachineThatOpenedItHasClosedIt()
+        {
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Load(Scenes.Battle);
+            var door = Door(new Vector3(-10, 0, 0));
+            var open = new FsmBool { Value = true };
+            var keeper = Machine("Keeper");
+            keeper.AddState("Open", new DoorOpenClose { DoorGameObject = Target(door.gameObject), IsOpen = open }).Transitions["FINISHED"] = "Wait";
+            keeper.AddState("Wait", new WaitForGameStart()).Transitions["FINISHED"] = "Close";
+            keeper.AddState("Close", new DoorOpenClose { DoorGameObject = Target(door.gameObject), IsOpen = new FsmBool() });
+            var passer = Machine("Passer");
+            passer.AddState("Open", new DoorOpenClose { DoorGameObject = Target(door.gameObject), IsOpen = open, AutoCloseDoorDelay = 1 }).Transitions["FINISHED"] = "Wall";
+            // A wall has no door to open; the machine goes on.
+            passer.AddState("Wall", new DoorOpenClose { DoorGameObject = Target(Build.Object("Wall")), IsOpen = open }).Transitions["FINISHED"] = "Done";
+            passer.AddState("Done");
+
+            GameFixture.Run("wait 2");
+            Assert.Equal("Done", passer.ActiveState.Name);
+            Assert.Equal("Wait", keeper.ActiveState.Name);
+            Assert.True(door.IsDoorOpen);
+
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            Assert.Equal("Close", keeper.ActiveState.Name);
+            Assert.False(door.IsDoorOpen);
+            Assert.True(door._anim.GetBool("CloseDoor"));
+        }
     }
 }
