@@ -1,0 +1,128 @@
+using System.Linq;
+using Host;
+using Mivador;
+using Mivador.Game;
+using Mivador.Unit;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The end of a battle: the level's conditions decide who won, the result screen pays the level's
+    // bonus and the survivors' experience into the save slot, and fallen heroes meet their fate.
+    [Collection("Game")]
+    public class ResultTests
+    {
+        const string Panel = "Canvas/Statistic/Panel";
+
+        internal static Troop[] Troops(int group) => Singleton<TroopMgr>.shared.AllTroops.Where(t => t.GroupID == group).ToArray();
+
+        // Every soldier of the troop falls to a blow, as the fight deals them.
+        internal static void Kill(Troop troop)
+        {
+            foreach (var unit in troop.Units.ToArray()) unit.TakeDamage(100000, null);
+        }
+
+        // A save slot whose ready heroes the level deploys (the level's own bonus applies).
+        static HeroSaveData[] Slot(params HeroKeys.HeroType[] types)
+        {
+            GameData.shared.LevelBonusConfig = null;
+            var slot = GameSaveMgr.shared.CurrentGameSaveSlot = GameSaveSlot.CreateNewSlot();
+            foreach (var type in types)
+            {
+                var hero = new HeroSaveData { IsReadyForBattle = true };
+                hero.InitData(HeroKeys.GetKeyByType(type), 0, 0);
+                slot.ListHeroes.Add(hero);
+            }
+            return slot.ListHeroes.ToArray();
+        }
+
+        static bool Shown(string path) => Player.Find(path).activeInHierarchy;
+
+        [Fact]
+        public void DefeatingTheEnemyWinsAndTheResultScreenPaysTheBonusAndTheSurvivorsExperience()
+        {
+            var hero = Assert.Single(Slot(HeroKeys.HeroType.Shield));
+            var slot = GameSaveMgr.shared.CurrentGameSaveSlot;
+            int coins = slot.Coins;
+            BattleTests.Deploy();
+
+            Kill(Assert.Single(Troops(Scenes.EnemyGroup)));
+            GameFixture.Run("wait 1");
+            Assert.Contains("Game End, Game result: 1 ", GameFixture.Log.ToString());
+            // The screen shows after its settle delay.
+            Assert.False(Shown(Panel));
+            GameFixture.Run("wait 5");
+            Assert.True(Shown(Panel + "/Result/Win"));
+            Assert.False(Shown(Panel + "/Result/Lose"));
+            // The level's bonus: 100 experience shared by the survivors (half as much again for a
+            // rested hero), 200 coins.
+            Assert.Equal(150, hero.HeroStatisticExperience);
+            Assert.Equal(HeroSaveData.HeroStatusEnum.Normal, hero.HeroStatus);
+            Assert.Equal(coins + 200, slot.Coins);
+            // The coins count up to it.
+            GameFixture.Run("wait 1.5");
+            Assert.Equal((coins + 200).ToString(), Player.Find(Panel + "/Coins").GetComponent<Text>().text);
+            Assert.True(Shown(Panel + "/Heroes/HeroStat(Clone)/Presence/Win/Portrait"));
+            GameSaveMgr.shared.CurrentGameSaveSlot = null;
+        }
+
+        [Fact]
+        public void LosingTheOwnTroopLosesAndTheFallenHeroIsWoundedAndGoneWithoutReward()
+        {
+            var hero = Assert.Single(Slot(HeroKeys.HeroType.Shield));
+            var slot = GameSaveMgr.shared.CurrentGameSaveSlot;
+            int coins = slot.Coins;
+            BattleTests.Deploy();
+
+            Kill(Assert.Single(Troops(0)));
+            GameFixture.Run("wait 6");
+            Assert.Contains("Game End, Game result: 10 ", GameFixture.Log.ToString());
+            Assert.True(Shown(Panel + "/Result/Lose"));
+            Assert.NotEqual(HeroSaveData.HeroStatusEnum.Normal, hero.HeroStatus);
+            Assert.Contains(hero.HeroStatusMgr.HeroNegativeStatusMgr.ListObjects, s => s is HeroNegativeStatusWound);
+            Assert.Equal(hero.HeroStatus == HeroSaveData.HeroStatusEnum.Missing, slot.ListEvent.Any(e => e.getEventStr() == "Hero" + hero.HeroID));
+            Assert.Equal(0, hero.HeroStatisticExperience);
+            Assert.Equal(coins, slot.Coins);
+            GameSaveMgr.shared.CurrentGameSaveSlot = null;
+        }
+
+        [Fact]
+        public void AHeroFallenOnTheWinningSideComesBackInjured()
+        {
+            var heroes = Slot(HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear);
+            var slot = GameSaveMgr.shared.CurrentGameSaveSlot;
+            BattleTests.Deploy();
+            var fallen = Troops(0).Single(t => t.Data.TheHeroSaveData == heroes[1]);
+            Kill(fallen);
+            GameFixture.Run("wait 1");
+            Assert.NotEqual(HeroSaveData.HeroStatusEnum.Normal, heroes[1].HeroStatus);
+
+            Kill(Assert.Single(Troops(Scenes.EnemyGroup)));
+            GameFixture.Run("wait 6");
+            Assert.True(Shown(Panel + "/Result/Win"));
+            Assert.Equal(HeroSaveData.HeroStatusEnum.Injured, heroes[1].HeroStatus);
+            Assert.DoesNotContain(slot.ListEvent, e => e.getEventStr() == "Hero" + heroes[1].HeroID);
+            // Only the survivor shares the experience.
+            Assert.Equal((150, 0), (heroes[0].HeroStatisticExperience, heroes[1].HeroStatisticExperience));
+            GameSaveMgr.shared.CurrentGameSaveSlot = null;
+        }
+
+        [Fact]
+        public void NothingIsDecidedBeforeTheStartAndBothSidesFallingTogetherIsNoOnesWin()
+        {
+            GameSaveMgr.shared.CurrentGameSaveSlot = null;
+            GameFixture.Load(Scenes.Battle);
+            GameFixture.Run("wait 1");
+            // Before the deploy the game has not started: the enemy's fall decides nothing.
+            var enemy = Assert.Single(Troops(Scenes.EnemyGroup));
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click Canvas/Deploy\nwait 2");
+            foreach (var troop in Singleton<TroopMgr>.shared.AllTroops.ToArray()) Kill(troop);
+            GameFixture.Run("wait 6");
+            Assert.Contains("Game End, Game result: 0 ", GameFixture.Log.ToString().Substring(log));
+            Assert.True(Shown(Panel + "/Result/Lose"));
+        }
+    }
+}
