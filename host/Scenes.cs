@@ -9,9 +9,12 @@ namespace Host
         {
             RegisterBoot();
             RegisterMainMenu();
+            RegisterCamp();
             RegisterBattle();
             RegisterSaveSlots();
             RegisterEditor();
+            RegisterNetwork();
+            RegisterMobile();
         }
     }
 }

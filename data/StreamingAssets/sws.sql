@@ -232,6 +232,49 @@ INSERT INTO changelog (date, en) VALUES
     ('2021-08-30', 'Added mercenary mode.'),
     ('2021-11-05', 'Fixes to sieges and fire.');
 
+-- The camp: the names the tavern gives new heroes, the abilities it lists, yes and no.
+INSERT INTO Data_Name (KeyText, en) VALUES
+    ('Hero_RandomName_0', 'Aldric'),
+    ('Hero_RandomName_1', 'Berin'),
+    ('Hero_RandomName_2', 'Cedric'),
+    ('Hero_RandomName_3', 'Dorran'),
+    ('Hero_RandomName_4', 'Edwin'),
+    ('Hero_RandomName_5', 'Falk'),
+    ('Hero_RandomName_6', 'Garrick'),
+    ('Hero_RandomName_7', 'Halvard');
+
+INSERT INTO Data_Ability (KeyText, en) VALUES
+    ('Ability_ResistKnockDown_Title', 'Steady Feet'),
+    ('Ability_ResistKnockDown_Description', 'Soldiers resist being knocked down by {0}.'),
+    ('Trait_UnitHP_Title', 'Hardy Men'),
+    ('Trait_UnitHP_Description', 'Soldiers have more HP.');
+
+INSERT INTO Data_Portrait (KeyText, en) VALUES
+    ('Portrait_Part_Helmet_Open', 'Open helmet'),
+    ('Portrait_Part_Helmet_Closed', 'Closed helmet'),
+    ('Portrait_Part_Hair_Short', 'Short hair'),
+    ('Portrait_Part_Hair_Long', 'Long hair'),
+    ('Portrait_Part_Hair_Braid', 'Braid'),
+    ('Portrait_Part_Beard_Full', 'Full beard'),
+    ('Portrait_Part_Beard_Goatee', 'Goatee');
+
+INSERT INTO UI_Element (KeyText, en) VALUES
+    ('General_Yes', 'Yes'),
+    ('General_No', 'No');
+
+-- Multiplayer: the menu entry, the chat's filter, the robot opponents' options.
+INSERT INTO UI_Element (KeyText, en) VALUES
+    ('MainMenu_Multiplayer', 'Multiplayer'),
+    ('Chat_Filter_All', 'All'),
+    ('Chat_Filter_Team', 'Team'),
+    ('RobotPlayer_Option_Difficulty', 'Difficulty'),
+    ('RobotPlayer_Option_Resources', 'Resources'),
+    ('RobotPlayer_Easy', 'Easy'),
+    ('RobotPlayer_Normal', 'Normal'),
+    ('RobotPlayer_Hard', 'Hard'),
+    ('RobotPlayer_Low', 'Low'),
+    ('RobotPlayer_High', 'High');
+
 -- The other language columns: the English text marked with the language code.
 UPDATE localization SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE UI_Element SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
