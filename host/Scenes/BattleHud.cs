@@ -1,6 +1,9 @@
 // What a level adds for its end and its HUD: the win and lose conditions, the hero roll-call, the
 // result screen and the match statistics; the shop and resources; the HUD; the tutorials.
+using System.Collections.Generic;
+using LORVIRA.UI;
 using Mivador;
+using Mivador.Campaign;
 using Mivador.Game;
 using Mivador.UI;
 using Mivador.Unit;
@@ -13,16 +16,17 @@ namespace Host
     {
         static partial void BattleHud(Transform canvas)
         {
-            Conditions();
+            BattleConditions();
             Build.Object<GameHeroMgr>("GameHeroMgr");
             // What winning the level pays (when no campaign set it): its row of the bonus table.
             Object.FindObjectOfType<TroopSpawnTester>().LevelBonusConfig = GameReadOnlyDataMgr.shared.ListLevelBonus.LevelBonusByLevelName(Battle);
             ResultScreen(canvas);
+            Hud(canvas);
         }
 
         // The level's conditions: the player's team wins when the enemy group is gone and loses
         // when its own is.
-        static void Conditions()
+        static void BattleConditions()
         {
             var root = Build.Object("Conditions");
             var win = Build.Object<GameWinLost_AllTroopDie>("EnemyDefeated", root.transform);
@@ -96,5 +100,135 @@ namespace Host
             row.KillCount.ListIcons.Add(new UI_BattleUI_KillCountView.UI_BattleUI_KillCountViewIcon { Key = "Default", PrefabIcon = Build.Prefab(() => Build.UI("Icon", null)) });
             return row.gameObject;
         }
+    
+        // The HUD: team colours, the story dialogue, speech bubbles, notices, the minimap with its
+        // pings, markers for the troops of other teams; the canvases Alt+I hides.
+        static void Hud(Transform canvas)
+        {
+            var colors = Build.Object<TroopColorMgr>("TroopColors");
+            for (int group = 0; group < 6; group++)
+                colors.ListColorData.Add(new TroopColorData { GroupID = group, GroupColor = Color.HSVToRGB(group / 6f, 0.8f, 0.9f), GroupUIColor = Color.HSVToRGB(group / 6f, 0.6f, 1f) });
+
+            StoryDialogue(canvas);
+            Bubbles(canvas);
+            BattleNotices(canvas);
+            MiniMap(canvas);
+            var markers = Build.UI<UI_TroopMarkerController>("Markers", canvas);
+            markers.GetComponent<RectTransform>().sizeDelta = new Vector2(Screen.width, Screen.height);
+            markers.ListItems = new List<UI_TroopMarkerItem>();
+            markers.GOMarkerItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_TroopMarkerItem>("Marker", null);
+                item.ImgArrow = Build.Image("Arrow", item.transform).rectTransform;
+                item.ListIcons.Add(new UI_TroopMarkerItem.ItemIcon { Key = "Default", Icon = Build.Image("Icon", item.transform).gameObject });
+                return item.gameObject;
+            });
+
+            var canvases = Build.Object("BattleUICanvas").AddComponent<BattleUICanvasController>();
+            Build.Set(canvases, "CanvasSettings", new[] { new BattleUICanvasController.CanvasSetting { NeedControl = true, CanvasObject = canvas.GetComponent<Canvas>() } });
+        }
+
+        // The story dialogue: portraits on the left and the right, each side with its text box.
+        static void StoryDialogue(Transform canvas)
+        {
+            var dialog = Build.UI<UI_AVGDialog>("StoryDialogue", canvas);
+            dialog.ListPortraitLeft = AvgPortraits("Left", dialog.transform);
+            dialog.ListPortraitRight = AvgPortraits("Right", dialog.transform);
+        }
+
+        static UI_AVGPortrait AvgPortraits(string side, Transform parent)
+        {
+            var portraits = Build.UI<UI_AVGPortrait>(side, parent);
+            portraits.ListPortraits = new List<UI_AVGPortraitItem>();
+            // The portrait template is a child the side copies for each character (its picture
+            // hides until a line shows it).
+            var template = Build.UI<UI_AVGPortraitItem>("Portrait", portraits.transform);
+            template.PortraitRoot = portraits;
+            template.GOContainer = Build.UI("Container", template.transform);
+            template.ImgContainer = Build.Image("Image", template.GOContainer.transform);
+            template.ImgMaskInactive = Build.Image("Inactive", template.GOContainer.transform);
+            portraits.PrefabPortrait = template.gameObject;
+            var text = Build.UI<UI_AVGTextarea>("Text", portraits.transform);
+            text.TxtName = Build.Text("Name", text.transform);
+            text.TxtContent = Build.Text("Content", text.transform);
+            text.RTCursor = Build.Image("Cursor", text.transform).rectTransform;
+            text.TextSpeed = 40;
+            text.ListBorderType = new List<UI_AVGTextarea.ItemBorderType>();
+            portraits.AVGText = text;
+            return portraits;
+        }
+
+        // Bubbles over the troops: what they say, one line after another, and what they earn.
+        static void Bubbles(Transform canvas)
+        {
+            var bubbles = Build.UI<DialogBubbleMgr>("Bubbles", canvas);
+            bubbles.PrefabBubble = Build.Prefab(() =>
+            {
+                var view = Build.UI<DialogBubbleView>("Bubble", null);
+                view.RTBubble = view.GetComponent<RectTransform>();
+                view.TxtBubbleContent = Build.Text("Content", view.transform);
+                view.TxtSizeController = Build.Text("Size", view.transform);
+                view.TimePerChar = 0.1f;
+                return view.gameObject;
+            });
+            bubbles.PrefabMsgBubble = Build.Prefab(() =>
+            {
+                var view = Build.UI<MsgBubbleView>("MsgBubble", null);
+                view.RTBubble = view.GetComponent<RectTransform>();
+                foreach (var type in new[] { PopupAdditionalMsg.EnumMsgType.Coin, PopupAdditionalMsg.EnumMsgType.Exp })
+                {
+                    var item = Build.UI<BubbleMsgItem>(type.ToString(), view.transform);
+                    item.MsgType = type;
+                    item.TxtContainer = Build.Text("Text", item.transform);
+                    view.BubbleMsgs.Add(item);
+                }
+                return view.gameObject;
+            });
+        }
+
+        // Notices: the pop-ups the game posts, the banner and messages of the notification pool, and
+        // the tip in the middle of the screen.
+        static void BattleNotices(Transform canvas)
+        {
+            var notices = Build.UI<PopUpNoticeController>("Notices", canvas);
+            notices.PrefabNoticeItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<PopUpNoticeItem>("Notice", null);
+                item.GetComponent<RectTransform>().sizeDelta = new Vector2(400, 60);
+                item.TextNotice = Build.Text("Text", item.transform);
+                item.Direction = PopUpNoticeItem.EnumDirection.Right;
+                return item.gameObject;
+            });
+            Build.UI("Popup", canvas);
+
+            var tips = Build.UI<UICenterTips>("CenterTips", canvas);
+            tips.txt = Build.Text("Text", tips.transform);
+            tips.GOContainer = tips.txt.gameObject;
+            tips.txt.gameObject.AddComponent<LayoutElement>();
+            tips.txt.gameObject.SetActive(false);
+        }
+
+        // The minimap: a radar camera draws it, with a mark for each soldier (own, allied, enemy)
+        // turned with the view; hidden while a story dialogue runs.
+        static void MiniMap(Transform canvas)
+        {
+            var map = Build.UI<MiniMapV2>("MiniMap", canvas);
+            map.gameObject.AddComponent<UI_ToggleOnAVG>();
+            Build.UI<RawImage>("Radar", map.transform);
+            map.RadarBorder = Build.Image("Border", map.transform).gameObject;
+            map.RadarCamera = Build.Object<Camera>("RadarCamera").gameObject;
+            map.RadarCamera.transform.position = new Vector3(0, 60, 0);
+            map.RadarCamera.transform.rotation = Quaternion.Euler(90, 0, 0);
+            map.Local = MiniMapMark("Local");
+            map.Ally = MiniMapMark("Ally");
+            map.Enemy = MiniMapMark("Enemy");
+        }
+
+        static GameObject MiniMapMark(string name) => Build.Prefab(() =>
+        {
+            var mark = Build.Object<SpriteRenderer>(name);
+            mark.gameObject.layer = Layers.MiniMap;
+            return mark.gameObject;
+        });
     }
 }

@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using System.Linq;
+using Host;
+using Mivador;
+using Mivador.Campaign;
+using Mivador.UI;
+using Mivador.Unit;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+using static Game.Tests.ResultTests;
+
+namespace Game.Tests
+{
+    // The battle HUD: the minimap and its pings, markers for the other side's troops, bubbles over
+    // the troops, the story dialogue, notices.
+    [Collection("Game")]
+    public class HudTests
+    {
+        static int Marks(string kind) => Object.FindObjectsOfType<SpriteRenderer>().Count(r => r.gameObject.layer == Layers.MiniMap && r.name.StartsWith(kind));
+
+        [Fact]
+        public void TheMiniMapMarksEachSoldierByItsSideAndMarkersPointAtTheOtherTeamsTroops()
+        {
+            GameFixture.Load(Scenes.Battle);
+            // Hidden until the game starts.
+            Assert.Equal(Vector3.zero, Player.Find("Canvas/MiniMap").transform.localScale);
+            GameFixture.Run("click Canvas/Deploy\nwait 2");
+            Assert.Equal(Vector3.one, Player.Find("Canvas/MiniMap").transform.localScale);
+            var player = Troops(0).Single();
+            var enemy = Troops(Scenes.EnemyGroup).Single();
+            Assert.Equal((player.Units.Count, 0, enemy.Units.Count), (Marks("Local"), Marks("Ally"), Marks("Enemy")));
+
+            var marker = Assert.Single(Object.FindObjectsOfType<UI_TroopMarkerItem>());
+            Assert.Same(enemy, marker.MarkingTroop);
+
+            // A fallen soldier loses its mark; a beaten troop its marker.
+            enemy.Units[1].TakeDamage(100000, null);
+            GameFixture.Run("frames 2");
+            Assert.Equal(enemy.Units.Count, Marks("Enemy"));
+            Kill(enemy);
+            GameFixture.Run("wait 1");
+            Assert.Empty(Object.FindObjectsOfType<UI_TroopMarkerItem>());
+            Assert.Equal(0, Marks("Enemy"));
+        }
+
+        [Fact]
+        public void CtrlAndALeftClickOnTheGroundPlacesAPingThatFadesAfterTenSecondsAndGoesASecondLater()
+        {
+            BattleTests.Deploy();
+            var camera = Camera.main;
+            var ground = camera.WorldToScreenPoint(new Vector3(5, 0, 0));
+            GameFixture.Run($"mouse {ground.x} {ground.y}\nkey Mouse0");
+            Assert.Empty(Object.FindObjectsOfType<NetworkMiniMapSignal>());
+
+            GameFixture.Run($"key LeftControl+Mouse0");
+            var ping = Assert.Single(Object.FindObjectsOfType<NetworkMiniMapSignal>());
+            Assert.True(Vector3.Distance(new Vector3(5, 0.2f, 0), ping.transform.position) < 1f);
+            var fade = ping.GetComponentInChildren<Animator>();
+            GameFixture.Run("wait 9.5");
+            Assert.False(fade.GetBool("End"));
+            GameFixture.Run("wait 1");
+            Assert.True(fade.GetBool("End"));
+            Assert.True(ping != null);
+            GameFixture.Run("wait 1");
+            Assert.True(ping == null);
+        }
+
+        [Fact]
+        public void ABubbleSaysItsLinesOneAfterAnotherEachForItsLengthAndHidesWhenDone()
+        {
+            BattleTests.Deploy();
+            var troop = Troops(0).Single();
+            // What a level script's bubble command does.
+            var bubble = DialogBubbleMgr.current.GetView(troop);
+            var progress = bubble.AddDialogSet("Forward!", "Hold the line, men!");
+            Assert.Same(bubble, DialogBubbleMgr.current.GetView(troop));
+            Assert.Equal("Forward!", bubble.TxtBubbleContent.text);
+            Assert.True(bubble.IsDialogActive);
+            // 0.1 s a character: 8 characters, then 18.
+            GameFixture.Run("wait 0.7");
+            Assert.Equal("Forward!", bubble.TxtBubbleContent.text);
+            GameFixture.Run("wait 0.2");
+            Assert.Equal("Hold the line, men!", bubble.TxtBubbleContent.text);
+            Assert.False(progress.IsDone);
+            GameFixture.Run("wait 1.9");
+            Assert.True(progress.IsDone);
+            Assert.False(bubble.IsDialogActive);
+        }
+
+        [Fact]
+        public void AStoryDialogueShowsItsLinesSpaceFinishesALineOrGoesOnAndTheHudComesBackAtTheEnd()
+        {
+            BattleTests.Deploy();
+            var player = Troops(0).Single();
+            var enemy = Troops(Scenes.EnemyGroup).Single();
+            var dialog = new AVGDialogItem
+            {
+                ListCharacter = new List<AVGDialogCharacter>
+                {
+                    new AVGDialogCharacter { CharacterID = "Captain", CharacterType = AVGDialogCharacter.EnumCharacterType.FriendTroop },
+                    new AVGDialogCharacter { CharacterID = "Raider", CharacterType = AVGDialogCharacter.EnumCharacterType.EnemyTroop },
+                },
+                ListContents = new List<AVGDialogContent>
+                {
+                    new AVGDialogContent { Character = "Captain", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Who goes there?" },
+                    new AVGDialogContent { Character = "Raider", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Your end." },
+                },
+            };
+            bool ended = false;
+            // What a level script's dialogue command does.
+            UI_AVGDialog.current.InitFromPortrait(dialog, () => ended = true, player.Data.CustomizedPortrait, enemy.Data.CustomizedPortrait);
+            GameFixture.Run("frames 2");
+            Assert.False(Player.Find("Canvas/MiniMap").activeSelf);
+            var left = Player.Find("Canvas/StoryDialogue/Left/Text");
+            Assert.Equal(player.Data.CustomizedPortrait.CharacterName, left.transform.Find("Name").GetComponent<Text>().text);
+            var content = left.transform.Find("Content").GetComponent<Text>();
+            Assert.StartsWith("W", content.text);
+            Assert.NotEqual("Who goes there?", content.text);
+            // Space while the line types finishes it; the next Space goes on.
+            GameFixture.Run("key Space");
+            Assert.Equal("Who goes there?", content.text);
+            GameFixture.Run("key Space\nwait 1");
+            Assert.False(left.activeSelf);
+            Assert.Equal("Your end.", Player.Find("Canvas/StoryDialogue/Right/Text/Content").GetComponent<Text>().text);
+            Assert.False(ended);
+            GameFixture.Run("key Space");
+            Assert.True(ended);
+            Assert.False(Player.Find("Canvas/StoryDialogue").activeSelf);
+            Assert.True(Player.Find("Canvas/MiniMap").activeSelf);
+        }
+
+        [Fact]
+        public void ANoticeSlidesInStaysThreeSecondsAndSlidesOutOnlyTextIsPosted()
+        {
+            GameFixture.Load(Scenes.Battle);
+            Share<MessageCenter>.shared.SendMessage("WM_POPUP_NOTICE", 12);
+            Share<MessageCenter>.shared.SendMessage("WM_POPUP_NOTICE", "");
+            Assert.Empty(Object.FindObjectsOfType<PopUpNoticeItem>());
+            Share<MessageCenter>.shared.SendMessage("WM_POPUP_NOTICE", "Reinforcements arrive");
+            var notice = Assert.Single(Object.FindObjectsOfType<PopUpNoticeItem>());
+            Assert.Equal("Reinforcements arrive", notice.TextNotice.text);
+            Assert.Equal(400, notice._transform.anchoredPosition.x);
+            GameFixture.Run("wait 0.2");
+            Assert.Equal(0, notice._transform.anchoredPosition.x);
+            GameFixture.Run("wait 2.7");
+            Assert.Equal(0, notice._transform.anchoredPosition.x);
+            GameFixture.Run("wait 0.3");
+            Assert.True(notice == null);
+        }
+    }
+}
