@@ -22,6 +22,7 @@ namespace Host
             Object.FindObjectOfType<TroopSpawnTester>().LevelBonusConfig = GameReadOnlyDataMgr.shared.ListLevelBonus.LevelBonusByLevelName(Battle);
             ResultScreen(canvas);
             Hud(canvas);
+            Tutorials(canvas);
         }
 
         // The level's conditions: the player's team wins when the enemy group is gone and loses
@@ -230,5 +231,73 @@ namespace Host
             mark.gameObject.layer = Layers.MiniMap;
             return mark.gameObject;
         });
+    
+        // The tutorials: the steps of the camera's basic controls, then those of the battle
+        // controls, each a hint shown until its action is done; the checklist a level script
+        // fills; and the tips a possessed soldier of each kind of troop is shown.
+        static void Tutorials(Transform canvas)
+        {
+            var tutorials = Build.UI<TutorialManager>("Tutorial", null);
+            tutorials.gameObject.AddComponent<Canvas>();
+            foreach (var (type, hint) in new[]
+            {
+                (TutorialManager.TutorialType.KEYBOARD_PAN_CAMERA, "Move the view with W, A, S, D"),
+                (TutorialManager.TutorialType.MOUSE_ROTATE_CAMERA, "Turn the view with J and L"),
+                (TutorialManager.TutorialType.MOUSE_ZOOM, "Zoom with the wheel, or I and K"),
+            })
+                tutorials.BasicControlTutorialGroups.Add(TutorialStep(tutorials.transform, type, hint));
+            foreach (var (type, hint) in new[]
+            {
+                (TutorialManager.TutorialType.MOUSE_SELECT_TROOP, "Click a troop to select it"),
+                (TutorialManager.TutorialType.MOUSE_MOVE_TROOP, "Right-click the ground to move it there"),
+            })
+                tutorials.BattleControlTutorialGroups.Add(TutorialStep(tutorials.transform, type, hint));
+
+            var checklist = Build.UI<CheckListTutorialController>("CheckList", canvas);
+            checklist.gameObject.AddComponent<CheckListTutorial>();
+            Build.Set(checklist, "CheckListUnitPrefab", Build.Prefab(CheckListItem));
+
+            var possess = Build.UI<CheckListPossessController>("PossessCheckList", canvas);
+            Build.Set(possess, "CheckListUnitPrefab", Build.Prefab(CheckListItem));
+            possess.DelayAutoRemoveTime = 2;
+            foreach (var (type, tips) in new[]
+            {
+                (HeroKeys.HeroType.Shield, new[] { "左键攻击", "右键举盾格挡" }),
+                (HeroKeys.HeroType.Spear, new[] { "左键刺击", "右键架枪" }),
+                (HeroKeys.HeroType.Bow, new[] { "按住左键拉弓，松开放箭" }),
+            })
+            {
+                var asset = ScriptableObject.CreateInstance<CheckListAssets_Possess>();
+                asset.PossessHeroType = type;
+                asset.Tips = new List<CheckListData_Possess.TipData>();
+                foreach (var tip in tips) asset.Tips.Add(new CheckListData_Possess.TipData { CNText = tip });
+                possess.CheckListPossessDatas.Add(asset);
+            }
+        }
+
+        // A tutorial step: its hint, shown while the step is on.
+        static TutorialGroup TutorialStep(Transform parent, TutorialManager.TutorialType type, string hint)
+        {
+            var group = Build.UI<TutorialGroup>(type.ToString(), parent);
+            group.GroupTutorialType = type;
+            var unit = Build.UI<TutorialUnit>("Hint", group.transform);
+            Build.Set(unit, "text_list", new List<Text> { Build.Text("Text", unit.transform, hint) });
+            Build.Set(group, "TutorialUnits", new List<TutorialUnit> { unit });
+            return group;
+        }
+
+        // A checklist line: its text, written in as it appears, and the animator its state shows on.
+        static GameObject CheckListItem()
+        {
+            var item = Build.UI<CheckListUnit>("CheckListUnit", null);
+            Build.Set(item, "anim_tip", item.gameObject.AddComponent<Animator>());
+            Build.Set(item, "text_tip", Build.Text("Text", item.transform));
+            Build.Set(item, "start_text_time", 0.5f);
+            Build.Set(item, "over_text_time", 0.5f);
+            item.StartTextColor = Color.gray;
+            item.EndTextColor = Color.white;
+            item.LockTextColor = Color.red;
+            return item.gameObject;
+        }
     }
 }
