@@ -22,7 +22,7 @@ namespace Host
         // first scene, which ends by itself when its logos have shown, has handed over to the next.
         public static void Start(string firstScene = FirstScene)
         {
-            Layers.Register();
+            ProjectSettings.Register();
             Scenes.RegisterAll();
             EngineHost.Boot(firstScene, Game);
             float end = Time.unscaledTime + 60f;
@@ -65,7 +65,7 @@ namespace Host
             EngineHost.RunFrame();
         }
 
-        // A key, or keys held together ("LeftControl+Z"): pressed in order in one frame, released the next.
+        // A key, or keys held together ("LeftShift+Alpha3"), pressed for one frame.
         static void Key(string names)
         {
             var keys = names.Split('+').Select(n => (KeyCode)Enum.Parse(typeof(KeyCode), n.Trim(), true)).ToArray();
