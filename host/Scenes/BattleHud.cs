@@ -26,14 +26,17 @@ namespace Host
         }
 
         // The level's conditions: the player's team wins when the enemy group is gone and loses
-        // when its own is.
+        // when its own troops are.
         static void BattleConditions()
         {
             var root = Build.Object("Conditions");
             var win = Build.Object<GameWinLost_AllTroopDie>("EnemyDefeated", root.transform);
             win.CheckTroopGroupID = EnemyGroup;
+            // Its siege engines alone do not keep the player in the game.
             var lose = Build.Object<GameWinLost_AllTroopDie>("PlayerDefeated", root.transform);
             lose.IsWin = false;
+            lose.EnableTypeCheck = true;
+            lose.IgnoreTroopType = TroopUnit.TroopUnitTypeEnum.SIEGE;
         }
 
         // The result screen: win or lose, the team's rewards, a row per hero with its experience

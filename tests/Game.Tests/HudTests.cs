@@ -27,9 +27,8 @@ namespace Game.Tests
             Assert.Equal(Vector3.zero, Player.Find("Canvas/MiniMap").transform.localScale);
             GameFixture.Run("click Canvas/Deploy\nwait 2");
             Assert.Equal(Vector3.one, Player.Find("Canvas/MiniMap").transform.localScale);
-            var player = Troops(0).Single();
             var enemy = Troops(Scenes.EnemyGroup).Single();
-            Assert.Equal((player.Units.Count, 0, enemy.Units.Count), (Marks("Local"), Marks("Ally"), Marks("Enemy")));
+            Assert.Equal((Troops(0).Sum(t => t.Units.Count), 0, enemy.Units.Count), (Marks("Local"), Marks("Ally"), Marks("Enemy")));
 
             var marker = Assert.Single(Object.FindObjectsOfType<UI_TroopMarkerItem>());
             Assert.Same(enemy, marker.MarkingTroop);
@@ -70,7 +69,7 @@ namespace Game.Tests
         public void ABubbleSaysItsLinesOneAfterAnotherEachForItsLengthAndHidesWhenDone()
         {
             BattleTests.Deploy();
-            var troop = Troops(0).Single();
+            var troop = Troop(HeroKeys.HeroType.Shield);
             // What a level script's bubble command does.
             var bubble = DialogBubbleMgr.current.GetView(troop);
             var progress = bubble.AddDialogSet("Forward!", "Hold the line, men!");
@@ -92,7 +91,7 @@ namespace Game.Tests
         public void AStoryDialogueShowsItsLinesSpaceFinishesALineOrGoesOnAndTheHudComesBackAtTheEnd()
         {
             BattleTests.Deploy();
-            var player = Troops(0).Single();
+            var player = Troop(HeroKeys.HeroType.Shield);
             var enemy = Troops(Scenes.EnemyGroup).Single();
             var dialog = new AVGDialogItem
             {

@@ -17,6 +17,7 @@ namespace Game.Tests
         const string Panel = "Canvas/Statistic/Panel";
 
         internal static Troop[] Troops(int group) => Singleton<TroopMgr>.shared.AllTroops.Where(t => t.GroupID == group).ToArray();
+        internal static Troop Troop(HeroKeys.HeroType type) => Troops(0).Single(t => t.TroopUnitType == type);
 
         // Every soldier of the troop falls to a blow, as the fight deals them.
         internal static void Kill(Troop troop)
@@ -43,12 +44,16 @@ namespace Game.Tests
         [Fact]
         public void DefeatingTheEnemyWinsAndTheResultScreenPaysTheBonusAndTheSurvivorsExperience()
         {
-            var hero = Assert.Single(Slot(HeroKeys.HeroType.Shield));
+            var heroes = Slot(HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow);
             var slot = GameSaveMgr.shared.CurrentGameSaveSlot;
             int coins = slot.Coins;
             BattleTests.Deploy();
 
-            Kill(Assert.Single(Troops(Scenes.EnemyGroup)));
+            // The archers shoot at the enemy; the shields are sent at it to finish it off.
+            var enemy = CommandTests.Enemy;
+            CommandTests.Select(Troop(HeroKeys.HeroType.Shield));
+            CommandTests.Mouse(enemy.transform.position, 1);
+            for (int i = 0; i < 40 && enemy != null; i++) GameFixture.Run("wait 0.5");
             GameFixture.Run("wait 1");
             Assert.Contains("Game End, Game result: 1 ", GameFixture.Log.ToString());
             // The screen shows after its settle delay.
@@ -56,10 +61,15 @@ namespace Game.Tests
             GameFixture.Run("wait 5");
             Assert.True(Shown(Panel + "/Result/Win"));
             Assert.False(Shown(Panel + "/Result/Lose"));
-            // The level's bonus: 100 experience shared by the survivors (half as much again for a
-            // rested hero), 200 coins.
-            Assert.Equal(150, hero.HeroStatisticExperience);
-            Assert.Equal(HeroSaveData.HeroStatusEnum.Normal, hero.HeroStatus);
+            // The level's bonus: 100 experience shared by the surviving troops (the catapult's too),
+            // each adding what it earned, half as much again for a rested hero; 200 coins.
+            foreach (var hero in heroes)
+            {
+                var troop = Troops(0).Single(t => t.Data.TheHeroSaveData == hero);
+                Assert.True(troop.ExpGain > 0);
+                Assert.Equal(Mathf.RoundToInt((100 + troop.ExpGain) * 1.5f / 3), hero.HeroStatisticExperience);
+                Assert.Equal(HeroSaveData.HeroStatusEnum.Normal, hero.HeroStatus);
+            }
             Assert.Equal(coins + 200, slot.Coins);
             // The coins count up to it.
             GameFixture.Run("wait 1.5");
@@ -76,7 +86,8 @@ namespace Game.Tests
             int coins = slot.Coins;
             BattleTests.Deploy();
 
-            Kill(Assert.Single(Troops(0)));
+            // The catapult left does not keep the player in the game.
+            Kill(Troop(HeroKeys.HeroType.Shield));
             GameFixture.Run("wait 6");
             Assert.Contains("Game End, Game result: 10 ", GameFixture.Log.ToString());
             Assert.True(Shown(Panel + "/Result/Lose"));
@@ -104,8 +115,8 @@ namespace Game.Tests
             Assert.True(Shown(Panel + "/Result/Win"));
             Assert.Equal(HeroSaveData.HeroStatusEnum.Injured, heroes[1].HeroStatus);
             Assert.DoesNotContain(slot.ListEvent, e => e.getEventStr() == "Hero" + heroes[1].HeroID);
-            // Only the survivor shares the experience.
-            Assert.Equal((150, 0), (heroes[0].HeroStatisticExperience, heroes[1].HeroStatisticExperience));
+            // Only the survivors share the experience (the shields and the catapult).
+            Assert.Equal((75, 0), (heroes[0].HeroStatisticExperience, heroes[1].HeroStatisticExperience));
             GameSaveMgr.shared.CurrentGameSaveSlot = null;
         }
 

@@ -51,7 +51,7 @@ namespace Game.Tests
 
             GameFixture.Run("click Canvas/Deploy\nwait 2");
             Assert.True(Step(TutorialManager.TutorialType.MOUSE_SELECT_TROOP).ActiveStatus);
-            var troop = Troops(0).Single();
+            var troop = Troop(HeroKeys.HeroType.Shield);
             Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
             Assert.Same(troop, Singleton<TroopMgr>.shared.TroopSelected);
             Assert.True(Step(TutorialManager.TutorialType.MOUSE_MOVE_TROOP).ActiveStatus);
@@ -71,7 +71,7 @@ namespace Game.Tests
         public void APossessedSoldierIsShownTheTipsOfItsKindOfTroopOnceAndTheyGoAfterAWhile()
         {
             BattleTests.Deploy();
-            var troop = Troops(0).Single();
+            var troop = Troop(HeroKeys.HeroType.Shield);
             Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
             // (The battle runs at a fifth of its speed while a soldier is possessed.)
             GameFixture.Run("key F\nwait 4");
