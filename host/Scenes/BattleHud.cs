@@ -75,6 +75,134 @@ namespace Host
             detail.BtnConfirm = Build.Button("Confirm", detail.transform);
             view.NextLevelDetail = detail;
             view.PanelNextLevel.SetActive(false);
+
+            MatchResult(canvas, switcher);
+        }
+
+        // The match statistics, the result screen's second page: a row for each player, under
+        // their team, with the combat page (kills of footmen, riders and heroes, key points,
+        // losses, a title) and the management page (items, constructions, siege engines, coins,
+        // score).
+        static void MatchResult(Transform canvas, UI_SceneSwitcher switcher)
+        {
+            var manager = Build.UI<UI_MatchResultManager>("MatchResult", canvas);
+            var keyPoints = ScriptableObject.CreateInstance<MatchResultKeyPointDataBase>();
+            foreach (var (id, title) in new[] { ("KeyPoint_BeaconTower_Destroy", MatchResultData.CombatTitle.DEVASTOR), ("KeyPoint_Stock_Destroy", MatchResultData.CombatTitle.UNSTOPPABLE), ("KeyPoint_PushCar_Arrive", MatchResultData.CombatTitle.CENTURION) })
+                keyPoints.DataList.Add(new KeyPointData { IconID = id, TitleType = title });
+            manager.KeyPointDataBaseScriptObject = keyPoints;
+            manager.OverallContainer = Build.UI("Overall", manager.transform).GetComponent<RectTransform>();
+            var overall = manager.OverallContainer;
+            manager.TeamDataSpawnContainer = Build.UI("Teams", overall).GetComponent<RectTransform>();
+            manager.CombatToggle = Build.OnValueChanged(Build.UI<Toggle>("Combat", overall), manager, nameof(UI_MatchResultManager.Toggle_Combat));
+            manager.ManagementToggle = Build.OnValueChanged(Build.UI<Toggle>("Management", overall), manager, nameof(UI_MatchResultManager.Toggle_Manager));
+            manager.BtnContinue = Build.Button("Continue", overall);
+            manager.BtnNext = Build.Button("Next", overall);
+            manager.BtnMainMenu = Build.Button("MainMenu", overall, () => switcher.LoadMenuScene());
+            manager.BtnNetworkMainMenu = Build.Button("NetworkMainMenu", overall, () => switcher.LoadMenuScene());
+            manager.BtnNetworkMainMenu.gameObject.SetActive(false);
+            manager.BtnPreviousPage = Build.Button("PreviousPage", overall);
+            manager.BtnNextPage = Build.Button("NextPage", overall);
+            manager.NextLevelDetail = canvas.Find("Statistic/NextLevel/Detail").GetComponent<UI_LevelDetailController>();
+            manager.TeamDataContainerPrefab = Build.Prefab(() =>
+            {
+                var team = Build.UI<UI_MatchResultTeamDataContainer>("Team", null);
+                team.TeamText = Build.Text("Name", team.transform);
+                team.SpawnUnitContainer = Build.UI("Players", team.transform).GetComponent<RectTransform>();
+                team.DataUnitContainerPrefab = Build.Prefab(() => MatchResultRow(keyPoints)).GetComponent<UI_MatchResultDataUnitContainer>();
+                return team.gameObject;
+            }).GetComponent<UI_MatchResultTeamDataContainer>();
+            overall.gameObject.SetActive(false);
+        }
+
+        static GameObject MatchResultRow(MatchResultKeyPointDataBase keyPoints)
+        {
+            var row = Build.UI<UI_MatchResultDataUnitContainer>("Player", null);
+            var combat = row.Combat = Build.UI<UI_MatchResultDataUnit_Combat>("Combat", row.transform);
+            combat.MaskImage = Build.Image("Mask", combat.transform);
+            combat.PlayerName = ResultPlayerName(combat.transform);
+            combat.KillCounterIcon = ResultIcon("KillIcon", combat.transform);
+            combat.FootmanKillCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Counter>("Footmen", combat.transform);
+            combat.CavalryKillCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Counter>("Riders", combat.transform);
+            combat.HeroCounterIcon = ResultIcon("HeroIcon", combat.transform);
+            combat.HeroCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Hero>("Heroes", combat.transform);
+            combat.KeyPointCounterIcon = ResultIcon("KeyPointIcon", combat.transform);
+            combat.KeyPointCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_IconDataBase>("KeyPoints", combat.transform);
+            combat.KeyPointCounterDisplayUnit.IconDataBaseScriptObject = keyPoints;
+            combat.DeadCounterIcon = ResultIcon("DeadIcon", combat.transform);
+            combat.DeadCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Counter>("Dead", combat.transform);
+            combat.CombatTitleMark = ResultTitles<GameObjectActiveSwitchGenericEnum_CombatTitle, MatchResultData.CombatTitle>("CombatTitle", combat.transform);
+            combat.ManagementTitleMark = ResultTitles<GameObjectActiveSwitchGenericEnum_ManagementTitle, MatchResultData.ManagementTitle>("ManagementTitle", combat.transform);
+            combat.LocalPlayerBorder = Build.Image("LocalPlayer", combat.transform);
+            combat.MVPPlayerBorder = Build.Image("MVP", combat.transform);
+            combat.LocalPlayerBorder.enabled = combat.MVPPlayerBorder.enabled = false;
+
+            var management = row.Management = Build.UI<UI_MatchResultDataUnit_Management>("Management", row.transform);
+            management.MaskImage = Build.Image("Mask", management.transform);
+            management.PlayerName = ResultPlayerName(management.transform);
+            management.ItemCounterIcon = ResultIcon("ItemIcon", management.transform);
+            management.ItemCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Ability>("Items", management.transform);
+            management.ConstructionCounterIcon = ResultIcon("ConstructionIcon", management.transform);
+            management.ConstructionCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Ability>("Constructions", management.transform);
+            management.SiegeMachineCounterIcon = ResultIcon("SiegeIcon", management.transform);
+            management.SiegeMachineCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Ability>("SiegeMachines", management.transform);
+            management.CoinCounterIcon = ResultIcon("CoinIcon", management.transform);
+            management.CoinCounterDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Counter>("Coins", management.transform);
+            management.ScoreIcon = ResultIcon("ScoreIcon", management.transform);
+            management.ScoreDisplayUnit = ResultCounters<UI_MatchResult_DisplayUnit_Counter>("Score", management.transform);
+            management.CombatTitleMark = ResultTitles<GameObjectActiveSwitchGenericEnum_CombatTitle, MatchResultData.CombatTitle>("CombatTitle", management.transform);
+            management.ManagementTitleMark = ResultTitles<GameObjectActiveSwitchGenericEnum_ManagementTitle, MatchResultData.ManagementTitle>("ManagementTitle", management.transform);
+            management.OverAllScoreMark = Build.UI<GameObjectActiveSwitch>("OverAllScore", management.transform);
+            management.OverAllScoreMark.ListObjects.Add(Build.UI("Highest", management.OverAllScoreMark.transform));
+            management.OverAllScoreAnim = management.OverAllScoreMark.gameObject.AddComponent<Animator>();
+            management.LocalPlayerBorder = Build.Image("LocalPlayer", management.transform);
+            management.MVPPlayerBorder = Build.Image("MVP", management.transform);
+            management.LocalPlayerBorder.enabled = management.MVPPlayerBorder.enabled = false;
+            combat.gameObject.SetActive(false);
+            management.gameObject.SetActive(false);
+            return row.gameObject;
+        }
+
+        static UI_TextWithLimitDisplayLength ResultPlayerName(Transform parent)
+        {
+            var name = Build.UI<UI_TextWithLimitDisplayLength>("PlayerName", parent);
+            name.TextRef = Build.Text("Text", name.transform);
+            return name;
+        }
+
+        static UI_MatchResult_DisplayIcon ResultIcon(string name, Transform parent)
+        {
+            var icon = Build.UI<UI_MatchResult_DisplayIcon>(name, parent);
+            icon.Icon = Build.Image("Icon", icon.transform);
+            icon.IconRect = icon.Icon.rectTransform;
+            return icon;
+        }
+
+        // A count shown as a number and a row of up to ten marks.
+        static T ResultCounters<T>(string name, Transform parent) where T : UI_MatchResult_DisplayUnit_Base
+        {
+            var counters = Build.UI<T>(name, parent);
+            counters.ValueText = Build.Text("Value", counters.transform);
+            for (int i = 0; i < counters.MaxCounter; i++)
+            {
+                var mark = Build.UI<UI_MatchResult_Counter_Base>("Mark", counters.transform);
+                Build.Set(mark, "CounterImage", mark.gameObject.AddComponent<Image>());
+                mark.gameObject.SetActive(false);
+                counters.ListCounter.Add(mark);
+            }
+            return counters;
+        }
+
+        // A title badge for each title a player can earn.
+        static TSwitch ResultTitles<TSwitch, TTitle>(string name, Transform parent) where TSwitch : GameObjectActiveSwitchGenericEnum<TTitle> where TTitle : struct, System.Enum
+        {
+            var titles = Build.UI<TSwitch>(name, parent);
+            foreach (TTitle title in System.Enum.GetValues(typeof(TTitle)))
+            {
+                var badge = Build.Text(title.ToString(), titles.transform, title.ToString());
+                titles.ListObjectData.Add(new GameObjectActiveSwitchGenericEnum<TTitle>.ObjectDataWithEnumTag { EnumTag = title, TargetObject = badge.gameObject, TargetAnimator = badge.gameObject.AddComponent<Animator>() });
+                badge.gameObject.SetActive(false);
+            }
+            return titles;
         }
 
         // A hero's row: portrait (under the win or the loss frame), level and experience bar,

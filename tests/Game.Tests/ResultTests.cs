@@ -135,5 +135,39 @@ namespace Game.Tests
             Assert.Contains("Game End, Game result: 0 ", GameFixture.Log.ToString().Substring(log));
             Assert.True(Shown(Panel + "/Result/Lose"));
         }
+    
+        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
+
+        [Fact]
+        public void ALevelStartedFromTheMenuShowsItsMatchStatisticsOnTheResultsSecondPage()
+        {
+            MainMenuTests.OpenMenu();
+            GameFixture.Run("click Canvas/Menu/Campaign\nclick Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)\nframes 3");
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Levels/Detail/Confirm\nwait 1\nclick Canvas/Deploy\nwait 2");
+            var enemy = CommandTests.Enemy;
+            CommandTests.Select(Troop(HeroKeys.HeroType.Shield));
+            CommandTests.Mouse(enemy.transform.position, 1);
+            for (int i = 0; i < 40 && enemy != null; i++) GameFixture.Run("wait 0.5");
+            int lost = Troops(0).Sum(t => t.Casualty);
+            GameFixture.Run("wait 8");
+
+            // The level's profile turns the statistics on: the result screen pages on to them.
+            Assert.True(Shown(Panel + "/NextPage"));
+            GameFixture.Run($"click {Panel}/NextPage\nwait 3");
+            Assert.False(Shown(Panel));
+            const string Row = "Canvas/MatchResult/Overall/Teams/Team(Clone)/Players/Player(Clone)";
+            Assert.True(Shown(Row + "/Combat"));
+            // The enemy's ten: nine footmen and its hero; the player's own losses.
+            Assert.Equal(("9", "1", lost.ToString()), (Text(Row + "/Combat/Footmen/Value"), Text(Row + "/Combat/Heroes/Value"), Text(Row + "/Combat/Dead/Value")));
+            GameFixture.Run("click Canvas/MatchResult/Overall/NextPage\nwait 3");
+            Assert.True(Shown(Row + "/Management"));
+            Assert.False(Shown(Row + "/Combat"));
+            // The coins the kills paid (two a footman, twenty the hero); the score: 25 a footman
+            // more than those lost, 150 a hero, a twentieth of the coins.
+            Assert.Equal("38", Text(Row + "/Management/Coins/Value"));
+            Assert.Equal(((int)(System.Math.Max(9 - lost, 0) * 25 + 150 + 38 * 0.05f)).ToString(), Text(Row + "/Management/Score/Value"));
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+        }
     }
 }
