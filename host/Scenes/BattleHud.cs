@@ -8,6 +8,7 @@ using Mivador.Game;
 using Mivador.UI;
 using Mivador.Unit;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
 namespace Host
@@ -16,7 +17,7 @@ namespace Host
     {
         static partial void BattleHud(Transform canvas)
         {
-            BattleConditions();
+            BattleConditions(canvas);
             Build.Object<GameHeroMgr>("GameHeroMgr");
             // What winning the level pays (when no campaign set it): its row of the bonus table.
             Object.FindObjectOfType<TroopSpawnTester>().LevelBonusConfig = GameReadOnlyDataMgr.shared.ListLevelBonus.LevelBonusByLevelName(Battle);
@@ -25,18 +26,36 @@ namespace Host
             Tutorials(canvas);
         }
 
-        // The level's conditions: the player's team wins when the enemy group is gone and loses
-        // when its own troops are.
-        static void BattleConditions()
+        // The level's conditions: the player's team wins when the enemy group is gone (on the
+        // second level, when it has held out until the countdown ends) and loses when its own
+        // troops are.
+        static void BattleConditions(Transform canvas)
         {
             var root = Build.Object("Conditions");
-            var win = Build.Object<GameWinLost_AllTroopDie>("EnemyDefeated", root.transform);
-            win.CheckTroopGroupID = EnemyGroup;
+            if (SceneManager.GetActiveScene().name == Battle2)
+                DefenceCountdown(canvas, root.transform);
+            else
+                Build.Object<GameWinLost_AllTroopDie>("EnemyDefeated", root.transform).CheckTroopGroupID = EnemyGroup;
             // Its siege engines alone do not keep the player in the game.
             var lose = Build.Object<GameWinLost_AllTroopDie>("PlayerDefeated", root.transform);
             lose.IsWin = false;
             lose.EnableTypeCheck = true;
             lose.IgnoreTroopType = TroopUnit.TroopUnitTypeEnum.SIEGE;
+        }
+
+        // The defence countdown: a dial that fills over the minute to hold out; at its end the
+        // condition that the player has held out comes on.
+        static void DefenceCountdown(Transform canvas, Transform conditions)
+        {
+            var countdown = Build.Object<MainTowerCountDown>("Countdown", conditions);
+            countdown.Duration = 60;
+            countdown.ActiveGo = Build.Object<GameWinLost_Base>("HeldOut", conditions).gameObject;
+            countdown.ActiveGo.SetActive(false);
+            var timer = Build.UI<TimerDisplay>("Countdown", canvas);
+            timer.ThreeDUI = false;
+            timer.BackGround = Build.Image("Dial", timer.transform);
+            timer.WatchHand = Build.Image("Hand", timer.transform).transform;
+            countdown.TD = timer;
         }
 
         // The result screen: win or lose, the team's rewards, a row per hero with its experience

@@ -136,6 +136,24 @@ namespace Game.Tests
             Assert.True(Shown(Panel + "/Result/Lose"));
         }
     
+        [Fact]
+        public void OnTheSecondLevelHoldingOutUntilTheCountdownEndsWinsWhateverTheEnemyDoes()
+        {
+            GameSaveMgr.shared.CurrentGameSaveSlot = null;
+            GameFixture.Load(Scenes.Battle2);
+            var dial = Player.Find("Canvas/Countdown").GetComponent<Mivador.UI.TimerDisplay>();
+            Assert.False(dial.gameObject.activeSelf);
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click Canvas/Deploy\nwait 30");
+            Assert.True(dial.gameObject.activeSelf);
+            Assert.InRange(dial.Percent, 0.45f, 0.5f);
+            Assert.Equal(-dial.Percent * 360, dial.WatchHand.localEulerAngles.z - 360, 3);
+            Assert.DoesNotContain("Game End", GameFixture.Log.ToString().Substring(log));
+            GameFixture.Run("wait 31");
+            Assert.Contains("Game End, Game result: 1 ", GameFixture.Log.ToString().Substring(log));
+            Assert.False(dial.gameObject.activeSelf);
+        }
+
         static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
 
         [Fact]
