@@ -68,19 +68,16 @@ namespace Host
             return model;
         }
 
-        // A soldier's part in fire: its heat volume, which burning things around it reach, and the panic
-        // of a burning soldier.
+        // A soldier's part in fire: his hit volume is what burning things around him reach, and a
+        // burning soldier panics.
         public static void Flammable(GameObject unit)
         {
-            var fire = Build.Object<OnFire>("Fire", unit.transform);
+            var hit = unit.transform.Find("HitVolume").gameObject;
+            var fire = hit.AddComponent<OnFire>();
             fire.fireModelData = UnitFire;
             fire.fireSetType = FireModel.FireSetType.TROOPUNIT;
             fire.unitHealthType = FireModel.UnitHealthType.TROOPUNIT;
-            var heat = fire.gameObject.AddComponent<SphereCollider>();
-            heat.isTrigger = true;
-            heat.radius = 0.5f;
-            fire.transform.localPosition = new Vector3(0, 0.9f, 0);
-            fire.gameObject.AddComponent<TroopUnitFireChaosYCVer>();
+            hit.AddComponent<TroopUnitFireChaosYCVer>();
         }
 
         // A grove: trees one cell apart along +z from the position, each with four places around it to

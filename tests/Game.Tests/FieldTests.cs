@@ -58,11 +58,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ThreeSoldiersPushTheRockOffTheLedgeAndItCrushesTheSoldiersBelow()
+        public void ThreeSoldiersPushTheRockOffTheLedgeAndItCrushesWhoeverIsBelow()
         {
             CameraTests.Deploy();
+            // The enemy kept away; the player's archers stand where the rock will come down.
+            var edge = Scenes.LedgePosition.z - 7.5f / 2;
+            Mivador.Core.BattleUserMove.Move(Enemy, new Vector3(60, 0, 10));
+            var archers = PossessTests.Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+            var below = new Vector3(0, 0, edge - 1.25f);
+            Mivador.Core.BattleUserMove.Move(archers, below);
+            for (int i = 0; i < 80 && GameUtility.HorizonOffset(archers.transform.position, below).magnitude > 0.5f; i++)
+                GameFixture.Run("wait 0.25");
+            var standing = archers.Units.ToList();
             var rock = GameObject.Find("Rock");
-            var enemies = Enemy.Units.ToList();
+
             var troop = Order(rock.transform.position);
             Assert.NotNull(troop.GetComponent<InteractiveAbilityPushRockTroop>());
             var start = rock.transform.position;
@@ -74,8 +83,8 @@ namespace Game.Tests
             Assert.Equal(3, Pushing());
             Assert.Equal(start, rock.transform.position);
             GameFixture.Run("wait 6");
-            Assert.True(rock.transform.position.z < start.z - 2 && rock.transform.position.y < 1.5f);
-            Assert.Contains(enemies, u => !u.IsUnitAlive && u.LastDamageSourceUnit == null);
+            Assert.True(rock.transform.position.z < edge - 0.5f && rock.transform.position.y < start.y - 0.5f);
+            Assert.Contains(standing, u => !u.IsUnitAlive && u.LastDamageSourceUnit == null);
             Assert.Null(troop.GetComponent<InteractiveAbilityTroopBaseV2>());
         }
 
@@ -83,6 +92,7 @@ namespace Game.Tests
         public void TwoSoldiersCannotMoveTheRock()
         {
             CameraTests.Deploy();
+            Mivador.Core.BattleUserMove.Move(Enemy, new Vector3(60, 0, 10));
             var rock = GameObject.Find("Rock");
             var troop = PossessTests.Shields;
             foreach (var unit in troop.Units.Skip(2).ToList())

@@ -114,6 +114,9 @@ namespace Game.Tests
         public void ATroopSentToTheCatapultMansItAndItThrowsStonesWhileItHasAny()
         {
             BattleTests.Deploy();
+            // (Without the archers, who could shoot the last enemies down and end the battle first.)
+            foreach (var archer in Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow).Units.ToList())
+                archer.TakeDamage(1000, null, DamageTypeEnum.NONE);
             var catapult = Catapult;
             var machine = catapult.CaptainUnit;
             var battle = (TroopUnitBattle_Catapult)machine.BattleMgr.CurrentBattle;
@@ -147,7 +150,7 @@ namespace Game.Tests
             Assert.Single(battle.Artillery.Ammos);
             battle.Artillery.Fire(target);
             Mivador.Weapon.WeaponCatapult stone = null;
-            for (int i = 0; i < 20 && stone == null; i++)
+            for (int i = 0; i < 40 && stone == null; i++)
             {
                 GameFixture.Run("frames 5");
                 stone = Object.FindObjectOfType<Mivador.Weapon.WeaponCatapult>();

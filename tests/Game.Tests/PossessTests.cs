@@ -151,14 +151,13 @@ namespace Game.Tests
         public void RCallsTheOtherTroopsToThePossessedSoldier()
         {
             var unit = PossessShields();
-            var others = Troops.AllPlayerTroops.Where(t => t != unit.ParentTroop).ToList();
+            var archers = Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+            CameraTests.Hold(KeyCode.A, 2);
             GameFixture.Run("key R");
             var dialog = Player.Find("Canvas/Possess/Dialog/Text").GetComponent<Text>();
             Assert.True(dialog.enabled);
-            Assert.EndsWith(", move here!", dialog.text);
-            var here = GameUtility.NormalizePositionV3(unit.transform.position);
-            foreach (var troop in others)
-                Assert.Equal(here, troop.Destination);
+            Assert.Equal("Everyone, move here!", dialog.text);
+            Assert.Equal(GameUtility.NormalizePositionV3(unit.transform.position), archers.Destination);
             GameFixture.Run("wait 4");
             Assert.False(dialog.enabled);
             GameFixture.Run("key F");

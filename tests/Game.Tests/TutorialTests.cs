@@ -73,19 +73,20 @@ namespace Game.Tests
             BattleTests.Deploy();
             var troop = Troop(HeroKeys.HeroType.Shield);
             Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
-            // (The battle runs at a fifth of its speed while a soldier is possessed.)
-            GameFixture.Run("key F\nwait 4");
+            GameFixture.Run("key F\nwait 1");
             Assert.True(CurrentBaseT<LORVIRA.PossessController>.current.IsPossess);
             // The shield troop's two tips, each written in as it appears.
             Assert.Equal(new[] { "<color=#FFFFFFFF>左键攻击</color>", "<color=#FFFFFFFF>右键举盾格挡</color>" }, Lines("Canvas/PossessCheckList"));
             // Two seconds for each tip, then they go one by one.
-            GameFixture.Run("wait 12");
+            GameFixture.Run("wait 3");
             Assert.Equal(2, Lines("Canvas/PossessCheckList").Length);
-            GameFixture.Run("wait 20");
+            GameFixture.Run("wait 5");
             Assert.Empty(Lines("Canvas/PossessCheckList"));
 
             // Possessed again, the same kind of troop is not shown its tips again.
-            GameFixture.Run("key F\nwait 1\nkey F\nwait 4");
+            GameFixture.Run("key F\nwait 1");
+            Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+            GameFixture.Run("key F\nwait 4");
             Assert.True(CurrentBaseT<LORVIRA.PossessController>.current.IsPossess);
             Assert.Empty(Lines("Canvas/PossessCheckList"));
         }
