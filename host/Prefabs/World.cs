@@ -138,13 +138,20 @@ namespace Host
 
         // A ledge of the given size whose top is one cell up, with a rock at the edge the push goes to
         // (a unit axis): three soldiers on its far side push it one cell that way. Over the edge it
-        // falls and rolls on, crushing soldiers in its way.
+        // falls and rolls on, crushing soldiers in its way. A possessed soldier can climb the ledge.
         public static InteractiveObjPushRock RockOnLedge(string name, Vector3 ledgeCenter, Vector3 ledgeSize, Vector3 push)
         {
             var ledge = Build.Object<BoxCollider>(name + "Ledge");
             ledge.gameObject.layer = Layers.Ground;
             ledge.transform.position = ledgeCenter + new Vector3(0, Cell / 2, 0);
             ledge.size = new Vector3(ledgeSize.x, Cell, ledgeSize.z);
+
+            // A possessed soldier climbs up at the middle of its west face with E, and down with Q.
+            var climb = Build.Object<PossessNavMeshLinkAssist>("Climb", ledge.transform);
+            climb.LowerPoint = Build.Object("Foot", climb.transform).transform;
+            climb.LowerPoint.position = ledgeCenter + new Vector3(-ledgeSize.x / 2 - Cell / 2, 0, 0);
+            climb.HigherPoint = Build.Object("Top", climb.transform).transform;
+            climb.HigherPoint.position = ledgeCenter + new Vector3(-ledgeSize.x / 2 + Cell / 2, Cell, 0);
 
             var edge = Vector3.Scale(push, ledgeSize) / 2;
             var rockAt = ledgeCenter + edge - push * (Cell / 2) + Vector3.up * Cell;

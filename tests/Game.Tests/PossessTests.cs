@@ -30,10 +30,15 @@ namespace Game.Tests
             Player.Execute(string.Format(CultureInfo.InvariantCulture, "mouse {0:0} {1:0}{2}", p.x, p.y, button < 0 ? "" : " " + button));
         }
 
-        // Picks the shield bearers and presses F.
+        // Deploys, picks the shield bearers and presses F.
         static TroopUnit PossessShields()
         {
             CameraTests.Deploy();
+            return PossessPicked();
+        }
+
+        static TroopUnit PossessPicked()
+        {
             Mouse(Shields.CaptainUnit.transform.position + Vector3.up, 0);
             GameFixture.Run("mouse 960 540\nkey F");
             return Possess.PossessUnit;
@@ -145,6 +150,27 @@ namespace Game.Tests
             Assert.False(Possess.IsAiming);
             EngineHost.SetMouseButton(1, false);
             GameFixture.Run("frames 1\nmouse 960 540\nkey F");
+        }
+
+        [Fact]
+        public void AtTheFootOfTheLedgeEClimbsUpAndAtItsTopQClimbsDown()
+        {
+            CameraTests.Deploy();
+            Mivador.Core.BattleUserMove.Move(Enemy, new Vector3(60, 0, 10));
+            var climb = Object.FindObjectOfType<PossessNavMeshLinkAssist>();
+            var foot = climb.LowerPoint.position;
+            Mivador.Core.BattleUserMove.Move(Shields, foot);
+            for (int i = 0; i < 80 && GameUtility.HorizonOffset(Shields.transform.position, foot).magnitude > 0.5f; i++)
+                GameFixture.Run("wait 0.25");
+            var unit = PossessPicked();
+
+            GameFixture.Run("key Q\nwait 1");   // nothing to climb down from
+            Assert.True(unit.transform.position.y < 0.1f);
+            GameFixture.Run("key E\nwait 1");
+            Assert.True(Vector3.Distance(unit.transform.position, climb.HigherPoint.position) < 0.1f);
+            GameFixture.Run("key Q\nwait 1");
+            Assert.True(Vector3.Distance(unit.transform.position, foot) < 0.1f);
+            GameFixture.Run("key F");
         }
 
         [Fact]
