@@ -157,5 +157,29 @@ namespace Game.Tests
             Hold(KeyCode.D, 0.5f);
             Assert.NotEqual(Scenes.DeployPosition, Pan);
         }
+
+        [Fact]
+        public void ASiegeOperatorWidensTheViewWhileItHoldsTheCameraAndGivesTheZoomBackAfter()
+        {
+            Deploy();
+            GameFixture.Run("key I\nwait 0.5");
+            float zoomed = Camera.Cam.fieldOfView;
+            Assert.True(zoomed < 60f);
+
+            // What a siege engine's manual aim does as it starts and ends.
+            var states = PlatformSpecificController.current;
+            Assert.True(states.StartCameraState(PlatformSpecificController.CameraControllerState.Operator));
+            Assert.False(states.StartCameraState(PlatformSpecificController.CameraControllerState.Operator));
+            GameFixture.Run("wait 1");
+            Assert.Equal(PlatformSpecificController.CameraControllerState.Operator, states.CurrentCameraControllerState);
+            Assert.Equal(60f, Camera.Cam.fieldOfView);
+            Hold(KeyCode.D, 0.5f);
+            Assert.True(Pan.x > 3);
+
+            states.ExitOpratorMode();
+            GameFixture.Run("wait 1");
+            Assert.Equal(PlatformSpecificController.CameraControllerState.Strategy, states.CurrentCameraControllerState);
+            Assert.Equal(zoomed, Camera.Cam.fieldOfView, 3);
+        }
     }
 }
