@@ -23,6 +23,7 @@ namespace Host
             Object.FindObjectOfType<TroopSpawnTester>().LevelBonusConfig = GameReadOnlyDataMgr.shared.ListLevelBonus.LevelBonusByLevelName(Battle);
             ResultScreen(canvas);
             Hud(canvas);
+            BattleResources(canvas);
             Tutorials(canvas);
         }
 
@@ -252,6 +253,63 @@ namespace Host
             return row.gameObject;
         }
     
+        // The player's resources: the coins the battle pays, the selected troop's experience
+        // towards its next level and its skill points with the button that opens their upgrades;
+        // the coin market its button opens, and the upgrade market.
+        static void BattleResources(Transform canvas)
+        {
+            var coins = Build.UI<UI_BattleUI_Coins>("Coins", canvas);
+            coins.GORoot = Build.UI("Counter", coins.transform);
+            coins.TxtCoins = Build.Text("Text", coins.GORoot.transform);
+
+            var level = Build.UI<CanvasGroup>("TroopLevel", canvas);
+            var experience = Build.Image("Experience", level.transform).gameObject.AddComponent<UI_BattleUI_ExpGain>();
+            experience.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 0, ColorHealth = Color.gray });
+            experience.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 1, ColorHealth = Color.yellow });
+            var upgrade = Build.UI<UI_BattleUI_InGameUpgrade>("Upgrade", level.transform);
+            upgrade.BtnUpgrade = Build.Button("Button", upgrade.transform);
+            upgrade.TxtSkillPoint = Build.Text("SkillPoints", upgrade.transform);
+
+            var upgrades = MarketPanel<InGameAbilityUpgradeCurrent>("Upgrades", canvas);
+            upgrades.BtnCloseTab = Build.Button("Close", upgrades.transform);
+
+            var market = MarketPanel<InGameCoinMarketCurrent>("Market", canvas);
+            market.BtnCloseTab = Build.Button("Close", market.transform);
+            var shop = Build.Button("Shop", canvas).gameObject.AddComponent<InGameCoinMarketInstance>();
+            shop.GetComponent<Button>().onClick.AddListener(shop.OnOpenMarket);
+            shop.Market = new InGameCoinMarket { GoodsList = ScriptableObject.CreateInstance<MarketGoodsList>() };
+            shop.Market.GoodsList.ListGoods = new List<MarketGoodsItemBase>();
+        }
+
+        // A market panel: its tab (shown while open) with the coins or points to spend and a button
+        // for each of its goods, with their price, stock and tip.
+        static T MarketPanel<T>(string name, Transform canvas) where T : Component
+        {
+            var panel = Build.Image(name, canvas);
+            panel.enabled = false;
+            var tab = Build.UI<UI_ConfigTabToggle>("Tab", panel.transform);
+            tab.Direction = UI_ConfigTabToggle.EnumDirection.Hide;
+            var controller = Build.UI<UI_InGameMarketController>("Goods", tab.transform);
+            controller.ListItems = new List<UI_IngameMarketGoodsItem>();
+            controller.TransItemContainer = Build.UI("Items", controller.transform).transform;
+            Build.Set(controller, "coins", Build.Text("Budget", controller.transform));
+            Build.Set(controller, "icon", Build.Image("Icon", controller.transform));
+            Build.Set(controller, "defaultIcon", BlankSprite());
+            Build.Set(controller, "cover", Build.Image("Cover", controller.transform));
+            var item = Build.Button("Item", controller.TransItemContainer);
+            var goods = item.gameObject.AddComponent<UI_InGameMarketAbilityItem>();
+            goods.BtnPurchase = item;
+            goods.ImgItemIcon = Build.Image("Icon", item.transform);
+            goods.TxtItemPrice = Build.Text("Price", item.transform);
+            goods.TxtRemainCount = Build.Text("Remain", item.transform);
+            goods.Tips = item.gameObject.AddComponent<ShowAbilityTipsOnHover>();
+            goods.ListIndicator = new List<UI_IngameMarketGoodsItem.ItemStatusIndicator>();
+            foreach (var status in new[] { EnumGoodsValidStatus.REMAIN_EMPTY, EnumGoodsValidStatus.BUDGET_INSUFFICIENT, EnumGoodsValidStatus.CAPACITY_FULL })
+                goods.ListIndicator.Add(new UI_IngameMarketGoodsItem.ItemStatusIndicator { Status = status, Target = Build.UI(status.ToString(), item.transform) });
+            controller.PrefabGoodsItem = item.gameObject;
+            return panel.gameObject.AddComponent<T>();
+        }
+
         // The HUD: team colours, the story dialogue, speech bubbles, notices, the minimap with its
         // pings, markers for the troops of other teams; the canvases Alt+I hides.
         static void Hud(Transform canvas)

@@ -453,6 +453,10 @@ namespace UnityEngine
         internal static void DestroyScene(SceneData scene)
         {
             foreach (var root in Roots(scene)) DestroyNow(root);
+            // Objects made by OnDestroy into the closing scene go with it, as Unity cleans them up.
+            var left = Roots(scene);
+            if (left.Count > 0) Debug.LogWarning("Some objects were not cleaned up when closing the scene. (Did you spawn new GameObjects from OnDestroy?)");
+            foreach (var root in left) DestroyNow(root);
             Compact();
         }
 
