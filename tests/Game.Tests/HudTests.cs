@@ -5,6 +5,7 @@ using Mivador;
 using Mivador.Campaign;
 using Mivador.UI;
 using Mivador.Unit;
+using Unity.VisualScripting;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -17,6 +18,22 @@ namespace Game.Tests
     [Collection("Game")]
     public class HudTests
     {
+        // A line of the level's script, run when the test's cue is sent: the command given, then a
+        // message that tells the test the command has finished. Returns what stops the listening.
+        static System.Action OnCue(BoltCustomUnitWithControlPort command, System.Action finished)
+        {
+            var graph = GameObject.Find(Scenes.LevelScript).GetComponent<ScriptMachine>();
+            var cue = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.TEST.CUE", coroutine = true });
+            graph.AddUnit(command);
+            var done = graph.AddUnit(new BoltMessageSender());
+            Scenes.Inline(done.MsgID, "WM.TEST.DONE");
+            cue.trigger.ConnectToValid(command.Enter);
+            command.Exit.ConnectToValid(done.Enter);
+            System.Action<object, object> heard = (w, l) => finished();
+            Share<MessageCenter>.shared.Register("WM.TEST.DONE", heard);
+            return () => Share<MessageCenter>.shared.UnRegister("WM.TEST.DONE", heard);
+        }
+
         static int Marks(string kind) => Object.FindObjectsOfType<SpriteRenderer>().Count(r => r.gameObject.layer == Layers.MiniMap && r.name.StartsWith(kind));
 
         [Fact]
@@ -70,21 +87,28 @@ namespace Game.Tests
         {
             BattleTests.Deploy();
             var troop = Troop(HeroKeys.HeroType.Shield);
-            // What a level script's bubble command does.
+            // The level script's bubble command, waiting for the bubble to end.
+            var say = new BoltTroopBubbleDialog();
+            bool said = false;
+            var stop = OnCue(say, () => said = true);
+            Scenes.Inline(say.Troop, troop);
+            Scenes.Inline(say.Content, "Forward!");
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
+            // A second line, queued behind the first (the command waits only for its own).
             var bubble = DialogBubbleMgr.current.GetView(troop);
-            var progress = bubble.AddDialogSet("Forward!", "Hold the line, men!");
-            Assert.Same(bubble, DialogBubbleMgr.current.GetView(troop));
+            bubble.AddDialog("Hold the line, men!");
             Assert.Equal("Forward!", bubble.TxtBubbleContent.text);
             Assert.True(bubble.IsDialogActive);
             // 0.1 s a character: 8 characters, then 18.
             GameFixture.Run("wait 0.7");
             Assert.Equal("Forward!", bubble.TxtBubbleContent.text);
+            Assert.False(said);
             GameFixture.Run("wait 0.2");
+            Assert.True(said);
             Assert.Equal("Hold the line, men!", bubble.TxtBubbleContent.text);
-            Assert.False(progress.IsDone);
             GameFixture.Run("wait 1.9");
-            Assert.True(progress.IsDone);
             Assert.False(bubble.IsDialogActive);
+            stop();
         }
 
         [Fact]
@@ -106,9 +130,16 @@ namespace Game.Tests
                     new AVGDialogContent { Character = "Raider", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Your end." },
                 },
             };
+            // The level script's dialogue command, waiting for the dialogue to end.
+            var talk = new BoltTroopAVGDialog();
             bool ended = false;
-            // What a level script's dialogue command does.
-            UI_AVGDialog.current.InitFromPortrait(dialog, () => ended = true, player.Data.CustomizedPortrait, enemy.Data.CustomizedPortrait);
+            var stop = OnCue(talk, () => ended = true);
+            var asset = ScriptableObject.CreateInstance<AVGDialog>();
+            asset.Item = dialog;
+            Scenes.Inline(talk.Content, asset);
+            Scenes.Inline(talk.FriendlyTroop, player);
+            Scenes.Inline(talk.EnemyTroop, enemy);
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
             GameFixture.Run("frames 2");
             Assert.False(Player.Find("Canvas/MiniMap").activeSelf);
             var left = Player.Find("Canvas/StoryDialogue/Left/Text");
@@ -127,6 +158,7 @@ namespace Game.Tests
             Assert.True(ended);
             Assert.False(Player.Find("Canvas/StoryDialogue").activeSelf);
             Assert.True(Player.Find("Canvas/MiniMap").activeSelf);
+            stop();
         }
 
         [Fact]
