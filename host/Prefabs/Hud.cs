@@ -1,5 +1,6 @@
 // The HUD's prefabs the game loads by Resources path: the map-ping cursor (Game/Effect/UI/Sign/Signal)
-// with the ping it places.
+// with the ping it places, and what the battle's goods bring the troop that buys them
+// (Game/Market/...).
 using Mivador;
 using Photon.Pun;
 using UnityEngine;
@@ -11,6 +12,11 @@ namespace Host
         static void RegisterHud()
         {
             EngineHost.RegisterPrefab("Game/Effect/UI/Sign/Signal", BuildSignalCursor);
+            foreach (var goods in new[] { "Supplies", "Recruits", "Drill" })
+            {
+                var name = goods;
+                EngineHost.RegisterPrefab("Game/Market/" + name, () => Build.Object(name));
+            }
         }
 
         // The cursor shown on the ground while Ctrl is held, and the ping a left click places: a

@@ -107,8 +107,9 @@ namespace Host
         {
             var manager = Build.UI<UI_MatchResultManager>("MatchResult", canvas);
             var keyPoints = ScriptableObject.CreateInstance<MatchResultKeyPointDataBase>();
-            foreach (var (id, title) in new[] { ("KeyPoint_BeaconTower_Destroy", MatchResultData.CombatTitle.DEVASTOR), ("KeyPoint_Stock_Destroy", MatchResultData.CombatTitle.UNSTOPPABLE), ("KeyPoint_PushCar_Arrive", MatchResultData.CombatTitle.CENTURION) })
-                keyPoints.DataList.Add(new KeyPointData { IconID = id, TitleType = title });
+            // The key points the manager names (a level's script reports them; their icons are art).
+            foreach (var id in new[] { "KeyPoint_BeaconTower_Destroy", "KeyPoint_Stock_Destroy", "KeyPoint_PushCar_Arrive" })
+                keyPoints.DataList.Add(new KeyPointData { IconID = id });
             manager.KeyPointDataBaseScriptObject = keyPoints;
             manager.OverallContainer = Build.UI("Overall", manager.transform).GetComponent<RectTransform>();
             var overall = manager.OverallContainer;
@@ -252,17 +253,18 @@ namespace Host
             row.KillCount.ListIcons.Add(new UI_BattleUI_KillCountView.UI_BattleUI_KillCountViewIcon { Key = "Default", PrefabIcon = Build.Prefab(() => Build.UI("Icon", null)) });
             return row.gameObject;
         }
-    
-        // The player's resources: the coins the battle pays, the selected troop's experience
-        // towards its next level and its skill points with the button that opens their upgrades;
-        // the coin market its button opens, and the upgrade market.
+
+        // The player's resources: the coins the battle pays; the selected troop's experience
+        // towards its next level, its skill points with the button that opens their upgrades,
+        // and the button of the coin market; the two markets.
         static void BattleResources(Transform canvas)
         {
             var coins = Build.UI<UI_BattleUI_Coins>("Coins", canvas);
             coins.GORoot = Build.UI("Counter", coins.transform);
             coins.TxtCoins = Build.Text("Text", coins.GORoot.transform);
 
-            var level = Build.UI<CanvasGroup>("TroopLevel", canvas);
+            // The selected troop's bar (it takes clicks while a troop with upgrades is picked).
+            var level = Build.UI<CanvasGroup>("TroopBar", canvas);
             var experience = Build.Image("Experience", level.transform).gameObject.AddComponent<UI_BattleUI_ExpGain>();
             experience.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 0, ColorHealth = Color.gray });
             experience.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 1, ColorHealth = Color.yellow });
@@ -275,20 +277,19 @@ namespace Host
 
             var market = MarketPanel<InGameCoinMarketCurrent>("Market", canvas);
             market.BtnCloseTab = Build.Button("Close", market.transform);
-            var shop = Build.Button("Shop", canvas).gameObject.AddComponent<InGameCoinMarketInstance>();
+            var shop = Build.Button("Shop", level.transform).gameObject.AddComponent<InGameCoinMarketInstance>();
             shop.GetComponent<Button>().onClick.AddListener(shop.OnOpenMarket);
-            shop.Market = new InGameCoinMarket { GoodsList = ScriptableObject.CreateInstance<MarketGoodsList>() };
-            shop.Market.GoodsList.ListGoods = new List<MarketGoodsItemBase>();
+            shop.Market = new InGameCoinMarket { GoodsList = Resources.Load<MarketGoodsList>("Game/Market/BattleGoods") };
         }
 
-        // A market panel: its tab (shown while open) with the coins or points to spend and a button
-        // for each of its goods, with their price, stock and tip.
+        // A market panel: its tab (slid in while open) with the coins or points to spend and a
+        // button for each of its goods, with their price, stock and tip.
         static T MarketPanel<T>(string name, Transform canvas) where T : Component
         {
             var panel = Build.Image(name, canvas);
             panel.enabled = false;
             var tab = Build.UI<UI_ConfigTabToggle>("Tab", panel.transform);
-            tab.Direction = UI_ConfigTabToggle.EnumDirection.Hide;
+            tab.gameObject.AddComponent<CanvasGroup>();
             var controller = Build.UI<UI_InGameMarketController>("Goods", tab.transform);
             controller.ListItems = new List<UI_IngameMarketGoodsItem>();
             controller.TransItemContainer = Build.UI("Items", controller.transform).transform;
@@ -439,7 +440,7 @@ namespace Host
             mark.gameObject.layer = Layers.MiniMap;
             return mark.gameObject;
         });
-    
+
         // The tutorials: the steps of the camera's basic controls, then those of the battle
         // controls, each a hint shown until its action is done; the checklist a level script
         // fills; and the tips a possessed soldier of each kind of troop is shown.
