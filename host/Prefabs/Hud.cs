@@ -1,6 +1,6 @@
 // The HUD's prefabs the game loads by Resources path: the map-ping cursor (Game/Effect/UI/Sign/Signal)
-// with the ping it places, and what the battle's goods bring the troop that buys them
-// (Game/Market/...).
+// with the ping it places, what the battle's goods bring the troop that buys them (Game/Market/...),
+// and the banner and message the notifications show (Addressables Assets/UI/Notification/...).
 using Mivador;
 using Photon.Pun;
 using UnityEngine;
@@ -12,11 +12,39 @@ namespace Host
         static void RegisterHud()
         {
             EngineHost.RegisterPrefab("Game/Effect/UI/Sign/Signal", BuildSignalCursor);
+            EngineHost.RegisterPrefab("Assets/UI/Notification/Banner", BuildBanner);
+            EngineHost.RegisterPrefab("Assets/UI/Notification/Popup/Notification", BuildNotifyPopup);
             foreach (var goods in new[] { "Supplies", "Recruits", "Drill" })
             {
                 var name = goods;
                 EngineHost.RegisterPrefab("Game/Market/" + name, () => Build.Object(name));
             }
+        }
+
+        // A banner across the screen: an icon and its text.
+        static GameObject BuildBanner()
+        {
+            var banner = Build.UI<LORVIRA.UI.Banner>("Banner", null);
+            Build.Set(banner, "icon", Build.Image("Icon", banner.transform));
+            Build.Set(banner, "message", Build.Text("Message", banner.transform));
+            return banner.gameObject;
+        }
+
+        // A message that pops up (its animator shows and hides it; a click hides it at once), with
+        // the coins or experience it brings beside it.
+        static GameObject BuildNotifyPopup()
+        {
+            var popup = Build.UI<Animator>("Notification", null);
+            var notify = popup.gameObject.AddComponent<LORVIRA.UI.NotifyPopup>();
+            Build.Image("Background", popup.transform);
+            Build.Set(notify, "label", Build.Text("Label", popup.transform));
+            var extra = Build.UI<LORVIRA.UI.NotifyPopup_AdditionalMsg>("Additional", popup.transform);
+            extra.TxtTarget = Build.Text("Value", extra.transform);
+            extra.ListMsgDetail = new System.Collections.Generic.List<LORVIRA.UI.NotifyPopup_AdditionalMsg.ItemMsgDetail>();
+            foreach (var type in new[] { LORVIRA.UI.PopupAdditionalMsg.EnumMsgType.Coin, LORVIRA.UI.PopupAdditionalMsg.EnumMsgType.Exp })
+                extra.ListMsgDetail.Add(new LORVIRA.UI.NotifyPopup_AdditionalMsg.ItemMsgDetail { MsgType = type, MsgIcon = Build.Image(type.ToString(), extra.transform).gameObject, ColPositive = Color.green, ColNegative = Color.red });
+            Build.Set(notify, "AdditionalMsg", extra);
+            return popup.gameObject;
         }
 
         // The cursor shown on the ground while Ctrl is held, and the ping a left click places: a

@@ -179,5 +179,45 @@ namespace Game.Tests
             GameFixture.Run("wait 0.3");
             Assert.True(notice == null);
         }
+    
+        [Fact]
+        public void ALevelScriptsMessagePopsUpWithItsCoinsAndGoesAfterItsTimeOrAtAClickAndItsBannerShows()
+        {
+            GameFixture.Load(Scenes.Battle);
+            var graph = GameObject.Find(Scenes.LevelScript).GetComponent<ScriptMachine>();
+            var cue = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.TEST.CUE" });
+            var message = graph.AddUnit(new LORVIRA.UI.BoltPopupMessage());
+            Scenes.Inline(message.value, "The gate has fallen!");
+            Scenes.Inline(message.duration, 2f);
+            Scenes.Inline(message.HasAdditionalMsg, true);
+            Scenes.Inline(message.AdditionalMsgContent, "50");
+            var banner = graph.AddUnit(new LORVIRA.UI.BoltShowBanner());
+            Scenes.Inline(banner.value, "Hold the bridge");
+            cue.trigger.ConnectToValid(message.input);
+            message.output.ConnectToValid(banner.input);
+
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
+            const string Popup = "Canvas/Popup/Notification(Clone)";
+            Assert.Equal(("The gate has fallen!", "+50"), (Text(Popup + "/Label"), Text(Popup + "/Additional/Value")));
+            Assert.True(Player.Find(Popup + "/Additional/Coin").activeSelf);
+            Assert.False(Player.Find(Popup + "/Additional/Exp").activeSelf);
+            Assert.Equal("Hold the bridge", Text("Canvas/Banner(Clone)/Message"));
+            var shown = Player.Find(Popup).GetComponent<Animator>();
+            GameFixture.Run("wait 1.5");
+            Assert.False(shown.GetBool("Hide"));
+            GameFixture.Run("wait 1");
+            Assert.True(shown.GetBool("Hide"));
+
+            // A click on a message hides it at once. (A new one goes under those shown; a hidden
+            // one would be used again once its hiding clip has put it away.)
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
+            var second = Player.Find(Popup).GetComponent<Animator>();
+            Assert.NotSame(shown, second);
+            Assert.False(second.GetBool("Hide"));
+            GameFixture.Run($"click {Popup}");
+            Assert.True(second.GetBool("Hide"));
+        }
+
+        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
     }
 }
