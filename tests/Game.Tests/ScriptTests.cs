@@ -297,5 +297,119 @@ namespace Game.Tests
                 ("WM.TEST.PLAYERS", 1, false), ("WM.TEST.NAME", nick, null), ("WM.TEST.NETWORK", 3, null),
             }, heard);
         }
+    
+        [Fact]
+        public void AScriptRenamesATroopOnlyWhereToldPaysItsSoldiersNotItsHeroAndItsSizeNeverDropsBelowNone()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var create = graph.AddUnit(new BoltTroopCreate());
+            Set(create.Unit, Resources.Load<GameObject>("Game/Units/Unit_Spear"));
+            Set(create.Hero, Resources.Load<GameObject>("Game/Units/Hero_Spear"));
+            Set(create.Count, 4);
+            Set(create.Group, Scenes.EnemyGroup);
+            Set(create.SpawnPosition, new Vector3(10, 0, 0));
+            Set(create.TroopName, "Raiders");
+            Set(create.TroopGroupName, "Band");
+            var rename = graph.AddUnit(new BoltTroopSetName());
+            create.Troop.ConnectToValid(rename.TargetTroopObject);
+            Set(rename.UpdateTroopName, true);
+            Set(rename.NewTroopName, "Vanguard");
+            Set(rename.NewTroopGroupName, "Ignored");
+            var coins = graph.AddUnit(new BoltTroopSetKillCoin());
+            create.Troop.ConnectToValid(coins.Troop);
+            Set(coins.TargetValue, 7);
+            Set(coins.ChangeUnit, true);
+            var shrink = graph.AddUnit(new BoltTroopModifyMaxUnitCountBy());
+            create.Troop.ConnectToValid(shrink.Troop);
+            Set(shrink.DeltaUnitCount, -10);
+            create.Exit.ConnectToValid(rename.Enter);
+            rename.Exit.ConnectToValid(coins.Enter);
+            coins.Exit.ConnectToValid(shrink.Enter);
+            Run(create.Enter);
+
+            var troop = CommandTests.Troops.AllTroops.Single(t => t.TroopReadableGroupName == "Band");
+            Assert.Equal("Vanguard", troop.TroopReadableName);
+            var hero = troop.HeroUnit;
+            Assert.NotNull(hero);
+            Assert.All(troop.Units.Where(u => u != hero), u => Assert.Equal(7, u.UnitKillCoin));
+            Assert.NotEqual(7, hero.UnitKillCoin);
+            Assert.Equal(7, troop.Data.UnitKillCoin);
+            Assert.Equal(0, troop.Data.InitUnitCount);
+        }
+
+        [Fact]
+        public void AScriptLoadsTheCatapultAndWithoutAMachineGoesOn()
+        {
+            BattleTests.Deploy();
+            var machine = CommandTests.Troops.AllPlayerTroops.First(t => t.TroopOperator != null).CaptainUnit;
+            var graph = Graph;
+            var load = graph.AddUnit(new BoltSetAmmo());
+            Set(load.TroopUnit, machine.gameObject);
+            Set(load.AmmoArray, new AotList { 3 });
+            var none = graph.AddUnit(new BoltSetAmmo());
+            Set(none.TroopUnit, null);
+            Set(none.AmmoArray, new AotList { 9 });
+            load.Out.ConnectToValid(none.In);
+            none.Out.ConnectToValid(Say(graph, "WM.TEST.LOADED").Enter);
+
+            var battle = (TroopUnitBattle_Catapult)machine.BattleMgr.CurrentBattle;
+            Assert.NotEqual(3, battle.Artillery.Ammos.First().Count);
+            using var heard = new Heard("WM.TEST.LOADED");
+            Run(load.In);
+            Assert.Equal(3, battle.Artillery.Ammos.First().Count);
+            Assert.Single(heard);
+        }
+
+        // A unit of a logic process as the map editor's logic builder makes one: its parameters, its
+        // trigger and its graph, which sends the message its "Message" parameter names and hands on.
+        static BoltFunctionTrigger LogicUnit(string name, Transform loader, string message)
+        {
+            var go = Build.Object(name, loader);
+            var unit = go.AddComponent<MapEditLogicUnit>();
+            unit.ListParams = new List<UnitParamItem> { new UnitParamItem { ParamName = "Message", ParamType = EnumParamType.STRING, ParamValue = message } };
+            var trigger = go.AddComponent<BoltFunctionTrigger>();
+            var graph = go.AddComponent<ScriptMachine>();
+            var invoked = graph.AddUnit(new BoltTriggerByFunc());
+            var param = graph.AddUnit(new BoltGetParamFromLogicUnit { HasControlPort = false });
+            Set(param.ParamName, "Message");
+            var say = graph.AddUnit(new BoltMessageSender());
+            param.ParamValue.ConnectToValid(say.MsgID);
+            var next = graph.AddUnit(new BoltTriggerNext());
+            invoked.trigger.ConnectToValid(say.Enter);
+            say.Exit.ConnectToValid(next.Enter);
+            return trigger;
+        }
+
+        [Fact]
+        public void ACustomLogicTriggerRunsACopyOfItsProcessUnitByUnitWhichIsGoneWhenItEnds()
+        {
+            Load();
+            var trigger = Build.Object<MapEditLogicTrigger_Custom>("Logic");
+            trigger.ListParams = new List<UnitParamItem>();
+            var loader = Build.Object<LogicUnitBootLoader>("Process", trigger.transform);
+            trigger.BootLoader = loader;
+            loader.ListLocalParams = new List<MapEditParamUnit>();
+            loader.ListParamReference = new List<LogicUnitBootLoader.LocalParamReferenceItem>();
+            var first = LogicUnit("Warn", loader.transform, "WM.TEST.WARN");
+            var second = LogicUnit("Attack", loader.transform, "WM.TEST.ATTACK");
+            first.TriggerNext = second;
+            loader.ListUnits = new List<MapEditLogicUnit> { first.LogicUnit, second.LogicUnit };
+            loader.InitTrigger = first;
+
+            var graph = Graph;
+            var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START" });
+            var fire = graph.AddUnit(new BoltCustomLogicTrigger());
+            Set(fire.Trigger, trigger);
+            start.trigger.ConnectToValid(fire.Enter);
+
+            using var heard = new Heard("WM.TEST.WARN", "WM.TEST.ATTACK");
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            Assert.Equal(new[] { "WM.TEST.WARN", "WM.TEST.ATTACK" }, heard.Select(h => h.id));
+            Assert.Same(loader, Assert.Single(trigger.GetComponentsInChildren<LogicUnitBootLoader>()));
+
+            Run(fire.Enter);
+            Assert.Equal(4, heard.Count);
+        }
     }
 }
