@@ -346,7 +346,7 @@ namespace Game.Tests
             var graph = Graph;
             var load = graph.AddUnit(new BoltSetAmmo());
             Set(load.TroopUnit, machine.gameObject);
-            Set(load.AmmoArray, new AotList { 3 });
+            Set(load.AmmoArray, new AotList { 1 });
             var none = graph.AddUnit(new BoltSetAmmo());
             Set(none.TroopUnit, null);
             Set(none.AmmoArray, new AotList { 9 });
@@ -354,10 +354,10 @@ namespace Game.Tests
             none.Out.ConnectToValid(Say(graph, "WM.TEST.LOADED").Enter);
 
             var battle = (TroopUnitBattle_Catapult)machine.BattleMgr.CurrentBattle;
-            Assert.NotEqual(3, battle.Artillery.Ammos.First().Count);
+            Assert.NotEqual(1, battle.Artillery.Ammos.First().Count);
             using var heard = new Heard("WM.TEST.LOADED");
             Run(load.In);
-            Assert.Equal(3, battle.Artillery.Ammos.First().Count);
+            Assert.Equal(1, battle.Artillery.Ammos.First().Count);
             Assert.Single(heard);
         }
 
