@@ -4,9 +4,11 @@ using System.Linq;
 using System.Reflection;
 using Host;
 using Mivador;
+using Mivador.Campaign;
 using Mivador.Unit;
 using Unity.VisualScripting;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
@@ -52,7 +54,8 @@ namespace Game.Tests
         static ValueInput Condition(BoltConditionBase unit, int i) =>
             ((List<ValueInput>)unit.GetType().GetField("List", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(unit))[i];
 
-        static void Run(ControlInput port) => Flow.New(Graph.reference).Run(port);
+        static void Run(ControlInput port) => Run(Graph, port);
+        static void Run(ScriptMachine graph, ControlInput port) => Flow.New(graph.reference).Run(port);
 
         // The battle, loaded but not started yet (the level's graph is built before the deploy click).
         static void Load()
@@ -410,6 +413,41 @@ namespace Game.Tests
 
             Run(fire.Enter);
             Assert.Equal(4, heard.Count);
+        }
+    
+        [Fact]
+        public void TheNodeMapsScriptKeepsTheDayATeamStartsInACampaignVariableReadBackAsANumber()
+        {
+            GameFixture.Load(Scenes.MainMenu);
+            UI_SceneSwitcher.current.LoadSceneByProfile(Resources.Load<MenuLevelSelectProfile>("Network/Profile/NodeMap_01"));
+            EngineHost.RunFrames(3);
+            Assert.Equal(Scenes.NodeMap, SceneManager.GetActiveScene().name);
+            var graph = GameObject.Find("NodeMapGraph").GetComponent<ScriptMachine>();
+            var roundStart = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.NODEMAP.ROUND.START" });
+            var status = graph.AddUnit(new BoltNodeMapStatus());
+            var save = graph.AddUnit(new BoltSaveVariable());
+            Set(save.VariableType, BoltSaveVariable.EnumVariableType.Integer);
+            Set(save.VariableKey, "Day_Team");
+            status.RoundCount.ConnectToValid(save.VariableValue);
+            roundStart.trigger.ConnectToValid(save.Enter);
+            BoltGetVariable Read(string key)
+            {
+                var read = graph.AddUnit(new BoltGetVariable { HasControlPort = false });
+                Set(read.VariableType, BoltGetVariable.EnumVariableType.Integer);
+                Set(read.VariableKey, key);
+                return read;
+            }
+            var say = Say(graph, "WM.TEST.DAY");
+            Read("Day_Team").VariableValue.ConnectToValid(say.Parameter1);
+            Read("Night_Team").VariableValue.ConnectToValid(say.Parameter2);
+
+            using var heard = new Heard("WM.TEST.DAY");
+            GameFixture.Run("key Q\nwait 8");
+            Assert.Equal(2, Share<MapNodeMgr>.shared.RoundCount);
+            Assert.True(MapNodeMgr.GetCustomString("Day_Team", out var kept));
+            Assert.Equal("2", kept);
+            Run(graph, say.Enter);
+            Assert.Equal(("WM.TEST.DAY", (object)2, (object)null), Assert.Single(heard));
         }
     }
 }
