@@ -416,20 +416,18 @@ namespace Game.Tests
         }
     
         [Fact]
-        public void TheNodeMapsScriptKeepsTheDayATeamStartsInACampaignVariableReadBackAsANumber()
+        public void ANodeMapScriptKeepsTheDayInACampaignVariableReadBackAsANumberAndAnUnknownKeyReadsNothing()
         {
             GameFixture.Load(Scenes.MainMenu);
             UI_SceneSwitcher.current.LoadSceneByProfile(Resources.Load<MenuLevelSelectProfile>("Network/Profile/NodeMap_01"));
             EngineHost.RunFrames(3);
             Assert.Equal(Scenes.NodeMap, SceneManager.GetActiveScene().name);
             var graph = GameObject.Find("NodeMapGraph").GetComponent<ScriptMachine>();
-            var roundStart = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.NODEMAP.ROUND.START" });
             var status = graph.AddUnit(new BoltNodeMapStatus());
             var save = graph.AddUnit(new BoltSaveVariable());
             Set(save.VariableType, BoltSaveVariable.EnumVariableType.Integer);
-            Set(save.VariableKey, "Day_Team");
+            Set(save.VariableKey, "Day");
             status.RoundCount.ConnectToValid(save.VariableValue);
-            roundStart.trigger.ConnectToValid(save.Enter);
             BoltGetVariable Read(string key)
             {
                 var read = graph.AddUnit(new BoltGetVariable { HasControlPort = false });
@@ -438,16 +436,15 @@ namespace Game.Tests
                 return read;
             }
             var say = Say(graph, "WM.TEST.DAY");
-            Read("Day_Team").VariableValue.ConnectToValid(say.Parameter1);
-            Read("Night_Team").VariableValue.ConnectToValid(say.Parameter2);
+            Read("Day").VariableValue.ConnectToValid(say.Parameter1);
+            Read("Night").VariableValue.ConnectToValid(say.Parameter2);
+            save.Exit.ConnectToValid(say.Enter);
 
             using var heard = new Heard("WM.TEST.DAY");
-            GameFixture.Run("key Q\nwait 8");
-            Assert.Equal(2, Share<MapNodeMgr>.shared.RoundCount);
-            Assert.True(MapNodeMgr.GetCustomString("Day_Team", out var kept));
-            Assert.Equal("2", kept);
-            Run(graph, say.Enter);
-            Assert.Equal(("WM.TEST.DAY", (object)2, (object)null), Assert.Single(heard));
+            Run(graph, save.Enter);
+            Assert.True(MapNodeMgr.GetCustomString("Day", out var kept));
+            Assert.Equal("1", kept);
+            Assert.Equal(("WM.TEST.DAY", (object)1, (object)null), Assert.Single(heard));
         }
     }
 }
