@@ -64,49 +64,52 @@ namespace Game.Tests
             GameFixture.Load(Scenes.Battle);
         }
 
+        // The level's own condition, kept by its graph: the player's team has lost when it is true.
+        static BoltGameWinLost RaidersAtTheFord(ScriptMachine graph, BoltGameWinLost.EnumActionType action, bool value)
+        {
+            var condition = graph.AddUnit(new BoltGameWinLost());
+            Set(condition.ActionType, action);
+            Set(condition.ActionKey, "RaidersAtTheFord");
+            Set(condition.ConditionVal, value);
+            return condition;
+        }
+
         [Fact]
-        public void AtTheStartTheLevelSpawnsReinforcementsMarchesThemAndAnnouncesTheirArrival()
+        public void AtTheStartTheLevelSendsRaidersToTheFordAndWhenTheyReachItThePlayerHasLost()
         {
             Load();
             var graph = Graph;
             var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START", coroutine = true });
+            var register = RaidersAtTheFord(graph, BoltGameWinLost.EnumActionType.Register, false);
             var create = graph.AddUnit(new BoltTroopCreate());
             Set(create.Unit, Resources.Load<GameObject>("Game/Units/Unit_Spear"));
             Set(create.Hero, Resources.Load<GameObject>("Game/Units/Hero_Spear"));
             Set(create.Group, Scenes.EnemyGroup);
             Set(create.SpawnPosition, new Vector3(25, 0, 10));
-            Set(create.TroopName, "Reinforcements");
+            Set(create.TroopName, "Raiders");
             var move = graph.AddUnit(new BoltTroopMoveTo());
             create.Troop.ConnectToValid(move.Troop);
             Set(move.Destination, new Vector3(5, 0, 10));
             Set(move.IsWait, true);
-            var send = graph.AddUnit(new BoltMessageSender());
-            Set(send.MsgID, "WM.LEVEL.REINFORCEMENTS");
-            move.TroopOutPut.ConnectToValid(send.Parameter1);
-            start.trigger.ConnectToValid(create.Enter);
+            var reached = RaidersAtTheFord(graph, BoltGameWinLost.EnumActionType.Update, true);
+            start.trigger.ConnectToValid(register.Enter);
+            register.Exit.ConnectToValid(create.Enter);
             create.Exit.ConnectToValid(move.Enter);
-            move.Exit.ConnectToValid(send.Enter);
+            move.Exit.ConnectToValid(reached.Enter);
 
-            Troop arrived = null;
-            Vector3 where = default;
-            System.Action<object, object> heard = (w, l) => { arrived = (Troop)w; where = arrived.transform.position; };
-            Share<MessageCenter>.shared.Register("WM.LEVEL.REINFORCEMENTS", heard);
-            try
-            {
-                GameFixture.Run("click Canvas/Deploy\nwait 3");
-                var troop = Singleton<TroopMgr>.shared.AllTroops.Single(t => t.TroopReadableName == "Reinforcements");
-                Assert.Equal(Scenes.EnemyGroup, troop.GroupID);
-                Assert.Equal(6, troop.Units.Count);
-                Assert.Null(arrived);
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            var raiders = CommandTests.Troops.AllTroops.Single(t => t.TroopReadableName == "Raiders");
+            Assert.Equal(Scenes.EnemyGroup, raiders.GroupID);
+            Assert.Equal(6, raiders.Units.Count);
+            Assert.Same(raiders.Units[0], raiders.HeroUnit);
+            var services = GameServiceMgr.current;
+            Assert.False(services.GameFinishStatus);
 
-                GameFixture.Run("wait 8");
-                Assert.Same(troop, arrived);
-                Assert.True(GameUtility.HorizonOffset(where, new Vector3(5, 0, 10)).magnitude < 0.5f, where.ToString());
-            }
-            finally
-            {
-                Share<MessageCenter>.shared.UnRegister("WM.LEVEL.REINFORCEMENTS", heard);
-            }
+            // The march takes about seven seconds; the battle ends the frame after they arrive.
+            for (int i = 0; i < 600 && !services.GameFinishStatus; i++) EngineHost.RunFrames(1);
+            Assert.True(GameUtility.HorizonOffset(raiders.transform.position, new Vector3(5, 0, 10)).magnitude < 0.5f);
+            Assert.Contains("Game End, Game result: 10 ", GameFixture.Log.ToString().Substring(log));
         }
 
         // A troop AI: a graph that, when an enemy comes within the troop's radar, sends the troop at it.
