@@ -449,5 +449,102 @@ namespace Game.Tests
             Assert.Equal("1", kept);
             Assert.Equal(("WM.TEST.DAY", (object)1, (object)null), Assert.Single(heard));
         }
+    
+        [Fact]
+        public void ALevelTimerPaysTheEnemyEveryFiveSecondsOfGameTimeAndStopsWhileItsGraphIsOff()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var timer = graph.AddUnit(new BoltCustomTimer());
+            Set(timer.Interval, 5f);
+            var pay = graph.AddUnit(new BoltGivePlayerCoin());
+            Set(pay.GroupID, Scenes.EnemyGroup);
+            Set(pay.TargetValue, 10);
+            timer.trigger.ConnectToValid(pay.Enter);
+            int Coins() => InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin, Scenes.EnemyGroup);
+            int coins = Coins();
+
+            GameFixture.Run("wait 4.9");
+            Assert.Equal(coins, Coins());
+            GameFixture.Run("wait 0.2");
+            Assert.Equal(coins + 10, Coins());
+
+            // Picking a troop slows the battle to a fifth: five seconds pass as one of game time.
+            CommandTests.Select(CommandTests.Shields);
+            GameFixture.Run("wait 5");
+            Assert.Equal(coins + 10, Coins());
+            GameFixture.Run("key Escape");
+            Assert.Equal(1f, Time.timeScale);
+            GameFixture.Run("wait 4.1");
+            Assert.Equal(coins + 20, Coins());
+
+            graph.enabled = false;
+            GameFixture.Run("wait 10");
+            Assert.Equal(coins + 20, Coins());
+            // Back on, it counts its five seconds afresh.
+            graph.enabled = true;
+            GameFixture.Run("wait 4.9");
+            Assert.Equal(coins + 20, Coins());
+            GameFixture.Run("wait 0.2");
+            Assert.Equal(coins + 30, Coins());
+        }
+    
+        [Fact]
+        public void TheLevelsStoryDialogueHoldsItsScriptUntilThePlayerHasReadItThenTheEnemyAttacks()
+        {
+            Load();
+            var graph = Graph;
+            var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START", coroutine = true });
+            // The largest troop of a side: its troops, then the one with the most soldiers.
+            (BoltTroopSelectByID, SelectTroopByMaxUnitCount) Largest(int group)
+            {
+                var select = graph.AddUnit(new BoltTroopSelectByID());
+                Set(select.TroopGroupID, group);
+                var largest = graph.AddUnit(new SelectTroopByMaxUnitCount());
+                select.Troops.ConnectToValid(largest.TroopArray);
+                select.Exit.ConnectToValid(largest.Enter);
+                return (select, largest);
+            }
+            var (players, player) = Largest(0);
+            var (enemies, enemy) = Largest(Scenes.EnemyGroup);
+            var talk = graph.AddUnit(new BoltTroopAVGDialog());
+            var dialog = ScriptableObject.CreateInstance<AVGDialog>();
+            dialog.Item = new AVGDialogItem
+            {
+                ListCharacter = new List<AVGDialogCharacter>
+                {
+                    new AVGDialogCharacter { CharacterID = "Captain", CharacterType = AVGDialogCharacter.EnumCharacterType.FriendTroop },
+                    new AVGDialogCharacter { CharacterID = "Raider", CharacterType = AVGDialogCharacter.EnumCharacterType.EnemyTroop },
+                },
+                ListContents = new List<AVGDialogContent>
+                {
+                    new AVGDialogContent { Character = "Captain", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Who goes there?" },
+                    new AVGDialogContent { Character = "Raider", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Your end." },
+                },
+            };
+            Set(talk.Content, dialog);
+            player.TroopOutput.ConnectToValid(talk.FriendlyTroop);
+            enemy.TroopOutput.ConnectToValid(talk.EnemyTroop);
+            var attack = graph.AddUnit(new BoltTroopMoveAttackTo());
+            enemy.TroopOutput.ConnectToValid(attack.Troop);
+            Set(attack.Destination, Scenes.DeployPosition);
+            start.trigger.ConnectToValid(players.Enter);
+            player.Exit.ConnectToValid(enemies.Enter);
+            enemy.Exit.ConnectToValid(talk.Enter);
+            talk.Exit.ConnectToValid(attack.Enter);
+
+            GameFixture.Run("click Canvas/Deploy\nwait 5");
+            var raider = CommandTests.Enemy;
+            Assert.True(Player.Find("Canvas/StoryDialogue").activeSelf);
+            Assert.Equal("Who goes there?", Player.Find("Canvas/StoryDialogue/Left/Text/Content").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.NotEqual(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
+
+            GameFixture.Run("key Space\nwait 2");
+            Assert.NotEqual(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
+            GameFixture.Run("key Space\nframes 2");
+            Assert.False(Player.Find("Canvas/StoryDialogue").activeSelf);
+            Assert.Equal(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
+            Assert.True(GameUtility.HorizonOffset(raider.Destination, Scenes.DeployPosition).magnitude < 3f);
+        }
     }
 }
