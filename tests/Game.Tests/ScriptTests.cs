@@ -4,9 +4,11 @@ using System.Linq;
 using System.Reflection;
 using Host;
 using Mivador;
+using Mivador.Campaign;
 using Mivador.Unit;
 using Unity.VisualScripting;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
@@ -52,7 +54,8 @@ namespace Game.Tests
         static ValueInput Condition(BoltConditionBase unit, int i) =>
             ((List<ValueInput>)unit.GetType().GetField("List", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(unit))[i];
 
-        static void Run(ControlInput port) => Flow.New(Graph.reference).Run(port);
+        static void Run(ControlInput port) => Run(Graph, port);
+        static void Run(ScriptMachine graph, ControlInput port) => Flow.New(graph.reference).Run(port);
 
         // The battle, loaded but not started yet (the level's graph is built before the deploy click).
         static void Load()
@@ -61,49 +64,52 @@ namespace Game.Tests
             GameFixture.Load(Scenes.Battle);
         }
 
+        // The level's own condition, kept by its graph: the player's team has lost when it is true.
+        static BoltGameWinLost RaidersAtTheFord(ScriptMachine graph, BoltGameWinLost.EnumActionType action, bool value)
+        {
+            var condition = graph.AddUnit(new BoltGameWinLost());
+            Set(condition.ActionType, action);
+            Set(condition.ActionKey, "RaidersAtTheFord");
+            Set(condition.ConditionVal, value);
+            return condition;
+        }
+
         [Fact]
-        public void AtTheStartTheLevelSpawnsReinforcementsMarchesThemAndAnnouncesTheirArrival()
+        public void AtTheStartTheLevelSendsRaidersToTheFordAndWhenTheyReachItThePlayerHasLost()
         {
             Load();
             var graph = Graph;
             var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START", coroutine = true });
+            var register = RaidersAtTheFord(graph, BoltGameWinLost.EnumActionType.Register, false);
             var create = graph.AddUnit(new BoltTroopCreate());
             Set(create.Unit, Resources.Load<GameObject>("Game/Units/Unit_Spear"));
             Set(create.Hero, Resources.Load<GameObject>("Game/Units/Hero_Spear"));
             Set(create.Group, Scenes.EnemyGroup);
             Set(create.SpawnPosition, new Vector3(25, 0, 10));
-            Set(create.TroopName, "Reinforcements");
+            Set(create.TroopName, "Raiders");
             var move = graph.AddUnit(new BoltTroopMoveTo());
             create.Troop.ConnectToValid(move.Troop);
             Set(move.Destination, new Vector3(5, 0, 10));
             Set(move.IsWait, true);
-            var send = graph.AddUnit(new BoltMessageSender());
-            Set(send.MsgID, "WM.LEVEL.REINFORCEMENTS");
-            move.TroopOutPut.ConnectToValid(send.Parameter1);
-            start.trigger.ConnectToValid(create.Enter);
+            var reached = RaidersAtTheFord(graph, BoltGameWinLost.EnumActionType.Update, true);
+            start.trigger.ConnectToValid(register.Enter);
+            register.Exit.ConnectToValid(create.Enter);
             create.Exit.ConnectToValid(move.Enter);
-            move.Exit.ConnectToValid(send.Enter);
+            move.Exit.ConnectToValid(reached.Enter);
 
-            Troop arrived = null;
-            Vector3 where = default;
-            System.Action<object, object> heard = (w, l) => { arrived = (Troop)w; where = arrived.transform.position; };
-            Share<MessageCenter>.shared.Register("WM.LEVEL.REINFORCEMENTS", heard);
-            try
-            {
-                GameFixture.Run("click Canvas/Deploy\nwait 3");
-                var troop = Singleton<TroopMgr>.shared.AllTroops.Single(t => t.TroopReadableName == "Reinforcements");
-                Assert.Equal(Scenes.EnemyGroup, troop.GroupID);
-                Assert.Equal(6, troop.Units.Count);
-                Assert.Null(arrived);
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            var raiders = CommandTests.Troops.AllTroops.Single(t => t.TroopReadableName == "Raiders");
+            Assert.Equal(Scenes.EnemyGroup, raiders.GroupID);
+            Assert.Equal(6, raiders.Units.Count);
+            Assert.Same(raiders.Units[0], raiders.HeroUnit);
+            var services = GameServiceMgr.current;
+            Assert.False(services.GameFinishStatus);
 
-                GameFixture.Run("wait 8");
-                Assert.Same(troop, arrived);
-                Assert.True(GameUtility.HorizonOffset(where, new Vector3(5, 0, 10)).magnitude < 0.5f, where.ToString());
-            }
-            finally
-            {
-                Share<MessageCenter>.shared.UnRegister("WM.LEVEL.REINFORCEMENTS", heard);
-            }
+            // The march takes about seven seconds; the battle ends the frame after they arrive.
+            for (int i = 0; i < 600 && !services.GameFinishStatus; i++) EngineHost.RunFrames(1);
+            Assert.True(GameUtility.HorizonOffset(raiders.transform.position, new Vector3(5, 0, 10)).magnitude < 0.5f);
+            Assert.Contains("Game End, Game result: 10 ", GameFixture.Log.ToString().Substring(log));
         }
 
         // A troop AI: a graph that, when an enemy comes within the troop's radar, sends the troop at it.
@@ -296,6 +302,249 @@ namespace Game.Tests
             {
                 ("WM.TEST.PLAYERS", 1, false), ("WM.TEST.NAME", nick, null), ("WM.TEST.NETWORK", 3, null),
             }, heard);
+        }
+    
+        [Fact]
+        public void AScriptRenamesATroopOnlyWhereToldPaysItsSoldiersNotItsHeroAndItsSizeNeverDropsBelowNone()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var create = graph.AddUnit(new BoltTroopCreate());
+            Set(create.Unit, Resources.Load<GameObject>("Game/Units/Unit_Spear"));
+            Set(create.Hero, Resources.Load<GameObject>("Game/Units/Hero_Spear"));
+            Set(create.Count, 4);
+            Set(create.Group, Scenes.EnemyGroup);
+            Set(create.SpawnPosition, new Vector3(10, 0, 0));
+            Set(create.TroopName, "Raiders");
+            Set(create.TroopGroupName, "Band");
+            var rename = graph.AddUnit(new BoltTroopSetName());
+            create.Troop.ConnectToValid(rename.TargetTroopObject);
+            Set(rename.UpdateTroopName, true);
+            Set(rename.NewTroopName, "Vanguard");
+            Set(rename.NewTroopGroupName, "Ignored");
+            var coins = graph.AddUnit(new BoltTroopSetKillCoin());
+            create.Troop.ConnectToValid(coins.Troop);
+            Set(coins.TargetValue, 7);
+            Set(coins.ChangeUnit, true);
+            var shrink = graph.AddUnit(new BoltTroopModifyMaxUnitCountBy());
+            create.Troop.ConnectToValid(shrink.Troop);
+            Set(shrink.DeltaUnitCount, -10);
+            create.Exit.ConnectToValid(rename.Enter);
+            rename.Exit.ConnectToValid(coins.Enter);
+            coins.Exit.ConnectToValid(shrink.Enter);
+            Run(create.Enter);
+
+            var troop = CommandTests.Troops.AllTroops.Single(t => t.TroopReadableGroupName == "Band");
+            Assert.Equal("Vanguard", troop.TroopReadableName);
+            var hero = troop.HeroUnit;
+            Assert.NotNull(hero);
+            Assert.All(troop.Units.Where(u => u != hero), u => Assert.Equal(7, u.UnitKillCoin));
+            Assert.NotEqual(7, hero.UnitKillCoin);
+            Assert.Equal(7, troop.Data.UnitKillCoin);
+            Assert.Equal(0, troop.Data.InitUnitCount);
+        }
+
+        [Fact]
+        public void AScriptLoadsTheCatapultAndWithoutAMachineGoesOn()
+        {
+            BattleTests.Deploy();
+            var machine = CommandTests.Troops.AllPlayerTroops.First(t => t.TroopOperator != null).CaptainUnit;
+            var graph = Graph;
+            var load = graph.AddUnit(new BoltSetAmmo());
+            Set(load.TroopUnit, machine.gameObject);
+            Set(load.AmmoArray, new AotList { 1 });
+            var none = graph.AddUnit(new BoltSetAmmo());
+            Set(none.TroopUnit, null);
+            Set(none.AmmoArray, new AotList { 9 });
+            load.Out.ConnectToValid(none.In);
+            none.Out.ConnectToValid(Say(graph, "WM.TEST.LOADED").Enter);
+
+            var battle = (TroopUnitBattle_Catapult)machine.BattleMgr.CurrentBattle;
+            Assert.NotEqual(1, battle.Artillery.Ammos.First().Count);
+            using var heard = new Heard("WM.TEST.LOADED");
+            Run(load.In);
+            Assert.Equal(1, battle.Artillery.Ammos.First().Count);
+            Assert.Single(heard);
+        }
+
+        // A unit of a logic process as the map editor's logic builder makes one: its parameters, its
+        // trigger and its graph, which sends the message its "Message" parameter names and hands on.
+        static BoltFunctionTrigger LogicUnit(string name, Transform loader, string message)
+        {
+            var go = Build.Object(name, loader);
+            var unit = go.AddComponent<MapEditLogicUnit>();
+            unit.ListParams = new List<UnitParamItem> { new UnitParamItem { ParamName = "Message", ParamType = EnumParamType.STRING, ParamValue = message } };
+            var trigger = go.AddComponent<BoltFunctionTrigger>();
+            var graph = go.AddComponent<ScriptMachine>();
+            var invoked = graph.AddUnit(new BoltTriggerByFunc());
+            var param = graph.AddUnit(new BoltGetParamFromLogicUnit { HasControlPort = false });
+            Set(param.ParamName, "Message");
+            var say = graph.AddUnit(new BoltMessageSender());
+            param.ParamValue.ConnectToValid(say.MsgID);
+            var next = graph.AddUnit(new BoltTriggerNext());
+            invoked.trigger.ConnectToValid(say.Enter);
+            say.Exit.ConnectToValid(next.Enter);
+            return trigger;
+        }
+
+        [Fact]
+        public void ACustomLogicTriggerRunsACopyOfItsProcessUnitByUnitWhichIsGoneWhenItEnds()
+        {
+            Load();
+            var trigger = Build.Object<MapEditLogicTrigger_Custom>("Logic");
+            trigger.ListParams = new List<UnitParamItem>();
+            var loader = Build.Object<LogicUnitBootLoader>("Process", trigger.transform);
+            trigger.BootLoader = loader;
+            loader.ListLocalParams = new List<MapEditParamUnit>();
+            loader.ListParamReference = new List<LogicUnitBootLoader.LocalParamReferenceItem>();
+            var first = LogicUnit("Warn", loader.transform, "WM.TEST.WARN");
+            var second = LogicUnit("Attack", loader.transform, "WM.TEST.ATTACK");
+            first.TriggerNext = second;
+            loader.ListUnits = new List<MapEditLogicUnit> { first.LogicUnit, second.LogicUnit };
+            loader.InitTrigger = first;
+
+            var graph = Graph;
+            var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START" });
+            var fire = graph.AddUnit(new BoltCustomLogicTrigger());
+            Set(fire.Trigger, trigger);
+            start.trigger.ConnectToValid(fire.Enter);
+
+            using var heard = new Heard("WM.TEST.WARN", "WM.TEST.ATTACK");
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            Assert.Equal(new[] { "WM.TEST.WARN", "WM.TEST.ATTACK" }, heard.Select(h => h.id));
+            Assert.Same(loader, Assert.Single(trigger.GetComponentsInChildren<LogicUnitBootLoader>()));
+
+            Run(fire.Enter);
+            Assert.Equal(4, heard.Count);
+        }
+    
+        [Fact]
+        public void ANodeMapScriptKeepsTheDayInACampaignVariableReadBackAsANumberAndAnUnknownKeyReadsNothing()
+        {
+            GameFixture.Load(Scenes.MainMenu);
+            UI_SceneSwitcher.current.LoadSceneByProfile(Resources.Load<MenuLevelSelectProfile>("Network/Profile/NodeMap_01"));
+            EngineHost.RunFrames(3);
+            Assert.Equal(Scenes.NodeMap, SceneManager.GetActiveScene().name);
+            var graph = GameObject.Find("NodeMapGraph").GetComponent<ScriptMachine>();
+            var status = graph.AddUnit(new BoltNodeMapStatus());
+            var save = graph.AddUnit(new BoltSaveVariable());
+            Set(save.VariableType, BoltSaveVariable.EnumVariableType.Integer);
+            Set(save.VariableKey, "Day");
+            status.RoundCount.ConnectToValid(save.VariableValue);
+            BoltGetVariable Read(string key)
+            {
+                var read = graph.AddUnit(new BoltGetVariable { HasControlPort = false });
+                Set(read.VariableType, BoltGetVariable.EnumVariableType.Integer);
+                Set(read.VariableKey, key);
+                return read;
+            }
+            var say = Say(graph, "WM.TEST.DAY");
+            Read("Day").VariableValue.ConnectToValid(say.Parameter1);
+            Read("Night").VariableValue.ConnectToValid(say.Parameter2);
+            save.Exit.ConnectToValid(say.Enter);
+
+            using var heard = new Heard("WM.TEST.DAY");
+            Run(graph, save.Enter);
+            Assert.True(MapNodeMgr.GetCustomString("Day", out var kept));
+            Assert.Equal("1", kept);
+            Assert.Equal(("WM.TEST.DAY", (object)1, (object)null), Assert.Single(heard));
+        }
+    
+        [Fact]
+        public void ALevelTimerPaysTheEnemyEveryFiveSecondsOfGameTimeAndStopsWhileItsGraphIsOff()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var timer = graph.AddUnit(new BoltCustomTimer());
+            Set(timer.Interval, 5f);
+            var pay = graph.AddUnit(new BoltGivePlayerCoin());
+            Set(pay.GroupID, Scenes.EnemyGroup);
+            Set(pay.TargetValue, 10);
+            timer.trigger.ConnectToValid(pay.Enter);
+            int Coins() => InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin, Scenes.EnemyGroup);
+            int coins = Coins();
+
+            GameFixture.Run("wait 4.9");
+            Assert.Equal(coins, Coins());
+            GameFixture.Run("wait 0.2");
+            Assert.Equal(coins + 10, Coins());
+
+            // Picking a troop slows the battle to a fifth: five seconds pass as one of game time.
+            CommandTests.Select(CommandTests.Shields);
+            GameFixture.Run("wait 5");
+            Assert.Equal(coins + 10, Coins());
+            GameFixture.Run("key Escape");
+            Assert.Equal(1f, Time.timeScale);
+            GameFixture.Run("wait 4.1");
+            Assert.Equal(coins + 20, Coins());
+
+            graph.enabled = false;
+            GameFixture.Run("wait 10");
+            Assert.Equal(coins + 20, Coins());
+            // Back on, it counts its five seconds afresh.
+            graph.enabled = true;
+            GameFixture.Run("wait 4.9");
+            Assert.Equal(coins + 20, Coins());
+            GameFixture.Run("wait 0.2");
+            Assert.Equal(coins + 30, Coins());
+        }
+    
+        [Fact]
+        public void TheLevelsStoryDialogueHoldsItsScriptUntilThePlayerHasReadItThenTheEnemyAttacks()
+        {
+            Load();
+            var graph = Graph;
+            var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START", coroutine = true });
+            // The largest troop of a side: its troops, then the one with the most soldiers.
+            (BoltTroopSelectByID, SelectTroopByMaxUnitCount) Largest(int group)
+            {
+                var select = graph.AddUnit(new BoltTroopSelectByID());
+                Set(select.TroopGroupID, group);
+                var largest = graph.AddUnit(new SelectTroopByMaxUnitCount());
+                select.Troops.ConnectToValid(largest.TroopArray);
+                select.Exit.ConnectToValid(largest.Enter);
+                return (select, largest);
+            }
+            var (players, player) = Largest(0);
+            var (enemies, enemy) = Largest(Scenes.EnemyGroup);
+            var talk = graph.AddUnit(new BoltTroopAVGDialog());
+            var dialog = ScriptableObject.CreateInstance<AVGDialog>();
+            dialog.Item = new AVGDialogItem
+            {
+                ListCharacter = new List<AVGDialogCharacter>
+                {
+                    new AVGDialogCharacter { CharacterID = "Captain", CharacterType = AVGDialogCharacter.EnumCharacterType.FriendTroop },
+                    new AVGDialogCharacter { CharacterID = "Raider", CharacterType = AVGDialogCharacter.EnumCharacterType.EnemyTroop },
+                },
+                ListContents = new List<AVGDialogContent>
+                {
+                    new AVGDialogContent { Character = "Captain", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Who goes there?" },
+                    new AVGDialogContent { Character = "Raider", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Your end." },
+                },
+            };
+            Set(talk.Content, dialog);
+            player.TroopOutput.ConnectToValid(talk.FriendlyTroop);
+            enemy.TroopOutput.ConnectToValid(talk.EnemyTroop);
+            var attack = graph.AddUnit(new BoltTroopMoveAttackTo());
+            enemy.TroopOutput.ConnectToValid(attack.Troop);
+            Set(attack.Destination, Scenes.DeployPosition);
+            start.trigger.ConnectToValid(players.Enter);
+            player.Exit.ConnectToValid(enemies.Enter);
+            enemy.Exit.ConnectToValid(talk.Enter);
+            talk.Exit.ConnectToValid(attack.Enter);
+
+            GameFixture.Run("click Canvas/Deploy\nwait 5");
+            var raider = CommandTests.Enemy;
+            Assert.True(Player.Find("Canvas/StoryDialogue").activeSelf);
+            Assert.Equal("Who goes there?", Player.Find("Canvas/StoryDialogue/Left/Text/Content").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.NotEqual(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
+
+            GameFixture.Run("key Space\nwait 2");
+            Assert.NotEqual(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
+            GameFixture.Run("key Space\nframes 2");
+            Assert.False(Player.Find("Canvas/StoryDialogue").activeSelf);
+            Assert.Equal(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
+            Assert.True(GameUtility.HorizonOffset(raider.Destination, Scenes.DeployPosition).magnitude < 3f);
         }
     }
 }
