@@ -347,7 +347,7 @@ namespace Mivador.Unit
         public Sprite UIIconPressed { get; set; }
         [field: SerializeField]
         public Sprite UIIconDisabled { get; set; }
-        public virtual KeyCode HotKey { get { return AbilityHotKey; } set { } }
+        public virtual KeyCode HotKey { get { return AbilityHotKey; } set { AbilityHotKey = value; } }
         public float DataDuration = 30f;
         public float Duration
         {

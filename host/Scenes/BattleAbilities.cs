@@ -1,0 +1,121 @@
+// What a level holds for abilities, siege and buildings: the abilities its ability manager lists, the
+// world-space canvas timers and countdowns stand on, the root built structures go under, and the
+// ability bar of the selected troop with its tips, in the panels it sits in (the troop roster that
+// selects, and the selected troop's panel that refreshes it each frame).
+using System.Collections.Generic;
+using Mivador;
+using Mivador.Core;
+using Mivador.UI;
+using Mivador.Unit;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        static partial void BattleAbilities(Transform canvas)
+        {
+            var abilities = GameObject.Find("Managers").GetComponent<AbilityMgr>();
+            foreach (var name in Prefabs.AbilityNames)
+                abilities.ListAllAbilities.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
+
+            Build.Object<WorldCanvasCurrent>("WorldCanvas").gameObject.AddComponent<Canvas>();
+            BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
+
+            // The panel listens before the roster, so it is shown when the roster refreshes the bar in it.
+            AbilityBar(SelectedTroop(canvas).transform);
+            Roster(canvas);
+            AbilityTips(canvas);
+        }
+
+        // The roster of the player's troops: a portrait toggle for each, which selects it.
+        static void Roster(Transform canvas)
+        {
+            var roster = Build.UI<UI_BattleUI_TopLeft_Avatar>("Roster", canvas);
+            roster.gameObject.AddComponent<ToggleGroup>();
+            roster.PrefabAvatarContainer = Build.Prefab(() =>
+            {
+                var avatar = Build.UI<Toggle>("Avatar", null);
+                var custom = avatar.gameObject.AddComponent<UICustomToggle>();
+                custom.GoNormal = Build.Image("Normal", avatar.transform).gameObject;
+                custom.GoHover = Build.Image("Hover", avatar.transform).gameObject;
+                custom.GoHighlight = Build.Image("Highlight", avatar.transform).gameObject;
+                Build.Image("Image-hp", avatar.transform);
+                Build.UI<UI_BattleUI_TopLeft_Avatar_Item>("Item", avatar.transform).TxtHotKey = Build.Text("HotKey", avatar.transform);
+                return avatar.gameObject;
+            });
+        }
+
+        // The selected troop's panel (hidden while none is selected).
+        static UI_BattleUI_Bottom_Portrait SelectedTroop(Transform canvas)
+        {
+            var panel = Build.UI<UI_BattleUI_Bottom_Portrait>("Selected", canvas);
+            panel.PortraitPositions = Build.UI<RectTransform>("PortraitPositions", panel.transform);
+            panel.DefaultPortraitPos = Build.UI<RectTransform>("DefaultPortraitPos", panel.transform);
+            panel.TextCharacterName = Build.Text("Name", panel.transform);
+            panel.TextUnitCount = Build.Text("UnitCount", panel.transform);
+            return panel;
+        }
+
+        // The ability bar: a button for each active or construction ability (icon, cooldown mask,
+        // charges, hotkey), and slots for the passive ones.
+        static void AbilityBar(Transform parent)
+        {
+            var bar = Build.UI<UI_BattleUI_TroopAbility>("Abilities", parent);
+            bar.RTPassiveAbilityPos = Build.UI<RectTransform>("Passives", bar.transform);
+            for (int i = 0; i < 4; i++) Build.UI<RectTransform>("Slot" + i, bar.RTPassiveAbilityPos);
+            bar.PrefabPassiveAbilityUGUI = Build.Prefab(() =>
+            {
+                var passive = Build.UI<TroopAbilityUIBtn>("Passive", null);
+                Build.Image("Image_Icon", passive.transform);
+                passive.gameObject.AddComponent<Button>();
+                return passive.gameObject;
+            });
+            var charge = Build.Prefab(() =>
+            {
+                var c = Build.UI<GameObjectActiveSwitch>("Charge", null);
+                c.ListObjects.Add(Build.Image("Used", c.transform).gameObject);
+                c.ListObjects.Add(Build.Image("Left", c.transform).gameObject);
+                return c.gameObject;
+            });
+            bar.PrefabAbilityButton = Build.Prefab(() =>
+            {
+                // The item is its button, so showing the button shows the item.
+                var button = Build.Button("Ability", null);
+                var item = button.gameObject.AddComponent<UI_BattleUI_TroopAbility_Item>();
+                item.gameObject.AddComponent<TroopAbilityUIBtn>();
+                item.AbilityButton = button;
+                item.AbilityIcon = Build.Image("Icon", item.transform);
+                item.AbilityMask = Build.Image("Cooldown", item.transform);
+                item.AbilityDisable = Build.Image("Disabled", item.transform);
+                item.AbilityHotKeyRoot = Build.UI("HotKey", item.transform);
+                item.AbilityHotKey = Build.Text("Key", item.AbilityHotKeyRoot.transform);
+                item.ContainerAbilityCount = Build.UI("Charges", item.transform).transform;
+                item.PrefabAbilityCount = charge;
+                item.TxtAbilityCount = Build.Text("Count", item.transform);
+                item.Ring = Build.UI("Ring", item.transform);
+                item.GameObjectOperatorGetOffSiegeMachine = Build.UI("GetOff", item.transform);
+                item.Icon_OperatorGetOffSiegeMachine = Build.Image("Icon", item.GameObjectOperatorGetOffSiegeMachine.transform);
+                item.TentLimitlessRoot = Build.UI("Tent", item.transform);
+                item.TentLimitlessPortrait = Build.Image("Portrait", item.TentLimitlessRoot.transform);
+                item.TentLimitlessName = Build.Text("Name", item.TentLimitlessRoot.transform);
+                item.TentLimitlessExtraItems = new List<GameObject>();
+                return item.gameObject;
+            });
+        }
+
+        // The tip shown over an ability button: its title and description.
+        static void AbilityTips(Transform canvas)
+        {
+            var tips = Build.UI<TroopAbilityTips>("AbilityTips", canvas);
+            var tip = Build.UI<TroopAbilityTipsInstance>("Tip", tips.transform);
+            tip.gameObject.AddComponent<CanvasGroup>();
+            tip.TxtTitle = Build.Text("Title", tip.transform);
+            tip.TxtContent = Build.Text("Content", tip.transform);
+            tip.Layout = tip.gameObject.AddComponent<LayoutElement>();
+            tip.gameObject.SetActive(false);
+            tips.TipsInstance = tip;
+        }
+    }
+}
