@@ -16,7 +16,7 @@ namespace Host
         // Every ability a troop or a hero can carry, by the name the game looks it up with.
         public static readonly string[] AbilityNames =
         {
-            "Ability_HealthPack", "TroopAbilityRace", "AbilityToughness",
+            "Ability_HealthPack", "TroopAbilityRace", "AbilityToughness", "AbilityGrenade",
         };
 
         static void RegisterAbilities()
@@ -24,6 +24,7 @@ namespace Host
             EngineHost.RegisterPrefab(AbilityPath + "Ability_HealthPack", HealthPack);
             EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityRace", Race);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityToughness", Toughness);
+            EngineHost.RegisterPrefab(AbilityPath + "AbilityGrenade", Grenade);
         }
 
         public static Sprite BlankSprite() => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
@@ -61,6 +62,47 @@ namespace Host
             a.ListData = Levels(new TroopAbilityRace.Data { EffectValue = 50, EffectDuration = 5, CD = 15 });
             return a.gameObject;
         }
+
+        // The ground point an ability is aimed at, under the mouse (inactive until the ability shows it).
+        static SelectTargetIndicator TargetPicker(Transform ability)
+        {
+            var picker = Build.Object<SelectTargetIndicator>("PosIndicator", ability);
+            picker._PosIndicator = Build.Object("Pos", picker.transform);
+            picker.gameObject.SetActive(false);
+            return picker;
+        }
+
+        // The captain throws a grenade at a point within eight metres (and not more than three
+        // above him); it bursts where it lands, hurting enemies around.
+        static GameObject Grenade()
+        {
+            var a = Ability<AbilityGrenade>("AbilityGrenade", "Ability_Grenade");
+            a.PosIndicator = TargetPicker(a.transform).gameObject;
+            a.ListData = Levels(new AbilityGrenade.Data
+            {
+                PrefabGrenade = GrenadeBody,
+                KnockDownRatio = 0.5f, CD = 10, SelectorRangeRadius = 8,
+                CenterDamageRadius = 1.5f, CenterDamage = 60, OuterDamageRadius = 3, OuterDamage = 30, MaxCount = 3,
+            });
+            return a.gameObject;
+        }
+
+        static GameObject s_GrenadeBody;
+
+        // The thrown grenade: a body under gravity whose trigger bursts on the ground, and the blast
+        // it leaves there.
+        static GameObject GrenadeBody => s_GrenadeBody != null ? s_GrenadeBody : s_GrenadeBody = Build.Prefab(() =>
+        {
+            var go = Build.Object("Grenade");
+            go.AddComponent<Rigidbody>();
+            var shell = go.AddComponent<SphereCollider>();
+            shell.radius = 0.1f;
+            shell.isTrigger = true;
+            var grenade = go.AddComponent<AbilityGrenade_ColliderCauseDamage2Unit>();
+            grenade.VisualEffect = Build.Object("Blast", go.transform);
+            grenade.VisualEffect.SetActive(false);
+            return go;
+        });
 
         // Hits do not break the soldiers' swings.
         static GameObject Toughness() => Ability<AbilityToughness>("AbilityToughness", "Ability_Toughness").gameObject;

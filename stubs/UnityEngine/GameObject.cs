@@ -157,8 +157,12 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
         public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
         public Component GetComponentInChildren(Type type) => GetComponentInChildren(type, false);
+        // The object itself is searched whatever its state (the game finds a hidden target picker on
+        // itself and then shows it); its children only while active, unless asked.
         public Component GetComponentInChildren(Type type, bool includeInactive)
         {
+            Component own = GetComponent(type);
+            if (own != null) return own;
             if (!includeInactive && !activeInHierarchy) return null;
             return FindInChildren(this, type, includeInactive);
         }

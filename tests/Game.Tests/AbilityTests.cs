@@ -1,0 +1,157 @@
+using System.Globalization;
+using System.Linq;
+using Host;
+using Mivador;
+using Mivador.Core;
+using Mivador.UI;
+using Mivador.Unit;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // A troop's abilities in battle: the bar of the selected troop, abilities fired by hotkey or
+    // button, aimed ones confirmed on the ground, cooldowns, charges, timed buffs and passives.
+    [Collection("Game")]
+    public class AbilityTests
+    {
+        const string Bar = "Canvas/Selected/Abilities";
+
+        internal static Troop Shields => Singleton<TroopMgr>.shared.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Shield);
+        internal static Troop Enemy => Singleton<TroopMgr>.shared.AllTroops.First(t => t.GroupID == Scenes.EnemyGroup);
+        static BattleFSMController.BattleStateType State => BattleFSMController.current.CurrentState;
+        static T Ability<T>(Troop t) where T : TroopAbilityBase => t.ListAbility.OfType<T>().Single();
+
+        // The mouse over a point of the battlefield, with a click of that button if given.
+        internal static void Mouse(Vector3 world, int button = -1)
+        {
+            Vector3 p = Camera.main.WorldToScreenPoint(world);
+            Player.Execute(string.Format(CultureInfo.InvariantCulture, "mouse {0:0} {1:0}{2}", p.x, p.y, button < 0 ? "" : " " + button));
+        }
+
+        internal static void Select(Troop troop) => Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+
+        internal static void Key(ITroopAbility ability) => Player.Execute("key " + ability.HotKey);
+
+        // The bar's button of an ability, as a path the player clicks.
+        internal static string Button(ITroopAbility ability)
+        {
+            var items = Player.Find(Bar).transform.Cast<Transform>().Where(c => c.name == "Ability(Clone)").ToList();
+            return Bar + "/Ability(Clone)[" + items.FindIndex(c => c.GetComponent<TroopAbilityUIBtn>().Ability == ability) + "]";
+        }
+
+        static void Wound(Troop t)
+        {
+            foreach (var u in t.Units) u.TakeDamage(50, null);
+        }
+
+        [Fact]
+        public void TheBarShowsTheSelectedTroopsAbilitiesAndAHotkeyUsesOne()
+        {
+            BattleTests.Deploy();
+            var troop = Shields;
+            var heal = Ability<Ability_HealthPack>(troop);
+            Select(troop);
+
+            // A button for each active ability with its hotkey, a slot for the passive one.
+            var buttons = Player.Find(Bar).GetComponentsInChildren<UI_BattleUI_TroopAbility_Item>();
+            Assert.Equal(troop.ListAbility.Count(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility), buttons.Length);
+            Assert.Equal(troop.ListAbility.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility).Select(a => a.HotKey.ToString()),
+                buttons.Select(b => b.AbilityHotKey.text));
+            Assert.All(troop.ListAbility, a => Assert.NotEqual(KeyCode.None == a.HotKey, a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility));
+            var passive = Assert.Single(Player.Find(Bar + "/Passives").GetComponentsInChildren<TroopAbilityUIBtn>());
+            Assert.IsType<AbilityToughness>(passive.Ability);
+
+            Wound(troop);
+            Key(heal);
+            Assert.All(troop.Units, u => Assert.Equal(u.Health.MaxHP, u.Health.HP));
+            Assert.Equal(1, heal.Count);
+            Assert.True(heal.Percent < 1);
+            Assert.Null(Singleton<TroopMgr>.shared.TroopSelected);
+            Assert.Equal(BattleFSMController.BattleStateType.NoneSelect, State);
+        }
+
+        [Fact]
+        public void ACooldownBlocksTheNextUseAndTheLastChargeTakesTheButtonAway()
+        {
+            BattleTests.Deploy();
+            var troop = Shields;
+            var heal = Ability<Ability_HealthPack>(troop);
+            Select(troop);
+            Key(heal);
+
+            // Cooling down: neither the hotkey nor the button heals.
+            Select(troop);
+            Wound(troop);
+            Key(heal);
+            GameFixture.Run("click " + Button(heal));
+            Assert.All(troop.Units, u => Assert.True(u.Health.HP < u.Health.MaxHP));
+            Assert.Equal(1, heal.Count);
+
+            // Once it has cooled down the second charge heals; with none left the bar drops it.
+            GameFixture.Run("key Escape\nwait 20");
+            Select(troop);
+            Key(heal);
+            Assert.All(troop.Units, u => Assert.Equal(u.Health.MaxHP, u.Health.HP));
+            Assert.Equal(0, heal.Count);
+            Select(troop);
+            Assert.DoesNotContain(heal, troop.ListAbility);
+            Assert.DoesNotContain(Player.Find(Bar).GetComponentsInChildren<TroopAbilityUIBtn>(), b => b.Ability == heal);
+        }
+
+        [Fact]
+        public void ARaceSpeedsTheTroopUpForItsTimeOnly()
+        {
+            BattleTests.Deploy();
+            var troop = Shields;
+            float troopSpeed = troop.Agent.speed, unitSpeed = troop.Units[1].Agent.speed;
+            Select(troop);
+            Key(Ability<TroopAbilityRace>(troop));
+            Assert.Equal(troopSpeed * 1.5f, troop.Agent.speed, 3);
+            Assert.All(troop.Units, u => Assert.Equal(unitSpeed * 1.5f, u.Agent.speed, 3));
+
+            GameFixture.Run("wait 5.1");
+            Assert.Equal(troopSpeed, troop.Agent.speed, 3);
+            Assert.All(troop.Units, u => Assert.Equal(unitSpeed, u.Agent.speed, 3));
+        }
+
+        [Fact]
+        public void AGrenadeIsAimedOnTheGroundThrownNoFurtherThanItsRangeAndHurtsTheEnemiesWhereItBursts()
+        {
+            BattleTests.Deploy();
+            var troop = Shields;
+            var grenade = Ability<AbilityGrenade>(troop);
+
+            // A right click puts the aim away without a throw.
+            Select(troop);
+            Key(grenade);
+            Assert.Equal(BattleFSMController.BattleStateType.ActiveAbility, State);
+            Mouse(Enemy.CaptainUnit.transform.position, 1);
+            Assert.Equal(BattleFSMController.BattleStateType.Select, State);
+            Assert.Equal(3, grenade.Count);
+
+            // Forward to ten metres from the enemy, then aimed at them: it lands at eight.
+            Mouse(new Vector3(0, 0, -1), 1);
+            GameFixture.Run("wait 3.5");
+            Select(troop);
+            Key(grenade);
+            Mouse(Enemy.CaptainUnit.transform.position);
+            var aim = grenade.PosIndicator.GetComponent<SelectTargetIndicator>().IndicatorPos;
+            Assert.InRange(GameUtility.HorizonOffset(aim, troop.Units[0].transform.position).magnitude, 7.9f, 8.1f);
+            Mouse(Enemy.CaptainUnit.transform.position, 0);
+            GameFixture.Run("wait 2");
+            Assert.Equal(2, grenade.Count);
+            Assert.Contains(Enemy.Units, u => u.Health.HP < u.Health.MaxHP);
+            Assert.All(troop.Units, u => Assert.Equal(u.Health.MaxHP, u.Health.HP));
+        }
+
+        [Fact]
+        public void ToughnessKeepsTheTroopsSwingsGoingWhenHit()
+        {
+            BattleTests.Deploy();
+            Assert.All(Shields.Units, u => Assert.False(u.InterruptAttackWhenUnderAttack));
+            Assert.All(Enemy.Units, u => Assert.True(u.InterruptAttackWhenUnderAttack));
+        }
+    }
+}
