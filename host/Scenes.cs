@@ -10,6 +10,7 @@ namespace Host
             RegisterBoot();
             RegisterMainMenu();
             RegisterBattle();
+            RegisterSiege();
             RegisterSaveSlots();
             RegisterEditor();
         }

@@ -1,11 +1,16 @@
 // The troop abilities the game loads by Resources path (Game/Ability/<name>, the names troop data,
 // the item costs and a hero's saved abilities give), with the level data each reads, and the
 // objects they place: target pickers, projectiles, construction sites and what they build.
+using System;
 using System.Collections.Generic;
 using Mivador;
+using Mivador.Building;
 using Mivador.Core;
+using Mivador.UI;
 using Mivador.Unit;
+using Photon.Pun;
 using UnityEngine;
+using UnityEngine.AI;
 
 namespace Host
 {
@@ -17,7 +22,13 @@ namespace Host
         public static readonly string[] AbilityNames =
         {
             "Ability_HealthPack", "TroopAbilityRace", "AbilityToughness", "AbilityGrenade",
+            "AbilityTrap", "AbilityMine", "AbilityLadderConstructV2",
+            "Ability_GateModeToggle", "Ability_GateManuallyControl",
         };
+
+        public const string BuildingTroopTemplate = "Game/Troop/Assist/Troop-Building-Template";
+        public const string WallPrefab = "Game/Building/Wall";
+        public const string GatePrefab = "Game/Building/Gate";
 
         static void RegisterAbilities()
         {
@@ -25,6 +36,16 @@ namespace Host
             EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityRace", Race);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityToughness", Toughness);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityGrenade", Grenade);
+            EngineHost.RegisterPrefab(AbilityPath + "AbilityTrap", Trap);
+            EngineHost.RegisterPrefab(AbilityPath + "AbilityMine", Mine);
+            EngineHost.RegisterPrefab(AbilityPath + "AbilityLadderConstructV2", LadderConstruct);
+            EngineHost.RegisterPrefab(AbilityPath + "Ability_GateModeToggle", GateModeToggle);
+            EngineHost.RegisterPrefab(AbilityPath + "Ability_GateManuallyControl", GateManuallyControl);
+            EngineHost.RegisterPrefab(BuildingTroopTemplate, BuildingTroop);
+            EngineHost.RegisterPrefab(WallPrefab, Wall);
+            EngineHost.RegisterPrefab(GatePrefab, Gate);
+            // The tip that turns with a construction preview (Shift+Q/E).
+            EngineHost.RegisterPrefab("UI/Construction/Construction_Orientation_Tip", () => Build.Object("Construction_Orientation_Tip"));
         }
 
         public static Sprite BlankSprite() => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
@@ -103,6 +124,252 @@ namespace Host
             grenade.VisualEffect.SetActive(false);
             return go;
         });
+
+        // ---- construction ----
+
+        // What a construction ability places: the see-through preview that follows the mouse, the
+        // site the troop walks to and builds on (with its timer), and the cancel ability the troop
+        // holds meanwhile; the site leaves the real structure when the time is up.
+        static void Construction(TroopAbilityConstructBase a, string name, float duration, Func<GameObject> preview, GameObject real)
+        {
+            a.DataDuration = duration;
+            a.PrefabSemiTransparentBuilding = Build.Prefab(() =>
+            {
+                var go = preview();
+                go.name = name + "_Preview";
+                go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Transparent/Diffuse"));
+                return go;
+            });
+            a.PrefabReadyConstruct = Build.Prefab(() =>
+            {
+                var site = Build.Object<BuildConstructing>(name + "_Site");
+                site.ConstructAnimationGameObject = Constructing;
+                site.PrefabRealConstruct = real;
+                // Ready to be placed (the state a finished site is in).
+                site.State = 2;
+                return site.gameObject;
+            });
+            var cancel = Build.Object<TroopAbilityCancelConstruct>("Cancel", a.transform);
+            cancel.TheAbilityID = "Ability_CancelConstruct";
+            cancel.DataUIIcon = BlankSprite();
+            a.GameObjectCancelConstruct = cancel.gameObject;
+        }
+
+        static GameObject s_Constructing;
+
+        // The work going on at a site, with the dial that shows how far it has come.
+        static GameObject Constructing => s_Constructing != null ? s_Constructing : s_Constructing = Build.Prefab(() =>
+        {
+            var go = Build.Object("Constructing");
+            var timer = Build.UI<TimerDisplay>("Timer", go.transform);
+            timer.BackGround = Build.Image("Dial", timer.transform);
+            timer.WatchHand = Build.UI("Hand", timer.transform).transform;
+            return go;
+        });
+
+        // The rings of a trap's preview: where it goes off, and how far it reaches.
+        static GameObject TrapPreview()
+        {
+            var go = Build.Object("Preview");
+            Build.Object("FuzeShower", go.transform);
+            Build.Object("RangeShower", go.transform);
+            return go;
+        }
+
+        // A device buried on a cell: it goes off once when an enemy soldier steps on it, and acts on
+        // every enemy within its range (the ability sizes both).
+        static GameObject TrapBody(string name, float fuseDelay)
+        {
+            var go = Build.Object(name);
+            go.AddComponent<PhotonView>();
+            go.AddComponent<UnitHealthDefault>().UnitHP = 50;
+            var trap = go.AddComponent<TrapBase>();
+            trap.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
+            trap.fuzeType = TrapBase.FuzeType.DELAYFUZE;
+            trap.fuseDelay = fuseDelay;
+            trap.discreteDamage = false;
+            trap.exploseEffectObj = Build.Prefab(() => Build.Object(name + "_Burst"));
+            var body = Build.Object<SphereCollider>("Reveal", go.transform);
+            body.gameObject.layer = Layers.Reveal;
+            body.isTrigger = true;
+            body.radius = 0.3f;
+            body.gameObject.AddComponent<TroopUnitRevealBase>();
+            var fuze = Build.Object<SphereCollider>("TrapFuze", go.transform);
+            fuze.isTrigger = true;
+            fuze.gameObject.AddComponent<TrapFuze>()._trapBase = trap;
+            var range = Build.Object<SphereCollider>("TrapEffectRange", go.transform);
+            range.isTrigger = true;
+            range.gameObject.AddComponent<TrapEffectRange>()._trapBase = trap;
+            Build.Object("FuzeShower", go.transform);
+            Build.Object("RangeShower", go.transform);
+            return go;
+        }
+
+        // Builds a trap in three seconds that knocks the enemies around it down for three.
+        static GameObject Trap()
+        {
+            var a = Ability<AbilityTrap>("AbilityTrap", "Ability_Trap");
+            Construction(a, "Trap", 3, TrapPreview, Build.Prefab(() => TrapBody("Trap", 0.2f)));
+            var data = new BuildConstructingUpgradableT<AbilityTrap.AbilityTrapData>.InternalData<AbilityTrap.AbilityTrapData>();
+            data.ArrayData.Add(new AbilityTrap.AbilityTrapData { FuzeRadius = 0.5f, StunRadius = 2.5f, StunEffectDuration = 3, MaxCount = 2, LifeTime = -1 });
+            a.ListData = new List<BuildConstructingUpgradableT<AbilityTrap.AbilityTrapData>.InternalData<AbilityTrap.AbilityTrapData>> { data };
+            return a.gameObject;
+        }
+
+        // Buries a mine in three seconds that blasts the enemies around it.
+        static GameObject Mine()
+        {
+            var a = Ability<AbilityMine>("AbilityMine", "Ability_Mine");
+            Construction(a, "Mine", 3, TrapPreview, Build.Prefab(() => TrapBody("Mine", 0.2f)));
+            var data = new BuildConstructingUpgradableT<AbilityMine.AbilityMineData>.InternalData<AbilityMine.AbilityMineData>();
+            data.ArrayData.Add(new AbilityMine.AbilityMineData { FuzeRadius = 0.5f, ExplosionRadius = 2.5f, ExplosionDamage = 80, MaxCount = 2 });
+            a.ListData = new List<BuildConstructingUpgradableT<AbilityMine.AbilityMineData>.InternalData<AbilityMine.AbilityMineData>> { data };
+            return a.gameObject;
+        }
+
+        // ---- ladders ----
+
+        // Builds a ladder in two seconds, which the captain then carries: sent against a wall, he
+        // sets it up there (on the wall's ladder point nearest where the troop is sent).
+        static GameObject LadderConstruct()
+        {
+            var a = Ability<AbilityLadderConstructV2>("AbilityLadderConstructV2", "Ability_Ladder");
+            a.DataMaxCount = 2;
+            var boot = Build.Prefab(() =>
+            {
+                var go = Build.Object<LadderBootLoader>("LadderBoot");
+                go.CalPathAgentHelper = Build.Object<NavMeshAgent>("PathAgent", go.transform);
+                go.FakeLadder = CarriedLadder;
+                return go.gameObject;
+            });
+            Construction(a, "Ladder", 2, () => Build.Object("Preview"), boot);
+            return a.gameObject;
+        }
+
+        static GameObject s_CarriedLadder;
+
+        // The ladder on the captain's shoulder, with the ability to drop it, and what it becomes
+        // set against a wall from below (or from above).
+        static GameObject CarriedLadder => s_CarriedLadder != null ? s_CarriedLadder : s_CarriedLadder = Build.Prefab(() =>
+        {
+            var go = Build.Object<LadderWhenCarrying>("CarriedLadder");
+            go.gameObject.AddComponent<PhotonView>();
+            go.Discard = Build.Object<TroopAbilityDiscardLadder>("Discard", go.transform);
+            go.Discard.TheAbilityID = "Ability_DiscardLadder";
+            go.Discard.DataUIIcon = BlankSprite();
+            go.SemiLadder = Build.Prefab(() => Build.Object("LadderPreview"));
+            go.RealLadder = Build.Prefab(() =>
+            {
+                var ladder = Build.Object<LadderSimple>("Ladder");
+                ladder.t_HighPos = Build.Object("High", ladder.transform).transform;
+                ladder.t_LowPos = Build.Object("Low", ladder.transform).transform;
+                Build.Object<NavMeshLink>("Link", ladder.transform);
+                return ladder.gameObject;
+            });
+            go.RealLadderReverse = Build.Prefab(() =>
+            {
+                var ladder = Build.Object<LadderSimpleReverse>("LadderReverse");
+                ladder.t_HighPos = Build.Object("High", ladder.transform).transform;
+                ladder.t_LowPos = Build.Object("Low", ladder.transform).transform;
+                Build.Object<NavMeshLink>("Link", ladder.transform);
+                return ladder.gameObject;
+            });
+            return go.gameObject;
+        });
+
+        // ---- walls and gates ----
+
+        // The troop of a building: it does not move, so its units stay under it.
+        static GameObject BuildingTroop()
+        {
+            var go = BuildTroop();
+            go.GetComponent<Troop>()._TroopEnabled = false;
+            go.GetComponent<NavMeshAgent>().speed = 0;
+            return go;
+        }
+
+        // A building unit: its view, health, the block the mouse and missiles hit, and the model
+        // for each share of its health.
+        static T BuildingBody<T>(string name, int hp, Vector3 size) where T : TroopUnitBuilding
+        {
+            var go = Build.Object(name);
+            go.AddComponent<PhotonView>();
+            go.AddComponent<ItemInfo>();
+            go.AddComponent<UnitHealthDefault>().UnitHP = hp;
+            var block = go.AddComponent<BoxCollider>();
+            block.size = size;
+            block.center = new Vector3(0, size.y / 2, 0);
+            var building = go.AddComponent<T>();
+            building.BuildingHeight = size.y;
+            building.BuildingRadius = Mathf.Min(size.x, size.z) / 2;
+            return building;
+        }
+
+        // A wall block of one cell, with a ladder point on its front (the -z face): from the
+        // ground before it up to its top edge. Brought down, it shows its ruin, which lets go of
+        // what leans on it and drops who stands on it.
+        static GameObject Wall()
+        {
+            var wall = BuildingBody<TroopUnitBuildingWall>("Wall", 200, new Vector3(2.5f, 2.5f, 2.5f));
+            wall.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
+            wall.AttackPosForward = Build.Object("AttackPosForward", wall.transform);
+            wall.AttackPosForward.transform.localPosition = new Vector3(0, 0, -2.5f);
+            var intact = Build.Object("Intact", wall.transform);
+            var ruin = Build.Object("Ruin", wall.transform);
+            var fall = Build.Object<UnitFallWhenGroundBroken>("Collapse", ruin.transform);
+            fall.FallDetectionBounds = new Bounds(new Vector3(0, 2.5f, 0), new Vector3(2.5f, 1, 2.5f));
+            fall.FallDetectionMask = 1 << Layers.Reveal;
+            ruin.SetActive(false);
+            wall.ListReplacement.Add(new TroopUnitBuildingReplacement { HealthPercentMax = 1, HealthPercentMin = 0, Building = intact });
+            wall.ListReplacement.Add(new TroopUnitBuildingReplacement { HealthPercentMax = 0, HealthPercentMin = -100, Building = ruin });
+
+            var point = Build.Object<BuildingAttacher>("LadderPoint", wall.transform);
+            point.transform.localPosition = new Vector3(0, 0, -1.25f);
+            point.transform.localRotation = Quaternion.Euler(0, 180, 0);
+            point.BottomAttachTransform = Build.Object("Bottom", point.transform).transform;
+            point.BottomAttachTransform.localPosition = new Vector3(0, 0, 1.25f);
+            point.TopAttachTransform = Build.Object("Top", point.transform).transform;
+            point.TopAttachTransform.localPosition = new Vector3(0, 2.5f, 0);
+            return wall.gameObject;
+        }
+
+        // A gate: a building unit whose door the gate controller opens and shuts (the door's
+        // obstacle goes away while it is open, and it cannot be hurt).
+        static GameObject Gate()
+        {
+            var gate = BuildingBody<TroopUnitBuildingGate>("Gate", 300, new Vector3(2.5f, 2.5f, 1));
+            gate.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
+            var agent = gate.gameObject.AddComponent<NavMeshAgent>();
+            agent.speed = 0;
+            agent.radius = 1.25f;
+            gate.gameObject.layer = Layers.Reveal;
+            gate.GateAnim = gate.gameObject.AddComponent<Animator>();
+            var controller = Build.Object<GateController>("Door", gate.transform);
+            controller.Anim = gate.GateAnim;
+            controller.UnitProbe = controller.gameObject.AddComponent<BoxCollider>();
+            controller.UnitProbe.isTrigger = true;
+            controller.UnitProbe.size = new Vector3(2.5f, 2, 3);
+            controller.NavObstacle = Build.Object<NavMeshObstacle>("Obstacle", gate.transform).gameObject;
+            controller.AdditionalNavObstacle = new List<GameObject>();
+            return gate.gameObject;
+        }
+
+        // The gate troop's abilities: auto or by hand, and (by hand) open or shut.
+        static GameObject GateModeToggle()
+        {
+            var a = Ability<Ability_GateModeToggle>("Ability_GateModeToggle", "Ability_GateModeToggle");
+            a.DataMaxCount = -1;
+            a.DataUIIconToggleOn = a.DataUIIconToggleOff = a.DataUIIcon;
+            return a.gameObject;
+        }
+
+        static GameObject GateManuallyControl()
+        {
+            var a = Ability<Ability_GateManuallyControl>("Ability_GateManuallyControl", "Ability_GateManuallyControl");
+            a.DataMaxCount = -1;
+            a.DataUIIconOpenDoor = a.DataUIIconCloseDoor = a.DataUIIcon;
+            return a.gameObject;
+        }
 
         // Hits do not break the soldiers' swings.
         static GameObject Toughness() => Ability<AbilityToughness>("AbilityToughness", "Ability_Toughness").gameObject;

@@ -81,6 +81,7 @@ namespace Host
             hit.radius = 0.3f;
             hit.height = 1.8f;
             hit.transform.localPosition = new Vector3(0, 0.9f, 0);
+            hit.gameObject.AddComponent<TroopUnitRevealBase>();
 
             var radar = Build.Object<TroopUnitDetectTargetsBase>("Radar", go.transform);
             radar.DetectTargetUnitType = TroopUnit.TroopUnitTypeEnum.UNITS;

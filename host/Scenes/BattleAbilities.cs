@@ -1,7 +1,8 @@
 // What a level holds for abilities, siege and buildings: the abilities its ability manager lists, the
 // world-space canvas timers and countdowns stand on, the root built structures go under, and the
 // ability bar of the selected troop with its tips, in the panels it sits in (the troop roster that
-// selects, and the selected troop's panel that refreshes it each frame).
+// selects, and the selected troop's panel that refreshes it each frame). The siege level ("Siege",
+// the campaign's third level) is a battle before the enemy's wall, with the player's camp gate.
 using System.Collections.Generic;
 using Mivador;
 using Mivador.Core;
@@ -14,6 +15,23 @@ namespace Host
 {
     public static partial class Scenes
     {
+        public const string Siege = "Siege";
+        // Where the enemy's wall stands (facing the player's side), and the player's camp gate.
+        public static readonly Vector3 WallPosition = new Vector3(5, 0, 0);
+        public static readonly Vector3 CampGatePosition = new Vector3(-10, 0, -15);
+
+        static bool s_BuildingSiege;
+
+        static void RegisterSiege()
+        {
+            EngineHost.RegisterScene(Siege, () =>
+            {
+                s_BuildingSiege = true;
+                try { BuildBattle(); }
+                finally { s_BuildingSiege = false; }
+            });
+        }
+
         static partial void BattleAbilities(Transform canvas)
         {
             var abilities = GameObject.Find("Managers").GetComponent<AbilityMgr>();
@@ -27,6 +45,23 @@ namespace Host
             AbilityBar(SelectedTroop(canvas).transform);
             Roster(canvas);
             AbilityTips(canvas);
+            if (s_BuildingSiege) Castle();
+        }
+
+        // The enemy's wall the player's ladders go against, and the player's own camp gate (a
+        // troop of one gate, opened and shut from its ability bar).
+        static void Castle()
+        {
+            var wall = Object.Instantiate(Resources.Load<GameObject>(Prefabs.WallPrefab));
+            wall.name = "Wall";
+            wall.transform.position = WallPosition;
+            wall.GetComponent<TroopUnit>().GroupID = EnemyGroup;
+
+            var gate = Build.Object<TroopSpawn>("CampGateSpawn");
+            gate.transform.position = CampGatePosition;
+            gate.Data = Resources.Load<TroopData>("Game/TroopData/Troop_Gate");
+            gate.GroupID = SWSNetworkManager.shared.LocalPlayerGroupID;
+            gate.Test = true;
         }
 
         // The roster of the player's troops: a portrait toggle for each, which selects it.
