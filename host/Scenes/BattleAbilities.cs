@@ -43,6 +43,7 @@ namespace Host
 
             // The panel listens before the roster, so it is shown when the roster refreshes the bar in it.
             AbilityBar(SelectedTroop(canvas).transform);
+            AbilitySubMenu(canvas);
             Roster(canvas);
             AbilityTips(canvas);
             if (s_BuildingSiege) Castle();
@@ -137,6 +138,24 @@ namespace Host
                 item.TentLimitlessName = Build.Text("Name", item.TentLimitlessRoot.transform);
                 item.TentLimitlessExtraItems = new List<GameObject>();
                 return item.gameObject;
+            });
+        }
+
+        // The abilities a troop holds while busy (calling off a build, dropping a ladder), shown in
+        // place of the bar.
+        static void AbilitySubMenu(Transform canvas)
+        {
+            var menu = Build.UI<UI_BattleUI_TroopAbility_SubMenu>("AbilitySubMenu", canvas);
+            menu.PrefabSubMenuItem = Build.Prefab(() =>
+            {
+                var button = Build.Button("Ability", null);
+                var item = button.gameObject.AddComponent<UI_BattleUI_TroopAbility_AdvancedCommand_BtnItem>();
+                item.Btn = button;
+                item.Normal = Build.Image("Normal", button.transform);
+                item.Pressed = Build.Image("Pressed", button.transform);
+                item.Disable = Build.Image("Disabled", button.transform);
+                item.TextHotKey = Build.Text("HotKey", button.transform);
+                return button.gameObject;
             });
         }
 

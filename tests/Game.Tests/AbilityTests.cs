@@ -54,12 +54,13 @@ namespace Game.Tests
             var heal = Ability<Ability_HealthPack>(troop);
             Select(troop);
 
-            // A button for each active ability with its hotkey, a slot for the passive one.
+            // A button for each active or building ability with its hotkey (E, R… and Z, X…), a slot
+            // for the passive one.
             var buttons = Player.Find(Bar).GetComponentsInChildren<UI_BattleUI_TroopAbility_Item>();
-            Assert.Equal(troop.ListAbility.Count(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility), buttons.Length);
-            Assert.Equal(troop.ListAbility.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility).Select(a => a.HotKey.ToString()),
-                buttons.Select(b => b.AbilityHotKey.text));
-            Assert.All(troop.ListAbility, a => Assert.NotEqual(KeyCode.None == a.HotKey, a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility));
+            var pressed = troop.ListAbility.Where(a => a.AbilityType != TroopAbilityBase.TroopAbilityTypeEnum.PassiveAbility).ToList();
+            Assert.Equal(pressed.Select(a => a.HotKey.ToString()), buttons.Select(b => b.AbilityHotKey.text));
+            Assert.Equal(new[] { KeyCode.E, KeyCode.R, KeyCode.T }, pressed.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility).Select(a => a.HotKey));
+            Assert.Equal(new[] { KeyCode.Z, KeyCode.X, KeyCode.C }, pressed.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.Constructing).Select(a => a.HotKey));
             var passive = Assert.Single(Player.Find(Bar + "/Passives").GetComponentsInChildren<TroopAbilityUIBtn>());
             Assert.IsType<AbilityToughness>(passive.Ability);
 
