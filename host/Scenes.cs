@@ -9,10 +9,15 @@ namespace Host
         {
             RegisterBoot();
             RegisterMainMenu();
+            RegisterCamp();
             RegisterBattle();
             RegisterSiege();
             RegisterSaveSlots();
             RegisterEditor();
+            RegisterNetwork();
+            RegisterMobile();
+            RegisterCampaign();
+            RegisterMercenary();
         }
     }
 }

@@ -1,7 +1,10 @@
 // The troop and unit prefabs the battle code instantiates by Resources path: the troop template that
 // carries a formation (Game/Troop/Assist/...), and one plain soldier body per kind of fighting
 // (melee, ranged, artillery) under the unit and hero names the troop data gives (Game/Units/...).
+using System.Collections.Generic;
 using Mivador;
+using Mivador.AnimationEvent;
+using Mivador.Weapon;
 using Mivador.Unit;
 using Photon.Pun;
 using UnityEngine;
@@ -23,17 +26,43 @@ namespace Host
                 EngineHost.RegisterPrefab("Game/Units/Unit_" + k, () => Melee("Unit_" + k, k, false));
                 EngineHost.RegisterPrefab("Game/Units/Hero_" + k, () => Melee("Hero_" + k, k, true));
             }
+            EngineHost.RegisterPrefab("Game/Units/Unit_Bow", () => Archer("Unit_Bow", false));
+            EngineHost.RegisterPrefab("Game/Units/Hero_Bow", () => Archer("Hero_Bow", true));
+            EngineHost.RegisterPrefab("Game/Units/Catapult", Catapult);
             EngineHost.RegisterPrefab("Game/CursorData/CursorDataProvider", BuildCursorDataProvider);
             EngineHost.RegisterPrefab("SoundEffect/UnitSoundPlayer", () => Build.Object<UnitPlaySound>("UnitSoundPlayer").gameObject);
+            EngineHost.RegisterPrefab("Game/Effect/UI/AbilityHold_Range_Indicator_When_SelectTroop", BuildHoldRangeIndicator);
+            // The scene-wide values and relays of a battle (coins per player, network calls).
+            EngineHost.RegisterPrefab("Game/Units/NetworkSceneVariableSet", () => Build.Object<NetworkSceneVariableSet>("NetworkSceneVariableSet").gameObject);
+            EngineHost.RegisterPrefab("Game/Units/NetworkSceneAssist", () =>
+            {
+                var go = Build.Object("NetworkSceneAssist");
+                go.AddComponent<PhotonView>();
+                go.AddComponent<NetworkSceneAssistCurrent>().ListPrefab = new List<GameObject>();
+                return go;
+            });
+        }
+
+        // The ring a selected troop shows around the place it holds: a scaled ring, or a small mark
+        // for the smallest radius.
+        static GameObject BuildHoldRangeIndicator()
+        {
+            var go = Build.Object("AbilityHold_Range_Indicator_When_SelectTroop");
+            Build.Set(go.AddComponent<AbilityHold_Range_Indicator_When_SelectTroop>(), "ListRenders", new List<Renderer>());
+            var rings = go.AddComponent<GameObjectActiveSwitch>();
+            rings.ListObjects.Add(Build.Object("Ring", go.transform));
+            rings.ListObjects.Add(Build.Object("Small", go.transform));
+            return go;
         }
 
         // The cursors a unit shows over the ground and its targets, one set for each kind of unit
-        // (the cursor images are art, so blank).
+        // (the cursor images are art, so blank), and the map editor's.
         static GameObject BuildCursorDataProvider()
         {
             var go = Build.Object("CursorDataProvider");
             foreach (var type in new[] { TroopUnit.TroopUnitTypeEnum.MELEE, TroopUnit.TroopUnitTypeEnum.RANGE, TroopUnit.TroopUnitTypeEnum.SIEGE })
                 Build.Object<TroopUnitCursorData>(type.ToString(), go.transform).UnitType = type;
+            Build.Object<MapEditCursorData>("Editor", go.transform);
             return go;
         }
 
@@ -59,6 +88,7 @@ namespace Host
             go.layer = Layers.Reveal;
             go.AddComponent<PhotonView>();
             var agent = go.AddComponent<NavMeshAgent>();
+            agent.agentTypeID = ProjectSettings.CommonAgent;
             agent.speed = 3f;
             agent.radius = 0.3f;
             go.AddComponent<Rigidbody>().isKinematic = true;
@@ -74,6 +104,10 @@ namespace Host
             var unit = go.AddComponent<TUnit>();
             Build.Set(unit, "_troopUnitKey", key);
             unit.DefaultDamage = damage;
+            unit.IsSupportKnockDown = true;
+            // What killing it earns (the troop data gives the same to troops it builds itself).
+            unit.UnitKillCoin = hero ? 20 : 2;
+            unit.UnitKillExp = hero ? 50 : 5;
 
             var hit = Build.Object<CapsuleCollider>("HitVolume", go.transform);
             hit.gameObject.layer = Layers.Reveal;
@@ -97,5 +131,99 @@ namespace Host
             Build.Object<TroopUnitBattle_Shield>("Battle", go.transform.Find("BattleMgr"));
             return go;
         }
+
+        // An archer: draws (the left-hand aim) and looses arrows from its fire point.
+        static GameObject Archer(string name, bool hero)
+        {
+            var go = Body<TroopUnitArcher>(name, HeroKeys.HeroType.Bow, hero, hero ? 300 : 80, hero ? 30 : 20);
+            go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+            var aim = go.AddComponent<ArcherAnimationEvent>();
+            aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
+            aim.IKRightHand = Build.Object("RightHand", go.transform).transform;
+            var battle = Build.Object<TroopUnitBattle_Archer>("Battle", go.transform.Find("BattleMgr"));
+            battle.FirePos = Build.Object("FirePos", go.transform).transform;
+            battle.FirePos.localPosition = new Vector3(0, 1.4f, 0.3f);
+            battle.PrefabArrow = Arrow;
+            return go;
+        }
+
+        // A catapult: a machine (its own troop of one) that a troop on foot mans from two seats; it
+        // throws stones of its ammo at enemies 8 to 12 away, one loaded stone at a time.
+        static GameObject Catapult()
+        {
+            var go = Body<TroopUnitCatapult>("Catapult", HeroKeys.HeroType.Undefine, false, 500, 60);
+            var unit = go.GetComponent<TroopUnit>();
+            unit.TroopUnitType = TroopUnit.TroopUnitTypeEnum.SIEGE;
+            unit.IsSupportKnockDown = false;
+            var agent = go.GetComponent<NavMeshAgent>();
+            agent.agentTypeID = 0;
+            agent.speed = 1.5f;
+            agent.radius = 0.8f;
+            go.AddComponent<CatapultAnimationEvent>();
+            go.transform.Find("Radar").GetComponent<TroopUnitDetectTargetsBase>().DetectRange = new Vector2(0, 12);
+
+            var seats = Build.Object<OperatorPositionConfig>("Seats", go.transform);
+            seats.ListPosition.Add(Build.Object("Seat0", seats.transform).transform);
+            seats.ListPosition.Add(Build.Object("Seat1", seats.transform).transform);
+            seats.ListPosition[0].localPosition = new Vector3(-1, 0, -1);
+            seats.ListPosition[1].localPosition = new Vector3(1, 0, -1);
+
+            var battle = Build.Object<TroopUnitBattle_Catapult>("Battle", go.transform.Find("BattleMgr"));
+            battle.FirePos = Build.Object("FirePos", go.transform).transform;
+            battle.FirePos.localPosition = new Vector3(0, 3f, 0.5f);
+            var stone = Stone;
+            var ammo = typeof(TroopUnitBattleArtillery).GetNestedType("AmmoConfig", System.Reflection.BindingFlags.NonPublic);
+            var config = System.Activator.CreateInstance(ammo);
+            Build.Set(config, "Prefab", stone);
+            Build.Set(config, "Fake", Build.Prefab(() => Build.Object("StoneLoaded")));
+            Build.Set(config, "Count", 3);
+            Build.Set(config, "Damage", 60);
+            Build.Set(config, "DamageRadius", 2f);
+            var configs = System.Array.CreateInstance(ammo, 1);
+            configs.SetValue(config, 0);
+            Build.Set(battle, "ammoConfigurations", configs);
+            battle.PrefabArrow = stone;
+            Build.Set(battle, "fireRequestPrefab", Build.Prefab(() => Build.UI<UnityEngine.UI.Text>("FireRequest", null).gameObject).GetComponent<UnityEngine.UI.Text>());
+            Build.Set(battle, "fireTargetPrefab", Build.Prefab(() => Build.Object<SpriteRenderer>("FireTarget").gameObject));
+            return go;
+        }
+
+        static GameObject s_Stone;
+
+        // The stone: a ball that bursts on the first thing it touches and hurts all around it.
+        static GameObject Stone => s_Stone != null ? s_Stone : s_Stone = Build.Prefab(() =>
+        {
+            var go = Build.Object("Stone");
+            go.layer = Layers.Attack;
+            go.AddComponent<Rigidbody>();
+            var ball = go.AddComponent<SphereCollider>();
+            ball.radius = 0.3f;
+            ball.isTrigger = true;
+            go.AddComponent<WindageSim>();
+            var weapon = go.AddComponent<WeaponCatapult>();
+            weapon.VisualEffect = Build.Object("Burst", go.transform);
+            weapon.VisualEffect.SetActive(false);
+            weapon.PrefabParticle = Build.Prefab(() => Build.Object("Burning"));
+            return go;
+        });
+
+        static GameObject s_Arrow;
+
+        // The arrow: a body that flies under gravity (slowed by the wind), its shaft collider, and
+        // what it leaves stuck in the ground.
+        static GameObject Arrow => s_Arrow != null ? s_Arrow : s_Arrow = Build.Prefab(() =>
+        {
+            var go = Build.Object("Arrow");
+            go.layer = Layers.Attack;
+            var body = go.AddComponent<Rigidbody>();
+            var shaft = go.AddComponent<BoxCollider>();
+            shaft.size = new Vector3(0.05f, 0.05f, 0.6f);
+            go.AddComponent<WindageSim>();
+            var arrow = go.AddComponent<WeaponArrow>();
+            arrow.ArrowRigidbody = body;
+            arrow.ArrowCollider = shaft;
+            arrow.PrefabArrowDeathBody = Build.Prefab(() => Build.Object("ArrowInGround"));
+            return go;
+        });
     }
 }

@@ -21,6 +21,7 @@ namespace Host
         // Where the player's troops deploy, and where the level's enemies stand.
         public static readonly Vector3 DeployPosition = new Vector3(0, 0, -10);
         public static readonly Vector3 EnemyPosition = new Vector3(0, 0, 10);
+        public static readonly Vector3 CatapultPosition = new Vector3(-5, 0, 0);
         public const int EnemyGroup = 1;
 
         static void RegisterBattle()
@@ -55,7 +56,7 @@ namespace Host
             // The player's troops: from the save slot when there is one, else the level's own list.
             var spawner = Build.Object<TroopSpawnTester>("TroopSpawner");
             spawner.transform.position = DeployPosition;
-            foreach (var type in new[] { HeroKeys.HeroType.Shield })
+            foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow })
                 spawner.ListTroopData.Add(Resources.Load<TroopData>("Game/TroopData/Troop_" + type));
 
             // The level's enemies.
@@ -64,6 +65,16 @@ namespace Host
             enemy.Data = Resources.Load<TroopData>("Game/TroopData/Troop_Spear");
             enemy.GroupID = EnemyGroup;
             enemy.Test = true;
+
+            // The player's catapult, waiting for a troop to man it.
+            var catapult = Build.Object<TroopSpawn>("CatapultSpawn");
+            catapult.transform.position = CatapultPosition;
+            catapult.Data = Resources.Load<TroopData>("Game/TroopData/Troop_Catapult");
+            catapult.Test = true;
+
+            // The canvas over the battlefield for marks and counts above units.
+            var world = Build.Object<Canvas>("WorldCanvas");
+            world.gameObject.AddComponent<WorldCanvasCurrent>();
 
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
@@ -112,6 +123,8 @@ namespace Host
             fsm.AddComponent<ConstructBehaviour>();
             var controller = fsm.AddComponent<BattleFSMController>();
             controller.BattleUserMove = fsm.AddComponent<BattleUserMove>();
+            // A right click near enemies orders an attack, elsewhere a move.
+            controller.BattleUserMove.EnableSmartMoveMode = true;
             controller.BattleUserSelect = fsm.AddComponent<BattleUserSelect>();
             controller.BattleUserInteractive = fsm.AddComponent<BattleUserInteractive>();
             Build.Set(controller.BattleUserSelect, "selectionAnim", Build.Object<Animator>("SelectionEffect", fsm.transform));
