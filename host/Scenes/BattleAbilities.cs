@@ -1,7 +1,7 @@
 // What a level holds for abilities, siege and buildings: the abilities its ability manager lists, the
-// world-space canvas timers and countdowns stand on, the root built structures go under, and the
-// ability bar of the selected troop with its tips, in the panels it sits in (the troop roster that
-// selects, and the selected troop's panel that refreshes it each frame). The siege level ("Siege",
+// root built structures go under, and the ability bar of the selected troop with its tips, in the
+// panels it sits in (the troop roster that selects, and the selected troop's panel that refreshes
+// it each frame). The siege level ("Siege",
 // the campaign's third level) is a battle before the enemy's wall, with the player's camp gate.
 using System.Collections.Generic;
 using Mivador;
@@ -38,7 +38,6 @@ namespace Host
             foreach (var name in Prefabs.AbilityNames)
                 abilities.ListAllAbilities.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
 
-            Build.Object<WorldCanvasCurrent>("WorldCanvas").gameObject.AddComponent<Canvas>();
             BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
 
             // The panel listens before the roster, so it is shown when the roster refreshes the bar in it.
@@ -69,7 +68,8 @@ namespace Host
         static void Roster(Transform canvas)
         {
             var roster = Build.UI<UI_BattleUI_TopLeft_Avatar>("Roster", canvas);
-            roster.gameObject.AddComponent<ToggleGroup>();
+            // No troop is picked before the player picks one.
+            roster.gameObject.AddComponent<ToggleGroup>().allowSwitchOff = true;
             roster.PrefabAvatarContainer = Build.Prefab(() =>
             {
                 var avatar = Build.UI<Toggle>("Avatar", null);

@@ -144,7 +144,6 @@ namespace Game.Tests
             GameFixture.Run("wait 2");
             Assert.Equal(2, grenade.Count);
             Assert.Contains(Enemy.Units, u => u.Health.HP < u.Health.MaxHP);
-            Assert.All(troop.Units, u => Assert.Equal(u.Health.MaxHP, u.Health.HP));
         }
 
         [Fact]

@@ -65,15 +65,18 @@ namespace Game.Tests
             Assert.Empty(All<BuildConstructing>());
             Assert.Same(troop.ListAbility, troop.CurrentListAbility);
 
-            // Out of the way, then the enemy marches over it: it bursts once, under them only.
+            // Out of the way, then the enemy marches over it: it bursts once, hurting the enemies
+            // in its range (and no one of its own side).
             Select(troop);
             Mouse(new Vector3(6, 0, -10), 1);
             GameFixture.Run("wait 3");
+            var inRange = placed._tuInEffectRange;
             Enemy.ExecuteCommandToPostion(new Vector3(0, 0, -9), TroopCommandEnum.MOVE);
             GameFixture.Run("wait 7");
             Assert.Empty(All<TrapBase>());
-            Assert.Contains(Enemy.Units, u => u.Health.HP < u.Health.MaxHP);
-            Assert.All(troop.Units, u => Assert.Equal(u.Health.MaxHP, u.Health.HP));
+            Assert.NotEmpty(inRange);
+            Assert.All(inRange, u => Assert.Equal(Scenes.EnemyGroup, u.GroupID));
+            Assert.All(inRange, u => Assert.True(u.Health.HP < u.Health.MaxHP));
         }
 
         [Fact]
@@ -158,7 +161,7 @@ namespace Game.Tests
         public void TheCampGateOpensAndShutsByHandOnlyInManualMode()
         {
             DeploySiege();
-            var gateTroop = Singleton<TroopMgr>.shared.AllPlayerTroops.Single(t => t.Units.Count == 1);
+            var gateTroop = Singleton<TroopMgr>.shared.AllPlayerTroops.Single(t => t.CaptainUnit is TroopUnitBuildingGate);
             var gate = gateTroop.Units[0].GetComponentInChildren<GateController>();
             var mode = Ability<Ability_GateModeToggle>(gateTroop);
             var hand = Ability<Ability_GateManuallyControl>(gateTroop);
