@@ -23,7 +23,7 @@ namespace Host
         {
             "Ability_HealthPack", "TroopAbilityRace", "AbilityToughness", "AbilityGrenade",
             "AbilityTrap", "AbilityMine", "AbilityLadderConstructV2",
-            "Ability_GateModeToggle", "Ability_GateManuallyControl",
+            "Ability_GateModeToggle", "Ability_GateManuallyControl", "AbilitySchiltron", "TroopAbilityAutoFireToggle",
         };
 
         public const string BuildingTroopTemplate = "Game/Troop/Assist/Troop-Building-Template";
@@ -39,6 +39,8 @@ namespace Host
             EngineHost.RegisterPrefab(AbilityPath + "AbilityTrap", Trap);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityMine", Mine);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityLadderConstructV2", LadderConstruct);
+            EngineHost.RegisterPrefab(AbilityPath + "AbilitySchiltron", Schiltron);
+            EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityAutoFireToggle", AutoFireToggle);
             EngineHost.RegisterPrefab(AbilityPath + "Ability_GateModeToggle", GateModeToggle);
             EngineHost.RegisterPrefab(AbilityPath + "Ability_GateManuallyControl", GateManuallyControl);
             EngineHost.RegisterPrefab(BuildingTroopTemplate, BuildingTroop);
@@ -368,6 +370,25 @@ namespace Host
             var a = Ability<Ability_GateManuallyControl>("Ability_GateManuallyControl", "Ability_GateManuallyControl");
             a.DataMaxCount = -1;
             a.DataUIIconOpenDoor = a.DataUIIconCloseDoor = a.DataUIIcon;
+            return a.gameObject;
+        }
+
+        // Spearmen close ranks into a ring (on, and off again).
+        static GameObject Schiltron()
+        {
+            var a = Ability<AbilitySchiltron>("AbilitySchiltron", "Ability_Schiltron");
+            a.DataMaxCount = -1;
+            a.DataUIIconOn = a.DataUIIconOff = a.DataUIIcon;
+            return a.gameObject;
+        }
+
+        // A war machine shoots at the enemies in its reach by itself (on, and off again).
+        static GameObject AutoFireToggle()
+        {
+            var a = Ability<TroopAbilityAutoFireToggle>("TroopAbilityAutoFireToggle", TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID);
+            a.DataMaxCount = -1;
+            Build.Set(a, "AutoFiringOnIcon", a.DataUIIcon);
+            Build.Set(a, "AutoFiringOffIcon", a.DataUIIcon);
             return a.gameObject;
         }
 

@@ -99,6 +99,7 @@ namespace Host
         static void AbilityBar(Transform parent)
         {
             var bar = Build.UI<UI_BattleUI_TroopAbility>("Abilities", parent);
+            Build.Set(bar, "m_AdvancedCommand", AdvancedCommands(parent));
             bar.RTPassiveAbilityPos = Build.UI<RectTransform>("Passives", bar.transform);
             for (int i = 0; i < 4; i++) Build.UI<RectTransform>("Slot" + i, bar.RTPassiveAbilityPos);
             bar.PrefabPassiveAbilityUGUI = Build.Prefab(() =>
@@ -141,22 +142,46 @@ namespace Host
             });
         }
 
+        // The command abilities of a troop, each on its own key: a schiltron (F) and a machine's
+        // auto fire (G).
+        static UI_BattleUI_TroopAbility_AdvancedCommand AdvancedCommands(Transform parent)
+        {
+            var panel = Build.UI<UI_BattleUI_TroopAbility_AdvancedCommand>("Commands", parent);
+            var slot = panel.GetType().GetNestedType("InternalData", System.Reflection.BindingFlags.NonPublic);
+            var list = (System.Collections.IList)System.Activator.CreateInstance(typeof(List<>).MakeGenericType(slot));
+            foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G) })
+            {
+                var button = CommandButton(id, panel.transform);
+                var data = System.Activator.CreateInstance(slot);
+                Build.Set(data, "AbilityID", id);
+                Build.Set(data, "HotKey", key);
+                Build.Set(data, "GO", button.gameObject);
+                list.Add(data);
+            }
+            Build.Set(panel, "ListData", list);
+            return panel;
+        }
+
+        // A command button: its looks for each state (the animator picks one), and its hotkey.
+        static Button CommandButton(string name, Transform parent)
+        {
+            var button = Build.Button(name, parent);
+            var item = button.gameObject.AddComponent<UI_BattleUI_TroopAbility_AdvancedCommand_BtnItem>();
+            item.Btn = button;
+            button.gameObject.AddComponent<Animator>();
+            item.Normal = Build.Image("Normal", button.transform);
+            item.Pressed = Build.Image("Pressed", button.transform);
+            item.Disable = Build.Image("Disabled", button.transform);
+            item.TextHotKey = Build.Text("HotKey", button.transform);
+            return button;
+        }
+
         // The abilities a troop holds while busy (calling off a build, dropping a ladder), shown in
         // place of the bar.
         static void AbilitySubMenu(Transform canvas)
         {
             var menu = Build.UI<UI_BattleUI_TroopAbility_SubMenu>("AbilitySubMenu", canvas);
-            menu.PrefabSubMenuItem = Build.Prefab(() =>
-            {
-                var button = Build.Button("Ability", null);
-                var item = button.gameObject.AddComponent<UI_BattleUI_TroopAbility_AdvancedCommand_BtnItem>();
-                item.Btn = button;
-                item.Normal = Build.Image("Normal", button.transform);
-                item.Pressed = Build.Image("Pressed", button.transform);
-                item.Disable = Build.Image("Disabled", button.transform);
-                item.TextHotKey = Build.Text("HotKey", button.transform);
-                return button.gameObject;
-            });
+            menu.PrefabSubMenuItem = Build.Prefab(() => CommandButton("Ability", null).gameObject);
         }
 
         // The tip shown over an ability button: its title and description.

@@ -147,6 +147,34 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AMannedCatapultsAutoFireIsSwitchedOnAndOffByItsCommandKey()
+        {
+            BattleTests.Deploy();
+            var catapult = Singleton<TroopMgr>.shared.AllPlayerTroops.First(t => t.TroopOperator != null);
+            var battle = (TroopUnitBattle_Catapult)catapult.CaptainUnit.BattleMgr.CurrentBattle;
+            Select(Shields);
+            Mouse(catapult.CaptainUnit.transform.position, 1);
+            for (int i = 0; i < 16 && !catapult.HasOperators; i++) GameFixture.Run("wait 0.5");
+            var stones = battle.Artillery.Ammos.First();
+            int count = stones.Count;
+
+            // Picked, it shows its commands; G switches its auto fire on, and it shoots at the
+            // enemies in its reach.
+            Select(catapult);
+            Assert.True(Player.Find(Bar.Replace("Abilities", "Commands") + "/Ability_AutoFireToggle").GetComponent<Button>().interactable);
+            GameFixture.Run("key G\nwait 5");
+            Assert.True(battle.IsAutoFire);
+            Assert.True(stones.Count < count);
+
+            Select(catapult);
+            GameFixture.Run("key G\nwait 6");
+            count = stones.Count;
+            GameFixture.Run("wait 6");
+            Assert.False(battle.IsAutoFire);
+            Assert.Equal(count, stones.Count);
+        }
+
+        [Fact]
         public void ToughnessKeepsTheTroopsSwingsGoingWhenHit()
         {
             BattleTests.Deploy();
