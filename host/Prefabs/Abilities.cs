@@ -22,7 +22,7 @@ namespace Host
         public static readonly string[] AbilityNames =
         {
             "Ability_HealthPack", "TroopAbilityRace", "AbilityToughness", "AbilityGrenade",
-            "AbilityTrap", "AbilityMine", "AbilityLadderConstructV2",
+            "AbilityTrap", "AbilityMine", "AbilityLadderConstructV2", "TroopAbilityTent",
             "Ability_GateModeToggle", "Ability_GateManuallyControl", "AbilitySchiltron", "TroopAbilityAutoFireToggle",
         };
 
@@ -39,6 +39,7 @@ namespace Host
             EngineHost.RegisterPrefab(AbilityPath + "AbilityTrap", Trap);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityMine", Mine);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityLadderConstructV2", LadderConstruct);
+            EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityTent", Tent);
             EngineHost.RegisterPrefab(AbilityPath + "AbilitySchiltron", Schiltron);
             EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityAutoFireToggle", AutoFireToggle);
             EngineHost.RegisterPrefab(AbilityPath + "Ability_GateModeToggle", GateModeToggle);
@@ -370,6 +371,22 @@ namespace Host
             var a = Ability<Ability_GateManuallyControl>("Ability_GateManuallyControl", "Ability_GateManuallyControl");
             a.DataMaxCount = -1;
             a.DataUIIconOpenDoor = a.DataUIIconCloseDoor = a.DataUIIcon;
+            return a.gameObject;
+        }
+
+        // The troop pitches a tent where it is headed and withdraws into it; ten seconds after the
+        // first soldier is in, it comes out whole again.
+        static GameObject Tent()
+        {
+            var a = Ability<TroopAbilityTent>("TroopAbilityTent", "Ability_Tent");
+            a.DataMaxCount = 1;
+            a.PrefabTent = Build.Prefab(() =>
+            {
+                var tent = BuildingBody<TroopUnitBuildingTent>("Tent", 150, new Vector3(2, 2, 2));
+                tent.DeathBody = Build.Object("Ruin", tent.transform);
+                tent.DeathBody.SetActive(false);
+                return tent.gameObject;
+            });
             return a.gameObject;
         }
 

@@ -59,7 +59,7 @@ namespace Game.Tests
             var buttons = Player.Find(Bar).GetComponentsInChildren<UI_BattleUI_TroopAbility_Item>();
             var pressed = troop.ListAbility.Where(a => a.AbilityType != TroopAbilityBase.TroopAbilityTypeEnum.PassiveAbility).ToList();
             Assert.Equal(pressed.Select(a => a.HotKey.ToString()), buttons.Select(b => b.AbilityHotKey.text));
-            Assert.Equal(new[] { KeyCode.E, KeyCode.R, KeyCode.T }, pressed.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility).Select(a => a.HotKey));
+            Assert.Equal(new[] { KeyCode.E, KeyCode.R, KeyCode.T, KeyCode.Y }, pressed.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility).Select(a => a.HotKey));
             Assert.Equal(new[] { KeyCode.Z, KeyCode.X, KeyCode.C }, pressed.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.Constructing).Select(a => a.HotKey));
             var passive = Assert.Single(Player.Find(Bar + "/Passives").GetComponentsInChildren<TroopAbilityUIBtn>());
             Assert.IsType<AbilityToughness>(passive.Ability);

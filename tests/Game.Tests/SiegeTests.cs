@@ -158,6 +158,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ATentTakesTheTroopInAndTenSecondsLaterLetsItOutWhole()
+        {
+            BattleTests.Deploy();
+            var troop = Shields;
+            foreach (var u in troop.Units.Skip(4).ToList()) u.TakeDamage(u.Health.MaxHP + 1);
+            troop.Units[1].TakeDamage(50);
+            GameFixture.Run("wait 1");
+            Assert.Equal(4, troop.Units.Count);
+
+            // Pitched where the troop stands, the soldiers go in.
+            Select(troop);
+            Key(Ability<TroopAbilityTent>(troop));
+            GameFixture.Run("key Escape\nwait 1");
+            Assert.Single(All<TroopUnitBuildingTent>());
+            Assert.Empty(troop.Units);
+            Assert.False(troop.enabled);
+
+            GameFixture.Run("wait 10");
+            Assert.Empty(All<TroopUnitBuildingTent>());
+            Assert.True(troop.enabled);
+            Assert.Equal(troop.Data.InitUnitCount, troop.Units.Count);
+            Assert.All(troop.Units, u => Assert.Equal(u.Health.MaxHP, u.Health.HP));
+        }
+
+        [Fact]
         public void TheCampGateOpensAndShutsByHandOnlyInManualMode()
         {
             DeploySiege();
