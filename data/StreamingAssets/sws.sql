@@ -253,6 +253,29 @@ INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Trait_UnitHP_Title', 'Hardy Men'),
     ('Trait_UnitHP_Description', 'Soldiers have more HP.');
 
+-- The battle's abilities: their names and what they do (the numbers are the ability's own).
+INSERT INTO Data_Ability (KeyText, en) VALUES
+    ('Ability_HealthPack_Title', 'Health Pack'),
+    ('Ability_HealthPack_Description', 'Heals every soldier of the troop at once.'),
+    ('Ability_Race_Title', 'Race'),
+    ('Ability_Race_Description', 'The troop runs faster for {0} s: speed +{1}%.'),
+    ('Ability_Toughness_Title', 'Toughness'),
+    ('Ability_Toughness_Description', 'Hits do not break the soldiers'' swings.'),
+    ('Ability_Grenade_Title', 'Grenade'),
+    ('Ability_Grenade_Description', 'Throws a grenade: {1} damage within {0} m, {3} within {2} m.'),
+    ('Ability_Tent_Title', 'Tent'),
+    ('Ability_Tent_Description', 'The troop withdraws into a tent and comes out whole.'),
+    ('Ability_CancelConstruct_Title', 'Call Off'),
+    ('Ability_CancelConstruct_Description', 'Stops building.'),
+    ('Ability_DiscardLadder_Title', 'Drop Ladder'),
+    ('Ability_DiscardLadder_Description', 'Drops the carried ladder.'),
+    ('Ability_GateModeToggle_Title', 'Gate Mode'),
+    ('Ability_GateModeToggle_Description', 'Opens the gate for friends by itself, or only by hand.'),
+    ('Ability_GateManuallyControl_Title', 'Open/Shut Gate'),
+    ('Ability_GateManuallyControl_Description', 'Opens or shuts the gate.'),
+    ('Ability_AutoFireToggle_Title', 'Auto Fire'),
+    ('Ability_AutoFireToggle_Description', 'Shoots at enemies in range by itself.');
+
 INSERT INTO Data_Portrait (KeyText, en) VALUES
     ('Portrait_Part_Helmet_Open', 'Open helmet'),
     ('Portrait_Part_Helmet_Closed', 'Closed helmet'),

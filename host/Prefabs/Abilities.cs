@@ -47,6 +47,8 @@ namespace Host
             EngineHost.RegisterPrefab(BuildingTroopTemplate, BuildingTroop);
             EngineHost.RegisterPrefab(WallPrefab, Wall);
             EngineHost.RegisterPrefab(GatePrefab, Gate);
+            // Where a siege tower would stand against a wall, shown while one is sent at it.
+            EngineHost.RegisterPrefab(AbilityPath + "SemiTrans_SiegeTower_Attcher", () => Build.Object("SemiTrans_SiegeTower_Attcher"));
             // The tip that turns with a construction preview (Shift+Q/E).
             EngineHost.RegisterPrefab("UI/Construction/Construction_Orientation_Tip", () => Build.Object("Construction_Orientation_Tip"));
         }
