@@ -8,6 +8,7 @@ namespace Host
         {
             RegisterUnits();
             RegisterAbilities();
+            RegisterHud();
         }
     }
 }
