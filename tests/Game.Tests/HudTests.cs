@@ -37,6 +37,46 @@ namespace Game.Tests
         static int Marks(string kind) => Object.FindObjectsOfType<SpriteRenderer>().Count(r => r.gameObject.layer == Layers.MiniMap && r.name.StartsWith(kind));
 
         [Fact]
+        public void TheRosterPicksATroopWhosePanelShowsItAndAPortraitFollowsItsHerosHealthAndFall()
+        {
+            BattleTests.Deploy();
+            var shields = Troop(HeroKeys.HeroType.Shield);
+            var archers = Troop(HeroKeys.HeroType.Bow);
+            string Avatar(Troop t) => "Canvas/Roster/Avatar(Clone)[" + Object.FindObjectsOfType<UI_BattleUI_TopLeft_Avatar_Item>().Single(i => i.TheTroop == t).transform.parent.GetSiblingIndex() + "]";
+            // A portrait for each of the player's troops (the catapult's too).
+            Assert.Equal(3, Player.Find("Canvas/Roster").transform.childCount);
+            Assert.False(Player.Find("Canvas/Selected").activeSelf);
+
+            GameFixture.Run($"click {Avatar(shields)}");
+            Assert.Same(shields, Singleton<TroopMgr>.shared.TroopSelected);
+            Assert.True(Player.Find("Canvas/Selected").activeSelf);
+            Assert.Equal((shields.Data.CustomizedPortrait.CharacterName, "10/10"), (Text("Canvas/Selected/Name"), Text("Canvas/Selected/UnitCount")));
+            Assert.True(Player.Find("Canvas/Selected/Arms/Body_Shield").activeSelf);
+            Assert.False(Player.Find("Canvas/Selected/Arms/Body_Bow").activeSelf);
+            // Clicking the picked troop's portrait again brings the view to it.
+            bool focused = false;
+            System.Action<object, object> focus = (w, l) => focused = w == shields;
+            Share<MessageCenter>.shared.Register("WM_SYS_FOCUS_TROOP", focus);
+            GameFixture.Run($"click {Avatar(shields)}");
+            Share<MessageCenter>.shared.UnRegister("WM_SYS_FOCUS_TROOP", focus);
+            Assert.True(focused);
+
+            // The archers' hero is hurt: its portrait's bar drops.
+            var portrait = Player.Find(Avatar(archers));
+            var health = portrait.transform.Find("Image-hp").GetComponent<Image>();
+            Assert.Equal(1f, health.fillAmount);
+            var hero = archers.CaptainUnit;
+            hero.TakeDamage(hero.GetComponent<IUnitHealth>().MaxHP / 2, null);
+            GameFixture.Run("frames 2");
+            Assert.Equal(0.5f, health.fillAmount, 2);
+            // A fallen troop's portrait stays, greyed and no longer picks it.
+            Kill(archers);
+            GameFixture.Run("wait 1");
+            Assert.Equal(0f, health.fillAmount);
+            Assert.False(portrait.GetComponent<Toggle>().enabled);
+        }
+
+        [Fact]
         public void TheMiniMapMarksEachSoldierByItsSideAndMarkersPointAtTheOtherTeamsTroops()
         {
             GameFixture.Load(Scenes.Battle);
