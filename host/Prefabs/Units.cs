@@ -18,23 +18,23 @@ namespace Host
 
         static void RegisterUnits()
         {
-            EngineHost.RegisterPrefab(TroopTemplate, BuildTroop);
-            EngineHost.RegisterPrefab("Game/Troop/Assist/Troop-PlayMaker-Template", BuildTroop);
+            Network(TroopTemplate, BuildTroop);
+            Network("Game/Troop/Assist/Troop-PlayMaker-Template", BuildTroop);
             foreach (var key in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear, HeroKeys.HeroType.Knight })
             {
                 var k = key;
-                EngineHost.RegisterPrefab("Game/Units/Unit_" + k, () => Melee("Unit_" + k, k, false));
-                EngineHost.RegisterPrefab("Game/Units/Hero_" + k, () => Melee("Hero_" + k, k, true));
+                Network("Game/Units/Unit_" + k, () => Melee("Unit_" + k, k, false));
+                Network("Game/Units/Hero_" + k, () => Melee("Hero_" + k, k, true));
             }
-            EngineHost.RegisterPrefab("Game/Units/Unit_Bow", () => Archer("Unit_Bow", false));
-            EngineHost.RegisterPrefab("Game/Units/Hero_Bow", () => Archer("Hero_Bow", true));
-            EngineHost.RegisterPrefab("Game/Units/Catapult", Catapult);
+            Network("Game/Units/Unit_Bow", () => Archer("Unit_Bow", false));
+            Network("Game/Units/Hero_Bow", () => Archer("Hero_Bow", true));
+            Network("Game/Units/Catapult", Catapult);
             EngineHost.RegisterPrefab("Game/CursorData/CursorDataProvider", BuildCursorDataProvider);
             EngineHost.RegisterPrefab("SoundEffect/UnitSoundPlayer", () => Build.Object<UnitPlaySound>("UnitSoundPlayer").gameObject);
             EngineHost.RegisterPrefab("Game/Effect/UI/AbilityHold_Range_Indicator_When_SelectTroop", BuildHoldRangeIndicator);
             // The scene-wide values and relays of a battle (coins per player, network calls).
             EngineHost.RegisterPrefab("Game/Units/NetworkSceneVariableSet", () => Build.Object<NetworkSceneVariableSet>("NetworkSceneVariableSet").gameObject);
-            EngineHost.RegisterPrefab("Game/Units/NetworkSceneAssist", () =>
+            Network("Game/Units/NetworkSceneAssist", () =>
             {
                 var go = Build.Object("NetworkSceneAssist");
                 go.AddComponent<PhotonView>();
@@ -42,6 +42,15 @@ namespace Host
                 return go;
             });
         }
+
+        // A prefab the code instantiates over the network in multiplayer (PhotonNetwork.Instantiate by
+        // its Resources path, which it carries, as remote clients load it by that address).
+        static void Network(string path, System.Func<GameObject> build) => EngineHost.RegisterPrefab(path, () =>
+        {
+            var go = build();
+            go.AddComponent<NetworkLocation>().Location = path;
+            return go;
+        });
 
         // The ring a selected troop shows around the place it holds: a scaled ring, or a small mark
         // for the smallest radius.
@@ -131,11 +140,12 @@ namespace Host
             return go;
         }
 
-        // An archer: draws (the left-hand aim) and looses arrows from its fire point.
+        // An archer: draws (the left-hand aim), holds steady and looses arrows from its fire point.
         static GameObject Archer(string name, bool hero)
         {
             var go = Body<TroopUnitArcher>(name, HeroKeys.HeroType.Bow, hero, hero ? 300 : 80, hero ? 30 : 20);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+            go.AddComponent<UnitAnimationSteadyAttackEvent>();
             var aim = go.AddComponent<ArcherAnimationEvent>();
             aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
             aim.IKRightHand = Build.Object("RightHand", go.transform).transform;

@@ -107,6 +107,41 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheMatchStartedInTheRoomDeploysItsTroopsOverTheNetworkAndTheyFight()
+        {
+            CreateRoom();
+            Click(LocalRow(), "Ready");
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click " + Page + "Room/Start\nframes 5");
+            Assert.Equal(Scenes.Battle, SceneManager.GetActiveScene().name);
+            Assert.True(Sws.IsMultiPlayers);
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 4");
+
+            // The player's troops, made through the room under the player's slot as their group: each
+            // troop and soldier is a view of this player, carrying what another client builds it from.
+            var troops = Mivador.Unit.TroopMgr.shared.AllTroops.Where(t => t.GroupID == Sws.LocalPlayerGroupID && !t.CanOperate).ToArray();
+            Assert.Equal(2, troops.Length);
+            Assert.Equal(0, Sws.LocalPlayerGroupID);
+            var view = troops[0].GetComponent<PhotonView>();
+            Assert.True(view.IsMine);
+            Assert.Same(view, PhotonView.Find(view.ViewID));
+            var data = Mivador.Unit.TroopPhotonData.FromBinary((byte[])view.InstantiationData[0]);
+            Assert.Equal(("Game/Troop/Assist/Troop-Bolt-Template", "Game/Units/Unit_Shield", "Game/Units/Hero_Shield", 10),
+                (data.BaseInfo.PrefabTroopAddress, data.BaseInfo.PrefabUnitAddress, data.BaseInfo.PrefabHeroAddress, data.BaseInfo.InitUnitCount));
+            Assert.Equal(new object[] { view.ViewID, 0, 1 }, troops[0].CaptainUnit.GetComponent<PhotonView>().InstantiationData);
+            Assert.All(troops.SelectMany(t => t.Units), u => Assert.True(u.GetComponent<PhotonView>().ViewID > PhotonNetwork.LocalPlayer.ActorNumber * 1000));
+
+            // The archers shoot the level's enemy, and the battle runs without a fault.
+            var enemy = Mivador.Unit.TroopMgr.shared.AllTroops.Single(t => t.GroupID == Scenes.EnemyGroup);
+            GameFixture.Run("wait 15");
+            Assert.True(enemy == null || enemy.Units.Count < 10);
+            var said = GameFixture.Log.ToString().Substring(log);
+            Assert.DoesNotContain("Exception", said);
+            Assert.DoesNotContain("Error", said);
+        }
+
+        [Fact]
         public void LeavingTheRoomClosesItAndReturnsToTheMapPageInTheLobby()
         {
             CreateRoom();

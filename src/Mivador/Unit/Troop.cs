@@ -1072,7 +1072,7 @@ namespace Mivador.Unit
                     _agent.areaMask = NavMeshExtensions.GetValidAreaMaskExcludeOwnRoadBlockAreas(this.GroupID);
                     foreach (var tu in Units)
                     {
-                        if (null != tu.Agent)
+                        if (null != tu && null != tu.Agent)
                         {
                             tu.Agent.areaMask = this._agent.areaMask;
                         }
