@@ -48,6 +48,7 @@ namespace Host
                 case "key": Key(rest); break;
                 case "mouse": Mouse(rest); break;
                 case "mousedrag": MouseDrag(rest); break;
+                case "touch": Touch(rest); break;
                 case "click": UI(EventSystem.PlayerClick(Find(rest)), rest); break;
                 case "type": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerType(Find(a[0]), a.Length > 1 ? a[1] : ""), a[0]); break; }
                 case "drag": { var a = rest.Split(' ', 2); UI(EventSystem.PlayerDrag(Find(a[0]), a.Length > 1 ? Find(a[1]) : null), a[0]); break; }
@@ -105,6 +106,27 @@ namespace Host
             EngineHost.RunFrame();
             EngineHost.SetMouseButton(button, false);
             EngineHost.RunFrame();
+        }
+
+        // Fingers on the screen, each from its first point to its second (X1 Y1 X2 Y2, then the next finger's):
+        // they touch down, move there in the next frame and lift in the one after.
+        static void Touch(string args)
+        {
+            var a = args.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+            Touch[] Fingers(TouchPhase phase, int at) => Enumerable.Range(0, a.Length / 4).Select(i => new Touch
+            {
+                fingerId = i,
+                position = new Vector2(a[i * 4 + at], a[i * 4 + at + 1]),
+                deltaPosition = phase == TouchPhase.Moved ? new Vector2(a[i * 4 + 2] - a[i * 4], a[i * 4 + 3] - a[i * 4 + 1]) : Vector2.zero,
+                phase = phase,
+                tapCount = 1,
+            }).ToArray();
+            foreach (var (phase, at) in new[] { (TouchPhase.Began, 0), (TouchPhase.Moved, 2), (TouchPhase.Ended, 2) })
+            {
+                EngineHost.SetTouches(Fingers(phase, at));
+                EngineHost.RunFrame();
+            }
+            EngineHost.SetTouches();
         }
 
         // The object at a hierarchy path ("Root/Child/Grandchild") in any loaded scene, active or not. A name

@@ -1,6 +1,7 @@
 // The troop and unit prefabs the battle code instantiates by Resources path: the troop template that
 // carries a formation (Game/Troop/Assist/...), and one plain soldier body per kind of fighting
-// (melee, ranged, artillery) under the unit and hero names the troop data gives (Game/Units/...).
+// (melee, ranged, artillery, and the mobile prototype's flag man) under the unit and hero names the troop
+// data gives (Game/Units/...).
 using System.Collections.Generic;
 using Mivador;
 using Mivador.AnimationEvent;
@@ -29,6 +30,7 @@ namespace Host
             Network("Game/Units/Unit_Bow", () => Archer("Unit_Bow", false));
             Network("Game/Units/Hero_Bow", () => Archer("Hero_Bow", true));
             Network("Game/Units/Catapult", Catapult);
+            Network("Game/Units/FlagMan", FlagMan);
             EngineHost.RegisterPrefab("Game/CursorData/CursorDataProvider", BuildCursorDataProvider);
             EngineHost.RegisterPrefab("SoundEffect/UnitSoundPlayer", () => Build.Object<UnitPlaySound>("UnitSoundPlayer").gameObject);
             EngineHost.RegisterPrefab("Game/Effect/UI/AbilityHold_Range_Indicator_When_SelectTroop", BuildHoldRangeIndicator);
@@ -137,6 +139,15 @@ namespace Host
             var go = Body<TroopUnitMelee>(name, key, hero, hero ? 400 : 100, hero ? 40 : 25);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.MELEE;
             Build.Object<TroopUnitBattle_Shield>("Battle", go.transform.Find("BattleMgr"));
+            return go;
+        }
+
+        // The flag man the mobile prototype's army follows: he carries the flag and fights close.
+        static GameObject FlagMan()
+        {
+            var go = Body<TroopUnit_FlagMan>("FlagMan", HeroKeys.HeroType.Undefine, true, 300, 20);
+            go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.MELEE;
+            Build.Object<TroopUnitBattle_FlagMan>("Battle", go.transform.Find("BattleMgr"));
             return go;
         }
 

@@ -119,35 +119,10 @@ namespace Host
             for (int group = 0; group < 6; group++)
                 colors.ListColorData.Add(new Mivador.Unit.TroopColorData { GroupID = group, GroupColor = Color.HSVToRGB(group / 6f, 0.8f, 0.9f), GroupUIColor = Color.HSVToRGB(group / 6f, 0.6f, 1f) });
 
-            // The generator: a height map (plain or forest), then WFC over the tile set of the chosen rule set.
-            var wfc = Build.Object("WFC");
-            var generator = wfc.AddComponent<SandboxPlainMapGenerator>();
-            generator.DebugRefreshMap = false;
-            generator.CustomMapSize = new Vector3Int(12, 10, 12);
-            var wfcGen = wfc.AddComponent<WFCTiledMapGenerator>();
-            wfcGen.CreateInstance = false;
-            var wfc2d = wfc.AddComponent<WFCTiledMapPreProcessor_2DMap>();
-            // The sandbox's height maps hold terrain only (no walls, gates or barracks to lay out).
-            wfc2d.TerrianOnly = true;
-
-            // The editor and its containers.
-            var editor = Build.Object<TestTiledMapEdit>("MapEditor");
-            editor.TileContainer = Build.Object("TileContainer", editor.transform);
-            editor.DynamicTileContainer = Build.Object("DynamicTileContainer", editor.transform);
-            editor.ListTriggerSets = new List<string> { "Sandbox" };
-            editor.ListLogicUnitSets = new List<string> { "Sandbox" };
-            editor.GOCameraContainer = rig.gameObject;
-
-            var cursor = EditorCursor(editor);
-            editor.Cursor = cursor;
-            editor.PrefabTroopMark = Build.Prefab(TroopMark);
-
-            var loader = Build.Object<MapEditLevelLoader>("LevelLoader");
-            loader.MapEditor = editor;
-            loader.WFCModule = wfc2d;
-            loader.MapGenerator = generator;
-            loader.GOCameraContainer = rig.gameObject;
-            loader.PrefabMapContainer = Build.Prefab(() => Build.Object("Map"));
+            var loader = MapEditor(null, rig.gameObject);
+            var editor = loader.MapEditor;
+            var cursor = editor.Cursor;
+            var generator = loader.MapGenerator;
 
             // What a test play of the edited map runs on: the level's services and the battle managers.
             var managers = Build.Object("Managers");
@@ -168,6 +143,43 @@ namespace Host
             MessageButton("Reset", toolbar.transform, "WM.MAPEDITOR.CLICKRESET");
             toolbar.SetActive(false);
             SandboxInit(canvas, loader, generator, toolbar);
+        }
+
+        // The map editor (TestTiledMapEdit with its containers and cursor) and the level loader that plays
+        // its map, with the generator they share: under parent (null: at the scene's root).
+        static MapEditLevelLoader MapEditor(Transform parent, GameObject cameraRig)
+        {
+            // The generator: a height map (plain or forest), then WFC over the tile set of the chosen rule set.
+            var wfc = Build.Object("WFC", parent);
+            var generator = wfc.AddComponent<SandboxPlainMapGenerator>();
+            generator.DebugRefreshMap = false;
+            generator.CustomMapSize = new Vector3Int(12, 10, 12);
+            var wfcGen = wfc.AddComponent<WFCTiledMapGenerator>();
+            wfcGen.CreateInstance = false;
+            var wfc2d = wfc.AddComponent<WFCTiledMapPreProcessor_2DMap>();
+            // The sandbox's height maps hold terrain only (no walls, gates or barracks to lay out).
+            wfc2d.TerrianOnly = true;
+
+            // The editor and its containers.
+            var editor = Build.Object<TestTiledMapEdit>("MapEditor", parent);
+            editor.TileContainer = Build.Object("TileContainer", editor.transform);
+            editor.DynamicTileContainer = Build.Object("DynamicTileContainer", editor.transform);
+            editor.ListTriggerSets = new List<string> { "Sandbox" };
+            editor.ListLogicUnitSets = new List<string> { "Sandbox" };
+            editor.GOCameraContainer = cameraRig;
+
+            var cursor = EditorCursor(editor);
+            cursor.transform.SetParent(parent, false);
+            editor.Cursor = cursor;
+            editor.PrefabTroopMark = Build.Prefab(TroopMark);
+
+            var loader = Build.Object<MapEditLevelLoader>("LevelLoader", parent);
+            loader.MapEditor = editor;
+            loader.WFCModule = wfc2d;
+            loader.MapGenerator = generator;
+            loader.GOCameraContainer = cameraRig;
+            loader.PrefabMapContainer = Build.Prefab(() => Build.Object("Map"));
+            return loader;
         }
 
         // The editor's cursor: the pointed cell, the preview of what a click places and the troop marker.

@@ -1,7 +1,9 @@
 // The mobile prototype's scene "Mobile" (its own first scene: `dotnet run --project host -- Mobile`):
 // the touch camera over the ground, the resource bar, and the troop cards built from
 // StreamingAssets/Config/MobileUnit.sqlite, dragged onto the ground to deploy, with the matchmaking
-// that puts the player in a room.
+// that puts the player in a room; the sandbox's map editor it loads its map in, where the master of the
+// room puts the flag man the army deploys around. (The prototype has no equipment manager, so the
+// editor's custom-unit list waits for one until the map load gives up on it, some 17 s.)
 using LORVIRA.Mobile;
 using LORVIRA.Mobile.Multiplayer;
 using LORVIRA.Mobile.UI;
@@ -26,7 +28,7 @@ namespace Host
 
         static void BuildMobile()
         {
-            // The camera looks down on the ground from the south; it orbits the centre once the map is there.
+            // The camera looks down on the ground from the south; it orbits the centre once the flag man is there.
             var cam = Build.Camera();
             cam.transform.position = new Vector3(0, 20, -20);
             cam.transform.rotation = Quaternion.Euler(45, 0, 0);
@@ -70,8 +72,8 @@ namespace Host
             Build.Set(spawn, "rayMask", (LayerMask)(1 << Layers.Ground));
             Build.Set(spawn, "OnMapLoad", new UnityEvent());
             Build.Set(spawn, "OnGameEnd", new UnityEvent());
-            // The map editor the prototype plays its map in: the system objects it switches off and
-            // the editor's container (its level loader comes with the map editor's scene parts).
+            // The map editor the prototype plays its map in, and the sandbox's system objects it switches
+            // off; the map it loads into the editor (the plain template), and the flag man's route on it.
             Build.Set(spawn, "systemPrefab", Build.Prefab(() =>
             {
                 var system = Build.Object("System");
@@ -79,7 +81,27 @@ namespace Host
                     Build.Object(name, system.transform);
                 return system;
             }));
-            Build.Set(spawn, "editorPrefab", Build.Prefab(() => Build.Object("MapEditor")));
+            Build.Set(spawn, "editorPrefab", Build.Prefab(MobileMapEditor));
+            Build.Set(spawn, "mapData", Resources.Load<TestMapSaveData>("MapTemplate/Template_Plain"));
+            var route = Build.Object<FlagmanPath>("FlagmanPath");
+            Build.Set(route, "waypoints", new[] { FlagManStart, new Vector3Int(6, 1, 6) });
+        }
+
+        // The cell the flag man starts on.
+        public static readonly Vector3Int FlagManStart = new Vector3Int(1, 1, 1);
+
+        // The sandbox's map editor and level loader, which deploys when the map is loaded (and stays), with
+        // its start panel, whose load button waits for what the prototype names; the container (the first
+        // to carry settings across scenes) takes the map the prototype gives it.
+        static GameObject MobileMapEditor()
+        {
+            var container = Build.Object<CrossSceneEnvironmentVariables>("Editor");
+            var loader = MapEditor(container.transform, null);
+            loader.gameObject.AddComponent<BtnGamePrepareDeploy>().HideAfterDeploy = false;
+            var canvas = Build.UI<Canvas>("Canvas", container.transform).transform;
+            SandboxInit(canvas, loader, loader.MapGenerator, Build.Object("Editing", canvas));
+            canvas.Find("SandboxInit/Load").gameObject.AddComponent<SelectableValidator>();
+            return container.gameObject;
         }
 
         // A troop card: its portrait dragged onto the ground, and its cost.

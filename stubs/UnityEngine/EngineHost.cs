@@ -118,6 +118,8 @@ namespace UnityEngine
         public static void SetMousePosition(Vector3 position) => Input.SetMousePosition(position);
         public static void Scroll(Vector2 delta) => Input.AddScroll(delta);
         public static void TypeText(string text) => Input.AddText(text);
+        // The fingers on the screen from the next frame on (none: nothing touches).
+        public static void SetTouches(params Touch[] touches) => Input.SetTouches(touches);
         // Fixes an axis to a value (null gives it back to the keys and mouse).
         public static void SetAxis(string axisName, float? value) => Input.SetAxis(axisName, value);
 

@@ -54,15 +54,16 @@ namespace UnityEngine
         static Vector3 s_LastMousePosition;
         static Vector2 s_Scroll;
         static string s_InputString = "";
+        static Touch[] s_Touches = new Touch[0];
 
         public static Vector3 mousePosition => s_MousePosition;
         public static Vector2 mouseScrollDelta => s_Scroll;
         public static bool mousePresent => true;
         public static bool touchSupported => false;
         public static bool multiTouchEnabled { get; set; } = true;
-        public static int touchCount => 0;
-        public static Touch[] touches => new Touch[0];
-        public static Touch GetTouch(int index) => throw new ArgumentException("Index out of bounds.");
+        public static int touchCount => s_Touches.Length;
+        public static Touch[] touches => (Touch[])s_Touches.Clone();
+        public static Touch GetTouch(int index) => index >= 0 && index < s_Touches.Length ? s_Touches[index] : throw new ArgumentException("Index out of bounds.");
         public static string inputString => s_InputString;
 
         public static bool anyKey => s_Held.Count > 0;
@@ -152,6 +153,9 @@ namespace UnityEngine
             else s_Axes.Remove(axisName);
         }
 
+        // The fingers on the screen, as they stand until the player sets others.
+        internal static void SetTouches(Touch[] touches) => s_Touches = (Touch[])touches.Clone();
+
         // What held only for one frame (presses, releases, scroll, typed text, mouse motion) ends with it.
         internal static void EndFrame()
         {
@@ -167,6 +171,7 @@ namespace UnityEngine
             ResetInputAxes();
             s_MousePosition = s_LastMousePosition = Vector3.zero;
             s_InputString = "";
+            s_Touches = new Touch[0];
         }
     }
 }

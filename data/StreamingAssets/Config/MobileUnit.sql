@@ -12,7 +12,7 @@ INSERT INTO settings (key, value) VALUES
 CREATE TABLE troop_vw (name TEXT NOT NULL, row INTEGER NOT NULL, col INTEGER NOT NULL, count INTEGER NOT NULL,
     unit_key TEXT NOT NULL, ai_key TEXT NOT NULL, cost INTEGER NOT NULL);
 INSERT INTO troop_vw VALUES
-    ('TroopFlagMan', 1, 1, 1, 'Game/TroopData/Troop_Knight', 'AI/MobileTroopAI', 0),
+    ('TroopFlagMan', 1, 1, 1, 'Game/TroopData/Troop_FlagMan', 'AI/MobileTroopAI', 0),
     ('Shield Bearers', 2, 5, 10, 'Game/TroopData/Troop_Shield', 'AI/MobileTroopAI', 20),
     ('Archers', 2, 5, 10, 'Game/TroopData/Troop_Bow', 'AI/MobileTroopAI', 30),
     ('Spearmen', 2, 5, 10, 'Game/TroopData/Troop_Spear', 'AI/MobileTroopAI', 25);

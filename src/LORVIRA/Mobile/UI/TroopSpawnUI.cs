@@ -95,12 +95,7 @@ namespace LORVIRA.Mobile.UI
                 }
             }
 
-            StartCoroutine(CoCreateControls(Data));
-
-            if (mgr)
-            {
-                StartCoroutine(mgr.CoJoinRandomRoom());
-            }
+            StartCoroutine(CoCreateControls(Data, mgr));
 
             MessageCenter.shared.Register("WM.GAME.END", OnEventGameEnd);
             MessageCenter.shared.Register("WM_MAP_EDITOR_RELOAD", OnEventMapLoad);
@@ -185,8 +180,10 @@ namespace LORVIRA.Mobile.UI
 
         /// <summary>
         /// One card is made per frame, so a long list doesn't stall a single frame.
+        /// The room is joined once every card is made: a card's preview is a local troop, made before
+        /// the game turns multiplayer.
         /// </summary>
-        IEnumerator CoCreateControls(IList<TroopDataConfig> configs)
+        IEnumerator CoCreateControls(IList<TroopDataConfig> configs, MobileNetworkMgr mgr)
         {
             var width = CalculateControlWidth(configs.Count);
             for (var i = 0; i < configs.Count; i++)
@@ -196,6 +193,11 @@ namespace LORVIRA.Mobile.UI
             }
 
             TryEnableLoadButton();
+
+            if (mgr)
+            {
+                StartCoroutine(mgr.CoJoinRandomRoom());
+            }
         }
 
         private void OnDestroy()
