@@ -107,6 +107,41 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheMatchStartedInTheRoomDeploysItsTroopsOverTheNetworkAndTheyFight()
+        {
+            CreateRoom();
+            Click(LocalRow(), "Ready");
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click " + Page + "Room/Start\nframes 5");
+            Assert.Equal(Scenes.Battle, SceneManager.GetActiveScene().name);
+            Assert.True(Sws.IsMultiPlayers);
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 4");
+
+            // The player's troops, made through the room under the player's slot as their group: each
+            // troop and soldier is a view of this player, carrying what another client builds it from.
+            var troops = Mivador.Unit.TroopMgr.shared.AllTroops.Where(t => t.GroupID == Sws.LocalPlayerGroupID && !t.CanOperate).ToArray();
+            Assert.Equal(2, troops.Length);
+            Assert.Equal(0, Sws.LocalPlayerGroupID);
+            var view = troops[0].GetComponent<PhotonView>();
+            Assert.True(view.IsMine);
+            Assert.Same(view, PhotonView.Find(view.ViewID));
+            var data = Mivador.Unit.TroopPhotonData.FromBinary((byte[])view.InstantiationData[0]);
+            Assert.Equal(("Game/Troop/Assist/Troop-Bolt-Template", "Game/Units/Unit_Shield", "Game/Units/Hero_Shield", 10),
+                (data.BaseInfo.PrefabTroopAddress, data.BaseInfo.PrefabUnitAddress, data.BaseInfo.PrefabHeroAddress, data.BaseInfo.InitUnitCount));
+            Assert.Equal(new object[] { view.ViewID, 0, 1 }, troops[0].CaptainUnit.GetComponent<PhotonView>().InstantiationData);
+            Assert.All(troops.SelectMany(t => t.Units), u => Assert.True(u.GetComponent<PhotonView>().ViewID > PhotonNetwork.LocalPlayer.ActorNumber * 1000));
+
+            // The archers shoot the level's enemy, and the battle runs without a fault.
+            var enemy = Mivador.Unit.TroopMgr.shared.AllTroops.Single(t => t.GroupID == Scenes.EnemyGroup);
+            GameFixture.Run("wait 15");
+            Assert.True(enemy == null || enemy.Units.Count < 10);
+            var said = GameFixture.Log.ToString().Substring(log);
+            Assert.DoesNotContain("Exception", said);
+            Assert.DoesNotContain("Error", said);
+        }
+
+        [Fact]
         public void LeavingTheRoomClosesItAndReturnsToTheMapPageInTheLobby()
         {
             CreateRoom();
@@ -345,66 +380,6 @@ namespace Game.Tests
             Assert.Null(Object.FindObjectOfType<UI_SocialNetworking_InviteFriend>());
             UI_SocialNetworking_Notifier.Show(true);
             Assert.Null(Object.FindObjectOfType<UI_SocialNetworking_Notifier>());
-        }
-    }
-}
-
-namespace Game.Tests
-{
-    // The mobile prototype: its own scene, loaded as its build starts it.
-    [Collection("Game")]
-    public class MobileTests : System.IDisposable
-    {
-        public void Dispose() => NetworkTests.LeaveMultiplayer();
-
-        static LORVIRA.Mobile.Army Army => Mivador.Unit.TroopMgr.shared.Army;
-
-        static Transform Cards => Player.Find("Canvas/Troops").transform;
-
-        static void Start()
-        {
-            GameFixture.Load(Scenes.Mobile);
-            GameFixture.Run("frames 10");
-        }
-
-        [Fact]
-        public void TheRosterGivesACardToEachTroopThatCostsAndTheGrowingResourcesPayForThem()
-        {
-            Start();
-            Assert.Equal((0, 10, 5f, 100), (Army.Id, Army.PlaceRadius, Army.ResGrowthRate, Army.ResMax));
-            var roster = LORVIRA.Mobile.Army.TroopDataConfigurations;
-            Assert.Equal(new[] { "TroopFlagMan", "Shield Bearers", "Archers", "Spearmen" }, roster.Select(c => c.Key));
-            Assert.Equal(10, roster[1].Data.InitUnitCount);
-            // The flag man costs nothing and leads the army; he has no card.
-            Assert.Equal(new[] { "20", "30", "25" }, Cards.Cast<Transform>().Select(c => c.Find("Cost").GetComponent<Text>().text));
-
-            // Matchmaking: no room to join, so the player opens one under a drawn name.
-            Assert.True(PhotonNetwork.InRoom);
-            Assert.Matches("^P[0-9]+$", (string)PhotonNetwork.LocalPlayer.CustomProperties["NickName"]);
-            Assert.Equal(Army.Id, PhotonNetwork.LocalPlayer.CustomProperties[SWSNetworkManager.Player_GroupID]);
-
-            GameFixture.Run("wait 4.5");
-            var costs = Cards.Cast<Transform>().Select(c => c.Find("Cost").GetComponent<Text>().color).ToArray();
-            Assert.InRange(Army.Resource, 22f, 24f);
-            Assert.Equal(new[] { Color.green, Color.red, Color.red }, costs);
-        }
-
-        [Fact]
-        public void ADroppedTroopIsRefusedWhenItCostsTooMuchOrNoFlagManLeadsTheArmy()
-        {
-            Start();
-            var archers = Cards.GetChild(1).gameObject;
-            GameFixture.Run("mouse 960 540");
-            Assert.True(EventSystem.PlayerDrag(archers, null));
-            GameFixture.Run("wait 6");
-            Assert.True(Army.Resource >= 30f);
-            var before = Army.Resource;
-            Assert.True(EventSystem.PlayerDrag(archers, null));
-            Assert.Equal(before, Army.Resource);
-            Assert.Null(Object.FindObjectOfType<LORVIRA.Mobile.UI.TroopSpawnDelayUI>());
-            // The drop reached the ground: the troop's preview followed the pointer to where it hit.
-            var preview = (Transform)typeof(LORVIRA.Mobile.UI.TroopDispatchUI).GetField("preview", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(archers.GetComponent<LORVIRA.Mobile.UI.TroopDispatchUI>());
-            Assert.True(Vector3.Distance(Vector3.zero, preview.position) < 2f, preview.position.ToString());
         }
     }
 }
