@@ -260,7 +260,7 @@ INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Ability_Race_Title', 'Race'),
     ('Ability_Race_Description', 'The troop runs faster for {0} s: speed +{1}%.'),
     ('Ability_Toughness_Title', 'Toughness'),
-    ('Ability_Toughness_Description', 'Hits do not break the soldiers'' swings.'),
+    ('Ability_Toughness_Description', 'Hits do not break the captain''s swings.'),
     ('Ability_Grenade_Title', 'Grenade'),
     ('Ability_Grenade_Description', 'Throws a grenade: {1} damage within {0} m, {3} within {2} m.'),
     ('Ability_Tent_Title', 'Tent'),

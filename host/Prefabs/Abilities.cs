@@ -411,7 +411,12 @@ namespace Host
             return a.gameObject;
         }
 
-        // Hits do not break the soldiers' swings.
-        static GameObject Toughness() => Ability<AbilityToughness>("AbilityToughness", "Ability_Toughness").gameObject;
+        // Hits do not break the captain's swings.
+        static GameObject Toughness()
+        {
+            var a = Ability<AbilityToughness>("AbilityToughness", "Ability_Toughness");
+            a.CaptainOnly = true;
+            return a.gameObject;
+        }
     }
 }

@@ -175,10 +175,11 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ToughnessKeepsTheTroopsSwingsGoingWhenHit()
+        public void ToughnessKeepsTheCaptainsSwingsGoingWhenHit()
         {
             BattleTests.Deploy();
-            Assert.All(Shields.Units, u => Assert.False(u.InterruptAttackWhenUnderAttack));
+            Assert.False(Shields.CaptainUnit.InterruptAttackWhenUnderAttack);
+            Assert.All(Shields.Units.Skip(1), u => Assert.True(u.InterruptAttackWhenUnderAttack));
             Assert.All(Enemy.Units, u => Assert.True(u.InterruptAttackWhenUnderAttack));
         }
     }
