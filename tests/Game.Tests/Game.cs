@@ -36,6 +36,8 @@ namespace Game.Tests
             var saves = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", saves);
             Console.SetOut(TextWriter.Synchronized(Log));
+            // One seed for every run, so a run goes the same way each time.
+            UnityEngine.Random.InitState(1);
             var watcher = new GameObject("RoomWatcher").AddComponent<RoomWatcher>();
             UnityEngine.Object.DontDestroyOnLoad(watcher.gameObject);
             Player.Start();
