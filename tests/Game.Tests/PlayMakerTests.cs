@@ -177,5 +177,41 @@ namespace Game.Tests
             Assert.False(door.IsDoorOpen);
             Assert.True(door._anim.GetBool("CloseDoor"));
         }
+    
+        [Fact]
+        public void AMachineFormsATroopInACircleThenInRowsAndSendsItOnAnAttackMarchThatKeepsRanks()
+        {
+            BattleTests.Deploy();
+            var shields = CommandTests.Shields;
+            var fsm = Machine("Drill");
+            var troop = Target(shields.gameObject);
+            fsm.AddState("Circle", new TroopCommandChange2CircleFormation { GameObjectTroopSelected = troop, InnerRadius = 3, RadiusIncrement = 1, UnitGap = 1 }).Transitions["FINISHED"] = "Rows";
+            fsm.AddState("Rows", new TroopCommandChangeFormation { GameObjectTroopSelected = troop, Row = new FsmInt { Value = 2 }, Column = new FsmInt { Value = 5 } }).Transitions["FINISHED"] = "Ranks";
+            fsm.AddState("Ranks",
+                new TroopCommandKeepFormation { GameObjectTroopSelected = troop, KeepFormation = new FsmBool { Value = true } },
+                new TroopPropertyAutoMoveToNearestEnemy { GameObjectTroopSelected = troop, AuoMove = new FsmBool { Value = true } }).Transitions["FINISHED"] = "Attack";
+            fsm.AddState("Attack", new TroopCommandAttackMove { GameObjectTroopSelected = troop, targetPosition = new FsmVector3 { Value = new Vector3(0, 0, 2) } });
+
+            void Until(string state)
+            {
+                for (int i = 0; i < 600 && fsm.ActiveState?.Name != state; i++) EngineHost.RunFrames(1);
+                Assert.Equal(state, fsm.ActiveState.Name);
+            }
+
+            // Ten soldiers on a ring of three metres.
+            Until("Circle");
+            Assert.All(shields.Units, u => Assert.Equal(3f, u.PositionOffsetInTroop.magnitude, 2));
+            // Once they stand on it, two files of five; the machine goes on when they stand in them.
+            Until("Rows");
+            Assert.All(shields.Units, u => Assert.Equal(3f, GameUtility.HorizonOffset(u.transform.position, shields.transform.position).magnitude, 0));
+            Until("Ranks");
+            Assert.Equal((2, 5), (shields.Units.Select(u => u.PositionOffsetInTroop.x).Distinct().Count(), shields.Units.Select(u => u.PositionOffsetInTroop.z).Distinct().Count()));
+            Assert.All(shields.Units, u => Assert.True(GameUtility.HorizonOffset(u.transform.position, shields.transform.position + u.PositionOffsetInTroop).magnitude < 0.3f));
+            Until("Attack");
+            Assert.True(shields.ContainsProperty(Troop.KEEP_FORMATION));
+            Assert.True(shields.ContainsProperty(Troop.MOVE_TO_NEAREST_ENEMY));
+            Assert.Equal(TroopCommandEnum.MOVEATTACK, shields.TroopCommand.Command);
+            Assert.True(GameUtility.HorizonOffset(shields.Destination, new Vector3(0, 0, 2)).magnitude < GameUtility.GridSize.x);
+        }
     }
 }
