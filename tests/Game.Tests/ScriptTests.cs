@@ -491,5 +491,35 @@ namespace Game.Tests
             GameFixture.Run("wait 0.2");
             Assert.Equal(coins + 30, Coins());
         }
+    
+        [Fact]
+        public void ParallelBranchesOfACoroutineScriptWaitEachForItsOwnTroop()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var both = graph.AddUnit(new BoltParallel { OutputCount = 2 });
+            void March(int branch, Troop troop, Vector3 to, string arrived)
+            {
+                var move = graph.AddUnit(new BoltTroopMoveTo());
+                Set(move.Troop, troop);
+                Set(move.Destination, to);
+                Set(move.IsWait, true);
+                var say = Say(graph, arrived);
+                both.multiOutputs[branch].ConnectToValid(move.Enter);
+                move.Exit.ConnectToValid(say.Enter);
+            }
+            var shields = CommandTests.Shields;
+            var spears = CommandTests.Enemy;
+            March(0, shields, shields.transform.position + new Vector3(-20, 0, 0), "WM.TEST.FAR");
+            March(1, spears, spears.transform.position + new Vector3(0, 0, 5), "WM.TEST.NEAR");
+
+            using var heard = new Heard("WM.TEST.FAR", "WM.TEST.NEAR");
+            Flow.New(graph.reference).StartCoroutine(both.Enter);
+            GameFixture.Run("wait 4");
+            Assert.Equal("WM.TEST.NEAR", Assert.Single(heard).id);
+            Assert.Equal(TroopCommandEnum.MOVE, shields.TroopCommand.Command);
+            GameFixture.Run("wait 6");
+            Assert.Equal(new[] { "WM.TEST.NEAR", "WM.TEST.FAR" }, heard.Select(h => h.id));
+        }
     }
 }
