@@ -21,7 +21,7 @@ namespace Host
         // Every ability a troop or a hero can carry, by the name the game looks it up with.
         public static readonly string[] AbilityNames =
         {
-            "Ability_HealthPack", "TroopAbilityRace", "AbilityToughness", "AbilityGrenade",
+            "Ability_HealthPack", "AbilityRace", "AbilityToughness", "AbilityGrenade",
             "AbilityTrap", "AbilityMine", "AbilityLadderConstructV2", "TroopAbilityTent",
             "Ability_GateModeToggle", "Ability_GateManuallyControl", "AbilitySchiltron", "TroopAbilityAutoFireToggle",
         };
@@ -33,7 +33,7 @@ namespace Host
         static void RegisterAbilities()
         {
             EngineHost.RegisterPrefab(AbilityPath + "Ability_HealthPack", HealthPack);
-            EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityRace", Race);
+            EngineHost.RegisterPrefab(AbilityPath + "AbilityRace", Race);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityToughness", Toughness);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityGrenade", Grenade);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityTrap", Trap);
@@ -83,7 +83,7 @@ namespace Host
         // The troop runs half again as fast for a few seconds.
         static GameObject Race()
         {
-            var a = Ability<TroopAbilityRace>("TroopAbilityRace", "Ability_Race");
+            var a = Ability<TroopAbilityRace>("AbilityRace", "Ability_Race");
             a.DataMaxCount = -1;
             a.ListData = Levels(new TroopAbilityRace.Data { EffectValue = 50, EffectDuration = 5, CD = 15 });
             return a.gameObject;

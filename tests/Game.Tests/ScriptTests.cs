@@ -521,5 +521,49 @@ namespace Game.Tests
             GameFixture.Run("wait 6");
             Assert.Equal(new[] { "WM.TEST.NEAR", "WM.TEST.FAR" }, heard.Select(h => h.id));
         }
+    
+        [Fact]
+        public void ASkillATroopHasNotLearntFailsUntilTheScriptTeachesItThenTheTroopsSprintForFiveSeconds()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var archers = CommandTests.Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+            var sprint = Resources.Load<GameObject>(Prefabs.AbilityPath + "AbilityRace");
+            BoltTroopTriggerAbility Cast()
+            {
+                var cast = graph.AddUnit(new BoltTroopTriggerAbility());
+                Set(cast.Troop, archers);
+                Set(cast.AbilityPrefab, sprint);
+                return cast;
+            }
+            var first = Cast();
+            var failed = Say(graph, "WM.TEST.FAILED");
+            var learn = graph.AddUnit(new BoltTroopLearnAbility());
+            Set(learn.Troop, archers);
+            Set(learn.Prefab, sprint);
+            var again = Cast();
+            // The shields have the sprint from their troop data; its own unit finds it by name.
+            var shields = CommandTests.Shields;
+            var race = graph.AddUnit(new BoltTroopTriggerRace());
+            Set(race.Troop, shields);
+            var cast = Say(graph, "WM.TEST.CAST");
+            first.Exit.ConnectToValid(cast.Enter);
+            first.ExitIfFail.ConnectToValid(failed.Enter);
+            failed.Exit.ConnectToValid(learn.Enter);
+            learn.Exit.ConnectToValid(again.Enter);
+            again.Exit.ConnectToValid(race.Enter);
+            race.Exit.ConnectToValid(cast.Enter);
+
+            using var heard = new Heard("WM.TEST.FAILED", "WM.TEST.CAST");
+            float speed = archers.Agent.speed;
+            Assert.Equal(speed, shields.Agent.speed);
+            Run(first.Enter);
+            Assert.Equal(new[] { "WM.TEST.FAILED", "WM.TEST.CAST" }, heard.Select(h => h.id));
+            Assert.Equal((speed * 1.5f, speed * 1.5f), (archers.Agent.speed, shields.Agent.speed));
+            GameFixture.Run("wait 4.9");
+            Assert.Equal(speed * 1.5f, archers.Agent.speed, 3);
+            GameFixture.Run("wait 0.2");
+            Assert.Equal((speed, speed), (archers.Agent.speed, shields.Agent.speed));
+        }
     }
 }
