@@ -565,5 +565,44 @@ namespace Game.Tests
             GameFixture.Run("wait 0.2");
             Assert.Equal((speed, speed), (archers.Agent.speed, shields.Agent.speed));
         }
+    
+        [Fact]
+        public void AScriptHasATroopManTheCatapultAndGoesOnWhenItOperatesItATroopThatIsNoMachineFails()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var shields = CommandTests.Shields;
+            var enemy = CommandTests.Enemy;
+            var catapult = CommandTests.Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
+            BoltTroopOperateSiegeMachine Man(Troop machine)
+            {
+                var man = graph.AddUnit(new BoltTroopOperateSiegeMachine());
+                Set(man.Troop, shields);
+                Set(man.SiegeMachine, machine);
+                man.Exit.ConnectToValid(Say(graph, "WM.TEST.MANNED").Enter);
+                man.ExitIfFailed.ConnectToValid(Say(graph, "WM.TEST.FAILED").Enter);
+                return man;
+            }
+            var notAMachine = Man(enemy);
+            // The escort goes there ready to fight: the enemy first withdraws out of its reach.
+            var withdraw = graph.AddUnit(new BoltTroopMoveTo());
+            Set(withdraw.Troop, enemy);
+            Set(withdraw.Destination, new Vector3(0, 0, 30));
+            var man = Man(catapult);
+            withdraw.Exit.ConnectToValid(man.Enter);
+
+            using var heard = new Heard("WM.TEST.FAILED", "WM.TEST.MANNED");
+            Flow.New(graph.reference).StartCoroutine(notAMachine.Enter);
+            GameFixture.Run("frames 3");
+            Assert.Equal("WM.TEST.FAILED", Assert.Single(heard).id);
+
+            Flow.New(graph.reference).StartCoroutine(withdraw.Enter);
+            GameFixture.Run("frames 3");
+            Assert.Single(heard);
+            for (int i = 0; i < 600 && heard.Count == 1; i++) EngineHost.RunFrames(1);
+            Assert.Equal("WM.TEST.MANNED", heard.Last().id);
+            Assert.True(catapult.HasOperators);
+            Assert.Same(shields, catapult.Operator);
+        }
     }
 }
