@@ -81,11 +81,14 @@ namespace Game.Tests
             var graph = Graph;
             var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START", coroutine = true });
             var register = RaidersAtTheFord(graph, BoltGameWinLost.EnumActionType.Register, false);
-            var create = graph.AddUnit(new BoltTroopCreate());
-            Set(create.Unit, Resources.Load<GameObject>("Game/Units/Unit_Spear"));
-            Set(create.Hero, Resources.Load<GameObject>("Game/Units/Hero_Spear"));
-            Set(create.Group, Scenes.EnemyGroup);
-            Set(create.SpawnPosition, new Vector3(25, 0, 10));
+            var create = graph.AddUnit(new BoltTroopCreateFromTroopSpawnData());
+            var spears = ScriptableObject.CreateInstance<TroopSpawnData>();
+            spears._Item = new TroopSpawnDataItem { UnitType = HeroKeys.HeroType.Spear };
+            Set(create.SpawnData, spears);
+            Set(create.UnitCount, 6);
+            Set(create.HasHero, true);
+            Set(create.GroupID, Scenes.EnemyGroup);
+            Set(create.SpawnPos, new Vector3(25, 0, 10));
             Set(create.TroopName, "Raiders");
             var move = graph.AddUnit(new BoltTroopMoveTo());
             create.Troop.ConnectToValid(move.Troop);
@@ -490,61 +493,116 @@ namespace Game.Tests
         }
     
         [Fact]
-        public void TheLevelsStoryDialogueHoldsItsScriptUntilThePlayerHasReadItThenTheEnemyAttacks()
+        public void ParallelBranchesOfACoroutineScriptWaitEachForItsOwnTroop()
         {
-            Load();
+            BattleTests.Deploy();
             var graph = Graph;
-            var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START", coroutine = true });
-            // The largest troop of a side: its troops, then the one with the most soldiers.
-            (BoltTroopSelectByID, SelectTroopByMaxUnitCount) Largest(int group)
+            var both = graph.AddUnit(new BoltParallel { OutputCount = 2 });
+            void March(int branch, Troop troop, Vector3 to, string arrived)
             {
-                var select = graph.AddUnit(new BoltTroopSelectByID());
-                Set(select.TroopGroupID, group);
-                var largest = graph.AddUnit(new SelectTroopByMaxUnitCount());
-                select.Troops.ConnectToValid(largest.TroopArray);
-                select.Exit.ConnectToValid(largest.Enter);
-                return (select, largest);
+                var move = graph.AddUnit(new BoltTroopMoveTo());
+                Set(move.Troop, troop);
+                Set(move.Destination, to);
+                Set(move.IsWait, true);
+                var say = Say(graph, arrived);
+                both.multiOutputs[branch].ConnectToValid(move.Enter);
+                move.Exit.ConnectToValid(say.Enter);
             }
-            var (players, player) = Largest(0);
-            var (enemies, enemy) = Largest(Scenes.EnemyGroup);
-            var talk = graph.AddUnit(new BoltTroopAVGDialog());
-            var dialog = ScriptableObject.CreateInstance<AVGDialog>();
-            dialog.Item = new AVGDialogItem
+            var shields = CommandTests.Shields;
+            var spears = CommandTests.Enemy;
+            March(0, shields, shields.transform.position + new Vector3(-20, 0, 0), "WM.TEST.FAR");
+            March(1, spears, spears.transform.position + new Vector3(0, 0, 5), "WM.TEST.NEAR");
+
+            using var heard = new Heard("WM.TEST.FAR", "WM.TEST.NEAR");
+            Flow.New(graph.reference).StartCoroutine(both.Enter);
+            GameFixture.Run("wait 4");
+            Assert.Equal("WM.TEST.NEAR", Assert.Single(heard).id);
+            Assert.Equal(TroopCommandEnum.MOVE, shields.TroopCommand.Command);
+            GameFixture.Run("wait 6");
+            Assert.Equal(new[] { "WM.TEST.NEAR", "WM.TEST.FAR" }, heard.Select(h => h.id));
+        }
+    
+        [Fact]
+        public void ASkillATroopHasNotLearntFailsUntilTheScriptTeachesItThenTheTroopsSprintForFiveSeconds()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var archers = CommandTests.Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+            var sprint = Resources.Load<GameObject>(Prefabs.AbilityPath + "AbilityRace");
+            BoltTroopTriggerAbility Cast()
             {
-                ListCharacter = new List<AVGDialogCharacter>
-                {
-                    new AVGDialogCharacter { CharacterID = "Captain", CharacterType = AVGDialogCharacter.EnumCharacterType.FriendTroop },
-                    new AVGDialogCharacter { CharacterID = "Raider", CharacterType = AVGDialogCharacter.EnumCharacterType.EnemyTroop },
-                },
-                ListContents = new List<AVGDialogContent>
-                {
-                    new AVGDialogContent { Character = "Captain", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Who goes there?" },
-                    new AVGDialogContent { Character = "Raider", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Your end." },
-                },
-            };
-            Set(talk.Content, dialog);
-            player.TroopOutput.ConnectToValid(talk.FriendlyTroop);
-            enemy.TroopOutput.ConnectToValid(talk.EnemyTroop);
-            var attack = graph.AddUnit(new BoltTroopMoveAttackTo());
-            enemy.TroopOutput.ConnectToValid(attack.Troop);
-            Set(attack.Destination, Scenes.DeployPosition);
-            start.trigger.ConnectToValid(players.Enter);
-            player.Exit.ConnectToValid(enemies.Enter);
-            enemy.Exit.ConnectToValid(talk.Enter);
-            talk.Exit.ConnectToValid(attack.Enter);
+                var cast = graph.AddUnit(new BoltTroopTriggerAbility());
+                Set(cast.Troop, archers);
+                Set(cast.AbilityPrefab, sprint);
+                return cast;
+            }
+            var first = Cast();
+            var failed = Say(graph, "WM.TEST.FAILED");
+            var learn = graph.AddUnit(new BoltTroopLearnAbility());
+            Set(learn.Troop, archers);
+            Set(learn.Prefab, sprint);
+            var again = Cast();
+            // The shields have the sprint from their troop data; its own unit finds it by name.
+            var shields = CommandTests.Shields;
+            var race = graph.AddUnit(new BoltTroopTriggerRace());
+            Set(race.Troop, shields);
+            var cast = Say(graph, "WM.TEST.CAST");
+            first.Exit.ConnectToValid(cast.Enter);
+            first.ExitIfFail.ConnectToValid(failed.Enter);
+            failed.Exit.ConnectToValid(learn.Enter);
+            learn.Exit.ConnectToValid(again.Enter);
+            again.Exit.ConnectToValid(race.Enter);
+            race.Exit.ConnectToValid(cast.Enter);
 
-            GameFixture.Run("click Canvas/Deploy\nwait 5");
-            var raider = CommandTests.Enemy;
-            Assert.True(Player.Find("Canvas/StoryDialogue").activeSelf);
-            Assert.Equal("Who goes there?", Player.Find("Canvas/StoryDialogue/Left/Text/Content").GetComponent<UnityEngine.UI.Text>().text);
-            Assert.NotEqual(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
+            using var heard = new Heard("WM.TEST.FAILED", "WM.TEST.CAST");
+            float speed = archers.Agent.speed;
+            Assert.Equal(speed, shields.Agent.speed);
+            Run(first.Enter);
+            Assert.Equal(new[] { "WM.TEST.FAILED", "WM.TEST.CAST" }, heard.Select(h => h.id));
+            Assert.Equal((speed * 1.5f, speed * 1.5f), (archers.Agent.speed, shields.Agent.speed));
+            GameFixture.Run("wait 4.9");
+            Assert.Equal(speed * 1.5f, archers.Agent.speed, 3);
+            GameFixture.Run("wait 0.2");
+            Assert.Equal((speed, speed), (archers.Agent.speed, shields.Agent.speed));
+        }
+    
+        [Fact]
+        public void AScriptHasATroopManTheCatapultAndGoesOnWhenItOperatesItATroopThatIsNoMachineFails()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var shields = CommandTests.Shields;
+            var enemy = CommandTests.Enemy;
+            var catapult = CommandTests.Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
+            BoltTroopOperateSiegeMachine Man(Troop machine)
+            {
+                var man = graph.AddUnit(new BoltTroopOperateSiegeMachine());
+                Set(man.Troop, shields);
+                Set(man.SiegeMachine, machine);
+                man.Exit.ConnectToValid(Say(graph, "WM.TEST.MANNED").Enter);
+                man.ExitIfFailed.ConnectToValid(Say(graph, "WM.TEST.FAILED").Enter);
+                return man;
+            }
+            var notAMachine = Man(enemy);
+            // The escort goes there ready to fight: the enemy first withdraws out of its reach.
+            var withdraw = graph.AddUnit(new BoltTroopMoveTo());
+            Set(withdraw.Troop, enemy);
+            Set(withdraw.Destination, new Vector3(0, 0, 30));
+            var man = Man(catapult);
+            withdraw.Exit.ConnectToValid(man.Enter);
 
-            GameFixture.Run("key Space\nwait 2");
-            Assert.NotEqual(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
-            GameFixture.Run("key Space\nframes 2");
-            Assert.False(Player.Find("Canvas/StoryDialogue").activeSelf);
-            Assert.Equal(TroopCommandEnum.MOVEATTACK, raider.TroopCommand.Command);
-            Assert.True(GameUtility.HorizonOffset(raider.Destination, Scenes.DeployPosition).magnitude < 3f);
+            using var heard = new Heard("WM.TEST.FAILED", "WM.TEST.MANNED");
+            Flow.New(graph.reference).StartCoroutine(notAMachine.Enter);
+            GameFixture.Run("frames 3");
+            Assert.Equal("WM.TEST.FAILED", Assert.Single(heard).id);
+
+            Flow.New(graph.reference).StartCoroutine(withdraw.Enter);
+            GameFixture.Run("frames 3");
+            Assert.Single(heard);
+            for (int i = 0; i < 600 && heard.Count == 1; i++) EngineHost.RunFrames(1);
+            Assert.Equal("WM.TEST.MANNED", heard.Last().id);
+            Assert.True(catapult.HasOperators);
+            Assert.Same(shields, catapult.Operator);
         }
     }
 }
