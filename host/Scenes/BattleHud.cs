@@ -87,6 +87,8 @@ namespace Host
             view.BtnPreviousPage = Build.Button("PreviousPage", panel.transform);
             view.BtnNextPage = Build.Button("NextPage", panel.transform);
             panel.SetActive(false);
+            if (SceneManager.GetActiveScene().name == NodeBattle)
+                NodeBattleEnd(view);
 
             view.PanelNextLevel = Build.UI("NextLevel", view.transform);
             var detail = Build.UI<UI_LevelDetailController>("Detail", view.PanelNextLevel.transform);
@@ -98,6 +100,19 @@ namespace Host
             view.PanelNextLevel.SetActive(false);
 
             MatchResult(canvas, switcher);
+        }
+
+        // A node map's battle (Scenes/Campaign.cs): its result is kept in the campaign's save slot,
+        // and Continue, the level's own button action, goes back to the node map as part of the
+        // campaign (keeping the slot).
+        static void NodeBattleEnd(UI_BattleUI_StatisticView view)
+        {
+            Build.Object<Campaign_BattleRecordResult>("BattleRecordResult");
+            view.UseListenerInScene = true;
+            var back = view.BtnContinue.gameObject.AddComponent<MsgCenterSendCustomMsg>();
+            back.MsgID = "WM.SCENE.SWITCH.PREVIOUS";
+            back.ParamW = "true";
+            view.BtnContinue.onClick.AddListener(back.SendCustomMsg);
         }
 
         // The match statistics, the result screen's second page: a row for each player, under

@@ -18,11 +18,15 @@ namespace Host
     {
         public const string NodeMap = "NodeMap";
         public const string CampaignMap = "CampaignMap";
+        // The level of the node map's battles (Campaign_01's hill fort): the battle scene, whose
+        // end goes back to the node map (Scenes/BattleHud.cs).
+        public const string NodeBattle = "NodeBattle";
 
         static void RegisterCampaign()
         {
             EngineHost.RegisterScene(NodeMap, BuildNodeMap);
             EngineHost.RegisterScene(CampaignMap, BuildCampaignMap);
+            EngineHost.RegisterScene(NodeBattle, BuildBattle);
             EngineHost.RegisterPrefab("Game/CampaignMap/UI/EventPanel", CampaignMapEventPanel);
             EngineHost.RegisterPrefab("Game/CampaignMap/UI/SelectionButton", () =>
             {

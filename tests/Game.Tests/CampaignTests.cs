@@ -79,8 +79,10 @@ namespace Game.Tests
             Assert.Equal(30, Slot.UnitCount);
         }
 
-        // Back from the battle (its result recorded in the save slot), the event goes on: a win takes
-        // the fort's loot and wins the campaign, a loss sends the piece back to the ford.
+        // The fort's battle, fought out: the result screen's Continue goes back to the node map
+        // (keeping the campaign's slot, where the battle recorded its result) and the event goes on
+        // from it: a win takes the fort's loot and wins the campaign, a loss sends the piece back
+        // to the ford. The piece keeps the soldiers who came back.
         [Theory]
         [InlineData(true)]
         [InlineData(false)]
@@ -89,20 +91,28 @@ namespace Game.Tests
             StartCampaign();
             MarchToTheFort();
             Player.Execute("click Canvas/EventDialog/Panel/Battle");
-            EngineHost.RunFrames(3);
-            int coins = Slot.Coins;
-            Slot.BattleStatistic.Add(won);
-            Slot.StatisticUnitCount = 25;
+            EngineHost.RunFrames(5);
+            Assert.Equal(Scenes.NodeBattle, SceneManager.GetActiveScene().name);
+            int coins = Slot.Coins, results = Slot.BattleStatistic.Count, log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            if (!won) foreach (var troop in ResultTests.Troops(0)) ResultTests.Kill(troop);
+            for (int i = 0; i < 90 && !Shown("Canvas/Statistic/Panel"); i++) GameFixture.Run("wait 1");
+            Assert.True(Shown(won ? "Canvas/Statistic/Panel/Result/Win" : "Canvas/Statistic/Panel/Result/Lose"));
+            Assert.Equal(results + 1, Slot.BattleStatistic.Count);
+            Assert.Equal(won, Slot.BattleStatistic[results]);
+            int units = Slot.StatisticUnitCount;
 
-            GameFixture.Load(Scenes.NodeMap);
+            Player.Execute("click Canvas/Statistic/Panel/Continue");
+            EngineHost.RunFrames(5);
+            Assert.Equal(Scenes.NodeMap, SceneManager.GetActiveScene().name);
             GameFixture.Run("wait 2\nkey Return\nwait 3");
             Assert.Equal(EnumCampaignStatus.Idle, MapNodeMgr.CurrentStatus);
-            Assert.Equal(25, Piece("Chess_Player").ChessUnits);
+            Assert.Equal(units, Piece("Chess_Player").ChessUnits);
             if (won)
             {
                 Assert.Equal(coins + 500, Slot.Coins);
                 Assert.Null(Piece("Chess_Enemy"));
-                Assert.Contains("Team 0 Wins", GameFixture.Log.ToString());
+                Assert.Contains("Team 0 Wins", GameFixture.Log.ToString().Substring(log));
                 Assert.Equal("The road is open", Text("Canvas/Statistic/Panel/Title"));
             }
             else
@@ -110,7 +120,7 @@ namespace Game.Tests
                 Assert.Equal(coins, Slot.Coins);
                 Assert.Equal("Node_3", Piece("Chess_Player").CurrentNodeID);
                 Assert.Equal("Node_4", Piece("Chess_Enemy").CurrentNodeID);
-                Assert.Contains("Team 0 Loses", GameFixture.Log.ToString());
+                Assert.Contains("Team 0 Loses", GameFixture.Log.ToString().Substring(log));
                 Assert.False(Shown("Canvas/Statistic/Panel"));
             }
         }
