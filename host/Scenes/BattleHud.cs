@@ -34,6 +34,11 @@ namespace Host
         static void BattleConditions(Transform canvas)
         {
             var root = Build.Object("Conditions");
+            if (SceneManager.GetActiveScene().name == FieldBattle)
+            {
+                MatchLevel(canvas, root.transform);
+                return;
+            }
             if (SceneManager.GetActiveScene().name == Battle2)
                 DefenceCountdown(canvas, root.transform);
             else
@@ -82,7 +87,8 @@ namespace Host
             view.BtnContinue = Build.Button("Continue", panel.transform);
             view.BtnNext = Build.Button("Next", panel.transform);
             view.BtnMainMenu = Build.Button("MainMenu", panel.transform, () => switcher.LoadMenuScene());
-            view.BtnNetworkMainMenu = Build.Button("NetworkMainMenu", panel.transform, () => switcher.LoadMenuScene());
+            // In a match the main menu message leaves it (Network_ExitBattle); the switcher refuses it.
+            view.BtnNetworkMainMenu = MessageButton("NetworkMainMenu", panel.transform, "WM.SCENE.SWITCH.MAINMENU");
             view.BtnNetworkMainMenu.gameObject.SetActive(false);
             view.BtnPreviousPage = Build.Button("PreviousPage", panel.transform);
             view.BtnNextPage = Build.Button("NextPage", panel.transform);
@@ -135,7 +141,7 @@ namespace Host
             manager.BtnContinue = Build.Button("Continue", overall);
             manager.BtnNext = Build.Button("Next", overall);
             manager.BtnMainMenu = Build.Button("MainMenu", overall, () => switcher.LoadMenuScene());
-            manager.BtnNetworkMainMenu = Build.Button("NetworkMainMenu", overall, () => switcher.LoadMenuScene());
+            manager.BtnNetworkMainMenu = MessageButton("NetworkMainMenu", overall, "WM.SCENE.SWITCH.MAINMENU");
             manager.BtnNetworkMainMenu.gameObject.SetActive(false);
             manager.BtnPreviousPage = Build.Button("PreviousPage", overall);
             manager.BtnNextPage = Build.Button("NextPage", overall);

@@ -17,10 +17,40 @@ namespace Host
     {
         // The name UI_MainMenuTreeRoot loads for an invite; the main menu's Multiplayer button loads it too.
         public const string Multiplayer = "UI";
+        // The level of the Field Battle map (Network/Official/MP_01): the battle scene laid out for a
+        // match (Scenes/BattleHud.cs adds its end and exit).
+        public const string FieldBattle = "FieldBattle";
+        // The group of the level's own troops in a match: the first after the map's four player
+        // slots (a player's group is its slot), so it is nobody's and its team is its own.
+        public const int ComputerGroup = 4;
 
         static void RegisterNetwork()
         {
             EngineHost.RegisterScene(Multiplayer, BuildMultiplayer);
+            EngineHost.RegisterScene(FieldBattle, BuildBattle);
+        }
+
+        // What a match's level holds in place of a level's own conditions: its enemy in the
+        // computer's group and no siege engine of the first slot's; a team wins when its troops are
+        // the last on the field (a condition for a match); a team whose troops are all gone is out
+        // and loses (NetworkGameWinLost, which then hides the exit button); the exit button, and the
+        // result screen's main menu button, leave the match for the lobby (Network_ExitBattle).
+        static void MatchLevel(Transform canvas, Transform conditions)
+        {
+            GameObject.Find("EnemySpawn").GetComponent<TroopSpawn>().GroupID = ComputerGroup;
+            Object.DestroyImmediate(GameObject.Find("CatapultSpawn"));
+            for (int team = 0; team < 2; team++)
+            {
+                var last = Build.Object<GameWinLost_LastGroupSurvive>("Team" + team + "Stands", conditions);
+                last.ConditionTroopTeam = team;
+                last.SupportMultiplayer = true;
+            }
+
+            var match = Build.Object<Network_ExitBattle>("Match");
+            match.MainMenuName = Multiplayer;
+            var exit = Build.Button("ExitGame", canvas, match.OnExitNetworkBattle);
+            Build.Set(match, "BtnExitGame", exit);
+            match.gameObject.AddComponent<NetworkGameWinLost>();
         }
 
         static void BuildMultiplayer()

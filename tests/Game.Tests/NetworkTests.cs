@@ -98,7 +98,7 @@ namespace Game.Tests
             Assert.False(LocalRow().transform.Find("Team").GetComponent<Dropdown>().interactable);
 
             GameFixture.Run("click " + Page + "Room/Start\nframes 3");
-            Assert.Equal(Scenes.Battle, SceneManager.GetActiveScene().name);
+            Assert.Equal(Scenes.FieldBattle, SceneManager.GetActiveScene().name);
             Assert.False(room.IsOpen);
             Assert.False(NetworkLobby.CanJoinRoom(room));
             Assert.Equal(2, Mine(SWSNetworkManager.Player_GroupID));
@@ -113,7 +113,7 @@ namespace Game.Tests
             Click(LocalRow(), "Ready");
             int log = GameFixture.Log.ToString().Length;
             GameFixture.Run("click " + Page + "Room/Start\nframes 5");
-            Assert.Equal(Scenes.Battle, SceneManager.GetActiveScene().name);
+            Assert.Equal(Scenes.FieldBattle, SceneManager.GetActiveScene().name);
             Assert.True(Sws.IsMultiPlayers);
             EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
             GameFixture.Run("click Canvas/Deploy\nwait 4");
@@ -133,12 +133,62 @@ namespace Game.Tests
             Assert.All(troops.SelectMany(t => t.Units), u => Assert.True(u.GetComponent<PhotonView>().ViewID > PhotonNetwork.LocalPlayer.ActorNumber * 1000));
 
             // The archers shoot the level's enemy, and the battle runs without a fault.
-            var enemy = Mivador.Unit.TroopMgr.shared.AllTroops.Single(t => t.GroupID == Scenes.EnemyGroup);
+            var enemy = Mivador.Unit.TroopMgr.shared.AllTroops.Single(t => t.GroupID == Scenes.ComputerGroup);
             GameFixture.Run("wait 15");
             Assert.True(enemy == null || enemy.Units.Count < 10);
             var said = GameFixture.Log.ToString().Substring(log);
             Assert.DoesNotContain("Exception", said);
             Assert.DoesNotContain("Error", said);
+        }
+
+        // The match ends as a match level ends it: a team wins when its troops are the last on the
+        // field. The level's own troops stand in the computer's group, on no player's team, whichever
+        // team the player took. The result screen's main menu button leaves the room for the lobby.
+        [Fact]
+        public void AMatchIsWonByTheLastTeamOnTheFieldAndItsResultScreenLeavesForTheLobby()
+        {
+            CreateRoom();
+            Choose(LocalRow(), "Team", 1);
+            Click(LocalRow(), "Ready");
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click " + Page + "Room/Start\nframes 5");
+            Assert.Equal(Scenes.FieldBattle, SceneManager.GetActiveScene().name);
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 4");
+            var enemy = Mivador.Unit.TroopMgr.shared.AllTroops.Single(t => t.GroupID == Scenes.ComputerGroup);
+            Assert.False(TroopTeamMgr.InSameTeam(Sws.LocalPlayerGroupID, enemy.GroupID));
+            Assert.True(Player.Find("Canvas/ExitGame").activeInHierarchy);
+
+            for (int i = 0; i < 90 && !Player.Find("Canvas/Statistic/Panel").activeInHierarchy; i++) GameFixture.Run("wait 1");
+            Assert.True(enemy == null);
+            // The second team's (1) win.
+            Assert.Contains("Game End, Game result: 10 ", GameFixture.Log.ToString().Substring(log));
+            Assert.DoesNotContain("Exception", GameFixture.Log.ToString().Substring(log));
+            Assert.True(Player.Find("Canvas/Statistic/Panel/Result/Win").activeInHierarchy);
+            Assert.False(Player.Find("Canvas/Statistic/Panel/Continue").activeInHierarchy);
+            GameFixture.Run("click Canvas/Statistic/Panel/NetworkMainMenu\nframes 5");
+            Assert.Equal(Scenes.Multiplayer, SceneManager.GetActiveScene().name);
+            Assert.False(PhotonNetwork.InRoom);
+            for (int i = 0; i < 20 && !PhotonNetwork.InLobby; i++) EngineHost.RunFrame();
+            Assert.True(PhotonNetwork.InLobby);
+        }
+
+        // A team whose troops have all fallen is out of the match: it has lost, the exit button goes
+        // and the result screen shows the loss.
+        [Fact]
+        public void ATeamWhoseTroopsAllFallIsOutAndHasLostTheMatch()
+        {
+            CreateRoom();
+            Click(LocalRow(), "Ready");
+            GameFixture.Run("click " + Page + "Room/Start\nframes 5");
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 4");
+            foreach (var troop in ResultTests.Troops(Sws.LocalPlayerGroupID)) ResultTests.Kill(troop);
+            GameFixture.Run("wait 3");
+            Assert.False(Player.Find("Canvas/ExitGame").activeInHierarchy);
+            GameFixture.Run("wait 6");
+            Assert.True(Player.Find("Canvas/Statistic/Panel/Result/Lose").activeInHierarchy);
+            Assert.True(Player.Find("Canvas/Statistic/Panel/NetworkMainMenu").activeInHierarchy);
         }
 
         [Fact]
