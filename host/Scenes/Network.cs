@@ -17,11 +17,11 @@ namespace Host
     {
         // The name UI_MainMenuTreeRoot loads for an invite; the main menu's Multiplayer button loads it too.
         public const string Multiplayer = "UI";
-        // The level of the Field Battle map (Network/Official/MP_01): the battle scene laid out for a
+        // The level the official maps (Network/Official) play on: the battle scene laid out for a
         // match (Scenes/BattleHud.cs adds its end and exit).
         public const string FieldBattle = "FieldBattle";
-        // The group of the level's own troops in a match: the first after the map's four player
-        // slots (a player's group is its slot), so it is nobody's and its team is its own.
+        // The group of the level's own troops in a match: the first after the largest map's four
+        // player slots (a player's group is its slot), so it is nobody's and its team is its own.
         public const int ComputerGroup = 4;
 
         static void RegisterNetwork()
