@@ -8,24 +8,21 @@ namespace Mivador.Campaign
     /// </summary>
     public class OppositeNodeIndicator : MonoBehaviour
     {
-        public GameObject GOIndicator;
-
         /// <summary>
         /// A null node hides the indicator.
         /// </summary>
         public void UpdateIndicator(MapNode opposite)
         {
-            var indicator = GOIndicator != null ? GOIndicator : gameObject;
-            indicator.SetActive(opposite != null);
+            gameObject.SetActive(opposite != null);
             if (opposite == null)
             {
                 return;
             }
-            Vector3 dir = opposite.AttachPos - indicator.transform.position;
+            Vector3 dir = opposite.AttachPos - transform.position;
             dir.y = 0;
             if (dir.sqrMagnitude > 0)
             {
-                indicator.transform.rotation = Quaternion.LookRotation(dir);
+                transform.rotation = Quaternion.LookRotation(dir);
             }
         }
     }

@@ -5,7 +5,7 @@ namespace Mivador.Unit
     /// </summary>
     public interface IAutoFireToggle
     {
-        bool IsAutoFire { get; set; }
+        bool IsAutoFire { get; }
 
         void ToggleAutoFire(bool target_status);
     }
