@@ -11,8 +11,8 @@ namespace Mivador
 
         void Awake()
         {
-            // Destroyed in Awake when there is no network or no friends; OnEnable still follows,
-            // without a dropdown.
+            // Destroyed in Awake when there is no network or no friends, so OnEnable never runs
+            // with a null dropdown.
             if (SocialNetworkingFeature.Instance.SocialNetworking == null)
             {
                 Destroy(gameObject);
@@ -32,10 +32,6 @@ namespace Mivador
 
         void OnEnable()
         {
-            if (m_dropDown == null)
-            {
-                return;
-            }
             m_dropDown.ClearOptions();
             var list = SocialNetworkingFeature.Instance.SocialNetworking.GetFriends();
 
