@@ -27,7 +27,7 @@ namespace Mivador.UI
                     item.transform.SetParent(_view.RootUpgradeItems);
                     item.transform.localScale = Vector3.one;
 
-                    var comp = item.GetComponentInChildren<Button>(true);
+                    var comp = item.GetComponentInChildren<Button>();
 
                     // The index is captured per slot, so each button picks the ability at its own
                     // position.
