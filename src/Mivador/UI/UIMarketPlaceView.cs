@@ -34,7 +34,7 @@ namespace Mivador.UI
         {
             if (Input.GetKeyDown(KeyCode.Escape))
             {
-                ClosePanel();
+                ClosePanel(true);
             }
         }
     }

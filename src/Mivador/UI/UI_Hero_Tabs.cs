@@ -59,7 +59,7 @@ namespace Mivador.UI
                         {
                             obj.PanelGo.SetActive(false);
                         }
-                        Tabs.OpenPanel();
+                        Tabs.OpenPanel(true);
                         try
                         {
                             var sUnitType = _ushcf.CurrentHero.UnitType;
