@@ -20,6 +20,7 @@ namespace LORVIRA {
 
     /// <summary>
     /// 炮台直接开炮或远程开炮
+    /// Contract for a unit that fires selectable ammo types; AmmoIndex picks an entry of Ammos.
     /// </summary>
     public interface IArtillery {
         public event Action<Vector3> OnFire;
@@ -37,7 +38,13 @@ namespace LORVIRA {
         void Fire(Vector3 pos);
         void AddAmmo(Ammo ammo); // 自动寻找对应弹药
         void ChangeAmmo(int ammoIndex); // 添加弹药后从T键更新弹药
+        /// <summary>
+        /// Lets a caller check whether an ammo type fits before calling AddAmmo.
+        /// </summary>
         bool AcceptAmmo(Ammo ammo); // 当前可以添加指定弹药(有相同弹药)
+        /// <summary>
+        /// Takes a plain list of ints so ammo state can be sent over the network as primitives.
+        /// </summary>
         void SyncAmmo(IEnumerable<int> list); // 同步弹药数量
     }
 
