@@ -31,10 +31,11 @@ namespace Host
         }
 
         // What a match's level holds in place of a level's own conditions: its enemy in the
-        // computer's group and no siege engine of the first slot's; a team wins when its troops are
-        // the last on the field (a condition for a match); a team whose troops are all gone is out
-        // and loses (NetworkGameWinLost, which then hides the exit button); the exit button, and the
-        // result screen's main menu button, leave the match for the lobby (Network_ExitBattle).
+        // computer's group, and no catapult (in a match it would be the first slot's and keep that
+        // team on the field); each of the maps' two teams wins when its troops are the last on the
+        // field (a condition for a match); a team whose troops are all gone is out and loses
+        // (NetworkGameWinLost, which then hides the exit button); the exit button, and the result
+        // screen's main menu button, leave the match for the lobby (Network_ExitBattle).
         static void MatchLevel(Transform canvas, Transform conditions)
         {
             GameObject.Find("EnemySpawn").GetComponent<TroopSpawn>().GroupID = ComputerGroup;
