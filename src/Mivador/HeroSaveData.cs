@@ -338,21 +338,25 @@ namespace Mivador
                 return false;
             }
 
-            int hp = effect.HP;
-            int atk = Mathf.RoundToInt(effect.Attack);
+            SetEquipBonus(effect.HP, Mathf.RoundToInt(effect.Attack), effect.KnockDown, effect.KnockDownResist);
+            return true;
+        }
+
+        // Replaces the equipment bonus in the Enhanced values with the given one.
+        private void SetEquipBonus(int hp, int atk, float knockDown, float knockDownResist)
+        {
             HeroHP.Enhanced += hp - _equipHP;
             UnitHP.Enhanced += hp - _equipHP;
             HeroAtk.Enhanced += atk - _equipAtk;
             UnitAtk.Enhanced += atk - _equipAtk;
-            HeroKnockDown.Enhanced += effect.KnockDown - _equipKnockDown;
-            UnitKnockDown.Enhanced += effect.KnockDown - _equipKnockDown;
-            HeroKnockDownResist.Enhanced += effect.KnockDownResist - _equipKnockDownResist;
-            UnitKnockDownResist.Enhanced += effect.KnockDownResist - _equipKnockDownResist;
+            HeroKnockDown.Enhanced += knockDown - _equipKnockDown;
+            UnitKnockDown.Enhanced += knockDown - _equipKnockDown;
+            HeroKnockDownResist.Enhanced += knockDownResist - _equipKnockDownResist;
+            UnitKnockDownResist.Enhanced += knockDownResist - _equipKnockDownResist;
             _equipHP = hp;
             _equipAtk = atk;
-            _equipKnockDown = effect.KnockDown;
-            _equipKnockDownResist = effect.KnockDownResist;
-            return true;
+            _equipKnockDown = knockDown;
+            _equipKnockDownResist = knockDownResist;
         }
 
         public AbilitySaveData AbilityByName(string abilityName)
@@ -492,12 +496,18 @@ namespace Mivador
 
         /// <summary>
         /// Makes this a copy of the source that shares no lists or values with it; the portrait
-        /// shares only its textures, and the battle data items are shared.
+        /// shares only its textures, and the battle data items are shared. The equipment slots are
+        /// not copied: the equipment panel puts gear straight on the saved hero, which the camp's
+        /// working copy is copied back over. A record with slots keeps them and their bonus; one
+        /// without takes the bonus of the source's slots, if any.
         /// </summary>
         public void CopyDataFrom(HeroSaveData source)
         {
             if (source == null)
                 return;
+            var gear = HasEquipment(this) ? this : HasEquipment(source) ? source : null;
+            int gearHP = gear == null ? 0 : gear._equipHP, gearAtk = gear == null ? 0 : gear._equipAtk;
+            float gearKnockDown = gear == null ? 0 : gear._equipKnockDown, gearKnockDownResist = gear == null ? 0 : gear._equipKnockDownResist;
 
             HeroID = source.HeroID;
             UnitType = source.UnitType;
@@ -558,7 +568,6 @@ namespace Mivador
                     DictCustom.Dict[p.Key] = p.Value;
             }
 
-            EquipmentSlotSaveDatas = CopySlots(source.EquipmentSlotSaveDatas);
             HeroAppearanceSlotSaveDatas = CopySlots(source.HeroAppearanceSlotSaveDatas);
             UnitAppearanceSlotSaveDatas = CopySlots(source.UnitAppearanceSlotSaveDatas);
 
@@ -567,12 +576,22 @@ namespace Mivador
             _equipAtk = source._equipAtk;
             _equipKnockDown = source._equipKnockDown;
             _equipKnockDownResist = source._equipKnockDownResist;
+            SetEquipBonus(gearHP, gearAtk, gearKnockDown, gearKnockDownResist);
         }
 
+        private static bool HasEquipment(HeroSaveData hero)
+        {
+            return hero.EquipmentSlotSaveDatas != null && hero.EquipmentSlotSaveDatas.Count > 0;
+        }
+
+        /// <summary>
+        /// A new record of the same hero, equipment slots included.
+        /// </summary>
         public HeroSaveData Clone()
         {
             var clone = new HeroSaveData();
             clone.CopyDataFrom(this);
+            clone.EquipmentSlotSaveDatas = CopySlots(EquipmentSlotSaveDatas);
             return clone;
         }
         #endregion

@@ -70,7 +70,8 @@ namespace Game.Tests
             Assert.Equal(candidate.CustomizedPortrait.CharacterName, Text("Heroes/List/Hero(Clone)/Name"));
 
             Select(0);
-            Assert.Equal(hero.CustomizedPortrait.CharacterName, Text("HeroTabs/Tabs/Properties/Name"));
+            // A new hero is at the first level, the hero table's first threshold ahead.
+            Assert.Equal((hero.CustomizedPortrait.CharacterName, "1", "0/100"), (Text("HeroTabs/Tabs/Properties/Name"), Text("HeroTabs/Tabs/Properties/Level"), Text("HeroTabs/Tabs/Properties/Experience")));
             // Edits go to a working copy (HP in steps of 200) that Cancel takes back; Ready is kept at once.
             int hp = hero.HeroHP.Value;
             Run("click @HeroTabs/Tabs/Properties/HPUp");
@@ -104,12 +105,8 @@ namespace Game.Tests
         {
             NewGame();
             var heroes = new[] { Hire(0), Hire(1) };
-            // Back in the camp (as after a battle, which tired them) the slot's heroes take their daily
-            // supply from the hero table.
+            // Fresh hires (tired here as after a battle) take their daily supply from the hero table.
             foreach (var hero in heroes) hero.HeroStatusMgr.AddFatigue(40);
-            GameFixture.Load(Scenes.Camp);
-            Assert.All(heroes, h => Assert.Equal(10, h.SupplyCost));
-
             Run("click @Menu/NextDay");
             Assert.Equal("2", Text("Top/Days"));
             Assert.Equal(0, Slot.Supply);

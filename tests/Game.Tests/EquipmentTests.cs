@@ -48,6 +48,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GearIsSavedWithTheHerosOtherEditsAndLoadedBack()
+        {
+            NewGame();
+            var hero = Hire(0);
+            Select(0);
+            int atk = hero.UnitAtk.Value, hp = hero.HeroHP.Value;
+            // An edit to the camp's working copy of the hero, then gear put straight on the hero.
+            Run("click @HeroTabs/Tabs/Properties/HPUp\nclick @Menu/Equipment\nclick @Equipment/Overall/Slots/Hand0/Toggle");
+            Pick("Spear");
+            Run("click @Equipment/Combat/Slots/Hand0/TakeOnOff/TakeOn\nclick @Equipment/Close");
+
+            // Saving copies the working copy back on the hero; both the edit and the gear are kept.
+            Run("click @Menu/Save\nclick @PanelSaveLoad/Slots/Slot (4)/Button\ntype @PanelSaveLoad/PanelInputName/Name Geared\nclick @PanelSaveLoad/PanelInputName/OK");
+            Run("click @Menu/NewGame\nframes 2\nclick @Menu/Load\nclick @PanelSaveLoad/Slots/Slot (4)/Button");
+            var loaded = Assert.Single(Slot.ListHeroes);
+            Assert.Equal("Weapon_Spear_Spear01", Assert.Single(loaded.EquipmentSlotSaveDatas).EquipmentID);
+            Assert.Equal((atk + 12, hp + 200), (loaded.UnitAtk.Value, loaded.HeroHP.Value));
+
+            // Taken off and saved again, the gear's bonus goes with it.
+            Select(0);
+            Run("click @Menu/Equipment\nclick @Equipment/Overall/Slots/Hand0/Toggle\nclick @Equipment/Combat/Slots/Hand0/TakeOnOff/TakeOff\nclick @Equipment/Close\nclick @Menu/Save");
+            Assert.Equal((0, atk), (loaded.EquipmentSlotSaveDatas.Count, loaded.UnitAtk.Value));
+            Run("click @Menu/DeleteAll\nclick @SimpleDialog/Buttons/Button(Clone)[1]");
+        }
+
+        [Fact]
         public void GearGoesToItsOwnSlotTypeAndTakingItOffReturnsItToTheInventory()
         {
             NewGame();

@@ -263,6 +263,7 @@ namespace Mivador.UI
             {
                 _HeroData.FatiguePerBattle = o.FatiguePerBattle;
                 _HeroData.FatigueRecover = o.FatigueRecover;
+                _HeroData.SupplyCost = o.SupplyCost;
             }
             _HeroData.CustomizedPortrait.CharacterName = UI_Hero_RandomName.GetLocalizeName();
             _HeroData.CustomizedPortrait.ListParts.Clear();
