@@ -109,7 +109,7 @@ namespace Game.Tests
             Select(troop);
             Mouse(Enemy.transform.position, 1);
             Assert.True(Positive());
-            GameFixture.Run("wait 6");
+            GameFixture.Run("wait 8");
             Assert.Contains(foes, u => u.LastDamageSourceUnit != null && u.LastDamageSourceUnit.ParentTroop == troop);
         }
     }

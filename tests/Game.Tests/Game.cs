@@ -8,9 +8,16 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Game.Tests.SameSeedEachTest]
 
 namespace Game.Tests
 {
+    // Each test starts from the same random seed, whatever ran before it.
+    public class SameSeedEachTestAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        public override void Before(System.Reflection.MethodInfo methodUnderTest) => UnityEngine.Random.InitState(1);
+    }
+
     [CollectionDefinition("Game")]
     public class GameCollection : ICollectionFixture<GameFixture>
     {

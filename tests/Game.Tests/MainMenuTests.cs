@@ -45,8 +45,9 @@ namespace Game.Tests
             Assert.Equal("Chapter 1", Player.Find("Canvas/Levels/List/ChapterTitle(Clone)/Text").GetComponent<Text>().text);
             Assert.Equal(("Level 1", "Take the bridge and hold it."), (detail.TxtLevelTitle.text, detail.TxtLevelDescription.text));
 
+            var bar = UI_SceneSwitcher.current.ProgressBar;
             GameFixture.Run("click Canvas/Levels/Detail/Confirm");
-            var bar = Object.FindObjectsOfType<UI_LoadingProgressBarController>().Single(b => b.transform.parent == null);
+            Assert.Null(bar.transform.parent);
             Assert.Equal(0.9f, bar.ImgProgressBar.fillAmount);
             GameFixture.Run("frames 1");
             Assert.Equal(Scenes.Battle, SceneManager.GetActiveScene().name);
