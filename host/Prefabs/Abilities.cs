@@ -24,11 +24,13 @@ namespace Host
             "Ability_HealthPack", "AbilityRace", "AbilityToughness", "AbilityGrenade",
             "AbilityTrap", "AbilityMine", "AbilityLadderConstructV2", "TroopAbilityTent",
             "Ability_GateModeToggle", "Ability_GateManuallyControl", "AbilitySchiltron", "TroopAbilityAutoFireToggle",
+            "AbilitySiegeTower",
         };
 
         public const string BuildingTroopTemplate = "Game/Troop/Assist/Troop-Building-Template";
         public const string WallPrefab = "Game/Building/Wall";
         public const string GatePrefab = "Game/Building/Gate";
+        public const string SiegeTowerPrefab = "Game/Units/SiegeTower";
 
         static void RegisterAbilities()
         {
@@ -39,6 +41,8 @@ namespace Host
             EngineHost.RegisterPrefab(AbilityPath + "AbilityTrap", Trap);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityMine", Mine);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityLadderConstructV2", LadderConstruct);
+            EngineHost.RegisterPrefab(AbilityPath + "AbilitySiegeTower", SiegeTowerConstruct);
+            Network(SiegeTowerPrefab, SiegeTower);
             EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityTent", Tent);
             EngineHost.RegisterPrefab(AbilityPath + "AbilitySchiltron", Schiltron);
             EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityAutoFireToggle", AutoFireToggle);
@@ -135,7 +139,7 @@ namespace Host
         // What a construction ability places: the see-through preview that follows the mouse, the
         // site the troop walks to and builds on (with its timer), and the cancel ability the troop
         // holds meanwhile; the site leaves the real structure when the time is up.
-        static void Construction(TroopAbilityConstructBase a, string name, float duration, Func<GameObject> preview, GameObject real)
+        static void Construction(TroopAbilityConstructBase a, string name, float duration, Func<GameObject> preview, GameObject real, Action<BuildConstructing> site = null)
         {
             a.DataDuration = duration;
             a.PrefabSemiTransparentBuilding = Build.Prefab(() =>
@@ -147,12 +151,13 @@ namespace Host
             });
             a.PrefabReadyConstruct = Build.Prefab(() =>
             {
-                var site = Build.Object<BuildConstructing>(name + "_Site");
-                site.ConstructAnimationGameObject = Constructing;
-                site.PrefabRealConstruct = real;
+                var s = Build.Object<BuildConstructing>(name + "_Site");
+                s.ConstructAnimationGameObject = Constructing;
+                s.PrefabRealConstruct = real;
                 // Ready to be placed (the state a finished site is in).
-                site.State = 2;
-                return site.gameObject;
+                s.State = 2;
+                site?.Invoke(s);
+                return s.gameObject;
             });
             var cancel = Build.Object<TroopAbilityCancelConstruct>("Cancel", a.transform);
             cancel.TheAbilityID = "Ability_CancelConstruct";
@@ -282,6 +287,82 @@ namespace Host
             return go.gameObject;
         });
 
+        // ---- siege towers ----
+
+        // Builds a siege tower in five seconds where the troop is sent; the tower is a troop of its
+        // own, and the builders board it as soon as it stands.
+        static GameObject SiegeTowerConstruct()
+        {
+            var a = Ability<TroopAbilityConstructBase>("AbilitySiegeTower", "Ability_SiegeTower");
+            a.DataMaxCount = 1;
+            Construction(a, "SiegeTower", 5, () => Build.Object("Preview"), null, site =>
+            {
+                site.PrefabCarrier = Resources.Load<GameObject>(SiegeTowerPrefab);
+                site.Data = Resources.Load<TroopData>("Game/TroopData/Troop_SiegeTower");
+            });
+            return a.gameObject;
+        }
+
+        // A siege tower: a carrier as high as a wall. A troop boards it at its back (a seat on its
+        // deck for each of twelve soldiers); pushed against a wall's ladder point it lowers its
+        // bridge onto the wall and lets them out on top; its abilities unload the passengers at its
+        // foot, or raise the bridge again.
+        static GameObject SiegeTower()
+        {
+            var go = Body<TroopUnitSiegeTowerForAbility>("SiegeTower", HeroKeys.HeroType.Undefine, false, 600, 0);
+            var tower = go.GetComponent<TroopUnitSiegeTowerForAbility>();
+            tower.TroopUnitType = TroopUnit.TroopUnitTypeEnum.CARRIER;
+            tower.IsSupportKnockDown = false;
+            var agent = go.GetComponent<NavMeshAgent>();
+            agent.agentTypeID = 0;
+            agent.speed = 1.5f;
+            agent.radius = 1.2f;
+            // The whole tower is what the mouse and missiles hit.
+            var hit = go.transform.Find("HitVolume").GetComponent<CapsuleCollider>();
+            hit.radius = 1.2f;
+            hit.height = 5;
+            hit.transform.localPosition = new Vector3(0, 2.5f, 0);
+            Build.Object<TroopUnitBattle_SiegeTower>("Battle", go.transform.Find("BattleMgr"));
+
+            tower.PlatformPos = Build.Object("Deck", go.transform).transform;
+            tower.PlatformPos.localPosition = new Vector3(0, 2.5f, 0);
+            var seats = Build.Object("Seats", tower.PlatformPos).transform;
+            tower.ListOffsetInfo.Add(new TroopUnitSiegeTowerForAbility.OffsetInfoClass { root = seats, XZ = new Vector2Int(4, 3), Gap = new Vector2(0.6f, 0.6f) });
+            tower.unloadPosition = Build.Object("Boarding", go.transform).transform;
+            tower.unloadPosition.localPosition = new Vector3(0, 0, -1.5f);
+            tower.topDeployPoint = Build.Object("TopDeployPoint", go.transform).transform;
+            tower.topDeployPoint.localPosition = new Vector3(0, 2.5f, 0.8f);
+            // One cell ahead, on top of the wall the tower stands against.
+            tower.deployDestiny = Build.Object("DeployDestiny", go.transform).transform;
+            tower.deployDestiny.localPosition = new Vector3(0, 2.5f, 2.5f);
+            tower.bridgeController = Build.Object<SiegeTowerBridgeController>("Bridge", go.transform);
+            tower.bridgeController.transform.localPosition = new Vector3(0, 2.5f, 1.25f);
+            // The ground over the lowered bridge, and the deck's own while it is raised.
+            tower.navMeshsObj = Build.Object("BridgeSurface", go.transform);
+            tower.navMeshsObj.SetActive(false);
+            tower.retratNavMeshObj = Build.Object("DeckSurface", go.transform);
+            tower.FallDetectionBounds = new Bounds(new Vector3(0, 2.5f, 1.25f), new Vector3(2.5f, 1, 5));
+
+            // Troops are loaded at its marker.
+            var marker = go.AddComponent<TroopAbilitySiegeTowerInteractiveObjMarker>();
+            marker._tu = tower;
+            tower.abilityMarker = marker;
+
+            var unload = Build.Object<TroopUnitSiegeTowerUnloadPassenger>("Unload", go.transform);
+            unload.TheAbilityID = "Ability_SiegeTowerUnload";
+            unload.DataUIIcon = BlankSprite();
+            unload.DataMaxCount = -1;
+            unload._tu = tower;
+            tower.SiegeTowerAbilites.Add(unload);
+            var retract = Build.Object<SiegeTowerAbilityRetractBridge>("RetractBridge", go.transform);
+            retract.TheAbilityID = "Ability_SiegeTowerRetractBridge";
+            retract.DataUIIcon = BlankSprite();
+            retract.DataMaxCount = -1;
+            retract._tu = tower;
+            tower.subSiegeTowerAbility = retract;
+            return go;
+        }
+
         // ---- walls and gates ----
 
         // The troop of a building: it does not move, so its units stay under it.
@@ -289,6 +370,7 @@ namespace Host
         {
             var go = BuildTroop();
             go.GetComponent<Troop>()._TroopEnabled = false;
+            go.GetComponent<Troop>().RowCol = Vector2Int.one;
             go.GetComponent<NavMeshAgent>().speed = 0;
             return go;
         }
@@ -310,8 +392,8 @@ namespace Host
             return building;
         }
 
-        // A wall block of one cell, with a ladder point on its front (the -z face): from the
-        // ground before it up to its top edge. Brought down, it shows its ruin, which lets go of
+        // A wall block of one cell, with a walk on top and a ladder point on its front (the -z
+        // face): from the ground before it up to its top edge. Brought down, it shows its ruin, which lets go of
         // what leans on it and drops who stands on it.
         static GameObject Wall()
         {
@@ -327,6 +409,14 @@ namespace Host
             ruin.SetActive(false);
             wall.ListReplacement.Add(new TroopUnitBuildingReplacement { HealthPercentMax = 1, HealthPercentMin = 0, Building = intact });
             wall.ListReplacement.Add(new TroopUnitBuildingReplacement { HealthPercentMax = 0, HealthPercentMin = -100, Building = ruin });
+
+            // Its top is ground troops stand on (where a ladder or a siege tower's bridge leads);
+            // its foot is not.
+            var grid = Build.Object<MultiMapGridInfoDataV2>("GridInfo", wall.transform);
+            var top = Build.Object<MapGridInfoData>("Top", grid.transform);
+            top.transform.localPosition = new Vector3(0, 2.5f, 0);
+            grid.ListDataAdditional.Add(top);
+            grid.ListDataNotWalkable.Add(Build.Object<MapGridInfoData>("Foot", grid.transform));
 
             var point = Build.Object<BuildingAttacher>("LadderPoint", wall.transform);
             point.transform.localPosition = new Vector3(0, 0, -1.25f);

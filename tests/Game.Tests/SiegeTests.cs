@@ -103,19 +103,19 @@ namespace Game.Tests
         {
             DeploySiege();
             var troop = Shields;
-            var wall = All<TroopUnitBuildingWall>().Single();
+            var gate = Scenes.CampGatePosition;
             var trap = Ability<AbilityTrap>(troop);
             Select(troop);
             Key(trap);
 
-            // Before the wall the preview is white, on the wall's cell red, and a click there
+            // Before the gate the preview is white, on the gate's cell red, and a click there
             // places nothing.
             var preview = Object.FindObjectsOfType<MeshRenderer>().Single(r => r.name.StartsWith("Trap_Preview"));
-            Hover(wall.transform.position + new Vector3(0, 0, -2.5f));
+            Hover(gate + new Vector3(0, 0, 2.5f));
             Assert.Equal(Color.white, preview.sharedMaterial.color with { a = 1 });
-            Hover(wall.transform.position);
+            Hover(gate);
             Assert.Equal(Color.red, preview.sharedMaterial.color with { a = 1 });
-            Mouse(wall.transform.position, 0);
+            Mouse(gate, 0);
             Assert.Equal(BattleFSMController.BattleStateType.Construct, State);
             Assert.Empty(All<BuildConstructing>());
             GameFixture.Run("key Escape");
@@ -155,6 +155,94 @@ namespace Game.Tests
             Assert.Null(point.Attachment);
             Assert.Null(ladder.Attacher);
             Assert.False(ladder.GetComponentInChildren<NavMeshLink>(true).gameObject.activeSelf);
+        }
+
+        static Troop Archers => CommandTests.Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+
+        // The archers build a siege tower before the wall's ladder point; they board it as soon as
+        // it stands.
+        static TroopUnitSiegeTowerForAbility BuildTower()
+        {
+            BuildAt(Archers, Ability<TroopAbilityConstructBase>(Archers), new Vector3(5, 0, -7.5f));
+            GameFixture.Run("wait 7");
+            return All<TroopUnitSiegeTowerForAbility>().Single();
+        }
+
+        // The troop, sent at a point with a right click.
+        static void Send(Troop troop, Vector3 point)
+        {
+            Select(troop);
+            Hover(point);
+            Mouse(point, 1);
+        }
+
+        [Fact]
+        public void ASiegeTowerPushedToTheWallLowersItsBridgeLetsItsTroopOutOnTopAndRaisesItAgain()
+        {
+            DeploySiege();
+            var archers = Archers;
+            var tower = BuildTower();
+            var point = All<TroopUnitBuildingWall>().Single().GetComponentInChildren<BuildingAttacher>();
+            Assert.Same(archers, Assert.Single(tower.ListPassengerTroop));
+            Assert.All(archers.Units, u => Assert.Same(tower.PlatformPos, u.transform.parent));
+
+            // Sent at the wall, it rolls to the ladder point, turns its bridge down onto the wall
+            // and lets the archers out on top.
+            Send(tower.ParentTroop, Scenes.WallPosition + new Vector3(0, 1.5f, -1.3f));
+            GameFixture.Run("wait 6");
+            Assert.Same(tower.transform, point.Attachment);
+            Assert.Equal(3, tower.bridgeController.bridgeStateNow);
+            Assert.Empty(tower.ListPassengerTroop);
+            Assert.Equal(Scenes.WallPosition + Vector3.up * 2.5f, archers.Destination);
+            Assert.All(archers.Units, u => Assert.True(u.transform.parent == null && Mathf.Approximately(u.transform.position.y, 2.5f)));
+
+            // Its one ability then is to raise the bridge: up again, the tower lets go of the wall.
+            var raise = Assert.IsType<SiegeTowerAbilityRetractBridge>(Assert.Single(tower.ParentTroop.CurrentListAbility));
+            Select(tower.ParentTroop);
+            Key(raise);
+            GameFixture.Run("wait 2.5");
+            Assert.Equal(0, tower.bridgeController.bridgeStateNow);
+            Assert.Null(point.Attachment);
+            Assert.True(tower.Agent.enabled);
+            Assert.IsType<TroopUnitSiegeTowerUnloadPassenger>(Assert.Single(tower.ParentTroop.CurrentListAbility));
+        }
+
+        [Fact]
+        public void AFullTowerTakesNoOtherTroopKeepsItsTroopAwayFromAWallAndUnloadsItAtItsFoot()
+        {
+            DeploySiege();
+            var archers = Archers;
+            var shields = Shields;
+            var tower = BuildTower();
+
+            // The shields sent onto it only walk up to it.
+            Send(shields, tower.transform.position);
+            GameFixture.Run("wait 2");
+            Assert.Same(archers, Assert.Single(tower.ListPassengerTroop));
+            Assert.Null(shields.CarrierPlatform);
+
+            // Sent to open ground, it keeps its bridge up and its troop aboard.
+            var open = new Vector3(0, 0, -5);
+            Send(tower.ParentTroop, open);
+            GameFixture.Run("wait 5");
+            Assert.Equal(open, tower.transform.position);
+            Assert.False(tower.bridgeController.deploy);
+            Assert.Same(archers, Assert.Single(tower.ListPassengerTroop));
+            Assert.All(archers.Units, u => Assert.True(Vector3.Distance(u.transform.position, tower.PlatformPos.position) < 1.5f));
+
+            // Its unload ability lets them down beside it, and they stay off.
+            Select(tower.ParentTroop);
+            Key(Assert.IsType<TroopUnitSiegeTowerUnloadPassenger>(Assert.Single(tower.ParentTroop.CurrentListAbility)));
+            GameFixture.Run("wait 2");
+            Assert.Empty(tower.ListPassengerTroop);
+            Assert.Null(archers.CarrierPlatform);
+            Assert.All(archers.Units, u => Assert.True(u.transform.parent == null && u.transform.position.y == 0));
+
+            // Empty, it takes the shields.
+            Send(shields, tower.transform.position);
+            GameFixture.Run("wait 3");
+            Assert.Same(shields, Assert.Single(tower.ListPassengerTroop));
+            Assert.All(shields.Units, u => Assert.Same(tower.PlatformPos, u.transform.parent));
         }
 
         [Fact]

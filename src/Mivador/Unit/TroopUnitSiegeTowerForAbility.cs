@@ -809,6 +809,7 @@ namespace Mivador.Unit
             // ignored.
             if (coUnloading == null)
             {
+                unloading = true;
                 coUnloading = StartCoroutine(CoUnloadPassenger());
             }
         }

@@ -79,9 +79,10 @@ namespace UnityEngine.AI
             set => SetDestination(value);
         }
 
+        // Off the mesh (disabled), it is where its object is.
         public Vector3 nextPosition
         {
-            get => Position + Vector3.up * m_BaseOffset;
+            get => isActiveAndEnabled ? Position + Vector3.up * m_BaseOffset : transform.position;
             set { m_Position = value - Vector3.up * m_BaseOffset; m_HasPosition = true; }
         }
 
@@ -104,6 +105,9 @@ namespace UnityEngine.AI
             }
             set => SetPath(value);
         }
+
+        // Enabled again, it is put on the mesh where its object stands.
+        void OnEnable() => m_HasPosition = false;
 
         public bool SetDestination(Vector3 target)
         {
