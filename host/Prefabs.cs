@@ -8,6 +8,7 @@ namespace Host
         {
             RegisterUnits();
             RegisterWorld();
+            RegisterAbilities();
             RegisterHud();
         }
     }

@@ -11,6 +11,7 @@ namespace Host
             RegisterMainMenu();
             RegisterCamp();
             RegisterBattle();
+            RegisterSiege();
             RegisterSaveSlots();
             RegisterEditor();
             RegisterNetwork();

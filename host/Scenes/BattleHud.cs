@@ -23,6 +23,8 @@ namespace Host
             Object.FindObjectOfType<TroopSpawnTester>().LevelBonusConfig = GameReadOnlyDataMgr.shared.ListLevelBonus.LevelBonusByLevelName(Battle);
             ResultScreen(canvas);
             Hud(canvas);
+            BattleResources(canvas);
+            SelectedTroopHud(canvas);
             Tutorials(canvas);
         }
 
@@ -32,6 +34,11 @@ namespace Host
         static void BattleConditions(Transform canvas)
         {
             var root = Build.Object("Conditions");
+            if (SceneManager.GetActiveScene().name == FieldBattle)
+            {
+                MatchLevel(canvas, root.transform);
+                return;
+            }
             if (SceneManager.GetActiveScene().name == Battle2)
                 DefenceCountdown(canvas, root.transform);
             else
@@ -80,11 +87,14 @@ namespace Host
             view.BtnContinue = Build.Button("Continue", panel.transform);
             view.BtnNext = Build.Button("Next", panel.transform);
             view.BtnMainMenu = Build.Button("MainMenu", panel.transform, () => switcher.LoadMenuScene());
-            view.BtnNetworkMainMenu = Build.Button("NetworkMainMenu", panel.transform, () => switcher.LoadMenuScene());
+            // In a match the main menu message leaves it (Network_ExitBattle); the switcher refuses it.
+            view.BtnNetworkMainMenu = MessageButton("NetworkMainMenu", panel.transform, "WM.SCENE.SWITCH.MAINMENU");
             view.BtnNetworkMainMenu.gameObject.SetActive(false);
             view.BtnPreviousPage = Build.Button("PreviousPage", panel.transform);
             view.BtnNextPage = Build.Button("NextPage", panel.transform);
             panel.SetActive(false);
+            if (SceneManager.GetActiveScene().name == NodeBattle)
+                NodeBattleEnd(view);
 
             view.PanelNextLevel = Build.UI("NextLevel", view.transform);
             var detail = Build.UI<UI_LevelDetailController>("Detail", view.PanelNextLevel.transform);
@@ -98,6 +108,19 @@ namespace Host
             MatchResult(canvas, switcher);
         }
 
+        // A node map's battle (Scenes/Campaign.cs): its result is kept in the campaign's save slot,
+        // and Continue, the level's own button action, goes back to the node map as part of the
+        // campaign (keeping the slot).
+        static void NodeBattleEnd(UI_BattleUI_StatisticView view)
+        {
+            Build.Object<Campaign_BattleRecordResult>("BattleRecordResult");
+            view.UseListenerInScene = true;
+            var back = view.BtnContinue.gameObject.AddComponent<MsgCenterSendCustomMsg>();
+            back.MsgID = "WM.SCENE.SWITCH.PREVIOUS";
+            back.ParamW = "true";
+            view.BtnContinue.onClick.AddListener(back.SendCustomMsg);
+        }
+
         // The match statistics, the result screen's second page: a row for each player, under
         // their team, with the combat page (kills of footmen, riders and heroes, key points,
         // losses, a title) and the management page (items, constructions, siege engines, coins,
@@ -106,8 +129,9 @@ namespace Host
         {
             var manager = Build.UI<UI_MatchResultManager>("MatchResult", canvas);
             var keyPoints = ScriptableObject.CreateInstance<MatchResultKeyPointDataBase>();
-            foreach (var (id, title) in new[] { ("KeyPoint_BeaconTower_Destroy", MatchResultData.CombatTitle.DEVASTOR), ("KeyPoint_Stock_Destroy", MatchResultData.CombatTitle.UNSTOPPABLE), ("KeyPoint_PushCar_Arrive", MatchResultData.CombatTitle.CENTURION) })
-                keyPoints.DataList.Add(new KeyPointData { IconID = id, TitleType = title });
+            // The key points the manager names (a level's script reports them; their icons are art).
+            foreach (var id in new[] { "KeyPoint_BeaconTower_Destroy", "KeyPoint_Stock_Destroy", "KeyPoint_PushCar_Arrive" })
+                keyPoints.DataList.Add(new KeyPointData { IconID = id });
             manager.KeyPointDataBaseScriptObject = keyPoints;
             manager.OverallContainer = Build.UI("Overall", manager.transform).GetComponent<RectTransform>();
             var overall = manager.OverallContainer;
@@ -117,7 +141,7 @@ namespace Host
             manager.BtnContinue = Build.Button("Continue", overall);
             manager.BtnNext = Build.Button("Next", overall);
             manager.BtnMainMenu = Build.Button("MainMenu", overall, () => switcher.LoadMenuScene());
-            manager.BtnNetworkMainMenu = Build.Button("NetworkMainMenu", overall, () => switcher.LoadMenuScene());
+            manager.BtnNetworkMainMenu = MessageButton("NetworkMainMenu", overall, "WM.SCENE.SWITCH.MAINMENU");
             manager.BtnNetworkMainMenu.gameObject.SetActive(false);
             manager.BtnPreviousPage = Build.Button("PreviousPage", overall);
             manager.BtnNextPage = Build.Button("NextPage", overall);
@@ -251,7 +275,79 @@ namespace Host
             row.KillCount.ListIcons.Add(new UI_BattleUI_KillCountView.UI_BattleUI_KillCountViewIcon { Key = "Default", PrefabIcon = Build.Prefab(() => Build.UI("Icon", null)) });
             return row.gameObject;
         }
-    
+
+        // The player's resources: the coins the battle pays; the selected troop's experience
+        // towards its next level, its skill points with the button that opens their upgrades,
+        // and the button of the coin market; the two markets.
+        static void BattleResources(Transform canvas)
+        {
+            var coins = Build.UI<UI_BattleUI_Coins>("Coins", canvas);
+            coins.GORoot = Build.UI("Counter", coins.transform);
+            coins.TxtCoins = Build.Text("Text", coins.GORoot.transform);
+
+            // The selected troop's bar (it takes clicks while a troop with upgrades is picked).
+            var level = Build.UI<CanvasGroup>("TroopBar", canvas);
+            var experience = Build.Image("Experience", level.transform).gameObject.AddComponent<UI_BattleUI_ExpGain>();
+            experience.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 0, ColorHealth = Color.gray });
+            experience.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 1, ColorHealth = Color.yellow });
+            var upgrade = Build.UI<UI_BattleUI_InGameUpgrade>("Upgrade", level.transform);
+            upgrade.BtnUpgrade = Build.Button("Button", upgrade.transform);
+            upgrade.TxtSkillPoint = Build.Text("SkillPoints", upgrade.transform);
+
+            var upgrades = MarketPanel<InGameAbilityUpgradeCurrent>("Upgrades", canvas);
+            upgrades.BtnCloseTab = Build.Button("Close", upgrades.transform);
+
+            var market = MarketPanel<InGameCoinMarketCurrent>("Market", canvas);
+            market.BtnCloseTab = Build.Button("Close", market.transform);
+            var shop = Build.Button("Shop", level.transform).gameObject.AddComponent<InGameCoinMarketInstance>();
+            shop.GetComponent<Button>().onClick.AddListener(shop.OnOpenMarket);
+            shop.Market = new InGameCoinMarket { GoodsList = Resources.Load<MarketGoodsList>("Game/Market/BattleGoods") };
+        }
+
+        // A market panel: its tab (slid in while open) with the coins or points to spend and a
+        // button for each of its goods, with their price, stock and tip.
+        static T MarketPanel<T>(string name, Transform canvas) where T : Component
+        {
+            var panel = Build.Image(name, canvas);
+            panel.enabled = false;
+            var tab = Build.UI<UI_ConfigTabToggle>("Tab", panel.transform);
+            tab.gameObject.AddComponent<CanvasGroup>();
+            var controller = Build.UI<UI_InGameMarketController>("Goods", tab.transform);
+            controller.ListItems = new List<UI_IngameMarketGoodsItem>();
+            controller.TransItemContainer = Build.UI("Items", controller.transform).transform;
+            Build.Set(controller, "coins", Build.Text("Budget", controller.transform));
+            Build.Set(controller, "icon", Build.Image("Icon", controller.transform));
+            Build.Set(controller, "defaultIcon", BlankSprite());
+            Build.Set(controller, "cover", Build.Image("Cover", controller.transform));
+            var item = Build.Button("Item", controller.TransItemContainer);
+            var goods = item.gameObject.AddComponent<UI_InGameMarketAbilityItem>();
+            goods.BtnPurchase = item;
+            goods.ImgItemIcon = Build.Image("Icon", item.transform);
+            goods.TxtItemPrice = Build.Text("Price", item.transform);
+            goods.TxtRemainCount = Build.Text("Remain", item.transform);
+            goods.Tips = item.gameObject.AddComponent<ShowAbilityTipsOnHover>();
+            goods.ListIndicator = new List<UI_IngameMarketGoodsItem.ItemStatusIndicator>();
+            foreach (var status in new[] { EnumGoodsValidStatus.REMAIN_EMPTY, EnumGoodsValidStatus.BUDGET_INSUFFICIENT, EnumGoodsValidStatus.CAPACITY_FULL })
+                goods.ListIndicator.Add(new UI_IngameMarketGoodsItem.ItemStatusIndicator { Status = status, Target = Build.UI(status.ToString(), item.transform) });
+            controller.PrefabGoodsItem = item.gameObject;
+            return panel.gameObject.AddComponent<T>();
+        }
+
+        // What the roster and the selected troop's panel (Scenes/BattleAbilities.cs) show of a
+        // troop: each portrait's bar of its hero's health, tinted from red to green; the selected
+        // troop's portrait and the icon of its kind of troop.
+        static void SelectedTroopHud(Transform canvas)
+        {
+            var health = canvas.Find("Roster").GetComponent<UI_BattleUI_TopLeft_Avatar>().PrefabAvatarContainer.transform.Find("Image-hp").gameObject.AddComponent<UI_BattleUI_HpColorByUnitCount>();
+            health.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 0, ColorHealth = Color.red });
+            health.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 1, ColorHealth = Color.green });
+
+            var panel = canvas.Find("Selected").GetComponent<UI_BattleUI_Bottom_Portrait>();
+            panel.ImgPortrait = Build.Image("Portrait", panel.DefaultPortraitPos);
+            var arms = Build.UI<UI_BattleUI_ArmsIcon>("Arms", panel.transform);
+            foreach (var body in BodyKeys) Build.Image(body, arms.transform);
+        }
+
         // The HUD: team colours, the story dialogue, speech bubbles, notices, the minimap with its
         // pings, markers for the troops of other teams; the canvases Alt+I hides.
         static void Hud(Transform canvas)
@@ -381,7 +477,7 @@ namespace Host
             mark.gameObject.layer = Layers.MiniMap;
             return mark.gameObject;
         });
-    
+
         // The tutorials: the steps of the camera's basic controls, then those of the battle
         // controls, each a hint shown until its action is done; the checklist a level script
         // fills; and the tips a possessed soldier of each kind of troop is shown.

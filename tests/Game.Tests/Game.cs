@@ -8,9 +8,16 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: Game.Tests.SameSeedEachTest]
 
 namespace Game.Tests
 {
+    // Each test starts from the same random seed, whatever ran before it.
+    public class SameSeedEachTestAttribute : Xunit.Sdk.BeforeAfterTestAttribute
+    {
+        public override void Before(System.Reflection.MethodInfo methodUnderTest) => UnityEngine.Random.InitState(1);
+    }
+
     [CollectionDefinition("Game")]
     public class GameCollection : ICollectionFixture<GameFixture>
     {
@@ -36,6 +43,8 @@ namespace Game.Tests
             var saves = Path.Combine(Path.GetTempPath(), "game-tests-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("GAME_PERSISTENT_DATA_PATH", saves);
             Console.SetOut(TextWriter.Synchronized(Log));
+            // One seed for every run, so a run goes the same way each time.
+            UnityEngine.Random.InitState(1);
             var watcher = new GameObject("RoomWatcher").AddComponent<RoomWatcher>();
             UnityEngine.Object.DontDestroyOnLoad(watcher.gameObject);
             Player.Start();

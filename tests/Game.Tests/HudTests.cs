@@ -5,6 +5,7 @@ using Mivador;
 using Mivador.Campaign;
 using Mivador.UI;
 using Mivador.Unit;
+using Unity.VisualScripting;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -17,7 +18,63 @@ namespace Game.Tests
     [Collection("Game")]
     public class HudTests
     {
+        // A line of the level's script, run when the test's cue is sent: the command given, then a
+        // message that tells the test the command has finished. Returns what stops the listening.
+        static System.Action OnCue(BoltCustomUnitWithControlPort command, System.Action finished)
+        {
+            var graph = GameObject.Find(Scenes.LevelScript).GetComponent<ScriptMachine>();
+            var cue = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.TEST.CUE", coroutine = true });
+            graph.AddUnit(command);
+            var done = graph.AddUnit(new BoltMessageSender());
+            Scenes.Inline(done.MsgID, "WM.TEST.DONE");
+            cue.trigger.ConnectToValid(command.Enter);
+            command.Exit.ConnectToValid(done.Enter);
+            System.Action<object, object> heard = (w, l) => finished();
+            Share<MessageCenter>.shared.Register("WM.TEST.DONE", heard);
+            return () => Share<MessageCenter>.shared.UnRegister("WM.TEST.DONE", heard);
+        }
+
         static int Marks(string kind) => Object.FindObjectsOfType<SpriteRenderer>().Count(r => r.gameObject.layer == Layers.MiniMap && r.name.StartsWith(kind));
+
+        [Fact]
+        public void TheRosterPicksATroopWhosePanelShowsItAndAPortraitFollowsItsHerosHealthAndFall()
+        {
+            BattleTests.Deploy();
+            var shields = Troop(HeroKeys.HeroType.Shield);
+            var archers = Troop(HeroKeys.HeroType.Bow);
+            string Avatar(Troop t) => "Canvas/Roster/Avatar(Clone)[" + Object.FindObjectsOfType<UI_BattleUI_TopLeft_Avatar_Item>().Single(i => i.TheTroop == t).transform.parent.GetSiblingIndex() + "]";
+            // A portrait for each of the player's troops (the catapult's too).
+            Assert.Equal(3, Player.Find("Canvas/Roster").transform.childCount);
+            Assert.False(Player.Find("Canvas/Selected").activeSelf);
+
+            GameFixture.Run($"click {Avatar(shields)}");
+            Assert.Same(shields, Singleton<TroopMgr>.shared.TroopSelected);
+            Assert.True(Player.Find("Canvas/Selected").activeSelf);
+            Assert.Equal((shields.Data.CustomizedPortrait.CharacterName, "10/10"), (Text("Canvas/Selected/Name"), Text("Canvas/Selected/UnitCount")));
+            Assert.True(Player.Find("Canvas/Selected/Arms/Body_Shield").activeSelf);
+            Assert.False(Player.Find("Canvas/Selected/Arms/Body_Bow").activeSelf);
+            // Clicking the picked troop's portrait again brings the view to it.
+            bool focused = false;
+            System.Action<object, object> focus = (w, l) => focused = w == shields;
+            Share<MessageCenter>.shared.Register("WM_SYS_FOCUS_TROOP", focus);
+            GameFixture.Run($"click {Avatar(shields)}");
+            Share<MessageCenter>.shared.UnRegister("WM_SYS_FOCUS_TROOP", focus);
+            Assert.True(focused);
+
+            // The archers' hero is hurt: its portrait's bar drops.
+            var portrait = Player.Find(Avatar(archers));
+            var health = portrait.transform.Find("Image-hp").GetComponent<Image>();
+            Assert.Equal(1f, health.fillAmount);
+            var hero = archers.CaptainUnit;
+            hero.TakeDamage(hero.GetComponent<IUnitHealth>().MaxHP / 2, null);
+            GameFixture.Run("frames 2");
+            Assert.Equal(0.5f, health.fillAmount, 2);
+            // A fallen troop's portrait stays, greyed and no longer picks it.
+            Kill(archers);
+            GameFixture.Run("wait 1");
+            Assert.Equal(0f, health.fillAmount);
+            Assert.False(portrait.GetComponent<Toggle>().enabled);
+        }
 
         [Fact]
         public void TheMiniMapMarksEachSoldierByItsSideAndMarkersPointAtTheOtherTeamsTroops()
@@ -70,21 +127,28 @@ namespace Game.Tests
         {
             BattleTests.Deploy();
             var troop = Troop(HeroKeys.HeroType.Shield);
-            // What a level script's bubble command does.
+            // The level script's bubble command, waiting for the bubble to end.
+            var say = new BoltTroopBubbleDialog();
+            bool said = false;
+            var stop = OnCue(say, () => said = true);
+            Scenes.Inline(say.Troop, troop);
+            Scenes.Inline(say.Content, "Forward!");
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
+            // A second line, queued behind the first (the command waits only for its own).
             var bubble = DialogBubbleMgr.current.GetView(troop);
-            var progress = bubble.AddDialogSet("Forward!", "Hold the line, men!");
-            Assert.Same(bubble, DialogBubbleMgr.current.GetView(troop));
+            bubble.AddDialog("Hold the line, men!");
             Assert.Equal("Forward!", bubble.TxtBubbleContent.text);
             Assert.True(bubble.IsDialogActive);
             // 0.1 s a character: 8 characters, then 18.
             GameFixture.Run("wait 0.7");
             Assert.Equal("Forward!", bubble.TxtBubbleContent.text);
+            Assert.False(said);
             GameFixture.Run("wait 0.2");
+            Assert.True(said);
             Assert.Equal("Hold the line, men!", bubble.TxtBubbleContent.text);
-            Assert.False(progress.IsDone);
             GameFixture.Run("wait 1.9");
-            Assert.True(progress.IsDone);
             Assert.False(bubble.IsDialogActive);
+            stop();
         }
 
         [Fact]
@@ -106,9 +170,16 @@ namespace Game.Tests
                     new AVGDialogContent { Character = "Raider", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "Your end." },
                 },
             };
+            // The level script's dialogue command, waiting for the dialogue to end.
+            var talk = new BoltTroopAVGDialog();
             bool ended = false;
-            // What a level script's dialogue command does.
-            UI_AVGDialog.current.InitFromPortrait(dialog, () => ended = true, player.Data.CustomizedPortrait, enemy.Data.CustomizedPortrait);
+            var stop = OnCue(talk, () => ended = true);
+            var asset = ScriptableObject.CreateInstance<AVGDialog>();
+            asset.Item = dialog;
+            Scenes.Inline(talk.Content, asset);
+            Scenes.Inline(talk.FriendlyTroop, player);
+            Scenes.Inline(talk.EnemyTroop, enemy);
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
             GameFixture.Run("frames 2");
             Assert.False(Player.Find("Canvas/MiniMap").activeSelf);
             var left = Player.Find("Canvas/StoryDialogue/Left/Text");
@@ -127,6 +198,7 @@ namespace Game.Tests
             Assert.True(ended);
             Assert.False(Player.Find("Canvas/StoryDialogue").activeSelf);
             Assert.True(Player.Find("Canvas/MiniMap").activeSelf);
+            stop();
         }
 
         [Fact]
@@ -147,5 +219,45 @@ namespace Game.Tests
             GameFixture.Run("wait 0.3");
             Assert.True(notice == null);
         }
+    
+        [Fact]
+        public void ALevelScriptsMessagePopsUpWithItsCoinsAndGoesAfterItsTimeOrAtAClickAndItsBannerShows()
+        {
+            GameFixture.Load(Scenes.Battle);
+            var graph = GameObject.Find(Scenes.LevelScript).GetComponent<ScriptMachine>();
+            var cue = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.TEST.CUE" });
+            var message = graph.AddUnit(new LORVIRA.UI.BoltPopupMessage());
+            Scenes.Inline(message.value, "The gate has fallen!");
+            Scenes.Inline(message.duration, 2f);
+            Scenes.Inline(message.HasAdditionalMsg, true);
+            Scenes.Inline(message.AdditionalMsgContent, "50");
+            var banner = graph.AddUnit(new LORVIRA.UI.BoltShowBanner());
+            Scenes.Inline(banner.value, "Hold the bridge");
+            cue.trigger.ConnectToValid(message.input);
+            message.output.ConnectToValid(banner.input);
+
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
+            const string Popup = "Canvas/Popup/Notification(Clone)";
+            Assert.Equal(("The gate has fallen!", "+50"), (Text(Popup + "/Label"), Text(Popup + "/Additional/Value")));
+            Assert.True(Player.Find(Popup + "/Additional/Coin").activeSelf);
+            Assert.False(Player.Find(Popup + "/Additional/Exp").activeSelf);
+            Assert.Equal("Hold the bridge", Text("Canvas/Banner(Clone)/Message"));
+            var shown = Player.Find(Popup).GetComponent<Animator>();
+            GameFixture.Run("wait 1.5");
+            Assert.False(shown.GetBool("Hide"));
+            GameFixture.Run("wait 1");
+            Assert.True(shown.GetBool("Hide"));
+
+            // A click on a message hides it at once. (A new one goes under those shown; a hidden
+            // one would be used again once its hiding clip has put it away.)
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
+            var second = Player.Find(Popup).GetComponent<Animator>();
+            Assert.NotSame(shown, second);
+            Assert.False(second.GetBool("Hide"));
+            GameFixture.Run($"click {Popup}");
+            Assert.True(second.GetBool("Hide"));
+        }
+
+        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
     }
 }
