@@ -16,13 +16,16 @@ namespace Game.Tests
     [Collection("Game")]
     public class MobileTests : System.IDisposable
     {
-        // The map editor the prototype keeps across scenes goes with it, and map loads reset the scene again.
+        // The map editor the prototype keeps across scenes goes with it, and map loads reset the scene again;
+        // so do the copies of the troop prefabs its cards keep in its scene for the network (its build never
+        // leaves the scene, so nothing else drops them from the network's prefab cache).
         public void Dispose()
         {
             if (CrossSceneEnvironmentVariables.Current != null) Object.Destroy(CrossSceneEnvironmentVariables.Current.gameObject);
             TestTiledMapEdit.DontResetSceneOnMapLoad = false;
             EngineHost.RunFrame();
             NetworkTests.LeaveMultiplayer();
+            PhotonNetwork.PrefabPool.ResourceCache.Clear();
         }
 
         static Army Army => TroopMgr.shared.Army;

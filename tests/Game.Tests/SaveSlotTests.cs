@@ -25,6 +25,8 @@ namespace Game.Tests
         public void ACampIsSavedToASlotLoadedBackStartedAnewAndAllSlotsDeleted()
         {
             GameFixture.Load(Scenes.SaveSlots);
+            // No slot saved yet (with none of its own, this mode keeps the slot list last read, another mode's).
+            DeleteAll();
             // Not saved yet: saving asks for a slot and a name.
             GameFixture.Run("click Canvas/Camp/Save");
             Assert.Equal("保存游戏存档", Text($"{Panel}/Title"));
