@@ -138,8 +138,9 @@ namespace Host
 
         // What a construction ability places: the see-through preview that follows the mouse, the
         // site the troop walks to and builds on (with its timer), and the cancel ability the troop
-        // holds meanwhile; the site leaves the real structure when the time is up.
-        static void Construction(TroopAbilityConstructBase a, string name, float duration, Func<GameObject> preview, GameObject real, Action<BuildConstructing> site = null)
+        // holds meanwhile; the site leaves the real structure (or what more it is given to make)
+        // when the time is up.
+        static void Construction(TroopAbilityConstructBase a, string name, float duration, Func<GameObject> preview, GameObject real, Action<BuildConstructing> more = null)
         {
             a.DataDuration = duration;
             a.PrefabSemiTransparentBuilding = Build.Prefab(() =>
@@ -151,13 +152,14 @@ namespace Host
             });
             a.PrefabReadyConstruct = Build.Prefab(() =>
             {
-                var s = Build.Object<BuildConstructing>(name + "_Site");
-                s.ConstructAnimationGameObject = Constructing;
-                s.PrefabRealConstruct = real;
+                var site = Build.Object<BuildConstructing>(name + "_Site");
+                site.ConstructAnimationGameObject = Constructing;
+                site.PrefabRealConstruct = real;
+                site.Duration = duration;
                 // Ready to be placed (the state a finished site is in).
-                s.State = 2;
-                site?.Invoke(s);
-                return s.gameObject;
+                site.State = 2;
+                more?.Invoke(site);
+                return site.gameObject;
             });
             var cancel = Build.Object<TroopAbilityCancelConstruct>("Cancel", a.transform);
             cancel.TheAbilityID = "Ability_CancelConstruct";
@@ -393,8 +395,8 @@ namespace Host
         }
 
         // A wall block of one cell, with a walk on top and a ladder point on its front (the -z
-        // face): from the ground before it up to its top edge. Brought down, it shows its ruin, which lets go of
-        // what leans on it and drops who stands on it.
+        // face): from the ground before it up to its top edge. Brought down, it shows its ruin,
+        // which lets go of what leans on it and drops who stands on it.
         static GameObject Wall()
         {
             var wall = BuildingBody<TroopUnitBuildingWall>("Wall", 200, new Vector3(2.5f, 2.5f, 2.5f));

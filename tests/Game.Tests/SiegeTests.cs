@@ -4,6 +4,7 @@ using Mivador;
 using Mivador.Building;
 using Mivador.Core;
 using Mivador.Unit;
+using Unity.VisualScripting;
 using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
@@ -12,7 +13,7 @@ using static Game.Tests.AbilityTests;
 namespace Game.Tests
 {
     // Building in battle: traps and mines dug where the troop is sent, ladders carried against the
-    // enemy's wall, the player's gate opened and shut.
+    // enemy's wall, siege towers that carry a troop onto it, the player's gate opened and shut.
     [Collection("Game")]
     public class SiegeTests
     {
@@ -196,10 +197,11 @@ namespace Game.Tests
             Assert.Equal(Scenes.WallPosition + Vector3.up * 2.5f, archers.Destination);
             Assert.All(archers.Units, u => Assert.True(u.transform.parent == null && Mathf.Approximately(u.transform.position.y, 2.5f)));
 
-            // Its one ability then is to raise the bridge: up again, the tower lets go of the wall.
-            var raise = Assert.IsType<SiegeTowerAbilityRetractBridge>(Assert.Single(tower.ParentTroop.CurrentListAbility));
+            // Its one ability then (in the bar's sub-menu) raises the bridge: up again, the tower
+            // lets go of the wall.
+            Assert.IsType<SiegeTowerAbilityRetractBridge>(Assert.Single(tower.ParentTroop.CurrentListAbility));
             Select(tower.ParentTroop);
-            Key(raise);
+            GameFixture.Run("click Canvas/AbilitySubMenu/Ability(Clone)");
             GameFixture.Run("wait 2.5");
             Assert.Equal(0, tower.bridgeController.bridgeStateNow);
             Assert.Null(point.Attachment);
@@ -243,6 +245,51 @@ namespace Game.Tests
             GameFixture.Run("wait 3");
             Assert.Same(shields, Assert.Single(tower.ListPassengerTroop));
             Assert.All(shields.Units, u => Assert.Same(tower.PlatformPos, u.transform.parent));
+        }
+
+        [Fact]
+        public void AScriptHasATowerBuiltBoardsTheShieldsAndGoesOnOnceTheTowerAtTheWallHasLetThemOut()
+        {
+            DeploySiege();
+            var graph = GameObject.Find(Scenes.LevelScript).GetComponent<ScriptMachine>();
+            var shields = Shields;
+            var wall = All<TroopUnitBuildingWall>().Single();
+            // The archers build the tower and stay off it; the shields board it, and it is sent to the wall.
+            var site = Resources.Load<GameObject>(Prefabs.AbilityPath + "AbilitySiegeTower").GetComponent<TroopAbilityConstructBase>();
+            var build = graph.AddUnit(new BoltTroopConstruct());
+            Scenes.Inline(build.Troop, Archers);
+            Scenes.Inline(build.Destination, new Vector3(5, 0, -7.5f));
+            Scenes.Inline(build.Prefab, site.PrefabReadyConstruct);
+            Scenes.Inline(build.VisualIndicator, site.PrefabSemiTransparentBuilding);
+            Scenes.Inline(build.AutoBoarding, false);
+            var tower = graph.AddUnit(new SiegeTowerExtract());
+            build.Building.ConnectToValid(tower.GameObj);
+            var board = graph.AddUnit(new BlotSiegeTower());
+            Scenes.Inline(board.PassengerTroop, shields);
+            tower.SiegeTowerTroopUnit.ConnectToValid(board.SiegeTower);
+            var bridge = graph.AddUnit(new BoltSiegeTowerBridge());
+            board.TroopOutPut.ConnectToValid(bridge.Troop);
+            Scenes.Inline(bridge.GoBuilding, wall.gameObject);
+            var done = graph.AddUnit(new BoltMessageSender());
+            Scenes.Inline(done.MsgID, "WM.TEST.ONTHEWALL");
+            build.Exit.ConnectToValid(board.Enter);
+            board.Exit.ConnectToValid(bridge.Enter);
+            bridge.Exit.ConnectToValid(done.Enter);
+
+            bool onTheWall = false;
+            System.Action<object, object> heard = (w, l) => onTheWall = true;
+            Share<MessageCenter>.shared.Register("WM.TEST.ONTHEWALL", heard);
+            Flow.New(graph.reference).StartCoroutine(build.Enter);
+            GameFixture.Run("wait 9");
+            var built = All<TroopUnitSiegeTowerForAbility>().Single();
+            Assert.Same(shields, Assert.Single(built.ListPassengerTroop));
+            Assert.Null(Archers.CarrierPlatform);
+            Assert.False(onTheWall);
+            GameFixture.Run("wait 6");
+            Share<MessageCenter>.shared.UnRegister("WM.TEST.ONTHEWALL", heard);
+            Assert.True(onTheWall);
+            Assert.Empty(built.ListPassengerTroop);
+            Assert.Equal(Scenes.WallPosition + Vector3.up * 2.5f, shields.Destination);
         }
 
         [Fact]
