@@ -34,6 +34,11 @@ namespace Host
         static void BattleConditions(Transform canvas)
         {
             var root = Build.Object("Conditions");
+            if (SceneManager.GetActiveScene().name == FieldBattle)
+            {
+                MatchLevel(canvas, root.transform);
+                return;
+            }
             if (SceneManager.GetActiveScene().name == Battle2)
                 DefenceCountdown(canvas, root.transform);
             else
@@ -82,11 +87,14 @@ namespace Host
             view.BtnContinue = Build.Button("Continue", panel.transform);
             view.BtnNext = Build.Button("Next", panel.transform);
             view.BtnMainMenu = Build.Button("MainMenu", panel.transform, () => switcher.LoadMenuScene());
-            view.BtnNetworkMainMenu = Build.Button("NetworkMainMenu", panel.transform, () => switcher.LoadMenuScene());
+            // In a match the main menu message leaves it (Network_ExitBattle); the switcher refuses it.
+            view.BtnNetworkMainMenu = MessageButton("NetworkMainMenu", panel.transform, "WM.SCENE.SWITCH.MAINMENU");
             view.BtnNetworkMainMenu.gameObject.SetActive(false);
             view.BtnPreviousPage = Build.Button("PreviousPage", panel.transform);
             view.BtnNextPage = Build.Button("NextPage", panel.transform);
             panel.SetActive(false);
+            if (SceneManager.GetActiveScene().name == NodeBattle)
+                NodeBattleEnd(view);
 
             view.PanelNextLevel = Build.UI("NextLevel", view.transform);
             var detail = Build.UI<UI_LevelDetailController>("Detail", view.PanelNextLevel.transform);
@@ -98,6 +106,19 @@ namespace Host
             view.PanelNextLevel.SetActive(false);
 
             MatchResult(canvas, switcher);
+        }
+
+        // A node map's battle (Scenes/Campaign.cs): its result is kept in the campaign's save slot,
+        // and Continue, the level's own button action, goes back to the node map as part of the
+        // campaign (keeping the slot).
+        static void NodeBattleEnd(UI_BattleUI_StatisticView view)
+        {
+            Build.Object<Campaign_BattleRecordResult>("BattleRecordResult");
+            view.UseListenerInScene = true;
+            var back = view.BtnContinue.gameObject.AddComponent<MsgCenterSendCustomMsg>();
+            back.MsgID = "WM.SCENE.SWITCH.PREVIOUS";
+            back.ParamW = "true";
+            view.BtnContinue.onClick.AddListener(back.SendCustomMsg);
         }
 
         // The match statistics, the result screen's second page: a row for each player, under
@@ -120,7 +141,7 @@ namespace Host
             manager.BtnContinue = Build.Button("Continue", overall);
             manager.BtnNext = Build.Button("Next", overall);
             manager.BtnMainMenu = Build.Button("MainMenu", overall, () => switcher.LoadMenuScene());
-            manager.BtnNetworkMainMenu = Build.Button("NetworkMainMenu", overall, () => switcher.LoadMenuScene());
+            manager.BtnNetworkMainMenu = MessageButton("NetworkMainMenu", overall, "WM.SCENE.SWITCH.MAINMENU");
             manager.BtnNetworkMainMenu.gameObject.SetActive(false);
             manager.BtnPreviousPage = Build.Button("PreviousPage", overall);
             manager.BtnNextPage = Build.Button("NextPage", overall);
