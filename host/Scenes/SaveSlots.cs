@@ -4,7 +4,6 @@
 using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
-using Mivador.Unit;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -17,10 +16,6 @@ namespace Host
         static void RegisterSaveSlots()
         {
             EngineHost.RegisterScene(SaveSlots, BuildSaveSlots);
-            // The ring shown around a selected troop; scenes that start by clearing the troops (GameUtility.Clear)
-            // make it.
-            EngineHost.RegisterPrefab("Game/Effect/UI/AbilityHold_Range_Indicator_When_SelectTroop",
-                () => Build.Object<AbilityHold_Range_Indicator_When_SelectTroop>("AbilityHold_Range_Indicator_When_SelectTroop").gameObject);
         }
 
         static void BuildSaveSlots()
