@@ -447,7 +447,6 @@ namespace Host
             controller.UnitProbe.isTrigger = true;
             controller.UnitProbe.size = new Vector3(2.5f, 2, 3);
             controller.NavObstacle = Build.Object<NavMeshObstacle>("Obstacle", gate.transform).gameObject;
-            controller.AdditionalNavObstacle = new List<GameObject>();
             return gate.gameObject;
         }
 

@@ -2,7 +2,6 @@
 // carries a formation (Game/Troop/Assist/...), and one plain soldier body per kind of fighting
 // (melee, ranged, artillery, and the mobile prototype's flag man) under the unit and hero names the troop
 // data gives (Game/Units/...).
-using System.Collections.Generic;
 using Mivador;
 using Mivador.AnimationEvent;
 using Mivador.Weapon;
@@ -40,7 +39,7 @@ namespace Host
             {
                 var go = Build.Object("NetworkSceneAssist");
                 go.AddComponent<PhotonView>();
-                go.AddComponent<NetworkSceneAssistCurrent>().ListPrefab = new List<GameObject>();
+                go.AddComponent<NetworkSceneAssistCurrent>();
                 return go;
             });
         }
@@ -59,7 +58,7 @@ namespace Host
         static GameObject BuildHoldRangeIndicator()
         {
             var go = Build.Object("AbilityHold_Range_Indicator_When_SelectTroop");
-            Build.Set(go.AddComponent<AbilityHold_Range_Indicator_When_SelectTroop>(), "ListRenders", new List<Renderer>());
+            go.AddComponent<AbilityHold_Range_Indicator_When_SelectTroop>();
             var rings = go.AddComponent<GameObjectActiveSwitch>();
             rings.ListObjects.Add(Build.Object("Ring", go.transform));
             rings.ListObjects.Add(Build.Object("Small", go.transform));

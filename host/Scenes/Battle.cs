@@ -2,7 +2,6 @@
 // holds, the battle input state machine with its select/move/interact parts, the path indicator,
 // the ground, the player's troop spawner with its deploy button, and the enemy troops placed in the
 // level.
-using System.Collections.Generic;
 using LORVIRA;
 using Mivador;
 using Mivador.Core;
@@ -37,9 +36,7 @@ namespace Host
 
             var managers = Build.Object("Managers");
             managers.AddComponent<GameServiceMgr>();
-            var teams = managers.AddComponent<TroopTeamMgr>();
-            teams.ListTroopGroupTeam = new List<TroopTeamMgr.ItemTroopGroupTeam>();
-            teams.ListTroopGroupName = new List<TroopTeamMgr.ItemTroopGroupName>();
+            managers.AddComponent<TroopTeamMgr>();
             var troopData = managers.AddComponent<TroopDataMgr>();
             foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear, HeroKeys.HeroType.Knight, HeroKeys.HeroType.Bow })
                 troopData.ListData.Add(new TroopDataMgr.TroopDataMgrItem { Key = HeroKeys.GetKeyByType(type), Data = Resources.Load<TroopData>("Game/TroopData/Troop_" + type) });
@@ -132,9 +129,7 @@ namespace Host
             var indicator = Build.Object<PathIndicator>("PathIndicator");
             indicator.RootIndicator = Build.Object("Grids", indicator.transform).transform;
             indicator.RootGridDrictorArrow = Build.Object("Arrows", indicator.transform).transform;
-            indicator.ListGrids = new List<GameObject>();
             for (int i = 0; i < 9; i++) indicator.ListGrids.Add(Build.Object<SpriteRenderer>("Grid" + i, indicator.RootIndicator).gameObject);
-            indicator.GridDirectionArrow = new List<GameObject>();
             for (int i = 0; i < 5; i++) indicator.GridDirectionArrow.Add(Build.Object<SpriteRenderer>("Arrow" + i, indicator.RootGridDrictorArrow).gameObject);
         }
     }

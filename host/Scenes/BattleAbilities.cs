@@ -137,7 +137,6 @@ namespace Host
                 item.TentLimitlessRoot = Build.UI("Tent", item.transform);
                 item.TentLimitlessPortrait = Build.Image("Portrait", item.TentLimitlessRoot.transform);
                 item.TentLimitlessName = Build.Text("Name", item.TentLimitlessRoot.transform);
-                item.TentLimitlessExtraItems = new List<GameObject>();
                 return item.gameObject;
             });
         }

@@ -462,8 +462,6 @@ namespace Host
             teams.PrefabTeamCondition = Build.Prefab(() =>
             {
                 var team = Build.UI<UI_WinLostConditionContainer>("Team", null);
-                team.ItemList = new List<ItemWinLostCondition>();
-                team.UI_AllConditions = new List<UI_MapEditCondition_Base>();
                 team.TxtTeamName = Build.Text("Name", team.transform);
                 team.RTWinContainer = Build.UI("Win", team.transform).GetComponent<RectTransform>();
                 team.RTLoseContainer = Build.UI("Lose", team.transform).GetComponent<RectTransform>();
@@ -538,7 +536,6 @@ namespace Host
         static GameObject WaypointVisualizer()
         {
             var visualizer = Build.Object<MapEditWaypointVisualizer>("WaypointVisualizer");
-            visualizer.ListRouteNodes = new List<MapEditWaypointNodeItem>();
             visualizer.PrefabRouteNodeItem = Build.Prefab(() => Build.Object<MapEditWaypointNodeItem>("Node").gameObject);
             visualizer.ContainerRouteNode = Build.Object("Nodes", visualizer.transform);
             visualizer.WaypointItem = Build.Object<MapEditWaypointNodeItem>("Waypoint", visualizer.transform);

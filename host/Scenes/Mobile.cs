@@ -10,7 +10,6 @@ using LORVIRA.Mobile.UI;
 using Mivador;
 using Mivador.Unit;
 using UnityEngine;
-using UnityEngine.Events;
 using UnityEngine.UI;
 
 namespace Host
@@ -70,8 +69,6 @@ namespace Host
             }).GetComponent<TroopSpawnDelayUI>());
             Build.Set(spawn, "worldCanvas", world.gameObject.AddComponent<RectTransform>());
             Build.Set(spawn, "rayMask", (LayerMask)(1 << Layers.Ground));
-            Build.Set(spawn, "OnMapLoad", new UnityEvent());
-            Build.Set(spawn, "OnGameEnd", new UnityEvent());
             // The map editor the prototype plays its map in, and the sandbox's system objects it switches
             // off; the map it loads into the editor (the plain template), and the flag man's route on it.
             Build.Set(spawn, "systemPrefab", Build.Prefab(() =>
