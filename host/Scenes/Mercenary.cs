@@ -35,20 +35,7 @@ namespace Host
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
 
-            // The camp's root in mercenary mode: the slot's coins and days, recruiting and supply.
-            var camp = Build.UI<UI_Scene_HeroConfigure>("Camp", canvas);
-            camp.GameMode = GameSaveMgr.GameMode.Mercenary;
-            camp.TxtSceneTitle = Build.Text("Title", camp.transform);
-            camp.TxtDays = Build.Text("Days", camp.transform);
-            camp.TxtCoins = Build.Text("Coins", camp.transform);
-            camp.TxtUnitCount = Build.Text("UnitCount", camp.transform);
-            camp.TxtSupply = Build.Text("Supply", camp.transform);
-            camp.TransClockFace = Build.UI("ClockFace", camp.transform).GetComponent<RectTransform>();
-            camp.BtnUnitRecruit = Build.Button("Recruit", camp.transform);
-            camp.BtnSupply = Build.Button("BuySupply", camp.transform);
-            camp.TxtBattle = Build.Text("BattleLabel", camp.transform);
-            camp.Scenes = Build.UI<Dropdown>("BattleScenes", camp.transform);
-            camp.Scenes.AddOptions(new List<string> { Battle });
+            var camp = MercenaryCamp(canvas);
             camp.PanelSaveLoad = Build.UI<UI_Panel_SaveLoad>("PanelSaveLoad", camp.transform);
             camp.PanelSaveLoad.gameObject.SetActive(false);
 

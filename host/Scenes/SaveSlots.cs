@@ -23,6 +23,21 @@ namespace Host
             Build.Camera();
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
+            var camp = MercenaryCamp(canvas);
+            camp.TipPanel = Tip("TipRecruit", camp.transform);
+            camp.TipPanelSupply = Tip("TipSupply", camp.transform);
+            Build.Button("NewGame", camp.transform, camp.OnClickNewGame);
+            Build.Button("Save", camp.transform, camp.OnClickSave);
+            Build.Button("SaveAs", camp.transform, camp.OnClickSaveAs);
+            Build.Button("Load", camp.transform, camp.OnClickLoad);
+            Build.Button("DeleteAll", camp.transform, camp.OnClearAll);
+            camp.PanelSaveLoad = SaveLoadPanel(camp.transform);
+            Dialog(canvas);
+        }
+
+        // The camp's root in mercenary mode: the slot's coins and days, recruiting and supply, the battle list.
+        static UI_Scene_HeroConfigure MercenaryCamp(Transform canvas)
+        {
             var camp = Build.UI<UI_Scene_HeroConfigure>("Camp", canvas);
             camp.GameMode = GameSaveMgr.GameMode.Mercenary;
             camp.TxtSceneTitle = Build.Text("Title", camp.transform);
@@ -32,19 +47,11 @@ namespace Host
             camp.TxtSupply = Build.Text("Supply", camp.transform);
             camp.TransClockFace = Build.UI("ClockFace", camp.transform).GetComponent<RectTransform>();
             camp.BtnUnitRecruit = Build.Button("Recruit", camp.transform);
-            camp.TipPanel = Tip("TipRecruit", camp.transform);
             camp.BtnSupply = Build.Button("BuySupply", camp.transform);
-            camp.TipPanelSupply = Tip("TipSupply", camp.transform);
             camp.TxtBattle = Build.Text("BattleLabel", camp.transform);
             camp.Scenes = Build.UI<Dropdown>("BattleScenes", camp.transform);
             camp.Scenes.AddOptions(new List<string> { Battle });
-            Build.Button("NewGame", camp.transform, camp.OnClickNewGame);
-            Build.Button("Save", camp.transform, camp.OnClickSave);
-            Build.Button("SaveAs", camp.transform, camp.OnClickSaveAs);
-            Build.Button("Load", camp.transform, camp.OnClickLoad);
-            Build.Button("DeleteAll", camp.transform, camp.OnClearAll);
-            camp.PanelSaveLoad = SaveLoadPanel(camp.transform);
-            Dialog(canvas);
+            return camp;
         }
 
         static Transform Tip(string name, Transform parent)
