@@ -60,7 +60,7 @@ namespace Host
         public static Sprite BlankSprite() => Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
 
         // An ability object: its component, the ID its texts and records go by, and its icon.
-        static T Ability<T>(string name, string id) where T : TroopAbilityBase
+        public static T Ability<T>(string name, string id) where T : TroopAbilityBase
         {
             var ability = Build.Object<T>(name);
             ability.TheAbilityID = id;
@@ -69,7 +69,7 @@ namespace Host
         }
 
         // Per-level data under the key every hero type falls back to.
-        static List<TroopAbilityUpgradableT<TData>.InternalData<TData>> Levels<TData>(params TData[] levels)
+        public static List<TroopAbilityUpgradableT<TData>.InternalData<TData>> Levels<TData>(params TData[] levels)
         {
             var data = new TroopAbilityUpgradableT<TData>.InternalData<TData>();
             data.ArrayData.AddRange(levels);

@@ -19,8 +19,6 @@ namespace Host
             "Body_KnightSpear", "Body_Spear", "Body_TwoHandedSword", "Body_TwoHandedHammer", "Body_HorseArcher", "Body_Minion",
         };
 
-        static UnityEngine.Sprite BlankSprite() => UnityEngine.Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
-
         // ---- portraits ----
 
         // A portrait generator: the bodies (one a troop key, with the slots parts go into), the parts in
@@ -103,9 +101,7 @@ namespace Host
             T ability = null;
             Build.Prefab(() =>
             {
-                ability = Build.Object<T>(name);
-                ability.TheAbilityID = id;
-                ability.DataUIIcon = BlankSprite();
+                ability = Prefabs.Ability<T>(name, id);
                 return ability.gameObject;
             });
             return ability;
@@ -121,10 +117,10 @@ namespace Host
                 Schiltron = AbilityPrefab<AbilitySchiltron>("AbilitySchiltron", "Ability_Schiltron"),
             };
             var resist = AbilityPrefab<AbilityPassive_ResistranceKnockDownRatioIncrease>("AbilityResistKnockDown", "Ability_ResistKnockDown");
-            var levels = new TroopAbilityUpgradableT<AbilityPassive_ResistranceKnockDownRatioIncrease.Data>.InternalData<AbilityPassive_ResistranceKnockDownRatioIncrease.Data>();
-            foreach (var increment in new[] { 0.1f, 0.2f, 0.3f })
-                levels.ArrayData.Add(new AbilityPassive_ResistranceKnockDownRatioIncrease.Data { Increment = increment });
-            resist.ListData = new List<TroopAbilityUpgradableT<AbilityPassive_ResistranceKnockDownRatioIncrease.Data>.InternalData<AbilityPassive_ResistranceKnockDownRatioIncrease.Data>> { levels };
+            resist.ListData = Prefabs.Levels(
+                new AbilityPassive_ResistranceKnockDownRatioIncrease.Data { Increment = 0.1f },
+                new AbilityPassive_ResistranceKnockDownRatioIncrease.Data { Increment = 0.2f },
+                new AbilityPassive_ResistranceKnockDownRatioIncrease.Data { Increment = 0.3f });
             a.ResistKnockDown = resist;
 
             var hp = AbilityPrefab<HeroTraitUnitHPIncrease>("HeroTraitUnitHPIncrease", "Trait_UnitHP");
@@ -146,7 +142,7 @@ namespace Host
                     ability.HPMaximumIncrease = hpIncrease;
                     ability.AtkMaximumIncrease = atk;
                     ability.DataTitle = name;
-                    ability.DataIcon = BlankSprite();
+                    ability.DataIcon = Prefabs.BlankSprite();
                     loader.ListHeroCommonAbility.Add(ability);
                 }
                 var unitCount = Build.Object<HeroAbilityUnitCountLevelUnlock>("HeroAbility_UnitCount", loader.transform);

@@ -40,7 +40,6 @@ namespace Host
             Build.Set(notify, "label", Build.Text("Label", popup.transform));
             var extra = Build.UI<LORVIRA.UI.NotifyPopup_AdditionalMsg>("Additional", popup.transform);
             extra.TxtTarget = Build.Text("Value", extra.transform);
-            extra.ListMsgDetail = new System.Collections.Generic.List<LORVIRA.UI.NotifyPopup_AdditionalMsg.ItemMsgDetail>();
             foreach (var type in new[] { LORVIRA.UI.PopupAdditionalMsg.EnumMsgType.Coin, LORVIRA.UI.PopupAdditionalMsg.EnumMsgType.Exp })
                 extra.ListMsgDetail.Add(new LORVIRA.UI.NotifyPopup_AdditionalMsg.ItemMsgDetail { MsgType = type, MsgIcon = Build.Image(type.ToString(), extra.transform).gameObject, ColPositive = Color.green, ColNegative = Color.red });
             Build.Set(notify, "AdditionalMsg", extra);

@@ -317,7 +317,7 @@ namespace Host
             controller.TransItemContainer = Build.UI("Items", controller.transform).transform;
             Build.Set(controller, "coins", Build.Text("Budget", controller.transform));
             Build.Set(controller, "icon", Build.Image("Icon", controller.transform));
-            Build.Set(controller, "defaultIcon", BlankSprite());
+            Build.Set(controller, "defaultIcon", Prefabs.BlankSprite());
             Build.Set(controller, "cover", Build.Image("Cover", controller.transform));
             var item = Build.Button("Item", controller.TransItemContainer);
             var goods = item.gameObject.AddComponent<UI_InGameMarketAbilityItem>();
