@@ -2,7 +2,6 @@
 // unit tracker with the level's pan limits and start view, the possess state of the battle input,
 // the possessed soldier's combat states and troop command keys, the possess UI (message, crosshair,
 // command dialog and menu), the game speed control, and the obstacles and fire of the field.
-using System;
 using LORVIRA;
 using Mivador.Core;
 using UnityEngine;
@@ -83,8 +82,7 @@ namespace Host
         static void PossessParts(Transform canvas)
         {
             var fsm = Object.FindObjectOfType<BattleFSMController>().gameObject;
-            var state = fsm.AddComponent<PossessBehaviour>();
-            EmptyArray(state, "viewButtons");
+            fsm.AddComponent<PossessBehaviour>();
 
             var combat = Build.Object("PossessCombat");
             combat.AddComponent<CombatIdleBehaviour>();
@@ -147,13 +145,6 @@ namespace Host
         {
             go.SetActive(false);
             return go;
-        }
-
-        // An array field of a type private to its class, left empty as the Inspector would leave it.
-        static void EmptyArray(object target, string field)
-        {
-            var f = target.GetType().GetField(field, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public);
-            f.SetValue(target, Array.CreateInstance(f.FieldType.GetElementType(), 0));
         }
     }
 }

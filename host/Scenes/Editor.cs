@@ -775,7 +775,7 @@ namespace Host
         // One saved map in a list: name, thumbnail, select toggle, rename field and delete button.
         static GameObject SaveDataItem(string name, Transform parent = null)
         {
-            var go = parent != null ? Build.UI(name, parent) : Build.UI(name, null);
+            var go = Build.UI(name, parent);
             var item = go.AddComponent<UI_MapEditSaveDataItem>();
             item.TxtMapName = Build.Text("Name", go.transform);
             item.ImgThumbnail = Build.Image("Thumbnail", go.transform);

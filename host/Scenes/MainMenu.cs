@@ -69,7 +69,6 @@ namespace Host
         static UI_MainMenuTreeView View(string name, Transform canvas)
         {
             var view = Build.UI<UI_MainMenuTreeView>(name, canvas);
-            view.ListChildView = new List<UI_MainMenuTreeView.ItemChildView>();
             view.gameObject.SetActive(false);
             return view;
         }
@@ -79,15 +78,6 @@ namespace Host
         {
             var text = Build.Text("Text", button.transform);
             button.gameObject.AddComponent<LocalizedText>().AddTextGroup(text, key);
-        }
-
-        static Toggle Toggle(string name, Transform parent)
-        {
-            var image = Build.Image(name, parent);
-            var toggle = image.gameObject.AddComponent<Toggle>();
-            toggle.image = image;
-            toggle.isOn = false;
-            return toggle;
         }
 
         static Sprite Sprite(string name)
@@ -173,7 +163,7 @@ namespace Host
             list.SceneSwitcher = switcher;
 
             // The item template is an inactive child, which the list keeps; the chapter title is a prefab.
-            var item = Toggle("LevelItem", list.transform);
+            var item = Build.Toggle("LevelItem", list.transform);
             item.group = list.GetComponent<ToggleGroup>();
             var level = item.gameObject.AddComponent<UI_MenuLevelItem>();
             level.ImgLevelThumbnail = Build.Image("Thumbnail", item.transform);

@@ -62,7 +62,7 @@ namespace Host
             TeamColors(canvas);
 
             var lobby = Build.UI<NetworkLobby>("Lobby", canvas);
-            lobby.DropdownServerList = NetDropdown("Server", lobby.transform);
+            lobby.DropdownServerList = Choice("Server", lobby.transform);
             Build.UI<Network_UpdateClientState>("Status", lobby.transform).gameObject.AddComponent<Text>();
 
             var mode = Build.UI<UI_NetworkScene_GameMode_Selection>("GameMode", lobby.transform);
@@ -182,7 +182,7 @@ namespace Host
             var team = Build.UI<UINetwork_TeamDropdownV2>("Team", t);
             team.captionText = Build.Text("Caption", team.transform);
             Build.Set(row, "DropdownTeam", (Dropdown)team);
-            Build.Set(row, "DropdownTeamColor", NetDropdown("Color", t));
+            Build.Set(row, "DropdownTeamColor", Choice("Color", t));
             var ready = NetToggle("Ready", t);
             Build.Text("Label", ready.transform);
             ready.gameObject.AddComponent<Animator>();
@@ -197,9 +197,9 @@ namespace Host
             Build.Set(row, "ImageTeamColor", Build.Image("TeamColor", t));
             Build.Set(row, "MaskAfterReady", Build.UI("MaskReady", t));
             Build.Set(row, "MaskAfterReadyOther", Build.UI("MaskReadyOther", t));
-            Build.Set(row, "MaskAfterGameStart", NetHidden(Build.UI("MaskGameStart", t)));
-            row.LocalPlaceHolder = NetHidden(Build.UI("PlaceHolder", t));
-            row.ClosedSlot_Indicator = NetHidden(Build.UI("ClosedSlot", t));
+            Build.Set(row, "MaskAfterGameStart", Inactive(Build.UI("MaskGameStart", t)));
+            row.LocalPlaceHolder = Inactive(Build.UI("PlaceHolder", t));
+            row.ClosedSlot_Indicator = Inactive(Build.UI("ClosedSlot", t));
             Build.Set(row, "LocalPlayerIndicator", Build.UI("Local", t));
             var remote = Build.UI("Remote", t);
             Build.Set(row, "remoteGroup", remote);
@@ -275,11 +275,11 @@ namespace Host
             Build.Set(chat, "preview", preview.gameObject.AddComponent<Text>());
             Build.Set(chat, "previewGroup", preview);
             Build.Set(chat, "toggle", NetToggle("Open", chat.transform, chat.FocusInput));
-            var filter = NetDropdown("Filter", chat.transform);
+            var filter = Choice("Filter", chat.transform);
             filter.AddOptions(new List<string> { "All", "Team" });
             filter.onValueChanged.AddListener(chat.FilterMessage);
             Build.Set(chat, "teamFilter", filter);
-            Build.Set(chat, "suggestion", NetDropdown("Suggestion", chat.transform));
+            Build.Set(chat, "suggestion", Choice("Suggestion", chat.transform));
             Build.Set(chat, "optionKeys", new[] { "Chat_Filter_All", "Chat_Filter_Team" });
 
             var players = Build.UI<SocialUI>("Players", root);
@@ -381,12 +381,6 @@ namespace Host
         static UnityAction Bound<T>(T target, System.Action<T> method) where T : Object =>
             (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), target, method.Method);
 
-        static GameObject NetHidden(GameObject go)
-        {
-            go.SetActive(false);
-            return go;
-        }
-
         static Network_UI_Map_DetailInfo MapDetail(string name, Transform parent)
         {
             var detail = Build.UI<Network_UI_Map_DetailInfo>(name, parent);
@@ -419,13 +413,6 @@ namespace Host
             toggle.image = Build.Image("Background", toggle.transform);
             if (onChanged != null) toggle.onValueChanged.AddListener(onChanged);
             return toggle;
-        }
-
-        static Dropdown NetDropdown(string name, Transform parent)
-        {
-            var dropdown = Build.UI<Dropdown>(name, parent);
-            dropdown.captionText = Build.Text("Caption", dropdown.transform);
-            return dropdown;
         }
 
         static InputField NetInput(string name, Transform parent)
