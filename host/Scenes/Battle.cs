@@ -25,7 +25,6 @@ namespace Host
 
         static void RegisterBattle()
         {
-            Prefabs.RegisterAll();
             EngineHost.RegisterScene(Battle, BuildBattle);
             EngineHost.RegisterScene(Battle2, BuildBattle);
         }
