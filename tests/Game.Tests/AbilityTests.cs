@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using Host;
 using Mivador;
@@ -8,6 +7,7 @@ using Mivador.Unit;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.CommandTests;
 
 namespace Game.Tests
 {
@@ -18,19 +18,7 @@ namespace Game.Tests
     {
         const string Bar = "Canvas/Selected/Abilities";
 
-        internal static Troop Shields => Singleton<TroopMgr>.shared.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Shield);
-        internal static Troop Enemy => Singleton<TroopMgr>.shared.AllTroops.First(t => t.GroupID == Scenes.EnemyGroup);
-        static BattleFSMController.BattleStateType State => BattleFSMController.current.CurrentState;
-        static T Ability<T>(Troop t) where T : TroopAbilityBase => t.ListAbility.OfType<T>().Single();
-
-        // The mouse over a point of the battlefield, with a click of that button if given.
-        internal static void Mouse(Vector3 world, int button = -1)
-        {
-            Vector3 p = Camera.main.WorldToScreenPoint(world);
-            Player.Execute(string.Format(CultureInfo.InvariantCulture, "mouse {0:0} {1:0}{2}", p.x, p.y, button < 0 ? "" : " " + button));
-        }
-
-        internal static void Select(Troop troop) => Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+        internal static T Ability<T>(Troop t) where T : TroopAbilityBase => t.ListAbility.OfType<T>().Single();
 
         internal static void Key(ITroopAbility ability) => Player.Execute("key " + ability.HotKey);
 
@@ -69,7 +57,7 @@ namespace Game.Tests
             Assert.All(troop.Units, u => Assert.Equal(u.Health.MaxHP, u.Health.HP));
             Assert.Equal(1, heal.Count);
             Assert.True(heal.Percent < 1);
-            Assert.Null(Singleton<TroopMgr>.shared.TroopSelected);
+            Assert.Null(Troops.TroopSelected);
             Assert.Equal(BattleFSMController.BattleStateType.NoneSelect, State);
         }
 
@@ -150,7 +138,7 @@ namespace Game.Tests
         public void AMannedCatapultsAutoFireIsSwitchedOnAndOffByItsCommandKey()
         {
             BattleTests.Deploy();
-            var catapult = Singleton<TroopMgr>.shared.AllPlayerTroops.First(t => t.TroopOperator != null);
+            var catapult = Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
             var battle = (TroopUnitBattle_Catapult)catapult.CaptainUnit.BattleMgr.CurrentBattle;
             Select(Shields);
             Mouse(catapult.CaptainUnit.transform.position, 1);

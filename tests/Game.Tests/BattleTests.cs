@@ -12,14 +12,17 @@ namespace Game.Tests
     [Collection("Game")]
     public class BattleTests
     {
-        static Troop[] Troops(int group) => Singleton<TroopMgr>.shared.AllTroops.Where(t => t.GroupID == group).ToArray();
+        // The battle, loaded but not started yet, the pointer resting mid-screen (at an edge the view would pan).
+        internal static void Load()
+        {
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Load(Scenes.Battle);
+        }
 
         // Loads the battle and deploys the player's troops with the deploy button.
         internal static void Deploy()
         {
-            // The pointer rests mid-screen (at an edge the view would pan).
-            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            GameFixture.Load(Scenes.Battle);
+            Load();
             GameFixture.Run("click Canvas/Deploy\nwait 3");
         }
 
@@ -30,7 +33,7 @@ namespace Game.Tests
 
             // The level's list (a shield troop and an archer troop) deploys one troop after another,
             // the second on the next free place beside the first.
-            var player = Troops(SWSNetworkManager.shared.LocalPlayerGroupID).Where(t => t.TroopOperator == null).ToArray();
+            var player = ResultTests.Troops(SWSNetworkManager.shared.LocalPlayerGroupID).Where(t => t.TroopOperator == null).ToArray();
             Assert.Equal(new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow }, player.Select(t => t.TroopUnitType));
             Assert.True(Vector3.Distance(player[0].transform.position, Scenes.DeployPosition) < 0.1f);
             Assert.True(Vector3.Distance(player[1].transform.position, player[0].transform.position) >= GameUtility.GridSize.x);
@@ -48,7 +51,7 @@ namespace Game.Tests
                 Assert.Equal(10, troop.Units.Select(u => u.transform.position).Distinct().Count());
             }
 
-            var enemy = Assert.Single(Troops(Scenes.EnemyGroup));
+            var enemy = Assert.Single(ResultTests.Troops(Scenes.EnemyGroup));
             Assert.True(Vector3.Distance(enemy.transform.position, Scenes.EnemyPosition) < 0.1f);
             Assert.False(TroopTeamMgr.InSameTeam(player[0].GroupID, enemy.GroupID));
             Assert.Contains("---------------Game Start---------------", GameFixture.Log.ToString());

@@ -18,13 +18,6 @@ namespace Game.Tests
         static Vector3 Pan => Camera.Assist.position;
         static float Heading => Camera.Cam.transform.eulerAngles.y;
 
-        // Deploys the player's troops with the cursor resting mid-screen; the camera starts on them.
-        internal static void Deploy()
-        {
-            Player.Execute("mouse 960 540");
-            BattleTests.Deploy();
-        }
-
         internal static void Hold(KeyCode key, float seconds)
         {
             EngineHost.SetKey(key, true);
@@ -42,7 +35,7 @@ namespace Game.Tests
         [Fact]
         public void TheCameraPansWithKeysAndTheScreenEdgeZoomsWithKeysAndTheWheelAndTurnsWithKeys()
         {
-            Deploy();
+            BattleTests.Deploy();
             Assert.Equal(Scenes.DeployPosition, Pan);
             Assert.Equal(60f, Camera.Cam.fieldOfView);
 
@@ -70,7 +63,7 @@ namespace Game.Tests
         [Fact]
         public void APanStopsAtTheEdgeOfTheLevel()
         {
-            Deploy();
+            BattleTests.Deploy();
             Hold(KeyCode.A, 5);
             Hold(KeyCode.S, 5);
             Assert.Equal(new Vector3(Scenes.CameraRangeX.x, 0, Scenes.CameraRangeZ.x), Pan);
@@ -79,9 +72,9 @@ namespace Game.Tests
         [Fact]
         public void WhileASkillIsAimedTheWheelDoesNotZoomUntilTheSkillLetsGo()
         {
-            Deploy();
-            var troop = PossessTests.Shields;
-            PossessTests.Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+            BattleTests.Deploy();
+            var troop = CommandTests.Shields;
+            CommandTests.Select(troop);
             Player.Execute("mouse 960 540");
             // A skill that takes a target holds the camera while its indicator shows.
             BattleFSMController.current.SwitchState(BattleFSMController.BattleStateType.ActiveAbility);
@@ -97,9 +90,9 @@ namespace Game.Tests
         [Fact]
         public void TappingATroopsKeyTwiceBringsTheCameraToItAndTheShoulderCameraFollowsItsCaptain()
         {
-            Deploy();
-            var troop = PossessTests.Shields;
-            PossessTests.Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+            BattleTests.Deploy();
+            var troop = CommandTests.Shields;
+            CommandTests.Select(troop);
             GameFixture.Run("key LeftShift+Alpha1\nkey Escape");
             Hold(KeyCode.D, 1);
             Assert.True(Pan.x > 10);
@@ -110,7 +103,7 @@ namespace Game.Tests
             Assert.False(Camera.isTrackingTroopUnit);
 
             // O switches to the shoulder camera, which rides with the captain wherever it walks.
-            PossessTests.Mouse(troop.transform.position + new Vector3(-6, 0, 0), 1);
+            CommandTests.Mouse(troop.transform.position + new Vector3(-6, 0, 0), 1);
             GameFixture.Run("mouse 960 540\nkey O\nkey Alpha1\nkey Alpha1\nkey Escape");
             Assert.Equal(CameraController.CameraType.ShoulderSurfingCamera, Camera.CurrentCameraType);
             Assert.True(Camera.isTrackingTroopUnit);
@@ -127,7 +120,7 @@ namespace Game.Tests
         [Fact]
         public void ControlAndTheWheelSpeedTheGameUpInsteadOfZoomingAndZPutsTheSpeedBack()
         {
-            Deploy();
+            BattleTests.Deploy();
             EngineHost.SetKey(KeyCode.LeftControl, true);
             Wheel(1);
             Wheel(1);
@@ -143,7 +136,7 @@ namespace Game.Tests
         [Fact]
         public void TheCameraKeysDoNothingWhileAChatHoldsTheCamera()
         {
-            Deploy();
+            BattleTests.Deploy();
             var states = PlatformSpecificController.current;
             Assert.True(states.StartCameraState(PlatformSpecificController.CameraControllerState.Chat));
             Assert.False(states.StartCameraState(PlatformSpecificController.CameraControllerState.Chat));
@@ -161,7 +154,7 @@ namespace Game.Tests
         [Fact]
         public void ASiegeOperatorWidensTheViewWhileItHoldsTheCameraAndGivesTheZoomBackAfter()
         {
-            Deploy();
+            BattleTests.Deploy();
             GameFixture.Run("key I\nwait 0.5");
             float zoomed = Camera.Cam.fieldOfView;
             Assert.True(zoomed < 60f);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 using Host;
 using Mivador;
 using UnityEngine;
@@ -32,8 +31,7 @@ namespace Game.Tests
 
         static void WalkTo(Vector3 place)
         {
-            var p = Camera.main.WorldToScreenPoint(place);
-            Player.Execute(string.Format(CultureInfo.InvariantCulture, "mouse {0} {1} 1", p.x, p.y));
+            CommandTests.Mouse(place, 1);
             Player.Execute("wait 6");
         }
 

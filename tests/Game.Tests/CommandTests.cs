@@ -15,8 +15,9 @@ namespace Game.Tests
     {
         internal static TroopMgr Troops => Singleton<TroopMgr>.shared;
         internal static Troop Shields => Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Shield);
+        internal static Troop Archers => Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
         internal static Troop Enemy => Troops.AllTroops.First(t => t.GroupID == Scenes.EnemyGroup);
-        static BattleFSMController.BattleStateType State => BattleFSMController.current.CurrentState;
+        internal static BattleFSMController.BattleStateType State => BattleFSMController.current.CurrentState;
 
         // The mouse over a point of the battlefield, with a click of that button if given.
         internal static void Mouse(Vector3 world, int button = -1)
@@ -87,7 +88,7 @@ namespace Game.Tests
             Assert.Equal(BattleFSMController.BattleStateType.Select, State);
 
             // Another troop bound to the same digit takes it over.
-            var archers = Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+            var archers = Archers;
             Select(archers);
             GameFixture.Run("key LeftShift+Alpha3\nkey Escape");
             Assert.Equal(KeyCode.Alpha3, archers.Hotkey);

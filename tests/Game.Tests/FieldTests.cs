@@ -5,6 +5,7 @@ using Mivador;
 using Mivador.Unit;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.CommandTests;
 
 namespace Game.Tests
 {
@@ -14,14 +15,12 @@ namespace Game.Tests
     [Collection("Game")]
     public class FieldTests
     {
-        static Troop Enemy => PossessTests.Troops.AllTroops.First(t => t.GroupID == Scenes.EnemyGroup);
-
         // Picks the shield bearers and right-clicks that point (an obstacle, or the ground).
         static Troop Order(Vector3 at)
         {
-            var troop = PossessTests.Shields;
-            PossessTests.Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
-            PossessTests.Mouse(at, 1);
+            var troop = Shields;
+            Select(troop);
+            Mouse(at, 1);
             GameFixture.Run("mouse 960 540");
             return troop;
         }
@@ -29,12 +28,12 @@ namespace Game.Tests
         [Fact]
         public void ATroopToldToCutAGroveChopsEachTreeUntilItFallsAndGoesBackToFightingWhenTheGroveIsGone()
         {
-            CameraTests.Deploy();
+            BattleTests.Deploy();
             var grove = GameObject.Find("Woods");
             var tree = grove.transform.Find("Trees/Tree0");
             var troop = Order(tree.position + Vector3.up * 2);
             Assert.NotNull(troop.GetComponent<InteractiveAbilityCutTreeTroopV2>());
-            Assert.Null(PossessTests.Troops.TroopSelected);
+            Assert.Null(Troops.TroopSelected);
             Assert.All(troop.Units, u => Assert.True(((TroopUnitBattleBase)u.BattleMgr.CurrentBattle).PauseBattle));
 
             // A tree takes its chops standing, and falls only when they have used up its health.
@@ -60,11 +59,11 @@ namespace Game.Tests
         [Fact]
         public void ThreeSoldiersPushTheRockOffTheLedgeAndItCrushesWhoeverIsBelow()
         {
-            CameraTests.Deploy();
+            BattleTests.Deploy();
             // The enemy kept away; the player's archers stand where the rock will come down.
             var edge = Scenes.LedgePosition.z - 7.5f / 2;
             Mivador.Core.BattleUserMove.Move(Enemy, new Vector3(60, 0, 10));
-            var archers = PossessTests.Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+            var archers = Archers;
             var below = new Vector3(0, 0, edge - 1.25f);
             Mivador.Core.BattleUserMove.Move(archers, below);
             for (int i = 0; i < 80 && GameUtility.HorizonOffset(archers.transform.position, below).magnitude > 0.5f; i++)
@@ -91,16 +90,16 @@ namespace Game.Tests
         [Fact]
         public void TwoSoldiersCannotMoveTheRock()
         {
-            CameraTests.Deploy();
+            BattleTests.Deploy();
             Mivador.Core.BattleUserMove.Move(Enemy, new Vector3(60, 0, 10));
             var rock = GameObject.Find("Rock");
-            var troop = PossessTests.Shields;
+            var troop = Shields;
             foreach (var unit in troop.Units.Skip(2).ToList())
                 unit.TakeDamage(1000, null, DamageTypeEnum.NONE);
             GameFixture.Run("wait 1");
             var start = rock.transform.position;
-            PossessTests.Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
-            PossessTests.Mouse(start, 1);
+            Select(troop);
+            Mouse(start, 1);
             GameFixture.Run("mouse 960 540\nwait 12");
             Assert.Equal(2, troop.Units.Count(u => u.GetComponent<Animator>().GetBool("Push")));
             Assert.Equal(start, rock.transform.position);
@@ -109,7 +108,7 @@ namespace Game.Tests
         [Fact]
         public void FireSpreadsFromTreeToTreeAndIntoTheSoldiersBesideThemAndBurnsOut()
         {
-            CameraTests.Deploy();
+            BattleTests.Deploy();
             // The level's own fire: a grove far off is burning as the battle starts.
             Assert.True(GameObject.Find("Pines").GetComponentInChildren<OnFire>().isOnfire);
 

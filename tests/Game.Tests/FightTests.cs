@@ -13,7 +13,6 @@ namespace Game.Tests
     public class FightTests
     {
         static Troop Catapult => Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
-        static Troop Archers => Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
         static int PlayerCoins => InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin, 0);
         static int HP(TroopUnit unit) => unit.GetComponent<IUnitHealth>().HP;
 
@@ -115,7 +114,7 @@ namespace Game.Tests
         {
             BattleTests.Deploy();
             // (Without the archers, who could shoot the last enemies down and end the battle first.)
-            foreach (var archer in Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow).Units.ToList())
+            foreach (var archer in Archers.Units.ToList())
                 archer.TakeDamage(1000, null, DamageTypeEnum.NONE);
             var catapult = Catapult;
             var machine = catapult.CaptainUnit;

@@ -28,8 +28,7 @@ namespace Game.Tests
         [Fact]
         public void TheLevelsMachineWaitsForTheStartCreatesATroopMarchesItToTheDoorAndOpensIt()
         {
-            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            GameFixture.Load(Scenes.Battle);
+            BattleTests.Load();
             var door = Door(new Vector3(-10, 0, 0));
 
             var machine = Build.Object<PlayMakerFSM>("Gatekeeper");
@@ -153,8 +152,7 @@ namespace Game.Tests
         [Fact]
         public void ADoorStaysOpenUntilEveryMachineThatOpenedItHasClosedIt()
         {
-            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            GameFixture.Load(Scenes.Battle);
+            BattleTests.Load();
             var door = Door(new Vector3(-10, 0, 0));
             var open = new FsmBool { Value = true };
             var keeper = Machine("Keeper");

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using Host;
 using LORVIRA;
@@ -8,6 +7,7 @@ using Mivador.Unit;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.CommandTests;
 
 namespace Game.Tests
 {
@@ -16,30 +16,19 @@ namespace Game.Tests
     [Collection("Game")]
     public class PossessTests
     {
-        internal static TroopMgr Troops => Singleton<TroopMgr>.shared;
-        internal static Troop Shields => Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Shield);
-        static Troop Enemy => Troops.AllTroops.First(t => t.GroupID == Scenes.EnemyGroup);
         static PossessController Possess => PossessController.current;
         static PlatformSpecificController.CameraControllerState CameraState => PlatformSpecificController.current.CurrentCameraControllerState;
-        static BattleFSMController.BattleStateType State => BattleFSMController.current.CurrentState;
-
-        // The mouse over a point of the battlefield, with a click of that button if given.
-        internal static void Mouse(Vector3 world, int button = -1)
-        {
-            Vector3 p = Camera.main.WorldToScreenPoint(world);
-            Player.Execute(string.Format(CultureInfo.InvariantCulture, "mouse {0:0} {1:0}{2}", p.x, p.y, button < 0 ? "" : " " + button));
-        }
 
         // Deploys, picks the shield bearers and presses F.
         static TroopUnit PossessShields()
         {
-            CameraTests.Deploy();
+            BattleTests.Deploy();
             return PossessPicked();
         }
 
         static TroopUnit PossessPicked()
         {
-            Mouse(Shields.CaptainUnit.transform.position + Vector3.up, 0);
+            Select(Shields);
             GameFixture.Run("mouse 960 540\nkey F");
             return Possess.PossessUnit;
         }
@@ -155,7 +144,7 @@ namespace Game.Tests
         [Fact]
         public void AtTheFootOfTheLedgeEClimbsUpAndAtItsTopQClimbsDown()
         {
-            CameraTests.Deploy();
+            BattleTests.Deploy();
             Mivador.Core.BattleUserMove.Move(Enemy, new Vector3(60, 0, 10));
             var climb = Object.FindObjectOfType<PossessNavMeshLinkAssist>();
             var foot = climb.LowerPoint.position;
@@ -177,7 +166,7 @@ namespace Game.Tests
         public void RCallsTheOtherTroopsToThePossessedSoldier()
         {
             var unit = PossessShields();
-            var archers = Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+            var archers = Archers;
             CameraTests.Hold(KeyCode.A, 2);
             GameFixture.Run("key R");
             var dialog = Player.Find("Canvas/Possess/Dialog/Text").GetComponent<Text>();

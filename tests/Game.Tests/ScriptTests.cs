@@ -57,13 +57,6 @@ namespace Game.Tests
         static void Run(ControlInput port) => Run(Graph, port);
         static void Run(ScriptMachine graph, ControlInput port) => Flow.New(graph.reference).Run(port);
 
-        // The battle, loaded but not started yet (the level's graph is built before the deploy click).
-        static void Load()
-        {
-            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            GameFixture.Load(Scenes.Battle);
-        }
-
         // The level's own condition, kept by its graph: the player's team has lost when it is true.
         static BoltGameWinLost RaidersAtTheFord(ScriptMachine graph, BoltGameWinLost.EnumActionType action, bool value)
         {
@@ -77,7 +70,7 @@ namespace Game.Tests
         [Fact]
         public void AtTheStartTheLevelSendsRaidersToTheFordAndWhenTheyReachItThePlayerHasLost()
         {
-            Load();
+            BattleTests.Load();
             var graph = Graph;
             var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START", coroutine = true });
             var register = RaidersAtTheFord(graph, BoltGameWinLost.EnumActionType.Register, false);
@@ -133,7 +126,7 @@ namespace Game.Tests
         [Fact]
         public void ATroopSpawnedWithAnAIGraphChargesTheEnemyThatEntersItsRadar()
         {
-            Load();
+            BattleTests.Load();
             var graph = Graph;
             var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START" });
             var create = graph.AddUnit(new BoltTroopCreate());
@@ -216,7 +209,7 @@ namespace Game.Tests
         [Fact]
         public void AllIsTrueOnlyWhenEveryConditionIsAndAnyWhenOneIsNeitherWithoutConditions()
         {
-            Load();
+            BattleTests.Load();
             var graph = Graph;
             var started = graph.AddUnit(new BoltIsGamesStart());
             var all = graph.AddUnit(new BoltAll { ConditionCount = 2 });
@@ -261,7 +254,7 @@ namespace Game.Tests
         [Fact]
         public void OfflineAScriptTakesTheSinglePlayerAndMasterBranchesSeesOnePlayerOfGroupZeroAndItsNetworkCallsComeBack()
         {
-            Load();
+            BattleTests.Load();
             var graph = Graph;
             var multi = graph.AddUnit(new BoltMultiplayerBranch());
             multi.ExitMultiplayer.ConnectToValid(Say(graph, "WM.TEST.MULTIPLAYER").Enter);
@@ -393,7 +386,7 @@ namespace Game.Tests
         [Fact]
         public void ACustomLogicTriggerRunsACopyOfItsProcessUnitByUnitWhichIsGoneWhenItEnds()
         {
-            Load();
+            BattleTests.Load();
             var trigger = Build.Object<MapEditLogicTrigger_Custom>("Logic");
             trigger.ListParams = new List<UnitParamItem>();
             var loader = Build.Object<LogicUnitBootLoader>("Process", trigger.transform);
@@ -527,7 +520,7 @@ namespace Game.Tests
         {
             BattleTests.Deploy();
             var graph = Graph;
-            var archers = CommandTests.Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
+            var archers = CommandTests.Archers;
             var sprint = Resources.Load<GameObject>(Prefabs.AbilityPath + "AbilityRace");
             BoltTroopTriggerAbility Cast()
             {

@@ -9,6 +9,7 @@ using UnityEngine;
 using UnityEngine.AI;
 using Xunit;
 using static Game.Tests.AbilityTests;
+using static Game.Tests.CommandTests;
 
 namespace Game.Tests
 {
@@ -17,8 +18,6 @@ namespace Game.Tests
     [Collection("Game")]
     public class SiegeTests
     {
-        static BattleFSMController.BattleStateType State => BattleFSMController.current.CurrentState;
-        static T Ability<T>(Troop t) where T : TroopAbilityBase => t.ListAbility.OfType<T>().Single();
         static T[] All<T>() where T : Object => Object.FindObjectsOfType<T>();
 
         // The siege level, entered as after leaving a battle (the game clears what a battle left,
@@ -157,8 +156,6 @@ namespace Game.Tests
             Assert.Null(ladder.Attacher);
             Assert.False(ladder.GetComponentInChildren<NavMeshLink>(true).gameObject.activeSelf);
         }
-
-        static Troop Archers => CommandTests.Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Bow);
 
         // The archers build a siege tower before the wall's ladder point; they board it as soon as
         // it stands.

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Linq;
 using Host;
 using Mivador;
@@ -27,12 +26,6 @@ namespace Game.Tests
             GameFixture.Load(Scenes.Battle);
         }
 
-        static void Mouse(Vector3 world, int button)
-        {
-            Vector3 p = Camera.main.WorldToScreenPoint(world);
-            GameFixture.Run(string.Format(CultureInfo.InvariantCulture, "mouse {0:0} {1:0} {2}", p.x, p.y, button));
-        }
-
         [Fact]
         public void TheStepsFollowTheirActionsAndADoneStepIsRemembered()
         {
@@ -52,10 +45,10 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Deploy\nwait 2");
             Assert.True(Step(TutorialManager.TutorialType.MOUSE_SELECT_TROOP).ActiveStatus);
             var troop = Troop(HeroKeys.HeroType.Shield);
-            Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+            CommandTests.Select(troop);
             Assert.Same(troop, Singleton<TroopMgr>.shared.TroopSelected);
             Assert.True(Step(TutorialManager.TutorialType.MOUSE_MOVE_TROOP).ActiveStatus);
-            Mouse(new Vector3(-5, 0, -5), 1);
+            CommandTests.Mouse(new Vector3(-5, 0, -5), 1);
             Assert.False(Step(TutorialManager.TutorialType.MOUSE_MOVE_TROOP).ActiveStatus);
             Assert.True(Step(TutorialManager.TutorialType.MOUSE_MOVE_TROOP).Complete);
 
@@ -72,7 +65,7 @@ namespace Game.Tests
         {
             BattleTests.Deploy();
             var troop = Troop(HeroKeys.HeroType.Shield);
-            Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+            CommandTests.Select(troop);
             GameFixture.Run("key F\nwait 1");
             Assert.True(CurrentBaseT<LORVIRA.PossessController>.current.IsPossess);
             // The shield troop's two tips, each written in as it appears.
@@ -85,7 +78,7 @@ namespace Game.Tests
 
             // Possessed again, the same kind of troop is not shown its tips again.
             GameFixture.Run("key F\nwait 1");
-            Mouse(troop.CaptainUnit.transform.position + Vector3.up, 0);
+            CommandTests.Select(troop);
             GameFixture.Run("key F\nwait 4");
             Assert.True(CurrentBaseT<LORVIRA.PossessController>.current.IsPossess);
             Assert.Empty(Lines("Canvas/PossessCheckList"));
