@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameFixture;
 
 namespace Game.Tests
 {
@@ -18,8 +19,6 @@ namespace Game.Tests
         static MapNodeMgr Mgr => Share<MapNodeMgr>.shared;
         static MapNodeMgr.ItemMapChesspiece Piece(string id) => Mgr._dictChessPieces.Dict.TryGetValue(id, out var p) ? p : null;
         static GameSaveSlot Slot => Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot;
-        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
-        static bool Shown(string path) => Player.Find(path).activeInHierarchy;
         static bool NodeShows(string node, string child) => MapNodeMgr.NodeByKey(node).transform.Find(child).gameObject.activeSelf;
 
         // Starts the campaign as the level detail's Start button does, from the main menu with the

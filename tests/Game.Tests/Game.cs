@@ -64,5 +64,9 @@ namespace Game.Tests
         {
             foreach (var line in commands.Split('\n')) Player.Execute(line);
         }
+
+        // The text of a UI object, and whether it shows, by its path.
+        public static string Text(string path) => Player.Find(path).GetComponent<UnityEngine.UI.Text>().text;
+        public static bool Shown(string path) => Player.Find(path).activeInHierarchy;
     }
 }

@@ -9,6 +9,7 @@ using Unity.VisualScripting;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameFixture;
 using static Game.Tests.ResultTests;
 
 namespace Game.Tests
@@ -258,6 +259,5 @@ namespace Game.Tests
             Assert.True(second.GetBool("Hide"));
         }
 
-        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
     }
 }

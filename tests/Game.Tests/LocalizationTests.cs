@@ -1,13 +1,13 @@
 using Host;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameFixture;
 
 namespace Game.Tests
 {
     [Collection("Game")]
     public class LocalizationTests
     {
-        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
 
         [Fact]
         public void TheChangelogShowsItsNewestPageThenTheNextInTheChosenLanguage()

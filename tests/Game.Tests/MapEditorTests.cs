@@ -11,13 +11,11 @@ namespace Game.Tests
     {
         const string Rock = "rock_top_001";
 
-        static void PickBrush(int index) => GameFixture.Run("click Canvas/Editor/Modes/Brush\nclick Canvas/Editor/Brushes/Items/Brush(Clone)[" + index + "]/Button");
-
         [Fact]
         public void TheBrushRaisesRockWhereTheMouseClicksAndCtrlZTakesItBack()
         {
             var editor = Sandbox.OpenTemplate();
-            PickBrush(2);
+            Sandbox.PickBrush(2);
             Sandbox.Click(2, 0, 2);
             Sandbox.Click(3, 0, 2);
             Assert.Equal(new[] { Rock, Rock }, new[] { Sandbox.Tile(2, 1, 2), Sandbox.Tile(3, 1, 2) });
@@ -42,11 +40,11 @@ namespace Game.Tests
         public void AnEditAfterAnUndoDropsWhatCouldHaveBeenRedone()
         {
             var editor = Sandbox.OpenTemplate();
-            PickBrush(2);
+            Sandbox.PickBrush(2);
             Sandbox.Click(1, 0, 1);
             Sandbox.Click(2, 0, 1);
             GameFixture.Run("click Canvas/Editor/Toolbar/Undo");
-            PickBrush(2);
+            Sandbox.PickBrush(2);
             Sandbox.Click(3, 0, 1);
             Assert.False(editor.ButtonRedo.interactable);
 
@@ -60,9 +58,9 @@ namespace Game.Tests
         public void GatesAndBarracksArePlacedWithTheirRecordsAndUndoneWithThem()
         {
             var editor = Sandbox.OpenTemplate();
-            PickBrush(4);
+            Sandbox.PickBrush(4);
             Sandbox.Click(5, 0, 5);
-            PickBrush(5);
+            Sandbox.PickBrush(5);
             Sandbox.Click(6, 0, 6);
             Assert.Equal(new[] { "gate", "barrack" }, new[] { Sandbox.Tile(5, 1, 5), Sandbox.Tile(6, 1, 6) });
             Assert.Equal(new Vector3Int(5, 1, 5), editor.CurrentMapData.ListGateInfo[0].GridPos);
@@ -96,7 +94,7 @@ namespace Game.Tests
         public void ResizingTheMapKeepsEachTileWhereItWas()
         {
             var editor = Sandbox.OpenTemplate();
-            PickBrush(2);
+            Sandbox.PickBrush(2);
             Sandbox.Click(2, 0, 2);
 
             editor.MapExpand(1, 0, 1);
@@ -193,7 +191,7 @@ namespace Game.Tests
         public void ABarrackPickedInSelectModeIsGivenTroopsToSendAndUndoTakesThemBack()
         {
             var editor = Sandbox.OpenTemplate();
-            PickBrush(5);
+            Sandbox.PickBrush(5);
             Sandbox.Click(6, 0, 6);
             GameFixture.Run("click Canvas/Editor/Modes/Select");
             Sandbox.Click(6, 1, 6);

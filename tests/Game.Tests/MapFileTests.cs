@@ -23,7 +23,7 @@ namespace Game.Tests
 
         static void RaiseRock(int x, int z)
         {
-            GameFixture.Run("click Canvas/Editor/Modes/Brush\nclick Canvas/Editor/Brushes/Items/Brush(Clone)[2]/Button");
+            Sandbox.PickBrush(2);
             Sandbox.Click(x, 0, z);
         }
 

@@ -6,6 +6,7 @@ using Mivador.Unit;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameFixture;
 
 namespace Game.Tests
 {
@@ -39,7 +40,6 @@ namespace Game.Tests
             return slot.ListHeroes.ToArray();
         }
 
-        static bool Shown(string path) => Player.Find(path).activeInHierarchy;
 
         [Fact]
         public void DefeatingTheEnemyWinsAndTheResultScreenPaysTheBonusAndTheSurvivorsExperience()
@@ -154,7 +154,6 @@ namespace Game.Tests
             Assert.False(dial.gameObject.activeSelf);
         }
 
-        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
 
         [Fact]
         public void ALevelStartedFromTheMenuShowsItsMatchStatisticsOnTheResultsSecondPage()

@@ -30,6 +30,8 @@ namespace Game.Tests
             Player.Execute(System.FormattableString.Invariant($"mouse {p.x} {p.y} {button}"));
         }
 
+        public static void PickBrush(int index) => GameFixture.Run("click Canvas/Editor/Modes/Brush\nclick Canvas/Editor/Brushes/Items/Brush(Clone)[" + index + "]/Button");
+
         public static string Tile(int x, int y, int z) => TestTiledMapEdit.current.GetTileDataByPos(new Vector3Int(x, y, z)).TileID;
 
         // Every tile of the map, floor by floor.

@@ -5,6 +5,7 @@ using Mivador;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameFixture;
 
 namespace Game.Tests
 {
@@ -13,7 +14,6 @@ namespace Game.Tests
     {
         const string Panel = "Canvas/Camp/PanelSaveLoad";
 
-        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
         static Button Slot(int n) => Player.Find($"{Panel}/Slots/Slot ({n})/Button").GetComponent<Button>();
 
         static void SaveAs(int slot, string name) =>

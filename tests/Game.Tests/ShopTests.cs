@@ -5,6 +5,7 @@ using Mivador.Unit;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Game.Tests.GameFixture;
 using static Game.Tests.ResultTests;
 
 namespace Game.Tests
@@ -15,7 +16,6 @@ namespace Game.Tests
     public class ShopTests
     {
         static int Coins => InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin);
-        static string Text(string path) => Player.Find(path).GetComponent<Text>().text;
 
         [Fact]
         public void KillsPayCoinsShownOnceThereAreSomeAndExperienceLevelsATroopUpForSkillPoints()
