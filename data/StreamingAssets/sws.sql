@@ -3,7 +3,8 @@
 -- Rows give the English text in "en"; the other language columns are filled from it at the end,
 -- marked with their language code, so a change of language shows.
 
--- LocalizeUtil.LocalizeText: the key is the text itself, in "cn".
+-- LocalizeUtil.LocalizeText: the key is the text itself, in "cn" (empty: no text of the player's scenes is looked up so).
+-- UI_Tips, below, is empty too: the code names it (LocalizeDB), but no job looks a tip up.
 CREATE TABLE localization (cn TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- LocalizeUtil.GetLocalized(table, language, "KeyText", key): LocalizeDB.Table and the others the code names.
 CREATE TABLE UI_Element (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
@@ -21,14 +22,6 @@ CREATE TABLE Data_Campaign (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEX
 CREATE TABLE Network (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- Changelog: SELECT date, "<language>" FROM changelog ORDER BY date DESC LIMIT offset, 5.
 CREATE TABLE changelog (date TEXT NOT NULL, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
-
-INSERT INTO localization (cn, en) VALUES
-    ('Start', 'Start'),
-    ('Options', 'Options'),
-    ('Back', 'Back'),
-    ('Quit', 'Quit'),
-    ('OK', 'OK'),
-    ('Cancel', 'Cancel');
 
 INSERT INTO UI_Element (KeyText, en) VALUES
     -- main menu
@@ -103,9 +96,6 @@ INSERT INTO UI_Element (KeyText, en) VALUES
     ('Sandbox_Init_RuleSet_Plain', 'Plain'),
     ('TilesGroup_All', 'All'),
     ('TilesGroup_Ground', 'Ground');
-
-INSERT INTO UI_Tips (KeyText, en) VALUES
-    ('Tips_Welcome', 'Welcome, commander.');
 
 INSERT INTO Data_Name (KeyText, en) VALUES
     ('Team_Name_Prefix', 'Team'),
@@ -224,8 +214,6 @@ INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Ability_Mine_Description', 'Buries a mine that explodes under enemies.'),
     ('Ability_Schiltron_Title', 'Schiltron'),
     ('Ability_Schiltron_Description', 'Forms a ring of spears.'),
-    ('Ability_AutoFire_Title', 'Auto Fire'),
-    ('Ability_AutoFire_Description', 'Shoots at enemies in range by itself.'),
     ('Ability_CutTree_Title', 'Cut Trees'),
     ('Ability_CutTree_Description', 'Fells the trees in the way.'),
     ('Ability_PushRock_Title', 'Push Rock'),
@@ -307,9 +295,7 @@ INSERT INTO UI_Element (KeyText, en) VALUES
     ('RobotPlayer_High', 'High');
 
 -- The other language columns: the English text marked with the language code.
-UPDATE localization SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE UI_Element SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
-UPDATE UI_Tips SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE Data_Ability SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE Data_LevelProfile SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE Data_Name SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
