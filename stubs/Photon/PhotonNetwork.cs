@@ -56,7 +56,6 @@ namespace Photon.Pun
         static AsyncOperation s_levelLoading;
         static float s_levelLoadingProgress;
         static int s_lastUsedViewSubId;
-        static int s_lastUsedViewSubIdStatic;
 
         static int s_connection;
         static readonly List<KeyValuePair<int, Action>> s_queue = new List<KeyValuePair<int, Action>>();
@@ -79,7 +78,6 @@ namespace Photon.Pun
             s_levelLoading = null;
             s_levelLoadingProgress = 0f;
             s_lastUsedViewSubId = 0;
-            s_lastUsedViewSubIdStatic = 0;
             s_connection++;
             s_queue.Clear();
             s_callbackTargets.Clear();
@@ -739,10 +737,10 @@ namespace Photon.Pun
             return true;
         }
 
-        /// <summary>The next free id of the owner's range (owner × 1000 + 1..999); owner 0 is the room.</summary>
+        /// <summary>The next free id of the owner's range (owner × 1000 + 1..999).</summary>
         static int AllocateViewID(int ownerId)
         {
-            int subId = ownerId == 0 ? s_lastUsedViewSubIdStatic : s_lastUsedViewSubId;
+            int subId = s_lastUsedViewSubId;
             int offset = ownerId * MAX_VIEW_IDS;
             for (int i = 1; i < MAX_VIEW_IDS; i++)
             {
@@ -754,14 +752,7 @@ namespace Photon.Pun
                 int viewId = subId + offset;
                 if (GetPhotonView(viewId) == null)
                 {
-                    if (ownerId == 0)
-                    {
-                        s_lastUsedViewSubIdStatic = subId;
-                    }
-                    else
-                    {
-                        s_lastUsedViewSubId = subId;
-                    }
+                    s_lastUsedViewSubId = subId;
                     return viewId;
                 }
             }
@@ -960,10 +951,6 @@ namespace Photon.Pun
         /// <summary>The arguments for the method, with a trailing PhotonMessageInfo when it takes one; null when they do not fit.</summary>
         static object[] MatchArguments(ParameterInfo[] ps, object[] args, PhotonMessageInfo info)
         {
-            if (ps.Length == 1 && ps[0].ParameterType == typeof(object[]) && !(args.Length == 1 && args[0] is object[]))
-            {
-                return new object[] { args };
-            }
             bool withInfo = ps.Length == args.Length + 1 && ps[ps.Length - 1].ParameterType == typeof(PhotonMessageInfo);
             if (ps.Length != args.Length && !withInfo)
             {

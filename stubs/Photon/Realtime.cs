@@ -182,13 +182,9 @@ namespace Photon.Realtime
 
         public string UserId { get; set; }
 
-        /// <summary>The parameters as a query string; kept, sent nowhere.</summary>
-        internal string AuthGetParameters;
-
+        /// <summary>The parameters would go to the authentication service, which does not run here.</summary>
         public void AddAuthParameter(string key, string value)
         {
-            string ampersand = string.IsNullOrEmpty(AuthGetParameters) ? "" : "&";
-            AuthGetParameters = string.Format("{0}{1}{2}={3}", AuthGetParameters, ampersand, Uri.EscapeDataString(key), Uri.EscapeDataString(value));
         }
     }
 
