@@ -129,14 +129,11 @@ namespace Unity.VisualScripting
                 flow.Dispose();
                 return;
             }
-            AssignArguments(flow, args);
             if (coroutine) flow.StartCoroutine(trigger, flow.stack.GetElementData<Data>(this).activeCoroutines);
             else flow.Run(trigger);
         }
 
         protected virtual bool ShouldTrigger(Flow flow, TArgs args) => true;
-
-        protected virtual void AssignArguments(Flow flow, TArgs args) { }
     }
 
     /// <summary>An event raised by the graph's own machine, such as "Update" each frame.</summary>
@@ -161,20 +158,11 @@ namespace Unity.VisualScripting
         public object[] arguments { get; }
     }
 
-    /// <summary>
-    /// Fires when CustomEvent.Trigger names this event (case aside) on the graph's GameObject; its
-    /// argument outputs give the values sent with it.
-    /// </summary>
+    /// <summary>Fires when CustomEvent.Trigger names this event (case aside) on the graph's GameObject.</summary>
     public sealed class CustomEvent : EventUnit<CustomEventArgs>
     {
-        [Serialize, Inspectable, UnitHeaderInspectable("Arguments")]
-        public int argumentCount { get; set; }
-
         [DoNotSerialize]
         public ValueInput name { get; private set; }
-
-        [DoNotSerialize]
-        public List<ValueOutput> argumentPorts { get; } = new List<ValueOutput>();
 
         protected override bool register => true;
 
@@ -184,19 +172,11 @@ namespace Unity.VisualScripting
         {
             base.Definition();
             name = ValueInput(nameof(name), string.Empty);
-            argumentPorts.Clear();
-            for (var i = 0; i < argumentCount; i++) argumentPorts.Add(ValueOutput<object>("argument_" + i));
         }
 
         protected override bool ShouldTrigger(Flow flow, CustomEventArgs args)
         {
             return string.Equals(args.name?.Trim(), flow.GetValue<string>(name)?.Trim(), StringComparison.OrdinalIgnoreCase);
-        }
-
-        protected override void AssignArguments(Flow flow, CustomEventArgs args)
-        {
-            for (var i = 0; i < argumentPorts.Count; i++)
-                flow.SetValue(argumentPorts[i], args.arguments != null && i < args.arguments.Length ? args.arguments[i] : null);
         }
 
         public static void Trigger(GameObject target, string name, params object[] args)

@@ -15,12 +15,9 @@ namespace Unity.VisualScripting
     /// </summary>
     public abstract class Unit : IUnit
     {
-        public bool isDefined { get; private set; }
-
         public void Define()
         {
             Definition();
-            isDefined = true;
         }
 
         protected abstract void Definition();
