@@ -7,11 +7,8 @@ namespace UnityEngine.EventSystems
     {
         public BaseEventData(EventSystem eventSystem) { }
 
-        public bool used { get; private set; }
-
-        public void Use() { used = true; }
-
-        internal void Reset() { used = false; }
+        /// <summary>Marks the event used; the input module here reads that of no event.</summary>
+        public void Use() { }
     }
 
     public enum MoveDirection { Left, Up, Right, Down, None }

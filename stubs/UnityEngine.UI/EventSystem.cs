@@ -191,7 +191,6 @@ namespace UnityEngine.EventSystems
         {
             if (s_Pointer == null)
                 s_Pointer = new PointerEventData(current) { pointerId = -1 };
-            s_Pointer.Reset();
             var position = (Vector2)Input.mousePosition;
             s_Pointer.delta = position - s_Pointer.position;
             s_Pointer.position = position;
