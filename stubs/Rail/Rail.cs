@@ -1,6 +1,4 @@
 // Stand-in for the WeGame Rail SDK: no Rail client runs here, so the SDK is not initialized, its factory is null and no event ever arrives.
-using System.Collections.Generic;
-
 namespace rail
 {
     public enum RAILEventID
@@ -24,10 +22,10 @@ namespace rail
 
     public delegate void RailEventCallBackHandler(RAILEventID event_id, EventBase data);
 
+    // No event ever arrives, so a handler registered is not kept.
     public class RailCallBackHelper
     {
         static RailCallBackHelper instance;
-        readonly Dictionary<RAILEventID, RailEventCallBackHandler> handlers = new Dictionary<RAILEventID, RailEventCallBackHandler>();
 
         public static RailCallBackHelper Instance
         {
@@ -36,8 +34,6 @@ namespace rail
 
         public void RegisterCallback(RAILEventID event_id, RailEventCallBackHandler handler)
         {
-            handlers.TryGetValue(event_id, out var registered);
-            handlers[event_id] = registered + handler;
         }
     }
 
