@@ -7,13 +7,8 @@ namespace Homebrew
     [AttributeUsage(AttributeTargets.Field)]
     public class FoldoutAttribute : PropertyAttribute
     {
-        public readonly string name;
-        public readonly bool foldEverything;
-
         public FoldoutAttribute(string name, bool foldEverything = false)
         {
-            this.name = name;
-            this.foldEverything = foldEverything;
         }
     }
 }

@@ -13,10 +13,7 @@ namespace HutongGames.PlayMaker
     {
         public ActionCategoryAttribute(ActionCategory category)
         {
-            Category = category.ToString();
         }
-
-        public string Category { get; }
     }
 
     [AttributeUsage(AttributeTargets.All)]
@@ -24,10 +21,7 @@ namespace HutongGames.PlayMaker
     {
         public TooltipAttribute(string text)
         {
-            Text = text;
         }
-
-        public string Text { get; }
     }
 
     [AttributeUsage(AttributeTargets.All)]
@@ -35,10 +29,7 @@ namespace HutongGames.PlayMaker
     {
         public TitleAttribute(string text)
         {
-            Text = text;
         }
-
-        public string Text { get; }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -46,9 +37,6 @@ namespace HutongGames.PlayMaker
     {
         public ArrayEditorAttribute(VariableType variableType)
         {
-            VariableType = variableType;
         }
-
-        public VariableType VariableType { get; }
     }
 }

@@ -1,39 +1,34 @@
 // Stand-in for Unity Visual Scripting: the attributes the game's units and data classes carry.
-// None is read at run time; they keep their values.
+// None is read at run time.
 using System;
 
 namespace Unity.VisualScripting
 {
     public sealed class UnitTitleAttribute : Attribute
     {
-        public UnitTitleAttribute(string title) { this.title = title; }
-        public string title { get; }
+        public UnitTitleAttribute(string title) { }
     }
 
     public sealed class UnitSubtitleAttribute : Attribute
     {
-        public UnitSubtitleAttribute(string subtitle) { this.subtitle = subtitle; }
-        public string subtitle { get; }
+        public UnitSubtitleAttribute(string subtitle) { }
     }
 
     public sealed class UnitCategory : Attribute
     {
-        public UnitCategory(string fullName) { this.fullName = fullName; }
-        public string fullName { get; }
+        public UnitCategory(string fullName) { }
     }
 
     public sealed class UnitOptionAttribute : Attribute { }
 
     public sealed class TypeIconAttribute : Attribute
     {
-        public TypeIconAttribute(Type type) { this.type = type; }
-        public Type type { get; }
+        public TypeIconAttribute(Type type) { }
     }
 
     public sealed class PortLabelAttribute : Attribute
     {
-        public PortLabelAttribute(string label) { this.label = label; }
-        public string label { get; }
+        public PortLabelAttribute(string label) { }
     }
 
     public sealed class PortLabelHiddenAttribute : Attribute { }
@@ -46,8 +41,7 @@ namespace Unity.VisualScripting
 
     public sealed class InspectorLabelAttribute : Attribute
     {
-        public InspectorLabelAttribute(string text) { this.text = text; }
-        public string text { get; }
+        public InspectorLabelAttribute(string text) { }
     }
 
     public sealed class InspectorTextAreaAttribute : Attribute { }
@@ -55,8 +49,7 @@ namespace Unity.VisualScripting
     public sealed class UnitHeaderInspectableAttribute : Attribute
     {
         public UnitHeaderInspectableAttribute() { }
-        public UnitHeaderInspectableAttribute(string label) { this.label = label; }
-        public string label { get; }
+        public UnitHeaderInspectableAttribute(string label) { }
     }
 
     public sealed class NullMeansSelfAttribute : Attribute { }
@@ -65,14 +58,12 @@ namespace Unity.VisualScripting
 
     public sealed class IncludeInSettingsAttribute : Attribute
     {
-        public IncludeInSettingsAttribute(bool include) { this.include = include; }
-        public bool include { get; }
+        public IncludeInSettingsAttribute(bool include) { }
     }
 
     public sealed class SerializedPropertyProviderAttribute : Attribute
     {
-        public SerializedPropertyProviderAttribute(Type type) { this.type = type; }
-        public Type type { get; }
+        public SerializedPropertyProviderAttribute(Type type) { }
     }
 
     /// <summary>Base of the generated providers that let the editor draw a value of type T.</summary>
