@@ -30,15 +30,6 @@ namespace UnityEngine.EventSystems
         public static EventSystem current
         {
             get { return s_EventSystems.Count > 0 ? s_EventSystems[0] : null; }
-            set
-            {
-                int index = s_EventSystems.IndexOf(value);
-                if (index >= 0)
-                {
-                    s_EventSystems.RemoveAt(index);
-                    s_EventSystems.Insert(0, value);
-                }
-            }
         }
 
         public GameObject currentSelectedGameObject { get { return m_CurrentSelected; } }
@@ -150,7 +141,6 @@ namespace UnityEngine.EventSystems
                         Execute<IPointerUpHandler>(pointer.pointerPress, h => h.OnPointerUp(pointer));
                         pointer.eligibleForClick = false;
                         pointer.pointerPress = null;
-                        pointer.rawPointerPress = null;
                     }
                     Execute<IDragHandler>(pointer.pointerDrag, h => h.OnDrag(pointer));
                 }
@@ -190,10 +180,8 @@ namespace UnityEngine.EventSystems
         private static PointerEventData NextPointer()
         {
             if (s_Pointer == null)
-                s_Pointer = new PointerEventData(current) { pointerId = -1 };
-            var position = (Vector2)Input.mousePosition;
-            s_Pointer.delta = position - s_Pointer.position;
-            s_Pointer.position = position;
+                s_Pointer = new PointerEventData(current);
+            s_Pointer.position = (Vector2)Input.mousePosition;
             s_Pointer.button = PointerEventData.InputButton.Left;
             return s_Pointer;
         }
@@ -208,7 +196,6 @@ namespace UnityEngine.EventSystems
         private static void Press(PointerEventData pointer, GameObject over)
         {
             pointer.eligibleForClick = true;
-            pointer.delta = Vector2.zero;
             pointer.dragging = false;
             pointer.pressPosition = pointer.position;
 
@@ -232,7 +219,6 @@ namespace UnityEngine.EventSystems
                 pointer.clickCount = 1;
             }
             pointer.pointerPress = newPressed;
-            pointer.rawPointerPress = over;
             pointer.pointerClick = newClick;
             pointer.clickTime = time;
             pointer.pointerDrag = GetEventHandler<IDragHandler>(over);
@@ -248,7 +234,6 @@ namespace UnityEngine.EventSystems
                 Execute<IEndDragHandler>(pointer.pointerDrag, h => h.OnEndDrag(pointer));
             pointer.eligibleForClick = false;
             pointer.pointerPress = null;
-            pointer.rawPointerPress = null;
             pointer.pointerClick = null;
             pointer.dragging = false;
             pointer.pointerDrag = null;

@@ -87,16 +87,7 @@ namespace UnityEngine.UI
         public CharacterValidation characterValidation
         {
             get { return m_CharacterValidation; }
-            set
-            {
-                m_CharacterValidation = value;
-                var matching = value == CharacterValidation.Integer ? ContentType.IntegerNumber
-                    : value == CharacterValidation.Decimal ? ContentType.DecimalNumber
-                    : value == CharacterValidation.Alphanumeric ? ContentType.Alphanumeric
-                    : m_ContentType == ContentType.Password ? ContentType.Password : ContentType.Standard;
-                if (m_ContentType != matching)
-                    m_ContentType = ContentType.Custom;
-            }
+            set { m_CharacterValidation = value; }
         }
 
         public char asteriskChar
