@@ -146,16 +146,15 @@ namespace Unity.VisualScripting
         public override EventHook GetHook(GraphReference reference) => new EventHook(hookName, reference.machine);
     }
 
+    /// <summary>The event's name; the values sent with it are read by no graph here, so they are not carried.</summary>
     public readonly struct CustomEventArgs
     {
-        public CustomEventArgs(string name, object[] arguments)
+        public CustomEventArgs(string name)
         {
             this.name = name;
-            this.arguments = arguments;
         }
 
         public string name { get; }
-        public object[] arguments { get; }
     }
 
     /// <summary>Fires when CustomEvent.Trigger names this event (case aside) on the graph's GameObject.</summary>
@@ -181,7 +180,7 @@ namespace Unity.VisualScripting
 
         public static void Trigger(GameObject target, string name, params object[] args)
         {
-            EventBus.Trigger(new EventHook(nameof(CustomEvent), target), new CustomEventArgs(name, args));
+            EventBus.Trigger(new EventHook(nameof(CustomEvent), target), new CustomEventArgs(name));
         }
     }
 }

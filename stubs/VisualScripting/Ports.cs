@@ -74,13 +74,11 @@ namespace Unity.VisualScripting
     /// <summary>A value a unit gives: computed on each read, or set by the unit's action with Flow.SetValue.</summary>
     public sealed class ValueOutput : UnitPort
     {
-        internal ValueOutput(Unit unit, string key, Type type, Func<Flow, object> getValue) : base(unit, key)
+        internal ValueOutput(Unit unit, string key, Func<Flow, object> getValue) : base(unit, key)
         {
-            this.type = type;
             this.getValue = getValue;
         }
 
-        public Type type { get; }
         internal Func<Flow, object> getValue { get; }
 
         public void ConnectToValid(ValueInput destination) => destination.connection = this;

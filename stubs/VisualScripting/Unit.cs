@@ -51,17 +51,17 @@ namespace Unity.VisualScripting
 
         protected ValueOutput ValueOutput(Type type, string key)
         {
-            return new ValueOutput(this, key, type, null);
+            return new ValueOutput(this, key, null);
         }
 
         protected ValueOutput ValueOutput<T>(string key)
         {
-            return new ValueOutput(this, key, typeof(T), null);
+            return new ValueOutput(this, key, null);
         }
 
         protected ValueOutput ValueOutput<T>(string key, Func<Flow, T> getValue)
         {
-            return new ValueOutput(this, key, typeof(T), flow => getValue(flow));
+            return new ValueOutput(this, key, flow => getValue(flow));
         }
 
         /// <summary>Declares that entering the input may leave by the output; only the editor draws it.</summary>
