@@ -125,8 +125,7 @@ namespace Photon.Pun
                 {
                     if (s_offlineModeRoom != null)
                     {
-                        LocalMaster.RemovePlayer(s_offlineModeRoom, LocalPlayer);
-                        LeftRoomCleanup();
+                        LeftRoomCleanup(s_offlineModeRoom);
                     }
                     s_offlineModeRoom = null;
                 }
@@ -318,9 +317,8 @@ namespace Photon.Pun
             {
                 if (client.CurrentRoom != null)
                 {
-                    LocalMaster.RemovePlayer(client.CurrentRoom, LocalPlayer);
+                    LeftRoomCleanup(client.CurrentRoom);
                     client.CurrentRoom = null;
-                    LeftRoomCleanup();
                 }
                 client.InLobby = false;
                 client.State = ClientState.Disconnected;
@@ -436,9 +434,8 @@ namespace Photon.Pun
             {
                 if (s_offlineModeRoom != null)
                 {
-                    LocalMaster.RemovePlayer(s_offlineModeRoom, LocalPlayer);
+                    LeftRoomCleanup(s_offlineModeRoom);
                     s_offlineModeRoom = null;
-                    LeftRoomCleanup();
                     ForEachCallbacks(c => c.OnConnectedToMaster());
                 }
                 return true;
@@ -452,9 +449,8 @@ namespace Photon.Pun
             client.State = ClientState.Leaving;
             Enqueue(() =>
             {
-                LocalMaster.RemovePlayer(client.CurrentRoom, LocalPlayer);
+                LeftRoomCleanup(client.CurrentRoom);
                 client.CurrentRoom = null;
-                LeftRoomCleanup();
                 client.Server = ServerConnection.MasterServer;
                 client.State = ClientState.ConnectingToMasterServer;
                 Enqueue(() =>
@@ -820,9 +816,10 @@ namespace Photon.Pun
             PrefabPool.Destroy(go);
         }
 
-        /// <summary>On leaving a room the objects this client instantiated in it go.</summary>
-        static void LeftRoomCleanup()
+        /// <summary>This player leaves the room; the objects this client instantiated in it go.</summary>
+        static void LeftRoomCleanup(Room room)
         {
+            LocalMaster.RemovePlayer(room, LocalPlayer);
             foreach (GameObject go in s_instantiated)
             {
                 if (go != null)
