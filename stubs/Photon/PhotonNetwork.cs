@@ -56,7 +56,6 @@ namespace Photon.Pun
         static AsyncOperation s_levelLoading;
         static float s_levelLoadingProgress;
         static int s_lastUsedViewSubId;
-        static int s_lastUsedViewSubIdStatic;
 
         static int s_connection;
         static readonly List<KeyValuePair<int, Action>> s_queue = new List<KeyValuePair<int, Action>>();
@@ -79,7 +78,6 @@ namespace Photon.Pun
             s_levelLoading = null;
             s_levelLoadingProgress = 0f;
             s_lastUsedViewSubId = 0;
-            s_lastUsedViewSubIdStatic = 0;
             s_connection++;
             s_queue.Clear();
             s_callbackTargets.Clear();
@@ -127,8 +125,7 @@ namespace Photon.Pun
                 {
                     if (s_offlineModeRoom != null)
                     {
-                        LocalMaster.RemovePlayer(s_offlineModeRoom, LocalPlayer);
-                        LeftRoomCleanup();
+                        LeftRoomCleanup(s_offlineModeRoom);
                     }
                     s_offlineModeRoom = null;
                 }
@@ -320,9 +317,8 @@ namespace Photon.Pun
             {
                 if (client.CurrentRoom != null)
                 {
-                    LocalMaster.RemovePlayer(client.CurrentRoom, LocalPlayer);
+                    LeftRoomCleanup(client.CurrentRoom);
                     client.CurrentRoom = null;
-                    LeftRoomCleanup();
                 }
                 client.InLobby = false;
                 client.State = ClientState.Disconnected;
@@ -438,9 +434,8 @@ namespace Photon.Pun
             {
                 if (s_offlineModeRoom != null)
                 {
-                    LocalMaster.RemovePlayer(s_offlineModeRoom, LocalPlayer);
+                    LeftRoomCleanup(s_offlineModeRoom);
                     s_offlineModeRoom = null;
-                    LeftRoomCleanup();
                     ForEachCallbacks(c => c.OnConnectedToMaster());
                 }
                 return true;
@@ -454,9 +449,8 @@ namespace Photon.Pun
             client.State = ClientState.Leaving;
             Enqueue(() =>
             {
-                LocalMaster.RemovePlayer(client.CurrentRoom, LocalPlayer);
+                LeftRoomCleanup(client.CurrentRoom);
                 client.CurrentRoom = null;
-                LeftRoomCleanup();
                 client.Server = ServerConnection.MasterServer;
                 client.State = ClientState.ConnectingToMasterServer;
                 Enqueue(() =>
@@ -739,10 +733,10 @@ namespace Photon.Pun
             return true;
         }
 
-        /// <summary>The next free id of the owner's range (owner × 1000 + 1..999); owner 0 is the room.</summary>
+        /// <summary>The next free id of the owner's range (owner × 1000 + 1..999).</summary>
         static int AllocateViewID(int ownerId)
         {
-            int subId = ownerId == 0 ? s_lastUsedViewSubIdStatic : s_lastUsedViewSubId;
+            int subId = s_lastUsedViewSubId;
             int offset = ownerId * MAX_VIEW_IDS;
             for (int i = 1; i < MAX_VIEW_IDS; i++)
             {
@@ -754,14 +748,7 @@ namespace Photon.Pun
                 int viewId = subId + offset;
                 if (GetPhotonView(viewId) == null)
                 {
-                    if (ownerId == 0)
-                    {
-                        s_lastUsedViewSubIdStatic = subId;
-                    }
-                    else
-                    {
-                        s_lastUsedViewSubId = subId;
-                    }
+                    s_lastUsedViewSubId = subId;
                     return viewId;
                 }
             }
@@ -829,9 +816,10 @@ namespace Photon.Pun
             PrefabPool.Destroy(go);
         }
 
-        /// <summary>On leaving a room the objects this client instantiated in it go.</summary>
-        static void LeftRoomCleanup()
+        /// <summary>This player leaves the room; the objects this client instantiated in it go.</summary>
+        static void LeftRoomCleanup(Room room)
         {
+            LocalMaster.RemovePlayer(room, LocalPlayer);
             foreach (GameObject go in s_instantiated)
             {
                 if (go != null)
@@ -960,10 +948,6 @@ namespace Photon.Pun
         /// <summary>The arguments for the method, with a trailing PhotonMessageInfo when it takes one; null when they do not fit.</summary>
         static object[] MatchArguments(ParameterInfo[] ps, object[] args, PhotonMessageInfo info)
         {
-            if (ps.Length == 1 && ps[0].ParameterType == typeof(object[]) && !(args.Length == 1 && args[0] is object[]))
-            {
-                return new object[] { args };
-            }
             bool withInfo = ps.Length == args.Length + 1 && ps[ps.Length - 1].ParameterType == typeof(PhotonMessageInfo);
             if (ps.Length != args.Length && !withInfo)
             {
