@@ -41,7 +41,6 @@ namespace LORVIRA
         }
 
         protected float _duration;
-        protected EaseType _easeType;
         protected Func<float, float> _easeFunc;
         protected Func<float> _deltaTime;
         protected Coroutine _routine;
@@ -54,15 +53,14 @@ namespace LORVIRA
         /// </summary>
         public void StartEasing(float duration, EaseType easeType = EaseType.linear, Func<float, float> easeFunc = null)
         {
-            Begin(duration, easeType, easeFunc, null);
+            Begin(duration, easeFunc, null);
         }
 
-        protected void Begin(float duration, EaseType easeType, Func<float, float> easeFunc, Func<float> deltaTime)
+        protected void Begin(float duration, Func<float, float> easeFunc, Func<float> deltaTime)
         {
             Cancel();
             _duration = duration;
             Timer = 0;
-            _easeType = easeType;
             _easeFunc = easeFunc;
             _deltaTime = deltaTime;
             IsFinished = false;
@@ -80,16 +78,10 @@ namespace LORVIRA
             IsFinished = true;
         }
 
+        // linear is the only ease type, so without easeFunc the progress is passed on as it is.
         protected float Evaluate(float percent)
         {
-            if (null != _easeFunc)
-                return _easeFunc(percent);
-            switch (_easeType)
-            {
-                case EaseType.linear:
-                default:
-                    return percent;
-            }
+            return null != _easeFunc ? _easeFunc(percent) : percent;
         }
 
         protected float DeltaTime
@@ -133,7 +125,7 @@ namespace LORVIRA
         /// </summary>
         public void StartEasing(float duration, EaseType easeType, Func<float> deltaTime)
         {
-            Begin(duration, easeType, null, deltaTime);
+            Begin(duration, null, deltaTime);
         }
     }
 }

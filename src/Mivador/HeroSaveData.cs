@@ -406,15 +406,7 @@ namespace Mivador
         /// </summary>
         public void SetSlotSaveData(List<EquipmentHeroSlotSaveData> source, ref List<EquipmentHeroSlotSaveData> slot)
         {
-            var copies = new List<EquipmentHeroSlotSaveData>();
-            if (source != null)
-            {
-                foreach (var item in source)
-                {
-                    if (item != null)
-                        copies.Add(CopySlot(item));
-                }
-            }
+            var copies = CopyList(source, CopySlot);
             if (slot == null)
                 slot = new List<EquipmentHeroSlotSaveData>();
             slot.Clear();
@@ -466,29 +458,16 @@ namespace Mivador
             return copy;
         }
 
-        private static List<AbilitySaveData> CopyAbilities(List<AbilitySaveData> source)
+        // A new list of copies of the source's items, nulls left out.
+        private static List<T> CopyList<T>(List<T> source, Func<T, T> copy) where T : class
         {
-            var copies = new List<AbilitySaveData>();
+            var copies = new List<T>();
             if (source != null)
             {
                 foreach (var item in source)
                 {
                     if (item != null)
-                        copies.Add(item.Clone());
-                }
-            }
-            return copies;
-        }
-
-        private static List<EquipmentHeroSlotSaveData> CopySlots(List<EquipmentHeroSlotSaveData> source)
-        {
-            var copies = new List<EquipmentHeroSlotSaveData>();
-            if (source != null)
-            {
-                foreach (var item in source)
-                {
-                    if (item != null)
-                        copies.Add(CopySlot(item));
+                        copies.Add(copy(item));
                 }
             }
             return copies;
@@ -558,8 +537,8 @@ namespace Mivador
             HeroStatusMgr.CopyData(source.HeroStatusMgr);
             HeroStatusMgr.Owner = this;
 
-            ListHeroAbility = CopyAbilities(source.ListHeroAbility);
-            ListHeroTrait = CopyAbilities(source.ListHeroTrait);
+            ListHeroAbility = CopyList(source.ListHeroAbility, a => a.Clone());
+            ListHeroTrait = CopyList(source.ListHeroTrait, a => a.Clone());
             ListHeroAbilityUnlocked = new List<string>(source.ListHeroAbilityUnlocked);
             DictCustom = new SerializationDictionaryStringString();
             if (source.DictCustom != null && source.DictCustom.Dict != null)
@@ -568,8 +547,8 @@ namespace Mivador
                     DictCustom.Dict[p.Key] = p.Value;
             }
 
-            HeroAppearanceSlotSaveDatas = CopySlots(source.HeroAppearanceSlotSaveDatas);
-            UnitAppearanceSlotSaveDatas = CopySlots(source.UnitAppearanceSlotSaveDatas);
+            HeroAppearanceSlotSaveDatas = CopyList(source.HeroAppearanceSlotSaveDatas, CopySlot);
+            UnitAppearanceSlotSaveDatas = CopyList(source.UnitAppearanceSlotSaveDatas, CopySlot);
 
             InstantiatedRuntimeForTemporaryPurpose = source.InstantiatedRuntimeForTemporaryPurpose;
             _equipHP = source._equipHP;
@@ -591,7 +570,7 @@ namespace Mivador
         {
             var clone = new HeroSaveData();
             clone.CopyDataFrom(this);
-            clone.EquipmentSlotSaveDatas = CopySlots(EquipmentSlotSaveDatas);
+            clone.EquipmentSlotSaveDatas = CopyList(EquipmentSlotSaveDatas, CopySlot);
             return clone;
         }
         #endregion

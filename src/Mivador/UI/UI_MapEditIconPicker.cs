@@ -26,7 +26,7 @@ namespace Mivador.UI
 
         public Action<Sprite, int> ActionOnSelectIcon;
 
-        public void Init(List<Sprite> iconList = null)
+        public void Init(List<Sprite> iconList)
         {
             if (GOIconContainer == null)
             {

@@ -253,7 +253,7 @@ namespace Mivador.Unit
         /// Lets go of every ladder on the building; with disableAttacher its attachers are also
         /// taken out of the search, so nothing attaches again.
         /// </summary>
-        public void DetachAllAttachments(bool disableAttacher = false)
+        public void DetachAllAttachments(bool disableAttacher)
         {
             foreach (var attacher in GetComponentsInChildren<BuildingAttacher>(true))
             {
