@@ -23,7 +23,7 @@ namespace UnityEngine
         // ---- settings ----
 
         // Real time one frame takes; Time.deltaTime is this times Time.timeScale.
-        public static float FrameStep { get; set; } = 1f / 60f;
+        const float FrameStep = 1f / 60f;
 
         // When true, an exception thrown by game code in a lifecycle call, coroutine or Invoke is rethrown
         // instead of logged (tests).
@@ -53,7 +53,7 @@ namespace UnityEngine
             RunInitializeMethods(assemblies, RuntimeInitializeLoadType.AfterSceneLoad);
         });
 
-        public static void RunInitializeMethods(IEnumerable<Assembly> assemblies, RuntimeInitializeLoadType loadType) => EngineLoop.WithContext(() =>
+        static void RunInitializeMethods(IEnumerable<Assembly> assemblies, RuntimeInitializeLoadType loadType) => EngineLoop.WithContext(() =>
         {
             foreach (var assembly in assemblies)
             {
@@ -120,8 +120,6 @@ namespace UnityEngine
         public static void TypeText(string text) => Input.AddText(text);
         // The fingers on the screen from the next frame on (none: nothing touches).
         public static void SetTouches(params Touch[] touches) => Input.SetTouches(touches);
-        // Fixes an axis to a value (null gives it back to the keys and mouse).
-        public static void SetAxis(string axisName, float? value) => Input.SetAxis(axisName, value);
 
         // Names a layer (0-31), as the project's tag manager would; LayerMask.NameToLayer and GetMask read these.
         public static void SetLayerName(int layer, string name) => LayerMask.SetName(layer, name);
@@ -137,9 +135,6 @@ namespace UnityEngine
 
         // The root objects of every loaded scene and of DontDestroyOnLoad.
         public static GameObject[] AllRoots() => SceneManager.AllRoots().ToArray();
-
-        // Resources paths the game asked for and found nothing at.
-        public static IReadOnlyCollection<string> MissingResources => Resources.s_Missing;
 
         // ---- end ----
 

@@ -49,7 +49,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_Up = new HashSet<KeyCode>();
-        static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
         static Vector3 s_MousePosition;
         static Vector3 s_LastMousePosition;
         static Vector2 s_Scroll;
@@ -60,7 +59,6 @@ namespace UnityEngine
         public static Vector2 mouseScrollDelta => s_Scroll;
         public static bool mousePresent => true;
         public static bool touchSupported => false;
-        public static bool multiTouchEnabled { get; set; } = true;
         public static int touchCount => s_Touches.Length;
         public static Touch[] touches => (Touch[])s_Touches.Clone();
         public static Touch GetTouch(int index) => index >= 0 && index < s_Touches.Length ? s_Touches[index] : throw new ArgumentException("Index out of bounds.");
@@ -84,7 +82,6 @@ namespace UnityEngine
 
         public static float GetAxisRaw(string axisName)
         {
-            if (s_Axes.TryGetValue(axisName, out float value)) return value;
             switch (axisName)
             {
                 case "Horizontal": return Direction(KeyCode.RightArrow, KeyCode.D) - Direction(KeyCode.LeftArrow, KeyCode.A);
@@ -103,7 +100,6 @@ namespace UnityEngine
             s_Held.Clear();
             s_Down.Clear();
             s_Up.Clear();
-            s_Axes.Clear();
             s_Scroll = Vector2.zero;
             s_LastMousePosition = s_MousePosition;
         }
@@ -146,12 +142,6 @@ namespace UnityEngine
         internal static void SetMousePosition(Vector3 position) { s_MousePosition = position; }
         internal static void AddScroll(Vector2 delta) { s_Scroll += delta; }
         internal static void AddText(string text) { s_InputString += text; }
-
-        internal static void SetAxis(string axisName, float? value)
-        {
-            if (value.HasValue) s_Axes[axisName] = value.Value;
-            else s_Axes.Remove(axisName);
-        }
 
         // The fingers on the screen, as they stand until the player sets others.
         internal static void SetTouches(Touch[] touches) => s_Touches = (Touch[])touches.Clone();

@@ -135,13 +135,6 @@ namespace UnityEngine
             return obj;
         }
 
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (string.IsNullOrEmpty(json)) return;
-            if (objectToOverwrite == null) throw new ArgumentNullException(nameof(objectToOverwrite));
-            Populate(s_Serializer, json, objectToOverwrite);
-        }
-
         // A ScriptableObject read from data/Resources/ (engine object fields given as Resources paths).
         internal static void PopulateAsset(string json, object target) => Populate(s_AssetSerializer, json, target);
 

@@ -71,7 +71,5 @@ namespace UnityEngine
                 return new Vector3(Mathf.Cos(angle) * r, Mathf.Sin(angle) * r, z);
             }
         }
-
-        public static Vector3 insideUnitSphere => onUnitSphere * Mathf.Pow(value, 1f / 3f);
     }
 }

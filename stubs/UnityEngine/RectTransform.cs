@@ -14,10 +14,10 @@ namespace UnityEngine
         internal Vector2 m_AnchoredPosition;
         internal float m_LocalZ;
 
-        public Vector2 anchorMin { get => m_AnchorMin; set { m_AnchorMin = value; hasChanged = true; } }
-        public Vector2 anchorMax { get => m_AnchorMax; set { m_AnchorMax = value; hasChanged = true; } }
-        public Vector2 pivot { get => m_Pivot; set { m_Pivot = value; hasChanged = true; } }
-        public Vector2 sizeDelta { get => m_SizeDelta; set { m_SizeDelta = value; hasChanged = true; } }
+        public Vector2 anchorMin { get => m_AnchorMin; set => m_AnchorMin = value; }
+        public Vector2 anchorMax { get => m_AnchorMax; set => m_AnchorMax = value; }
+        public Vector2 pivot { get => m_Pivot; set => m_Pivot = value; }
+        public Vector2 sizeDelta { get => m_SizeDelta; set => m_SizeDelta = value; }
 
         internal override Vector3 LocalPos
         {
@@ -48,12 +48,12 @@ namespace UnityEngine
             }
         }
 
-        public Vector2 anchoredPosition { get => m_AnchoredPosition; set { m_AnchoredPosition = value; hasChanged = true; } }
+        public Vector2 anchoredPosition { get => m_AnchoredPosition; set => m_AnchoredPosition = value; }
 
         public Vector3 anchoredPosition3D
         {
             get => new Vector3(m_AnchoredPosition.x, m_AnchoredPosition.y, m_LocalZ);
-            set { m_AnchoredPosition = value; m_LocalZ = value.z; hasChanged = true; }
+            set { m_AnchoredPosition = value; m_LocalZ = value.z; }
         }
 
         public Rect rect
@@ -130,12 +130,5 @@ namespace UnityEngine
             anchoredPosition = anchored;
         }
 
-        public void SetSizeWithCurrentAnchors(Axis axis, float size)
-        {
-            int i = (int)axis;
-            Vector2 sd = m_SizeDelta;
-            sd[i] = size - ParentRect.size[i] * (m_AnchorMax[i] - m_AnchorMin[i]);
-            sizeDelta = sd;
-        }
     }
 }

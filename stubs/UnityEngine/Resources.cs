@@ -34,8 +34,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Func<GameObject>> s_PrefabBuilders = new Dictionary<string, Func<GameObject>>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, Object> s_Assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
-        internal static readonly HashSet<string> s_Missing = new HashSet<string>();
-
         static readonly HashSet<string> s_ImageExtensions = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { ".png", ".jpg", ".jpeg", ".tga", ".psd", ".bmp", ".gif", ".exr", ".tif", ".tiff" };
         static readonly HashSet<string> s_AudioExtensions = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { ".wav", ".mp3", ".ogg", ".aif", ".aiff" };
 
@@ -49,9 +47,7 @@ namespace UnityEngine
         public static Object Load(string path, Type systemTypeInstance)
         {
             path = Normalize(path);
-            Object found = Find(path, systemTypeInstance);
-            if (found == null) s_Missing.Add(path);
-            return found;
+            return Find(path, systemTypeInstance);
         }
 
         public static T[] LoadAll<T>(string path) where T : Object
@@ -237,7 +233,6 @@ namespace UnityEngine
             s_PrefabBuilders.Clear();
             s_Prefabs.Clear();
             s_Assets.Clear();
-            s_Missing.Clear();
         }
     }
 }

@@ -29,12 +29,8 @@ namespace UnityEngine.SceneManagement
         public int handle => m_Data?.Handle ?? 0;
         public string name => m_Data?.Name;
         public string path => m_Data == null || m_Data.BuildIndex < 0 ? "" : "Assets/Scenes/" + m_Data.Name + ".unity";
-        public int buildIndex => m_Data?.BuildIndex ?? -1;
         public bool isLoaded => m_Data != null && m_Data.IsLoaded;
         public bool IsValid() => m_Data != null;
-        public int rootCount => m_Data == null ? 0 : EngineLoop.Roots(m_Data).Count;
-
-        public GameObject[] GetRootGameObjects() => m_Data == null ? new GameObject[0] : EngineLoop.Roots(m_Data).ToArray();
 
         public void GetRootGameObjects(List<GameObject> rootGameObjects)
         {
@@ -71,24 +67,7 @@ namespace UnityEngine.SceneManagement
         public static event UnityAction<Scene> sceneUnloaded;
         public static event UnityAction<Scene, Scene> activeSceneChanged;
 
-        public static int sceneCount => s_Loaded.Count;
-        public static int sceneCountInBuildSettings => s_Builders.Count;
-
         public static Scene GetActiveScene() => new Scene(s_Active);
-
-        public static bool SetActiveScene(Scene scene)
-        {
-            SceneData data = Find(s => new Scene(s) == scene);
-            if (data == null || !data.IsLoaded) return false;
-            SceneData old = s_Active;
-            s_Active = data;
-            if (old != data) activeSceneChanged?.Invoke(new Scene(old), new Scene(data));
-            return true;
-        }
-
-        public static Scene GetSceneAt(int index) => new Scene(s_Loaded[index]);
-        public static Scene GetSceneByName(string name) => new Scene(Find(s => s.Name == name || "Assets/Scenes/" + s.Name + ".unity" == name));
-        public static Scene GetSceneByBuildIndex(int buildIndex) => new Scene(Find(s => s.BuildIndex == buildIndex));
 
         static SceneData Find(Predicate<SceneData> match)
         {
@@ -105,27 +84,6 @@ namespace UnityEngine.SceneManagement
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => Queue(IndexOf(sceneName), mode, new AsyncOperation());
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => Queue(CheckIndex(sceneBuildIndex), mode, new AsyncOperation());
-
-        public static AsyncOperation UnloadSceneAsync(string sceneName) => UnloadSceneAsync(GetSceneByName(sceneName));
-        public static AsyncOperation UnloadSceneAsync(int sceneBuildIndex) => UnloadSceneAsync(GetSceneByBuildIndex(sceneBuildIndex));
-        public static AsyncOperation UnloadSceneAsync(Scene scene)
-        {
-            SceneData data = Find(s => new Scene(s) == scene);
-            if (data == null || s_Loaded.Count == 1)
-            {
-                Debug.LogError(data == null ? "Scene to unload is invalid" : "Unloading the last loaded scene " + data.Name + ", is not supported.");
-                return null;
-            }
-            Unload(data);
-            if (s_Active == data)
-            {
-                s_Active = s_Loaded[0];
-                activeSceneChanged?.Invoke(new Scene(data), new Scene(s_Active));
-            }
-            var op = new AsyncOperation();
-            op.Complete();
-            return op;
-        }
 
         public static void MoveGameObjectToScene(GameObject go, Scene scene)
         {
@@ -203,7 +161,7 @@ namespace UnityEngine.SceneManagement
             while (s_Pending.Count > 0)
             {
                 Pending p = s_Pending[0];
-                if (p.Operation != null && (!p.Loaded || !p.Operation.allowSceneActivation))
+                if (p.Operation != null && !p.Loaded)
                 {
                     p.Loaded = true;
                     p.Operation.m_Progress = 0.9f;

@@ -89,32 +89,14 @@ namespace UnityEngine
     {
         internal bool m_IsDone;
         internal float m_Progress;
-        Action<AsyncOperation> m_Completed;
 
         public bool isDone => m_IsDone;
         public float progress => m_Progress;
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
 
-        public event Action<AsyncOperation> completed
-        {
-            add
-            {
-                if (m_IsDone) value(this);
-                else m_Completed += value;
-            }
-            remove { m_Completed -= value; }
-        }
-
-        // Marks the operation done and tells those waiting on it.
         internal void Complete()
         {
-            if (m_IsDone) return;
             m_IsDone = true;
             m_Progress = 1f;
-            var handlers = m_Completed;
-            m_Completed = null;
-            handlers?.Invoke(this);
         }
     }
 }
