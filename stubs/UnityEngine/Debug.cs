@@ -27,20 +27,13 @@ namespace UnityEngine
         public static void LogErrorFormat(string format, params object[] args) => Write("Error: ", string.Format(format, args));
         public static void LogErrorFormat(Object context, string format, params object[] args) => Write("Error: ", string.Format(format, args));
         public static void LogException(Exception exception) => Write("Exception: ", exception);
-        public static void LogException(Exception exception, Object context) => Write("Exception: ", exception);
 
         public static void Assert(bool condition)
         {
             if (!condition) Write("Error: ", "Assertion failed");
         }
-        public static void Assert(bool condition, object message)
-        {
-            if (!condition) Write("Error: ", message);
-        }
 
         public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
     }
 
     public class UnityException : Exception

@@ -239,7 +239,7 @@ namespace UnityEngine
                         return null;
                     }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                foreach (var needed in new[] { req.m_Type0, req.m_Type1 })
                     if (needed != null && go.GetComponent(needed) == null) AddComponent(go, needed);
             var c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = go;
@@ -747,13 +747,6 @@ namespace UnityEngine
         {
             foreach (var e in s_Invokes)
                 if (e.Owner == (object)owner && (method == null || e.Method == method)) e.Cancelled = true;
-        }
-
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (var e in s_Invokes)
-                if (!e.Cancelled && e.Owner == (object)owner && (method == null || e.Method == method)) return true;
-            return false;
         }
 
         internal static void RunInvokes()

@@ -70,9 +70,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => s_Held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
-        public static bool GetKey(string name) => s_Held.Contains(KeyFromName(name));
-        public static bool GetKeyDown(string name) => s_Down.Contains(KeyFromName(name));
-        public static bool GetKeyUp(string name) => s_Up.Contains(KeyFromName(name));
 
         public static bool GetMouseButton(int button) => s_Held.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => s_Down.Contains(KeyCode.Mouse0 + button);
@@ -102,30 +99,6 @@ namespace UnityEngine
             s_Up.Clear();
             s_Scroll = Vector2.zero;
             s_LastMousePosition = s_MousePosition;
-        }
-
-        // Unity's key names: "a", "1", "space", "left shift", "up", "[+]", "escape", "return", "mouse 0", ...
-        static KeyCode KeyFromName(string name)
-        {
-            string n = name.Trim().ToLowerInvariant();
-            switch (n)
-            {
-                case "up": return KeyCode.UpArrow;
-                case "down": return KeyCode.DownArrow;
-                case "left": return KeyCode.LeftArrow;
-                case "right": return KeyCode.RightArrow;
-                case "`": return KeyCode.BackQuote;
-                case "[+]": return KeyCode.KeypadPlus;
-                case "[-]": return KeyCode.KeypadMinus;
-                case "[8]": return KeyCode.Keypad8;
-                case "[9]": return KeyCode.Keypad9;
-                case "left cmd": return KeyCode.LeftCommand;
-                case "left ctrl": return KeyCode.LeftControl;
-                case "right ctrl": return KeyCode.RightControl;
-            }
-            if (n.Length == 1 && n[0] >= '0' && n[0] <= '9') return KeyCode.Alpha0 + (n[0] - '0');
-            if (Enum.TryParse(n.Replace(" ", ""), true, out KeyCode key)) return key;
-            throw new ArgumentException("Input Key named: " + name + " is unknown");
         }
 
         // ---- set by EngineHost ----

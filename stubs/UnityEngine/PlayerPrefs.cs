@@ -22,25 +22,19 @@ namespace UnityEngine
             }
         }
 
-        public static void SetInt(string key, int value) => Values[key] = new JValue(value);
-        public static void SetFloat(string key, float value) => Values[key] = new JValue(value);
         public static void SetString(string key, string value) => Values[key] = new JValue(value ?? "");
 
-        public static int GetInt(string key) => GetInt(key, 0);
         public static int GetInt(string key, int defaultValue) =>
             Values[key] is JValue v && v.Type == JTokenType.Integer ? (int)v : defaultValue;
 
-        public static float GetFloat(string key) => GetFloat(key, 0f);
         public static float GetFloat(string key, float defaultValue) =>
             Values[key] is JValue v && v.Type == JTokenType.Float ? (float)v : defaultValue;
 
-        public static string GetString(string key) => GetString(key, "");
         public static string GetString(string key, string defaultValue) =>
             Values[key] is JValue v && v.Type == JTokenType.String ? (string)v : defaultValue;
 
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) => Values.Remove(key);
-        public static void DeleteAll() => Values.RemoveAll();
 
         public static void Save()
         {

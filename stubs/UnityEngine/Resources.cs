@@ -13,8 +13,6 @@ namespace UnityEngine
     {
         byte[] m_Bytes = new byte[0];
 
-        public TextAsset() { }
-        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
         public string text
@@ -25,7 +23,6 @@ namespace UnityEngine
                 return Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
             }
         }
-        public byte[] bytes => m_Bytes;
         public override string ToString() => text;
     }
 

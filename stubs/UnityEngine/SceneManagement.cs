@@ -28,9 +28,7 @@ namespace UnityEngine.SceneManagement
 
         public int handle => m_Data?.Handle ?? 0;
         public string name => m_Data?.Name;
-        public string path => m_Data == null || m_Data.BuildIndex < 0 ? "" : "Assets/Scenes/" + m_Data.Name + ".unity";
         public bool isLoaded => m_Data != null && m_Data.IsLoaded;
-        public bool IsValid() => m_Data != null;
 
         public void GetRootGameObjects(List<GameObject> rootGameObjects)
         {
@@ -77,13 +75,9 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName) => LoadScene(sceneName, LoadSceneMode.Single);
         public static void LoadScene(string sceneName, LoadSceneMode mode) => Queue(IndexOf(sceneName), mode, null);
-        public static void LoadScene(int sceneBuildIndex) => LoadScene(sceneBuildIndex, LoadSceneMode.Single);
-        public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode) => Queue(CheckIndex(sceneBuildIndex), mode, null);
 
         public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => Queue(IndexOf(sceneName), mode, new AsyncOperation());
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => LoadSceneAsync(sceneBuildIndex, LoadSceneMode.Single);
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode) => Queue(CheckIndex(sceneBuildIndex), mode, new AsyncOperation());
 
         public static void MoveGameObjectToScene(GameObject go, Scene scene)
         {
@@ -137,13 +131,6 @@ namespace UnityEngine.SceneManagement
             for (int i = 0; i < s_Builders.Count; i++)
                 if (string.Equals(s_Builders[i].Key, name, StringComparison.OrdinalIgnoreCase)) return i;
             Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
-            return -1;
-        }
-
-        static int CheckIndex(int index)
-        {
-            if (index >= 0 && index < s_Builders.Count) return index;
-            Debug.LogError("Cannot load scene: Invalid scene build index " + index);
             return -1;
         }
 
