@@ -15,7 +15,7 @@ namespace UnityEngine
         internal static event Action FixedStep;
         // Called once per frame, after Update and the coroutines, before LateUpdate (tweens, agents, ...).
         internal static event Action Frame;
-        // Called by Reset, to clear a stand-in's own static state.
+        // Nothing raises this any more (nothing resets the engine); kept while stand-ins outside UnityEngine subscribe to it.
         internal static event Action Resetting;
 
         internal static void RunFixedStepHooks() => FixedStep?.Invoke();
@@ -145,24 +145,5 @@ namespace UnityEngine
             PlayerPrefs.Save();
             QuitRequested = true;
         });
-
-        // Forgets every object, scene, builder, timer, input and cached asset (tests).
-        public static void Reset()
-        {
-            EngineLoop.Reset();
-            EngineLoop.s_Context.Clear();
-            SceneManager.Reset();
-            Resources.Reset();
-            Time.Reset();
-            Input.Reset();
-            Screen.Reset();
-            Cursor.lockState = CursorLockMode.None;
-            Cursor.visible = true;
-            LayerMask.ResetNames();
-            AI.NavMesh.s_AgentTypes.RemoveRange(1, AI.NavMesh.s_AgentTypes.Count - 1);
-            PlayerPrefs.Reset();
-            QuitRequested = false;
-            Resetting?.Invoke();
-        }
     }
 }

@@ -87,10 +87,6 @@ namespace UnityEngine
             }
         }
 
-        internal void Clear()
-        {
-            while (m_Queue.TryDequeue(out _)) { }
-        }
     }
 
     internal static class EngineLoop
@@ -796,24 +792,6 @@ namespace UnityEngine
                 if (result is IEnumerator routine && go.activeInHierarchy) StartCoroutine(mb, routine, name);
             }
             return any;
-        }
-
-        // ---- reset (tests) ----
-
-        internal static void Reset()
-        {
-            s_Objects.Clear();
-            s_Components.Clear();
-            s_StartQueue.Clear();
-            s_DestroyQueue.Clear();
-            s_DelayedDestroys.Clear();
-            s_Coroutines.Clear();
-            s_Invokes.Clear();
-            s_Deferred.Clear();
-            s_DeferDepth = 0;
-            s_PrefabDepth = 0;
-            s_FixedStepCount = 0;
-            s_SomethingDestroyed = false;
         }
     }
 }

@@ -128,13 +128,5 @@ namespace UnityEngine
             s_InputString = "";
             s_LastMousePosition = s_MousePosition;
         }
-
-        internal static void Reset()
-        {
-            ResetInputAxes();
-            s_MousePosition = s_LastMousePosition = Vector3.zero;
-            s_InputString = "";
-            s_Touches = new Touch[0];
-        }
     }
 }

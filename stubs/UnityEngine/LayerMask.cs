@@ -9,7 +9,10 @@ namespace UnityEngine
         static readonly string[] s_Default = { "Default", "TransparentFX", "Ignore Raycast", "", "Water", "UI" };
         static readonly string[] s_Names = new string[32];
 
-        static LayerMask() { ResetNames(); }
+        static LayerMask()
+        {
+            for (int i = 0; i < 32; i++) s_Names[i] = i < s_Default.Length ? s_Default[i] : "";
+        }
 
         [SerializeField] int m_Mask;
 
@@ -40,10 +43,5 @@ namespace UnityEngine
         }
 
         internal static void SetName(int layer, string name) { s_Names[layer] = name ?? ""; }
-
-        internal static void ResetNames()
-        {
-            for (int i = 0; i < 32; i++) s_Names[i] = i < s_Default.Length ? s_Default[i] : "";
-        }
     }
 }

@@ -41,8 +41,5 @@ namespace UnityEngine
             if (s_Values == null) return;
             File.WriteAllText(FilePath, s_Values.ToString(Formatting.Indented));
         }
-
-        // Forgets what was not saved (tests); the file is read again when next asked.
-        internal static void Reset() { s_Values = null; }
     }
 }

@@ -224,12 +224,5 @@ namespace UnityEngine
             s_PrefabBuilders[path] = build;
             s_Prefabs.Remove(path);
         }
-
-        internal static void Reset()
-        {
-            s_PrefabBuilders.Clear();
-            s_Prefabs.Clear();
-            s_Assets.Clear();
-        }
     }
 }

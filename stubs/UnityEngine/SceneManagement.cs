@@ -195,16 +195,5 @@ namespace UnityEngine.SceneManagement
             if (mode == LoadSceneMode.Single && old != data) activeSceneChanged?.Invoke(new Scene(old), new Scene(data));
             sceneLoaded?.Invoke(new Scene(data), mode);
         }
-
-        internal static void Reset()
-        {
-            s_Builders.Clear();
-            s_Loaded.Clear();
-            s_Pending.Clear();
-            s_Active = s_Building = s_DontDestroyOnLoad = null;
-            sceneLoaded = null;
-            sceneUnloaded = null;
-            activeSceneChanged = null;
-        }
     }
 }

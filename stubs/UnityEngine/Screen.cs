@@ -50,14 +50,6 @@ namespace UnityEngine
 
         public static void SetResolution(int width, int height, bool fullscreen, int preferredRefreshRate) =>
             SetResolution(width, height, fullscreen ? FullScreenMode.FullScreenWindow : FullScreenMode.Windowed, preferredRefreshRate);
-
-        internal static void Reset()
-        {
-            s_Width = 1920;
-            s_Height = 1080;
-            s_RefreshRate = 60;
-            fullScreenMode = FullScreenMode.FullScreenWindow;
-        }
     }
 
     public enum CursorLockMode

@@ -48,15 +48,5 @@ namespace UnityEngine
             s_UnscaledTime += step;
             s_Time += s_DeltaTime;
         }
-
-        internal static void Reset()
-        {
-            s_Time = s_UnscaledTime = s_FixedTime = s_LevelLoadTime = 0;
-            s_DeltaTime = s_UnscaledDeltaTime = 0f;
-            s_InFixedStep = false;
-            s_FrameCount = 0;
-            s_TimeScale = 1f;
-            s_FixedDeltaTime = 0.02f;
-        }
     }
 }

@@ -10,7 +10,6 @@ namespace UnityEngine.AI
         static NavMeshAgent()
         {
             EngineHost.Frame += StepAll;
-            EngineHost.Resetting += s_Agents.Clear;
         }
 
         int m_AgentTypeID;

@@ -24,11 +24,6 @@ namespace UnityEngine
         DepthTextureMode m_DepthTextureMode;
         [NonSerialized] float m_Aspect = -1f;
 
-        static Camera()
-        {
-            EngineHost.Resetting += s_Cameras.Clear;
-        }
-
         public Camera()
         {
             s_Cameras.Add(this);

@@ -27,11 +27,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Shader> s_Shaders = new Dictionary<string, Shader>();
         internal static readonly PropertyValues s_Globals = new PropertyValues();
 
-        static Shader()
-        {
-            EngineHost.Resetting += () => { s_Shaders.Clear(); s_Globals.Clear(); };
-        }
-
         Shader(string name) { m_Name = name; }
 
         // The shader of that name (one object a name).

@@ -12,7 +12,6 @@ namespace UnityEngine
 
         public void Add(T item) => m_Items.Add(item);
 
-        public void Clear() => m_Items.Clear();
 
         public List<T> Live()
         {
@@ -47,21 +46,6 @@ namespace UnityEngine
         static PhysicsWorld()
         {
             EngineHost.FixedStep += Step;
-            EngineHost.Resetting += Reset;
-        }
-
-        static void Reset()
-        {
-            s_All.Clear();
-            s_Loose.Clear();
-            s_GridStamp = -1;
-            Bodies.Clear();
-            s_Ignored.Clear();
-            s_Triggers.Clear();
-            s_Touching.Clear();
-            Stamp = 0;
-            Physics.gravity = new Vector3(0f, -9.81f, 0f);
-            Physics.queriesHitTriggers = true;
         }
 
         static (int, int) Key(Collider a, Collider b)
