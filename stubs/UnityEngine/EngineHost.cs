@@ -71,7 +71,7 @@ namespace UnityEngine
         });
 
         // Loads a scene now (single mode), as for the first scene.
-        public static void LoadScene(string name) => EngineLoop.WithContext(() =>
+        static void LoadScene(string name) => EngineLoop.WithContext(() =>
         {
             SceneManager.LoadScene(name, LoadSceneMode.Single);
             SceneManager.ProcessPending();
