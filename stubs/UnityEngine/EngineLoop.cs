@@ -87,10 +87,6 @@ namespace UnityEngine
             }
         }
 
-        internal void Clear()
-        {
-            while (m_Queue.TryDequeue(out _)) { }
-        }
     }
 
     internal static class EngineLoop
@@ -239,7 +235,7 @@ namespace UnityEngine
                         return null;
                     }
             foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (var needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
+                foreach (var needed in new[] { req.m_Type0, req.m_Type1 })
                     if (needed != null && go.GetComponent(needed) == null) AddComponent(go, needed);
             var c = (Component)Activator.CreateInstance(type, true);
             c.m_GameObject = go;
@@ -749,13 +745,6 @@ namespace UnityEngine
                 if (e.Owner == (object)owner && (method == null || e.Method == method)) e.Cancelled = true;
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            foreach (var e in s_Invokes)
-                if (!e.Cancelled && e.Owner == (object)owner && (method == null || e.Method == method)) return true;
-            return false;
-        }
-
         internal static void RunInvokes()
         {
             foreach (var e in s_Invokes.ToArray())
@@ -803,24 +792,6 @@ namespace UnityEngine
                 if (result is IEnumerator routine && go.activeInHierarchy) StartCoroutine(mb, routine, name);
             }
             return any;
-        }
-
-        // ---- reset (tests) ----
-
-        internal static void Reset()
-        {
-            s_Objects.Clear();
-            s_Components.Clear();
-            s_StartQueue.Clear();
-            s_DestroyQueue.Clear();
-            s_DelayedDestroys.Clear();
-            s_Coroutines.Clear();
-            s_Invokes.Clear();
-            s_Deferred.Clear();
-            s_DeferDepth = 0;
-            s_PrefabDepth = 0;
-            s_FixedStepCount = 0;
-            s_SomethingDestroyed = false;
         }
     }
 }

@@ -49,7 +49,6 @@ namespace UnityEngine
         static readonly HashSet<KeyCode> s_Held = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_Down = new HashSet<KeyCode>();
         static readonly HashSet<KeyCode> s_Up = new HashSet<KeyCode>();
-        static readonly Dictionary<string, float> s_Axes = new Dictionary<string, float>();
         static Vector3 s_MousePosition;
         static Vector3 s_LastMousePosition;
         static Vector2 s_Scroll;
@@ -60,7 +59,6 @@ namespace UnityEngine
         public static Vector2 mouseScrollDelta => s_Scroll;
         public static bool mousePresent => true;
         public static bool touchSupported => false;
-        public static bool multiTouchEnabled { get; set; } = true;
         public static int touchCount => s_Touches.Length;
         public static Touch[] touches => (Touch[])s_Touches.Clone();
         public static Touch GetTouch(int index) => index >= 0 && index < s_Touches.Length ? s_Touches[index] : throw new ArgumentException("Index out of bounds.");
@@ -72,9 +70,6 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => s_Held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => s_Down.Contains(key);
         public static bool GetKeyUp(KeyCode key) => s_Up.Contains(key);
-        public static bool GetKey(string name) => s_Held.Contains(KeyFromName(name));
-        public static bool GetKeyDown(string name) => s_Down.Contains(KeyFromName(name));
-        public static bool GetKeyUp(string name) => s_Up.Contains(KeyFromName(name));
 
         public static bool GetMouseButton(int button) => s_Held.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => s_Down.Contains(KeyCode.Mouse0 + button);
@@ -84,7 +79,6 @@ namespace UnityEngine
 
         public static float GetAxisRaw(string axisName)
         {
-            if (s_Axes.TryGetValue(axisName, out float value)) return value;
             switch (axisName)
             {
                 case "Horizontal": return Direction(KeyCode.RightArrow, KeyCode.D) - Direction(KeyCode.LeftArrow, KeyCode.A);
@@ -103,33 +97,8 @@ namespace UnityEngine
             s_Held.Clear();
             s_Down.Clear();
             s_Up.Clear();
-            s_Axes.Clear();
             s_Scroll = Vector2.zero;
             s_LastMousePosition = s_MousePosition;
-        }
-
-        // Unity's key names: "a", "1", "space", "left shift", "up", "[+]", "escape", "return", "mouse 0", ...
-        static KeyCode KeyFromName(string name)
-        {
-            string n = name.Trim().ToLowerInvariant();
-            switch (n)
-            {
-                case "up": return KeyCode.UpArrow;
-                case "down": return KeyCode.DownArrow;
-                case "left": return KeyCode.LeftArrow;
-                case "right": return KeyCode.RightArrow;
-                case "`": return KeyCode.BackQuote;
-                case "[+]": return KeyCode.KeypadPlus;
-                case "[-]": return KeyCode.KeypadMinus;
-                case "[8]": return KeyCode.Keypad8;
-                case "[9]": return KeyCode.Keypad9;
-                case "left cmd": return KeyCode.LeftCommand;
-                case "left ctrl": return KeyCode.LeftControl;
-                case "right ctrl": return KeyCode.RightControl;
-            }
-            if (n.Length == 1 && n[0] >= '0' && n[0] <= '9') return KeyCode.Alpha0 + (n[0] - '0');
-            if (Enum.TryParse(n.Replace(" ", ""), true, out KeyCode key)) return key;
-            throw new ArgumentException("Input Key named: " + name + " is unknown");
         }
 
         // ---- set by EngineHost ----
@@ -147,12 +116,6 @@ namespace UnityEngine
         internal static void AddScroll(Vector2 delta) { s_Scroll += delta; }
         internal static void AddText(string text) { s_InputString += text; }
 
-        internal static void SetAxis(string axisName, float? value)
-        {
-            if (value.HasValue) s_Axes[axisName] = value.Value;
-            else s_Axes.Remove(axisName);
-        }
-
         // The fingers on the screen, as they stand until the player sets others.
         internal static void SetTouches(Touch[] touches) => s_Touches = (Touch[])touches.Clone();
 
@@ -164,14 +127,6 @@ namespace UnityEngine
             s_Scroll = Vector2.zero;
             s_InputString = "";
             s_LastMousePosition = s_MousePosition;
-        }
-
-        internal static void Reset()
-        {
-            ResetInputAxes();
-            s_MousePosition = s_LastMousePosition = Vector3.zero;
-            s_InputString = "";
-            s_Touches = new Touch[0];
         }
     }
 }

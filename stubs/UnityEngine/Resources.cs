@@ -13,8 +13,6 @@ namespace UnityEngine
     {
         byte[] m_Bytes = new byte[0];
 
-        public TextAsset() { }
-        public TextAsset(string text) { m_Bytes = Encoding.UTF8.GetBytes(text ?? ""); }
         internal TextAsset(byte[] bytes) { m_Bytes = bytes; }
 
         public string text
@@ -25,7 +23,6 @@ namespace UnityEngine
                 return Encoding.UTF8.GetString(m_Bytes, skip, m_Bytes.Length - skip);
             }
         }
-        public byte[] bytes => m_Bytes;
         public override string ToString() => text;
     }
 
@@ -34,8 +31,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Func<GameObject>> s_PrefabBuilders = new Dictionary<string, Func<GameObject>>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, GameObject> s_Prefabs = new Dictionary<string, GameObject>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, Object> s_Assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
-        internal static readonly HashSet<string> s_Missing = new HashSet<string>();
-
         static readonly HashSet<string> s_ImageExtensions = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { ".png", ".jpg", ".jpeg", ".tga", ".psd", ".bmp", ".gif", ".exr", ".tif", ".tiff" };
         static readonly HashSet<string> s_AudioExtensions = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { ".wav", ".mp3", ".ogg", ".aif", ".aiff" };
 
@@ -49,9 +44,7 @@ namespace UnityEngine
         public static Object Load(string path, Type systemTypeInstance)
         {
             path = Normalize(path);
-            Object found = Find(path, systemTypeInstance);
-            if (found == null) s_Missing.Add(path);
-            return found;
+            return Find(path, systemTypeInstance);
         }
 
         public static T[] LoadAll<T>(string path) where T : Object
@@ -230,14 +223,6 @@ namespace UnityEngine
             path = Normalize(path);
             s_PrefabBuilders[path] = build;
             s_Prefabs.Remove(path);
-        }
-
-        internal static void Reset()
-        {
-            s_PrefabBuilders.Clear();
-            s_Prefabs.Clear();
-            s_Assets.Clear();
-            s_Missing.Clear();
         }
     }
 }

@@ -78,43 +78,18 @@ namespace UnityEngine
         public override bool keepWaiting => !m_Predicate();
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> m_Predicate;
-        public WaitWhile(Func<bool> predicate) { m_Predicate = predicate; }
-        public override bool keepWaiting => m_Predicate();
-    }
-
     public class AsyncOperation : YieldInstruction
     {
         internal bool m_IsDone;
         internal float m_Progress;
-        Action<AsyncOperation> m_Completed;
 
         public bool isDone => m_IsDone;
         public float progress => m_Progress;
-        public bool allowSceneActivation { get; set; } = true;
-        public int priority { get; set; }
 
-        public event Action<AsyncOperation> completed
-        {
-            add
-            {
-                if (m_IsDone) value(this);
-                else m_Completed += value;
-            }
-            remove { m_Completed -= value; }
-        }
-
-        // Marks the operation done and tells those waiting on it.
         internal void Complete()
         {
-            if (m_IsDone) return;
             m_IsDone = true;
             m_Progress = 1f;
-            var handlers = m_Completed;
-            m_Completed = null;
-            handlers?.Invoke(this);
         }
     }
 }
