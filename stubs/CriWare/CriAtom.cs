@@ -13,11 +13,6 @@ public class CriAtom : MonoBehaviour
 {
     static readonly Dictionary<string, CriAtomCueSheet> cueSheets = new Dictionary<string, CriAtomCueSheet>();
 
-    static CriAtom()
-    {
-        EngineHost.Resetting += cueSheets.Clear;
-    }
-
     public static CriAtomCueSheet AddCueSheet(string name, string acbFile, string awbFile, Object dummy = null)
     {
         var cueSheet = new CriAtomCueSheet { name = name, acbFile = acbFile, awbFile = awbFile };

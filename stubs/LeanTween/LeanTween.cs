@@ -16,7 +16,6 @@ public class LeanTween
     static LeanTween()
     {
         EngineHost.Frame += Update;
-        EngineHost.Resetting += tweens.Clear;
     }
 
     public static LTDescr value(float from, float to, float time)

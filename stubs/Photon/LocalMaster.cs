@@ -7,11 +7,6 @@ namespace Photon.Realtime
     {
         static readonly List<Room> s_rooms = new List<Room>();
 
-        internal static void Reset()
-        {
-            s_rooms.Clear();
-        }
-
         internal static Room Find(string name)
         {
             return s_rooms.Find(r => r.Name == name);

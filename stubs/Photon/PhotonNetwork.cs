@@ -67,28 +67,6 @@ namespace Photon.Pun
         static PhotonNetwork()
         {
             EngineHost.Frame += Dispatch;
-            EngineHost.Resetting += Reset;
-        }
-
-        /// <summary>When the engine is reset (tests): no connection, no room, no views, nothing queued.</summary>
-        static void Reset()
-        {
-            s_offlineMode = false;
-            s_offlineModeRoom = null;
-            s_levelLoading = null;
-            s_levelLoadingProgress = 0f;
-            s_lastUsedViewSubId = 0;
-            s_connection++;
-            s_queue.Clear();
-            s_callbackTargets.Clear();
-            s_photonViewList.Clear();
-            s_instantiated.Clear();
-            NetworkingClient.Reset();
-            PhotonServerSettings.AppSettings = new AppSettings();
-            PhotonServerSettings.DevRegion = null;
-            PrefabPool.ResourceCache.Clear();
-            GameVersion = null;
-            LocalMaster.Reset();
         }
 
         public static LoadBalancingClient NetworkingClient { get; } = new LoadBalancingClient();

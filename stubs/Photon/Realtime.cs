@@ -271,23 +271,6 @@ namespace Photon.Realtime
         internal Room CurrentRoom;
         internal readonly Player LocalPlayer = new Player(string.Empty, -1, true);
 
-        internal void Reset()
-        {
-            AuthValues = null;
-            State = ClientState.PeerCreated;
-            Server = ServerConnection.NameServer;
-            ServerAddress = null;
-            AppSettings = null;
-            InLobby = false;
-            CurrentRoom = null;
-            LocalPlayer.RoomReference = null;
-            LocalPlayer.ActorNumber = -1;
-            LocalPlayer.NickName = string.Empty;
-            LocalPlayer.UserId = null;
-            LocalPlayer.TagObject = null;
-            LocalPlayer.CustomProperties.Clear();
-        }
-
         internal bool IsConnected
         {
             get { return State != ClientState.PeerCreated && State != ClientState.Disconnected; }

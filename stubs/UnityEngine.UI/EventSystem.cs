@@ -15,15 +15,6 @@ namespace UnityEngine.EventSystems
         private static PointerEventData s_Pointer;
         private static Vector2 s_PointerPosition;
 
-        static EventSystem()
-        {
-            EngineHost.Resetting += () =>
-            {
-                s_EventSystems.Clear();
-                s_Pointer = null;
-            };
-        }
-
         [NonSerialized] private GameObject m_CurrentSelected;
         [NonSerialized] private bool m_SelectionGuard;
 

@@ -26,11 +26,6 @@ namespace UnityEngine.UI
 
         private static Material s_DefaultUI;
 
-        static Graphic()
-        {
-            EngineHost.Resetting += () => s_DefaultUI = null;
-        }
-
         /// <summary>The material set, or else the one default UI material all graphics share.</summary>
         public Material material
         {

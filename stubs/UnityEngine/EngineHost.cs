@@ -15,8 +15,6 @@ namespace UnityEngine
         internal static event Action FixedStep;
         // Called once per frame, after Update and the coroutines, before LateUpdate (tweens, agents, ...).
         internal static event Action Frame;
-        // Nothing raises this any more (nothing resets the engine); kept while stand-ins outside UnityEngine subscribe to it.
-        internal static event Action Resetting;
 
         internal static void RunFixedStepHooks() => FixedStep?.Invoke();
 
