@@ -19,6 +19,8 @@ namespace Host
             RegisterMobile();
             RegisterCampaign();
             RegisterMercenary();
+            RegisterPreSelection();
+            RegisterBootScreens();
         }
     }
 }

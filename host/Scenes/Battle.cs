@@ -84,6 +84,7 @@ namespace Host
             BattleWorld(canvas);
             BattleHud(canvas);
             BattleScripts(canvas);
+            PreSelectionLevel(canvas); // the pre-selection build's levels (Scenes/PreSelection.cs)
         }
 
         // Abilities, siege and buildings (Scenes/BattleAbilities.cs).
