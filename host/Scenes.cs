@@ -13,6 +13,7 @@ namespace Host
             RegisterCamp();
             RegisterBattle();
             RegisterSiege();
+            RegisterLevelScripts();
             RegisterSaveSlots();
             RegisterEditor();
             RegisterNetwork();

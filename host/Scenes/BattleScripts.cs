@@ -1,7 +1,8 @@
 // A level's scripts in the battle scene: the level's visual-scripting graph sits on its script object
-// (a plain level's graph holds no units); a level's PlayMaker state machines go on objects of their own.
+// (a plain level's graph holds no units; the second level's is in Scenes/BattleScripts.Ford.cs); a level's PlayMaker state machines go on objects of their own.
 using Unity.VisualScripting;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 
 namespace Host
 {
@@ -11,7 +12,8 @@ namespace Host
 
         static partial void BattleScripts(Transform canvas)
         {
-            Build.Object<ScriptMachine>(LevelScript);
+            var graph = Build.Object<ScriptMachine>(LevelScript);
+            if (SceneManager.GetActiveScene().name == Ford) FordScript(graph);
         }
     }
 }

@@ -57,55 +57,44 @@ namespace Game.Tests
         static void Run(ControlInput port) => Run(Graph, port);
         static void Run(ScriptMachine graph, ControlInput port) => Flow.New(graph.reference).Run(port);
 
-        // The level's own condition, kept by its graph: the player's team has lost when it is true.
-        static BoltGameWinLost RaidersAtTheFord(ScriptMachine graph, BoltGameWinLost.EnumActionType action, bool value)
-        {
-            var condition = graph.AddUnit(new BoltGameWinLost());
-            Set(condition.ActionType, action);
-            Set(condition.ActionKey, "RaidersAtTheFord");
-            Set(condition.ConditionVal, value);
-            return condition;
-        }
-
         [Fact]
-        public void AtTheStartTheLevelSendsRaidersToTheFordAndWhenTheyReachItThePlayerHasLost()
+        public void TheSecondLevelsScriptBringsRaidersTellsTheirStoryAndSprintsThemToTheFordWhereThePlayerLoses()
         {
-            BattleTests.Load();
-            var graph = Graph;
-            var start = graph.AddUnit(new BoltMessageRecv { MsgID = "WM.GAME.START", coroutine = true });
-            var register = RaidersAtTheFord(graph, BoltGameWinLost.EnumActionType.Register, false);
-            var create = graph.AddUnit(new BoltTroopCreateFromTroopSpawnData());
-            var spears = ScriptableObject.CreateInstance<TroopSpawnData>();
-            spears._Item = new TroopSpawnDataItem { UnitType = HeroKeys.HeroType.Spear };
-            Set(create.SpawnData, spears);
-            Set(create.UnitCount, 6);
-            Set(create.HasHero, true);
-            Set(create.GroupID, Scenes.EnemyGroup);
-            Set(create.SpawnPos, new Vector3(25, 0, 10));
-            Set(create.TroopName, "Raiders");
-            var move = graph.AddUnit(new BoltTroopMoveTo());
-            create.Troop.ConnectToValid(move.Troop);
-            Set(move.Destination, new Vector3(5, 0, 10));
-            Set(move.IsWait, true);
-            var reached = RaidersAtTheFord(graph, BoltGameWinLost.EnumActionType.Update, true);
-            start.trigger.ConnectToValid(register.Enter);
-            register.Exit.ConnectToValid(create.Enter);
-            create.Exit.ConnectToValid(move.Enter);
-            move.Exit.ConnectToValid(reached.Enter);
-
+            MainMenuTests.OpenMenu();
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Menu/Campaign\nclick Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)\nframes 3\n" +
+                "key LeftControl+L\nclick Canvas/Levels/List/LevelItem(Clone)[1]\nclick Canvas/Levels/Detail/Confirm\nwait 1");
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+            Assert.Equal(Scenes.Ford, SceneManager.GetActiveScene().name);
+            int Coins() => InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin, 0);
+            int coins = Coins();
             int log = GameFixture.Log.ToString().Length;
             GameFixture.Run("click Canvas/Deploy\nwait 3");
+
+            // The banner, the raiders with their hero and their shout, and the story, which holds
+            // the script until the player has read it.
+            Assert.Equal("Hold the ford", GameFixture.Text("Canvas/Banner(Clone)/Message"));
             var raiders = CommandTests.Troops.AllTroops.Single(t => t.TroopReadableName == "Raiders");
-            Assert.Equal(Scenes.EnemyGroup, raiders.GroupID);
-            Assert.Equal(6, raiders.Units.Count);
+            Assert.Equal((Scenes.EnemyGroup, 6), (raiders.GroupID, raiders.Units.Count));
             Assert.Same(raiders.Units[0], raiders.HeroUnit);
+            Assert.Equal("To the ford!", Mivador.UI.DialogBubbleMgr.current.GetView(raiders).TxtBubbleContent.text);
+            Assert.Equal("The ford is ours by nightfall.", GameFixture.Text("Canvas/StoryDialogue/Right/Text/Content"));
+            float speed = raiders.Agent.speed;
+            Assert.True(GameUtility.HorizonOffset(raiders.Destination, Scenes.FordPosition).magnitude > 10);
+
+            // Read, the notice pops up and the raiders, taught the sprint, race to the ford.
+            GameFixture.Run("key Space\nkey Space");
+            Assert.False(GameFixture.Shown("Canvas/StoryDialogue"));
+            Assert.Equal("Raiders sighted at the ford!", GameFixture.Text("Canvas/Popup/Notification(Clone)/Label"));
+            Assert.Equal(speed * 1.5f, raiders.Agent.speed);
+            Assert.True(GameUtility.HorizonOffset(raiders.Destination, Scenes.FordPosition).magnitude < GameUtility.GridSize.x);
             var services = GameServiceMgr.current;
             Assert.False(services.GameFinishStatus);
-
-            // The march takes about seven seconds; the battle ends the frame after they arrive.
             for (int i = 0; i < 600 && !services.GameFinishStatus; i++) EngineHost.RunFrames(1);
-            Assert.True(GameUtility.HorizonOffset(raiders.transform.position, new Vector3(5, 0, 10)).magnitude < 0.5f);
+            Assert.True(GameUtility.HorizonOffset(raiders.transform.position, Scenes.FordPosition).magnitude < 0.5f);
             Assert.Contains("Game End, Game result: 10 ", GameFixture.Log.ToString().Substring(log));
+            // The ford's toll came every five seconds meanwhile.
+            Assert.True(Coins() >= coins + 10);
         }
 
         // A troop AI: a graph that, when an enemy comes within the troop's radar, sends the troop at it.
