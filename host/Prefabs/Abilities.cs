@@ -379,7 +379,7 @@ namespace Host
 
         // A building unit: its view, health, the block the mouse and missiles hit, and the model
         // for each share of its health.
-        static T BuildingBody<T>(string name, int hp, Vector3 size) where T : TroopUnitBuilding
+        internal static T BuildingBody<T>(string name, int hp, Vector3 size) where T : TroopUnitBuilding
         {
             var go = Build.Object(name);
             go.AddComponent<PhotonView>();

@@ -62,6 +62,7 @@ namespace Host
             gate.Data = Resources.Load<TroopData>("Game/TroopData/Troop_Gate");
             gate.GroupID = SWSNetworkManager.shared.LocalPlayerGroupID;
             gate.Test = true;
+            CastleSetPieces();
         }
 
         // The roster of the player's troops: a portrait toggle for each, which selects it.

@@ -41,7 +41,7 @@ namespace Host
             }
             if (SceneManager.GetActiveScene().name == Battle2)
                 DefenceCountdown(canvas, root.transform);
-            else
+            else if (!s_BuildingSiege)
                 Build.Object<GameWinLost_AllTroopDie>("EnemyDefeated", root.transform).CheckTroopGroupID = EnemyGroup;
             // Its siege engines alone do not keep the player in the game.
             var lose = Build.Object<GameWinLost_AllTroopDie>("PlayerDefeated", root.transform);

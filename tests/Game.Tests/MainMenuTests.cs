@@ -24,6 +24,19 @@ namespace Game.Tests
             GameFixture.Run("key Space");
         }
 
+        // Starts a level of the first campaign from the menu (all its levels opened with Ctrl+L), the
+        // pointer resting mid-screen; the menu then forgets the level, so the next opening starts at
+        // the first.
+        internal static void StartLevel(int index)
+        {
+            OpenMenu();
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Menu/Campaign\nclick Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)\nframes 3\n" +
+                $"key LeftControl+L\nclick {Levels}[{index}]\nclick Canvas/Levels/Detail/Confirm\nwait 1");
+            UI_MenuLevelSelectController.SetLastIndex(0);
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+        }
+
         static void OpenFirstCampaign(string savedProgress)
         {
             if (savedProgress == null) GameSaveMgr.shared.Storage.DeleteKey(Progress);

@@ -60,11 +60,7 @@ namespace Game.Tests
         [Fact]
         public void TheSecondLevelsScriptBringsRaidersTellsTheirStoryAndSprintsThemToTheFordWhereThePlayerLoses()
         {
-            MainMenuTests.OpenMenu();
-            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            GameFixture.Run("click Canvas/Menu/Campaign\nclick Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)\nframes 3\n" +
-                "key LeftControl+L\nclick Canvas/Levels/List/LevelItem(Clone)[1]\nclick Canvas/Levels/Detail/Confirm\nwait 1");
-            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+            MainMenuTests.StartLevel(1);
             Assert.Equal(Scenes.Ford, SceneManager.GetActiveScene().name);
             int Coins() => InGamePlayerResourcesMgr.GetPlayerResource(InGamePlayerResourcesMgr.EnumResourceType.Coin, 0);
             int coins = Coins();

@@ -344,5 +344,70 @@ namespace Game.Tests
             Assert.False(gate.IsDoorOpen);
             Assert.True(gate.NavObstacle.activeSelf);
         }
+
+        // The siege level started from the menu, the deploy button left to the test.
+        static void OpenSiegeFromMenu()
+        {
+            GameUtility.Clear();
+            MainMenuTests.StartLevel(2);
+            Assert.Equal(Scenes.Siege, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
+
+        static T Named<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
+
+        [Fact]
+        public void TheCastleOpensItsGateAtTheStartKeepsItOpenOnceTheWallFallsSendsWavesAndIsTakenWithItsKeep()
+        {
+            OpenSiegeFromMenu();
+            var main = Named<TroopUnitBuildingGate>("MainGate");
+            var keepGate = Named<TroopUnitBuildingGate>("KeepGate");
+            var zone = GameObject.Find("DeployZone");
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click Canvas/Deploy");
+            for (int i = 0; i < 600 && !GameServiceMgr.current.GameStartStatus; i++) EngineHost.RunFrames(1);
+            GameFixture.Run("wait 0.5");
+            Assert.False(zone.activeSelf);
+            Assert.Null(GameObject.Find("Barricade"));
+            Assert.False(main.IsDoorOpen);
+            // Three seconds into the battle the main gate opens; the wall falls, the keep's gate
+            // opens too, the main gate is made firm and stays open past its twenty seconds.
+            GameFixture.Run("wait 2.6");
+            Assert.True(main.IsDoorOpen);
+            Assert.False(keepGate.IsDoorOpen);
+            var wall = All<TroopUnitBuildingWall>().Single();
+            wall.TakeDamage(wall.Health.MaxHP + 50);
+            GameFixture.Run("frames 2");
+            Assert.True(keepGate.IsDoorOpen);
+            Assert.Equal(TroopUnit.TroopUnitTypeEnum.FIRM_BUILDING_UNIT, main.TroopUnitType);
+            GameFixture.Run("wait 21");
+            Assert.True(main.IsDoorOpen);
+
+            // Half a minute in, the first wave comes out of the keep's gate for the city square.
+            var before = Troops.AllTroops.ToArray();
+            GameFixture.Run("wait 9");
+            var wave = Troops.AllTroops.Except(before).Single();
+            Assert.Equal((Scenes.EnemyGroup, 6), (wave.GroupID, wave.Units.Count));
+            Assert.True(GameUtility.HorizonOffset(wave.Destination, Scenes.CityPosition).magnitude < GameUtility.GridSize.x);
+
+            // The keep falls: the castle is taken and the game ends.
+            var keep = Named<TroopUnitBuilding>("Keep");
+            keep.TakeDamage(keep.Health.MaxHP + 50);
+            GameFixture.Run("wait 2");
+            Assert.Contains("Player Won The Game", GameFixture.Log.ToString().Substring(log));
+        }
+
+        [Fact]
+        public void LosingTheSuppliesTheLevelProtectsLosesIt()
+        {
+            OpenSiegeFromMenu();
+            var supplies = Named<TroopUnitBuilding>("Supplies");
+            Assert.Same(supplies, Assert.Single(PlayerProtectionTargetList.current.ListTargets));
+            int log = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click Canvas/Deploy\nwait 2");
+            Assert.DoesNotContain("Game End", GameFixture.Log.ToString().Substring(log));
+            supplies.TakeDamage(supplies.Health.MaxHP + 50);
+            GameFixture.Run("frames 5");
+            Assert.Contains("Game End, Game result: 10 ", GameFixture.Log.ToString().Substring(log));
+        }
     }
 }
