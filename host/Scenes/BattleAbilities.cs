@@ -2,7 +2,8 @@
 // root built structures go under, and the ability bar of the selected troop with its tips, in the
 // panels it sits in (the troop roster that selects, and the selected troop's panel that refreshes
 // it each frame). The siege level ("Siege",
-// the campaign's third level) is a battle before the enemy's wall, with the player's camp gate.
+// the campaign's third level) is a battle before the enemy's wall, with the player's camp gate
+// and the castle behind the wall (Scenes/Siege.Castle.cs).
 using System.Collections.Generic;
 using Mivador;
 using Mivador.Core;

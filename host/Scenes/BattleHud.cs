@@ -30,7 +30,7 @@ namespace Host
 
         // The level's conditions: the player's team wins when the enemy group is gone (on the
         // second level, when it has held out until the countdown ends) and loses when its own
-        // troops are.
+        // troops are; the siege level is won at its castle instead (Scenes/Siege.Castle.cs).
         static void BattleConditions(Transform canvas)
         {
             var root = Build.Object("Conditions");

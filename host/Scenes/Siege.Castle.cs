@@ -91,6 +91,9 @@ namespace Host
             var zone = Build.Object<BattleSceneDisableAfterGameStart>("DeployZone");
             zone.transform.position = DeployPosition;
             Build.Object<BattleSceneEnableAfterGameReset>("DeployZoneBack", castle.transform).ControlObjects.Add(zone.gameObject);
+
+            // Its postern, with the state machine of its guard (Scenes/Siege.Postern.cs).
+            Postern(castle.transform);
         }
 
         // A gate of the castle (the enemy's).

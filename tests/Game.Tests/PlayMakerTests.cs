@@ -9,7 +9,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Level scripts as PlayMaker state machines of the game's actions, run in the battle scene.
+    // Level scripts as PlayMaker state machines of the game's actions: the siege level's, started from
+    // the menu, and machines run in the battle scene for the actions' own rules.
     [Collection("Game")]
     public class PlayMakerTests
     {
@@ -26,62 +27,45 @@ namespace Game.Tests
             new FsmOwnerDefault { OwnerOption = OwnerDefaultOption.SpecifyGameObject, GameObject = new FsmGameObject { Value = go } };
 
         [Fact]
-        public void TheLevelsMachineWaitsForTheStartCreatesATroopMarchesItToTheDoorAndOpensIt()
+        public void TheSiegeLevelsMachineRaisesThePosternGuardAtTheStartFormsItOpensThePosternAndSendsItOut()
         {
-            BattleTests.Load();
-            var door = Door(new Vector3(-10, 0, 0));
-
-            var machine = Build.Object<PlayMakerFSM>("Gatekeeper");
-            machine.transform.position = new Vector3(-20, 0, 0);
-            var fsm = machine.Fsm;
-            // The troop the machine creates, a variable the later states read.
-            var troopVar = new FsmGameObject { Name = "Troop", UseVariable = true };
-            fsm.AddState("Wait", new WaitForGameStart()).Transitions["FINISHED"] = "Create";
-            fsm.AddState("Create", new TroopCreate
-            {
-                Unit = new FsmGameObject { Value = Resources.Load<GameObject>("Game/Units/Unit_Shield") },
-                Hero = new FsmGameObject { Value = Resources.Load<GameObject>("Game/Units/Hero_Shield") },
-                UnitCount = new FsmInt { Value = 4 },
-                GroupID = 0,
-                TroopName = new FsmString { Value = "Gatekeepers" },
-                StoreValue = troopVar,
-            }).Transitions["FINISHED"] = "March";
-            fsm.AddState("March", new TroopCommandMove
-            {
-                GameObjectTroopSelected = new FsmOwnerDefault { OwnerOption = OwnerDefaultOption.SpecifyGameObject, GameObject = troopVar },
-                targetObject = new FsmGameObject { Value = door.gameObject },
-                targetPosition = new FsmVector3 { Value = new Vector3(0, 0, -2) },
-            }).Transitions["FINISHED"] = "Open";
-            fsm.AddState("Open", new DoorOpenClose { DoorGameObject = Target(door.gameObject), IsOpen = new FsmBool { Value = true }, AutoCloseDoorDelay = 3 });
-
+            GameUtility.Clear();
+            MainMenuTests.StartLevel(2);
+            var postern = Player.Find("Castle/Postern").GetComponent<GateAnimationControl>();
+            var fsm = Player.Find("Castle/PosternGuard").GetComponent<PlayMakerFSM>().Fsm;
             GameFixture.Run("frames 10");
             Assert.Equal("Wait", fsm.ActiveState.Name);
-            Assert.DoesNotContain(Singleton<TroopMgr>.shared.AllTroops, t => t.TroopReadableName == "Gatekeepers");
+            Assert.DoesNotContain(Singleton<TroopMgr>.shared.AllTroops, t => t.TroopReadableName == Scenes.PosternGuard);
 
-            GameFixture.Run("click Canvas/Deploy\nwait 3");
-            var troop = Singleton<TroopMgr>.shared.AllTroops.Single(t => t.TroopReadableName == "Gatekeepers");
-            Assert.Same(troop.gameObject, troopVar.Value);
-            Assert.Equal(0, troop.GroupID);
-            Assert.Equal(4, troop.Units.Count);
-            Assert.Equal("March", fsm.ActiveState.Name);
-            Assert.False(door.IsDoorOpen);
+            GameFixture.Run("click Canvas/Deploy");
+            void Until(string state)
+            {
+                for (int i = 0; i < 1200 && fsm.ActiveState.Name != state; i++) EngineHost.RunFrames(1);
+                Assert.Equal(state, fsm.ActiveState.Name);
+            }
+            Until("Form");
+            var guard = Singleton<TroopMgr>.shared.AllTroops.Single(t => t.TroopReadableName == Scenes.PosternGuard);
+            Assert.Equal((Scenes.EnemyGroup, 6, "Garrison"), (guard.GroupID, guard.Units.Count, guard.TroopReadableGroupName));
+            // Two ranks of three that keep their ranks, on the march to the postern, which opens
+            // on the frame it arrives.
+            Until("March");
+            Assert.Equal((2, 3), (guard.Units.Select(u => u.PositionOffsetInTroop.x).Distinct().Count(), guard.Units.Select(u => u.PositionOffsetInTroop.z).Distinct().Count()));
+            Assert.True(guard.ContainsProperty(Troop.KEEP_FORMATION));
+            Assert.True(guard.ContainsProperty(Troop.MOVE_TO_NEAREST_ENEMY));
+            Assert.False(postern.IsDoorOpen);
+            Until("Open");
+            Assert.True(GameUtility.HorizonOffset(guard.transform.position, Scenes.PosternPosition + new Vector3(0, 0, 2.5f)).magnitude < 1f);
+            Assert.True(postern.IsDoorOpen);
+            Assert.True(postern._anim.GetBool("OpenDoor"));
 
-            // The door opens on the frame the troop arrives.
-            for (int i = 0; i < 600 && fsm.ActiveState.Name == "March"; i++) EngineHost.RunFrames(1);
-            Assert.Equal("Open", fsm.ActiveState.Name);
-            // The troop stands at the door's side (on the grid), and its finished order is cleared.
-            Assert.True(GameUtility.HorizonOffset(troop.transform.position, new Vector3(-10, 0, -2)).magnitude < 1f);
-            Assert.Equal(TroopCommandEnum.NONE, troop.TroopCommand.Command);
-            Assert.True(door.IsDoorOpen);
-            Assert.True(door._anim.GetBool("OpenDoor"));
-
-            // It closes by itself after the delay.
-            GameFixture.Run("wait 2.5");
-            Assert.True(door.IsDoorOpen);
-            GameFixture.Run("wait 1");
-            Assert.False(door.IsDoorOpen);
+            // Out on an attack march before the castle; the postern shuts behind it.
+            Until("Sally");
+            Assert.Equal(TroopCommandEnum.MOVEATTACK, guard.TroopCommand.Command);
+            Assert.True(GameUtility.HorizonOffset(guard.Destination, Scenes.SallyPosition).magnitude < GameUtility.GridSize.x);
+            GameFixture.Run("wait 5.5");
+            Assert.False(postern.IsDoorOpen);
         }
-    
+
         static Fsm Machine(string name)
         {
             var machine = Build.Object<PlayMakerFSM>(name);
