@@ -13,8 +13,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // Level scripts built from the game's visual-scripting units on the level's graph, run by the
-    // battle scene as a level runs them.
+    // Level scripts of the game's visual-scripting units: the second level's, started from the menu,
+    // and graphs built on the battle's level graph for the units' own rules.
     [Collection("Game")]
     public class ScriptTests
     {
