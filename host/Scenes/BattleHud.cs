@@ -30,7 +30,7 @@ namespace Host
 
         // The level's conditions: the player's team wins when the enemy group is gone (on the
         // second level, when it has held out until the countdown ends) and loses when its own
-        // troops are.
+        // troops are; the siege level is won at its castle instead (Scenes/Siege.Castle.cs).
         static void BattleConditions(Transform canvas)
         {
             var root = Build.Object("Conditions");
@@ -41,7 +41,7 @@ namespace Host
             }
             if (SceneManager.GetActiveScene().name == Battle2)
                 DefenceCountdown(canvas, root.transform);
-            else
+            else if (!s_BuildingSiege)
                 Build.Object<GameWinLost_AllTroopDie>("EnemyDefeated", root.transform).CheckTroopGroupID = EnemyGroup;
             // Its siege engines alone do not keep the player in the game.
             var lose = Build.Object<GameWinLost_AllTroopDie>("PlayerDefeated", root.transform);
