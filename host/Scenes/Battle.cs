@@ -84,6 +84,8 @@ namespace Host
             BattleWorld(canvas);
             BattleHud(canvas);
             BattleScripts(canvas);
+            // Where its result goes (Scenes/Battle.LevelEnd.cs).
+            LevelEnd();
         }
 
         // Abilities, siege and buildings (Scenes/BattleAbilities.cs).

@@ -18,6 +18,7 @@ namespace Host
         static void RegisterCamp()
         {
             EngineHost.RegisterScene(Camp, BuildCamp);
+            RegisterCampBattle();
             EngineHost.RegisterPrefab("UI/Portrait/Prefab_Canvas_GenerateTexture", () => PortraitGenerator("Prefab_Canvas_GenerateTexture"));
         }
 
@@ -56,9 +57,11 @@ namespace Host
             var supply = Build.Text("Supply", top);
             var buySupply = Build.Button("BuySupply", top);
             var supplyTip = Tip("SupplyTip", top);
-            var battleLabel = Build.Text("BattleLabel", top);
+            // The battle of the scene chosen in the list, its label the button's caption.
+            var battle = Build.Button("Battle", top);
+            var battleLabel = Build.Text("Text", battle.transform);
             var battles = Build.UI<Dropdown>("Scenes", top);
-            battles.options.Add(new Dropdown.OptionData("Battle"));
+            battles.options.Add(new Dropdown.OptionData(CampBattle));
 
             HeroList(canvas);
             HeroTabs(canvas, readOnly);
@@ -105,6 +108,9 @@ namespace Host
             Build.Button("Portrait", menu, () => portraitEdit.gameObject.SetActive(true));
             Build.Button("NextDay", menu, scene.OnClickNextDay);
             Build.Button("DeleteAll", menu, scene.OnClearAll);
+            battle.onClick.AddListener(scene.OnClickBattle);
+            // The brief of the level a campaign map's battle event names (Scenes/Camp.Battle.cs).
+            LevelBrief(scene.transform);
         }
 
         // ---- the hero list and the selected hero's tabs ----

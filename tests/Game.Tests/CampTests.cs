@@ -1,6 +1,8 @@
 using System.Linq;
 using Host;
 using Mivador;
+using Mivador.Game;
+using Mivador.Unit;
 using Mivador.UI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -241,6 +243,72 @@ namespace Game.Tests
             Assert.Equal(0, Slot.Coins);
             Assert.False(Player.Find(C + "Healing/List/Patient(Clone)").activeSelf);
             Run("click @Healing/Leave");
+        }
+
+        // Two heroes of different troop types the battle has troop data for (the tavern draws which).
+        static HeroSaveData[] HireTwoTroopTypes()
+        {
+            var kinds = new[] { "Body_Shield", "Body_Spear", "Body_Knight", "Body_Bow" };
+            for (int seed = 1; ; seed++)
+            {
+                Random.InitState(seed);
+                Run("click @Menu/Tavern");
+                var (a, b) = (Candidate(0).HeroData.UnitType, Candidate(1).HeroData.UnitType);
+                if (a != b && kinds.Contains(a) && kinds.Contains(b))
+                {
+                    Run("click @Tavern/Candidate0/HireSwitch/Hire");
+                    return new[] { Slot.ListHeroes.Last(), Hire(1) };
+                }
+                Run("click @Tavern/Candidate0/Cancel\nclick @Menu/NextDay");
+            }
+        }
+
+        [Fact]
+        public void TheCampsBattleTakesItsReadyHeroesAndBringsThemBackWithExperienceDogTagsAndWounds()
+        {
+            GameFixture.Load(Scenes.MainMenu);
+            GameFixture.Run("key Space\nclick Canvas/Menu/Start\nwait 1");
+            Run("click @Menu/NewGame\nframes 2");
+            // No hero ready: the camp refuses to march.
+            Run("click @Top/Battle");
+            Assert.Equal(("无法出战", Scenes.Camp), (Text("SimpleDialog/Dialog/Title"), SceneManager.GetActiveScene().name));
+            Run("click @SimpleDialog/Buttons/Button(Clone)");
+
+            var heroes = HireTwoTroopTypes();
+            int days = Slot.Days;
+            for (int i = 0; i < 2; i++) Run($"click @Heroes/List/Hero(Clone)[{i}]/Toggle\nclick @HeroTabs/Tabs/Properties/Ready");
+            Assert.Equal("战斗测试>>" + Scenes.CampBattle, Text("Top/Battle/Text"));
+            Run("click @Top/Battle\nwait 1");
+            Assert.Equal(Scenes.CampBattle, SceneManager.GetActiveScene().name);
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            // Each ready hero leads a troop of its own type.
+            var troops = heroes.Select(h => ResultTests.Troops(0).Single(t => t.Data.TheHeroSaveData == h)).ToArray();
+            Assert.Equal(heroes.Select(h => h.UnitType), troops.Select(t => HeroKeys.GetKeyByType(t.TroopUnitType)));
+
+            // The second hero's troop falls; the enemy is beaten.
+            ResultTests.Kill(troops[1]);
+            GameFixture.Run("wait 1");
+            ResultTests.Kill(Assert.Single(ResultTests.Troops(Scenes.EnemyGroup)));
+            GameFixture.Run("wait 6");
+            Assert.True(GameFixture.Shown("Canvas/Statistic/Panel/Result/Win"));
+            Assert.Equal(2, Object.FindObjectsOfType<UI_BattleUI_HeroStatisticView>().Count(v => v.RepresentingTroop != null && v.RepresentingTroop.Data.TheHeroSaveData != null));
+            // Then back to the camp, a day later: the level's experience and dog tags are shared by
+            // the survivors (the hero and the catapult), and the fallen hero comes back wounded.
+            GameFixture.Run("wait 10");
+            Assert.Equal(Scenes.Camp, SceneManager.GetActiveScene().name);
+            Assert.Equal((days + 2).ToString(), Text("Top/Days"));
+            Assert.Equal((100, 50), (heroes[0].Experience, heroes[0].UnitExperience));
+            Assert.Equal((0, HeroSaveData.HeroStatusEnum.Injured), (heroes[1].Experience, heroes[1].HeroStatus));
+
+            // The experience raises a level, the dog tag learns an ability, and the wound is healed.
+            Select(0);
+            Run("click @HeroTabs/Tabs/Properties/LevelUp\nclick @LevelUpChoice/Root/Choices/Choice(Clone)");
+            Assert.Single(heroes[0].ListHeroAbilityUnlocked);
+            Run("click @HeroTabs/Tabs/Bar/SkillsTab\nclick @HeroTabs/Tabs/Skills/Passive/Ability(Clone)/Toggle\nclick @HeroTabs/Tabs/Skills/Upgrade");
+            Assert.Equal(1, Camp.CurrentHeroTmp.AbilityByName("AbilityResistKnockDown").Level);
+            Run("click @Menu/Healing\nclick @Healing/List/Patient(Clone)/Heal\nclick @Healing/Leave");
+            Assert.Equal(HeroSaveData.HeroStatusEnum.Normal, heroes[1].HeroStatus);
         }
 
         [Fact]

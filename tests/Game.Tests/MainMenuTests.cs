@@ -59,6 +59,29 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AWonLevelIsSavedAndOpensTheNextOneInTheMenuAndOnTheResultScreen()
+        {
+            OpenFirstCampaign(null);
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Levels/Detail/Confirm\nwait 1\nclick Canvas/Deploy\nwait 2");
+            ResultTests.Kill(Assert.Single(ResultTests.Troops(Scenes.EnemyGroup)));
+            GameFixture.Run("wait 6");
+            Assert.True(GameFixture.Shown("Canvas/Statistic/Panel/Next"));
+            Assert.Equal("{\"LevelList\":[{\"LevelID\":\"Level_01\",\"Completed\":true}]}", Encoding.UTF8.GetString(GameSaveMgr.shared.Storage.Load(Progress)));
+
+            // The main menu opens again at the levels, the next one open.
+            GameFixture.Run("click Canvas/Statistic/Panel/MainMenu\nwait 1");
+            Assert.Equal(("Level 2", "Level_Open"), (Level(1).TxtLevelTitle.text, Level(1).ImgLevelCompleted.sprite.name));
+            // So it is on the next start of the game, read from the save.
+            UI_MenuLevelSelectController.LevelProgress = new LevelProgressRecord();
+            OpenMenu();
+            GameFixture.Run("click Canvas/Menu/Campaign\nclick Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)\nframes 3");
+            Assert.Equal("Level_Open", Level(1).ImgLevelCompleted.sprite.name);
+            OpenFirstCampaign(null);
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
+        }
+
+        [Fact]
         public void SavedProgressUnlocksTheLevelsAfterACompletedOneAndCampaignsAfterAllOfTheirs()
         {
             OpenFirstCampaign("{\"LevelList\":[{\"LevelID\":\"Level_01\",\"Completed\":true}]}");
