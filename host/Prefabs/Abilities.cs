@@ -233,10 +233,16 @@ namespace Host
         {
             var a = Ability<AbilityMine>("AbilityMine", "Ability_Mine");
             Construction(a, "Mine", 3, TrapPreview, Build.Prefab(() => TrapBody("Mine", 0.2f)));
+            a.ListData = MineLevels();
+            return a.gameObject;
+        }
+
+        // The mine's levels (the camp's mine has them too).
+        public static List<BuildConstructingUpgradableT<AbilityMine.AbilityMineData>.InternalData<AbilityMine.AbilityMineData>> MineLevels()
+        {
             var data = new BuildConstructingUpgradableT<AbilityMine.AbilityMineData>.InternalData<AbilityMine.AbilityMineData>();
             data.ArrayData.Add(new AbilityMine.AbilityMineData { FuzeRadius = 0.5f, ExplosionRadius = 2.5f, ExplosionDamage = 80, MaxCount = 2 });
-            a.ListData = new List<BuildConstructingUpgradableT<AbilityMine.AbilityMineData>.InternalData<AbilityMine.AbilityMineData>> { data };
-            return a.gameObject;
+            return new List<BuildConstructingUpgradableT<AbilityMine.AbilityMineData>.InternalData<AbilityMine.AbilityMineData>> { data };
         }
 
         // ---- ladders ----

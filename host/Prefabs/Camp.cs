@@ -116,6 +116,7 @@ namespace Host
                 Mine = AbilityPrefab<AbilityMine>("AbilityMine", "Ability_Mine"),
                 Schiltron = AbilityPrefab<AbilitySchiltron>("AbilitySchiltron", "Ability_Schiltron"),
             };
+            ((AbilityMine)a.Mine).ListData = Prefabs.MineLevels();
             var resist = AbilityPrefab<AbilityPassive_ResistranceKnockDownRatioIncrease>("AbilityResistKnockDown", "Ability_ResistKnockDown");
             resist.ListData = Prefabs.Levels(
                 new AbilityPassive_ResistranceKnockDownRatioIncrease.Data { Increment = 0.1f },

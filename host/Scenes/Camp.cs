@@ -295,10 +295,12 @@ namespace Host
             return tavern;
         }
 
-        // Starts shown: it builds its list once awake and then hides itself until opened.
+        // Starts shown, its controller beside the view (so the view, awake first, readies it before it is
+        // enabled): it builds its list once awake and then hides itself until opened.
         static UI_HeroHealingView Healing(Transform canvas)
         {
             var view = Build.UI<UI_HeroHealingView>("Healing", canvas);
+            view.gameObject.AddComponent<UI_HeroHealingController>();
             view.RootListHero = Build.UI("List", view.transform).GetComponent<RectTransform>();
             view.BtnLeave = Build.Button("Leave", view.transform);
             view.PrefabListHeroItem = Build.Prefab(() =>
