@@ -16,8 +16,8 @@ CREATE TABLE Data_Equipment (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TE
 CREATE TABLE Data_Portrait (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- Campaign names; chapter titles are also looked up by their "chs" text (UI_MenuLevelSelectController).
 -- They are written in Simplified Chinese, English and Japanese only: the Traditional Chinese column is empty,
--- so LocalizeUtil shows the Simplified text, and the other languages have no column, so it shows the English.
-CREATE TABLE Data_Campaign (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, jp TEXT);
+-- so LocalizeUtil shows the Simplified text, and the other languages' columns are empty, so it shows the English.
+CREATE TABLE Data_Campaign (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- SWSNetworkManager.Localized.
 CREATE TABLE Network (KeyText TEXT PRIMARY KEY, chs TEXT, cht TEXT, en TEXT, de TEXT, jp TEXT, ko TEXT, fr TEXT, it TEXT, ru TEXT, es TEXT, pt TEXT);
 -- Changelog: SELECT date, "<language>" FROM changelog ORDER BY date DESC LIMIT offset, 5.
