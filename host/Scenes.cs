@@ -13,7 +13,6 @@ namespace Host
             RegisterCamp();
             RegisterBattle();
             RegisterSiege();
-            RegisterSaveSlots();
             RegisterEditor();
             RegisterNetwork();
             RegisterMobile();

@@ -1,6 +1,5 @@
 // Save slots: the save/load panel that the camp (UI_Scene_HeroConfigure) opens, with its ten slot rows and
-// the name prompt, and the camp's notice dialog. The scene "SaveSlots" holds just the camp's slot part
-// (new game, save, save-as, load, delete all) around them.
+// the name prompt, and the camp's notice dialog; the camp's root in mercenary mode.
 using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
@@ -11,30 +10,6 @@ namespace Host
 {
     public static partial class Scenes
     {
-        public const string SaveSlots = "SaveSlots";
-
-        static void RegisterSaveSlots()
-        {
-            EngineHost.RegisterScene(SaveSlots, BuildSaveSlots);
-        }
-
-        static void BuildSaveSlots()
-        {
-            Build.Camera();
-            var canvas = Build.Canvas("Canvas").transform;
-            SceneSwitcher(canvas);
-            var camp = MercenaryCamp(canvas);
-            camp.TipPanel = Tip("TipRecruit", camp.transform);
-            camp.TipPanelSupply = Tip("TipSupply", camp.transform);
-            Build.Button("NewGame", camp.transform, camp.OnClickNewGame);
-            Build.Button("Save", camp.transform, camp.OnClickSave);
-            Build.Button("SaveAs", camp.transform, camp.OnClickSaveAs);
-            Build.Button("Load", camp.transform, camp.OnClickLoad);
-            Build.Button("DeleteAll", camp.transform, camp.OnClearAll);
-            camp.PanelSaveLoad = SaveLoadPanel(camp.transform);
-            Dialog(canvas);
-        }
-
         // The camp's root in mercenary mode: the slot's coins and days, recruiting and supply, the battle list.
         static UI_Scene_HeroConfigure MercenaryCamp(Transform canvas)
         {
