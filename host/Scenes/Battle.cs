@@ -32,6 +32,7 @@ namespace Host
         static void BuildBattle()
         {
             CameraRig();
+            Audio();
 
             var managers = Build.Object("Managers");
             managers.AddComponent<GameServiceMgr>();

@@ -103,6 +103,7 @@ namespace Host
             rig.Cam = cam.GetComponent<Camera>();
             rig.CurrentAngleX = 90f;
             rig.OverLookCameraOffset = new Vector3(0f, 0f, -45f);
+            Audio();
 
             // The editor's cross-scene settings: the troop groups its dropdowns offer.
             var crossScene = Build.Object<CrossSceneEnvironmentVariables>("CrossSceneEnvironment");

@@ -21,6 +21,7 @@ namespace Host
         static void BuildMainMenu()
         {
             Build.Camera();
+            Audio();
             var canvas = Build.Canvas("Canvas").transform;
             var switcher = SceneSwitcher(canvas);
             Build.Object<CrossSceneEnvironmentVariables>("CrossSceneEnvironmentVariables");
