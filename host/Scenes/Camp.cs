@@ -1,6 +1,6 @@
 // The camp ("Camp", the main menu's Start): the hero configure scene with its hero list, the tabs of the
 // selected hero (properties, abilities, siege weapons), level-up choice, tavern, healing, market, save
-// slots, next day, the equipment panel with stat compare, and the portrait editor.
+// slots, next day, the equipment panel with stat compare, the portrait editor, and the battles it starts.
 using System.Collections.Generic;
 using LORVIRA.Equipment;
 using Mivador;
