@@ -14,7 +14,6 @@ namespace Host
             RegisterBattle();
             RegisterSiege();
             RegisterLevelScripts();
-            RegisterSaveSlots();
             RegisterEditor();
             RegisterNetwork();
             RegisterMobile();

@@ -32,6 +32,7 @@ namespace Host
         static void BuildBattle()
         {
             CameraRig();
+            Audio();
 
             var managers = Build.Object("Managers");
             managers.AddComponent<GameServiceMgr>();
@@ -85,6 +86,8 @@ namespace Host
             BattleHud(canvas);
             BattleScripts(canvas);
             PreSelectionLevel(canvas); // the pre-selection build's levels (Scenes/PreSelection.cs)
+            // Where its result goes (Scenes/Battle.LevelEnd.cs).
+            LevelEnd();
         }
 
         // Abilities, siege and buildings (Scenes/BattleAbilities.cs).
