@@ -57,7 +57,7 @@ namespace Host
             var buySupply = Build.Button("BuySupply", top);
             var supplyTip = Tip("SupplyTip", top);
             var battleLabel = Build.Text("BattleLabel", top);
-            var battles = Build.UI<Dropdown>("Scenes", top);
+            var battles = Build.Dropdown<Dropdown>("Scenes", top);
             battles.options.Add(new Dropdown.OptionData("Battle"));
 
             HeroList(canvas);

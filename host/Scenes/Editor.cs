@@ -456,7 +456,6 @@ namespace Host
                 var item = Build.UI<UI_MapEditTroopTeamItem>("Group", null);
                 item.TextTroopGroupName = Build.Text("Name", item.transform);
                 item.DropDownTeamSelect = Choice("Team", item.transform);
-                item.DropDownTeamSelect.template = Build.UI("Template", item.DropDownTeamSelect.transform).GetComponent<RectTransform>();
                 return item.gameObject;
             });
             teams.PrefabTeamCondition = Build.Prefab(() =>
@@ -654,7 +653,7 @@ namespace Host
             view._TroopMark = Build.Object<MapEditTroopSpawnMarkController>("Mark", view.CursorTroopPos.transform);
             view.TextTroopName = Build.UI<InputField>("Name", panel.transform);
             view.TextTroopCount = Build.UI<InputField>("Count", panel.transform);
-            view.DropdownGroupID = Build.UI<Dropdown>("Group", panel.transform);
+            view.DropdownGroupID = Choice("Group", panel.transform);
             view.ToggleTroopHasHero = Build.UI<Toggle>("HasHero", panel.transform);
             view.ButtonApplyModify = Build.Button("Apply", panel.transform);
             view.ButtonCreateDefinition = Build.Button("Create", panel.transform);
@@ -767,9 +766,7 @@ namespace Host
         // A dropdown with the caption that shows its choice.
         static Dropdown Choice(string name, Transform parent)
         {
-            var dropdown = Build.UI<Dropdown>(name, parent);
-            dropdown.captionText = Build.Text("Caption", dropdown.transform);
-            return dropdown;
+            return Build.Dropdown<Dropdown>(name, parent);
         }
 
         // One saved map in a list: name, thumbnail, select toggle, rename field and delete button.

@@ -198,9 +198,8 @@ namespace Host
             var panel = view.gameObject.AddComponent<UI_Settings>();
             Build.Set(panel, "root", view.transform);
 
-            var language = Build.UI<Dropdown>("Language", view.transform);
+            var language = Build.Dropdown<Dropdown>("Language", view.transform);
             language.AddOptions(new List<string> { "简体中文", "繁體中文", "English", "日本語", "한국어", "Français", "Русский", "Español", "Português", "Deutsch", "Italiano" });
-            language.captionText = Build.Text("Caption", language.transform);
             var languageSettings = language.gameObject.AddComponent<UI_languageSettings>();
             languageSettings.GameSettingsModel = settings;
             languageSettings.LanguageDropDownLabel = Build.Text("Label", language.transform);
@@ -208,10 +207,8 @@ namespace Host
 
             var resolution = Build.UI<UI_ResolustionSwitch>("Resolution", view.transform);
             resolution.ResolutionList = new List<Vector3Int>();
-            resolution.DropdownResolution = Build.UI<Dropdown>("Size", resolution.transform);
-            resolution.DropdownResolution.captionText = Build.Text("Caption", resolution.DropdownResolution.transform);
-            resolution.DropdownFullScreenMde = Build.UI<Dropdown>("WindowMode", resolution.transform);
-            resolution.DropdownFullScreenMde.captionText = Build.Text("Caption", resolution.DropdownFullScreenMde.transform);
+            resolution.DropdownResolution = Build.Dropdown<Dropdown>("Size", resolution.transform);
+            resolution.DropdownFullScreenMde = Build.Dropdown<Dropdown>("WindowMode", resolution.transform);
             Build.Set(resolution, "resConfirmMessage", "MainMenu_Option_Resolution_Confirm");
             Build.Set(resolution, "messageBox", Build.Prefab(MessageBox).GetComponent<UI_MessageBox>());
 

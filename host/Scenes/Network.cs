@@ -179,10 +179,17 @@ namespace Host
             var row = Build.UI<Network_PlayerItem_InRoom>("Player", null);
             var t = row.transform;
             Build.Set(row, "TextPlayName", Build.Text("Name", t));
-            var team = Build.UI<UINetwork_TeamDropdownV2>("Team", t);
-            team.captionText = Build.Text("Caption", team.transform);
+            // The team list's rows tell the dropdown of a click; the colour list's rows show their colour.
+            var team = Build.Dropdown<UINetwork_TeamDropdownV2>("Team", t);
+            var teamItem = team.itemText.transform.parent.gameObject.AddComponent<UINetwork_TeamDropdownItemV2>();
+            Build.Set(teamItem, "Label", team.itemText);
+            Build.Set(teamItem, "Normal", Color.white);
+            Build.Set(teamItem, "Hover", Color.yellow);
             Build.Set(row, "DropdownTeam", (Dropdown)team);
-            Build.Set(row, "DropdownTeamColor", Choice("Color", t));
+            var color = Choice("Color", t);
+            var colorItem = color.itemText.transform.parent.gameObject.AddComponent<UI_Network_TeamColorItem>();
+            Build.Set(colorItem, "ImgColor", Build.Image("Swatch", colorItem.transform));
+            Build.Set(row, "DropdownTeamColor", color);
             var ready = NetToggle("Ready", t);
             Build.Text("Label", ready.transform);
             ready.gameObject.AddComponent<Animator>();

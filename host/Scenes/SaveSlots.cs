@@ -49,7 +49,7 @@ namespace Host
             camp.BtnUnitRecruit = Build.Button("Recruit", camp.transform);
             camp.BtnSupply = Build.Button("BuySupply", camp.transform);
             camp.TxtBattle = Build.Text("BattleLabel", camp.transform);
-            camp.Scenes = Build.UI<Dropdown>("BattleScenes", camp.transform);
+            camp.Scenes = Build.Dropdown<Dropdown>("BattleScenes", camp.transform);
             camp.Scenes.AddOptions(new List<string> { Battle });
             return camp;
         }

@@ -155,15 +155,13 @@ namespace UnityEngine.EventSystems
             return true;
         }
 
-        /// <summary>Clicks the Dropdown on <paramref name="target"/> and picks the item at <paramref name="index"/> in its open list.</summary>
+        /// <summary>Clicks the Dropdown on <paramref name="target"/>, then the row of its open list that shows the option at <paramref name="index"/>.</summary>
         public static bool PlayerChoose(GameObject target, int index)
         {
             var dropdown = target != null ? target.GetComponent<Dropdown>() : null;
             if (dropdown == null || !PlayerClick(target))
                 return false;
-            bool chosen = false;
-            EngineLoop.WithContext(() => chosen = dropdown.ChooseShownItem(index));
-            return chosen;
+            return PlayerClick(dropdown.ShownItem(index));
         }
 
         // ---- pointer processing, as StandaloneInputModule does it ----

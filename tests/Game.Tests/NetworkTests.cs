@@ -253,6 +253,17 @@ namespace Game.Tests
             Assert.Equal(0, Mine(SWSNetworkManager.Player_TeamColor_In_Room));
         }
 
+        // Where the map fixes colours by slot, only a click on a row of the team list moves the
+        // player: the master puts it in the first slot of that team.
+        [Fact]
+        public void OnAFixedColourMapTheTeamIsChangedFromItsList()
+        {
+            CreateRoom(map: 1);
+            Choose(LocalRow(), "Team", 1);
+            Assert.Equal((1, 1), (Mine(SWSNetworkManager.Player_SlotIndex_In_Room), Mine(SWSNetworkManager.Player_Team_In_Room)));
+            Assert.Equal(1, Mine(SWSNetworkManager.Player_TeamColor_In_Room));
+        }
+
         [Fact]
         public void ARoomPasswordTravelsAsItsHashAndOnlyTheRightOneMatches()
         {
