@@ -1,4 +1,4 @@
-// Stand-in for Steamworks.NET's SteamManager component (the sample the game names): it starts the Steam API, which with no Steam client fails, so Initialized stays false.
+// Stand-in for Steamworks.NET's SteamManager component (the sample the game names): reading Initialized makes the manager when there is none, kept across scene loads; its Awake starts the Steam API, which with no Steam client fails, so Initialized stays false.
 using Steamworks;
 using UnityEngine;
 
@@ -8,9 +8,14 @@ public class SteamManager : MonoBehaviour
     static SteamManager instance;
     bool initialized;
 
+    static SteamManager Instance
+    {
+        get { return instance != null ? instance : new GameObject("SteamManager").AddComponent<SteamManager>(); }
+    }
+
     public static bool Initialized
     {
-        get { return instance != null && instance.initialized; }
+        get { return Instance.initialized; }
     }
 
     void Awake()
@@ -21,6 +26,7 @@ public class SteamManager : MonoBehaviour
             return;
         }
         instance = this;
+        DontDestroyOnLoad(gameObject);
         initialized = SteamAPI.Init();
     }
 

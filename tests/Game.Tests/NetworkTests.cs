@@ -425,9 +425,11 @@ namespace Game.Tests
         [Fact]
         public void WithoutASteamOrWeGameClientFriendsAndInvitesAreAbsentAndSavesStayLocal()
         {
+            // The boot's DRM check made Steam's manager and put the cloud storage on it; with no
+            // client the storage stays the local one.
+            Assert.NotNull(Object.FindObjectOfType<LORVIRA.SteamCloud>().GetComponent<SteamManager>());
             Assert.False(SteamManager.Initialized);
             Assert.Null(SocialNetworkingFeature.Instance.SocialNetworking);
-            Assert.Null(Object.FindObjectOfType<LORVIRA.SteamCloud>());
             Assert.IsType<LORVIRA.UnityPlayerPrefs>(GameSaveMgr.shared.Storage);
             // No invite arrives, so the title page stays in the menu.
             Assert.False(Singleton<SWSNetworkManager>.shared.IsInviteRoomIDValid);
