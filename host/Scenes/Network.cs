@@ -270,10 +270,12 @@ namespace Host
             Build.Set(page, "BtnGoBack", Build.Button("Back", t));
         }
 
-        // The chat and the player list (Tab) of the room and the match; one canvas holds both.
+        // The chat and the player list (Tab) of the match; one canvas holds both, asleep until the
+        // room starts the match.
         static SocialUI Social()
         {
             var root = Build.Canvas("Social").transform;
+            root.gameObject.SetActive(false);
             var chat = Build.UI<Chat>("Chat", root);
             Build.Set(chat, "input", NetInput("Input", chat.transform));
             var scroll = Build.UI<ScrollRect>("History", chat.transform);

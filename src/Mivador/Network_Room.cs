@@ -734,6 +734,10 @@ namespace Mivador
             }
             if (Social != null)
             {
+                // The chat and player list wake for the match and the room keeps them across the
+                // level's load; the chat then moves them into the level, so they end with it.
+                Social.transform.parent.gameObject.SetActive(true);
+                DontDestroyOnLoad(Social.transform.parent.gameObject);
                 Social.Initialize(m_slotData, MapInfo.DisablePlayerColorSetting);
             }
         }

@@ -306,32 +306,45 @@ namespace Game.Tests
 
         static void Say(string text) => GameFixture.Run("type Social/Chat/Input " + text);
 
-        [Fact]
-        public void EnterOpensTheChatAndAMessageIsShownWithItsBannedWordsMasked()
+        static Toggle Open => Player.Find("Social/Chat/Open").GetComponent<Toggle>();
+
+        // From a room on a map that fixes colours by slot (Duel) into its match: the room's start
+        // wakes the chat and the player list, and they go with the player into the level.
+        static void StartMatch()
         {
-            NetworkTests.CreateRoom();
+            NetworkTests.CreateRoom(map: 1);
+            NetworkTests.Click(NetworkTests.LocalRow(), "Ready");
+            GameFixture.Run("click Canvas/Lobby/Room/Start\nframes 5");
+            Assert.Equal(Scenes.FieldBattle, SceneManager.GetActiveScene().name);
+        }
+
+        // Enter opens the chat; a message goes to the player's team unless All is chosen, its banned
+        // words masked.
+        [Fact]
+        public void InTheMatchEnterOpensTheChatAndAMessageGoesMaskedToTheChosenAudience()
+        {
+            StartMatch();
             GameFixture.Run("key Return");
-            Assert.True(Player.Find("Social/Chat/Open").GetComponent<Toggle>().isOn);
+            Assert.True(Open.isOn);
             Say("hello BadWord, cheater!");
-            Assert.EndsWith(PhotonNetwork.NickName + "</color>: hello *******, *******!", History.text.TrimEnd());
+            var said = History.text.TrimEnd();
+            Assert.EndsWith(PhotonNetwork.NickName + "</color>: hello *******, *******!", said);
+            Assert.Contains("[Team] ", said);
             Assert.Equal("", Player.Find("Social/Chat/Input").GetComponent<InputField>().text);
+            GameFixture.Run("choose Social/Chat/Filter 0");
+            Say("hi");
+            Assert.Contains("[All] ", History.text.TrimEnd().Split('\n').Last());
             GameFixture.Run("key Escape");
-            Assert.False(Player.Find("Social/Chat/Open").GetComponent<Toggle>().isOn);
+            Assert.False(Open.isOn);
         }
 
         [Fact]
         public void TheMasterBansOnlyPlayersOfTheListTheMatchFills()
         {
-            NetworkTests.CreateRoom(map: 1);
+            StartMatch();
             var nick = PhotonNetwork.NickName;
-            GameFixture.Run("key Return");
-            Say("/ban " + nick);
-            Assert.EndsWith("failed to ban '" + nick + "'", History.text.TrimEnd());
-
-            // At the start the list shows each team and its players in their colours; the chat learns
-            // this player's team and colour.
-            NetworkTests.Click(NetworkTests.LocalRow(), "Ready");
-            GameFixture.Run("click Canvas/Lobby/Room/Start");
+            // The list shows each team and its players in their colours; the chat learns this
+            // player's team and colour; Tab shows it.
             var list = Player.Find("Social/Players").transform;
             Assert.Equal(2, list.childCount);
             Assert.Contains(" 1", list.GetChild(0).GetComponentInChildren<Text>().text);
@@ -340,7 +353,13 @@ namespace Game.Tests
             var chat = Player.Find("Social/Chat").GetComponent<LORVIRA.Network.Chat>();
             Assert.Equal(0, chat.TeamIndex);
             Assert.Equal(ColorUtility.ToHtmlStringRGBA(list.GetChild(1).GetComponentInChildren<Image>().color), chat.HtmlColor);
-            Assert.True(EventSystem.PlayerType(Player.Find("Social/Chat/Input"), "/ban " + nick));
+            GameFixture.Run("key Tab");
+            Assert.True(Player.Find("Social/Show").GetComponent<Toggle>().isOn);
+
+            GameFixture.Run("key Return");
+            Say("/ban Nobody");
+            Assert.EndsWith("failed to ban 'Nobody'", History.text.TrimEnd());
+            Say("/ban " + nick);
             Assert.EndsWith("banned '" + nick + "'", History.text.TrimEnd());
         }
     }
