@@ -39,6 +39,7 @@ namespace Host
         static void MatchLevel(Transform canvas, Transform conditions)
         {
             GameObject.Find("EnemySpawn").GetComponent<TroopSpawn>().GroupID = ComputerGroup;
+            MatchSpawnPoints();
             Object.DestroyImmediate(GameObject.Find("CatapultSpawn"));
             for (int team = 0; team < 2; team++)
             {
@@ -64,6 +65,7 @@ namespace Host
             var lobby = Build.UI<NetworkLobby>("Lobby", canvas);
             lobby.DropdownServerList = Choice("Server", lobby.transform);
             Build.UI<Network_UpdateClientState>("Status", lobby.transform).gameObject.AddComponent<Text>();
+            LobbyHelpers(lobby.transform);
 
             var mode = Build.UI<UI_NetworkScene_GameMode_Selection>("GameMode", lobby.transform);
             var mapPage = Build.UI<Network_Select_Map>("MapSelect", lobby.transform);
@@ -185,6 +187,10 @@ namespace Host
             Build.Set(teamItem, "Label", team.itemText);
             Build.Set(teamItem, "Normal", Color.white);
             Build.Set(teamItem, "Hover", Color.yellow);
+            var teamView = team.gameObject.AddComponent<UINetwork_TeamItemV2>();
+            Build.Set(teamView, "Label", team.captionText);
+            Build.Set(teamView, "Border", Build.Image("Border", team.transform));
+            Build.Set(teamView, "DropdownArrow", Build.Image("Arrow", team.transform));
             Build.Set(row, "DropdownTeam", (Dropdown)team);
             var color = Choice("Color", t);
             var colorItem = color.itemText.transform.parent.gameObject.AddComponent<UI_Network_TeamColorItem>();

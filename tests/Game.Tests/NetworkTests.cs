@@ -157,6 +157,8 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Deploy\nwait 4");
             var enemy = Mivador.Unit.TroopMgr.shared.AllTroops.Single(t => t.GroupID == Scenes.ComputerGroup);
             Assert.False(TroopTeamMgr.InSameTeam(Sws.LocalPlayerGroupID, enemy.GroupID));
+            // The player deployed at its slot's place.
+            Assert.All(ResultTests.Troops(Sws.LocalPlayerGroupID), t => Assert.True(Vector3.Distance(t.CaptainUnit.transform.position, Scenes.SlotPositions[2]) < 8));
             Assert.True(Player.Find("Canvas/ExitGame").activeInHierarchy);
 
             for (int i = 0; i < 90 && !Player.Find("Canvas/Statistic/Panel").activeInHierarchy; i++) GameFixture.Run("wait 1");
