@@ -68,7 +68,7 @@ namespace UnityEngine.UI
 
         [NonSerialized] private GameObject m_Dropdown;
         [NonSerialized] private bool validTemplate;
-        private readonly List<DropdownItem> m_Items = new List<DropdownItem>();
+        [NonSerialized] private List<DropdownItem> m_Items = new List<DropdownItem>();
 
         public RectTransform template
         {
