@@ -60,7 +60,7 @@ namespace Host
             // The battle of the scene chosen in the list, its label the button's caption.
             var battle = Build.Button("Battle", top);
             var battleLabel = Build.Text("Text", battle.transform);
-            var battles = Build.UI<Dropdown>("Scenes", top);
+            var battles = Build.Dropdown<Dropdown>("Scenes", top);
             battles.options.Add(new Dropdown.OptionData(CampBattle));
 
             HeroList(canvas);

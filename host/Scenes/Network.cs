@@ -39,6 +39,7 @@ namespace Host
         static void MatchLevel(Transform canvas, Transform conditions)
         {
             GameObject.Find("EnemySpawn").GetComponent<TroopSpawn>().GroupID = ComputerGroup;
+            MatchSpawnPoints();
             Object.DestroyImmediate(GameObject.Find("CatapultSpawn"));
             for (int team = 0; team < 2; team++)
             {
@@ -64,6 +65,7 @@ namespace Host
             var lobby = Build.UI<NetworkLobby>("Lobby", canvas);
             lobby.DropdownServerList = Choice("Server", lobby.transform);
             Build.UI<Network_UpdateClientState>("Status", lobby.transform).gameObject.AddComponent<Text>();
+            LobbyHelpers(lobby.transform);
 
             var mode = Build.UI<UI_NetworkScene_GameMode_Selection>("GameMode", lobby.transform);
             var mapPage = Build.UI<Network_Select_Map>("MapSelect", lobby.transform);
@@ -179,10 +181,21 @@ namespace Host
             var row = Build.UI<Network_PlayerItem_InRoom>("Player", null);
             var t = row.transform;
             Build.Set(row, "TextPlayName", Build.Text("Name", t));
-            var team = Build.UI<UINetwork_TeamDropdownV2>("Team", t);
-            team.captionText = Build.Text("Caption", team.transform);
+            // The team list's rows tell the dropdown of a click; the colour list's rows show their colour.
+            var team = Build.Dropdown<UINetwork_TeamDropdownV2>("Team", t);
+            var teamItem = team.itemText.transform.parent.gameObject.AddComponent<UINetwork_TeamDropdownItemV2>();
+            Build.Set(teamItem, "Label", team.itemText);
+            Build.Set(teamItem, "Normal", Color.white);
+            Build.Set(teamItem, "Hover", Color.yellow);
+            var teamView = team.gameObject.AddComponent<UINetwork_TeamItemV2>();
+            Build.Set(teamView, "Label", team.captionText);
+            Build.Set(teamView, "Border", Build.Image("Border", team.transform));
+            Build.Set(teamView, "DropdownArrow", Build.Image("Arrow", team.transform));
             Build.Set(row, "DropdownTeam", (Dropdown)team);
-            Build.Set(row, "DropdownTeamColor", Choice("Color", t));
+            var color = Choice("Color", t);
+            var colorItem = color.itemText.transform.parent.gameObject.AddComponent<UI_Network_TeamColorItem>();
+            Build.Set(colorItem, "ImgColor", Build.Image("Swatch", colorItem.transform));
+            Build.Set(row, "DropdownTeamColor", color);
             var ready = NetToggle("Ready", t);
             Build.Text("Label", ready.transform);
             ready.gameObject.AddComponent<Animator>();
@@ -263,10 +276,12 @@ namespace Host
             Build.Set(page, "BtnGoBack", Build.Button("Back", t));
         }
 
-        // The chat and the player list (Tab) of the room and the match; one canvas holds both.
+        // The chat and the player list (Tab) of the match; one canvas holds both, asleep until the
+        // room starts the match.
         static SocialUI Social()
         {
             var root = Build.Canvas("Social").transform;
+            root.gameObject.SetActive(false);
             var chat = Build.UI<Chat>("Chat", root);
             Build.Set(chat, "input", NetInput("Input", chat.transform));
             var scroll = Build.UI<ScrollRect>("History", chat.transform);

@@ -157,6 +157,8 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Deploy\nwait 4");
             var enemy = Mivador.Unit.TroopMgr.shared.AllTroops.Single(t => t.GroupID == Scenes.ComputerGroup);
             Assert.False(TroopTeamMgr.InSameTeam(Sws.LocalPlayerGroupID, enemy.GroupID));
+            // The player deployed at its slot's place.
+            Assert.All(ResultTests.Troops(Sws.LocalPlayerGroupID), t => Assert.True(Vector3.Distance(t.CaptainUnit.transform.position, Scenes.SlotPositions[2]) < 8));
             Assert.True(Player.Find("Canvas/ExitGame").activeInHierarchy);
 
             for (int i = 0; i < 90 && !Player.Find("Canvas/Statistic/Panel").activeInHierarchy; i++) GameFixture.Run("wait 1");
@@ -253,6 +255,17 @@ namespace Game.Tests
             Assert.Equal(0, Mine(SWSNetworkManager.Player_TeamColor_In_Room));
         }
 
+        // Where the map fixes colours by slot, only a click on a row of the team list moves the
+        // player: the master puts it in the first slot of that team.
+        [Fact]
+        public void OnAFixedColourMapTheTeamIsChangedFromItsList()
+        {
+            CreateRoom(map: 1);
+            Choose(LocalRow(), "Team", 1);
+            Assert.Equal((1, 1), (Mine(SWSNetworkManager.Player_SlotIndex_In_Room), Mine(SWSNetworkManager.Player_Team_In_Room)));
+            Assert.Equal(1, Mine(SWSNetworkManager.Player_TeamColor_In_Room));
+        }
+
         [Fact]
         public void ARoomPasswordTravelsAsItsHashAndOnlyTheRightOneMatches()
         {
@@ -295,32 +308,45 @@ namespace Game.Tests
 
         static void Say(string text) => GameFixture.Run("type Social/Chat/Input " + text);
 
-        [Fact]
-        public void EnterOpensTheChatAndAMessageIsShownWithItsBannedWordsMasked()
+        static Toggle Open => Player.Find("Social/Chat/Open").GetComponent<Toggle>();
+
+        // From a room on a map that fixes colours by slot (Duel) into its match: the room's start
+        // wakes the chat and the player list, and they go with the player into the level.
+        static void StartMatch()
         {
-            NetworkTests.CreateRoom();
+            NetworkTests.CreateRoom(map: 1);
+            NetworkTests.Click(NetworkTests.LocalRow(), "Ready");
+            GameFixture.Run("click Canvas/Lobby/Room/Start\nframes 5");
+            Assert.Equal(Scenes.FieldBattle, SceneManager.GetActiveScene().name);
+        }
+
+        // Enter opens the chat; a message goes to the player's team unless All is chosen, its banned
+        // words masked.
+        [Fact]
+        public void InTheMatchEnterOpensTheChatAndAMessageGoesMaskedToTheChosenAudience()
+        {
+            StartMatch();
             GameFixture.Run("key Return");
-            Assert.True(Player.Find("Social/Chat/Open").GetComponent<Toggle>().isOn);
+            Assert.True(Open.isOn);
             Say("hello BadWord, cheater!");
-            Assert.EndsWith(PhotonNetwork.NickName + "</color>: hello *******, *******!", History.text.TrimEnd());
+            var said = History.text.TrimEnd();
+            Assert.EndsWith(PhotonNetwork.NickName + "</color>: hello *******, *******!", said);
+            Assert.Contains("[Team] ", said);
             Assert.Equal("", Player.Find("Social/Chat/Input").GetComponent<InputField>().text);
+            GameFixture.Run("choose Social/Chat/Filter 0");
+            Say("hi");
+            Assert.Contains("[All] ", History.text.TrimEnd().Split('\n').Last());
             GameFixture.Run("key Escape");
-            Assert.False(Player.Find("Social/Chat/Open").GetComponent<Toggle>().isOn);
+            Assert.False(Open.isOn);
         }
 
         [Fact]
         public void TheMasterBansOnlyPlayersOfTheListTheMatchFills()
         {
-            NetworkTests.CreateRoom(map: 1);
+            StartMatch();
             var nick = PhotonNetwork.NickName;
-            GameFixture.Run("key Return");
-            Say("/ban " + nick);
-            Assert.EndsWith("failed to ban '" + nick + "'", History.text.TrimEnd());
-
-            // At the start the list shows each team and its players in their colours; the chat learns
-            // this player's team and colour.
-            NetworkTests.Click(NetworkTests.LocalRow(), "Ready");
-            GameFixture.Run("click Canvas/Lobby/Room/Start");
+            // The list shows each team and its players in their colours; the chat learns this
+            // player's team and colour; Tab shows it.
             var list = Player.Find("Social/Players").transform;
             Assert.Equal(2, list.childCount);
             Assert.Contains(" 1", list.GetChild(0).GetComponentInChildren<Text>().text);
@@ -329,7 +355,13 @@ namespace Game.Tests
             var chat = Player.Find("Social/Chat").GetComponent<LORVIRA.Network.Chat>();
             Assert.Equal(0, chat.TeamIndex);
             Assert.Equal(ColorUtility.ToHtmlStringRGBA(list.GetChild(1).GetComponentInChildren<Image>().color), chat.HtmlColor);
-            Assert.True(EventSystem.PlayerType(Player.Find("Social/Chat/Input"), "/ban " + nick));
+            GameFixture.Run("key Tab");
+            Assert.True(Player.Find("Social/Show").GetComponent<Toggle>().isOn);
+
+            GameFixture.Run("key Return");
+            Say("/ban Nobody");
+            Assert.EndsWith("failed to ban 'Nobody'", History.text.TrimEnd());
+            Say("/ban " + nick);
             Assert.EndsWith("banned '" + nick + "'", History.text.TrimEnd());
         }
     }
@@ -414,9 +446,11 @@ namespace Game.Tests
         [Fact]
         public void WithoutASteamOrWeGameClientFriendsAndInvitesAreAbsentAndSavesStayLocal()
         {
+            // The boot's DRM check made Steam's manager and put the cloud storage on it; with no
+            // client the storage stays the local one.
+            Assert.NotNull(Object.FindObjectOfType<LORVIRA.SteamCloud>().GetComponent<SteamManager>());
             Assert.False(SteamManager.Initialized);
             Assert.Null(SocialNetworkingFeature.Instance.SocialNetworking);
-            Assert.Null(Object.FindObjectOfType<LORVIRA.SteamCloud>());
             Assert.IsType<LORVIRA.UnityPlayerPrefs>(GameSaveMgr.shared.Storage);
             // No invite arrives, so the title page stays in the menu.
             Assert.False(Singleton<SWSNetworkManager>.shared.IsInviteRoomIDValid);
