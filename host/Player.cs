@@ -46,6 +46,8 @@ namespace Host
                 case "frames": EngineHost.RunFrames(int.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "wait": EngineHost.RunFor(float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "key": Key(rest); break;
+                case "hold": Hold(rest); break;
+                case "scroll": EngineHost.Scroll(new Vector2(0, float.Parse(rest, CultureInfo.InvariantCulture))); EngineHost.RunFrame(); break;
                 case "mouse": Mouse(rest); break;
                 case "mousedrag": MouseDrag(rest); break;
                 case "touch": Touch(rest); break;
@@ -70,12 +72,26 @@ namespace Host
         // A key, or keys held together ("LeftShift+Alpha3"), pressed for one frame.
         static void Key(string names)
         {
-            var keys = names.Split('+').Select(n => (KeyCode)Enum.Parse(typeof(KeyCode), n.Trim(), true)).ToArray();
+            var keys = Keys(names);
             foreach (var key in keys) EngineHost.SetKey(key, true);
             EngineHost.RunFrame();
             foreach (var key in keys) EngineHost.SetKey(key, false);
             EngineHost.RunFrame();
         }
+
+        // Keys (or mouse buttons, Mouse0 for the left) held together while frames run for that many
+        // seconds, then let go: "LeftShift+W 2".
+        static void Hold(string args)
+        {
+            var a = args.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var keys = Keys(a[0]);
+            foreach (var key in keys) EngineHost.SetKey(key, true);
+            EngineHost.RunFor(float.Parse(a[1], CultureInfo.InvariantCulture));
+            foreach (var key in keys) EngineHost.SetKey(key, false);
+            EngineHost.RunFrame();
+        }
+
+        static KeyCode[] Keys(string names) => names.Split('+').Select(n => (KeyCode)Enum.Parse(typeof(KeyCode), n.Trim(), true)).ToArray();
 
         static void Mouse(string args)
         {

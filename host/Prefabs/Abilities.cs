@@ -401,6 +401,9 @@ namespace Host
         {
             var wall = BuildingBody<TroopUnitBuildingWall>("Wall", 200, new Vector3(2.5f, 2.5f, 2.5f));
             wall.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
+            var agent = wall.gameObject.AddComponent<NavMeshAgent>();
+            agent.speed = 0;
+            agent.radius = 1.25f;
             wall.AttackPosForward = Build.Object("AttackPosForward", wall.transform);
             wall.AttackPosForward.transform.localPosition = new Vector3(0, 0, -2.5f);
             var intact = Build.Object("Intact", wall.transform);

@@ -3,6 +3,7 @@
 // and the banner and message the notifications show (Addressables Assets/UI/Notification/...).
 using Mivador;
 using Photon.Pun;
+using Unity.VisualScripting;
 using UnityEngine;
 
 namespace Host
@@ -14,11 +15,45 @@ namespace Host
             EngineHost.RegisterPrefab("Game/Effect/UI/Sign/Signal", BuildSignalCursor);
             EngineHost.RegisterPrefab("Assets/UI/Notification/Banner", BuildBanner);
             EngineHost.RegisterPrefab("Assets/UI/Notification/Popup/Notification", BuildNotifyPopup);
-            foreach (var goods in new[] { "Supplies", "Recruits", "Drill" })
+            EngineHost.RegisterPrefab("Game/Market/Supplies", () => Goods("Supplies", (graph, troop) =>
             {
-                var name = goods;
-                EngineHost.RegisterPrefab("Game/Market/" + name, () => Build.Object(name));
-            }
+                // A health pack more, up to what the troop can carry.
+                var supply = graph.AddUnit(new BoltTroopAddAbilityCount());
+                troop.ConnectToValid(supply.Troop);
+                Scenes.Inline(supply.Prefab, Resources.Load<GameObject>(AbilityPath + "Ability_HealthPack"));
+                return supply.Enter;
+            }));
+            EngineHost.RegisterPrefab("Game/Market/Recruits", () => Goods("Recruits", (graph, troop) =>
+            {
+                // The troop's own soldiers, as many as it has lost.
+                var recruits = graph.AddUnit(new BoltTroopAddUnit());
+                troop.ConnectToValid(recruits.Troop);
+                Scenes.Inline(recruits.DeltaUnitCount, 100);
+                Scenes.Inline(recruits.UpdateMaxCount, false);
+                Scenes.Inline(recruits.ExceedMaxCount, false);
+                return recruits.Enter;
+            }));
+            EngineHost.RegisterPrefab("Game/Market/Drill", () => Goods("Drill", (graph, troop) =>
+            {
+                // The troop's health packs go up a level.
+                var drill = graph.AddUnit(new BoltTroopUpgradeAbility());
+                troop.ConnectToValid(drill.Troop);
+                Scenes.Inline(drill.Prefab, Resources.Load<GameObject>(AbilityPath + "Ability_HealthPack"));
+                return drill.Enter;
+            }));
+        }
+
+        // A good the battle's market sells: the trigger the market hands the buying troop to, and the
+        // graph that runs when it does (the troop it was handed goes to the unit that does what the good is).
+        static GameObject Goods(string name, System.Func<ScriptMachine, ValueOutput, ControlInput> action)
+        {
+            var go = Build.Object(name);
+            go.AddComponent<BoltFunctionTrigger_TroopAction>();
+            var graph = go.AddComponent<ScriptMachine>();
+            var bought = graph.AddUnit(new BoltTriggerByFunc());
+            var troop = graph.AddUnit(new BoltGetTroopFromTroopAction { HasControlPort = false });
+            bought.trigger.ConnectToValid(action(graph, troop.TargetTroop));
+            return go;
         }
 
         // A banner across the screen: an icon and its text.

@@ -131,6 +131,10 @@ namespace Host
             radar.DetectTargetUnitType = TroopUnit.TroopUnitTypeEnum.UNITS;
             Build.Object<TroopUnitActionMgr>("Actions", go.transform);
             Build.Object<TroopUnitBattleMgr>("BattleMgr", go.transform);
+            // The coins its death pays pop up over the one who killed it.
+            var coins = Build.Object<TroopUnitPopMsgOnGiveRes>("CoinBubble", go.transform);
+            coins.ResType = InGamePlayerResourcesMgr.EnumResourceType.Coin;
+            coins.PopNotification = false;
             Flammable(go);
             return go;
         }
@@ -164,11 +168,12 @@ namespace Host
         {
             var go = Body<TroopUnitArcher>(name, HeroKeys.HeroType.Bow, hero, hero ? 300 : 80, hero ? 30 : 20);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
-            go.AddComponent<UnitAnimationSteadyAttackEvent>();
+            var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
             var aim = go.AddComponent<ArcherAnimationEvent>();
             aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
             aim.IKRightHand = Build.Object("RightHand", go.transform).transform;
             var battle = Build.Object<TroopUnitBattle_Archer>("Battle", go.transform.Find("BattleMgr"));
+            Build.Set(battle, "steady_attack_event", steady);
             battle.FirePos = Build.Object("FirePos", go.transform).transform;
             battle.FirePos.localPosition = new Vector3(0, 1.4f, 0.3f);
             battle.PrefabArrow = Arrow;

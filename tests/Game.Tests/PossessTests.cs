@@ -142,6 +142,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APossessedArcherDrawsWhileTheRightButtonIsHeldAndLowersTheBowOnRelease()
+        {
+            BattleTests.Deploy();
+            Select(Archers);
+            int logged = GameFixture.Log.ToString().Length;
+            GameFixture.Run("mouse 960 540\nkey F\nhold Mouse1 1\nframes 2");
+            Assert.Equal(HeroKeys.HeroType.Bow, Possess.PossessUnit.ParentTroop.TroopUnitType);
+            Assert.False(Possess.IsAiming || Possess.Possess3rdPersonCameraZoom.enabled);
+            // The draw and its release run to their end.
+            Assert.DoesNotContain("Exception", GameFixture.Log.ToString().Substring(logged));
+            GameFixture.Run("key F");
+        }
+
+        [Fact]
         public void AtTheFootOfTheLedgeEClimbsUpAndAtItsTopQClimbsDown()
         {
             BattleTests.Deploy();

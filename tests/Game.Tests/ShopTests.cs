@@ -122,9 +122,12 @@ namespace Game.Tests
             archers.Units[3].TakeDamage(100000, null);
             GameFixture.Run("click Canvas/TroopBar/Shop\nwait 0.2");
             Assert.True(Item(1).interactable);
+            Assert.Equal(9, archers.Units.Count);
             GameFixture.Run($"click {Goods}[1]\nwait 0.3");
             Assert.Equal(30, Coins);
-            Assert.NotNull(archers.transform.Find("Recruits(Clone)"));
+            // The recruits fill the troop up to its ten.
+            Assert.Equal(10, archers.Units.Count);
+            Assert.True(archers.Units.All(u => u.IsUnitAlive && u.ParentTroop == archers));
         }
 
         [Fact]
