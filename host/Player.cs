@@ -47,7 +47,7 @@ namespace Host
                 case "wait": EngineHost.RunFor(float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "key": Key(rest); break;
                 case "hold": Hold(rest); break;
-                case "scroll": EngineHost.Scroll(new Vector2(0, float.Parse(rest, CultureInfo.InvariantCulture))); EngineHost.RunFrame(); break;
+                case "scroll": Scroll(rest); break;
                 case "mouse": Mouse(rest); break;
                 case "mousedrag": MouseDrag(rest); break;
                 case "touch": Touch(rest); break;
@@ -87,6 +87,19 @@ namespace Host
             var keys = Keys(a[0]);
             foreach (var key in keys) EngineHost.SetKey(key, true);
             EngineHost.RunFor(float.Parse(a[1], CultureInfo.InvariantCulture));
+            foreach (var key in keys) EngineHost.SetKey(key, false);
+            EngineHost.RunFrame();
+        }
+
+        // The mouse wheel turned by that many notches (up is positive) in one frame, with keys held
+        // through it if given ("1 LeftControl").
+        static void Scroll(string args)
+        {
+            var a = args.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            var keys = a.Length > 1 ? Keys(a[1]) : new KeyCode[0];
+            foreach (var key in keys) EngineHost.SetKey(key, true);
+            EngineHost.Scroll(new Vector2(0, float.Parse(a[0], CultureInfo.InvariantCulture)));
+            EngineHost.RunFrame();
             foreach (var key in keys) EngineHost.SetKey(key, false);
             EngineHost.RunFrame();
         }

@@ -5,10 +5,7 @@ using Mivador.Unit;
 
 public class CombatHitBehaviour : MonoBehaviour, IFSMBehaviour<PossessCombatFSMController.CombatStateType>
 {
-    /// <summary>
-    /// The state type is RangeAttack, the same as CombatRangeAttackBehaviour.
-    /// </summary>
-    PossessCombatFSMController.CombatStateType state_type = PossessCombatFSMController.CombatStateType.RangeAttack;
+    PossessCombatFSMController.CombatStateType state_type = PossessCombatFSMController.CombatStateType.Hit;
 
     public PossessCombatFSMController.CombatStateType StateType
     {

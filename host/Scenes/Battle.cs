@@ -84,6 +84,8 @@ namespace Host
             BattleWorld(canvas);
             BattleHud(canvas);
             BattleScripts(canvas);
+            BattlePossess(canvas);
+            BattleOptions(canvas);
         }
 
         // Abilities, siege and buildings (Scenes/BattleAbilities.cs).
@@ -94,6 +96,10 @@ namespace Host
         static partial void BattleHud(Transform canvas);
         // Level scripts: visual-scripting units and PlayMaker actions (Scenes/BattleScripts.cs).
         static partial void BattleScripts(Transform canvas);
+        // The possess panel and mouse sensitivity, the camera's transition (Scenes/Battle.Possess.cs).
+        static partial void BattlePossess(Transform canvas);
+        // The interaction mode and bullet time, custom skins (Scenes/Battle.Options.cs).
+        static partial void BattleOptions(Transform canvas);
 
         // The battle camera: the rig pans its ground point, the camera looks down at it.
         static void CameraRig()

@@ -90,6 +90,7 @@ namespace Host
             combat.AddComponent<CombatAttackMeeleBehaviour>();
             combat.AddComponent<CombatRangePrepareBehaviour>();
             combat.AddComponent<CombatRangeAttackBehaviour>();
+            combat.AddComponent<CombatHitBehaviour>();
             combat.AddComponent<PossessCombatFSMController>();
 
             var ui = Build.UI("Possess", canvas).transform;
