@@ -1,4 +1,4 @@
-// What a level holds besides for possession and its camera: the possess panel (the possessed
+// More of what a level holds for possession and its camera: the possess panel (the possessed
 // soldier's portrait, health, troop count and the abilities it may use, shown while the player
 // possesses), the mouse sensitivity slider beside it, the check whether an enemy stands in a
 // possessed swing's way, and the camera's transition between the overlook and shoulder views.
@@ -24,8 +24,14 @@ namespace Host
             Build.Set(mode, "m_HP", Build.Image("HP", mode.transform));
             Build.Set(mode, "m_UnitCount", Build.Text("UnitCount", mode.transform));
 
+            // The slider holds the range it is given and the plain sensitivity, so setting the range
+            // moves nothing.
             var sensitivity = Build.UI<UI_PossessMouseSensitivity>("MouseSensitivity", ui);
-            Build.Set(sensitivity, "slider", Build.UI<Slider>("Slider", sensitivity.transform));
+            var slider = Build.UI<Slider>("Slider", sensitivity.transform);
+            slider.minValue = 0.1f;
+            slider.maxValue = 2f;
+            slider.value = 1f;
+            Build.Set(sensitivity, "slider", slider);
 
             var interruption = Build.Object<PossessAimInterruption>("AimInterruption", GameObject.Find("PossessCombat").transform);
             foreach (var point in new[] { "StartPoint", "EndPoint", "HitPoint" })
