@@ -9,6 +9,7 @@ namespace Host
             RegisterUnits();
             RegisterWorld();
             RegisterAbilities();
+            RegisterArtillery();
             RegisterHud();
         }
     }

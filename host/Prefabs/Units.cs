@@ -207,8 +207,15 @@ namespace Host
             Build.Set(config, "Count", 3);
             Build.Set(config, "Damage", 60);
             Build.Set(config, "DamageRadius", 2f);
-            var configs = System.Array.CreateInstance(ammo, 1);
+            // And burning stones, the second ammo its command bar switches to.
+            var fire = System.Activator.CreateInstance(ammo);
+            Build.Set(fire, "Prefab", FireStone);
+            Build.Set(fire, "Fake", Build.Prefab(() => Build.Object("FireStoneLoaded")));
+            Build.Set(fire, "Count", 2);
+            Build.Set(fire, "Damage", 60);
+            var configs = System.Array.CreateInstance(ammo, 2);
             configs.SetValue(config, 0);
+            configs.SetValue(fire, 1);
             Build.Set(battle, "ammoConfigurations", configs);
             battle.PrefabArrow = stone;
             Build.Set(battle, "fireRequestPrefab", Build.Prefab(() => Build.UI<UnityEngine.UI.Text>("FireRequest", null).gameObject).GetComponent<UnityEngine.UI.Text>());

@@ -4,6 +4,7 @@
 // it each frame). The siege level ("Siege",
 // the campaign's third level) is a battle before the enemy's wall, with the player's camp gate.
 using System.Collections.Generic;
+using System.Linq;
 using Mivador;
 using Mivador.Core;
 using Mivador.UI;
@@ -35,7 +36,7 @@ namespace Host
         static partial void BattleAbilities(Transform canvas)
         {
             var abilities = GameObject.Find("Managers").GetComponent<AbilityMgr>();
-            foreach (var name in Prefabs.AbilityNames)
+            foreach (var name in Prefabs.AbilityNames.Concat(Prefabs.MoreAbilityNames))
                 abilities.ListAllAbilities.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
 
             BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
@@ -141,14 +142,14 @@ namespace Host
             });
         }
 
-        // The command abilities of a troop, each on its own key: a schiltron (F) and a machine's
-        // auto fire (G).
+        // The command abilities of a troop, each on its own key: a schiltron (F), a machine's
+        // auto fire (G) and its artillery command (H).
         static UI_BattleUI_TroopAbility_AdvancedCommand AdvancedCommands(Transform parent)
         {
             var panel = Build.UI<UI_BattleUI_TroopAbility_AdvancedCommand>("Commands", parent);
             var slot = panel.GetType().GetNestedType("InternalData", System.Reflection.BindingFlags.NonPublic);
             var list = (System.Collections.IList)System.Activator.CreateInstance(typeof(List<>).MakeGenericType(slot));
-            foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G) })
+            foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G), (Prefabs.ArtilleryID, KeyCode.H) })
             {
                 var button = CommandButton(id, panel.transform);
                 var data = System.Activator.CreateInstance(slot);

@@ -127,9 +127,9 @@ namespace Game.Tests
             Assert.True(catapult.HasOperators);
             Assert.Same(catapult, shields.EscortTarget);
 
-            // The level leaves it one stone; with auto fire on (as its toggle sets each machine) it
-            // throws it at the enemies in its reach.
-            battle.Artillery.SyncAmmo(new[] { 1 });
+            // The level leaves it one stone (and no burning ones); with auto fire on (as its toggle
+            // sets each machine) it throws it at the enemies in its reach.
+            battle.Artillery.SyncAmmo(new[] { 1, 0 });
             battle.ToggleAutoFire(true);
             var stones = battle.Artillery.Ammos.First();
             for (int i = 0; i < 20 && stones.Count > 0; i++) GameFixture.Run("wait 0.25");
@@ -146,7 +146,7 @@ namespace Game.Tests
 
             // A stone brought to it joins its ammo, and the order is carried out.
             battle.Artillery.AddAmmo(new LORVIRA.Ammo { Prefab = stones.Prefab, Count = 1 });
-            Assert.Single(battle.Artillery.Ammos);
+            Assert.Equal(2, battle.Artillery.Ammos.Count());
             battle.Artillery.Fire(target);
             Mivador.Weapon.WeaponCatapult stone = null;
             for (int i = 0; i < 40 && stone == null; i++)
