@@ -10,6 +10,7 @@ namespace Host
             RegisterWorld();
             RegisterAbilities();
             RegisterArtillery();
+            RegisterTroopAbilities();
             RegisterHud();
         }
     }

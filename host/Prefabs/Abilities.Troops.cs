@@ -10,10 +10,178 @@ namespace Host
 {
     public static partial class Prefabs
     {
-        // Every ability of this file and the artillery commands, by the name the game looks it up with.
+        // Every ability of these files and the artillery commands, by the name the game looks it up with.
         public static readonly string[] MoreAbilityNames =
         {
             "Ability_ArtilleryStone", "Ability_ArtilleryArrow",
+            "AbilityHold", "AbilityMove", "AbilityKeepFormation", "AbilityFaceEnemy",
+            "Ability_ArrowVolley", "Ability_ArcherFireArrow", "Ability_ArcherFireArrowV2",
+            "AbilityCriticalAttack", "AbilityIncreaseDmgChance", "AbilityIncreaseStunDuration", "AbilityImmuneKnockDown",
+            "AbilityResistKnockBack", "AbilityShieldBlock", "Ability_ShieldStrikeBack", "AbilityBreakShield",
+            "AbilityKnockDownIncrease", "AbilityHeroHPIncrease", "Ability_Defense_Immune2RangeAttack",
         };
+
+        static void RegisterTroopAbilities()
+        {
+            Register("AbilityHold", Hold);
+            Register("AbilityMove", Move);
+            Register("AbilityKeepFormation", KeepFormation);
+            Register("AbilityFaceEnemy", () => Ability<AbilityFaceEnemy>("AbilityFaceEnemy", "Ability_FaceEnemy").gameObject);
+            Register("Ability_ArrowVolley", ArrowVolley);
+            Register("Ability_ArcherFireArrow", FireArrow);
+            Register("Ability_ArcherFireArrowV2", FireArrowV2);
+            Register("AbilityCriticalAttack", CriticalAttack);
+            Register("AbilityIncreaseDmgChance", () => Ability<AbilityIncreaseDmgChance>("AbilityIncreaseDmgChance", "Ability_IncreaseDmgChance").gameObject);
+            Register("AbilityIncreaseStunDuration", () => Ability<AbilityIncreaseStunDuration>("AbilityIncreaseStunDuration", "Ability_IncreaseStunDuration").gameObject);
+            Register("AbilityImmuneKnockDown", () => Ability<AbilityImmuneKncokDown>("AbilityImmuneKnockDown", "Ability_ImmuneKnockDown").gameObject);
+            Register("AbilityResistKnockBack", () => Ability<AbilityResistKnockBack>("AbilityResistKnockBack", "Ability_ResistKnockBack").gameObject);
+            Register("AbilityShieldBlock", () => Ability<AbilityShieldBlock>("AbilityShieldBlock", "Ability_ShieldBlock").gameObject);
+            Register("Ability_ShieldStrikeBack", ShieldStrikeBack);
+            Register("AbilityBreakShield", () => Ability<AbilityBreakShield>("AbilityBreakShield", "Ability_BreakShield").gameObject);
+            Register("AbilityKnockDownIncrease", () => KnockDownIncrease<AbilityPassive_KnockDownIncrease>("AbilityKnockDownIncrease", "Ability_KnockDownIncrease", 0.1f, 0.2f, 0.3f));
+            Register("AbilityHeroHPIncrease", () => KnockDownIncrease<AbilityPassive_HeroHPIncrease>("AbilityHeroHPIncrease", "Ability_HeroHPIncrease", 100, 200, 300));
+            Register("Ability_Defense_Immune2RangeAttack", Immune2RangeAttack);
+        }
+
+        static void Register(string name, System.Func<GameObject> build) => EngineHost.RegisterPrefab(AbilityPath + name, build);
+
+        // ---- commands ----
+
+        // Hold a place: the troop goes to the point picked and fights only within the ring around
+        // it (the wheel sizes the ring, 2.5 to 5).
+        static GameObject Hold()
+        {
+            var a = Ability<AbilityHold>("AbilityHold", "Ability_Hold");
+            a.DataMaxCount = -1;
+            var picker = TargetPicker(a.transform);
+            Build.Object<UnitEffect_HightWhenEnteringTrigger>("Ring", picker.transform).gameObject.AddComponent<SphereCollider>().isTrigger = true;
+            a.PosIndicator = picker.gameObject;
+            return a.gameObject;
+        }
+
+        // Move without fighting: the cells the troop would stand on follow the mouse; a click sends it.
+        static GameObject Move()
+        {
+            var a = Ability<AbilityMove>("AbilityMove", "Ability_Move");
+            a.DataMaxCount = -1;
+            var path = Build.Object<SimplePathIndicator>("PathIndicator", a.transform);
+            var cells = new List<GameObject>();
+            for (int i = 0; i < 9; i++) cells.Add(Build.Object<SpriteRenderer>("Grid" + i, path.transform).gameObject);
+            Build.Set(path, "ListGrids", cells);
+            path.gameObject.SetActive(false);
+            Build.Set(a, "PosIndicator", path.gameObject);
+            return a.gameObject;
+        }
+
+        // Keep formation while shooting (on, and off again).
+        static GameObject KeepFormation()
+        {
+            var a = Ability<AbilityKeepFormation>("AbilityKeepFormation", "Ability_KeepFormation");
+            a.DataMaxCount = -1;
+            a.DataUIIconOn = BlankSprite();
+            a.DataUIIconOff = BlankSprite();
+            return a.gameObject;
+        }
+
+        // ---- archers ----
+
+        // The ring of an aimed skill's reach around the captain.
+        static GameObject RangeRing(string name) => Build.Prefab(() =>
+        {
+            var ring = Build.Object(name);
+            Build.Object<Animator>("Ring", ring.transform);
+            return ring;
+        });
+
+        // Three rounds of arrows from every archer at a point within four cells (a ring shows the
+        // reach; the wheel spreads them).
+        static GameObject ArrowVolley()
+        {
+            var a = Ability<Ability_ArcherArrowVolley>("Ability_ArrowVolley", "Ability_ArrowVolley");
+            TargetPicker(a.transform);
+            a.PrefabRangeIndicator = RangeRing("VolleyRange");
+            a.ArrowPrefab = Arrow;
+            a.ListData = Levels(new Ability_ArcherArrowVolley.Data { S_FireRound = 3, N_FireInterval = 0.3f, CD = 30, MaxErrors = 1 });
+            a.DataMaxCount = 2;
+            return a.gameObject;
+        }
+
+        // The ground that burns where fire arrows land, hurting those standing in it.
+        static GameObject IgniteGround() => Build.Prefab(() =>
+        {
+            var go = Build.Object("IgniteGround");
+            go.AddComponent<SphereCollider>().isTrigger = true;
+            go.GetComponent<SphereCollider>().radius = 2.5f;
+            go.AddComponent<ColliderCauseDamage2Unit>().Damage = 20;
+            var fire = Build.Object<Ability_ArcherFireArrow_VisualEffectHelper>("Fire", go.transform);
+            fire.Effects = fire.gameObject.AddComponent<EffectContainer>();
+            fire.Effects.Particles = new ParticleSystem[0];
+            return go;
+        });
+
+        // Burning arrows at a point within four cells, setting the ground there alight.
+        static GameObject FireArrow()
+        {
+            var a = Ability<Ability_ArcherFireArrow>("Ability_ArcherFireArrow", "Ability_ArcherFireArrow");
+            TargetPicker(a.transform);
+            a.PrefabRangeIndicator = RangeRing("FireArrowRange");
+            a.PrefabIgniteGround = IgniteGround();
+            a.FireArrowPrefab = Arrow;
+            a.ListData = Levels(new Ability_ArcherFireArrow.Data { FireRound = 2, GroundIgnitedDuration = 3, CD = 30, MaxError = 1, FireInterval = 1.5f });
+            a.DataMaxCount = 2;
+            return a.gameObject;
+        }
+
+        // The later burning arrows: the ground they set alight bursts, hurting all around.
+        static GameObject FireArrowV2()
+        {
+            var a = Ability<Ability_ArcherFireArrowV2>("Ability_ArcherFireArrowV2", "Ability_ArcherFireArrowV2");
+            TargetPicker(a.transform);
+            a.PrefabRangeIndicator = RangeRing("FireArrowRange");
+            a.PrefabIgniteGround = IgniteGround();
+            a.FireArrowPrefab = Arrow;
+            a.ListData = Levels(new Ability_ArcherFireArrowV2.Data { FireRound = 2, GroundIgnitedDuration = 3, ExplosionDamage = 100, ExplosionRadius = 1.25f, CD = 30 });
+            a.DataMaxCount = 2;
+            return a.gameObject;
+        }
+
+        // ---- passives ----
+
+        // One blow in five kills outright.
+        static GameObject CriticalAttack()
+        {
+            var a = Ability<AbilityCriticalAttack>("AbilityCriticalAttack", "Ability_CriticalAttack");
+            a.Chance = 0.2f;
+            a.OneHitKill = true;
+            return a.gameObject;
+        }
+
+        // A passive whose effect grows with its level (learned by a hero, level by level).
+        static GameObject KnockDownIncrease<T>(string name, string id, params float[] levels) where T : AbilityPassive_KnockDownIncrease
+        {
+            var a = Ability<T>(name, id);
+            a.ListData.Add(new AbilityPassive_KnockDownIncreaseData { Key = "Common", ListEffectValues = new List<float>(levels) });
+            return a.gameObject;
+        }
+
+        // A shield that blocks strikes back, more often at each level.
+        static GameObject ShieldStrikeBack()
+        {
+            var a = Ability<Ability_ShieldStrikeBack>("Ability_ShieldStrikeBack", "Ability_ShieldStrikeBack");
+            var data = new Ability_ShieldStrikeBackLevelData { Key = "Common" };
+            foreach (var chance in new[] { 0.2f, 0.35f, 0.5f })
+                data.ListLevelData.Add(new Ability_ShieldStrikeBackData { S_StrikeBackChance = chance });
+            a.ListData.Add(data);
+            return a.gameObject;
+        }
+
+        // For a while the troop takes no harm from arrows, but walks slower.
+        static GameObject Immune2RangeAttack()
+        {
+            var a = Ability<Ability_Defense_Immune2RangeAttack>("Ability_Defense_Immune2RangeAttack", "Ability_Defense_Immune2RangeAttack");
+            a.ListData = Levels(new Ability_Defense_Immune2RangeAttack.Data { N_MoveSpeedSlowDown = 0.5f, S_EffectDuration = 8, CD = 30 });
+            a.DataMaxCount = 2;
+            return a.gameObject;
+        }
     }
 }

@@ -143,13 +143,14 @@ namespace Host
         }
 
         // The command abilities of a troop, each on its own key: a schiltron (F), a machine's
-        // auto fire (G) and its artillery command (H).
+        // auto fire (G) and its artillery command (H), hold a place (J) and move without fighting (K).
         static UI_BattleUI_TroopAbility_AdvancedCommand AdvancedCommands(Transform parent)
         {
             var panel = Build.UI<UI_BattleUI_TroopAbility_AdvancedCommand>("Commands", parent);
             var slot = panel.GetType().GetNestedType("InternalData", System.Reflection.BindingFlags.NonPublic);
             var list = (System.Collections.IList)System.Activator.CreateInstance(typeof(List<>).MakeGenericType(slot));
-            foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G), (Prefabs.ArtilleryID, KeyCode.H) })
+            foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G), (Prefabs.ArtilleryID, KeyCode.H),
+                ("Ability_Hold", KeyCode.J), ("Ability_Move", KeyCode.K) })
             {
                 var button = CommandButton(id, panel.transform);
                 var data = System.Activator.CreateInstance(slot);

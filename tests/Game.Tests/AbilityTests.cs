@@ -43,9 +43,10 @@ namespace Game.Tests
             Select(troop);
 
             // A button for each active or building ability with its hotkey (E, R… and Z, X…), a slot
-            // for the passive one (the interactive ones work on a field object, not from the bar).
+            // for the passive one (the interactive ones work on a field object, and the commands are on
+            // their own panel, not on the bar).
             var buttons = Player.Find(Bar).GetComponentsInChildren<UI_BattleUI_TroopAbility_Item>();
-            var pressed = troop.ListAbility.Where(a => a.AbilityType != TroopAbilityBase.TroopAbilityTypeEnum.PassiveAbility && a.AbilityType != TroopAbilityBase.TroopAbilityTypeEnum.Interactive).ToList();
+            var pressed = troop.ListAbility.Where(a => a.AbilityType != TroopAbilityBase.TroopAbilityTypeEnum.PassiveAbility && a.AbilityType != TroopAbilityBase.TroopAbilityTypeEnum.Interactive && a.AbilityType != TroopAbilityBase.TroopAbilityTypeEnum.AdvancedCommand).ToList();
             Assert.Equal(pressed.Select(a => a.HotKey.ToString()), buttons.Select(b => b.AbilityHotKey.text));
             Assert.Equal(new[] { KeyCode.E, KeyCode.R, KeyCode.T, KeyCode.Y }, pressed.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility).Select(a => a.HotKey));
             Assert.Equal(new[] { KeyCode.Z, KeyCode.X, KeyCode.C }, pressed.Where(a => a.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.Constructing).Select(a => a.HotKey));

@@ -1,6 +1,7 @@
 using System.Linq;
 using Host;
 using Mivador;
+using Mivador.Core;
 using Mivador.Unit;
 using UnityEngine;
 using Xunit;
@@ -44,6 +45,57 @@ namespace Game.Tests
             Assert.False(GameFixture.Shown("ArtilleryCommand(Clone)"));
             Assert.Equal(PlatformSpecificController.CameraControllerState.Strategy, PlatformSpecificController.current.CurrentCameraControllerState);
         }
+
+        [Fact]
+        public void AVolleyIsAimedWithinItsReachAndRainsEachArchersArrowsThereThenCoolsDown()
+        {
+            BattleTests.Deploy();
+            var troop = Archers;
+            var volley = Ability<Ability_ArcherArrowVolley>(troop);
+            var target = troop.CaptainUnit.transform.position + new Vector3(-15, 0, 5);
+
+            // Aimed beyond its four cells, the mark stays at the edge of its reach.
+            Select(troop);
+            Key(volley);
+            Assert.Equal(BattleFSMController.BattleStateType.ActiveAbility, State);
+            Mouse(target);
+            var aim = volley.GetComponentInChildren<SelectTargetIndicator>().IndicatorPos;
+            Assert.InRange(GameUtility.HorizonOffset(aim, troop.CaptainUnit.transform.position).magnitude, 9.9f, 10.1f);
+
+            // A click there: the three rounds of every archer land around the mark (the first arrows
+            // lie there no longer by the time the last come down).
+            Mouse(target, 0);
+            GameFixture.Run("wait 3");
+            var landed = Object.FindObjectsOfType<Transform>().Count(t => t.name == "ArrowInGround(Clone)" && Vector3.Distance(t.position, aim) < 5);
+            Assert.True(landed > 2 * troop.Units.Count);
+            Assert.Equal(1, volley.Count);
+            Assert.True(volley.Percent < 1);
+
+            // Cooling down, its key does not aim again.
+            Select(troop);
+            Key(volley);
+            Assert.Equal(BattleFSMController.BattleStateType.Select, State);
+        }
+
+        [Fact]
+        public void KeepFormationIsSwitchedOnAndOffByItsButton()
+        {
+            BattleTests.Deploy();
+            var troop = Archers;
+            var keep = Ability<AbilityKeepFormation>(troop);
+
+            Select(troop);
+            GameFixture.Run("click " + Button(keep));
+            Assert.True(troop.ContainsProperty(AbilityKeepFormation.KeyAbilityKeepFormation));
+            Select(troop);
+            Assert.Same(keep.DataUIIconOn, Player.Find(Button(keep) + "/Icon").GetComponent<UnityEngine.UI.Image>().sprite);
+
+            GameFixture.Run("wait 1.5");
+            Select(troop);
+            GameFixture.Run("click " + Button(keep));
+            Assert.False(troop.ContainsProperty(AbilityKeepFormation.KeyAbilityKeepFormation));
+            Select(troop);
+            Assert.Same(keep.DataUIIconOff, Player.Find(Button(keep) + "/Icon").GetComponent<UnityEngine.UI.Image>().sprite);
+        }
     }
 }
-
