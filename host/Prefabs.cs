@@ -11,6 +11,8 @@ namespace Host
             RegisterAbilities();
             RegisterArtillery();
             RegisterTroopAbilities();
+            RegisterOtherAbilities();
+            RegisterTraits();
             RegisterHud();
         }
     }

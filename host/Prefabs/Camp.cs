@@ -2,6 +2,7 @@
 // the tavern's own), the troop abilities, hero abilities and traits the ability manager lists, and the
 // item templates the camp's panels instantiate.
 using System.Collections.Generic;
+using System.Linq;
 using Mivador;
 using Mivador.UI;
 using Mivador.Unit;
@@ -93,6 +94,7 @@ namespace Host
         {
             public TroopAbilityBase Ladder, Trap, Mine, Schiltron, ResistKnockDown;
             public List<GameObject> Traits = new List<GameObject>();
+            public List<TroopAbilityBase> Learnt = new List<TroopAbilityBase>();
             public GameObject HeroAbilities;
         }
 
@@ -123,12 +125,15 @@ namespace Host
                 new AbilityPassive_ResistranceKnockDownRatioIncrease.Data { Increment = 0.3f });
             a.ResistKnockDown = resist;
 
-            var hp = AbilityPrefab<HeroTraitUnitHPIncrease>("HeroTraitUnitHPIncrease", "Trait_UnitHP");
-            hp.DataDescription = "Soldiers' HP +100.";
-            a.Traits.Add(hp.gameObject);
+            a.Traits.AddRange(Prefabs.HeroTraits());
+            // The troop abilities a hero may unlock at a level-up, then learn.
+            foreach (var name in Prefabs.HeroAbilityNames.Concat(Prefabs.HeroTypeAbilityNames.Values.SelectMany(n => n)).Distinct())
+                a.Learnt.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
 
-            // The abilities a hero may choose on a level up: for every troop the common ones and steady
-            // feet, and for shield and spear troops also the schiltron (troop abilities need unlocking).
+            // The abilities a hero may choose on a level up: for every troop the common ones, the
+            // soldiers' second attribute level, steady feet and the other abilities any hero may learn,
+            // then each troop type's own, and for shield and spear troops also the schiltron (troop
+            // abilities need unlocking).
             a.HeroAbilities = Build.Prefab(() =>
             {
                 var loader = Build.Object<HeroAbilityDataLoader>("HeroAbilities");
@@ -149,11 +154,14 @@ namespace Host
                 unitCount.MaxLevelUnlockStartFrom1 = 2;
                 unitCount.ListPrerequisite.Add(loader.transform.Find("HeroAbility_Vigour").gameObject);
                 loader.ListHeroCommonAbility.Add(unitCount);
+                loader.ListHeroCommonAbility.Add(Prefabs.UnitAttributeUnlock(loader.transform));
                 foreach (var key in BodyKeys)
                 {
                     var item = new HeroAbilityDataLoader.HeroAbilityDataLoaderItem { Key = key };
                     item.ListAbility.Add(a.ResistKnockDown.gameObject);
                     if (key == "Body_Shield" || key == "Body_Spear") item.ListAbility.Add(a.Schiltron.gameObject);
+                    foreach (var name in Prefabs.HeroAbilityNames.Concat(Prefabs.HeroTypeAbilityNames.TryGetValue(key, out var own) ? own : new string[0]))
+                        item.ListAbility.Add(Resources.Load<GameObject>(Prefabs.AbilityPath + name));
                     loader.ListHeroSpecificAbility.Add(item);
                 }
                 return loader.gameObject;

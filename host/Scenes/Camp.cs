@@ -34,6 +34,7 @@ namespace Host
             };
             var abilityMgr = Build.Object<AbilityMgr>("AbilityMgr");
             abilityMgr.ListAllAbilities.AddRange(new[] { abilities.Ladder, abilities.Trap, abilities.Mine, abilities.Schiltron, abilities.ResistKnockDown });
+            abilityMgr.ListAllAbilities.AddRange(abilities.Learnt);
             abilityMgr.PrefabUnitSpecificAbility = abilities.HeroAbilities;
             var inventory = Build.Object<EquipmentInventoryMgr>("EquipmentInventoryMgr");
             Build.Set(inventory, "EquipmentDataDB", Resources.Load<EquipmentDataDB>("Game/Equipment/EquipmentDB"));

@@ -25,9 +25,9 @@ namespace Game.Tests
             Mouse(catapult.CaptainUnit.transform.position, 1);
             for (int i = 0; i < 16 && !catapult.HasOperators; i++) GameFixture.Run("wait 0.5");
 
-            // H opens the bar in the operator camera, a slot for each ammo type.
+            // B opens the bar in the operator camera, a slot for each ammo type.
             Select(catapult);
-            GameFixture.Run("key H\nwait 1");
+            GameFixture.Run("key B\nwait 1");
             Assert.Equal(PlatformSpecificController.CameraControllerState.Operator, PlatformSpecificController.current.CurrentCameraControllerState);
             Assert.True(GameFixture.Shown("ArtilleryCommand(Clone)"));
             var fire = battle.Artillery.Ammos.ElementAt(1);

@@ -1,0 +1,356 @@
+// More troop abilities (Game/Ability/<name>): commands aimed at a unit (lock on, supply ammo, strike a
+// special unit, possess), thrown items (healing packs, fire bottles, bombs), a machine's aimed fire,
+// reloading, the special arrows, and the skills of the knights, two-handed troops and axe throwers.
+using System.Collections.Generic;
+using LORVIRA;
+using Mivador;
+using Mivador.Core;
+using Mivador.Unit;
+using Photon.Pun;
+using UnityEngine;
+using UnityEngine.AI;
+
+namespace Host
+{
+    public static partial class Prefabs
+    {
+        public static readonly string[] OtherAbilityNames =
+        {
+            "AbilityLockAttackUnit", "AbilityForceAttackSpecialUnit", "AbilityAmmo", "AbilityPossess",
+            "TroopAbilityForceAttack", "Ability_ForceAttackRange", "Ability_Elixir",
+            "Ability_HealthPackThrowingVersion", "Ability_Molotov", "Ability_Bomb", "Ability_BombV2",
+            "AbilityReloadEveryNFires", "AbilityReloadWhileMove", "Ability_FasterReload",
+            "AbilityProjetile_FireArrow", "AbilityProjetile_IceArrow", "AbilityProjetile_DamageMultiplierArrow",
+            "AbilityTroopUnitCount", "AbilityTroopUnitAttributes",
+            "AbilityKnightLegionMode", "Ability_Charge", "Ability_JumpSlash", "Ability_TwoHandedHammer_Smash", "AbilityThrowAxe",
+            "AbilityPossessKnightAOEAttack", "AbilityPossessThrowingAxe", "AbilityPossessTwoHandedHammerSmash", "AbilityTwohandedSwordPossessAOEAttack",
+        };
+
+        static void RegisterOtherAbilities()
+        {
+            Register("AbilityLockAttackUnit", LockAttackUnit);
+            Register("AbilityForceAttackSpecialUnit", ForceAttackSpecialUnit);
+            Register("AbilityAmmo", AmmoSupply);
+            Register("AbilityPossess", () => Command<AbilityPossess>("AbilityPossess", "Ability_Possess"));
+            Register("TroopAbilityForceAttack", ForceAttack);
+            Register("Ability_ForceAttackRange", ForceAttackRange);
+            Register("Ability_Elixir", () => Charges(Ability<AbilityElixir>("Ability_Elixir", "Ability_Elixir"), 1, 0));
+            Register("Ability_HealthPackThrowingVersion", HealthPackThrowing);
+            Register("Ability_Molotov", MolotovThrow);
+            Register("Ability_Bomb", () => Bomb<Ability_Bomb>("Ability_Bomb", "Ability_Bomb"));
+            Register("Ability_BombV2", () => Bomb<Ability_BombV2>("Ability_BombV2", "Ability_BombV2"));
+            Register("AbilityReloadEveryNFires", () => Ability<AbilityReloadEveryNFires>("AbilityReloadEveryNFires", "Ability_ReloadEveryNFires").gameObject);
+            Register("AbilityReloadWhileMove", () => Ability<AbilityReloadWhileMove>("AbilityReloadWhileMove", "Ability_ReloadWhileMove").gameObject);
+            Register("Ability_FasterReload", FasterReload);
+            Register("AbilityProjetile_FireArrow", () => SpecialArrow<AbilityProjetile_FireArrow, AbilityProjetile_FireArrow.Data>("AbilityProjetile_FireArrow", new AbilityProjetile_FireArrow.Data { ArrowCount = 10 }));
+            Register("AbilityProjetile_IceArrow", () => SpecialArrow<AbilityProjetile_IceArrow, AbilityProjetile_IceArrow.Data>("AbilityProjetile_IceArrow", new AbilityProjetile_IceArrow.Data()));
+            Register("AbilityProjetile_DamageMultiplierArrow", () => SpecialArrow<AbilityProjetile_DamageMultiplierArrow, AbilityProjetile_DamageMultiplierArrow.Data>("AbilityProjetile_DamageMultiplierArrow", new AbilityProjetile_DamageMultiplierArrow.Data()));
+            Register("AbilityTroopUnitCount", TroopUnitCount);
+            Register("AbilityTroopUnitAttributes", TroopUnitAttributes);
+            Register("AbilityKnightLegionMode", LegionMode);
+            Register("Ability_Charge", Charge);
+            Register("Ability_JumpSlash", JumpSlash);
+            Register("Ability_TwoHandedHammer_Smash", HammerSmash);
+            Register("AbilityThrowAxe", ThrowAxe);
+            Register("AbilityPossessKnightAOEAttack", () =>
+            {
+                var a = Ability<AbilityPossessKnightAOEAttack>("AbilityPossessKnightAOEAttack", "Ability_PossessKnightAOEAttack");
+                a.ListData = new List<AbilityPossessKnightAOEAttack.Data> { new AbilityPossessKnightAOEAttack.Data { SpeedThreshold = 3, MaxTargetCount = 3 } };
+                return a.gameObject;
+            });
+            Register("AbilityPossessThrowingAxe", () =>
+            {
+                var a = Ability<AbilityPossessThrowingAxe>("AbilityPossessThrowingAxe", "Ability_PossessThrowingAxe");
+                a.ListData = Levels(new AbilityPossessThrowingAxe.Data { DamageTimes = 2 });
+                return a.gameObject;
+            });
+            Register("AbilityPossessTwoHandedHammerSmash", () => Ability<AbilityPossessTwoHandedHammerSmash>("AbilityPossessTwoHandedHammerSmash", "Ability_PossessTwoHandedHammerSmash").gameObject);
+            Register("AbilityTwohandedSwordPossessAOEAttack", () => Ability<AbilityTwohandedSwordPossessAOEAttack>("AbilityTwohandedSwordPossessAOEAttack", "Ability_TwohandedSwordPossessAOEAttack").gameObject);
+        }
+
+        static GameObject Charges(TroopAbilityBase a, int count, float cd)
+        {
+            a.DataMaxCount = count;
+            a.DataCD = cd;
+            return a.gameObject;
+        }
+
+        // A command of the troop's command panel, used as often as wished.
+        static GameObject Command<T>(string name, string id) where T : TroopAbilityBase => Charges(Ability<T>(name, id), -1, 0);
+
+        // The ground picker of a command that picks units: the ring it highlights them in.
+        static SelectTargetIndicator UnitPicker(Transform ability)
+        {
+            var picker = TargetPicker(ability);
+            Build.Object<UnitEffect_HightWhenEnteringTrigger>("Ring", picker.transform).gameObject.AddComponent<SphereCollider>().isTrigger = true;
+            return picker;
+        }
+
+        // ---- commands aimed at units ----
+
+        // Lock on to the enemies in the ring picked: the troop attacks only them.
+        static GameObject LockAttackUnit()
+        {
+            var a = Ability<AbilityLockAttackUnit>("AbilityLockAttackUnit", "Ability_LockAttackUnit");
+            a.PosIndicator = UnitPicker(a.transform).gameObject;
+            return Charges(a, -1, 0);
+        }
+
+        // Attack the one special unit under the mouse (a machine or a building).
+        static GameObject ForceAttackSpecialUnit()
+        {
+            var a = Ability<AbilityForceAttackSpecialUnit>("AbilityForceAttackSpecialUnit", "Ability_ForceAttackSpecialUnit");
+            var selector = Build.Object<ForceAttackSpecialUnit_SelectTarget>("Selector", a.transform);
+            selector.gameObject.SetActive(false);
+            a.PosIndicator = selector.gameObject;
+            return Charges(a, -1, 0);
+        }
+
+        // Bring stones to the war machine picked, as long as it has room for them.
+        static GameObject AmmoSupply()
+        {
+            var a = Ability<AbilityAmmo>("AbilityAmmo", "Ability_Ammo");
+            var selector = Build.Object<AbilityAmmo_SelectTarget>("Selector", a.transform);
+            selector.gameObject.SetActive(false);
+            a.PosIndicator = selector.gameObject;
+            a.CancelOperation = Ability<AbilityAmmo_Cancel>("Cancel", "Ability_AmmoCancel");
+            a.CancelOperation.transform.SetParent(a.transform, false);
+            a.AmmoConfig = new AmmoConfig { Count = 2, PrefabAmmo = Stone, PrefabFakeAmmo = Build.Prefab(() => Build.Object("StoneLoaded")) };
+            return Charges(a, -1, 0);
+        }
+
+        // ---- a machine's aimed fire ----
+
+        // The reach of a machine's shot under the mouse: the spread ring, its centre, the arc to it
+        // and where the machine would move to shoot.
+        static GameObject ForceAttackIndicator() => Build.Prefab(() =>
+        {
+            var go = Build.Object<ForceAttack_RangeIndicator>("ForceAttackIndicator");
+            go.DistributionIndicator = Build.Object("Spread", go.transform).transform;
+            go.DistributionIndicatorMark = Build.Object<SpriteRenderer>("Mark", go.DistributionIndicator);
+            go.FocusCenter = Build.Object<SpriteRenderer>("Centre", go.transform);
+            go.FocusCenter.gameObject.AddComponent<RotateForever>().enabled = false;
+            go.TrajectoryLine = TrajectoryLine(go.transform);
+            Build.Set(go, "NavigationMark", Build.Object("MoveTo", go.transform).transform);
+            Build.Set(go, "NavigationAgent", Build.Object<NavMeshAgent>("PathAgent", go.transform));
+            go.gameObject.SetActive(false);
+            return go.gameObject;
+        });
+
+        static TrajectoryIndicatorLine TrajectoryLine(Transform parent)
+        {
+            var line = Build.Object<TrajectoryIndicatorLine>("Trajectory", parent);
+            line._lineRenderer = Build.Object<LineRenderer>("Line", line.transform);
+            line._collideLineRenderer = Build.Object<LineRenderer>("Collide", line.transform);
+            return line;
+        }
+
+        // The machine throws at the point picked until told otherwise.
+        static GameObject ForceAttack()
+        {
+            var a = Ability<TroopAbilityForceAttack>("TroopAbilityForceAttack", "Ability_ForceAttack");
+            a.PrefabForceAttackRangeIndicator = ForceAttackIndicator();
+            a.PrefabForceAttackMark = a.PrefabForceAttackRangeIndicator;
+            return Charges(a, -1, 0);
+        }
+
+        // Pick the cell to shoot at, two to five cells away, on a grid of cells around the troop.
+        static GameObject ForceAttackRange()
+        {
+            var a = Ability<Ability_ForceAttackRange>("Ability_ForceAttackRange", "Ability_ForceAttackRange");
+            a.PrefabRangeIndicator = Build.Prefab(() =>
+            {
+                var range = Build.Object<AttackRangeIndicator>("AttackRange");
+                range.PrefabGrid = Build.Prefab(() =>
+                {
+                    var grid = Build.Object<GameObjectActiveSwitch>("Grid");
+                    for (int i = 0; i < 3; i++) grid.ListObjects.Add(Build.Object("State" + i, grid.transform));
+                    return grid.gameObject;
+                });
+                Build.Set(range, "agent_cal_path_pos", Build.Object("PathFrom", range.transform).transform);
+                return range.gameObject;
+            });
+            a._trajectoryIndicator = TrajectoryLine(a.transform);
+            return Charges(a, -1, 0);
+        }
+
+        // ---- thrown items ----
+
+        // A thrown healing pack: it heals the troop's soldiers around where it lands.
+        static GameObject HealthPackThrowing()
+        {
+            var a = Ability<AbilityHealthPackThrowingVersion>("Ability_HealthPackThrowingVersion", "Ability_HealthPackThrowingVersion");
+            a.PosIndicator = TargetPicker(a.transform).gameObject;
+            a.PrefabRangeIndicator = RangeRing("HealRange");
+            a.ListData = Levels(new AbilityHealthPackThrowingVersion.Data
+            {
+                PrefabHealthPack = Build.Prefab(() =>
+                {
+                    var pack = Build.Object("HealthPack");
+                    pack.AddComponent<PhotonView>();
+                    pack.AddComponent<Rigidbody>();
+                    pack.AddComponent<SphereCollider>().isTrigger = true;
+                    var heal = pack.AddComponent<AbilityHealthPackThrowingVersion_HealUnit>();
+                    heal.VisualEffect = Build.Object("Heal", pack.transform);
+                    heal.VisualEffect.SetActive(false);
+                    return pack;
+                }),
+                CD = 15, SelectorRangeRadius = 8, HealRadius = 2.5f, HP = 50, MaxCount = 3,
+            });
+            return a.gameObject;
+        }
+
+        // A fire bottle: it bursts into flames where it lands, burning those who stand there.
+        static GameObject MolotovThrow()
+        {
+            var a = Ability<AbilityMolotov>("Ability_Molotov", "Ability_Molotov");
+            a.PosIndicator = TargetPicker(a.transform).gameObject;
+            a.PrefabRangeIndicator = RangeRing("MolotovRange");
+            a.ListData = Levels(new AbilityMolotov.Data
+            {
+                PrefabMolotov = Build.Prefab(() =>
+                {
+                    var bottle = Build.Object<Molotov>("Molotov");
+                    bottle.gameObject.AddComponent<PhotonView>();
+                    bottle.gameObject.AddComponent<Rigidbody>();
+                    bottle.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+                    var fire = Build.Object("Fire", bottle.transform);
+                    var area = fire.AddComponent<SphereCollider>();
+                    area.isTrigger = true;
+                    area.radius = 2.5f;
+                    fire.AddComponent<ColliderCauseDamage2Unit>();
+                    fire.AddComponent<ColliderCauseFire2Unit>();
+                    fire.SetActive(false);
+                    Build.Set(bottle, "Fire", fire);
+                    return bottle.gameObject;
+                }),
+                GroundIgnitedDuration = 5, CD = 15, SelectorRangeRadius = 8, DamageRadius = 2.5f, Damage = 50, MaxCount = 3,
+            });
+            return a.gameObject;
+        }
+
+        // Soldiers close to an enemy throw a bomb at him instead of striking; it bursts on what it hits.
+        static GameObject Bomb<T>(string name, string id) where T : TroopAbilityPassiveBase
+        {
+            var a = Ability<T>(name, id);
+            Build.Set(a, "PrefabBomb", Build.Prefab(() =>
+            {
+                var bomb = Build.Object("Bomb");
+                bomb.AddComponent<Rigidbody>();
+                bomb.AddComponent<SphereCollider>().radius = 0.15f;
+                bomb.AddComponent<HorizontalAirResistance>();
+                var blast = Build.Prefab(() =>
+                {
+                    var go = Build.Object("BombBlast");
+                    go.AddComponent<SphereCollider>().isTrigger = true;
+                    go.GetComponent<SphereCollider>().radius = 2;
+                    go.AddComponent<ColliderCauseDamage2Unit>().Damage = 60;
+                    return go;
+                });
+                if (typeof(T) == typeof(Ability_BombV2)) bomb.AddComponent<GrenadeBuilding>().PrefabExplosion = blast;
+                else bomb.AddComponent<Mivador.Unit.Grenade>().PrefabExplosion = blast;
+                return bomb;
+            }));
+            return a.gameObject;
+        }
+
+        // ---- reloading and arrows ----
+
+        // For a few rounds the troop shoots half again as fast.
+        static GameObject FasterReload()
+        {
+            var a = Ability<Ability_FasterReload>("Ability_FasterReload", "Ability_FasterReload");
+            a.ListData = Levels(new Ability_FasterReload.Data { N_SpeedIncreased = 0.5f, S_Rounds = 5, CD = 30 });
+            return Charges(a, 2, 30);
+        }
+
+        // A kind of bolt the crossbowmen load instead of their own (one kind on at a time).
+        static GameObject SpecialArrow<T, TData>(string name, TData data) where T : TroopAbilityToggleGroup<TData>
+        {
+            var a = Ability<T>(name, name.Replace("AbilityProjetile_", "Ability_"));
+            a.GroupID = "AbilityProjetile_SpecialArrow";
+            a.DataUIIconOn = BlankSprite();
+            a.DataUIIconOff = BlankSprite();
+            a.ListData = Levels(data);
+            return a.gameObject;
+        }
+
+        // ---- learnt by a hero ----
+
+        // More soldiers in the troop at each level.
+        static GameObject TroopUnitCount()
+        {
+            var a = Ability<Ability_TroopUnitCount>("AbilityTroopUnitCount", "Ability_TroopUnitCount");
+            a.ListData = Levels(new Ability_TroopUnitCount.Data { UnitCount = 2 }, new Ability_TroopUnitCount.Data { UnitCount = 4 });
+            return a.gameObject;
+        }
+
+        // Stronger soldiers at each level.
+        static GameObject TroopUnitAttributes()
+        {
+            var a = Ability<TroopAbilityUnitAttribute>("AbilityTroopUnitAttributes", "Ability_TroopUnitAttributes");
+            a.ListData = Levels(new TroopAbilityUnitAttribute.DataType { HPInc = 20, AtkInc = 2 }, new TroopAbilityUnitAttribute.DataType { HPInc = 40, AtkInc = 4 });
+            return a.gameObject;
+        }
+
+        // ---- knights, two-handed troops and axe throwers ----
+
+        // Knights ride in a legion, striking whoever they pass (on, and off again).
+        static GameObject LegionMode()
+        {
+            var a = Ability<AbilityKnightLegionMode>("AbilityKnightLegionMode", "Ability_KnightLegionMode");
+            a.DataUIIconOn = BlankSprite();
+            a.DataUIIconOff = BlankSprite();
+            return Charges(a, -1, 0);
+        }
+
+        // Charge at the point picked, knocking down those in the way.
+        static GameObject Charge()
+        {
+            var a = Ability<Ability_Charge>("Ability_Charge", "Ability_Charge");
+            a.PosIndicator = TargetPicker(a.transform).gameObject;
+            a.PrefabRangeIndicator = RangeRing("ChargeRange");
+            a.ListData = Levels(new Ability_Charge.Data { S_Distance_Race = 10, Distance_Attack = 3, N_DamageTimes = 2, CD = 30 });
+            return Charges(a, 2, 30);
+        }
+
+        // Leap onto the cell picked and strike all around on landing.
+        static GameObject JumpSlash()
+        {
+            var a = Ability<Ability_JumpSlash>("Ability_JumpSlash", "Ability_JumpSlash");
+            a.PrefabRangeIndicator = Build.Prefab(() =>
+            {
+                var range = Build.Object<AttackRangeIndicator>("JumpRange");
+                range.PrefabGrid = Build.Prefab(() =>
+                {
+                    var grid = Build.Object<GameObjectActiveSwitch>("Grid");
+                    for (int i = 0; i < 3; i++) grid.ListObjects.Add(Build.Object("State" + i, grid.transform));
+                    return grid.gameObject;
+                });
+                Build.Set(range, "agent_cal_path_pos", Build.Object("PathFrom", range.transform).transform);
+                return range.gameObject;
+            });
+            a.ListData = Levels(new Ability_JumpSlash.Data { N_DamageTimes = 2, S_DamageRadius = 2.5f, CD = 30 });
+            return Charges(a, 2, 30);
+        }
+
+        // The hammer's blows grow heavier and smash all around for a while.
+        static GameObject HammerSmash()
+        {
+            var a = Ability<AbilityTwoHandedHammerSmash>("Ability_TwoHandedHammer_Smash", "Ability_TwoHandedHammer_Smash");
+            a.ListData = Levels(new AbilityTwoHandedHammerSmash.Data { DamageIncrement = 0.5f, DamageRadius = 2, EffectDuration = 8, MaxHitCount = 3, CD = 30 });
+            return Charges(a, 2, 30);
+        }
+
+        // Axes thrown at the enemy picked.
+        static GameObject ThrowAxe()
+        {
+            var a = Ability<TroopAbilityThrowingAxe>("AbilityThrowAxe", "Ability_ThrowAxe");
+            var picker = Build.Object<SelectTargetIndicator_AbilityThrowingAxe>("Picker", a.transform);
+            picker.InstIndicator = Build.Object("Mark", picker.transform);
+            picker.gameObject.SetActive(false);
+            a.ListData = Levels(new TroopAbilityThrowingAxe.Data { MaxCount = 2, DamageTimes = 2, CD = 5 });
+            return Charges(a, 2, 5);
+        }
+    }
+}
