@@ -40,6 +40,8 @@ namespace Host
                 abilities.ListAllAbilities.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
 
             BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
+            // The confirm buttons the battle input hides when a unit picker closes.
+            Build.Object<LORVIRA.UI.ConfirmUI>("ConfirmUI", GameObject.Find("BattleFSM").transform);
 
             // The panel listens before the roster, so it is shown when the roster refreshes the bar in it.
             AbilityBar(SelectedTroop(canvas).transform);

@@ -2,6 +2,7 @@ using System.Linq;
 using Host;
 using Mivador;
 using Mivador.Core;
+using Mivador.UI;
 using Mivador.Unit;
 using UnityEngine;
 using Xunit;
@@ -96,6 +97,35 @@ namespace Game.Tests
             Assert.False(troop.ContainsProperty(AbilityKeepFormation.KeyAbilityKeepFormation));
             Select(troop);
             Assert.Same(keep.DataUIIconOff, Player.Find(Button(keep) + "/Icon").GetComponent<UnityEngine.UI.Image>().sprite);
+        }
+
+        [Fact]
+        public void APassiveAHeroLearntInTheCampWorksInHisTroopInTheBattle()
+        {
+            // A shield hero with dog tags learns to stand firm (never knocked down), is made ready
+            // and goes to the battle.
+            CampTests.NewGame();
+            var hero = CampTests.HireShieldTroop();
+            hero.UnitExperience = 150;
+            GameFixture.Load(Scenes.Camp);
+            CampTests.Select(0);
+            CampTests.Run("click @HeroTabs/Tabs/Bar/SkillsTab");
+            var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
+            int i = items.FindIndex(item => item.Ta.name == "AbilityImmuneKnockDown");
+            CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle\nclick @HeroTabs/Tabs/Skills/Upgrade");
+            CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Menu/Battle\nwait 1");
+            Assert.Equal(Scenes.Battle, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+
+            // His troop holds it and shows it among its passives;
+            // none of his soldiers can be knocked down, unlike those of the other troops.
+            var troop = Troops.AllPlayerTroops.Single(t => t.Data.TheHeroSaveData == hero);
+            var firm = Ability<AbilityImmuneKncokDown>(troop);
+            Select(troop);
+            Assert.Contains(Player.Find("Canvas/Selected/Abilities/Passives").GetComponentsInChildren<TroopAbilityUIBtn>(), b => b.Ability == firm);
+            Assert.All(troop.Units, u => Assert.False(u.SupportKnockDown()));
+            Assert.All(Enemy.Units, u => Assert.True(u.SupportKnockDown()));
         }
     }
 }
