@@ -14,8 +14,11 @@ namespace Game.Tests
     // The abilities of each troop type, one of each kind: an aimed skill, a toggle, a passive, and a
     // war machine's ammo in its command bar.
     [Collection("Game")]
-    public class TroopAbilityTests
+    public class TroopAbilityTests : System.IDisposable
     {
+        // The hero made ready in the camp stays out of the battles of the other tests.
+        public void Dispose() => Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = null;
+
         [Fact]
         public void TheCatapultsCommandBarSwitchesItsAmmoAndThrowsWhereTheOperatorAims()
         {
