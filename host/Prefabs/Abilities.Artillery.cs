@@ -1,11 +1,13 @@
 // The artillery command of a manned war machine (Game/Ability/Ability_ArtilleryStone for the catapult,
 // Ability_ArtilleryArrow for the ballista): the command bar it opens in the operator camera, one slot
 // an ammo type with its hotkey, count and cooldown, the aim the catapult throws at, the ammo counts
-// shown over a machine (Addressables ArtilleryWorldUI), and the catapult's fire stones.
+// shown over a machine (Addressables ArtilleryWorldUI), the catapult's fire stones, and the chest of
+// stones a troop makes and carries to a catapult.
 using LORVIRA;
 using LORVIRA.UI;
 using Mivador.Unit;
 using Mivador.Weapon;
+using Photon.Pun;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,6 +22,7 @@ namespace Host
             EngineHost.RegisterPrefab(AbilityPath + "Ability_ArtilleryStone", () => Artillery<Ability_ArtilleryStone>("Ability_ArtilleryStone", CatapultAim));
             EngineHost.RegisterPrefab(AbilityPath + "Ability_ArtilleryArrow", () => Artillery<Ability_ArtilleryArrow>("Ability_ArtilleryArrow", BallistaAim));
             EngineHost.RegisterPrefab("Assets/Games/Module/Troop/TroopAbility/Ability_ArtilleryArrow/Prefabs/ArtilleryWorldUI.prefab", ArtilleryWorldUI);
+            EngineHost.RegisterPrefab(AbilityPath + "AbilityBuildStoneAmmo", StoneAmmoConstruct);
         }
 
         // The command, with its bar and its aim (a command of the machine's troop, on its own key).
@@ -111,6 +114,29 @@ namespace Host
                 return count.gameObject;
             }).GetComponent<CompactAmmoUI>());
             return ui.gameObject;
+        }
+
+        // Makes a chest of two stones in three seconds, which the captain then carries: sent at a
+        // catapult, he brings them to it (its ammo counts show a moment over it); he can also drop it.
+        static GameObject StoneAmmoConstruct()
+        {
+            var a = Ability<TroopAbilityConstructBase>("AbilityBuildStoneAmmo", "Ability_BuildStoneAmmo");
+            a.DataMaxCount = 2;
+            Construction(a, "StoneAmmo", 3, () => Build.Object("Preview"), Build.Prefab(() =>
+            {
+                var chest = Build.Object<CarriableArtilleryAmmo>("StoneAmmo");
+                chest.gameObject.AddComponent<PhotonView>();
+                chest.Icon = BlankSprite();
+                chest.Count = 2;
+                chest.AmmoPrefab = Stone;
+                chest.FakePrefab = Build.Prefab(() => Build.Object("StoneLoaded"));
+                var discard = Build.Object<TroopAbilityDiscardLadder>("Discard", chest.transform);
+                discard.TheAbilityID = "Ability_DiscardAmmo";
+                discard.DataUIIcon = BlankSprite();
+                Build.Set(chest, "discard", discard);
+                return chest.gameObject;
+            }));
+            return a.gameObject;
         }
 
         static GameObject s_FireStone;

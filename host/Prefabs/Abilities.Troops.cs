@@ -13,7 +13,7 @@ namespace Host
         // Every ability of these files and the artillery commands, by the name the game looks it up with.
         public static readonly string[] MoreAbilityNames =
         {
-            "Ability_ArtilleryStone", "Ability_ArtilleryArrow",
+            "Ability_ArtilleryStone", "Ability_ArtilleryArrow", "AbilityBuildStoneAmmo",
             "AbilityHold", "AbilityMove", "AbilityKeepFormation", "AbilityFaceEnemy",
             "Ability_ArrowVolley", "Ability_ArcherFireArrow", "Ability_ArcherFireArrowV2",
             "AbilityCriticalAttack", "AbilityIncreaseDmgChance", "AbilityIncreaseStunDuration", "AbilityImmuneKnockDown",

@@ -161,7 +161,7 @@ namespace Game.Tests
         // it stands.
         static TroopUnitSiegeTowerForAbility BuildTower()
         {
-            BuildAt(Archers, Ability<TroopAbilityConstructBase>(Archers), new Vector3(5, 0, -7.5f));
+            BuildAt(Archers, Archers.ListAbility.OfType<TroopAbilityConstructBase>().Single(a => a.AbilityID == "Ability_SiegeTower"), new Vector3(5, 0, -7.5f));
             GameFixture.Run("wait 7");
             return All<TroopUnitSiegeTowerForAbility>().Single();
         }
