@@ -78,11 +78,11 @@ namespace Host
         // A command of the troop's command panel, used as often as wished.
         static GameObject Command<T>(string name, string id) where T : TroopAbilityBase => Charges(Ability<T>(name, id), -1, 0);
 
-        // The ground picker of a command that picks units: the ring it highlights them in.
+        // The ground picker of a command that picks units: the ring under the mouse it highlights them in.
         static SelectTargetIndicator UnitPicker(Transform ability)
         {
             var picker = TargetPicker(ability);
-            Build.Object<UnitEffect_HightWhenEnteringTrigger>("Ring", picker.transform).gameObject.AddComponent<SphereCollider>().isTrigger = true;
+            Build.Object<UnitEffect_HightWhenEnteringTrigger>("Ring", picker._PosIndicator.transform).gameObject.AddComponent<SphereCollider>().isTrigger = true;
             return picker;
         }
 

@@ -53,9 +53,7 @@ namespace Host
         {
             var a = Ability<AbilityHold>("AbilityHold", "Ability_Hold");
             a.DataMaxCount = -1;
-            var picker = TargetPicker(a.transform);
-            Build.Object<UnitEffect_HightWhenEnteringTrigger>("Ring", picker.transform).gameObject.AddComponent<SphereCollider>().isTrigger = true;
-            a.PosIndicator = picker.gameObject;
+            a.PosIndicator = UnitPicker(a.transform).gameObject;
             return a.gameObject;
         }
 

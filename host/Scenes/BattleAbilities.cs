@@ -146,14 +146,14 @@ namespace Host
 
         // The command abilities of a troop, each on its own key: a schiltron (F), a machine's auto
         // fire (G) and its artillery command (B), hold a place (H), move without fighting (M), lock on
-        // to enemies (N), bring ammo to a machine (V) and possess a soldier (O).
+        // to enemies (N) and possess a soldier (O).
         static UI_BattleUI_TroopAbility_AdvancedCommand AdvancedCommands(Transform parent)
         {
             var panel = Build.UI<UI_BattleUI_TroopAbility_AdvancedCommand>("Commands", parent);
             var slot = panel.GetType().GetNestedType("InternalData", System.Reflection.BindingFlags.NonPublic);
             var list = (System.Collections.IList)System.Activator.CreateInstance(typeof(List<>).MakeGenericType(slot));
             foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G), (Prefabs.ArtilleryID, KeyCode.B),
-                ("Ability_Hold", KeyCode.H), ("Ability_Move", KeyCode.M), ("Ability_LockAttackUnit", KeyCode.N), ("Ability_Ammo", KeyCode.V), ("Ability_Possess", KeyCode.O) })
+                ("Ability_Hold", KeyCode.H), ("Ability_Move", KeyCode.M), ("Ability_LockAttackUnit", KeyCode.N), ("Ability_Possess", KeyCode.O) })
             {
                 var button = CommandButton(id, panel.transform);
                 var data = System.Activator.CreateInstance(slot);
