@@ -86,6 +86,21 @@ namespace Host
             return picker;
         }
 
+        // The ground picker of a thrown item, with the circle it reaches under the mouse (a cylinder,
+        // or a decal projected on the ground), sized by the picker to the item's radius.
+        static SelectTargetIndicator AreaPicker(Transform ability, bool decal)
+        {
+            var picker = TargetPicker(ability);
+            var area = Build.Object("Area", picker._PosIndicator.transform);
+            if (decal)
+            {
+                area.AddComponent<Projector>();
+                area.AddComponent<ImplTargetRange_Projector>();
+            }
+            else area.AddComponent<ImplTargetRange_CylinderTrigger>();
+            return picker;
+        }
+
         // ---- commands aimed at units ----
 
         // Lock on to the enemies in the ring picked: the troop attacks only them.
@@ -180,7 +195,7 @@ namespace Host
         static GameObject HealthPackThrowing()
         {
             var a = Ability<AbilityHealthPackThrowingVersion>("Ability_HealthPackThrowingVersion", "Ability_HealthPackThrowingVersion");
-            a.PosIndicator = TargetPicker(a.transform).gameObject;
+            a.PosIndicator = AreaPicker(a.transform, false).gameObject;
             a.PrefabRangeIndicator = RangeRing("HealRange");
             a.ListData = Levels(new AbilityHealthPackThrowingVersion.Data
             {
@@ -204,7 +219,7 @@ namespace Host
         static GameObject MolotovThrow()
         {
             var a = Ability<AbilityMolotov>("Ability_Molotov", "Ability_Molotov");
-            a.PosIndicator = TargetPicker(a.transform).gameObject;
+            a.PosIndicator = AreaPicker(a.transform, true).gameObject;
             a.PrefabRangeIndicator = RangeRing("MolotovRange");
             a.ListData = Levels(new AbilityMolotov.Data
             {
