@@ -2,7 +2,6 @@
 // special unit, possess), thrown items (healing packs, fire bottles, bombs), a machine's aimed fire,
 // reloading, the special arrows, and the skills of the knights, two-handed troops and axe throwers.
 using System.Collections.Generic;
-using LORVIRA;
 using Mivador;
 using Mivador.Core;
 using Mivador.Unit;
@@ -14,6 +13,7 @@ namespace Host
 {
     public static partial class Prefabs
     {
+        // The abilities of this file, by the name the game looks them up with.
         public static readonly string[] OtherAbilityNames =
         {
             "AbilityLockAttackUnit", "AbilityForceAttackSpecialUnit", "AbilityAmmo", "AbilityPossess",

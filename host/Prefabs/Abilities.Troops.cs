@@ -2,7 +2,6 @@
 // skills with their target pickers, toggles and passives, each with the values its code reads.
 using System.Collections.Generic;
 using Mivador;
-using Mivador.Core;
 using Mivador.Unit;
 using UnityEngine;
 
@@ -10,7 +9,7 @@ namespace Host
 {
     public static partial class Prefabs
     {
-        // Every ability of these files and the artillery commands, by the name the game looks it up with.
+        // The abilities of this file and of the artillery, by the name the game looks them up with.
         public static readonly string[] MoreAbilityNames =
         {
             "Ability_ArtilleryStone", "Ability_ArtilleryArrow", "AbilityBuildStoneAmmo",
