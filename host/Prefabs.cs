@@ -9,6 +9,10 @@ namespace Host
             RegisterUnits();
             RegisterWorld();
             RegisterAbilities();
+            RegisterArtillery();
+            RegisterTroopAbilities();
+            RegisterOtherAbilities();
+            RegisterTraits();
             RegisterHud();
         }
     }

@@ -5,6 +5,7 @@
 // the campaign's third level) is a battle before the enemy's wall, with the player's camp gate
 // and the castle behind the wall (Scenes/Siege.Castle.cs).
 using System.Collections.Generic;
+using System.Linq;
 using Mivador;
 using Mivador.Core;
 using Mivador.UI;
@@ -36,10 +37,12 @@ namespace Host
         static partial void BattleAbilities(Transform canvas)
         {
             var abilities = GameObject.Find("Managers").GetComponent<AbilityMgr>();
-            foreach (var name in Prefabs.AbilityNames)
+            foreach (var name in Prefabs.AbilityNames.Concat(Prefabs.MoreAbilityNames).Concat(Prefabs.OtherAbilityNames).Concat(Prefabs.TraitNames))
                 abilities.ListAllAbilities.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
 
             BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
+            // The confirm buttons the battle input hides when a unit picker closes.
+            Build.Object<LORVIRA.UI.ConfirmUI>("ConfirmUI", GameObject.Find("BattleFSM").transform);
 
             // The panel listens before the roster, so it is shown when the roster refreshes the bar in it.
             AbilityBar(SelectedTroop(canvas).transform);
@@ -143,14 +146,16 @@ namespace Host
             });
         }
 
-        // The command abilities of a troop, each on its own key: a schiltron (F) and a machine's
-        // auto fire (G).
+        // The command abilities of a troop, each on its own key: a schiltron (F), a machine's auto
+        // fire (G) and its artillery command (B), hold a place (H), move without fighting (M), lock on
+        // to enemies (N) and possess a soldier (O).
         static UI_BattleUI_TroopAbility_AdvancedCommand AdvancedCommands(Transform parent)
         {
             var panel = Build.UI<UI_BattleUI_TroopAbility_AdvancedCommand>("Commands", parent);
             var slot = panel.GetType().GetNestedType("InternalData", System.Reflection.BindingFlags.NonPublic);
             var list = (System.Collections.IList)System.Activator.CreateInstance(typeof(List<>).MakeGenericType(slot));
-            foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G) })
+            foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G), (Prefabs.ArtilleryID, KeyCode.B),
+                ("Ability_Hold", KeyCode.H), ("Ability_Move", KeyCode.M), ("Ability_LockAttackUnit", KeyCode.N), ("Ability_Possess", KeyCode.O) })
             {
                 var button = CommandButton(id, panel.transform);
                 var data = System.Activator.CreateInstance(slot);

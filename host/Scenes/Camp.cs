@@ -35,6 +35,7 @@ namespace Host
             };
             var abilityMgr = Build.Object<AbilityMgr>("AbilityMgr");
             abilityMgr.ListAllAbilities.AddRange(new[] { abilities.Ladder, abilities.Trap, abilities.Mine, abilities.Schiltron, abilities.ResistKnockDown });
+            abilityMgr.ListAllAbilities.AddRange(abilities.Learnt);
             abilityMgr.PrefabUnitSpecificAbility = abilities.HeroAbilities;
             var inventory = Build.Object<EquipmentInventoryMgr>("EquipmentInventoryMgr");
             Build.Set(inventory, "EquipmentDataDB", Resources.Load<EquipmentDataDB>("Game/Equipment/EquipmentDB"));
@@ -107,6 +108,8 @@ namespace Host
             Build.Button("Equipment", menu, equipment.OpenPanel);
             Build.Button("Portrait", menu, () => portraitEdit.gameObject.SetActive(true));
             Build.Button("NextDay", menu, scene.OnClickNextDay);
+            // Off to the battle picked in the top bar, with the heroes ready for it.
+            Build.Button("Battle", menu, scene.OnClickBattle);
             Build.Button("DeleteAll", menu, scene.OnClearAll);
             battle.onClick.AddListener(scene.OnClickBattle);
             // The brief of the level a campaign map's battle event names (Scenes/Camp.Battle.cs).

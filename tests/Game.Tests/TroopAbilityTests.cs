@@ -1,0 +1,134 @@
+using System.Linq;
+using Host;
+using Mivador;
+using Mivador.Core;
+using Mivador.UI;
+using Mivador.Unit;
+using UnityEngine;
+using Xunit;
+using static Game.Tests.AbilityTests;
+using static Game.Tests.CommandTests;
+
+namespace Game.Tests
+{
+    // The abilities of each troop type, one of each kind: an aimed skill, a toggle, a passive, and a
+    // war machine's ammo in its command bar.
+    [Collection("Game")]
+    public class TroopAbilityTests : System.IDisposable
+    {
+        // The hero made ready in the camp stays out of the battles of the other tests.
+        public void Dispose() => Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = null;
+
+        [Fact]
+        public void TheCatapultsCommandBarSwitchesItsAmmoAndThrowsWhereTheOperatorAims()
+        {
+            BattleTests.Deploy();
+            var catapult = Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
+            var battle = (TroopUnitBattle_Catapult)catapult.CaptainUnit.BattleMgr.CurrentBattle;
+            Select(Shields);
+            Mouse(catapult.CaptainUnit.transform.position, 1);
+            for (int i = 0; i < 16 && !catapult.HasOperators; i++) GameFixture.Run("wait 0.5");
+
+            // B opens the bar in the operator camera, a slot for each ammo type.
+            Select(catapult);
+            GameFixture.Run("key B\nwait 1");
+            Assert.Equal(PlatformSpecificController.CameraControllerState.Operator, PlatformSpecificController.current.CurrentCameraControllerState);
+            Assert.True(GameFixture.Shown("ArtilleryCommand(Clone)"));
+            var fire = battle.Artillery.Ammos.ElementAt(1);
+            int count = fire.Count;
+
+            // H takes the burning stones; a click throws one where the aim is.
+            GameFixture.Run("key H");
+            Assert.Equal(1, battle.Artillery.AmmoIndex);
+            Mouse(catapult.transform.position + new Vector3(0, 0, 10), 0);
+            GameFixture.Run("wait 3");
+            Assert.Equal(count - 1, fire.Count);
+
+            // Escape leaves the bar and the operator camera.
+            GameFixture.Run("key Escape\nwait 1");
+            Assert.False(GameFixture.Shown("ArtilleryCommand(Clone)"));
+            Assert.Equal(PlatformSpecificController.CameraControllerState.Strategy, PlatformSpecificController.current.CurrentCameraControllerState);
+        }
+
+        [Fact]
+        public void AVolleyIsAimedWithinItsReachAndRainsEachArchersArrowsThereThenCoolsDown()
+        {
+            BattleTests.Deploy();
+            var troop = Archers;
+            var volley = Ability<Ability_ArcherArrowVolley>(troop);
+            var target = troop.CaptainUnit.transform.position + new Vector3(-15, 0, 5);
+
+            // Aimed beyond its four cells, the mark stays at the edge of its reach.
+            Select(troop);
+            Key(volley);
+            Assert.Equal(BattleFSMController.BattleStateType.ActiveAbility, State);
+            Mouse(target);
+            var aim = volley.GetComponentInChildren<SelectTargetIndicator>().IndicatorPos;
+            Assert.InRange(GameUtility.HorizonOffset(aim, troop.CaptainUnit.transform.position).magnitude, 9.9f, 10.1f);
+
+            // A click there: the three rounds of every archer land around the mark (the first arrows
+            // lie there no longer by the time the last come down).
+            Mouse(target, 0);
+            GameFixture.Run("wait 3");
+            var landed = Object.FindObjectsOfType<Transform>().Count(t => t.name == "ArrowInGround(Clone)" && Vector3.Distance(t.position, aim) < 5);
+            Assert.True(landed > 2 * troop.Units.Count);
+            Assert.Equal(1, volley.Count);
+            Assert.True(volley.Percent < 1);
+
+            // Cooling down, its key does not aim again.
+            Select(troop);
+            Key(volley);
+            Assert.Equal(BattleFSMController.BattleStateType.Select, State);
+        }
+
+        [Fact]
+        public void KeepFormationIsSwitchedOnAndOffByItsButton()
+        {
+            BattleTests.Deploy();
+            var troop = Archers;
+            var keep = Ability<AbilityKeepFormation>(troop);
+
+            Select(troop);
+            GameFixture.Run("click " + Button(keep));
+            Assert.True(troop.ContainsProperty(AbilityKeepFormation.KeyAbilityKeepFormation));
+            Select(troop);
+            Assert.Same(keep.DataUIIconOn, Player.Find(Button(keep) + "/Icon").GetComponent<UnityEngine.UI.Image>().sprite);
+
+            GameFixture.Run("wait 1.5");
+            Select(troop);
+            GameFixture.Run("click " + Button(keep));
+            Assert.False(troop.ContainsProperty(AbilityKeepFormation.KeyAbilityKeepFormation));
+            Select(troop);
+            Assert.Same(keep.DataUIIconOff, Player.Find(Button(keep) + "/Icon").GetComponent<UnityEngine.UI.Image>().sprite);
+        }
+
+        [Fact]
+        public void APassiveAHeroLearntInTheCampWorksInHisTroopInTheBattle()
+        {
+            // A shield hero with dog tags learns to stand firm (never knocked down), is made ready
+            // and goes to the battle.
+            CampTests.NewGame();
+            var hero = CampTests.HireShieldTroop();
+            hero.UnitExperience = 150;
+            GameFixture.Load(Scenes.Camp);
+            CampTests.Select(0);
+            CampTests.Run("click @HeroTabs/Tabs/Bar/SkillsTab");
+            var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
+            int i = items.FindIndex(item => item.Ta.name == "AbilityImmuneKnockDown");
+            CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle\nclick @HeroTabs/Tabs/Skills/Upgrade");
+            CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Menu/Battle\nwait 1");
+            Assert.Equal(Scenes.Battle, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+
+            // His troop holds it and shows it among its passives;
+            // none of his soldiers can be knocked down, unlike those of the other troops.
+            var troop = Troops.AllPlayerTroops.Single(t => t.Data.TheHeroSaveData == hero);
+            var firm = Ability<AbilityImmuneKncokDown>(troop);
+            Select(troop);
+            Assert.Contains(Player.Find("Canvas/Selected/Abilities/Passives").GetComponentsInChildren<TroopAbilityUIBtn>(), b => b.Ability == firm);
+            Assert.All(troop.Units, u => Assert.False(u.SupportKnockDown()));
+            Assert.All(Enemy.Units, u => Assert.True(u.SupportKnockDown()));
+        }
+    }
+}
