@@ -108,8 +108,6 @@ namespace Host
             Build.Button("Equipment", menu, equipment.OpenPanel);
             Build.Button("Portrait", menu, () => portraitEdit.gameObject.SetActive(true));
             Build.Button("NextDay", menu, scene.OnClickNextDay);
-            // Off to the battle picked in the top bar, with the heroes ready for it.
-            Build.Button("Battle", menu, scene.OnClickBattle);
             Build.Button("DeleteAll", menu, scene.OnClearAll);
             battle.onClick.AddListener(scene.OnClickBattle);
             // The brief of the level a campaign map's battle event names (Scenes/Camp.Battle.cs).

@@ -116,8 +116,8 @@ namespace Game.Tests
             var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
             int i = items.FindIndex(item => item.Ta.name == "AbilityImmuneKnockDown");
             CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle\nclick @HeroTabs/Tabs/Skills/Upgrade");
-            CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Menu/Battle\nwait 1");
-            Assert.Equal(Scenes.Battle, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Top/Battle\nwait 1");
+            Assert.Equal(Scenes.CampBattle, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
             GameFixture.Run("click Canvas/Deploy\nwait 3");
 
