@@ -395,10 +395,13 @@ namespace Host
             template.ImgContainer = Build.Image("Image", template.GOContainer.transform);
             template.ImgMaskInactive = Build.Image("Inactive", template.GOContainer.transform);
             portraits.PrefabPortrait = template.gameObject;
+            // The text box shows and hides a container of its own, so it is woken whichever portrait
+            // hides the text first.
             var text = Build.UI<UI_AVGTextarea>("Text", portraits.transform);
-            text.TxtName = Build.Text("Name", text.transform);
-            text.TxtContent = Build.Text("Content", text.transform);
-            text.RTCursor = Build.Image("Cursor", text.transform).rectTransform;
+            text.GOContainer = Build.UI("Container", text.transform);
+            text.TxtName = Build.Text("Name", text.GOContainer.transform);
+            text.TxtContent = Build.Text("Content", text.GOContainer.transform);
+            text.RTCursor = Build.Image("Cursor", text.GOContainer.transform).rectTransform;
             text.TextSpeed = 40;
             text.ListBorderType = new List<UI_AVGTextarea.ItemBorderType>();
             portraits.AVGText = text;

@@ -183,7 +183,7 @@ namespace Game.Tests
             Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
             GameFixture.Run("frames 2");
             Assert.False(Player.Find("Canvas/MiniMap").activeSelf);
-            var left = Player.Find("Canvas/StoryDialogue/Left/Text");
+            var left = Player.Find("Canvas/StoryDialogue/Left/Text/Container");
             Assert.Equal(player.Data.CustomizedPortrait.CharacterName, left.transform.Find("Name").GetComponent<Text>().text);
             var content = left.transform.Find("Content").GetComponent<Text>();
             Assert.StartsWith("W", content.text);
@@ -193,7 +193,7 @@ namespace Game.Tests
             Assert.Equal("Who goes there?", content.text);
             GameFixture.Run("key Space\nwait 1");
             Assert.False(left.activeSelf);
-            Assert.Equal("Your end.", Player.Find("Canvas/StoryDialogue/Right/Text/Content").GetComponent<Text>().text);
+            Assert.Equal("Your end.", Player.Find("Canvas/StoryDialogue/Right/Text/Container/Content").GetComponent<Text>().text);
             Assert.False(ended);
             GameFixture.Run("key Space");
             Assert.True(ended);

@@ -74,13 +74,14 @@ namespace Game.Tests
             Assert.Equal((Scenes.EnemyGroup, 6), (raiders.GroupID, raiders.Units.Count));
             Assert.Same(raiders.Units[0], raiders.HeroUnit);
             Assert.Equal("To the ford!", Mivador.UI.DialogBubbleMgr.current.GetView(raiders).TxtBubbleContent.text);
-            Assert.Equal("The ford is ours by nightfall.", GameFixture.Text("Canvas/StoryDialogue/Right/Text/Content"));
+            Assert.Equal("The ford is ours by nightfall.", GameFixture.Text("Canvas/StoryDialogue/Right/Text/Container/Content"));
             float speed = raiders.Agent.speed;
             Assert.True(GameUtility.HorizonOffset(raiders.Destination, Scenes.FordPosition).magnitude > 10);
 
             // Read, the notice pops up and the raiders, taught the sprint, race to the ford.
             GameFixture.Run("key Space\nkey Space");
             Assert.False(GameFixture.Shown("Canvas/StoryDialogue"));
+            Assert.DoesNotContain("Exception", GameFixture.Log.ToString().Substring(log));
             Assert.Equal("Raiders sighted at the ford!", GameFixture.Text("Canvas/Popup/Notification(Clone)/Label"));
             Assert.Equal(speed * 1.5f, raiders.Agent.speed);
             Assert.True(GameUtility.HorizonOffset(raiders.Destination, Scenes.FordPosition).magnitude < GameUtility.GridSize.x);
