@@ -34,12 +34,6 @@ namespace Host
                 var t = tile;
                 EngineHost.RegisterPrefab("Tiles/Plain/" + t.Id, () => TilePrefab(t.Id, t.Group, t.Tags, t.ExcludeBottom));
             }
-            // The builder of the AI that editor-made troops run.
-            EngineHost.RegisterPrefab("AI/EditorAI/BoltAIInitializer", () => Build.Object<MapEditAIInitializer>("BoltAIInitializer").gameObject);
-            // The blocks an editor-made AI is put together from: follow a route, use an ability, switch after a time.
-            EngineHost.RegisterPrefab("AI/EditorAI/PathFollow", () => AIUnit<MapEditAIUnit>("PathFollow"));
-            EngineHost.RegisterPrefab("AI/EditorAI/AutoAbility", () => AIUnit<MapEditAIAbilityUnit>("AutoAbility"));
-            EngineHost.RegisterPrefab("AI/EditorAI/SwitchByTime", () => AIUnit<MapEditAISwitcherUnit>("SwitchByTime"));
             // The sandbox's logic: what starts a process (a troop entering an area) and the steps it runs.
             EngineHost.RegisterPrefab("Logic/Triggers/Sandbox/OnEnterArea", () =>
             {
@@ -50,15 +44,8 @@ namespace Host
                 trigger.ListParams = new List<UnitParamItem> { new UnitParamItem { ParamName = "GroupID", ParamTitle = "Area", ParamType = EnumParamType.STRING } };
                 return trigger.gameObject;
             });
-            EngineHost.RegisterPrefab("Logic/Units/Sandbox/ShowNotice", () =>
-            {
-                var unit = Build.Object<MapEditLogicUnit>("ShowNotice");
-                unit.UserAssignUnitID = true;
-                unit.UnitID = "ShowNotice";
-                unit.UnitTitle = "Show a notice";
-                unit.ListParams = new List<UnitParamItem> { new UnitParamItem { ParamName = "Text", ParamTitle = "Text", ParamType = EnumParamType.STRING } };
-                return unit.gameObject;
-            });
+            // The AI blocks and the logic steps, with their graphs.
+            RegisterEditorGraphs();
         }
 
         static GameObject AIUnit<T>(string id) where T : MapEditAIUnit
@@ -134,6 +121,7 @@ namespace Host
 
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
+            SandboxPlay(canvas);
             var speed = Build.UI<TimeScaleControl>("GameSpeed", canvas);
             speed.TimeScaleFixClamp = new Vector2(0.5f, 2f);
             Build.Set(speed, "timeScaleFixText", Build.Text("Text", speed.transform));
@@ -179,6 +167,7 @@ namespace Host
             loader.MapGenerator = generator;
             loader.GOCameraContainer = cameraRig;
             loader.PrefabMapContainer = Build.Prefab(() => Build.Object("Map"));
+            PlayedMapPrefabs(loader);
             return loader;
         }
 
@@ -701,7 +690,7 @@ namespace Host
         {
             var center = Build.Object<WFCPrefabListCenter>("PrefabLists");
             var ai = ScriptableObject.CreateInstance<WFCConfigPrefabList>();
-            ai.ListPrefabs = new List<WFCConfigPrefabList.PrefabListItem> { new WFCConfigPrefabList.PrefabListItem("AI_Default", Build.Prefab(() => Build.Object("AI_Default"))) };
+            ai.ListPrefabs = new List<WFCConfigPrefabList.PrefabListItem> { new WFCConfigPrefabList.PrefabListItem("AI_Default", DefaultAI()) };
             var units = ScriptableObject.CreateInstance<WFCConfigPrefabList>();
             units.ListPrefabs = new List<WFCConfigPrefabList.PrefabListItem>();
             foreach (var key in new[] { "Unit_Shield", "Unit_Spear", "Unit_Bow", "Unit_Knight" })

@@ -45,7 +45,7 @@ namespace Unity.VisualScripting
             finally { Dispose(); }
         }
 
-        private void Follow(ControlInput input)
+        internal void Follow(ControlInput input)
         {
             while (input != null)
                 input = input.action(this)?.connection;

@@ -19,9 +19,6 @@ namespace Unity.VisualScripting
         float lastInvokeTime { get; set; }
     }
 
-    /// <summary>Graph, object, scene and application variables; the game names the type but reads and writes none.</summary>
-    public static class Variables { }
-
     public static class EditorTimeBinding
     {
         public static int frame => Time.frameCount;

@@ -73,8 +73,6 @@ namespace Unity.VisualScripting
     // The types below are named only as node icons in [TypeIcon(typeof(...))].
     public sealed class Timer { }
 
-    public sealed class ForEach { }
-
     public sealed class Sequence { }
 
     public sealed class And { }
