@@ -161,6 +161,8 @@ namespace UnityEngine
                 return dst;
             }
             if (!IsSerializableClassOrStruct(t)) return Skip;
+            // As Unity's serializer does, a class that keeps its data in another form is told before it is read and after it is written.
+            (value as ISerializationCallbackReceiver)?.OnBeforeSerialize();
             object clone = t.IsValueType ? RuntimeHelpers.GetUninitializedObject(t) : New(t);
             foreach (var f in CopiedFields(t))
             {
@@ -168,6 +170,7 @@ namespace UnityEngine
                 object copied = CloneValue(f.FieldType, fieldValue, map, depth + 1);
                 f.SetValue(clone, copied == Skip && t.IsValueType ? fieldValue : copied == Skip ? f.GetValue(clone) : copied);
             }
+            (clone as ISerializationCallbackReceiver)?.OnAfterDeserialize();
             return clone;
         }
     }
