@@ -1,6 +1,7 @@
 // What a played edited map runs: the script graphs (made of the game's own units, run by the Visual
-// Scripting stand-in) of the sandbox's logic step, of the editor AI blocks and the default troop AI, and the
-// prefabs the level loader puts on the map (area trigger, barrack spawner, process instantiator).
+// Scripting stand-in) of the sandbox's logic step, of the editor AI blocks, their builder and the default
+// troop AI; the prefabs the level loader puts on the map (area trigger, barrack spawner, process
+// instantiator); and the sandbox's Start button and notices' canvas.
 using System.Collections.Generic;
 using LORVIRA.UI;
 using Mivador;
@@ -200,8 +201,13 @@ namespace Host
         // enemies, the game's start) and the canvas the notification pool puts its messages on.
         static void SandboxPlay(Transform canvas)
         {
-            var start = Build.Button("Start", canvas);
+            // Shown while a map is played (the editor's objects are hidden), hidden again once it is reset.
+            var play = Build.UI<MapEditHelperObjectToggle>("Play", canvas);
+            play.invertActive = true;
+            var start = Build.Button("Start", play.transform);
             start.onClick.AddListener(start.gameObject.AddComponent<BtnGamePrepareDeploy>().OnDeploy);
+            play.GOTarget = start.gameObject;
+            start.gameObject.SetActive(false);
             Build.UI("Popup", canvas);
             var canvases = Build.Object("BattleUICanvas").AddComponent<BattleUICanvasController>();
             Build.Set(canvases, "CanvasSettings", new[] { new BattleUICanvasController.CanvasSetting { CanvasObject = canvas.GetComponent<Canvas>() } });

@@ -58,7 +58,7 @@ namespace Game.Tests
             Sandbox.Click(3, 1, 7);
             GameFixture.Run("click Canvas/Editor/Barrack/NewTroops\ntype Canvas/Editor/Barrack/Troops(Clone)/Count 4\ntype Canvas/Editor/Barrack/Troops(Clone)/Delay 2");
 
-            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nclick Canvas/Start");
+            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nclick Canvas/Play/Start");
             var troops = CommandTests.Troops;
             var walker = troops.AllTroops.Single(t => t.GroupID == 1);
             var guard = troops.AllTroops.Single(t => t.GroupID == 2);
