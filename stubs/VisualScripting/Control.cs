@@ -12,17 +12,14 @@ namespace Unity.VisualScripting
         [DoNotSerialize] public ValueInput collection { get; private set; }
         [DoNotSerialize] public ControlOutput exit { get; private set; }
         [DoNotSerialize] public ControlOutput body { get; private set; }
-        [DoNotSerialize] public ValueOutput currentIndex { get; private set; }
         [DoNotSerialize] public ValueOutput currentItem { get; private set; }
 
         protected override void Definition()
         {
             enter = ControlInputCoroutine(nameof(enter), flow =>
             {
-                var i = 0;
                 foreach (var item in flow.GetValue<IEnumerable>(collection))
                 {
-                    flow.SetValue(currentIndex, i++);
                     flow.SetValue(currentItem, item);
                     flow.Follow(body.connection);
                 }
@@ -31,16 +28,13 @@ namespace Unity.VisualScripting
             collection = ValueInput<IEnumerable>(nameof(collection));
             exit = ControlOutput(nameof(exit));
             body = ControlOutput(nameof(body));
-            currentIndex = ValueOutput<int>(nameof(currentIndex));
             currentItem = ValueOutput<object>(nameof(currentItem));
         }
 
         private IEnumerator Loop(Flow flow)
         {
-            var i = 0;
             foreach (var item in flow.GetValue<IEnumerable>(collection))
             {
-                flow.SetValue(currentIndex, i++);
                 flow.SetValue(currentItem, item);
                 yield return body;
             }
@@ -48,27 +42,23 @@ namespace Unity.VisualScripting
         }
     }
 
-    /// <summary>Waits its seconds of game time (or real time) in a coroutine flow, then leaves by exit.</summary>
+    /// <summary>Waits its seconds of game time in a coroutine flow, then leaves by exit.</summary>
     public sealed class WaitForSecondsUnit : Unit
     {
         [DoNotSerialize] public ControlInput enter { get; private set; }
         [DoNotSerialize] public ControlOutput exit { get; private set; }
         [DoNotSerialize] public ValueInput seconds { get; private set; }
-        [DoNotSerialize] public ValueInput unscaledTime { get; private set; }
 
         protected override void Definition()
         {
             enter = ControlInputCoroutine(nameof(enter), flow => throw new System.InvalidOperationException("Wait For Seconds runs only in a coroutine flow."), Wait);
             exit = ControlOutput(nameof(exit));
             seconds = ValueInput<float>(nameof(seconds), 0f);
-            unscaledTime = ValueInput<bool>(nameof(unscaledTime), false);
         }
 
         private IEnumerator Wait(Flow flow)
         {
-            var s = flow.GetValue<float>(seconds);
-            if (flow.GetValue<bool>(unscaledTime)) yield return new WaitForSecondsRealtime(s);
-            else yield return new WaitForSeconds(s);
+            yield return new WaitForSeconds(flow.GetValue<float>(seconds));
             yield return exit;
         }
     }

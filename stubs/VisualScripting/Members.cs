@@ -4,38 +4,26 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using UnityEngine;
 
 namespace Unity.VisualScripting
 {
-    /// <summary>A field, property or method of a type, by name (a method by name and, if given, its parameter types).</summary>
+    /// <summary>An instance field, property or method of a type, by name (a method by name and, if given, its parameter types).</summary>
     public sealed class Member
     {
         public Member(Type targetType, string name, Type[] parameterTypes = null)
         {
             this.targetType = targetType;
-            this.name = name;
-            const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static;
+            const BindingFlags flags = BindingFlags.Public | BindingFlags.Instance;
             info = (MemberInfo)targetType.GetField(name, flags) ?? targetType.GetProperty(name, flags) ??
                 (MemberInfo)targetType.GetMethods(flags).First(m => m.Name == name && (parameterTypes == null || m.GetParameters().Select(p => p.ParameterType).SequenceEqual(parameterTypes)));
         }
 
-        public Type targetType { get; }
-        public string name { get; }
+        internal Type targetType { get; }
         internal MemberInfo info { get; }
-
-        internal bool isStatic => info switch
-        {
-            FieldInfo f => f.IsStatic,
-            PropertyInfo p => (p.GetMethod ?? p.SetMethod).IsStatic,
-            MethodInfo m => m.IsStatic,
-            _ => false,
-        };
 
         /// <summary>The target input of a unit on this member: left unset, a component or GameObject target is the graph's own object.</summary>
         internal ValueInput Target(Unit unit)
         {
-            if (isStatic) return null;
             var port = new ValueInput(unit, "target", targetType);
             port.SetDefaultValue(null);
             return port.NullMeansSelf();
@@ -45,9 +33,9 @@ namespace Unity.VisualScripting
     /// <summary>Gives the value of a field or property of its target.</summary>
     public sealed class GetMember : Unit
     {
-        public GetMember(Member member) { this.member = member; }
+        private readonly Member member;
 
-        public Member member { get; }
+        public GetMember(Member member) { this.member = member; }
 
         [DoNotSerialize] public ValueInput target { get; private set; }
         [DoNotSerialize] public ValueOutput value { get; private set; }
@@ -57,7 +45,7 @@ namespace Unity.VisualScripting
             target = member.Target(this);
             value = new ValueOutput(this, nameof(value), flow =>
             {
-                var self = target != null ? flow.GetValue(target) : null;
+                var self = flow.GetValue(target);
                 return member.info is FieldInfo f ? f.GetValue(self) : ((PropertyInfo)member.info).GetValue(self);
             });
         }
@@ -66,9 +54,9 @@ namespace Unity.VisualScripting
     /// <summary>Calls a method of its target with the values of its parameter inputs; its result is the method's return value.</summary>
     public sealed class InvokeMember : Unit
     {
-        public InvokeMember(Member member) { this.member = member; }
+        private readonly Member member;
 
-        public Member member { get; }
+        public InvokeMember(Member member) { this.member = member; }
 
         [DoNotSerialize] public ControlInput enter { get; private set; }
         [DoNotSerialize] public ControlOutput exit { get; private set; }
@@ -101,7 +89,7 @@ namespace Unity.VisualScripting
 
         private object Invoke(Flow flow, MethodInfo method)
         {
-            var self = target != null ? flow.GetValue(target) : null;
+            var self = flow.GetValue(target);
             return method.Invoke(self, inputParameters.OrderBy(p => p.Key).Select(p => flow.GetValue(p.Value)).ToArray());
         }
     }

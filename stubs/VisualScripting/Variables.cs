@@ -28,8 +28,6 @@ namespace Unity.VisualScripting
         [SerializeField] private List<string> _types = new List<string>();
         [SerializeField] private List<string> _json = new List<string>();
 
-        public bool IsDefined(string variable) => _names.Contains(variable);
-
         public void Set(string variable, object value)
         {
             var i = _names.IndexOf(variable);
