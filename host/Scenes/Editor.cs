@@ -171,6 +171,7 @@ namespace Host
             var cursor = EditorCursor(editor);
             cursor.transform.SetParent(parent, false);
             editor.Cursor = cursor;
+            cursor.AreaIndicator = AreaIndicator(editor, parent);
             editor.PrefabTroopMark = Build.Prefab(TroopMark);
 
             var loader = Build.Object<MapEditLevelLoader>("LevelLoader", parent);

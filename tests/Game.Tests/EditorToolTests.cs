@@ -1,0 +1,34 @@
+using System.Linq;
+using Host;
+using Mivador;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    // The editor's tools beside the map: the troop area brush, a troop's unit, the unit customizer
+    // and the editor's tutorials.
+    [Collection("Game")]
+    public class EditorToolTests
+    {
+        const string Place = "click Canvas/Editor/Troops/Definitions/Definition(Clone)/Place";
+
+        [Fact]
+        public void ACellPaintedWithTheAreaBrushTakesATroopItRefusedBefore()
+        {
+            var editor = Sandbox.OpenTemplate();
+            // The template lets troops stand on its first two rows only.
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\n" + Place);
+            Sandbox.Click(3, 0, 4);
+            Assert.Empty(editor.CurrentMapData.ListTroopSpawn);
+
+            GameFixture.Run("click Canvas/Editor/Modes/EditArea\nframes 2");
+            Sandbox.Click(5, 0, 6);
+            Assert.True(editor.IsPosAvailableToPlaceTroop(new Vector3Int(5, 0, 6), true));
+            Assert.False(editor.IsPosAvailableToPlaceTroop(new Vector3Int(3, 0, 4), true));
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\n" + Place);
+            Sandbox.Click(5, 0, 6);
+            Assert.Equal(new Vector3Int(5, 0, 6), Assert.Single(editor.CurrentMapData.ListTroopSpawn).GridPosition);
+        }
+    }
+}
