@@ -300,9 +300,9 @@ namespace Host
 
         // The custom units and their sets: the unit list by set, the set tabs, a unit's card and editor, a set's
         // card and editor (name, members), and the unit-edit / set-edit switch. Opened from the toolbar.
-        static UI_UnitManagementBaseView UnitManagement(Transform parent)
+        static UI_UnitManagementBaseView UnitManagement(Transform parent, string panelName = "Units")
         {
-            var panel = Build.UI("Units", parent);
+            var panel = Build.UI(panelName, parent);
             panel.SetActive(false);
             var view = panel.AddComponent<UI_UnitManagementBaseView>();
             view.GORoot = panel;
@@ -662,6 +662,7 @@ namespace Host
             view.ButtonPlaceTroop = Build.Button("Place", panel.transform);
             view.ButtonDeleteTroop = Build.Button("Delete", panel.transform);
             view.ButtonMoveTroop = Build.Button("Move", panel.transform, view.OnMoveTroop);
+            TroopUnits(panel.transform, view);
             Build.Button("NewDefinition", panel.transform, view.OnClickNewDefinition);
             // The selected troop's AI: a preset, or its own (opened in the AI sets panel).
             view.AllowCustomAI = true;

@@ -30,5 +30,29 @@ namespace Game.Tests
             Sandbox.Click(5, 0, 6);
             Assert.Equal(new Vector3Int(5, 0, 6), Assert.Single(editor.CurrentMapData.ListTroopSpawn).GridPosition);
         }
+
+        // Places a troop and selects it, which opens its panel.
+        static TestTiledMapEdit PlaceTroop()
+        {
+            var editor = Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\n" + Place);
+            Sandbox.Click(3, 0, 1);
+            Sandbox.Click(3, 0, 1);
+            return editor;
+        }
+
+        [Fact]
+        public void AUnitPickedInTheSelectorBecomesTheTroopsUnit()
+        {
+            var editor = PlaceTroop();
+            Assert.Equal("Archer", GameFixture.Text("Canvas/Editor/Troops/TroopUnit/Name"));
+            const string selector = "Canvas/Editor/Troops/UnitSelect";
+            GameFixture.Run("click Canvas/Editor/Troops/TroopUnit/Change\nwait 0.3\n" +
+                "click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[1]/Select\nclick " + selector + "/Take\nwait 0.2");
+            var troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
+            Assert.Equal(("BUILD_IN_Basic_Shield", Mivador.Unit.HeroKeys.HeroType.Shield), (troop._TroopUnitPrefabID, troop.OverrideUnitData.UnitType));
+            Assert.Equal("Shield Bearer", GameFixture.Text("Canvas/Editor/Troops/TroopUnit/Name"));
+            Assert.False(Player.Find(selector).activeSelf);
+        }
     }
 }
