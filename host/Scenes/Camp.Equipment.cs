@@ -197,11 +197,20 @@ namespace Host
             return row;
         }
 
-        // The portrait editor, on a shield bearer to begin with: each part steps through its options,
-        // or all are drawn at random; it makes its own generator from Resources when it wakes.
+        // The camp's portrait editor, shown by the menu and closed by its own button.
         static UI_PortraitEdit PortraitEditor(Transform canvas)
         {
-            var edit = Build.UI<UI_PortraitEdit>("PortraitEditor", canvas);
+            var edit = PortraitParts(canvas);
+            Build.Button("Close", edit.transform, () => edit.gameObject.SetActive(false));
+            edit.gameObject.SetActive(false);
+            return edit;
+        }
+
+        // A portrait editor, on a shield bearer to begin with: each part steps through its options,
+        // or all are drawn at random; it makes its own generator from Resources when it wakes.
+        static UI_PortraitEdit PortraitParts(Transform parent)
+        {
+            var edit = Build.UI<UI_PortraitEdit>("PortraitEditor", parent);
             edit.ImgPortraitContainer = Build.Image("Portrait", edit.transform);
             edit.GOPartItemContainer = Build.UI("Parts", edit.transform);
             edit.ListParts = new List<string> { "Helmet", "Hair", "Beard" };
@@ -218,8 +227,6 @@ namespace Host
             edit.TargetData = new PortraitData { CharacterName = "Recruit" };
             edit.TargetData.ListParts.Add(new PortraitData.PortraitDataPartItem("Body", "Body_Shield"));
             Build.Button("Random", edit.transform, edit.SetRandomPortrait);
-            Build.Button("Close", edit.transform, () => edit.gameObject.SetActive(false));
-            edit.gameObject.SetActive(false);
             return edit;
         }
     }

@@ -29,5 +29,47 @@ namespace Host
             item.TogUnit.onValueChanged.AddListener(onToggle);
             return item;
         }
+        // The CustomUnit mode's panel: the map's own units (select, delete), a new one, and the one
+        // selected: its type, name and values, and its portrait (edited, then applied). It is under the
+        // toolbar, so it wakes (and lists the map's units) once a map is loaded.
+        static void UnitCustomizer(Transform parent, TestTiledMapEdit editor)
+        {
+            var panel = Build.UI<UI_UnitCustomizeController>("Customize", parent);
+            panel.Editor = editor;
+            panel.GOItemContainer = Build.UI("Units", panel.transform);
+            panel.PrefabItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_UnitCustomizeItem>("Unit", null);
+                item.TxtUnitName = Build.Text("Name", item.transform);
+                item.ButtonSelectUnit = Build.Button("Select", item.transform);
+                item.ButtonDeleteUnit = Build.Button("Delete", item.transform);
+                return item.gameObject;
+            });
+            Build.Button("New", panel.transform, panel.OnClickNewUnit);
+            var unit = Build.UI("Unit", panel.transform).transform;
+            panel.DropdownUnitType = Choice("Type", unit);
+            panel.TextUnitName = Build.UI<InputField>("Name", unit);
+            panel.TextUnitHP = Build.UI<InputField>("HP", unit);
+            panel.TextUnitAtk = Build.UI<InputField>("Atk", unit);
+            panel.TextUnitKD = Build.UI<InputField>("KD", unit);
+            panel.TextUnitKDR = Build.UI<InputField>("KDR", unit);
+            panel.ButtonConfirmCreate = Build.Button("Create", unit);
+            panel.ButtonApplyModify = Build.Button("Apply", unit);
+            panel.ButtonDeleteUnit = Build.Button("Delete", unit, panel.OnClickDeleteUnit);
+            Build.Button("Portrait", unit, panel.OnChangePortrait);
+            // The portrait editor slides in and out (its tab), so it is awake from the start.
+            panel.PortraitEditor = PortraitParts(unit);
+            panel.PortraitEditor.gameObject.AddComponent<UI_ConfigTabToggle>();
+            Build.Button("Apply", panel.PortraitEditor.transform, panel.OnApplyPortrait);
+        }
+        // A unit's portrait in the unit manager: loaded from the unit, changed part by part, applied to it.
+        static void UnitDetailPortrait(UI_UnitManagement_UnitDetail detail, Transform basic)
+        {
+            detail.BtnEditPortrait = Build.Button("EditPortrait", basic);
+            detail.PortraiteEditor = PortraitParts(detail.GOPanelEdit.transform);
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = detail.PortraiteEditor.gameObject, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.PORTRAIT });
+            Build.Button("Apply", detail.PortraiteEditor.transform, detail.OnApplyPortrait);
+            Build.Button("Back", detail.PortraiteEditor.transform, detail.BackToMainPanel);
+        }
     }
 }

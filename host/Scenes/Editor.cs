@@ -260,6 +260,7 @@ namespace Host
             LogicPanel(root.transform);
             WaypointPanel(root.transform, editor);
             TroopPanel(root.transform, editor, cursor);
+            UnitCustomizer(toolbar.transform, editor);
             MapFilePanels(root.transform, toolbar.transform);
             var units = UnitManagement(root.transform);
             Build.Button("Units", toolbar.transform, units.LoadUndo);
@@ -366,6 +367,7 @@ namespace Host
             detail.UnitSPD = ValueInput("Speed", basic.transform);
             detail.BtnConfirmEdit = Build.Button("Confirm", detail.GOPanelEdit.transform);
             detail.BtnDiscardEdit = Build.Button("Discard", detail.GOPanelEdit.transform);
+            UnitDetailPortrait(detail, basic.transform);
             view.TabUnitDetail = detail;
 
             // A set's card, and its editor (name, description, members moved in and out).

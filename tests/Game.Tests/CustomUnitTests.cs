@@ -89,5 +89,19 @@ namespace Game.Tests
             Assert.False(manager.DictUnits.ContainsKey(id));
             Assert.False(File.Exists(UnitFolder + "UNIT_" + id + ".tu"));
         }
+        [Fact]
+        public void AUnitsPortraitIsChangedInItsEditorAndSavedWithIt()
+        {
+            var manager = OpenManager();
+            const string portrait = Units + "/UnitDetail/Editor/PortraitEditor";
+            GameFixture.Run("click " + Units + "/AddUnit\ntype " + Units + "/UnitDetail/Editor/Basic/Name Pikeman\nclick " + Units + "/UnitDetail/Editor/Basic/EditPortrait");
+            // The new unit names no helmet: the editor starts on the closed one.
+            Assert.Equal("Closed helmet", GameFixture.Text(portrait + "/Parts/Part(Clone)[0]/Name"));
+            GameFixture.Run("click " + portrait + "/Parts/Part(Clone)[0]/Next\nclick " + portrait + "/Apply\nclick " + Units + "/UnitDetail/Editor/Confirm\nwait 0.3");
+
+            var id = manager.CurrentUnit.Data.UnitID;
+            var saved = Singleton<MapEditSaveDataMgr>.shared.GetUnitData(new FileInfo(UnitFolder + "UNIT_" + id + ".tu"));
+            Assert.Equal(("Pikeman", "Helmet_Open"), (saved.CustomUnitName, saved.CustomizedPortrait.ListParts.Find(p => p.Key == "Helmet").Value));
+        }
     }
 }

@@ -32,9 +32,9 @@ namespace Game.Tests
         }
 
         // Places a troop and selects it, which opens its panel.
-        static TestTiledMapEdit PlaceTroop()
+        static TestTiledMapEdit PlaceTroop(TestTiledMapEdit editor = null)
         {
-            var editor = Sandbox.OpenTemplate();
+            editor ??= Sandbox.OpenTemplate();
             GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\n" + Place);
             Sandbox.Click(3, 0, 1);
             Sandbox.Click(3, 0, 1);
@@ -53,6 +53,27 @@ namespace Game.Tests
             Assert.Equal(("BUILD_IN_Basic_Shield", Mivador.Unit.HeroKeys.HeroType.Shield), (troop._TroopUnitPrefabID, troop.OverrideUnitData.UnitType));
             Assert.Equal("Shield Bearer", GameFixture.Text("Canvas/Editor/Troops/TroopUnit/Name"));
             Assert.False(Player.Find(selector).activeSelf);
+        }
+        [Fact]
+        public void AUnitMadeAndEditedInTheCustomizerIsGivenToATroop()
+        {
+            var editor = Sandbox.OpenTemplate();
+            const string c = "Canvas/Editor/Toolbar/Customize";
+            GameFixture.Run("click Canvas/Editor/Modes/CustomUnit\nclick " + c + "/New\ntype " + c + "/Unit/Name Pikeman\ntype " + c + "/Unit/HP 150\nclick " + c + "/Unit/Create");
+            Assert.Equal(("Pikeman", 150), (editor.CurrentMapData.ListCustomizedUnit.Single().CustomUnitName, editor.CurrentMapData.ListCustomizedUnit.Single().UnitHP));
+
+            // Picked from the list: a new HP, and its portrait given an open helmet.
+            GameFixture.Run("click " + c + "/Units/Unit(Clone)/Select\ntype " + c + "/Unit/HP 200\nclick " + c + "/Unit/Portrait\n" +
+                "click " + c + "/Unit/PortraitEditor/Parts/Part(Clone)[0]/Next\nclick " + c + "/Unit/PortraitEditor/Apply\nclick " + c + "/Unit/Apply");
+            var unit = editor.CurrentMapData.ListCustomizedUnit.Single();
+            Assert.Equal((200, "Helmet_Open"), (unit.UnitHP, unit.CustomizedPortrait.ListParts.Find(p => p.Key == "Helmet").Value));
+
+            // The troop panel lists the map's units after the types; a new name saves the troop with its unit.
+            PlaceTroop(editor);
+            var units = Player.Find("Canvas/Editor/Troops/Unit").GetComponent<UnityEngine.UI.Dropdown>().options;
+            GameFixture.Run("choose Canvas/Editor/Troops/Unit " + units.FindIndex(o => o.text == "Pikeman") + "\ntype Canvas/Editor/Troops/Name Pikes");
+            var troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
+            Assert.Equal((unit.UnitID, "Pikeman"), (troop._TroopUnitPrefabID, troop.OverrideUnitData.CustomUnitName));
         }
     }
 }
