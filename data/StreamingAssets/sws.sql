@@ -294,6 +294,16 @@ INSERT INTO UI_Element (KeyText, en) VALUES
     ('RobotPlayer_Low', 'Low'),
     ('RobotPlayer_High', 'High');
 
+-- The map editor's tutorials (UI_TutorialPanel pages and steps).
+INSERT INTO UI_Element (KeyText, en) VALUES
+    ('Tutorial_Editor_Basic_1', 'Welcome to the map editor. Pick a mode in the mode bar to edit the map.'),
+    ('Tutorial_Editor_Basic_2', 'Ctrl+Z undoes an edit and Ctrl+Shift+Z redoes it.'),
+    ('Tutorial_Editor_Basic_Done', 'Have fun building!'),
+    ('Tutorial_Editor_Terrain_Place', 'Pick a brush and click the map to place a tile.'),
+    ('Tutorial_Editor_Terrain_Select', 'Now choose Select and click a rock.'),
+    ('Tutorial_Editor_Troop_Select', 'Click a troop on the map to change it.'),
+    ('Tutorial_Editor_Troop_Place', 'Click a free cell to place the troop.');
+
 -- The other language columns: the English text marked with the language code.
 UPDATE UI_Element SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';
 UPDATE Data_Ability SET chs = en || ' [chs]', cht = en || ' [cht]', de = en || ' [de]', jp = en || ' [jp]', ko = en || ' [ko]', fr = en || ' [fr]', it = en || ' [it]', ru = en || ' [ru]', es = en || ' [es]', pt = en || ' [pt]';

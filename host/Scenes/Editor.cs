@@ -29,6 +29,7 @@ namespace Host
         static void RegisterEditor()
         {
             EngineHost.RegisterScene(Sandbox, BuildSandbox);
+            RegisterEditorTutorials();
             foreach (var tile in PlainTiles)
             {
                 var t = tile;
@@ -141,6 +142,7 @@ namespace Host
             var toolbar = EditorPanels(canvas, editor, cursor);
             MessageButton("Play", toolbar.transform, "WM.MAPEDITOR.DUPLICATE");
             MessageButton("Reset", toolbar.transform, "WM.MAPEDITOR.CLICKRESET");
+            EditorTutorials(canvas, toolbar.transform);
             toolbar.SetActive(false);
             SandboxInit(canvas, loader, generator, toolbar);
         }

@@ -75,5 +75,40 @@ namespace Game.Tests
             var troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
             Assert.Equal((unit.UnitID, "Pikeman"), (troop._TroopUnitPrefabID, troop.OverrideUnitData.CustomUnitName));
         }
+        [Fact]
+        public void TheEditorsTutorialsShowOneAtATimeAndEachEndsWithWhatItAsks()
+        {
+            var tutorials = Share<Mivador.UI.UI_TutorialPanelMgr>.shared;
+            const string t = "Canvas/Tutorials/Tutorial(Clone)";
+            tutorials.ResetTutorialStatus();
+            try
+            {
+                // The basics come with the map: two pages, then a last word that goes by itself.
+                Sandbox.OpenTemplate();
+                Assert.Equal("Welcome to the map editor. Pick a mode in the mode bar to edit the map.", GameFixture.Text(t + "/Pages/Pages/1"));
+                GameFixture.Run("click " + t + "/Pages/Next\nclick " + t + "/Pages/Done");
+                Assert.Equal("Have fun building!", GameFixture.Text(t + "/Step"));
+                GameFixture.Run("wait 2.5");
+                Assert.Equal(0, Player.Find("Canvas/Tutorials").transform.childCount);
+                Assert.True(tutorials.TutorialFinished("EDITOR_BASIC_CONTROL"));
+
+                // The brush's: a tile placed, then a rock picked in Select mode.
+                Sandbox.PickBrush(2);
+                Assert.Equal("Pick a brush and click the map to place a tile.", GameFixture.Text(t + "/Step"));
+                Sandbox.Click(2, 0, 2);
+                GameFixture.Run("click Canvas/Editor/Modes/Select");
+                Sandbox.Click(2, 1, 2);
+                Assert.Equal(0, Player.Find("Canvas/Tutorials").transform.childCount);
+                Assert.True(tutorials.TutorialFinished("EDITOR_TERRAIN_MODIFY_CONTROL"));
+
+                // Help shows the last one again.
+                GameFixture.Run("click Canvas/Editor/Toolbar/Help");
+                Assert.Equal("Pick a brush and click the map to place a tile.", GameFixture.Text(t + "/Step"));
+            }
+            finally
+            {
+                tutorials.ResetTutorialStatus();
+            }
+        }
     }
 }
