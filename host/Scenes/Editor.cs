@@ -263,6 +263,8 @@ namespace Host
             WaypointPanel(root.transform, editor);
             TroopPanel(root.transform, editor, cursor);
             UnitCustomizer(toolbar.transform, editor);
+            EditorTitle(root.transform);
+            SelectionWheel(root.transform);
             MapFilePanels(root.transform, toolbar.transform);
             var units = UnitManagement(root.transform);
             Build.Button("Units", toolbar.transform, units.LoadUndo);
@@ -680,6 +682,7 @@ namespace Host
             ai.TogAbility = Build.UI<Toggle>("Ability", ai.transform);
             ai.TogAbility.onValueChanged.AddListener(ai.OnSelectAbilityMode);
             Build.Button("AddSet", ai.transform, ai.OnAddAIItem);
+            AIManagementPanels(ai);
             view.AIManager = ai;
             view.GODefinitionContainer = Build.UI("Definitions", panel.transform);
             view.PrefabDefinitionItem = Build.Prefab(() =>

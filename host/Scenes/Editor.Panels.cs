@@ -1,0 +1,139 @@
+// The map editor's smaller panels: the title bar, the selection wheel with its tile icons, and the AI sets
+// panel's parts (the lists of navigation and ability sets, the picked navigation set's editor and the
+// switcher editor a set's switchers open).
+using System.Collections.Generic;
+using Mivador;
+using Mivador.UI;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        // The title of what the editor is doing, by the key each mode sends.
+        static void EditorTitle(Transform parent)
+        {
+            var title = Build.UI<UI_MapEditTitleController>("Title", parent);
+            title.TextTitle = Build.Text("Text", title.transform);
+            title._Dictionary = ScriptableObject.CreateInstance<StringDictionary>();
+            title._Dictionary._Dictionary = new List<StringDictionary.ItemKeyValuePair>();
+            foreach (var (key, text) in new[]
+            {
+                ("SPAWNPOINT", "Spawn point"), ("TERRIAN", "Terrain"), ("TRIGGER", "Triggers"), ("TRIGGER_PLACE", "Place a trigger"),
+                ("TROOP", "Troops"), ("TROOP_PLACE", "Place a troop"), ("TROOP_DEFINE", "New troop"), ("TROOP_DEFINE_EDIT", "Edit a troop"),
+                ("WAYPOINT", "Waypoints"), ("UNIT", "Custom units"), ("UNIT_CREATE", "New unit"), ("UNIT_MODIFY", "Edit a unit"),
+                ("LOGIC", "Logic"), ("AREA", "Troop area"),
+            })
+                title._Dictionary._Dictionary.Add(new StringDictionary.ItemKeyValuePair { Key = key, Value = text });
+        }
+
+        // The wheel of tiles that fit a cell (a single-tile brush), each drawn by the tile icon generator.
+        static void SelectionWheel(Transform parent)
+        {
+            var wheel = Build.UI<UI_FloatWheelView>("Wheel", parent);
+            var iconGenerator = Build.Prefab(() => Build.Object<UI_TileIconGenerate>("TileIcons").gameObject);
+            wheel.PrefabItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_FloatWheelItem>("Tile", null);
+                item.ImageBG = Build.Image("Background", item.transform);
+                item.ImageIcon = Build.Image("Icon", item.transform);
+                item.PrefabTileIconGenerator = iconGenerator;
+                item.Radius = 100;
+                item.NormalColor = Color.gray;
+                item.HighlightedColor = Color.white;
+                return item.gameObject;
+            });
+        }
+
+        // The AI sets panel's parts, under the panel.
+        static void AIManagementPanels(UI_MapEditAIManagementController ai)
+        {
+            ai.SelectorNaviUnit = AISetList("NaviSets", ai.transform);
+            ai.SelectorAbilityUnit = AISetList("AbilitySets", ai.transform);
+
+            // A switcher: the block that switches (its values) and the set it switches to, picked from a list.
+            var switcher = Build.UI<UI_MapEditAIManagement_PanelSwitcher>("Switcher", ai.transform);
+            switcher._Controller = ai;
+            switcher.PrefabAIUnit = Build.Prefab(AIUnitItem);
+            switcher.AIUnitContainer = Scroll("Blocks", switcher.transform);
+            switcher.ParamItemContainer = Scroll("Values", switcher.transform);
+            switcher.ListParamPrefabItem = new List<UI_MapEditAIManagement_PanelSwitcher.AIParamItem>();
+            switcher.ListParamItems = new List<UI_MapEditParamItemBase>();
+            switcher.TxtSwitcherName = Build.Text("Name", switcher.transform);
+            switcher.TargetAI = AISetItem("Target", switcher.transform);
+            switcher.TogEmptyAI = Build.UI<Toggle>("NoTarget", switcher.transform);
+            switcher.TogEmptyAI.onValueChanged.AddListener(switcher.OnSelectTarget);
+            var targets = AISetList("Targets", switcher.transform);
+            switcher.UnitSelector = targets.gameObject.AddComponent<UI_MapEditAIManagement_UnitSelector_SelectPanel>();
+            switcher.UnitSelector.UnitSeletor = targets;
+            Build.Button("Confirm", switcher.transform, switcher.OnConfirmChange);
+            Build.Button("Close", switcher.transform, switcher.OnClosePanel);
+
+            // The picked navigation set: its name, the block it runs and that block's values, its switchers.
+            var navigation = Build.UI<UI_MapEditAIManagement_PanelNavigation>("NaviSet", ai.transform);
+            navigation._Controller = ai;
+            navigation.InputUnitName = Build.UI<InputField>("Name", navigation.transform);
+            navigation.InputUnitName.onEndEdit.AddListener(navigation.OnChangeUnitName);
+            navigation.GOInputCheckWarning = Build.UI("IllegalName", navigation.transform);
+            navigation.PrefabAIUnit = Build.Prefab(AIUnitItem);
+            navigation.AIUnitContainer = Build.UI("Blocks", navigation.transform).transform;
+            navigation.ParamItemContainer = Build.UI("Values", navigation.transform).transform;
+            navigation.ListParamPrefabItem = new List<UI_MapEditAIManagement_PanelNavigation.AIParamItem>();
+            navigation.ListParamItems = new List<UI_MapEditParamItemBase>();
+            navigation.SwitcherUnitContainer = Build.UI("Switchers", navigation.transform).transform;
+            navigation.PrefabSwitcherItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditAIManagement_AISwitcherItem>("Switcher", null);
+                item.TxtSwitcherName = Build.Text("Name", item.transform);
+                item.TxtSwitcherTarget = Build.Text("Target", item.transform);
+                item.TogItem = Build.UI<Toggle>("Select", item.transform);
+                item.TogItem.onValueChanged.AddListener(item.OnSelectItem);
+                Build.Button("Delete", item.transform, item.OnDeleteItem);
+                return item.gameObject;
+            });
+            navigation.PanelSwitcher = switcher;
+            Build.Button("AddSwitcher", navigation.transform, navigation.OnAddSwitcher);
+            ai.PanelNavigation = navigation;
+        }
+
+        // A list of AI sets to pick from, each with its delete button.
+        static UI_MapEditAIManagement_UnitSelector AISetList(string name, Transform parent)
+        {
+            var list = Build.UI<UI_MapEditAIManagement_UnitSelector>(name, parent);
+            list.ScrollItemList = Scroll("Sets", list.transform);
+            list.ListUnitItem = new List<UI_MapEditAIManagement_AIItem>();
+            list.UnitPlaceholder = Build.UI("None", list.transform);
+            list.PrefabUnitItem = Build.Prefab(() => AISetItem("Set", null).gameObject);
+            return list;
+        }
+
+        static UI_MapEditAIManagement_AIItem AISetItem(string name, Transform parent)
+        {
+            var item = Build.UI<UI_MapEditAIManagement_AIItem>(name, parent);
+            item.TxtAIName = Build.Text("Name", item.transform);
+            item.ColorMultiplier = Color.white;
+            item.ToggleItem = Build.UI<Toggle>("Select", item.transform);
+            item.ToggleItem.onValueChanged.AddListener(item.OnSelectItem);
+            Build.Button("Delete", item.transform, item.OnDeleteItem);
+            return item;
+        }
+
+        // One of the AI blocks a set or switcher may run.
+        static GameObject AIUnitItem()
+        {
+            var item = Build.UI<UI_MapEditAIManagement_AIUnitItem>("Block", null);
+            item.TxtUnitTitle = Build.Text("Title", item.transform);
+            item.TogItem = Build.UI<Toggle>("Select", item.transform);
+            item.TogItem.onValueChanged.AddListener(item.OnSelectUnit);
+            return item.gameObject;
+        }
+
+        static ScrollRect Scroll(string name, Transform parent)
+        {
+            var scroll = Build.UI<ScrollRect>(name, parent);
+            scroll.content = Build.UI("Content", scroll.transform).GetComponent<RectTransform>();
+            return scroll;
+        }
+    }
+}
