@@ -1,5 +1,6 @@
 // The map editor's units: the troop panel's choice of unit and hero (a type from the dropdown, or a unit
 // picked in the unit selector), and the custom unit editor of the CustomUnit mode.
+using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
 using UnityEngine;
@@ -70,6 +71,65 @@ namespace Host
             detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = detail.PortraiteEditor.gameObject, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.PORTRAIT });
             Build.Button("Apply", detail.PortraiteEditor.transform, detail.OnApplyPortrait);
             Build.Button("Back", detail.PortraiteEditor.transform, detail.BackToMainPanel);
+        }
+        // A new unit's first step in the unit manager: its type, picked from one toggle a type, with the
+        // portrait it starts with; confirmed, the unit's editor opens on it.
+        static void UnitDetailInit(UI_UnitManagement_UnitDetail detail)
+        {
+            var init = Build.UI<UI_UnitManagement_UnitInit>("Init", detail.GOPanelEdit.transform);
+            init.ImgPortraitPreview = Build.Image("Portrait", init.transform);
+            // The type toggles are beside the panel, not under it: they are made when the editor first shows
+            // (the panel itself wakes hidden), and an arms icon is found only on a shown toggle.
+            init.TypeSelect = Build.UI<UI_UnitManagement_UnitTypeSelect>("Types", detail.GOPanelEdit.transform);
+            init.TypeSelect.ListUnitType = new List<UI_UnitManagement_UnitTypeSelect.ItemUnitType>();
+            init.TypeSelect.ItemTypeToggle = Build.Prefab(() =>
+            {
+                var toggle = Build.UI<Toggle>("Type", null);
+                Build.UI<UI_ArmsIcon>("Arms", toggle.transform);
+                return toggle.gameObject;
+            });
+            Build.Button("Confirm", init.transform, init.OnConfirmInit);
+            detail.PanelInit = init;
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = init.gameObject, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.PROPERTIES });
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = init.TypeSelect.gameObject, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.PROPERTIES });
+        }
+
+        // A unit's body size (one toggle a size, shown on a troop mark) and its battle values, each a tab of
+        // the unit's editor with its apply button.
+        static void UnitDetailShapeAndBattle(UI_UnitManagement_UnitDetail detail, Transform basic)
+        {
+            detail.BtnEditBodyShape = Build.Button("EditBodyShape", basic);
+            var shape = Build.UI<UI_UnitManagement_TabBodyShape>("BodyShape", detail.GOPanelEdit.transform);
+            shape.ItemContainer = Build.UI("Sizes", shape.transform).transform;
+            shape.ListToggles = new List<UI_UnitManagement_ToggleItem>();
+            shape.GOItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_UnitManagement_ToggleItem>("Size", null);
+                item.ImgIcon = Build.Image("Icon", item.transform);
+                item.TogItem = Build.UI<Toggle>("Select", item.transform);
+                return item.gameObject;
+            });
+            shape.PreviewSpawnMark = TroopMark().GetComponent<MapEditTroopSpawnMarkController>();
+            shape.PreviewSpawnMark.transform.SetParent(shape.transform, false);
+            Build.Button("Apply", shape.transform, detail.OnApplyBodyShape);
+            detail.TabBodyShape = shape;
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = shape.gameObject, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.BODY_SHAPE });
+
+            detail.BtnEditBattleData = Build.Button("EditBattleData", basic);
+            var battle = Build.UI<UI_UnitManagement_TabBattleConfig>("BattleData", detail.GOPanelEdit.transform);
+            battle.InputRadarDetectRange = ValueInput("RadarRange", battle.transform);
+            battle.AttackInterval = ValueInput("AttackInterval", battle.transform);
+            battle.StalemateDistance = ValueInput("StalemateDistance", battle.transform);
+            battle.StalemateSpeed = ValueInput("StalemateSpeed", battle.transform);
+            battle.DodgeAgile = ValueInput("Dodge", battle.transform);
+            battle.AttackBravery = ValueInput("Bravery", battle.transform);
+            battle.ArrowDistribution = ValueInput("ArrowSpread", battle.transform);
+            battle.StalemateDuration = ValueInput("StalemateDuration", battle.transform);
+            battle.ArrowSpeed = ValueInput("ArrowSpeed", battle.transform);
+            battle.ArrowWindage = ValueInput("ArrowWindage", battle.transform);
+            Build.Button("Apply", battle.transform, detail.OnApplyBattleData);
+            detail.TabBattleData = battle;
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = battle.gameObject, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.BATTLE_DATA });
         }
     }
 }

@@ -363,7 +363,7 @@ namespace Host
             detail.BtnAddUnit = Build.Button("AddUnit", panel.transform);
             detail.GOPanelEdit = Build.UI("Editor", detail.transform);
             var basic = Build.UI("Basic", detail.GOPanelEdit.transform);
-            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = basic, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.BASIC | UI_UnitManagement_UnitDetail.EnumEditPanel.PROPERTIES });
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = basic, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.BASIC });
             detail.InputUnitName = Build.UI<InputField>("Name", basic.transform);
             detail.GOWarning_NameIllegal = Build.UI("IllegalName", basic.transform);
             detail.UnitHP = ValueInput("HP", basic.transform);
@@ -372,6 +372,8 @@ namespace Host
             detail.BtnConfirmEdit = Build.Button("Confirm", detail.GOPanelEdit.transform);
             detail.BtnDiscardEdit = Build.Button("Discard", detail.GOPanelEdit.transform);
             UnitDetailPortrait(detail, basic.transform);
+            UnitDetailInit(detail);
+            UnitDetailShapeAndBattle(detail, basic.transform);
             view.TabUnitDetail = detail;
 
             // A set's card, and its editor (name, description, members moved in and out).

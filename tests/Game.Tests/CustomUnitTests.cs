@@ -25,7 +25,7 @@ namespace Game.Tests
         }
 
         static void AddUnit(string name, string hp) => GameFixture.Run(
-            "click " + Units + "/AddUnit\n" +
+            "click " + Units + "/AddUnit\nclick " + Units + "/UnitDetail/Editor/Init/Confirm\n" +
             "type " + Units + "/UnitDetail/Editor/Basic/Name " + name + "\n" +
             "type " + Units + "/UnitDetail/Editor/Basic/HP/Edit/Input " + hp + "\n" +
             "click " + Units + "/UnitDetail/Editor/Confirm\nwait 0.3");
@@ -94,7 +94,7 @@ namespace Game.Tests
         {
             var manager = OpenManager();
             const string portrait = Units + "/UnitDetail/Editor/PortraitEditor";
-            GameFixture.Run("click " + Units + "/AddUnit\ntype " + Units + "/UnitDetail/Editor/Basic/Name Pikeman\nclick " + Units + "/UnitDetail/Editor/Basic/EditPortrait");
+            GameFixture.Run("click " + Units + "/AddUnit\nclick " + Units + "/UnitDetail/Editor/Init/Confirm\ntype " + Units + "/UnitDetail/Editor/Basic/Name Pikeman\nclick " + Units + "/UnitDetail/Editor/Basic/EditPortrait");
             // The new unit names no helmet: the editor starts on the closed one.
             Assert.Equal("Closed helmet", GameFixture.Text(portrait + "/Parts/Part(Clone)[0]/Name"));
             GameFixture.Run("click " + portrait + "/Parts/Part(Clone)[0]/Next\nclick " + portrait + "/Apply\nclick " + Units + "/UnitDetail/Editor/Confirm\nwait 0.3");
