@@ -1,6 +1,6 @@
-// The map editor's smaller panels: the title bar, the selection wheel with its tile icons, and the AI sets
+// The map editor's smaller panels: the title bar, the selection wheel with its tile icons, the AI sets
 // panel's parts (the lists of navigation and ability sets, the picked navigation set's editor and the
-// switcher editor a set's switchers open).
+// switcher editor a set's switchers open), and the colour and icon pickers (an AI set's, a unit set's).
 using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
@@ -76,6 +76,8 @@ namespace Host
             navigation.InputUnitName = Build.UI<InputField>("Name", navigation.transform);
             navigation.InputUnitName.onEndEdit.AddListener(navigation.OnChangeUnitName);
             navigation.GOInputCheckWarning = Build.UI("IllegalName", navigation.transform);
+            navigation.IconColorPicker = ColorPicker("Colours", navigation.transform);
+            navigation.IconSpritePicker = IconPicker("Icons", navigation.transform);
             navigation.PrefabAIUnit = Build.Prefab(AIUnitItem);
             navigation.AIUnitContainer = Build.UI("Blocks", navigation.transform).transform;
             navigation.ParamItemContainer = Build.UI("Values", navigation.transform).transform;
@@ -134,6 +136,55 @@ namespace Host
             var scroll = Build.UI<ScrollRect>(name, parent);
             scroll.content = Build.UI("Content", scroll.transform).GetComponent<RectTransform>();
             return scroll;
+        }
+        // A row of colours to pick one from.
+        static UI_MapEditColorPicker ColorPicker(string name, Transform parent)
+        {
+            var picker = Build.UI<UI_MapEditColorPicker>(name, parent);
+            picker.ColorList = new List<Color>();
+            picker.ListColors = new List<UI_UnitManagement_ColorItem>();
+            picker.TGColorItem = picker.gameObject.AddComponent<ToggleGroup>();
+            picker.PrefabColorItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_UnitManagement_ColorItem>("Colour", null);
+                item.ImgColor = Build.Image("Colour", item.transform);
+                item.TogItem = Build.UI<Toggle>("Select", item.transform);
+                item.TogItem.onValueChanged.AddListener(item.OnToggleColor);
+                return item.gameObject;
+            });
+            return picker;
+        }
+
+        // A row of icons to pick one from.
+        static UI_MapEditIconPicker IconPicker(string name, Transform parent)
+        {
+            var picker = Build.UI<UI_MapEditIconPicker>(name, parent);
+            picker.IconList = new List<Sprite>();
+            picker.ListIcons = new List<UI_UnitManagement_IconItem>();
+            picker.TGIconItem = picker.gameObject.AddComponent<ToggleGroup>();
+            picker.PrefabIconItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_UnitManagement_IconItem>("Icon", null);
+                item.ImgIcon = Build.Image("Icon", item.transform);
+                item.TogItem = Build.UI<Toggle>("Select", item.transform);
+                item.TogItem.onValueChanged.AddListener(item.OnToggleIcon);
+                return item.gameObject;
+            });
+            return picker;
+        }
+
+        // A unit set's icon and its colour, picked in the set's editor and applied to the set.
+        static void SetIconEdit(UI_UnitManagement_SetDetail setDetail)
+        {
+            var edit = Build.UI<UI_UnitManagement_IconEdit>("IconEdit", setDetail.GOTabEdit.transform);
+            edit.ColorPicker = ColorPicker("Colours", edit.transform);
+            edit.IconPicker = IconPicker("Icons", edit.transform);
+            edit.ImgCurrentIcon = Build.Image("Current", edit.transform);
+            Build.Button("Apply", edit.transform, setDetail.OnApplyIconEdit);
+            Build.Button("Back", edit.transform, setDetail.OnDiscardIconEdit);
+            setDetail.IconEdit = edit;
+            setDetail.ListPanelItem.Add(new UI_UnitManagement_SetDetail.SetDetailPanelItem { Target = edit.gameObject, EnumPanel = UI_UnitManagement_SetDetail.EnumEditPanel.ICON });
+            Build.Button("EditIcon", setDetail.GOTabEdit.transform, setDetail.OnEditIcon);
         }
     }
 }

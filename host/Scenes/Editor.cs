@@ -400,6 +400,7 @@ namespace Host
             Build.Button("ApplyMembers", members.transform, setDetail.OnApplyUnitManagement);
             setDetail.BtnConfirmEdit = Build.Button("Confirm", setDetail.GOTabEdit.transform);
             setDetail.BtnDiscardEdit = Build.Button("Discard", setDetail.GOTabEdit.transform);
+            SetIconEdit(setDetail);
             view.TabSetDetail = setDetail;
             tabSet.BtnNewSet = Build.Button("NewSet", tabSet.transform, setDetail.OnCreateSet);
 
