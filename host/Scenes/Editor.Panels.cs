@@ -1,6 +1,7 @@
 // The map editor's smaller panels: the title bar, the selection wheel with its tile icons, the AI sets
 // panel's parts (the lists of navigation and ability sets, the picked navigation set's editor and the
-// switcher editor a set's switchers open), and the colour and icon pickers (an AI set's, a unit set's).
+// switcher editor a set's switchers open), the colour and icon pickers (an AI set's, a unit set's), and the
+// troop snapshot.
 using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
@@ -185,6 +186,16 @@ namespace Host
             setDetail.IconEdit = edit;
             setDetail.ListPanelItem.Add(new UI_UnitManagement_SetDetail.SetDetailPanelItem { Target = edit.gameObject, EnumPanel = UI_UnitManagement_SetDetail.EnumEditPanel.ICON });
             Build.Button("EditIcon", setDetail.GOTabEdit.transform, setDetail.OnEditIcon);
+        }
+        // The troop snapshot: a camera (not the main one) over a troop mark on a ground, rendered into the
+        // pictures of a troop and a unit.
+        static void TroopSnapshot()
+        {
+            var snapshot = Build.Object<UI_MapEditTroopSnapshotGenerate>("TroopSnapshot");
+            snapshot.TargetCamera = Build.Object<Camera>("Camera", snapshot.transform);
+            snapshot.SpawnMark = TroopMark().GetComponent<MapEditTroopSpawnMarkController>();
+            snapshot.SpawnMark.transform.SetParent(snapshot.transform, false);
+            snapshot.GOGround = Build.Object("Ground", snapshot.transform);
         }
     }
 }

@@ -12,9 +12,11 @@ namespace Host
     {
         // The selected troop's unit and hero: each shows what it is and opens the unit selector, where a
         // unit picked and taken goes to the troop. The dropdown lists the types and the map's own units.
+        // The troop's snapshot shows it.
         static void TroopUnits(Transform panel, UI_MapEditTroopSpawnView view)
         {
             view.DropdownTroopUnits = Choice("Unit", panel);
+            view.ImgTroopSnapshot = Build.Image("Snapshot", panel);
             view.ItemUnit = TroopUnitItem("TroopUnit", panel, view.OnChangeTroopUnitButton);
             view.ItemHero = TroopUnitItem("HeroUnit", panel, view.OnChangeHeroUnitButton);
             var selector = UnitManagement(panel, "UnitSelect");
@@ -42,6 +44,7 @@ namespace Host
             {
                 var item = Build.UI<UI_UnitCustomizeItem>("Unit", null);
                 item.TxtUnitName = Build.Text("Name", item.transform);
+                item.ImgSnapshot = Build.Image("Snapshot", item.transform);
                 item.ButtonSelectUnit = Build.Button("Select", item.transform);
                 item.ButtonDeleteUnit = Build.Button("Delete", item.transform);
                 return item.gameObject;
@@ -49,6 +52,7 @@ namespace Host
             Build.Button("New", panel.transform, panel.OnClickNewUnit);
             var unit = Build.UI("Unit", panel.transform).transform;
             panel.DropdownUnitType = Choice("Type", unit);
+            panel.ImgSnapShot = Build.Image("Snapshot", unit);
             panel.TextUnitName = Build.UI<InputField>("Name", unit);
             panel.TextUnitHP = Build.UI<InputField>("HP", unit);
             panel.TextUnitAtk = Build.UI<InputField>("Atk", unit);

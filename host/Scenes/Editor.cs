@@ -264,6 +264,7 @@ namespace Host
             TroopPanel(root.transform, editor, cursor);
             UnitCustomizer(toolbar.transform, editor);
             EditorTitle(root.transform);
+            TroopSnapshot();
             SelectionWheel(root.transform);
             MapFilePanels(root.transform, toolbar.transform);
             var units = UnitManagement(root.transform);
