@@ -1,7 +1,7 @@
 // The map editor's smaller panels: the title bar, the selection wheel with its tile icons, the AI sets
 // panel's parts (the lists of navigation and ability sets, the picked navigation set's editor and the
-// switcher editor a set's switchers open), the colour and icon pickers (an AI set's, a unit set's), and the
-// troop snapshot.
+// switcher editor a set's switchers open), the colour and icon pickers (an AI set's, a unit set's), the
+// troop snapshot, and the trigger selector and modifier.
 using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
@@ -196,6 +196,38 @@ namespace Host
             snapshot.SpawnMark = TroopMark().GetComponent<MapEditTroopSpawnMarkController>();
             snapshot.SpawnMark.transform.SetParent(snapshot.transform, false);
             snapshot.GOGround = Build.Object("Ground", snapshot.transform);
+        }
+        // The map's triggers in Trigger mode: a box each that the mouse picks (on the Selectable layer,
+        // unless over the panels), and the picked one's corners, dragged to resize it.
+        static void TriggerSelection(Transform canvas)
+        {
+            var selector = Build.Object<MapEditTriggerSelector>("TriggerSelector");
+            selector.CanvasRayCaster = canvas.GetComponent<GraphicRaycaster>();
+            selector.PrefabVisualizer = Build.Prefab(() =>
+            {
+                var box = Build.Object<MapEditTriggerVisualizer>("Trigger");
+                box.gameObject.layer = Layers.Selectable;
+                box.gameObject.AddComponent<BoxCollider>();
+                var look = Build.Object<MeshRenderer>("Box", box.transform);
+                look.sharedMaterial = new Material(Shader.Find("Standard"));
+                box.GOVisualizer = look.gameObject;
+                return box.gameObject;
+            });
+
+            var modifier = Build.Object<MapEditTriggerModifier>("TriggerModifier");
+            GameObject Anchor(string name)
+            {
+                var look = Build.Object<MeshRenderer>(name, modifier.transform);
+                look.sharedMaterial = new Material(Shader.Find("Standard"));
+                var anchor = look.gameObject;
+                anchor.layer = Layers.Selectable;
+                anchor.AddComponent<SphereCollider>().radius = 0.5f;
+                return anchor;
+            }
+            modifier.AnchorNE = Anchor("NE");
+            modifier.AnchorNW = Anchor("NW");
+            modifier.AnchorSE = Anchor("SE");
+            modifier.AnchorSW = Anchor("SW");
         }
     }
 }

@@ -143,6 +143,7 @@ namespace Host
             MessageButton("Play", toolbar.transform, "WM.MAPEDITOR.DUPLICATE");
             MessageButton("Reset", toolbar.transform, "WM.MAPEDITOR.CLICKRESET");
             EditorTutorials(canvas, toolbar.transform);
+            TriggerSelection(canvas);
             toolbar.SetActive(false);
             SandboxInit(canvas, loader, generator, toolbar);
         }
