@@ -1,7 +1,7 @@
 // The map editor's smaller panels: the title bar, the selection wheel with its tile icons, the AI sets
 // panel's parts (the lists of navigation and ability sets, the picked navigation set's editor and the
 // switcher editor a set's switchers open), the colour and icon pickers (an AI set's, a unit set's), the
-// troop snapshot, and the trigger selector and modifier.
+// troop snapshot, the trigger selector and modifier, and the start panel's tile-set selector.
 using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
@@ -228,6 +228,23 @@ namespace Host
             modifier.AnchorNW = Anchor("NW");
             modifier.AnchorSE = Anchor("SE");
             modifier.AnchorSW = Anchor("SW");
+        }
+        // The start panel's tile sets: one toggle a rule set, with its name and thumbnail; the one turned on
+        // is the rule set the map is made from.
+        static UI_MapEditTileSetSelector TileSetSelector(Transform parent)
+        {
+            var selector = Build.UI<UI_MapEditTileSetSelector>("TileSets", parent);
+            selector.ListItems = new List<UI_MapEditTileSetItem>();
+            selector.PrefabItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditTileSetItem>("TileSet", null);
+                item.TxtTitle = Build.Text("Name", item.transform);
+                item.ImgThumbnail = Build.Image("Thumbnail", item.transform);
+                item.thisToggle = item.gameObject.AddComponent<Toggle>();
+                item.thisToggle.onValueChanged.AddListener(item.OnSelectTileset);
+                return item.gameObject;
+            });
+            return selector;
         }
     }
 }

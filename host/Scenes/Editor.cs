@@ -757,6 +757,7 @@ namespace Host
             init.DropdownMapSize = Choice("MapSize", panel.transform);
             init.DropdownMapType = Choice("MapType", panel.transform);
             init.DropdownRuleSet = Choice("RuleSet", panel.transform);
+            init.TileSetSelector = TileSetSelector(panel.transform);
             init.TxtMapSize = Build.Text("MapSizeText", panel.transform);
             init.InputSizeX = Build.UI<InputField>("SizeX", panel.transform);
             init.InputSizeY = Build.UI<InputField>("SizeY", panel.transform);
