@@ -1,6 +1,6 @@
 // The map editor's smaller panels: the title bar, the selection wheel with its tile icons, the AI sets
-// panel's parts (the lists of navigation and ability sets, the picked navigation set's editor and the
-// switcher editor a set's switchers open), the colour and icon pickers (an AI set's, a unit set's), the
+// panel's parts (the lists of navigation and ability sets, the picked set's editor and the switcher
+// editor a set's switchers open), the colour and icon pickers (an AI set's, a unit set's), the
 // troop snapshot, the trigger selector and modifier, and the start panel's tile-set selector.
 using System.Collections.Generic;
 using Mivador;
@@ -71,21 +71,46 @@ namespace Host
             Build.Button("Confirm", switcher.transform, switcher.OnConfirmChange);
             Build.Button("Close", switcher.transform, switcher.OnClosePanel);
 
-            // The picked navigation set: its name, the block it runs and that block's values, its switchers.
-            var navigation = Build.UI<UI_MapEditAIManagement_PanelNavigation>("NaviSet", ai.transform);
-            navigation._Controller = ai;
-            navigation.InputUnitName = Build.UI<InputField>("Name", navigation.transform);
-            navigation.InputUnitName.onEndEdit.AddListener(navigation.OnChangeUnitName);
-            navigation.GOInputCheckWarning = Build.UI("IllegalName", navigation.transform);
-            navigation.IconColorPicker = ColorPicker("Colours", navigation.transform);
-            navigation.IconSpritePicker = IconPicker("Icons", navigation.transform);
+            // The picked navigation set: the block it runs and that block's values.
+            var navigation = AISetEditor<UI_MapEditAIManagement_PanelNavigation>("NaviSet", ai, switcher);
             navigation.PrefabAIUnit = Build.Prefab(AIUnitItem);
             navigation.AIUnitContainer = Build.UI("Blocks", navigation.transform).transform;
             navigation.ParamItemContainer = Build.UI("Values", navigation.transform).transform;
             navigation.ListParamPrefabItem = new List<UI_MapEditAIManagement_PanelNavigation.AIParamItem>();
             navigation.ListParamItems = new List<UI_MapEditParamItemBase>();
-            navigation.SwitcherUnitContainer = Build.UI("Switchers", navigation.transform).transform;
-            navigation.PrefabSwitcherItem = Build.Prefab(() =>
+            ai.PanelNavigation = navigation;
+
+            // The picked ability set: its ability blocks, added and removed.
+            var ability = AISetEditor<UI_MapEditAIManagement_PanelAbility>("AbilitySet", ai, switcher);
+            ability.ListAbilityItem = new List<UI_MapEditAIManagement_AbilityItem>();
+            ability.ContainerAbilityItem = Build.UI("Abilities", ability.transform).transform;
+            ability.PrefabAbilityItem = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditAIManagement_AbilityItem>("Ability", null);
+                item.TxtAbilityCD = Build.Text("Cooldown", item.transform);
+                item.TxtAbilityMaxCount = Build.Text("Count", item.transform);
+                item.TxtAbilityRange = Build.Text("Range", item.transform);
+                item.TogItem = Build.UI<Toggle>("Select", item.transform);
+                item.TogItem.onValueChanged.AddListener(item.OnItemSelect);
+                Build.Button("Delete", item.transform, item.OnItemDelete);
+                return item.gameObject;
+            });
+            Build.Button("AddAbility", ability.transform, ability.OnAddAbilityItem);
+            ai.PanelAbility = ability;
+        }
+
+        // A picked AI set's editor: its name, icon and colour, and its switchers (each opens the switcher editor).
+        static T AISetEditor<T>(string name, UI_MapEditAIManagementController ai, UI_MapEditAIManagement_PanelSwitcher switcher) where T : UI_MapEditAIManagement_PanelBase
+        {
+            var panel = Build.UI<T>(name, ai.transform);
+            panel._Controller = ai;
+            panel.InputUnitName = Build.UI<InputField>("Name", panel.transform);
+            panel.InputUnitName.onEndEdit.AddListener(panel.OnChangeUnitName);
+            panel.GOInputCheckWarning = Build.UI("IllegalName", panel.transform);
+            panel.IconColorPicker = ColorPicker("Colours", panel.transform);
+            panel.IconSpritePicker = IconPicker("Icons", panel.transform);
+            panel.SwitcherUnitContainer = Build.UI("Switchers", panel.transform).transform;
+            panel.PrefabSwitcherItem = Build.Prefab(() =>
             {
                 var item = Build.UI<UI_MapEditAIManagement_AISwitcherItem>("Switcher", null);
                 item.TxtSwitcherName = Build.Text("Name", item.transform);
@@ -95,9 +120,9 @@ namespace Host
                 Build.Button("Delete", item.transform, item.OnDeleteItem);
                 return item.gameObject;
             });
-            navigation.PanelSwitcher = switcher;
-            Build.Button("AddSwitcher", navigation.transform, navigation.OnAddSwitcher);
-            ai.PanelNavigation = navigation;
+            panel.PanelSwitcher = switcher;
+            Build.Button("AddSwitcher", panel.transform, panel.OnAddSwitcher);
+            return panel;
         }
 
         // A list of AI sets to pick from, each with its delete button.
