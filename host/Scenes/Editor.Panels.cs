@@ -1,7 +1,8 @@
 // The map editor's smaller panels: the title bar, the selection wheel with its tile icons, the AI sets
 // panel's parts (the lists of navigation and ability sets, the picked set's editor and the switcher
 // editor a set's switchers open), the colour and icon pickers (an AI set's, a unit set's), the
-// troop snapshot, the trigger selector and modifier, and the start panel's tile-set selector.
+// troop snapshot, the trigger selector and modifier, the start panel's tile-set selector, and the
+// addition config.
 using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
@@ -270,6 +271,23 @@ namespace Host
                 return item.gameObject;
             });
             return selector;
+        }
+        // A selected addition's values (a number, a text or a troop group each), shown while one is selected.
+        static void AdditionConfig(Transform parent, TestTiledMapEdit editor)
+        {
+            var config = Build.UI<UI_MapEditAdditionConfigController>("Addition", parent);
+            config.MapEditor = editor;
+            config.ListAdditionProperties = new List<UI_MapEditAddtitionConfigItem>();
+            config.GOPrefabAdditionProperty = Build.Prefab(() =>
+            {
+                var item = Build.UI<UI_MapEditAddtitionConfigItem>("Value", null);
+                item.GORoot = item.gameObject;
+                item.TxtParamTitle = Build.Text("Title", item.transform);
+                item.InputParamValue = Build.UI<InputField>("Input", item.transform);
+                item.DropdownParamGroupID = Choice("Group", item.transform);
+                item.ListTroopGroupID = new List<int>();
+                return item.gameObject;
+            });
         }
     }
 }

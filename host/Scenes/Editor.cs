@@ -266,6 +266,7 @@ namespace Host
             UnitCustomizer(toolbar.transform, editor);
             EditorTitle(root.transform);
             TroopSnapshot();
+            AdditionConfig(root.transform, editor);
             SelectionWheel(root.transform);
             MapFilePanels(root.transform, toolbar.transform);
             var units = UnitManagement(root.transform);
