@@ -135,5 +135,31 @@ namespace Host
             detail.TabBattleData = battle;
             detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = battle.gameObject, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.BATTLE_DATA });
         }
+        // A unit's equipment: one slot a kind (weapon, shield, head, body, mount) in its editor; a slot opens
+        // the list of what fits it, and the one picked is applied to the unit.
+        static void UnitDetailEquipment(UI_UnitManagement_UnitDetail detail, Transform basic)
+        {
+            var item = Build.Prefab(() =>
+            {
+                var slot = Build.UI<UI_UnitManagement_EquipmentItem>("Equipment", null);
+                slot.ImgPreview = Build.Image("Preview", slot.transform);
+                slot.TxtEquipmentName = Build.Text("Name", slot.transform);
+                slot.ButtonOnSelectItem = Build.Button("Select", slot.transform);
+                slot.GOItemSelected = Build.UI("Selected", slot.transform);
+                return slot.gameObject;
+            });
+            detail.PrefabEquipmentSlot = item;
+            detail.GOEquipmentSlotContainer = Build.UI("Equipment", basic);
+            var tab = Build.UI<UI_UnitManagement_TabEquipment>("EquipmentList", detail.GOPanelEdit.transform);
+            tab.PrefabItem = item;
+            tab.ListItem = new List<UI_UnitManagement_EquipmentItem>();
+            tab.ItemContainer = Build.UI<ScrollRect>("Items", tab.transform);
+            tab.ItemContainer.viewport = tab.ItemContainer.GetComponent<RectTransform>();
+            tab.ItemContainer.content = Build.UI("Content", tab.ItemContainer.transform).GetComponent<RectTransform>();
+            Build.Button("Apply", tab.transform, tab.OnApplyItem);
+            Build.Button("Back", tab.transform, detail.BackToMainPanel);
+            detail.TabEquipment = tab;
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = tab.gameObject, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.EQUIPMENT });
+        }
     }
 }

@@ -377,6 +377,7 @@ namespace Host
             UnitDetailPortrait(detail, basic.transform);
             UnitDetailInit(detail);
             UnitDetailShapeAndBattle(detail, basic.transform);
+            UnitDetailEquipment(detail, basic.transform);
             view.TabUnitDetail = detail;
 
             // A set's card, and its editor (name, description, members moved in and out).
