@@ -306,8 +306,10 @@ namespace Host
             Build.Button("Open", toolbar, load.OpenPanel);
         }
 
-        // The custom units and their sets: the unit list by set, the set tabs, a unit's card and editor, a set's
-        // card and editor (name, members), and the unit-edit / set-edit switch. Opened from the toolbar.
+        // The custom units and their sets: the unit list by set, the set tabs, a unit's card and editor (with a new
+        // unit's type step and the portrait, body, battle value and equipment tabs), a set's card and editor (name,
+        // members, icon), and the unit-edit / set-edit switch. Opened from the toolbar (and, as the unit selector,
+        // from the troop panel).
         static UI_UnitManagementBaseView UnitManagement(Transform parent, string panelName = "Units")
         {
             var panel = Build.UI(panelName, parent);
