@@ -54,6 +54,7 @@ namespace Game.Tests
             Assert.Equal("Shield Bearer", GameFixture.Text("Canvas/Editor/Troops/TroopUnit/Name"));
             Assert.False(Player.Find(selector).activeSelf);
         }
+
         [Fact]
         public void AUnitMadeAndEditedInTheCustomizerIsGivenToATroop()
         {
@@ -75,6 +76,7 @@ namespace Game.Tests
             var troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
             Assert.Equal((unit.UnitID, "Pikeman"), (troop._TroopUnitPrefabID, troop.OverrideUnitData.CustomUnitName));
         }
+
         [Fact]
         public void TheEditorsTutorialsShowOneAtATimeAndEachEndsWithWhatItAsks()
         {
