@@ -29,6 +29,7 @@ namespace Host
         static void RegisterEditor()
         {
             EngineHost.RegisterScene(Sandbox, BuildSandbox);
+            RegisterEditorTutorials();
             foreach (var tile in PlainTiles)
             {
                 var t = tile;
@@ -130,6 +131,8 @@ namespace Host
             var toolbar = EditorPanels(canvas, editor, cursor);
             MessageButton("Play", toolbar.transform, "WM.MAPEDITOR.DUPLICATE");
             MessageButton("Reset", toolbar.transform, "WM.MAPEDITOR.CLICKRESET");
+            EditorTutorials(canvas, toolbar.transform);
+            TriggerSelection(canvas);
             toolbar.SetActive(false);
             SandboxInit(canvas, loader, generator, toolbar);
         }
@@ -160,6 +163,7 @@ namespace Host
             var cursor = EditorCursor(editor);
             cursor.transform.SetParent(parent, false);
             editor.Cursor = cursor;
+            cursor.AreaIndicator = AreaIndicator(editor, parent);
             editor.PrefabTroopMark = Build.Prefab(TroopMark);
 
             var loader = Build.Object<MapEditLevelLoader>("LevelLoader", parent);
@@ -249,6 +253,11 @@ namespace Host
             LogicPanel(root.transform);
             WaypointPanel(root.transform, editor);
             TroopPanel(root.transform, editor, cursor);
+            UnitCustomizer(toolbar.transform, editor);
+            EditorTitle(root.transform);
+            TroopSnapshot();
+            AdditionConfig(root.transform, editor);
+            SelectionWheel(root.transform);
             MapFilePanels(root.transform, toolbar.transform);
             var units = UnitManagement(root.transform);
             Build.Button("Units", toolbar.transform, units.LoadUndo);
@@ -287,11 +296,13 @@ namespace Host
             Build.Button("Open", toolbar, load.OpenPanel);
         }
 
-        // The custom units and their sets: the unit list by set, the set tabs, a unit's card and editor, a set's
-        // card and editor (name, members), and the unit-edit / set-edit switch. Opened from the toolbar.
-        static UI_UnitManagementBaseView UnitManagement(Transform parent)
+        // The custom units and their sets: the unit list by set, the set tabs, a unit's card and editor (with a new
+        // unit's type step and the portrait, body, battle value and equipment tabs), a set's card and editor (name,
+        // members, icon), and the unit-edit / set-edit switch. Opened from the toolbar (and, as the unit selector,
+        // from the troop panel).
+        static UI_UnitManagementBaseView UnitManagement(Transform parent, string panelName = "Units")
         {
-            var panel = Build.UI("Units", parent);
+            var panel = Build.UI(panelName, parent);
             panel.SetActive(false);
             var view = panel.AddComponent<UI_UnitManagementBaseView>();
             view.GORoot = panel;
@@ -347,7 +358,7 @@ namespace Host
             detail.BtnAddUnit = Build.Button("AddUnit", panel.transform);
             detail.GOPanelEdit = Build.UI("Editor", detail.transform);
             var basic = Build.UI("Basic", detail.GOPanelEdit.transform);
-            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = basic, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.BASIC | UI_UnitManagement_UnitDetail.EnumEditPanel.PROPERTIES });
+            detail.ListPanels.Add(new UI_UnitManagement_UnitDetail.UnitDetailPanelItem { Target = basic, EnumPanel = UI_UnitManagement_UnitDetail.EnumEditPanel.BASIC });
             detail.InputUnitName = Build.UI<InputField>("Name", basic.transform);
             detail.GOWarning_NameIllegal = Build.UI("IllegalName", basic.transform);
             detail.UnitHP = ValueInput("HP", basic.transform);
@@ -355,6 +366,10 @@ namespace Host
             detail.UnitSPD = ValueInput("Speed", basic.transform);
             detail.BtnConfirmEdit = Build.Button("Confirm", detail.GOPanelEdit.transform);
             detail.BtnDiscardEdit = Build.Button("Discard", detail.GOPanelEdit.transform);
+            UnitDetailPortrait(detail, basic.transform);
+            UnitDetailInit(detail);
+            UnitDetailShapeAndBattle(detail, basic.transform);
+            UnitDetailEquipment(detail, basic.transform);
             view.TabUnitDetail = detail;
 
             // A set's card, and its editor (name, description, members moved in and out).
@@ -381,6 +396,7 @@ namespace Host
             Build.Button("ApplyMembers", members.transform, setDetail.OnApplyUnitManagement);
             setDetail.BtnConfirmEdit = Build.Button("Confirm", setDetail.GOTabEdit.transform);
             setDetail.BtnDiscardEdit = Build.Button("Discard", setDetail.GOTabEdit.transform);
+            SetIconEdit(setDetail);
             view.TabSetDetail = setDetail;
             tabSet.BtnNewSet = Build.Button("NewSet", tabSet.transform, setDetail.OnCreateSet);
 
@@ -650,6 +666,7 @@ namespace Host
             view.ButtonPlaceTroop = Build.Button("Place", panel.transform);
             view.ButtonDeleteTroop = Build.Button("Delete", panel.transform);
             view.ButtonMoveTroop = Build.Button("Move", panel.transform, view.OnMoveTroop);
+            TroopUnits(panel.transform, view);
             Build.Button("NewDefinition", panel.transform, view.OnClickNewDefinition);
             // The selected troop's AI: a preset, or its own (opened in the AI sets panel).
             view.AllowCustomAI = true;
@@ -663,6 +680,7 @@ namespace Host
             ai.TogAbility = Build.UI<Toggle>("Ability", ai.transform);
             ai.TogAbility.onValueChanged.AddListener(ai.OnSelectAbilityMode);
             Build.Button("AddSet", ai.transform, ai.OnAddAIItem);
+            AIManagementPanels(ai);
             view.AIManager = ai;
             view.GODefinitionContainer = Build.UI("Definitions", panel.transform);
             view.PrefabDefinitionItem = Build.Prefab(() =>
@@ -732,6 +750,7 @@ namespace Host
             init.DropdownMapSize = Choice("MapSize", panel.transform);
             init.DropdownMapType = Choice("MapType", panel.transform);
             init.DropdownRuleSet = Choice("RuleSet", panel.transform);
+            init.TileSetSelector = TileSetSelector(panel.transform);
             init.TxtMapSize = Build.Text("MapSizeText", panel.transform);
             init.InputSizeX = Build.UI<InputField>("SizeX", panel.transform);
             init.InputSizeY = Build.UI<InputField>("SizeY", panel.transform);

@@ -25,7 +25,7 @@ namespace Game.Tests
         }
 
         static void AddUnit(string name, string hp) => GameFixture.Run(
-            "click " + Units + "/AddUnit\n" +
+            "click " + Units + "/AddUnit\nclick " + Units + "/UnitDetail/Editor/Init/Confirm\n" +
             "type " + Units + "/UnitDetail/Editor/Basic/Name " + name + "\n" +
             "type " + Units + "/UnitDetail/Editor/Basic/HP/Edit/Input " + hp + "\n" +
             "click " + Units + "/UnitDetail/Editor/Confirm\nwait 0.3");
@@ -88,6 +88,20 @@ namespace Game.Tests
             GameFixture.Run("click " + Units + "/UnitDetail/Card/Delete\nwait 0.3");
             Assert.False(manager.DictUnits.ContainsKey(id));
             Assert.False(File.Exists(UnitFolder + "UNIT_" + id + ".tu"));
+        }
+        [Fact]
+        public void AUnitsPortraitIsChangedInItsEditorAndSavedWithIt()
+        {
+            var manager = OpenManager();
+            const string portrait = Units + "/UnitDetail/Editor/PortraitEditor";
+            GameFixture.Run("click " + Units + "/AddUnit\nclick " + Units + "/UnitDetail/Editor/Init/Confirm\ntype " + Units + "/UnitDetail/Editor/Basic/Name Pikeman\nclick " + Units + "/UnitDetail/Editor/Basic/EditPortrait");
+            // The new unit names no helmet: the editor starts on the closed one.
+            Assert.Equal("Closed helmet", GameFixture.Text(portrait + "/Parts/Part(Clone)[0]/Name"));
+            GameFixture.Run("click " + portrait + "/Parts/Part(Clone)[0]/Next\nclick " + portrait + "/Apply\nclick " + Units + "/UnitDetail/Editor/Confirm\nwait 0.3");
+
+            var id = manager.CurrentUnit.Data.UnitID;
+            var saved = Singleton<MapEditSaveDataMgr>.shared.GetUnitData(new FileInfo(UnitFolder + "UNIT_" + id + ".tu"));
+            Assert.Equal(("Pikeman", "Helmet_Open"), (saved.CustomUnitName, saved.CustomizedPortrait.ListParts.Find(p => p.Key == "Helmet").Value));
         }
     }
 }
