@@ -1,8 +1,8 @@
 // The campaign node map ("NodeMap", named by the menu level profile Network/Profile/NodeMap_01): the
 // map built by NodeMapInitializer from the campaign's saved map, the cursor and selector, the round,
 // event, loot and result panels, and the graph that plays the enemy's turn and starts encounters.
-// The campaign map ("CampaignMap"): the player walking the map, and the events its places hold; the
-// camp answers what they ask for (level, market, tavern), so its scene may add the same part.
+// The campaign map ("CampaignMap", the main menu's Campaign map): the player walking the map, and the
+// events its places hold; the camp's part of the scene answers what they ask for (level, market, tavern).
 using System.Collections.Generic;
 using System.Reflection;
 using Mivador;
@@ -146,13 +146,15 @@ namespace Host
             saveLoad.BtnLoadPanel = Build.Button("Continue", saveLoad.transform, () => saveLoad.GenerateLoader(0));
         }
 
+        // The camp (its hub, tavern, market and level brief answer the map's events) and the map over it.
         static void BuildCampaignMap()
         {
-            var cam = Build.Camera();
+            BuildCamp();
+            var cam = Camera.main;
             cam.transform.rotation = Quaternion.Euler(90, 0, 0);
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
-            CampaignMapObjects(cam.GetComponent<Camera>(), canvas);
+            CampaignMapObjects(cam, canvas);
         }
 
         // The campaign map's part of a scene: the ground, the player and the camera following it, the

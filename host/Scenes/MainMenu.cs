@@ -58,6 +58,10 @@ namespace Host
             Build.Set(controller, "sandbox", (Selectable)sandbox);
             Build.Set(menu, "MultiplayerSceneName", Multiplayer);
             Label(Build.Button("Multiplayer", menu.transform, menu.Multiplayer), "MainMenu_Multiplayer");
+            // The campaign map and mercenary mode: the switcher's scene list, one entry each.
+            switcher.ListScenes = new List<string> { CampaignMap, Mercenary };
+            Build.Text("Text", Build.Button("CampaignMap", menu.transform, () => switcher.LoadSceneFromList(0)).transform, "Campaign map");
+            Build.Text("Text", Build.Button("Mercenary", menu.transform, () => switcher.LoadSceneFromList(1)).transform, "Mercenary");
             Label(Build.Button("Settings", menu.transform, () => menu.OpenChildView("SETTINGS")), "MainMenu_Settings");
             Label(Build.Button("Exit", menu.transform, controller.OnClickExit), "MainMenu_Exit");
             Changelog(menu.transform);

@@ -1,6 +1,7 @@
 // Mercenary mode ("Mercenary"): a level whose map is generated from the level's block settings
 // (MercenaryLevelMgr, RandomBlockMapGenerator and the WFC builder), and the tavern of heroes to hire for
-// it, under the camp's root in mercenary mode.
+// it, under the camp's root in mercenary mode, with the hired heroes and the level brief that starts the
+// battle (whose end comes back here).
 using System.Collections.Generic;
 using Mivador;
 using Mivador.UI;
@@ -57,6 +58,12 @@ namespace Host
             merc.ButtonOpenTavern = Build.Button("OpenTavern", merc.transform, () => tavern.OpenPanel());
             merc.ButtonCloseTavern = Build.Button("CloseTavern", merc.transform, () => tavern.ClosePanel());
 
+            // The hired heroes (a row selected shows in the properties panel, where it is readied), and the
+            // level brief (Scenes/Camp.Battle.cs) that the Battle button opens; its Battle starts the level.
+            HeroList(camp.transform);
+            var brief = LevelBrief(camp.transform);
+            Build.Button("Battle", camp.transform, () => brief.gameObject.SetActive(true));
+
             // The levels of the mode, their generated map, and the tent the camera starts over.
             var levels = Build.Object<MercenaryLevelMgr>("MercenaryLevelMgr");
             foreach (var name in new[] { "Level_01", "Level_02" })
@@ -96,7 +103,7 @@ namespace Host
             c.PortraitImage = Build.Image("Portrait", c.transform);
             c.PortraitImageRectHelper = c.gameObject.AddComponent<PortraitRectHelper>();
             c.CandidateToggle = Build.UI<Toggle>("Select", c.transform);
-            c.CandidateToggle.onValueChanged.AddListener(_ => c.OnSelected());
+            Build.OnValueChanged(c.CandidateToggle, c, nameof(UI_Panel_MercenaryCandidate.OnSelected));
             c.InputFieldName = Build.UI<InputField>("Name", c.transform);
             c.HeroTraits = Build.UI<UI_Panel_AbilityItem_ReadOnlyList>("Traits", c.transform);
             c.UnitHP = Build.UI<UICountIndicatorMonoBahviour>("UnitHP", c.transform);
@@ -105,11 +112,12 @@ namespace Host
             c.TxtHP = Build.Text("HP", c.transform);
             c.DifficultyRate = Build.UI("Difficulty", c.transform);
             c.DifficultyRate_Text = Build.Text("Text", c.DifficultyRate.transform);
-            var hire = Build.Button("Hire", c.transform, c.OnClickHire);
-            c.TxtHire = Build.Text("Text", hire.transform, "Hire");
             c.TxtHiringFee = Build.Text("Fee", c.transform);
+            // The hire button shows while the candidate is not hired; once hired the switch shows "Yes".
             c.HireSwitch = Build.UI<GameObjectActiveSwitch>("Hired", c.transform);
             c.HireSwitch.ListObjects = new List<GameObject> { Build.UI("No", c.HireSwitch.transform), Build.UI("Yes", c.HireSwitch.transform) };
+            var hire = Build.Button("Hire", c.HireSwitch.ListObjects[0].transform, c.OnClickHire);
+            c.TxtHire = Build.Text("Text", hire.transform, "Hire");
             return c.gameObject;
         }
     }

@@ -103,8 +103,9 @@ namespace Mivador
         [OnMessage("WM_UI_UNLOCK_INPUT")]
         void removeLock(object w, object l)
         {
-            ListLockers.Remove((int)w);
-            if (!this.checkLock())
+            // Panels send an unlock also when closed without a lock (PanelBaseView.ClosePanel): only
+            // the release of a held lock resumes, so the pause count stays paired.
+            if (ListLockers.Remove((int)w) && !this.checkLock())
             {
                 this.Resume();
             }

@@ -3,6 +3,7 @@ using Host;
 using Mivador;
 using UnityEngine;
 using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -70,7 +71,10 @@ namespace Game.Tests
             Choose("Visit the tavern");
             Assert.False(PanelOpen);
             Assert.Equal(new[] { "WM_UI_LOAD_TAVERN" }, sent);
+            // The camp's tavern holds the walk until it is left.
             Player.Execute("frames 2");
+            Assert.Equal(0f, Time.timeScale);
+            CampTests.Run("click @Tavern/Candidate0/Cancel\nframes 2");
             Assert.Equal(1f, Time.timeScale);
 
             WalkTo(Pass);
@@ -114,6 +118,55 @@ namespace Game.Tests
                 Choose("Pay for a guide (100 coins)");
                 Assert.Equal((coins - 100, units + 5), (Slot.Coins, Slot.UnitCount));
             }
+            Assert.False(PanelOpen);
+        }
+
+        // From the main menu's Campaign map: the inn's tavern and market open the camp's panels (the
+        // guide's coins and men show in the camp's bar once the market closes), and the bandits' brief
+        // starts their battle with the hired hero, readied there, which comes back to the map with the level's coins.
+        [Fact]
+        public void TheMenuLeadsToTheMapWhoseInnOpensTheCampsPanelsAndWhoseBattleComesBack()
+        {
+            GameFixture.Load(Scenes.MainMenu);
+            GameFixture.Run("key Space\nclick Canvas/Menu/CampaignMap\nwait 1");
+            Assert.Equal(Scenes.CampaignMap, SceneManager.GetActiveScene().name);
+            int units = Slot.UnitCount -= 5;
+
+            // The tavern: a bow troop is hired (the first draw after the seed).
+            WalkTo(Inn);
+            Random.InitState(2);
+            Choose("Visit the tavern");
+            Assert.True(GameFixture.Shown(CampTests.C + "Tavern"));
+            CampTests.Run("click @Tavern/Candidate0/HireSwitch/Hire");
+            var hero = Assert.Single(Slot.ListHeroes);
+            Assert.Equal("Body_Bow", hero.UnitType);
+
+            // Out and back in: the guide, then the market.
+            WalkTo(Vector3.zero);
+            WalkTo(Inn);
+            int coins = Slot.Coins;
+            Choose("Hear the news");
+            Choose("Pay for a guide (100 coins)");
+            WalkTo(Vector3.zero);
+            WalkTo(Inn);
+            Choose("Visit the market");
+            Assert.True(GameFixture.Shown(CampTests.C + "MarketPlace"));
+            CampTests.Run("click @MarketPlace/Close");
+            Assert.Equal(((coins - 100).ToString(), $"{units + 5}/{Slot.MaxUnitCount}"), (CampTests.Text("Top/Coins"), CampTests.Text("Top/Units")));
+
+            // The bandits' brief and its battle, won, back on the map.
+            WalkTo(Pass);
+            Assert.Equal("第1关 The southern pass", GameFixture.Text("Camp/LevelBrief/Title"));
+            CampTests.Run("click @Heroes/List/Hero(Clone)/Toggle\nclick @HeroTabs/Tabs/Properties/Ready\nclick Camp/LevelBrief/Battle\nwait 1");
+            Assert.Equal(Scenes.CampBattle, SceneManager.GetActiveScene().name);
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            foreach (var troop in ResultTests.Troops(Scenes.EnemyGroup)) ResultTests.Kill(troop);
+            GameFixture.Run("wait 16");
+            Assert.Equal(Scenes.CampaignMap, SceneManager.GetActiveScene().name);
+            // The level's bonus reached the slot: at least its coins (paid by both the result screen and
+            // the camp's statistic), and the survivors' experience.
+            Assert.True(Slot.Coins >= coins - 100 + 300);
+            Assert.True(hero.Experience > 0);
             Assert.False(PanelOpen);
         }
     }

@@ -43,7 +43,7 @@ namespace Game.Tests
 
             Assert.Equal(new[] { "Body_Shield", "Body_Spear", "Body_Bow" }, Slot.ListTavernHeroes.Select(h => h.UnitType));
             int coins = Slot.Coins, fee = Slot.ListTavernHeroes[0].HiringFee;
-            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nclick " + Candidates + "Candidate(Clone)[0]/Hire");
+            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nclick " + Candidates + "Candidate(Clone)[0]/Hired/No/Hire");
             Assert.Equal(coins - fee, Slot.Coins);
             Assert.Equal("Body_Shield", Assert.Single(Slot.ListHeroes).UnitType);
             Assert.Equal(new[] { true, false, false }, Slot.HiredStatus);
@@ -95,7 +95,7 @@ namespace Game.Tests
             StartLevel(0);
             Slot.Coins = coins;
             for (int i = 0; i < squad; i++) Slot.ListHeroes.Add(new HeroSaveData());
-            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nclick " + Candidates + "Candidate(Clone)[1]/Hire");
+            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nclick " + Candidates + "Candidate(Clone)[1]/Hired/No/Hire");
             Assert.Equal((coins, hired), (Slot.Coins, Slot.ListHeroes.Count));
             Assert.False(Slot.HiredStatus[1]);
         }

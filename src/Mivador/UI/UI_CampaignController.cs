@@ -135,8 +135,8 @@ namespace Mivador.UI
             //关于英雄选择的处理
             //优先选择HP>0的英雄
             int index = 0;
-            // Stops at the first Injured or Idle hero. If none matches, index equals Count and the
-            // lookup below throws into the catch.
+            // Stops at the first Injured or Idle hero. If none matches, no hero is selected (-1):
+            // the lookup below throws into the catch.
             foreach (HeroSaveData item in USHCF.CurrentSlot.ListHeroes)
             {
                 if (item.HeroStatus == HeroSaveData.HeroStatusEnum.Injured)
@@ -152,6 +152,7 @@ namespace Mivador.UI
                 index++;
 
             }
+            if (index == USHCF.CurrentSlot.ListHeroes.Count) index = -1;
 
             try
             {
@@ -201,7 +202,7 @@ namespace Mivador.UI
                 CurrentBaseT<SimpleDialog>.current.Show("提示", "所有英雄处于濒死状态，已临时解除濒死英雄的出战限制。", list);
             }
 
-            // index is broadcast even when the lookup above failed.
+            // index is broadcast even when the lookup above failed (-1 when no hero matched).
             Share<MessageCenter>.shared.SendMessage("WM_UI_HERO_SELECTION_CHANGE", index, null);
             UI_PanelBackground.SetLock(true);
 

@@ -441,8 +441,8 @@ namespace Mivador.UI
                 CurrentHero.CopyDataFrom(CurrentHeroTmp);
             }
             
-            // Event status is reset just before leaving for the battle scene.
-            CurrentSlot.EventStatus.UdpdateEventStatus(null, -1);
+            // The map event that sent this battle (none in mercenary mode) counts it before leaving.
+            if (CurrentSlot.EventStatus.CurrentEvent != null) CurrentSlot.EventStatus.UdpdateEventStatus(null, -1);
             UI_PanelBackground.SetLock(false); 
             // The camp scene name is saved so the battle can return to it.
             Singleton<GameData>.shared.MainMenuSceneName = SceneManager.GetActiveScene().name;
