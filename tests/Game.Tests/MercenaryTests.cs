@@ -2,6 +2,7 @@ using System.Linq;
 using Host;
 using Mivador;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 namespace Game.Tests
@@ -98,6 +99,40 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nclick " + Candidates + "Candidate(Clone)[1]/Hired/No/Hire");
             Assert.Equal((coins, hired), (Slot.Coins, Slot.ListHeroes.Count));
             Assert.False(Slot.HiredStatus[1]);
+        }
+
+        // From the main menu's Mercenary: the selected candidate's properties show in the panel, a hired
+        // one cannot be hired again, and the level is played from the camp's brief, its result coming back.
+        [Fact]
+        public void TheMenusMercenaryHiresFromTheTavernAndPlaysTheLevelFromTheBrief()
+        {
+            GameFixture.Load(Scenes.MainMenu);
+            GameFixture.Run("key Space\nclick Canvas/Menu/Mercenary\nwait 1");
+            Assert.Equal(Scenes.Mercenary, SceneManager.GetActiveScene().name);
+            const string Bow = Candidates + "Candidate(Clone)[2]/", Panel = "Canvas/Camp/Mercenary/HeroProperties/";
+            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nclick " + Bow + "Select");
+            Assert.Equal(("140", "3"), (GameFixture.Text(Bow + "HP"), GameFixture.Text(Panel + "TxtLevel")));
+            Assert.Equal("140", GameFixture.Text(Panel + "TxtHP"));
+
+            int coins = Slot.Coins;
+            GameFixture.Run("click " + Bow + "Hired/No/Hire");
+            var hero = Assert.Single(Slot.ListHeroes);
+            Assert.False(GameFixture.Shown(Bow + "Hired/No/Hire"));
+            Assert.Equal(coins - hero.HiringFee, Slot.Coins);
+
+            // Readied from the heroes' list, the hero marches from the brief and comes back a day later.
+            int days = Slot.Days;
+            GameFixture.Run("click Canvas/Camp/Heroes/List/Hero(Clone)/Toggle\nclick " + Panel + "BtnReady\nclick Canvas/Camp/Mercenary/CloseTavern\n" +
+                "click Canvas/Camp/Battle\nclick Canvas/Camp/LevelBrief/Battle\nwait 1");
+            Assert.Equal(Scenes.CampBattle, SceneManager.GetActiveScene().name);
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            Assert.Contains(ResultTests.Troops(0), t => t.Data.TheHeroSaveData == hero);
+            foreach (var troop in ResultTests.Troops(Scenes.EnemyGroup)) ResultTests.Kill(troop);
+            GameFixture.Run("wait 16");
+            Assert.Equal(Scenes.Mercenary, SceneManager.GetActiveScene().name);
+            Assert.Equal(days + 1, Slot.Days);
+            Assert.True(hero.Experience > 0);
+            Assert.Same(hero, Assert.Single(Slot.ListHeroes));
         }
     }
 }
