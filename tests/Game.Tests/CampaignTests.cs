@@ -56,6 +56,7 @@ namespace Game.Tests
             Assert.True(NodeShows("Node_3", "State/Highlighted"));
             Assert.False(NodeShows("Node_3", "State/Invalid"));
             Assert.True(NodeShows("Node_4", "State/Invalid"));
+            Assert.Equal(("Hill fort", "The enemy holds the fort."), (Text("Canvas/NodeDetail/Title"), Text("Canvas/NodeDetail/Detail")));
 
             GameFixture.Run("key Space\nwait 3");
             Assert.Equal(("Node_3", 0), (Piece("Chess_Player").CurrentNodeID, Piece("Chess_Player").RemainAP));

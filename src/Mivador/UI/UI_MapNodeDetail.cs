@@ -5,8 +5,7 @@ using Mivador.Campaign;
 namespace Mivador.UI
 {
     /// <summary>
-    /// Holds the item sent by the show-detail message; Init must be called to put it into the text
-    /// and image.
+    /// Holds the item sent by the show-detail message and puts it into the text and image (Init).
     /// </summary>
     public class UI_MapNodeDetail : MonoBehaviour
     {
@@ -68,6 +67,7 @@ namespace Mivador.UI
             // A payload that is not a MapNodeProfileItem sets Item to null, and Init then returns
             // false.
             Item = w as MapNodeProfileItem;
+            Init();
         }
 
         [OnMessage("WM.NODEMAP.HIDE.DETAIL")]

@@ -1753,7 +1753,9 @@ namespace Mivador.Unit
             UnitsMarch.Remove(tu);
 
             tu.Selected = false;
-            if (autoDestroyTroop && tu.IsCaptain && Units.Count > 0)
+            // While the troop still spawns (TroopSpawn.CoSpawn), its slots to come are null: none of them
+            // becomes captain.
+            if (autoDestroyTroop && tu.IsCaptain && Units.Count > 0 && null != Units[0])
             {
                 Captain = Units[0].gameObject;
                 Units[0].Selected = Units[0].Selected;
