@@ -120,7 +120,8 @@ namespace Game.Tests
             Assert.False(GameFixture.Shown(Bow + "Hired/No/Hire"));
             Assert.Equal(coins - hero.HiringFee, Slot.Coins);
 
-            // Readied from the heroes' list, the hero marches from the brief and comes back a day later.
+            // Readied from the heroes' list, the hero marches from the brief and comes back a day later with
+            // the level's bonus.
             int days = Slot.Days;
             GameFixture.Run("click Canvas/Camp/Heroes/List/Hero(Clone)/Toggle\nclick " + Panel + "BtnReady\nclick Canvas/Camp/Mercenary/CloseTavern\n" +
                 "click Canvas/Camp/Battle\nclick Canvas/Camp/LevelBrief/Battle\nwait 1");
@@ -131,6 +132,8 @@ namespace Game.Tests
             GameFixture.Run("wait 16");
             Assert.Equal(Scenes.Mercenary, SceneManager.GetActiveScene().name);
             Assert.Equal(days + 1, Slot.Days);
+            // The brief's level (Camp_01) pays its 300 coins (by the result screen and the camp's statistic).
+            Assert.True(Slot.Coins >= coins - hero.HiringFee + 300);
             Assert.True(hero.Experience > 0);
             Assert.Same(hero, Assert.Single(Slot.ListHeroes));
         }
