@@ -80,6 +80,7 @@ namespace Host
             navigation.ListParamPrefabItem = new List<UI_MapEditAIManagement_PanelNavigation.AIParamItem>();
             navigation.ListParamItems = new List<UI_MapEditParamItemBase>();
             ai.PanelNavigation = navigation;
+            AIWaypointSelector(ai, navigation);
 
             // The picked ability set: its ability blocks, added and removed.
             var ability = AISetEditor<UI_MapEditAIManagement_PanelAbility>("AbilitySet", ai, switcher);
@@ -98,6 +99,7 @@ namespace Host
             });
             Build.Button("AddAbility", ability.transform, ability.OnAddAbilityItem);
             ai.PanelAbility = ability;
+            AIAbilityBlock(ai, ability);
         }
 
         // A picked AI set's editor: its name, icon and colour, and its switchers (each opens the switcher editor).

@@ -107,7 +107,9 @@ namespace UnityEngine.EventSystems
                 var pointer = NextPointer();
                 MoveOver(pointer, target);
                 Press(pointer, target);
-                Release(pointer, target);
+                Input.ClickRelease = true;
+                try { Release(pointer, target); }
+                finally { Input.ClickRelease = false; }
             });
             return true;
         }

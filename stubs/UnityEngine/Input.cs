@@ -73,7 +73,9 @@ namespace UnityEngine
 
         public static bool GetMouseButton(int button) => s_Held.Contains(KeyCode.Mouse0 + button);
         public static bool GetMouseButtonDown(int button) => s_Down.Contains(KeyCode.Mouse0 + button);
-        public static bool GetMouseButtonUp(int button) => s_Up.Contains(KeyCode.Mouse0 + button);
+        public static bool GetMouseButtonUp(int button) => s_Up.Contains(KeyCode.Mouse0 + button) || (button == 0 && ClickRelease);
+        // Set while the player's UI click lets go, as the left button is released in the frame a real click ends.
+        internal static bool ClickRelease;
 
         public static float GetAxis(string axisName) => GetAxisRaw(axisName);
 

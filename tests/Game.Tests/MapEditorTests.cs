@@ -220,6 +220,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnAbilityAddedToATroopsAISetIsSavedWithTheAbilityAndCooldownPickedForIt()
+        {
+            var editor = Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\nclick Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
+            Sandbox.Click(3, 0, 1);
+            Sandbox.Click(3, 0, 1);
+            // The troop's own AI, opened at its ability sets: a new set, and an ability added to it.
+            const string ai = "Canvas/Editor/Troops/AISets", block = ai + "/AbilityBlock";
+            GameFixture.Run("choose Canvas/Editor/Troops/AI 1\nwait 0.2\nclick " + ai + "/Ability\nclick " + ai + "/AddSet\nwait 0.2\nclick " + ai + "/AbilitySet/AddAbility\nwait 0.2");
+            // The archers' fire arrows (the second of the abilities they may use), every 12 s, three times.
+            GameFixture.Run("click " + block + "/Abilities/List/Content/Ability(Clone)[1]\ntype " + block + "/Cooldown 12\ntype " + block + "/Count 3");
+            var added = Assert.Single(editor.CurrentMapData.ListTroopSpawn).AIData.ListAbilitySets.Single().ListAllAI[1];
+            var ability = (AbilitySaveData)LogicUnitUtilities.ValueFromStr(added.ListParams.Single().ParamValue, EnumParamType.ABILITY, out _);
+            Assert.Equal(("Ability_ArcherFireArrow", "12", 3), (ability.AbilityName, ability.DictProperties.Dict[MapEditAIAbilityUnit.PROP_ABILITY_CD], ability.Count));
+        }
+
+        [Fact]
         public void ALogicProcessIsMadeFromATriggerAndStepsUnderAFreeName()
         {
             var editor = Sandbox.OpenTemplate();

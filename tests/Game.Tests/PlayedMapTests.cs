@@ -39,11 +39,13 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Editor/Modes/Waypoint\nclick Canvas/Editor/Waypoints/RouteMode\nclick Canvas/Editor/Waypoints/NewRoute");
             foreach (var (x, z) in new[] { (0, 1), (0, 5), (6, 5), (6, 3) }) Sandbox.Click(x, 0, z);
             GameFixture.Run("click Canvas/Editor/Waypoints/Edit");
-            // The route the walker's PathFollow block follows is picked in the AI sets' panels, which are not built
-            // yet: it is given as they give it.
-            var route = editor.CurrentMapData.DictRoutes.Dict.Values.Single();
-            editor.CurrentMapData.ListTroopSpawn[0].AIData.ListAISets[0].ListAllAI[0].ListParams.Add(
-                new ParamUnitSaveData(EnumParamType.ROUTE, "Route", false) { ParamValue = JsonUtility.ToJson(new CustomWaypointParamData { IsRoute = true, ListID = { route.ID } }) });
+            // The walker's PathFollow block is given the route in the AI sets' panels: the troop picked again, its
+            // AI opened, the block's route value picked from the map's routes.
+            const string ai = "Canvas/Editor/Troops/AISets";
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop");
+            Sandbox.Click(0, 0, 1);
+            GameFixture.Run("click Canvas/Editor/Troops/EditAI\nwait 0.2\nclick " + ai + "/NaviSet/Values/Route(Clone)/Pick");
+            GameFixture.Run("click " + ai + "/WaypointSelector/RouteMode\nclick " + ai + "/WaypointSelector/Routes/Content/Route(Clone)/Select\nclick Canvas/Editor/Troops/EditAI");
 
             // The process: a troop entering Gate1 shows a notice.
             const string steps = "Canvas/Editor/Logic/Process";
