@@ -1,7 +1,7 @@
 // The AI sets panel's block editors: the picked navigation block's route (its value row opens the
-// waypoint selector, a list of the map's waypoints and routes to pick from), and the picked ability
-// block (which block it is, the ability it uses, picked in the ability selector, its cooldown, range
-// and count).
+// waypoint selector, a list of the map's waypoints and routes to pick from), a switcher's number value,
+// and the picked ability block (which block it is, the ability it uses, picked in the ability selector,
+// its cooldown, range and count).
 using System.Collections.Generic;
 using Mivador;
 using Mivador.Unit;
@@ -111,6 +111,22 @@ namespace Host
             Build.Button("Confirm", block.transform, block.OnConfirmChange);
             Build.Button("Close", block.transform, block.OnClosePanel);
             ability.PanelAbilityUnit = block;
+        }
+
+        // A switcher's number value (the seconds a timed switch waits), typed in.
+        static void AISwitcherValues(UI_MapEditAIManagement_PanelSwitcher switcher)
+        {
+            switcher.ListParamPrefabItem.Add(new UI_MapEditAIManagement_PanelSwitcher.AIParamItem
+            {
+                ParamType = EnumParamType.INT,
+                PrefabItem = Build.Prefab(() =>
+                {
+                    var item = Build.UI<UI_MapEditParamItem>("Value", null);
+                    item.ParamName = Build.Text("Title", item.transform);
+                    item.ParamInitValue = Build.UI<InputField>("Input", item.transform);
+                    return item.gameObject;
+                }),
+            });
         }
 
         // An ability's button: its icon (or the empty look), its count, whether it is picked.

@@ -62,6 +62,7 @@ namespace Host
             switcher.ParamItemContainer = Scroll("Values", switcher.transform);
             switcher.ListParamPrefabItem = new List<UI_MapEditAIManagement_PanelSwitcher.AIParamItem>();
             switcher.ListParamItems = new List<UI_MapEditParamItemBase>();
+            AISwitcherValues(switcher);
             switcher.TxtSwitcherName = Build.Text("Name", switcher.transform);
             switcher.TargetAI = AISetItem("Target", switcher.transform);
             switcher.TogEmptyAI = Build.UI<Toggle>("NoTarget", switcher.transform);

@@ -237,6 +237,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ATimedSwitchOfATroopsAISetIsSavedWithTheSecondsTypedForIt()
+        {
+            var editor = Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\nclick Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
+            Sandbox.Click(3, 0, 1);
+            Sandbox.Click(3, 0, 1);
+            const string switcher = "Canvas/Editor/Troops/AISets/Switcher";
+            GameFixture.Run("choose Canvas/Editor/Troops/AI 1\nwait 0.2\nclick Canvas/Editor/Troops/AISets/NaviSet/AddSwitcher\nwait 0.2");
+            GameFixture.Run("type " + switcher + "/Values/Content/Value(Clone)/Input 30\nclick " + switcher + "/Confirm\nwait 0.2");
+            var timed = Assert.Single(Assert.Single(editor.CurrentMapData.ListTroopSpawn).AIData.ListAISets[0].ListSwitchers);
+            Assert.Equal(("SwitchByTime", "30"), (timed.UnitID, timed.ListParams.Single(p => p.ParamName == "CountDown").ParamValue));
+        }
+
+        [Fact]
         public void ALogicProcessIsMadeFromATriggerAndStepsUnderAFreeName()
         {
             var editor = Sandbox.OpenTemplate();
