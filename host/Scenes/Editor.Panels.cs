@@ -62,6 +62,7 @@ namespace Host
             switcher.ParamItemContainer = Scroll("Values", switcher.transform);
             switcher.ListParamPrefabItem = new List<UI_MapEditAIManagement_PanelSwitcher.AIParamItem>();
             switcher.ListParamItems = new List<UI_MapEditParamItemBase>();
+            AISwitcherValues(switcher);
             switcher.TxtSwitcherName = Build.Text("Name", switcher.transform);
             switcher.TargetAI = AISetItem("Target", switcher.transform);
             switcher.TogEmptyAI = Build.UI<Toggle>("NoTarget", switcher.transform);
@@ -80,6 +81,7 @@ namespace Host
             navigation.ListParamPrefabItem = new List<UI_MapEditAIManagement_PanelNavigation.AIParamItem>();
             navigation.ListParamItems = new List<UI_MapEditParamItemBase>();
             ai.PanelNavigation = navigation;
+            AIWaypointSelector(ai, navigation);
 
             // The picked ability set: its ability blocks, added and removed.
             var ability = AISetEditor<UI_MapEditAIManagement_PanelAbility>("AbilitySet", ai, switcher);
@@ -98,6 +100,7 @@ namespace Host
             });
             Build.Button("AddAbility", ability.transform, ability.OnAddAbilityItem);
             ai.PanelAbility = ability;
+            AIAbilityBlock(ai, ability);
         }
 
         // A picked AI set's editor: its name, icon and colour, and its switchers (each opens the switcher editor).
