@@ -37,9 +37,7 @@ namespace Host
             var managers = Build.Object("Managers");
             managers.AddComponent<GameServiceMgr>();
             managers.AddComponent<TroopTeamMgr>();
-            var troopData = managers.AddComponent<TroopDataMgr>();
-            foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear, HeroKeys.HeroType.Knight, HeroKeys.HeroType.Bow })
-                troopData.ListData.Add(new TroopDataMgr.TroopDataMgrItem { Key = HeroKeys.GetKeyByType(type), Data = Resources.Load<TroopData>("Game/TroopData/Troop_" + type) });
+            HeroTroopData(managers);
             managers.AddComponent<AbilityMgr>();
             managers.AddComponent<TroopHotKeyMgr>();
 
@@ -90,6 +88,14 @@ namespace Host
             PreSelectionLevel(canvas); // the pre-selection build's levels (Scenes/PreSelection.cs)
             // Where its result goes (Scenes/Battle.LevelEnd.cs).
             LevelEnd();
+        }
+
+        // The troop of each hero type, by its key.
+        static void HeroTroopData(GameObject managers)
+        {
+            var troopData = managers.AddComponent<TroopDataMgr>();
+            foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear, HeroKeys.HeroType.Knight, HeroKeys.HeroType.Bow })
+                troopData.ListData.Add(new TroopDataMgr.TroopDataMgrItem { Key = HeroKeys.GetKeyByType(type), Data = Resources.Load<TroopData>("Game/TroopData/Troop_" + type) });
         }
 
         // Abilities, siege and buildings (Scenes/BattleAbilities.cs).

@@ -74,6 +74,8 @@ namespace Host
             levels.MapGenerator = generator;
             levels.t_PrePlaceTent = Build.Object("Tent").transform;
             Build.Set(levels, "MercenaryTavern", tavern);
+            // Its battle, deployed from here (Scenes/Mercenary.Deploy.cs).
+            MercenaryDeploy(canvas, merc.transform, managers, levels.t_PrePlaceTent);
         }
 
         // The selected hero's properties: the panel's texts, images and buttons by their field names, the

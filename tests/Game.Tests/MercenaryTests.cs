@@ -3,6 +3,7 @@ using Host;
 using Mivador;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 namespace Game.Tests
@@ -136,6 +137,34 @@ namespace Game.Tests
             Assert.True(Slot.Coins >= coins - hero.HiringFee + 300);
             Assert.True(hero.Experience > 0);
             Assert.Same(hero, Assert.Single(Slot.ListHeroes));
+        }
+
+        // The level played in the scene itself: the deploy button is usable once the squad is full, and
+        // deploys the readied heroes' troops on the generated map; the result screen's Continue starts a
+        // new run.
+        [Fact]
+        public void AFullSquadDeploysHereAndTheResultsContinueStartsANewRun()
+        {
+            StartLevel(0);
+            const string Deploy = "Canvas/Camp/Mercenary/Deploy";
+            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern");
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.False(Player.Find(Deploy).GetComponent<Button>().interactable);
+                GameFixture.Run($"click {Candidates}Candidate(Clone)[{i}]/Hired/No/Hire\nclick Canvas/Camp/Heroes/List/Hero(Clone)[{i}]/Toggle\n" +
+                    "click Canvas/Camp/Mercenary/HeroProperties/BtnReady");
+            }
+            var slot = Slot;
+            GameFixture.Run("click Canvas/Camp/Mercenary/CloseTavern\nclick " + Deploy + "\nwait 3");
+            Assert.False(Player.Find("Canvas/Camp/Mercenary").GetComponent<Canvas>().enabled);
+            Assert.Equal(slot.ListHeroes, ResultTests.Troops(0).Select(t => t.Data.TheHeroSaveData));
+            GameFixture.Run("wait 8");
+            Assert.Equal("Victory", GameFixture.Text("Canvas/Statistic/Panel/Result/Win"));
+            Assert.True(GameFixture.Shown("Canvas/Statistic/Panel/Result/Win"));
+            GameFixture.Run("click Canvas/Statistic/Panel/Continue\nwait 1");
+            Assert.Equal(Scenes.Mercenary, SceneManager.GetActiveScene().name);
+            Assert.NotSame(slot, Slot);
+            Assert.Empty(Slot.ListHeroes);
         }
     }
 }
