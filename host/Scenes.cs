@@ -12,6 +12,7 @@ namespace Host
             RegisterMainMenu();
             RegisterCamp();
             RegisterBattle();
+            RegisterField();
             RegisterSiege();
             RegisterSaveSlots();
             RegisterEditor();

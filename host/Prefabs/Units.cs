@@ -1,7 +1,7 @@
 // The troop and unit prefabs the battle code instantiates by Resources path: the troop template that
-// carries a formation (Game/Troop/Assist/...), and one plain soldier body per kind of fighting
-// (melee, ranged, artillery, and the mobile prototype's flag man) under the unit and hero names the troop
-// data gives (Game/Units/...).
+// carries a formation (Game/Troop/Assist/...), and the soldier bodies of the shield bearers, archers,
+// catapult and the mobile prototype's flag man under the unit and hero names the troop data gives
+// (Game/Units/...); the other types are in Units.Infantry.cs and Units.Machines.cs.
 using Mivador;
 using Mivador.AnimationEvent;
 using Mivador.Weapon;
@@ -20,7 +20,7 @@ namespace Host
         {
             Network(TroopTemplate, BuildTroop);
             Network("Game/Troop/Assist/Troop-PlayMaker-Template", BuildTroop);
-            foreach (var key in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear, HeroKeys.HeroType.Knight })
+            foreach (var key in new[] { HeroKeys.HeroType.Shield })
             {
                 var k = key;
                 Network("Game/Units/Unit_" + k, () => Melee("Unit_" + k, k, false));
@@ -29,6 +29,8 @@ namespace Host
             Network("Game/Units/Unit_Bow", () => Archer("Unit_Bow", false));
             Network("Game/Units/Hero_Bow", () => Archer("Hero_Bow", true));
             Network("Game/Units/Catapult", Catapult);
+            RegisterInfantry();
+            RegisterMachines();
             Network("Game/Units/FlagMan", FlagMan);
             EngineHost.RegisterPrefab("Game/CursorData/CursorDataProvider", BuildCursorDataProvider);
             EngineHost.RegisterPrefab("SoundEffect/UnitSoundPlayer", () => Build.Object<UnitPlaySound>("UnitSoundPlayer").gameObject);

@@ -37,7 +37,7 @@ namespace Host
             managers.AddComponent<GameServiceMgr>();
             managers.AddComponent<TroopTeamMgr>();
             var troopData = managers.AddComponent<TroopDataMgr>();
-            foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear, HeroKeys.HeroType.Knight, HeroKeys.HeroType.Bow })
+            foreach (var type in System.Linq.Enumerable.Concat(new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow }, Prefabs.OwnClassTypes))
                 troopData.ListData.Add(new TroopDataMgr.TroopDataMgrItem { Key = HeroKeys.GetKeyByType(type), Data = Resources.Load<TroopData>("Game/TroopData/Troop_" + type) });
             managers.AddComponent<AbilityMgr>();
             managers.AddComponent<TroopHotKeyMgr>();

@@ -39,6 +39,10 @@ namespace UnityEngine
         // A prefab a scene refers to directly, not through Resources: an asset, kept out of the scenes.
         public static GameObject BuildPrefab(Func<GameObject> build) => EngineLoop.BuildAsset(build);
 
+        // An event of the clip a prefab's animator plays for that state (or trigger): the function is sent to the
+        // animator's object when the clip has played that many seconds.
+        public static void AddClipEvent(Animator animator, string state, string function, float time) => animator.AddClipEvent(state, function, time);
+
         // Unity's start: the SubsystemRegistration, AfterAssembliesLoaded, BeforeSplashScreen and BeforeSceneLoad
         // methods, the first scene, then the AfterSceneLoad methods.
         public static void Boot(string firstScene, params Assembly[] assemblies) => EngineLoop.WithContext(() =>

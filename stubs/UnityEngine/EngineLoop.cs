@@ -686,7 +686,8 @@ namespace UnityEngine
                         co.m_Wait = Coroutine.Wait.EndOfFrame;
                         return;
                     case Coroutine other:
-                        if (other.m_Done) continue;
+                        // As in Unity, a coroutine that is already over still holds the yielder to the next frame.
+                        if (other.m_Done) { co.m_Wait = Coroutine.Wait.NextFrame; return; }
                         co.m_Wait = Coroutine.Wait.Coroutine;
                         co.m_WaitOn = other;
                         return;

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: Animator (parameters, layer weights and played states kept; nothing is animated), AnimatorStateInfo, RuntimeAnimatorController, StateMachineBehaviour.
+// Stand-in for the Unity engine: Animator (parameters, layer weights and played states kept; nothing is animated,
+// but the events of the clips a prefab gives its states are sent as they play), AnimatorStateInfo, RuntimeAnimatorController, StateMachineBehaviour.
 using System;
 using System.Collections.Generic;
 
@@ -35,6 +36,61 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
+        // An event of a clip: the function sent to the animator's object when the state (or the trigger that
+        // starts it) has played that long. The player sets them on the prefabs it builds, as their clips carry them.
+        [Serializable]
+        internal struct ClipEvent
+        {
+            public int State;
+            public string Function;
+            public float Time;
+        }
+
+        List<ClipEvent> m_ClipEvents = new List<ClipEvent>();
+        [NonSerialized] int m_Playing;
+        [NonSerialized] float m_PlayTime;
+        static readonly List<Animator> s_Playing = new List<Animator>();
+
+        static Animator() => EngineHost.Frame += StepClipEvents;
+
+        internal void AddClipEvent(string state, string function, float time) =>
+            m_ClipEvents.Add(new ClipEvent { State = Hash(state), Function = function, Time = time });
+
+        // A state with events starts playing its clip from the beginning; what was left of the one before is not sent.
+        void PlayClip(int state)
+        {
+            if (!m_ClipEvents.Exists(e => e.State == state)) return;
+            m_Playing = state;
+            m_PlayTime = 0f;
+            if (!s_Playing.Contains(this)) s_Playing.Add(this);
+        }
+
+        // The animation step: each playing clip moves on by the frame's time at the animator's speed and sends
+        // the events it passes (SendMessage to the animator's object, as Unity does).
+        static void StepClipEvents()
+        {
+            foreach (var animator in s_Playing.ToArray())
+            {
+                if (animator == null) { s_Playing.Remove(animator); continue; }
+                if (!animator.isActiveAndEnabled) continue;
+                float from = animator.m_PlayTime, to = from + UnityEngine.Time.deltaTime * animator.m_Speed;
+                animator.m_PlayTime = to;
+                int state = animator.m_Playing;
+                bool more = false;
+                foreach (var e in animator.m_ClipEvents.ToArray())
+                {
+                    if (e.State != state) continue;
+                    if (e.Time > to) { more = true; continue; }
+                    if (e.Time > from || (from == 0f && e.Time == 0f))
+                    {
+                        animator.gameObject.SendMessage(e.Function, null, SendMessageOptions.DontRequireReceiver);
+                        if (animator == null || animator.m_Playing != state) break;
+                    }
+                }
+                if (!more && animator != null && animator.m_Playing == state) s_Playing.Remove(animator);
+            }
+        }
+
         RuntimeAnimatorController m_Controller;
         float m_Speed = 1f;
         [NonSerialized] readonly Dictionary<int, object> m_Parameters = new Dictionary<int, object>();
@@ -65,8 +121,12 @@ namespace UnityEngine
         public void SetFloat(string name, float value) => m_Parameters[Hash(name)] = value;
         public float GetFloat(string name) => Get<float>(Hash(name));
         public void SetInteger(string name, int value) => m_Parameters[Hash(name)] = value;
-        public void SetTrigger(string name) => m_Parameters[Hash(name)] = true;
-        public void SetTrigger(int id) => m_Parameters[id] = true;
+        public void SetTrigger(string name) => SetTrigger(Hash(name));
+        public void SetTrigger(int id)
+        {
+            m_Parameters[id] = true;
+            PlayClip(id);
+        }
         public void ResetTrigger(string name) => m_Parameters[Hash(name)] = false;
         public void ResetTrigger(int id) => m_Parameters[id] = false;
 
@@ -75,7 +135,11 @@ namespace UnityEngine
         public void SetLayerWeight(int layerIndex, float weight) => m_LayerWeights[layerIndex] = weight;
 
         public void Play(string stateName) => Play(stateName, -1, float.NegativeInfinity);
-        public void Play(string stateName, int layer, float normalizedTime) => m_States[layer < 0 ? 0 : layer] = Hash(stateName);
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            m_States[layer < 0 ? 0 : layer] = Hash(stateName);
+            PlayClip(Hash(stateName));
+        }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
             new AnimatorStateInfo { m_NameHash = m_States.TryGetValue(layerIndex, out int h) ? h : 0 };

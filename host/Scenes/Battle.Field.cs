@@ -1,0 +1,45 @@
+// The field level ("Field", the campaign's fourth level): the battle scene with troops of every type that
+// has its own classes on both sides, pair by pair within reach of each other, and the player's ram
+// before the enemy's gate.
+using Mivador;
+using Mivador.Unit;
+using UnityEngine;
+
+namespace Host
+{
+    public static partial class Scenes
+    {
+        public const string FieldLevel = "Field";
+
+        // The player's troops and the enemies they meet, pair by pair from left to right.
+        public static readonly (string player, string enemy)[] FieldPairs =
+        {
+            ("Spear", "Viking"), ("Knight", "Flail"), ("CrossBow", "HeavyArmor"), ("TwoHandedHammer", "TwoHandedSword"),
+            ("KnightSpear", "Hunk"), ("HorseArcher", "ThrowingAxe"), ("Spear", "HunkStone"),
+        };
+        public static readonly Vector3 FieldGatePosition = new Vector3(30, 0, 5);
+
+        static void RegisterField() => EngineHost.RegisterScene(FieldLevel, () =>
+        {
+            BuildBattle();
+            for (int i = 0; i < FieldPairs.Length; i++)
+            {
+                float x = -30 + i * 9;
+                FieldSpawn("Player" + FieldPairs[i].player, FieldPairs[i].player, new Vector3(x, 0, -3), SWSNetworkManager.shared.LocalPlayerGroupID);
+                FieldSpawn("Enemy" + FieldPairs[i].enemy, FieldPairs[i].enemy, new Vector3(x, 0, 3), EnemyGroup);
+            }
+            FieldSpawn("EnemyGate", "Gate", FieldGatePosition, EnemyGroup);
+            FieldSpawn("PlayerRam", "Ram", FieldGatePosition + new Vector3(0, 0, -2.5f), SWSNetworkManager.shared.LocalPlayerGroupID);
+        });
+
+        static void FieldSpawn(string name, string type, Vector3 position, int group)
+        {
+            var spawn = Build.Object<TroopSpawn>(name);
+            spawn.transform.position = position;
+            spawn.transform.rotation = Quaternion.LookRotation(group == EnemyGroup ? Vector3.back : Vector3.forward);
+            spawn.Data = Resources.Load<TroopData>("Game/TroopData/Troop_" + type);
+            spawn.GroupID = group;
+            spawn.Test = true;
+        }
+    }
+}
