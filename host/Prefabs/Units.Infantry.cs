@@ -77,6 +77,15 @@ namespace Host
                     battle.SpearHead.localPosition = new Vector3(0, 1.8f, 2.5f);
                     Build.Set(battle, "MeeleWeaponDetection_Jab", Reach(go, "Jab", 2f, 0.6f));
                     Build.Set(battle, "MeeleWeaponDetection_Lunge", Reach(go, "Lunge", 2.5f, 0.8f));
+                    battle.Walk = new Vector3(2.5f, 5, 6);
+                    battle.Rush = new Vector2(6, 8);
+                    battle.Brake = new Vector3(1.5f, 12, 2);
+                    // The lowered lance: a trigger ahead that strikes what the charge runs into.
+                    var lance = Build.Object<BoxCollider>("LegionLance", go.transform);
+                    lance.isTrigger = true;
+                    lance.size = new Vector3(1f, 1f, 1f);
+                    lance.center = new Vector3(0, 1, 2f);
+                    Build.Set(lance.gameObject.AddComponent<LegionModeAttackModule>(), "m_trigger", lance);
                     return go;
                 }
                 case Type.Flail:
@@ -317,7 +326,9 @@ namespace Host
             go.layer = Layers.Attack;
             go.AddComponent<Rigidbody>();
             go.AddComponent<SphereCollider>().radius = 0.4f;
-            go.AddComponent<WeaponHunkStone>().DamageRadius = 1.5f;
+            var stone = go.AddComponent<WeaponHunkStone>();
+            stone.Damage = 100;
+            stone.DamageRadius = 2f;
             go.AddComponent<PhysicalObjectFade>();
             return go;
         });

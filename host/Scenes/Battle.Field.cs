@@ -1,6 +1,5 @@
-// The field level ("Field", the campaign's fourth level): the battle scene with troops of every type that
-// has its own classes on both sides, pair by pair within reach of each other, and the player's ram
-// before the enemy's gate.
+// The field level ("Field"): the battle scene with a troop of every type that has its own classes on
+// each side, pair by pair within reach of each other, and the player's ram before the enemy's gate.
 using Mivador;
 using Mivador.Unit;
 using UnityEngine;
@@ -11,20 +10,22 @@ namespace Host
     {
         public const string FieldLevel = "Field";
 
-        // The player's troops and the enemies they meet, pair by pair from left to right.
-        public static readonly (string player, string enemy)[] FieldPairs =
+        // The player's troops, one of each type, and the enemies across from them, the same types in another order.
+        static readonly string[] FieldTypes =
         {
-            ("Spear", "Viking"), ("Knight", "Flail"), ("CrossBow", "HeavyArmor"), ("TwoHandedHammer", "TwoHandedSword"),
-            ("KnightSpear", "Hunk"), ("HorseArcher", "ThrowingAxe"), ("Spear", "HunkStone"),
+            "Spear", "Knight", "KnightSpear", "Flail", "Hunk", "TwoHandedSword", "TwoHandedHammer",
+            "ThrowingAxe", "CrossBow", "HorseArcher", "Viking", "HeavyArmor", "HunkStone",
         };
-        public static readonly Vector3 FieldGatePosition = new Vector3(30, 0, 5);
+        public static readonly (string player, string enemy)[] FieldPairs =
+            System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(FieldTypes, (t, i) => (t, FieldTypes[(i + 6) % FieldTypes.Length])));
+        public static readonly Vector3 FieldGatePosition = new Vector3(45, 0, 5);
 
         static void RegisterField() => EngineHost.RegisterScene(FieldLevel, () =>
         {
             BuildBattle();
             for (int i = 0; i < FieldPairs.Length; i++)
             {
-                float x = -30 + i * 9;
+                float x = -30 + i * 4.5f;
                 FieldSpawn("Player" + FieldPairs[i].player, FieldPairs[i].player, new Vector3(x, 0, -3), SWSNetworkManager.shared.LocalPlayerGroupID);
                 FieldSpawn("Enemy" + FieldPairs[i].enemy, FieldPairs[i].enemy, new Vector3(x, 0, 3), EnemyGroup);
             }

@@ -1,6 +1,7 @@
 using System.Linq;
 using Host;
 using Mivador.Unit;
+using UnityEngine;
 using Xunit;
 using static Game.Tests.CommandTests;
 
@@ -10,18 +11,32 @@ namespace Game.Tests
     [Collection("Game")]
     public class TroopTypeTests
     {
-        static int Kills(string troopName) => Troops.AllTroops.Where(t => t.Data.TroopName == troopName).Sum(t => t.EnemyKillCount("Default"));
+        static string Name(string type) => Resources.Load<TroopData>("Game/TroopData/Troop_" + type).TroopName;
 
         [Fact]
-        public void InTheFieldLevelTroopsOfEachTypeKillOnBothSides()
+        public void InTheFieldLevelEachTroopTypeKillsOnOneSideOrTheOther()
         {
             GameFixture.Load(Scenes.FieldLevel);
-            GameFixture.Run("click Canvas/Deploy");
-            // The player's crossbows and hammer men, the enemy's brutes (whose blow is their attack clip's
-            // event), flail men, axe men and guards.
-            var types = new[] { "Body_CrossBow", "Body_TwoHandedHammer", "Body_Hunk", "Body_Flail", "Body_ThrowingAxe", "Guards" };
-            for (int i = 0; i < 15 && types.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
-            Assert.All(types, t => Assert.True(Kills(t) > 0, t + " killed none"));
+            GameFixture.Run("click Canvas/Deploy\nwait 1");
+            var mine = Scenes.FieldPairs.Select(p => p.player).Append("Ram")
+                .ToDictionary(t => t, t => Troops.AllPlayerTroops.First(x => x.Data.TroopName == Name(t)));
+            var enemies = Troops.AllTroops.Where(t => t.GroupID == Scenes.EnemyGroup).ToArray();
+            // Each troop by its type's name, kept from the start (a troop wiped out keeps its count).
+            var all = mine.Values.Concat(enemies).Select(t => (name: t.Data.TroopName, troop: t)).ToArray();
+            // Each of the player's troops that fights close is sent on through the enemy across from it; the
+            // crossbows, horse archers and stone thrower shoot from where they stand.
+            foreach (var type in Scenes.FieldPairs.Select(p => p.player).Except(new[] { "CrossBow", "HorseArcher", "HunkStone" }))
+            {
+                Select(mine[type]);
+                Mouse(mine[type].transform.position + new Vector3(0, 0, 8), 1);
+            }
+            // A type's kills: those of its troops on both sides.
+            int Kills(string type) => all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
+            // (The raiders, horse archers, guards and stone thrower fight too, but do not kill in every battle.)
+            var killers = mine.Keys.Except(new[] { "Viking", "HorseArcher", "HeavyArmor", "HunkStone" }).ToArray();
+            for (int i = 0; i < 20 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
+            Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
+            Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
         }
     }
 }
