@@ -10,14 +10,14 @@ namespace Host
     {
         public const string FieldLevel = "Field";
 
-        // The player's troops, one of each type, and the enemies across from them, the same types in another order.
-        static readonly string[] FieldTypes =
-        {
-            "Spear", "Knight", "KnightSpear", "Flail", "Hunk", "TwoHandedSword", "TwoHandedHammer",
-            "ThrowingAxe", "CrossBow", "HorseArcher", "Viking", "HeavyArmor", "HunkStone",
-        };
+        // The player's troops, one of each type, and the enemies across from them, one of each type too.
         public static readonly (string player, string enemy)[] FieldPairs =
-            System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Select(FieldTypes, (t, i) => (t, FieldTypes[(i + 6) % FieldTypes.Length])));
+        {
+            ("Spear", "Flail"), ("Knight", "CrossBow"), ("KnightSpear", "HorseArcher"), ("Flail", "Spear"),
+            ("Hunk", "TwoHandedSword"), ("TwoHandedSword", "ThrowingAxe"), ("TwoHandedHammer", "Knight"),
+            ("ThrowingAxe", "HeavyArmor"), ("CrossBow", "Hunk"), ("HorseArcher", "KnightSpear"), ("Viking", "HunkStone"),
+            ("HeavyArmor", "TwoHandedHammer"), ("HunkStone", "Viking"),
+        };
         public static readonly Vector3 FieldGatePosition = new Vector3(45, 0, 5);
 
         static void RegisterField() => EngineHost.RegisterScene(FieldLevel, () =>

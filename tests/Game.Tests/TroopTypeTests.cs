@@ -32,8 +32,8 @@ namespace Game.Tests
             }
             // A type's kills: those of its troops on both sides.
             int Kills(string type) => all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
-            // (The raiders, horse archers, guards and stone thrower fight too, but do not kill in every battle.)
-            var killers = mine.Keys.Except(new[] { "Viking", "HorseArcher", "HeavyArmor", "HunkStone" }).ToArray();
+            // (The raiders, horse archers and guards fight too, but do not kill in every battle.)
+            var killers = mine.Keys.Except(new[] { "Viking", "HorseArcher", "HeavyArmor" }).ToArray();
             for (int i = 0; i < 20 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
             Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
