@@ -237,19 +237,15 @@ namespace Host
             return go;
         }
 
-        // The horse: its own agent settings (read for the rider, then switched off), the rider's seat, the
-        // horse's spine relay, and the scaler that sizes rider and horse together.
+        // The horse: the rider's seat on it, the horse's spine relay, and the scaler that sizes rider and
+        // horse together (the rider's agent has the horse's size and pace).
         static void Horse(GameObject go)
         {
             var agent = go.GetComponent<NavMeshAgent>();
             agent.speed = 5f;
             agent.radius = 0.6f;
             var horse = Build.Object("Horse", go.transform);
-            var mount = horse.AddComponent<MountSystemBase>();
-            mount.Agent = horse.AddComponent<NavMeshAgent>();
-            mount.Agent.speed = 5f;
-            mount.Agent.radius = 0.6f;
-            mount.RideOffset = new Vector3(0, 1, 0);
+            horse.AddComponent<MountSystemBase>().RideOffset = new Vector3(0, 1, 0);
             go.AddComponent<HorseAnimationEvent>();
             var rider = Build.Object("Rider", go.transform);
             var scaler = go.AddComponent<UnitScaler_Horseman>();

@@ -704,7 +704,7 @@ namespace Host
             ai.ListPrefabs = new List<WFCConfigPrefabList.PrefabListItem> { new WFCConfigPrefabList.PrefabListItem("AI_Default", Build.Prefab(() => Build.Object("AI_Default"))) };
             var units = ScriptableObject.CreateInstance<WFCConfigPrefabList>();
             units.ListPrefabs = new List<WFCConfigPrefabList.PrefabListItem>();
-            foreach (var key in new[] { "Unit_Shield", "Unit_Spear", "Unit_Bow", "Unit_Knight" })
+            foreach (var key in System.Linq.Enumerable.Concat(new[] { "Unit_Shield", "Unit_Bow" }, System.Linq.Enumerable.Select(Prefabs.OwnClassTypes, t => "Unit_" + t)))
                 units.ListPrefabs.Add(new WFCConfigPrefabList.PrefabListItem(key, Resources.Load<GameObject>("Game/Units/" + key)));
             center.PrefabLists = new List<WFCPrefabListCenter.ItemPrefabList>
             {

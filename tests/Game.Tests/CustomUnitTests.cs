@@ -34,7 +34,7 @@ namespace Game.Tests
         public void ANewUnitIsSavedAndListedWithTheBuiltInOnesNextTime()
         {
             var manager = OpenManager();
-            Assert.Equal(3, manager.DictUnits.Count);
+            Assert.Equal(12, manager.DictUnits.Count);
             AddUnit("Pikeman", "120");
             var unit = manager.DictUnits.Values.Single(u => u.CustomUnitName == "Pikeman");
             Assert.Equal(120, unit.UnitHP);
@@ -43,7 +43,7 @@ namespace Game.Tests
             Sandbox.OpenTemplate();
             var loaded = CustomUnitListLoader.current.GetUnit(unit.UnitID);
             Assert.Equal(("Pikeman", 120), (loaded.CustomUnitName, loaded.UnitHP));
-            Assert.Equal(4, CustomUnitListLoader.current.LoadedUnits.Count());
+            Assert.Equal(13, CustomUnitListLoader.current.LoadedUnits.Count());
         }
 
         [Fact]
