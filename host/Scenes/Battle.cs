@@ -94,7 +94,7 @@ namespace Host
         static void HeroTroopData(GameObject managers)
         {
             var troopData = managers.AddComponent<TroopDataMgr>();
-            foreach (var type in new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear, HeroKeys.HeroType.Knight, HeroKeys.HeroType.Bow })
+            foreach (var type in System.Linq.Enumerable.Concat(new[] { HeroKeys.HeroType.Shield, HeroKeys.HeroType.Bow }, Prefabs.OwnClassTypes))
                 troopData.ListData.Add(new TroopDataMgr.TroopDataMgrItem { Key = HeroKeys.GetKeyByType(type), Data = Resources.Load<TroopData>("Game/TroopData/Troop_" + type) });
         }
 
