@@ -47,8 +47,10 @@ namespace Game.Tests
             var editor = PlaceTroop();
             Assert.Equal("Archer", GameFixture.Text("Canvas/Editor/Troops/TroopUnit/Name"));
             const string selector = "Canvas/Editor/Troops/UnitSelect";
-            GameFixture.Run("click Canvas/Editor/Troops/TroopUnit/Change\nwait 0.3\n" +
-                "click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[1]/Select\nclick " + selector + "/Take\nwait 0.2");
+            GameFixture.Run("click Canvas/Editor/Troops/TroopUnit/Change\nwait 0.3");
+            var rows = Player.Find(selector + "/UnitList/TabUnit/Scroll/Content").GetComponentsInChildren<Mivador.UI.UI_UnitManagement_UnitItem>().ToList();
+            int shield = rows.FindIndex(r => r.Data.UnitType == Mivador.Unit.HeroKeys.HeroType.Shield);
+            GameFixture.Run("click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[" + shield + "]/Select\nclick " + selector + "/Take\nwait 0.2");
             var troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
             Assert.Equal(("BUILD_IN_Basic_Shield", Mivador.Unit.HeroKeys.HeroType.Shield), (troop._TroopUnitPrefabID, troop.OverrideUnitData.UnitType));
             Assert.Equal("Shield Bearer", GameFixture.Text("Canvas/Editor/Troops/TroopUnit/Name"));
