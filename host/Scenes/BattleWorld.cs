@@ -36,9 +36,14 @@ namespace Host
             foreach (var path in new[] { Prefabs.CutTreeAbility, Prefabs.PushRockAbility })
                 abilities.ListAllAbilities.Add(Resources.Load<GameObject>(path).GetComponent<Mivador.Unit.TroopAbilityBase>());
 
-            Prefabs.Grove("Woods", WoodsPosition, 3);
-            Prefabs.RockOnLedge("Boulder", LedgePosition, new Vector3(7.5f, 0, 7.5f), Vector3.back);
+            var woods = Prefabs.Grove("Woods", WoodsPosition, 3);
+            var boulder = Prefabs.RockOnLedge("Boulder", LedgePosition, new Vector3(7.5f, 0, 7.5f), Vector3.back);
             var pines = Prefabs.Grove("Pines", PinesPosition, 3);
+            // They are units of the level (TroopUnits that arrows hit): in a match a hit goes over the
+            // network through their view, which holds the level's own id, as a level's views do.
+            int id = 0;
+            foreach (var unit in new Mivador.Unit.TroopUnit[] { woods, boulder, pines })
+                unit.gameObject.AddComponent<Photon.Pun.PhotonView>().ViewID = ++id;
             pines.GetComponentInChildren<OnFire>().fireStart = true;
         }
 
