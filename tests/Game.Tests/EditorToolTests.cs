@@ -47,8 +47,11 @@ namespace Game.Tests
             var editor = PlaceTroop();
             Assert.Equal("Archer", GameFixture.Text("Canvas/Editor/Troops/TroopUnit/Name"));
             const string selector = "Canvas/Editor/Troops/UnitSelect";
-            GameFixture.Run("click Canvas/Editor/Troops/TroopUnit/Change\nwait 0.3\n" +
-                "click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[1]/Select\nclick " + selector + "/Take\nwait 0.2");
+            GameFixture.Run("click Canvas/Editor/Troops/TroopUnit/Change\nwait 0.3");
+            const string list = selector + "/UnitList/TabUnit/Scroll/Content";
+            int shield = Player.Find(list).transform.Cast<Transform>().Where(c => c.name == "Unit(Clone)").ToList()
+                .FindIndex(c => c.GetComponentsInChildren<UnityEngine.UI.Text>().Any(t => t.text == "Shield Bearer"));
+            GameFixture.Run("click " + list + "/Unit(Clone)[" + shield + "]/Select\nclick " + selector + "/Take\nwait 0.2");
             var troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
             Assert.Equal(("BUILD_IN_Basic_Shield", Mivador.Unit.HeroKeys.HeroType.Shield), (troop._TroopUnitPrefabID, troop.OverrideUnitData.UnitType));
             Assert.Equal("Shield Bearer", GameFixture.Text("Canvas/Editor/Troops/TroopUnit/Name"));
