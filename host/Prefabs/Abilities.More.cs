@@ -43,8 +43,8 @@ namespace Host
             Register("AbilityReloadWhileMove", () => Ability<AbilityReloadWhileMove>("AbilityReloadWhileMove", "Ability_ReloadWhileMove").gameObject);
             Register("Ability_FasterReload", FasterReload);
             Register("AbilityProjetile_FireArrow", () => SpecialArrow<AbilityProjetile_FireArrow, AbilityProjetile_FireArrow.Data>("AbilityProjetile_FireArrow", new AbilityProjetile_FireArrow.Data { ArrowCount = 10 }));
-            Register("AbilityProjetile_IceArrow", () => SpecialArrow<AbilityProjetile_IceArrow, AbilityProjetile_IceArrow.Data>("AbilityProjetile_IceArrow", new AbilityProjetile_IceArrow.Data()));
-            Register("AbilityProjetile_DamageMultiplierArrow", () => SpecialArrow<AbilityProjetile_DamageMultiplierArrow, AbilityProjetile_DamageMultiplierArrow.Data>("AbilityProjetile_DamageMultiplierArrow", new AbilityProjetile_DamageMultiplierArrow.Data()));
+            Register("AbilityProjetile_IceArrow", () => SpecialArrow<AbilityProjetile_IceArrow, AbilityProjetile_IceArrow.Data>("AbilityProjetile_IceArrow", new AbilityProjetile_IceArrow.Data { ArrowCount = 10 }));
+            Register("AbilityProjetile_DamageMultiplierArrow", () => SpecialArrow<AbilityProjetile_DamageMultiplierArrow, AbilityProjetile_DamageMultiplierArrow.Data>("AbilityProjetile_DamageMultiplierArrow", new AbilityProjetile_DamageMultiplierArrow.Data { ArrowCount = 10, DamageMultiplier = 2 }));
             Register("AbilityTroopUnitCount", TroopUnitCount);
             Register("AbilityTroopUnitAttributes", TroopUnitAttributes);
             Register("AbilityKnightLegionMode", LegionMode);
