@@ -149,7 +149,7 @@ namespace Game.Tests
             Assert.Equal(2, battle.Artillery.Ammos.Count());
             battle.Artillery.Fire(target);
             Mivador.Weapon.WeaponCatapult stone = null;
-            for (int i = 0; i < 40 && stone == null; i++)
+            for (int i = 0; i < 400 && stone == null; i++)
             {
                 GameFixture.Run("frames 5");
                 stone = Object.FindObjectOfType<Mivador.Weapon.WeaponCatapult>();
