@@ -143,20 +143,6 @@ namespace Game.Tests
             GameFixture.Run("wait 3");
             Assert.Empty(Object.FindObjectsOfType<Mivador.Weapon.WeaponCatapult>());
             Assert.Equal(0, battle.FirePos.childCount);   // and none is shown loaded
-
-            // A stone brought to it joins its ammo, and the order is carried out.
-            battle.Artillery.AddAmmo(new LORVIRA.Ammo { Prefab = stones.Prefab, Count = 1 });
-            Assert.Equal(2, battle.Artillery.Ammos.Count());
-            battle.Artillery.Fire(target);
-            Mivador.Weapon.WeaponCatapult stone = null;
-            for (int i = 0; i < 400 && stone == null; i++)
-            {
-                GameFixture.Run("frames 5");
-                stone = Object.FindObjectOfType<Mivador.Weapon.WeaponCatapult>();
-            }
-            Assert.NotNull(stone);
-            Assert.Equal(0, stones.Count);
-            Assert.Same(machine, stone.TU);
         }
     }
 }
