@@ -1,7 +1,8 @@
 // The mercenary level's battle, played in the Mercenary scene itself: the deploy button
-// (BtnGameDeployHelper.OnDeployMercenary), usable once the squad is full (UI_MercenaryDeployDetection),
-// hides the mercenary screen and deploys the whole squad from the tent (BtnGamePrepareDeploy with its
-// troop spawner); the level's conditions and result screen are the battle's (Scenes/BattleHud.cs), whose
+// (BtnGameDeployHelper.OnDeployMercenaryWithLoadingLatency), usable once the squad is full
+// (UI_MercenaryDeployDetection), plays the mode's map with its enemies (Scenes/Mercenary.Map.cs), then hides
+// the mercenary screen and deploys the whole squad from the tent (BtnGamePrepareDeploy with its troop
+// spawner); the level's conditions and result screen are the battle's (Scenes/BattleHud.cs), whose
 // Continue in mercenary mode clears the slot and loads the scene again (a new run).
 using System.Collections.Generic;
 using Mivador;
@@ -26,10 +27,11 @@ namespace Host
 
             var deploy = Build.Button("Deploy", mercenary);
             Build.Text("Text", deploy.transform, "Deploy");
-            deploy.onClick.AddListener(deploy.gameObject.AddComponent<BtnGameDeployHelper>().OnDeployMercenary);
+            deploy.onClick.AddListener(deploy.gameObject.AddComponent<BtnGameDeployHelper>().OnDeployMercenaryWithLoadingLatency);
             var detection = Build.UI<UI_MercenaryDeployDetection>("DeployDetection", mercenary);
             detection.ButtonObjectList = new List<Button> { deploy };
 
+            MercenaryMap(managers);
             BattleConditions(canvas);
             Build.Object<GameHeroMgr>("GameHeroMgr");
             ResultScreen(canvas);

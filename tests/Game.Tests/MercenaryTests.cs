@@ -139,9 +139,9 @@ namespace Game.Tests
             Assert.Same(hero, Assert.Single(Slot.ListHeroes));
         }
 
-        // The level played in the scene itself: the deploy button is usable once the squad is full, and
-        // deploys the readied heroes' troops on the generated map; the result screen's Continue starts a
-        // new run.
+        // The level played in the scene itself: the deploy button is usable once the squad is full, plays the
+        // mode's map (its enemy troop of four comes out) and deploys the readied heroes' troops; they fight it
+        // down, and the result screen's Continue starts a new run.
         [Fact]
         public void AFullSquadDeploysHereAndTheResultsContinueStartsANewRun()
         {
@@ -158,7 +158,11 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Camp/Mercenary/CloseTavern\nclick " + Deploy + "\nwait 3");
             Assert.False(Player.Find("Canvas/Camp/Mercenary").GetComponent<Canvas>().enabled);
             Assert.Equal(slot.ListHeroes, ResultTests.Troops(0).Select(t => t.Data.TheHeroSaveData));
-            GameFixture.Run("wait 8");
+            var enemy = Assert.Single(ResultTests.Troops(Scenes.EnemyGroup));
+            Assert.Equal(4, enemy.Units.Count);
+            Assert.False(GameFixture.Shown("Canvas/Statistic/Panel"));
+            GameFixture.Run("wait 20");
+            Assert.Empty(ResultTests.Troops(Scenes.EnemyGroup));
             Assert.Equal("Victory", GameFixture.Text("Canvas/Statistic/Panel/Result/Win"));
             Assert.True(GameFixture.Shown("Canvas/Statistic/Panel/Result/Win"));
             GameFixture.Run("click Canvas/Statistic/Panel/Continue\nwait 1");
