@@ -15,10 +15,12 @@ namespace Host
         {
             Build.Object<CrossSceneEnvironmentVariables>("CrossSceneEnvironment").MapEditSaveData =
                 Resources.Load<TestMapSaveData>("Game/MercenaryMode/MapData/Mercenary");
+            // The prefabs a map's troop names (its unit, its AI).
             PrefabLists();
             // The custom units' list, which the editor's load waits for, reads the equipment.
             var equipment = Build.Object<EquipmentInventoryMgr>("Equipment");
             Build.Set(equipment, "EquipmentDataDB", Resources.Load<LORVIRA.Equipment.EquipmentDataDB>("Game/Equipment/EquipmentDB"));
+            // Each type's default soldier and hero, which a map's troop is made from.
             var troopData = managers.GetComponent<Mivador.Unit.TroopDataMgr>();
             foreach (var data in Resources.LoadAll<Mivador.Unit.TroopSpawnData>("Game/TroopSpawnData"))
                 troopData.ListDefaultSpawnData.Add(new Mivador.Unit.TroopDataMgr.MgrTroopSpawnDataItem { Key = Mivador.Unit.HeroKeys.GetKeyByType(data.Item.UnitType), Data = data });
