@@ -20,22 +20,8 @@ namespace Host
             selector.MapEditor = ai.MapEditor;
             selector.ContainerWaypoints = Scroll("Waypoints", selector.transform);
             selector.ContainerRoutes = Scroll("Routes", selector.transform);
-            selector.PrefabWaypoint = Build.Prefab(() =>
-            {
-                var item = Build.UI<UI_MapEditWaypointItem>("Waypoint", null);
-                item.TxtWaypointName = Build.Text("Name", item.transform);
-                item.ImgSelected = Build.UI("Selected", item.transform);
-                Build.Button("Select", item.transform, item.OnSelectItem);
-                return item.gameObject;
-            });
-            selector.PrefabRoute = Build.Prefab(() =>
-            {
-                var item = Build.UI<UI_MapEditRouteItem>("Route", null);
-                item.TxtRouteName = Build.Text("Name", item.transform);
-                item.ImgSelected = Build.UI("Selected", item.transform);
-                Build.Button("Select", item.transform, item.OnSelectItem);
-                return item.gameObject;
-            });
+            selector.PrefabWaypoint = WaypointRow();
+            selector.PrefabRoute = RouteRow();
             selector.TogWaypoint = Build.UI<Toggle>("WaypointMode", selector.transform);
             selector.TogWaypoint.onValueChanged.AddListener(selector.OnSetWaypointMode);
             selector.TogRoute = Build.UI<Toggle>("RouteMode", selector.transform);

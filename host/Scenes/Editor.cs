@@ -501,20 +501,8 @@ namespace Host
             panel.ContainerWaypoints = Build.UI("List", panel.GOTabWapoints.transform).transform;
             panel.GOTabRoutes = Build.UI("RouteTab", panel.transform);
             panel.ContainerRoutes = Build.UI("List", panel.GOTabRoutes.transform).transform;
-            panel.PrefabWaypointItem = Build.Prefab(() =>
-            {
-                var item = Build.UI<UI_MapEditWaypointItem>("Waypoint", null);
-                item.TxtWaypointName = Build.Text("Name", item.transform);
-                Build.Button("Select", item.transform, item.OnSelectItem);
-                return item.gameObject;
-            });
-            panel.PrefabRouteItem = Build.Prefab(() =>
-            {
-                var item = Build.UI<UI_MapEditRouteItem>("Route", null);
-                item.TxtRouteName = Build.Text("Name", item.transform);
-                Build.Button("Select", item.transform, item.OnSelectItem);
-                return item.gameObject;
-            });
+            panel.PrefabWaypointItem = WaypointRow();
+            panel.PrefabRouteItem = RouteRow();
             panel.InputWaypointName = Build.UI<InputField>("Name", panel.transform);
             panel.TogEditRoute = Build.UI<Toggle>("Edit", panel.transform);
             panel.TogEditRoute.onValueChanged.AddListener(panel.OnToggleEditMode);
@@ -536,6 +524,27 @@ namespace Host
             Build.Button("NewWaypoint", panel.transform, panel.OnEnterAddMode);
             Build.Button("NewRoute", panel.transform, panel.OnCreateNewRoute);
         }
+
+        // A row of a list of the map's waypoints (the panel's, the waypoint selector's): its name, a mark while
+        // it is picked, and the button that picks it.
+        static GameObject WaypointRow() => Build.Prefab(() =>
+        {
+            var item = Build.UI<UI_MapEditWaypointItem>("Waypoint", null);
+            item.TxtWaypointName = Build.Text("Name", item.transform);
+            item.ImgSelected = Build.UI("Selected", item.transform);
+            Build.Button("Select", item.transform, item.OnSelectItem);
+            return item.gameObject;
+        });
+
+        // A row of a list of the map's routes, as a waypoint's.
+        static GameObject RouteRow() => Build.Prefab(() =>
+        {
+            var item = Build.UI<UI_MapEditRouteItem>("Route", null);
+            item.TxtRouteName = Build.Text("Name", item.transform);
+            item.ImgSelected = Build.UI("Selected", item.transform);
+            Build.Button("Select", item.transform, item.OnSelectItem);
+            return item.gameObject;
+        });
 
         // A waypoint's or route's marks on the map.
         static GameObject WaypointVisualizer()

@@ -108,8 +108,8 @@ namespace UnityEngine.EventSystems
                 MoveOver(pointer, target);
                 Press(pointer, target);
                 Input.ClickRelease = true;
-                try { Release(pointer, target); }
-                finally { Input.ClickRelease = false; }
+                Release(pointer, target);
+                Input.ClickRelease = false;
             });
             return true;
         }
