@@ -146,9 +146,7 @@ namespace Host
             {
                 fingerId = i,
                 position = new Vector2(a[i * 4 + at], a[i * 4 + at + 1]),
-                deltaPosition = phase == TouchPhase.Moved ? new Vector2(a[i * 4 + 2] - a[i * 4], a[i * 4 + 3] - a[i * 4 + 1]) : Vector2.zero,
                 phase = phase,
-                tapCount = 1,
             }).ToArray();
             foreach (var (phase, at) in new[] { (TouchPhase.Began, 0), (TouchPhase.Moved, 2), (TouchPhase.Ended, 2) })
             {
