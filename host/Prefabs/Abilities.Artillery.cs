@@ -139,6 +139,18 @@ namespace Host
             return a.gameObject;
         }
 
+        // What marks a machine as one a troop brings stones to (AbilityAmmo): its property, and the
+        // block over it that the ammo picker's ray finds it by.
+        static void AmmoTarget(GameObject machine)
+        {
+            machine.GetComponent<ItemInfo>().ListProperties.Add("AcceptAmmo");
+            var block = Build.Object<BoxCollider>("AmmoTarget", machine.transform);
+            block.gameObject.layer = Layers.BuildingRayCast;
+            block.isTrigger = true;
+            block.size = new Vector3(1.6f, 2, 1.6f);
+            block.center = new Vector3(0, 1, 0);
+        }
+
         static GameObject s_FireStone;
 
         // A burning stone: as the stone, and it sets the soldiers it hits on fire.

@@ -31,14 +31,16 @@ namespace Host
         public static readonly Dictionary<string, string[]> HeroTypeAbilityNames = new Dictionary<string, string[]>
         {
             ["Body_Shield"] = new[] { "AbilityShieldBlock", "Ability_ShieldStrikeBack", "Ability_Defense_Immune2RangeAttack", "Ability_HealthPackThrowingVersion", "Ability_Molotov" },
-            ["Body_Spear"] = new[] { "Ability_Defense_Immune2RangeAttack", "Ability_Molotov" },
-            ["Body_Bow"] = new[] { "Ability_ArcherFireArrow", "AbilityReloadWhileMove" },
-            ["Body_CrossBow"] = new[] { "AbilityReloadEveryNFires", "AbilityReloadWhileMove" },
+            // The spearman's possessed thrust reaches as many as the two-handed sword's wide swing.
+            ["Body_Spear"] = new[] { "Ability_Defense_Immune2RangeAttack", "Ability_Molotov", "AbilityTwohandedSwordPossessAOEAttack", "Ability_BombV2" },
+            ["Body_Bow"] = new[] { "Ability_ArcherFireArrow", "AbilityReloadWhileMove", "Ability_BombV2" },
+            // The bombs are thrown by the soldiers whose battle asks for them: at units the crossbowmen,
+            // at buildings also the archers and spearmen.
+            ["Body_CrossBow"] = new[] { "AbilityReloadEveryNFires", "AbilityReloadWhileMove", "Ability_Bomb", "Ability_BombV2" },
             ["Body_Knight"] = new[] { "AbilityPossessKnightAOEAttack" },
             ["Body_TwoHandedHammer"] = new[] { "AbilityBreakShield", "AbilityPossessTwoHandedHammerSmash" },
             ["Body_TwoHandedSword"] = new[] { "AbilityBreakShield", "AbilityTwohandedSwordPossessAOEAttack" },
             ["Body_ThrowingAxe"] = new[] { "AbilityPossessThrowingAxe" },
-            ["Body_Hunk"] = new[] { "Ability_Bomb", "Ability_BombV2" },
         };
 
         static void RegisterTraits()

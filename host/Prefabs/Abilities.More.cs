@@ -58,12 +58,8 @@ namespace Host
                 a.ListData = new List<AbilityPossessKnightAOEAttack.Data> { new AbilityPossessKnightAOEAttack.Data { SpeedThreshold = 3, MaxTargetCount = 3 } };
                 return a.gameObject;
             });
-            Register("AbilityPossessThrowingAxe", () =>
-            {
-                var a = Ability<AbilityPossessThrowingAxe>("AbilityPossessThrowingAxe", "Ability_PossessThrowingAxe");
-                a.ListData = Levels(new AbilityPossessThrowingAxe.Data { DamageTimes = 2 });
-                return a.gameObject;
-            });
+            Register("AbilityPossessThrowingAxe", () => Leveled<AbilityPossessThrowingAxe, AbilityPossessThrowingAxe.Data>("AbilityPossessThrowingAxe", "Ability_PossessThrowingAxe",
+                new AbilityPossessThrowingAxe.Data { DamageTimes = 2 }));
             Register("AbilityPossessTwoHandedHammerSmash", () => Ability<AbilityPossessTwoHandedHammerSmash>("AbilityPossessTwoHandedHammerSmash", "Ability_PossessTwoHandedHammerSmash").gameObject);
             Register("AbilityTwohandedSwordPossessAOEAttack", () => Ability<AbilityTwohandedSwordPossessAOEAttack>("AbilityTwohandedSwordPossessAOEAttack", "Ability_TwohandedSwordPossessAOEAttack").gameObject);
         }
@@ -115,19 +111,23 @@ namespace Host
         static GameObject ForceAttackSpecialUnit()
         {
             var a = Ability<AbilityForceAttackSpecialUnit>("AbilityForceAttackSpecialUnit", "Ability_ForceAttackSpecialUnit");
-            var selector = Build.Object<ForceAttackSpecialUnit_SelectTarget>("Selector", a.transform);
-            selector.gameObject.SetActive(false);
-            a.PosIndicator = selector.gameObject;
+            a.PosIndicator = Selector<ForceAttackSpecialUnit_SelectTarget>(a.transform);
             return Charges(a, -1, 0);
+        }
+
+        // The picker of the unit under the mouse, shown only while the command is aimed.
+        static GameObject Selector<T>(Transform ability) where T : Component
+        {
+            var selector = Build.Object<T>("Selector", ability);
+            selector.gameObject.SetActive(false);
+            return selector.gameObject;
         }
 
         // Bring stones to the war machine picked, as long as it has room for them.
         static GameObject AmmoSupply()
         {
             var a = Ability<AbilityAmmo>("AbilityAmmo", "Ability_Ammo");
-            var selector = Build.Object<AbilityAmmo_SelectTarget>("Selector", a.transform);
-            selector.gameObject.SetActive(false);
-            a.PosIndicator = selector.gameObject;
+            a.PosIndicator = Selector<AbilityAmmo_SelectTarget>(a.transform);
             a.CancelOperation = Ability<AbilityAmmo_Cancel>("Cancel", "Ability_AmmoCancel");
             a.CancelOperation.transform.SetParent(a.transform, false);
             a.AmmoConfig = new AmmoConfig { Count = 2, PrefabAmmo = Stone, PrefabFakeAmmo = Build.Prefab(() => Build.Object("StoneLoaded")) };
@@ -169,27 +169,48 @@ namespace Host
             return Charges(a, -1, 0);
         }
 
+        // The cells around a troop to pick one from (each shows off, lit or out of reach).
+        static GameObject GridRange(string name) => Build.Prefab(() =>
+        {
+            var range = Build.Object<AttackRangeIndicator>(name);
+            range.PrefabGrid = Build.Prefab(() =>
+            {
+                var grid = Build.Object<GameObjectActiveSwitch>("Grid");
+                for (int i = 0; i < 3; i++) grid.ListObjects.Add(Build.Object("State" + i, grid.transform));
+                // The cell's flat body the mouse's ray picks it by.
+                var cell = Build.Object<BoxCollider>("Cell", grid.transform);
+                cell.gameObject.layer = Layers.Assist;
+                cell.gameObject.AddComponent<Rigidbody>().isKinematic = true;
+                cell.isTrigger = true;
+                cell.size = new Vector3(2.5f, 0.1f, 2.5f);
+                return grid.gameObject;
+            });
+            Build.Set(range, "agent_cal_path_pos", Build.Object("PathFrom", range.transform).transform);
+            return range.gameObject;
+        });
+
         // Pick the cell to shoot at, two to five cells away, on a grid of cells around the troop.
         static GameObject ForceAttackRange()
         {
             var a = Ability<Ability_ForceAttackRange>("Ability_ForceAttackRange", "Ability_ForceAttackRange");
-            a.PrefabRangeIndicator = Build.Prefab(() =>
-            {
-                var range = Build.Object<AttackRangeIndicator>("AttackRange");
-                range.PrefabGrid = Build.Prefab(() =>
-                {
-                    var grid = Build.Object<GameObjectActiveSwitch>("Grid");
-                    for (int i = 0; i < 3; i++) grid.ListObjects.Add(Build.Object("State" + i, grid.transform));
-                    return grid.gameObject;
-                });
-                Build.Set(range, "agent_cal_path_pos", Build.Object("PathFrom", range.transform).transform);
-                return range.gameObject;
-            });
+            a.PrefabRangeIndicator = GridRange("AttackRange");
+            // The see-through mark left on the cell the machine is told to shoot at.
+            a.PrefabSemiTransparentBuilding = Build.Prefab(() => Build.Object("ForceAttackMark"));
             a._trajectoryIndicator = TrajectoryLine(a.transform);
             return Charges(a, -1, 0);
         }
 
         // ---- thrown items ----
+
+        // A thrown item's body: its view, a body under gravity, and the trigger it lands with.
+        static GameObject ThrownBody(string name)
+        {
+            var go = Build.Object(name);
+            go.AddComponent<PhotonView>();
+            go.AddComponent<Rigidbody>();
+            go.AddComponent<SphereCollider>().isTrigger = true;
+            return go;
+        }
 
         // A thrown healing pack: it heals the troop's soldiers around where it lands.
         static GameObject HealthPackThrowing()
@@ -201,10 +222,7 @@ namespace Host
             {
                 PrefabHealthPack = Build.Prefab(() =>
                 {
-                    var pack = Build.Object("HealthPack");
-                    pack.AddComponent<PhotonView>();
-                    pack.AddComponent<Rigidbody>();
-                    pack.AddComponent<SphereCollider>().isTrigger = true;
+                    var pack = ThrownBody("HealthPack");
                     var heal = pack.AddComponent<AbilityHealthPackThrowingVersion_HealUnit>();
                     heal.VisualEffect = Build.Object("Heal", pack.transform);
                     heal.VisualEffect.SetActive(false);
@@ -225,10 +243,7 @@ namespace Host
             {
                 PrefabMolotov = Build.Prefab(() =>
                 {
-                    var bottle = Build.Object<Molotov>("Molotov");
-                    bottle.gameObject.AddComponent<PhotonView>();
-                    bottle.gameObject.AddComponent<Rigidbody>();
-                    bottle.gameObject.AddComponent<SphereCollider>().isTrigger = true;
+                    var bottle = ThrownBody("Molotov").AddComponent<Molotov>();
                     var fire = Build.Object("Fire", bottle.transform);
                     var area = fire.AddComponent<SphereCollider>();
                     area.isTrigger = true;
@@ -293,20 +308,12 @@ namespace Host
         // ---- learnt by a hero ----
 
         // More soldiers in the troop at each level.
-        static GameObject TroopUnitCount()
-        {
-            var a = Ability<Ability_TroopUnitCount>("AbilityTroopUnitCount", "Ability_TroopUnitCount");
-            a.ListData = Levels(new Ability_TroopUnitCount.Data { UnitCount = 2 }, new Ability_TroopUnitCount.Data { UnitCount = 4 });
-            return a.gameObject;
-        }
+        static GameObject TroopUnitCount() => Leveled<Ability_TroopUnitCount, Ability_TroopUnitCount.Data>("AbilityTroopUnitCount", "Ability_TroopUnitCount",
+            new Ability_TroopUnitCount.Data { UnitCount = 2 }, new Ability_TroopUnitCount.Data { UnitCount = 4 });
 
         // Stronger soldiers at each level.
-        static GameObject TroopUnitAttributes()
-        {
-            var a = Ability<TroopAbilityUnitAttribute>("AbilityTroopUnitAttributes", "Ability_TroopUnitAttributes");
-            a.ListData = Levels(new TroopAbilityUnitAttribute.DataType { HPInc = 20, AtkInc = 2 }, new TroopAbilityUnitAttribute.DataType { HPInc = 40, AtkInc = 4 });
-            return a.gameObject;
-        }
+        static GameObject TroopUnitAttributes() => Leveled<TroopAbilityUnitAttribute, TroopAbilityUnitAttribute.DataType>("AbilityTroopUnitAttributes", "Ability_TroopUnitAttributes",
+            new TroopAbilityUnitAttribute.DataType { HPInc = 20, AtkInc = 2 }, new TroopAbilityUnitAttribute.DataType { HPInc = 40, AtkInc = 4 });
 
         // ---- knights, two-handed troops and axe throwers ----
 
@@ -333,18 +340,7 @@ namespace Host
         static GameObject JumpSlash()
         {
             var a = Ability<Ability_JumpSlash>("Ability_JumpSlash", "Ability_JumpSlash");
-            a.PrefabRangeIndicator = Build.Prefab(() =>
-            {
-                var range = Build.Object<AttackRangeIndicator>("JumpRange");
-                range.PrefabGrid = Build.Prefab(() =>
-                {
-                    var grid = Build.Object<GameObjectActiveSwitch>("Grid");
-                    for (int i = 0; i < 3; i++) grid.ListObjects.Add(Build.Object("State" + i, grid.transform));
-                    return grid.gameObject;
-                });
-                Build.Set(range, "agent_cal_path_pos", Build.Object("PathFrom", range.transform).transform);
-                return range.gameObject;
-            });
+            a.PrefabRangeIndicator = GridRange("JumpRange");
             a.ListData = Levels(new Ability_JumpSlash.Data { N_DamageTimes = 2, S_DamageRadius = 2.5f, CD = 30 });
             return Charges(a, 2, 30);
         }

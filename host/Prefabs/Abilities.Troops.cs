@@ -117,27 +117,23 @@ namespace Host
         });
 
         // Burning arrows at a point within four cells, setting the ground there alight.
-        static GameObject FireArrow()
-        {
-            var a = Ability<Ability_ArcherFireArrow>("Ability_ArcherFireArrow", "Ability_ArcherFireArrow");
-            TargetPicker(a.transform);
-            a.PrefabRangeIndicator = RangeRing("FireArrowRange");
-            a.PrefabIgniteGround = IgniteGround();
-            a.FireArrowPrefab = Arrow;
-            a.ListData = Levels(new Ability_ArcherFireArrow.Data { FireRound = 2, GroundIgnitedDuration = 3, CD = 30, MaxError = 1, FireInterval = 1.5f });
-            a.DataMaxCount = 2;
-            return a.gameObject;
-        }
+        static GameObject FireArrow() => FireArrows<Ability_ArcherFireArrow, Ability_ArcherFireArrow.Data>("Ability_ArcherFireArrow",
+            new Ability_ArcherFireArrow.Data { FireRound = 2, GroundIgnitedDuration = 3, CD = 30, MaxError = 1, FireInterval = 1.5f });
 
         // The later burning arrows: the ground they set alight bursts, hurting all around.
-        static GameObject FireArrowV2()
+        static GameObject FireArrowV2() => FireArrows<Ability_ArcherFireArrowV2, Ability_ArcherFireArrowV2.Data>("Ability_ArcherFireArrowV2",
+            new Ability_ArcherFireArrowV2.Data { FireRound = 2, GroundIgnitedDuration = 3, ExplosionDamage = 100, ExplosionRadius = 1.25f, CD = 30 });
+
+        // Either kind of burning arrows: the ground picker, the ring of its reach, the burning ground
+        // and the arrow (the two classes name these fields alike).
+        static GameObject FireArrows<T, TData>(string name, TData data) where T : TroopAbilityUpgradableT<TData>
         {
-            var a = Ability<Ability_ArcherFireArrowV2>("Ability_ArcherFireArrowV2", "Ability_ArcherFireArrowV2");
+            var a = Ability<T>(name, name);
             TargetPicker(a.transform);
-            a.PrefabRangeIndicator = RangeRing("FireArrowRange");
-            a.PrefabIgniteGround = IgniteGround();
-            a.FireArrowPrefab = Arrow;
-            a.ListData = Levels(new Ability_ArcherFireArrowV2.Data { FireRound = 2, GroundIgnitedDuration = 3, ExplosionDamage = 100, ExplosionRadius = 1.25f, CD = 30 });
+            Build.Set(a, "PrefabRangeIndicator", RangeRing("FireArrowRange"));
+            Build.Set(a, "PrefabIgniteGround", IgniteGround());
+            Build.Set(a, "FireArrowPrefab", Arrow);
+            a.ListData = Levels(data);
             a.DataMaxCount = 2;
             return a.gameObject;
         }
@@ -159,6 +155,17 @@ namespace Host
             var a = Ability<T>(name, id);
             a.ListData.Add(new AbilityPassive_KnockDownIncreaseData { Key = "Common", ListEffectValues = new List<float>(levels) });
             return a.gameObject;
+        }
+
+        // The shield a shield bearer blocks with (its flash on a block, the strike back after one; it
+        // falls off when he dies), and the relay of his swings' steady point that a match's mirrored
+        // swings wait on.
+        static void ShieldInHand(TroopUnitShield unit)
+        {
+            unit.Shield = Build.Object<TroopUnitDropItemsAfterDeath>("Shield", unit.transform);
+            unit.Shield.transform.localPosition = new Vector3(-0.3f, 1, 0.3f);
+            Build.Object<MeshRenderer>("Board", unit.Shield.transform);
+            unit.gameObject.AddComponent<UnitAnimationSteadyAttackEvent>();
         }
 
         // A shield that blocks strikes back, more often at each level.

@@ -76,13 +76,17 @@ namespace Host
             return new List<TroopAbilityUpgradableT<TData>.InternalData<TData>> { data };
         }
 
-        // Heals every soldier of the troop at once; twice a battle, then a pause.
-        static GameObject HealthPack()
+        // An ability whose values are given level by level.
+        static GameObject Leveled<T, TData>(string name, string id, params TData[] levels) where T : TroopAbilityUpgradableT<TData>
         {
-            var a = Ability<Ability_HealthPack>("Ability_HealthPack", "Ability_HealthPack");
-            a.ListData = Levels(new Ability_HealthPack.Data { CD = 20, MaxCount = 2 }, new Ability_HealthPack.Data { CD = 15, MaxCount = 3 });
+            var a = Ability<T>(name, id);
+            a.ListData = Levels(levels);
             return a.gameObject;
         }
+
+        // Heals every soldier of the troop at once; twice a battle, then a pause.
+        static GameObject HealthPack() => Leveled<Ability_HealthPack, Ability_HealthPack.Data>("Ability_HealthPack", "Ability_HealthPack",
+            new Ability_HealthPack.Data { CD = 20, MaxCount = 2 }, new Ability_HealthPack.Data { CD = 15, MaxCount = 3 });
 
         // The troop runs half again as fast for a few seconds.
         static GameObject Race()

@@ -143,8 +143,9 @@ namespace Host
 
         static GameObject Melee(string name, HeroKeys.HeroType key, bool hero)
         {
-            var go = Body<TroopUnitMelee>(name, key, hero, hero ? 400 : 100, hero ? 40 : 25);
+            var go = Body<TroopUnitShield>(name, key, hero, hero ? 400 : 100, hero ? 40 : 25);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.MELEE;
+            ShieldInHand(go.GetComponent<TroopUnitShield>());
             var battle = Build.Object<TroopUnitBattle_Shield>("Battle", go.transform.Find("BattleMgr"));
             // The sword's reach, which a possessed soldier's swing checks.
             var sword = Build.Object<TroopUnitWeaponDetection>("Sword", go.transform);
@@ -195,6 +196,7 @@ namespace Host
             agent.speed = 1.5f;
             agent.radius = 0.8f;
             go.AddComponent<CatapultAnimationEvent>();
+            AmmoTarget(go);
             go.transform.Find("Radar").GetComponent<TroopUnitDetectTargetsBase>().DetectRange = new Vector2(0, 12);
 
             var seats = Build.Object<OperatorPositionConfig>("Seats", go.transform);

@@ -41,6 +41,7 @@ namespace Host
                 abilities.ListAllAbilities.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
 
             BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
+            ConstructArea(); // the build grid a machine's aimed fire shows (Scenes/Battle.ConstructArea.cs)
             // The confirm buttons the battle input hides when a unit picker closes.
             Build.Object<LORVIRA.UI.ConfirmUI>("ConfirmUI", GameObject.Find("BattleFSM").transform);
 
@@ -148,14 +149,16 @@ namespace Host
 
         // The command abilities of a troop, each on its own key: a schiltron (F), a machine's auto
         // fire (G) and its artillery command (B), hold a place (H), move without fighting (M), lock on
-        // to enemies (N) and possess a soldier (O).
+        // to enemies (N), possess a soldier (O), bring stones to a machine (L), strike a special unit
+        // (U) and a machine's shot at a cell (V).
         static UI_BattleUI_TroopAbility_AdvancedCommand AdvancedCommands(Transform parent)
         {
             var panel = Build.UI<UI_BattleUI_TroopAbility_AdvancedCommand>("Commands", parent);
             var slot = panel.GetType().GetNestedType("InternalData", System.Reflection.BindingFlags.NonPublic);
             var list = (System.Collections.IList)System.Activator.CreateInstance(typeof(List<>).MakeGenericType(slot));
             foreach (var (id, key) in new[] { ("Ability_Schiltron", KeyCode.F), (TroopAbilityAutoFireToggle.AUTOFIRETOGGLE_ABILITY_ID, KeyCode.G), (Prefabs.ArtilleryID, KeyCode.B),
-                ("Ability_Hold", KeyCode.H), ("Ability_Move", KeyCode.M), ("Ability_LockAttackUnit", KeyCode.N), ("Ability_Possess", KeyCode.O) })
+                ("Ability_Hold", KeyCode.H), ("Ability_Move", KeyCode.M), ("Ability_LockAttackUnit", KeyCode.N), ("Ability_Possess", KeyCode.O),
+                ("Ability_Ammo", KeyCode.L), ("Ability_ForceAttackSpecialUnit", KeyCode.U), ("Ability_ForceAttackRange", KeyCode.V) })
             {
                 var button = CommandButton(id, panel.transform);
                 var data = System.Activator.CreateInstance(slot);

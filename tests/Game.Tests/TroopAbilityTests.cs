@@ -20,14 +20,51 @@ namespace Game.Tests
         public void Dispose() => Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = null;
 
         [Fact]
-        public void TheCatapultsCommandBarSwitchesItsAmmoAndThrowsWhereTheOperatorAims()
+        public void TheCatapultTakesStonesBroughtToItThrowsWhereAimedAndItsBarSwitchesItsAmmo()
         {
-            BattleTests.Deploy();
+            // On the second level, held for a minute whatever becomes of the enemy.
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Load(Scenes.Battle2);
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
             var catapult = Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
             var battle = (TroopUnitBattle_Catapult)catapult.CaptainUnit.BattleMgr.CurrentBattle;
             Select(Shields);
             Mouse(catapult.CaptainUnit.transform.position, 1);
             for (int i = 0; i < 16 && !catapult.HasOperators; i++) GameFixture.Run("wait 0.5");
+
+            // The archers' L picks the catapult to bring it stones: they walk there and load two.
+            // (Given a key, 5, they are picked by it to be sent off the catapult again.)
+            var archers = Archers;
+            Select(archers);
+            GameFixture.Run("key LeftShift+Alpha5\nkey L");
+            Mouse(catapult.CaptainUnit.transform.position + Vector3.up);
+            GameFixture.Run("frames 2");
+            Mouse(catapult.CaptainUnit.transform.position + Vector3.up, 0);
+            for (int i = 0; i < 20 && catapult.CaptainUnit.GetComponent<Mivador.Ammo>() == null; i++) GameFixture.Run("wait 0.5");
+            Assert.Equal(2, catapult.CaptainUnit.GetComponent<Mivador.Ammo>().ListConfigs.Sum(c => c.Count));
+            GameFixture.Run("key Alpha5");
+            Mouse(Scenes.DeployPosition, 1);
+            GameFixture.Run("wait 3");
+
+            // Its aimed fire (E) shows the level's build grid while a point is picked; a click there
+            // and, with its auto fire on (G), it throws at that point; G again holds its fire.
+            var stones = battle.Artillery.Ammos.First();
+            int count = stones.Count;
+            var target = catapult.CaptainUnit.transform.position + new Vector3(0, 0, 9);
+            Select(catapult);
+            Key(Ability<TroopAbilityForceAttack>(catapult));
+            Mouse(target);
+            GameFixture.Run("frames 2");
+            Assert.True(CurrentBaseT<MiniMapCollection>.current.IsConstructAreaShow);
+            Mouse(target, 0);
+            Assert.False(CurrentBaseT<MiniMapCollection>.current.IsConstructAreaShow);
+            Select(catapult);
+            GameFixture.Run("key G");
+            for (int i = 0; i < 16 && stones.Count == count; i++) GameFixture.Run("wait 0.5");
+            Assert.Equal(count - 1, stones.Count);
+            Assert.True(GameUtility.HorizonOffset(battle.TargetPos, target).magnitude < 1.5f);
+            Select(catapult);
+            GameFixture.Run("key G");
 
             // B opens the bar in the operator camera, a slot for each ammo type.
             Select(catapult);
@@ -35,13 +72,14 @@ namespace Game.Tests
             Assert.Equal(PlatformSpecificController.CameraControllerState.Operator, PlatformSpecificController.current.CurrentCameraControllerState);
             Assert.True(GameFixture.Shown("ArtilleryCommand(Clone)"));
             var fire = battle.Artillery.Ammos.ElementAt(1);
-            int count = fire.Count;
+            count = fire.Count;
 
-            // H takes the burning stones; a click throws one where the aim is.
+            // H takes the burning stones; a click throws one where the aim is
             GameFixture.Run("key H");
             Assert.Equal(1, battle.Artillery.AmmoIndex);
+            // (once it is loaded again after the aimed throw).
             Mouse(catapult.transform.position + new Vector3(0, 0, 10), 0);
-            GameFixture.Run("wait 3");
+            for (int i = 0; i < 20 && fire.Count == count; i++) GameFixture.Run("wait 0.5");
             Assert.Equal(count - 1, fire.Count);
 
             // Escape leaves the bar and the operator camera.
@@ -105,17 +143,20 @@ namespace Game.Tests
         [Fact]
         public void APassiveAHeroLearntInTheCampWorksInHisTroopInTheBattle()
         {
-            // A shield hero with dog tags learns to stand firm (never knocked down), is made ready
-            // and goes to the battle.
+            // A shield hero with dog tags learns to stand firm (never knocked down) and to block with
+            // his shield, is made ready and goes to the battle.
             CampTests.NewGame();
             var hero = CampTests.HireShieldTroop();
             hero.UnitExperience = 150;
             GameFixture.Load(Scenes.Camp);
             CampTests.Select(0);
             CampTests.Run("click @HeroTabs/Tabs/Bar/SkillsTab");
-            var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
-            int i = items.FindIndex(item => item.Ta.name == "AbilityImmuneKnockDown");
-            CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle\nclick @HeroTabs/Tabs/Skills/Upgrade");
+            foreach (var name in new[] { "AbilityImmuneKnockDown", "AbilityShieldBlock" })
+            {
+                var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
+                int i = items.FindIndex(item => item.Ta.name == name);
+                CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle\nclick @HeroTabs/Tabs/Skills/Upgrade");
+            }
             CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Top/Battle\nwait 1");
             Assert.Equal(Scenes.CampBattle, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
@@ -129,6 +170,20 @@ namespace Game.Tests
             Assert.Contains(Player.Find("Canvas/Selected/Abilities/Passives").GetComponentsInChildren<TroopAbilityUIBtn>(), b => b.Ability == firm);
             Assert.All(troop.Units, u => Assert.False(u.SupportKnockDown()));
             Assert.All(Enemy.Units, u => Assert.True(u.SupportKnockDown()));
+
+            // An enemy soldier's blows from the front are now and then turned away by the shield.
+            var soldier = troop.Units[1];
+            var foe = Enemy.Units[0];
+            int blocked = 0;
+            for (int n = 0; n < 8; n++)
+            {
+                foe.transform.position = soldier.transform.position + soldier.transform.forward;
+                float hp = soldier.Health.HP;
+                soldier.TakeDamage(5, foe.transform);
+                if (soldier.Health.HP == hp) blocked++;
+                GameFixture.Run("wait 1.1");
+            }
+            Assert.True(blocked > 0);
         }
     }
 }
