@@ -186,26 +186,11 @@ namespace Host
         // throws stones of its ammo at enemies 8 to 12 away, one loaded stone at a time.
         static GameObject Catapult()
         {
-            var go = Body<TroopUnitCatapult>("Catapult", HeroKeys.HeroType.Undefine, false, 500, 60);
-            var unit = go.GetComponent<TroopUnit>();
-            unit.TroopUnitType = TroopUnit.TroopUnitTypeEnum.SIEGE;
-            unit.IsSupportKnockDown = false;
-            var agent = go.GetComponent<NavMeshAgent>();
-            agent.agentTypeID = 0;
-            agent.speed = 1.5f;
-            agent.radius = 0.8f;
+            var go = Machine<TroopUnitCatapult>("Catapult", 500, 60);
             go.AddComponent<CatapultAnimationEvent>();
-            go.transform.Find("Radar").GetComponent<TroopUnitDetectTargetsBase>().DetectRange = new Vector2(0, 12);
-
-            var seats = Build.Object<OperatorPositionConfig>("Seats", go.transform);
-            seats.ListPosition.Add(Build.Object("Seat0", seats.transform).transform);
-            seats.ListPosition.Add(Build.Object("Seat1", seats.transform).transform);
-            seats.ListPosition[0].localPosition = new Vector3(-1, 0, -1);
-            seats.ListPosition[1].localPosition = new Vector3(1, 0, -1);
-
+            Seats(go, new Vector3(-1, 0, -1), new Vector3(1, 0, -1));
             var battle = Build.Object<TroopUnitBattle_Catapult>("Battle", go.transform.Find("BattleMgr"));
-            battle.FirePos = Build.Object("FirePos", go.transform).transform;
-            battle.FirePos.localPosition = new Vector3(0, 3f, 0.5f);
+            battle.FirePos = Shooter(go, 12, 3f);
             var stone = Stone;
             var ammo = typeof(TroopUnitBattleArtillery).GetNestedType("AmmoConfig", System.Reflection.BindingFlags.NonPublic);
             var config = System.Activator.CreateInstance(ammo);

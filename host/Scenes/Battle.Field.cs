@@ -1,5 +1,6 @@
 // The field level ("Field"): the battle scene with a troop of every type that has its own classes on
-// each side, pair by pair within reach of each other, and the player's ram before the enemy's gate.
+// each side, pair by pair within reach of each other, the player's ram before the enemy's gate, its other
+// machines before archers, and the shield bearers who man the ram and the ballista.
 using Mivador;
 using Mivador.Unit;
 using UnityEngine;
@@ -19,6 +20,8 @@ namespace Host
             ("HeavyArmor", "TwoHandedHammer"), ("HunkStone", "Viking"),
         };
         public static readonly Vector3 FieldGatePosition = new Vector3(45, 0, 5);
+        // The player's other machines, beside the pairs, each 10 before archers it shoots at.
+        public static readonly (string machine, float x)[] FieldMachines = { ("Ballista", 36), ("Cannon", -60), ("CatapultViking", -90) };
 
         static void RegisterField() => EngineHost.RegisterScene(FieldLevel, () =>
         {
@@ -31,6 +34,16 @@ namespace Host
             }
             FieldSpawn("EnemyGate", "Gate", FieldGatePosition, EnemyGroup);
             FieldSpawn("PlayerRam", "Ram", FieldGatePosition + new Vector3(0, 0, -2.5f), SWSNetworkManager.shared.LocalPlayerGroupID);
+            foreach (var (machine, x) in FieldMachines)
+            {
+                FieldSpawn("Player" + machine, machine, new Vector3(x, 0, -7), SWSNetworkManager.shared.LocalPlayerGroupID);
+                FieldSpawn("EnemyBowBefore" + machine, "Bow", new Vector3(x, 0, 3), EnemyGroup);
+            }
+            // The shield bearers who man the ram and the ballista when sent to them.
+            FieldSpawn("PlayerRamCrew", "Shield", FieldGatePosition + new Vector3(0, 0, -9), SWSNetworkManager.shared.LocalPlayerGroupID);
+            FieldSpawn("PlayerBallistaCrew", "Shield", new Vector3(39, 0, -11), SWSNetworkManager.shared.LocalPlayerGroupID);
+            // The ground a thrown raider lands on and stands up.
+            GameObject.Find("Ground").AddComponent<ItemInfo>().UnitID = "Ground";
         });
 
         static void FieldSpawn(string name, string type, Vector3 position, int group)

@@ -724,7 +724,9 @@ namespace Host
         static void TroopDataManager()
         {
             var mgr = Build.Object<Mivador.Unit.TroopDataMgr>("TroopDataMgr");
-            foreach (var data in Resources.LoadAll<Mivador.Unit.TroopData>("Game/TroopData"))
+            // (The soldier types first: the first entry is the type a new custom unit starts from; machines, whose
+            // key is Body_Undefine, sort after them though their files may sort ahead, as Troop_Ballista does.)
+            foreach (var data in System.Linq.Enumerable.OrderBy(Resources.LoadAll<Mivador.Unit.TroopData>("Game/TroopData"), d => d.TroopUnitType == Mivador.Unit.HeroKeys.HeroType.Undefine))
                 mgr.ListData.Add(new Mivador.Unit.TroopDataMgr.TroopDataMgrItem { Key = data.TroopUnitKey, Data = data });
             // Each type's default soldier and hero, the start of a new custom unit.
             foreach (var data in Resources.LoadAll<Mivador.Unit.TroopSpawnData>("Game/TroopSpawnData"))

@@ -135,10 +135,23 @@ namespace Game.Tests
             for (int i = 0; i < 20 && stones.Count > 0; i++) GameFixture.Run("wait 0.25");
             Assert.Equal(0, stones.Count);
 
-            // Out of stones, an order to throw is refused.
+            // A stone brought to it joins its ammo; the ammo key picks the stones again (a round of auto fire with
+            // nothing to throw moves on to the next ammo), and an order throws it. (This comes while enemies are
+            // left: once the last falls the battle is won and its end slows time to a stop.)
             battle.ToggleAutoFire(false);
-            GameFixture.Run("wait 6");
+            battle.Artillery.AddAmmo(new LORVIRA.Ammo { Prefab = stones.Prefab, Count = 1 });
+            Assert.Equal(2, battle.Artillery.Ammos.Count());
+            battle.Artillery.ChangeAmmo(0);
             var target = machine.transform.position + new Vector3(0, 0, 10);
+            battle.Artillery.Fire(target);
+            for (int i = 0; i < 40 && stones.Count > 0; i++) GameFixture.Run("wait 0.25");
+            Assert.Equal(0, stones.Count);
+            var stone = Object.FindObjectOfType<Mivador.Weapon.WeaponCatapult>();
+            Assert.NotNull(stone);
+            Assert.Same(machine, stone.TU);
+
+            // Out of stones, an order to throw is refused.
+            GameFixture.Run("wait 6");
             battle.Artillery.Fire(target);
             GameFixture.Run("wait 3");
             Assert.Empty(Object.FindObjectsOfType<Mivador.Weapon.WeaponCatapult>());

@@ -18,11 +18,14 @@ namespace Game.Tests
         {
             GameFixture.Load(Scenes.FieldLevel);
             GameFixture.Run("click Canvas/Deploy\nwait 1");
-            var mine = Scenes.FieldPairs.Select(p => p.player).Append("Ram")
+            var mine = Scenes.FieldPairs.Select(p => p.player).Append("Ram").Concat(Scenes.FieldMachines.Select(m => m.machine))
                 .ToDictionary(t => t, t => Troops.AllPlayerTroops.First(x => x.Data.TroopName == Name(t)));
             var enemies = Troops.AllTroops.Where(t => t.GroupID == Scenes.EnemyGroup).ToArray();
             // Each troop by its type's name, kept from the start (a troop wiped out keeps its count).
             var all = mine.Values.Concat(enemies).Select(t => (name: t.Data.TroopName, troop: t)).ToArray();
+            // The cannon's shells hurt all around where they burst, crediting no troop: its kills are the archers it shoots at.
+            var cannonTarget = enemies.OrderBy(t => (t.transform.position - mine["Cannon"].transform.position).sqrMagnitude).First();
+            int archers = cannonTarget.Units.Count;
             // Each of the player's troops that fights close is sent on through the enemy across from it; the
             // crossbows, horse archers and stone thrower shoot from where they stand.
             foreach (var type in Scenes.FieldPairs.Select(p => p.player).Except(new[] { "CrossBow", "HorseArcher", "HunkStone" }))
@@ -30,11 +33,25 @@ namespace Game.Tests
                 Select(mine[type]);
                 Mouse(mine[type].transform.position + new Vector3(0, 0, 8), 1);
             }
-            // A type's kills: those of its troops on both sides.
-            int Kills(string type) => all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
+            // The shield bearers beside the ram and the ballista man them; the ballista's command key switches its auto fire on.
+            foreach (var machine in new[] { "Ram", "Ballista" })
+            {
+                var at = mine[machine].CaptainUnit.transform.position;
+                Select(Troops.AllPlayerTroops.Where(t => t.Data.TroopName == Name("Shield")).OrderBy(t => (t.transform.position - at).sqrMagnitude).First());
+                Mouse(at, 1);
+            }
+            for (int i = 0; i < 16 && !(mine["Ram"].HasOperators && mine["Ballista"].HasOperators); i++) GameFixture.Run("wait 0.5");
+            // The manned ram is driven at the enemy's gate (its kill is the gate).
+            Select(mine["Ram"]);
+            Mouse(Scenes.FieldGatePosition + Vector3.up, 1);
+            Select(mine["Ballista"]);
+            GameFixture.Run("key G");
+            // A type's kills: those of its troops on both sides (the thrown raiders join the Viking catapult's).
+            int Kills(string type) => type == "Cannon" ? archers - cannonTarget.Units.Count(u => u != null && u.IsUnitAlive)
+                : all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
             // (The raiders, horse archers and guards fight too, but do not kill in every battle.)
             var killers = mine.Keys.Except(new[] { "Viking", "HorseArcher", "HeavyArmor" }).ToArray();
-            for (int i = 0; i < 20 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
+            for (int i = 0; i < 30 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
             Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
         }
