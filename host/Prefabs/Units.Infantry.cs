@@ -35,6 +35,7 @@ namespace Host
                 var n = name;
                 Network("Game/Units/Unit_" + n, () => LevelSoldier("Unit_" + n, n));
             }
+            RegisterEnemies(); // (Units.Enemies.cs)
         }
 
         static GameObject Soldier(string name, Type type, bool hero)
@@ -190,7 +191,11 @@ namespace Host
                 case "Viking":
                 {
                     var go = Fighter<TroopUnitViking, TroopUnitBattle_Viking>(name, Type.Undefine, false, 120, 25);
-                    Build.Set(go.GetComponentInChildren<TroopUnitBattle_Viking>(), "MeeleWeaponDetection", new[] { Reach(go, "Axe", 1f, 0.8f) });
+                    var battle = go.GetComponentInChildren<TroopUnitBattle_Viking>();
+                    Build.Set(battle, "MeeleWeaponDetection", new[] { Reach(go, "Axe", 1f, 0.8f) });
+                    // How far it looks for a foe to rush: its loop keeps only targets this near (its
+                    // radar's cached list is cut to them), so the code's 2 lets it strike only when struck.
+                    battle.DetectDistance = 6f;
                     return go;
                 }
                 case "HeavyArmor":

@@ -79,15 +79,16 @@ namespace Host
         }
 
         // The troop: the formation anchor with its own agent, a radar for the enemies around it, and
-        // a view for the network.
-        static GameObject BuildTroop()
+        // a view for the network (the enemy archers' troop is of its own kind).
+        static GameObject BuildTroop() => BuildTroop<Troop>();
+        static GameObject BuildTroop<TTroop>() where TTroop : Troop
         {
             var go = Build.Object("Troop");
             go.AddComponent<PhotonView>();
             var agent = go.AddComponent<NavMeshAgent>();
             agent.speed = 3f;
             agent.radius = 0.4f;
-            go.AddComponent<Troop>();
+            go.AddComponent<TTroop>();
             Build.Object<TroopRadar>("Radar", go.transform);
             return go;
         }

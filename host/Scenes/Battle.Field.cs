@@ -18,6 +18,12 @@ namespace Host
             ("ThrowingAxe", "HeavyArmor"), ("CrossBow", "Hunk"), ("HorseArcher", "KnightSpear"), ("Viking", "HunkStone"),
             ("HeavyArmor", "TwoHandedHammer"), ("HunkStone", "Viking"),
         };
+        // The enemy kinds of their own (Prefabs/Units.Enemies.cs), each across from a second troop of a player's
+        // type, in a row of their own well behind the player's line and deploy point.
+        public static readonly (string player, string enemy)[] FieldEnemyKinds =
+        {
+            ("TwoHandedSword", "EnemyCrossBow"), ("Viking", "EnemyViking"), ("HeavyArmor", "EnemyHunk"), ("Flail", "EnemyArcher"),
+        };
         public static readonly Vector3 FieldGatePosition = new Vector3(45, 0, 5);
 
         static void RegisterField() => EngineHost.RegisterScene(FieldLevel, () =>
@@ -28,6 +34,12 @@ namespace Host
                 float x = -30 + i * 4.5f;
                 FieldSpawn("Player" + FieldPairs[i].player, FieldPairs[i].player, new Vector3(x, 0, -3), SWSNetworkManager.shared.LocalPlayerGroupID);
                 FieldSpawn("Enemy" + FieldPairs[i].enemy, FieldPairs[i].enemy, new Vector3(x, 0, 3), EnemyGroup);
+            }
+            for (int i = 0; i < FieldEnemyKinds.Length; i++)
+            {
+                float x = -48 + i * 9f;
+                FieldSpawn("Player" + FieldEnemyKinds[i].player, FieldEnemyKinds[i].player, new Vector3(x, 0, -23), SWSNetworkManager.shared.LocalPlayerGroupID);
+                FieldSpawn("Enemy" + FieldEnemyKinds[i].enemy, FieldEnemyKinds[i].enemy, new Vector3(x, 0, -17), EnemyGroup);
             }
             FieldSpawn("EnemyGate", "Gate", FieldGatePosition, EnemyGroup);
             FieldSpawn("PlayerRam", "Ram", FieldGatePosition + new Vector3(0, 0, -2.5f), SWSNetworkManager.shared.LocalPlayerGroupID);

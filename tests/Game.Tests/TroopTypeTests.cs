@@ -19,12 +19,13 @@ namespace Game.Tests
             GameFixture.Load(Scenes.FieldLevel);
             GameFixture.Run("click Canvas/Deploy\nwait 1");
             var mine = Scenes.FieldPairs.Select(p => p.player).Append("Ram")
-                .ToDictionary(t => t, t => Troops.AllPlayerTroops.First(x => x.Data.TroopName == Name(t)));
+                .ToDictionary(t => t, t => Troops.AllPlayerTroops.Where(x => x.Data.TroopName == Name(t)).OrderBy(x => x.transform.position.z).Last());
             var enemies = Troops.AllTroops.Where(t => t.GroupID == Scenes.EnemyGroup).ToArray();
             // Each troop by its type's name, kept from the start (a troop wiped out keeps its count).
-            var all = mine.Values.Concat(enemies).Select(t => (name: t.Data.TroopName, troop: t)).ToArray();
+            var all = Troops.AllTroops.Select(t => (name: t.Data.TroopName, troop: t)).ToArray();
             // Each of the player's troops that fights close is sent on through the enemy across from it; the
-            // crossbows, horse archers and stone thrower shoot from where they stand.
+            // crossbows, horse archers and stone thrower shoot from where they stand. (The second troops of a type,
+            // across from the enemy kinds of their own in the row behind, stand too.)
             foreach (var type in Scenes.FieldPairs.Select(p => p.player).Except(new[] { "CrossBow", "HorseArcher", "HunkStone" }))
             {
                 Select(mine[type]);
@@ -32,8 +33,10 @@ namespace Game.Tests
             }
             // A type's kills: those of its troops on both sides.
             int Kills(string type) => all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
-            // (The raiders, horse archers and guards fight too, but do not kill in every battle.)
-            var killers = mine.Keys.Except(new[] { "Viking", "HorseArcher", "HeavyArmor" }).ToArray();
+            // And the enemy kinds of their own. (The horse archers, guards, and the enemy's crossbows and archers
+            // fight too, but do not kill in every battle.)
+            var killers = mine.Keys.Except(new[] { "HorseArcher", "HeavyArmor" })
+                .Concat(Scenes.FieldEnemyKinds.Select(p => p.enemy).Except(new[] { "EnemyCrossBow", "EnemyArcher" })).ToArray();
             for (int i = 0; i < 20 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
             Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);

@@ -20,10 +20,11 @@ namespace Mivador.AnimationEvent
 		/// </summary>
 		public void AttackDamage()
 		{
-			// The cast throws if the battle component is not the Hunk type; the null check guards
-			// only a missing TroopUnit.
-			if (_tu != null)
-				((TroopUnitBattle_Hunk)_tu.TroopUnitBattle)?.AttackDamage();
+			// Either brute's battle, the player's or the enemy's, has the quake the clip's event calls.
+			if (_tu == null)
+				return;
+			(_tu.TroopUnitBattle as TroopUnitBattle_Hunk)?.AttackDamage();
+			(_tu.TroopUnitBattle as Enemy_TroopUnitBattle_Hunk)?.AttackDamage();
 		}
 
 		/// <summary>
