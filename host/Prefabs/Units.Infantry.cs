@@ -1,5 +1,5 @@
 // The soldiers of each troop type that has its own classes (Game/Units/Unit_<type> and Hero_<type>, and
-// the level-only kinds Viking, HeavyArmor and HunkStone): each body is its type's TroopUnit with its
+// the level-only kinds Viking, HeavyArmor, HunkStone and ShieldV2): each body is its type's TroopUnit with its
 // battle component, the weapon reaches its swings check, its relays for the clips' events, and the
 // events those clips carry (the times are where the code's own waits put the blow).
 using Mivador;
@@ -30,7 +30,7 @@ namespace Host
                 Network("Game/Units/Unit_" + t, () => Soldier("Unit_" + t, t, false));
                 Network("Game/Units/Hero_" + t, () => Soldier("Hero_" + t, t, true));
             }
-            foreach (var name in new[] { "Viking", "HeavyArmor", "HunkStone" })
+            foreach (var name in new[] { "Viking", "HeavyArmor", "HunkStone", "ShieldV2" })
             {
                 var n = name;
                 Network("Game/Units/Unit_" + n, () => LevelSoldier("Unit_" + n, n));
@@ -183,7 +183,8 @@ namespace Host
             }
         }
 
-        // The kinds only levels place (no hero, no tavern): the raider, the armoured guard and the stone thrower.
+        // The kinds only levels place (no hero, no tavern): the raider, the armoured guard, the stone thrower and the
+        // second shield bearer.
         static GameObject LevelSoldier(string name, string kind)
         {
             switch (kind)
@@ -203,6 +204,15 @@ namespace Host
                     var go = Fighter<TroopUnitHeavyArmor, TroopUnitBattle_HeavyArmor>(name, Type.Undefine, false, 200, 25);
                     go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.HEAVY;
                     Build.Set(go.GetComponentInChildren<TroopUnitBattle_HeavyArmor>(), "MeeleWeaponDetection", Reach(go, "Sword", 1f, 0.8f));
+                    return go;
+                }
+                case "ShieldV2":
+                {
+                    // The shield bearer of the second version: its shield body, sword strokes and a shield bash.
+                    var go = Fighter<TroopUnitShield, TroopUnitBattle_Shield_PlayerV2>(name, Type.Shield, false, 100, 25);
+                    var battle = go.GetComponentInChildren<TroopUnitBattle_Shield_PlayerV2>();
+                    Build.Set(battle, "MeeleWeaponDetection_Sword", new[] { Reach(go, "Sword", 1f, 0.8f) });
+                    Build.Set(battle, "MeeleWeaponDetection_Shield", Reach(go, "ShieldBash", 0.7f, 0.6f));
                     return go;
                 }
                 default: // HunkStone: its throw clip picks a stone up (Throw) and lets it fly (Throw2).

@@ -18,11 +18,13 @@ namespace Host
             ("ThrowingAxe", "HeavyArmor"), ("CrossBow", "Hunk"), ("HorseArcher", "KnightSpear"), ("Viking", "HunkStone"),
             ("HeavyArmor", "TwoHandedHammer"), ("HunkStone", "Viking"),
         };
-        // The enemy kinds of their own (Prefabs/Units.Enemies.cs), each across from a second troop of a player's
-        // type, in a row of their own well behind the player's line and deploy point.
-        public static readonly (string player, string enemy)[] FieldEnemyKinds =
+        // The kinds only levels hold, in a row of their own well behind the player's line and deploy point: the
+        // enemy kinds of their own (Prefabs/Units.Enemies.cs), each across from a second troop of a player's type,
+        // and the second shield bearers (ShieldV2) across from flail men.
+        public static readonly (string player, string enemy)[] FieldLevelKinds =
         {
-            ("TwoHandedSword", "EnemyCrossBow"), ("Viking", "EnemyViking"), ("HeavyArmor", "EnemyHunk"), ("Flail", "EnemyArcher"),
+            ("TwoHandedSword", "EnemyCrossBow"), ("Viking", "EnemyViking"), ("CrossBow", "EnemyHunk"), ("Flail", "EnemyArcher"),
+            ("ShieldV2", "Flail"),
         };
         public static readonly Vector3 FieldGatePosition = new Vector3(45, 0, 5);
 
@@ -35,11 +37,11 @@ namespace Host
                 FieldSpawn("Player" + FieldPairs[i].player, FieldPairs[i].player, new Vector3(x, 0, -3), SWSNetworkManager.shared.LocalPlayerGroupID);
                 FieldSpawn("Enemy" + FieldPairs[i].enemy, FieldPairs[i].enemy, new Vector3(x, 0, 3), EnemyGroup);
             }
-            for (int i = 0; i < FieldEnemyKinds.Length; i++)
+            for (int i = 0; i < FieldLevelKinds.Length; i++)
             {
-                float x = -48 + i * 9f;
-                FieldSpawn("Player" + FieldEnemyKinds[i].player, FieldEnemyKinds[i].player, new Vector3(x, 0, -23), SWSNetworkManager.shared.LocalPlayerGroupID);
-                FieldSpawn("Enemy" + FieldEnemyKinds[i].enemy, FieldEnemyKinds[i].enemy, new Vector3(x, 0, -17), EnemyGroup);
+                float x = -50 + i * 8f;
+                FieldSpawn("Player" + FieldLevelKinds[i].player, FieldLevelKinds[i].player, new Vector3(x, 0, -23), SWSNetworkManager.shared.LocalPlayerGroupID);
+                FieldSpawn("Enemy" + FieldLevelKinds[i].enemy, FieldLevelKinds[i].enemy, new Vector3(x, 0, -17), EnemyGroup);
             }
             FieldSpawn("EnemyGate", "Gate", FieldGatePosition, EnemyGroup);
             FieldSpawn("PlayerRam", "Ram", FieldGatePosition + new Vector3(0, 0, -2.5f), SWSNetworkManager.shared.LocalPlayerGroupID);

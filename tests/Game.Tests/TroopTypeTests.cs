@@ -25,7 +25,7 @@ namespace Game.Tests
             var all = Troops.AllTroops.Select(t => (name: t.Data.TroopName, troop: t)).ToArray();
             // Each of the player's troops that fights close is sent on through the enemy across from it; the
             // crossbows, horse archers and stone thrower shoot from where they stand. (The second troops of a type,
-            // across from the enemy kinds of their own in the row behind, stand too.)
+            // in the row behind, stand too.)
             foreach (var type in Scenes.FieldPairs.Select(p => p.player).Except(new[] { "CrossBow", "HorseArcher", "HunkStone" }))
             {
                 Select(mine[type]);
@@ -33,10 +33,10 @@ namespace Game.Tests
             }
             // A type's kills: those of its troops on both sides.
             int Kills(string type) => all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
-            // And the enemy kinds of their own. (The horse archers, guards, and the enemy's crossbows and archers
-            // fight too, but do not kill in every battle.)
-            var killers = mine.Keys.Except(new[] { "HorseArcher", "HeavyArmor" })
-                .Concat(Scenes.FieldEnemyKinds.Select(p => p.enemy).Except(new[] { "EnemyCrossBow", "EnemyArcher" })).ToArray();
+            // And the kinds only levels hold. (The horse archers, guards, and the enemy's crossbows and archers fight
+            // too, but do not kill in every battle.)
+            var killers = mine.Keys.Concat(Scenes.FieldLevelKinds.SelectMany(p => new[] { p.player, p.enemy })).Distinct()
+                .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow", "EnemyArcher" }).ToArray();
             for (int i = 0; i < 20 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
             Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
