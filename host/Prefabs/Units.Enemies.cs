@@ -49,6 +49,7 @@ namespace Host
         {
             var go = Body<TroopUnitRange>("Unit_EnemyCrossBow", Type.Undefine, false, 80, 30);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+            Sight(go, 12); // as far as its loop looks
             var battle = Build.Object<Enemy_TroopUnitBattle_CrossBow>("Battle", go.transform.Find("BattleMgr"));
             battle.FakeArrow = Build.Object("LoadedBolt", go.transform);
             battle.FakeArrow.transform.localPosition = new Vector3(0, 1.4f, 0.3f);

@@ -148,6 +148,7 @@ namespace Host
                 {
                     var go = Body<TroopUnitCrossBow>(name, type, hero, hero ? 300 : 80, hero ? 30 : 20);
                     go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+                    Sight(go, 12);
                     var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
                     var aim = go.AddComponent<CrossBowAnimationEvent>();
                     aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
@@ -165,6 +166,7 @@ namespace Host
                 {
                     var go = Body<TroopUnitArcher>(name, type, hero, hero ? 300 : 80, hero ? 30 : 20);
                     go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+                    Sight(go, 8); // its ShootRange
                     Horse(go);
                     var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
                     var aim = go.AddComponent<ArcherAnimationEvent>();
@@ -278,6 +280,12 @@ namespace Host
             reach.WeaponDetectionDelay = 0.3f;
             return reach;
         }
+
+        // How far a soldier who shoots sees its foes (a player's own take their range from the troop preferences;
+        // the level's and the enemy's keep this): as far as it shoots, else the radar's 2.5 keeps it from shooting
+        // at all but the nearest.
+        static void Sight(GameObject go, float range) =>
+            go.transform.Find("Radar").GetComponent<TroopUnitDetectTargetsBase>().DetectRange = new Vector2(0, range);
 
         // The smash: a relay its clip calls (ShowSmash), the point it strikes and the burst it leaves.
         static UnitAnimationSmash Smash(GameObject go, string effect, bool always)

@@ -171,6 +171,7 @@ namespace Host
         {
             var go = Body<TroopUnitArcher>(name, HeroKeys.HeroType.Bow, hero, hero ? 300 : 80, hero ? 30 : 20);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+            Sight(go, 12);
             var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
             var aim = go.AddComponent<ArcherAnimationEvent>();
             aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;

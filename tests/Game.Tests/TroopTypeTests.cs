@@ -33,10 +33,10 @@ namespace Game.Tests
             }
             // A type's kills: those of its troops on both sides.
             int Kills(string type) => all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
-            // And the kinds only levels hold. (The horse archers, guards, and the enemy's crossbows and archers fight
-            // too, but do not kill in every battle.)
+            // And the kinds only levels hold. (The horse archers, guards and the enemy's crossbows fight too, but do
+            // not kill in every battle.)
             var killers = mine.Keys.Concat(Scenes.FieldLevelKinds.SelectMany(p => new[] { p.player, p.enemy })).Distinct()
-                .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow", "EnemyArcher" }).ToArray();
+                .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow" }).ToArray();
             for (int i = 0; i < 20 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
             Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
