@@ -1,5 +1,5 @@
 // The soldiers of each troop type that has its own classes (Game/Units/Unit_<type> and Hero_<type>, and
-// the level-only kinds Viking, HeavyArmor and HunkStone): each body is its type's TroopUnit with its
+// the level-only kinds Viking, HeavyArmor, HunkStone and ShieldV2): each body is its type's TroopUnit with its
 // battle component, the weapon reaches its swings check, its relays for the clips' events, and the
 // events those clips carry (the times are where the code's own waits put the blow).
 using Mivador;
@@ -30,11 +30,12 @@ namespace Host
                 Network("Game/Units/Unit_" + t, () => Soldier("Unit_" + t, t, false));
                 Network("Game/Units/Hero_" + t, () => Soldier("Hero_" + t, t, true));
             }
-            foreach (var name in new[] { "Viking", "HeavyArmor", "HunkStone" })
+            foreach (var name in new[] { "Viking", "HeavyArmor", "HunkStone", "ShieldV2" })
             {
                 var n = name;
                 Network("Game/Units/Unit_" + n, () => LevelSoldier("Unit_" + n, n));
             }
+            RegisterEnemies(); // (Units.Enemies.cs)
         }
 
         static GameObject Soldier(string name, Type type, bool hero)
@@ -147,6 +148,7 @@ namespace Host
                 {
                     var go = Body<TroopUnitCrossBow>(name, type, hero, hero ? 300 : 80, hero ? 30 : 20);
                     go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+                    Sight(go, 12);
                     var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
                     var aim = go.AddComponent<CrossBowAnimationEvent>();
                     aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
@@ -164,6 +166,7 @@ namespace Host
                 {
                     var go = Body<TroopUnitArcher>(name, type, hero, hero ? 300 : 80, hero ? 30 : 20);
                     go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
+                    Sight(go, 8); // its ShootRange
                     Horse(go);
                     var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
                     var aim = go.AddComponent<ArcherAnimationEvent>();
@@ -182,7 +185,8 @@ namespace Host
             }
         }
 
-        // The kinds only levels place (no hero, no tavern): the raider, the armoured guard and the stone thrower.
+        // The kinds only levels place (no hero, no tavern): the raider, the armoured guard, the stone thrower and the
+        // second shield bearer.
         static GameObject LevelSoldier(string name, string kind)
         {
             switch (kind)
@@ -190,7 +194,11 @@ namespace Host
                 case "Viking":
                 {
                     var go = Fighter<TroopUnitViking, TroopUnitBattle_Viking>(name, Type.Undefine, false, 120, 25);
-                    Build.Set(go.GetComponentInChildren<TroopUnitBattle_Viking>(), "MeeleWeaponDetection", new[] { Reach(go, "Axe", 1f, 0.8f) });
+                    var battle = go.GetComponentInChildren<TroopUnitBattle_Viking>();
+                    Build.Set(battle, "MeeleWeaponDetection", new[] { Reach(go, "Axe", 1f, 0.8f) });
+                    // How far it looks for a foe to rush: its loop keeps only targets this near (its
+                    // radar's cached list is cut to them), so the code's 2 lets it strike only when struck.
+                    battle.DetectDistance = 6f;
                     return go;
                 }
                 case "HeavyArmor":
@@ -198,6 +206,15 @@ namespace Host
                     var go = Fighter<TroopUnitHeavyArmor, TroopUnitBattle_HeavyArmor>(name, Type.Undefine, false, 200, 25);
                     go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.HEAVY;
                     Build.Set(go.GetComponentInChildren<TroopUnitBattle_HeavyArmor>(), "MeeleWeaponDetection", Reach(go, "Sword", 1f, 0.8f));
+                    return go;
+                }
+                case "ShieldV2":
+                {
+                    // The shield bearer of the second version: its shield body, sword strokes and a shield bash.
+                    var go = Fighter<TroopUnitShield, TroopUnitBattle_Shield_PlayerV2>(name, Type.Shield, false, 100, 25);
+                    var battle = go.GetComponentInChildren<TroopUnitBattle_Shield_PlayerV2>();
+                    Build.Set(battle, "MeeleWeaponDetection_Sword", new[] { Reach(go, "Sword", 1f, 0.8f) });
+                    Build.Set(battle, "MeeleWeaponDetection_Shield", Reach(go, "ShieldBash", 0.7f, 0.6f));
                     return go;
                 }
                 default: // HunkStone: its throw clip picks a stone up (Throw) and lets it fly (Throw2).
@@ -263,6 +280,12 @@ namespace Host
             reach.WeaponDetectionDelay = 0.3f;
             return reach;
         }
+
+        // How far a soldier who shoots sees its foes (a player's own take their range from the troop preferences;
+        // the level's and the enemy's keep this): as far as it shoots, else the radar's 2.5 keeps it from shooting
+        // at all but the nearest.
+        static void Sight(GameObject go, float range) =>
+            go.transform.Find("Radar").GetComponent<TroopUnitDetectTargetsBase>().DetectRange = new Vector2(0, range);
 
         // The smash: a relay its clip calls (ShowSmash), the point it strikes and the burst it leaves.
         static UnitAnimationSmash Smash(GameObject go, string effect, bool always)

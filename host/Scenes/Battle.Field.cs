@@ -19,6 +19,14 @@ namespace Host
             ("ThrowingAxe", "HeavyArmor"), ("CrossBow", "Hunk"), ("HorseArcher", "KnightSpear"), ("Viking", "HunkStone"),
             ("HeavyArmor", "TwoHandedHammer"), ("HunkStone", "Viking"),
         };
+        // The kinds only levels hold, in a row of their own well behind the player's line and deploy point: the
+        // enemy kinds of their own (Prefabs/Units.Enemies.cs), each across from a second troop of a player's type,
+        // and the second shield bearers (ShieldV2) across from flail men.
+        public static readonly (string player, string enemy)[] FieldLevelKinds =
+        {
+            ("TwoHandedSword", "EnemyCrossBow"), ("Viking", "EnemyViking"), ("CrossBow", "EnemyHunk"), ("Flail", "EnemyArcher"),
+            ("ShieldV2", "Flail"),
+        };
         public static readonly Vector3 FieldGatePosition = new Vector3(45, 0, 5);
         // The player's other machines, beside the pairs, each 10 before archers it shoots at.
         public static readonly (string machine, float x)[] FieldMachines = { ("Ballista", 36), ("Cannon", -60), ("CatapultViking", -90) };
@@ -31,6 +39,12 @@ namespace Host
                 float x = -30 + i * 4.5f;
                 FieldSpawn("Player" + FieldPairs[i].player, FieldPairs[i].player, new Vector3(x, 0, -3), SWSNetworkManager.shared.LocalPlayerGroupID);
                 FieldSpawn("Enemy" + FieldPairs[i].enemy, FieldPairs[i].enemy, new Vector3(x, 0, 3), EnemyGroup);
+            }
+            for (int i = 0; i < FieldLevelKinds.Length; i++)
+            {
+                float x = -50 + i * 8f;
+                FieldSpawn("Player" + FieldLevelKinds[i].player, FieldLevelKinds[i].player, new Vector3(x, 0, -23), SWSNetworkManager.shared.LocalPlayerGroupID);
+                FieldSpawn("Enemy" + FieldLevelKinds[i].enemy, FieldLevelKinds[i].enemy, new Vector3(x, 0, -17), EnemyGroup);
             }
             FieldSpawn("EnemyGate", "Gate", FieldGatePosition, EnemyGroup);
             FieldSpawn("PlayerRam", "Ram", FieldGatePosition + new Vector3(0, 0, -2.5f), SWSNetworkManager.shared.LocalPlayerGroupID);

@@ -19,15 +19,16 @@ namespace Game.Tests
             GameFixture.Load(Scenes.FieldLevel);
             GameFixture.Run("click Canvas/Deploy\nwait 1");
             var mine = Scenes.FieldPairs.Select(p => p.player).Append("Ram").Concat(Scenes.FieldMachines.Select(m => m.machine))
-                .ToDictionary(t => t, t => Troops.AllPlayerTroops.First(x => x.Data.TroopName == Name(t)));
+                .ToDictionary(t => t, t => Troops.AllPlayerTroops.Where(x => x.Data.TroopName == Name(t)).OrderBy(x => x.transform.position.z).Last());
             var enemies = Troops.AllTroops.Where(t => t.GroupID == Scenes.EnemyGroup).ToArray();
             // Each troop by its type's name, kept from the start (a troop wiped out keeps its count).
-            var all = mine.Values.Concat(enemies).Select(t => (name: t.Data.TroopName, troop: t)).ToArray();
+            var all = Troops.AllTroops.Select(t => (name: t.Data.TroopName, troop: t)).ToArray();
             // The cannon's shells hurt all around where they burst, crediting no troop: its kills are the archers it shoots at.
             var cannonTarget = enemies.OrderBy(t => (t.transform.position - mine["Cannon"].transform.position).sqrMagnitude).First();
             int archers = cannonTarget.Units.Count;
             // Each of the player's troops that fights close is sent on through the enemy across from it; the
-            // crossbows, horse archers and stone thrower shoot from where they stand.
+            // crossbows, horse archers and stone thrower shoot from where they stand. (The second troops of a type,
+            // in the row behind, stand too.)
             foreach (var type in Scenes.FieldPairs.Select(p => p.player).Except(new[] { "CrossBow", "HorseArcher", "HunkStone" }))
             {
                 Select(mine[type]);
@@ -49,8 +50,10 @@ namespace Game.Tests
             // A type's kills: those of its troops on both sides (the thrown raiders join the Viking catapult's).
             int Kills(string type) => type == "Cannon" ? archers - cannonTarget.Units.Count(u => u != null && u.IsUnitAlive)
                 : all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
-            // (The raiders, horse archers and guards fight too, but do not kill in every battle.)
-            var killers = mine.Keys.Except(new[] { "Viking", "HorseArcher", "HeavyArmor" }).ToArray();
+            // And the kinds only levels hold. (The horse archers, guards and the enemy's crossbows fight too, but do
+            // not kill in every battle.)
+            var killers = mine.Keys.Concat(Scenes.FieldLevelKinds.SelectMany(p => new[] { p.player, p.enemy })).Distinct()
+                .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow" }).ToArray();
             for (int i = 0; i < 30 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
             Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
