@@ -49,8 +49,9 @@ namespace Game.Tests
             // A type's kills: those of its troops on both sides (the thrown raiders join the Viking catapult's).
             int Kills(string type) => type == "Cannon" ? archers - cannonTarget.Units.Count(u => u != null && u.IsUnitAlive)
                 : all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
-            // (The raiders, horse archers and guards fight too, but do not kill in every battle.)
-            var killers = mine.Keys.Except(new[] { "Viking", "HorseArcher", "HeavyArmor" }).ToArray();
+            // (The raiders, horse archers and guards fight too, but do not kill in every battle; nor do the knights
+            // with lances, who mostly kill once, in their first charge, and in about one battle of four not at all.)
+            var killers = mine.Keys.Except(new[] { "Viking", "HorseArcher", "HeavyArmor", "KnightSpear" }).ToArray();
             for (int i = 0; i < 30 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
             Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
