@@ -51,7 +51,9 @@ namespace Game.Tests
             int Kills(string type) => type == "Cannon" ? archers - cannonTarget.Units.Count(u => u != null && u.IsUnitAlive)
                 : all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
             // And the kinds only levels hold. (The horse archers, guards and the enemy's crossbows fight too, but do
-            // not kill in every battle; nor do the knights with lances, who mostly kill once, in their first charge.)
+            // not kill in every battle; nor do the knights with lances, who mostly kill once, in their first charge.
+            // The guards' warned foe dodges out of their 1 m reach before the blow lands; the enemy's crossbowmen
+            // begin each round, and again after every knock-down, with a 2 s stand-off, so under fire few shoot.)
             var killers = mine.Keys.Concat(Scenes.FieldLevelKinds.SelectMany(p => new[] { p.player, p.enemy })).Distinct()
                 .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow", "KnightSpear" }).ToArray();
             for (int i = 0; i < 30 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
