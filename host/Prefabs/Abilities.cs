@@ -321,14 +321,10 @@ namespace Host
         // foot, or raise the bridge again.
         static GameObject SiegeTower()
         {
-            var go = Body<TroopUnitSiegeTowerForAbility>("SiegeTower", HeroKeys.HeroType.Undefine, false, 600, 0);
+            var go = Machine<TroopUnitSiegeTowerForAbility>("SiegeTower", 600, 0);
             var tower = go.GetComponent<TroopUnitSiegeTowerForAbility>();
             tower.TroopUnitType = TroopUnit.TroopUnitTypeEnum.CARRIER;
-            tower.IsSupportKnockDown = false;
-            var agent = go.GetComponent<NavMeshAgent>();
-            agent.agentTypeID = 0;
-            agent.speed = 1.5f;
-            agent.radius = 1.2f;
+            go.GetComponent<NavMeshAgent>().radius = 1.2f;
             // The whole tower is what the mouse and missiles hit.
             var hit = go.transform.Find("HitVolume").GetComponent<CapsuleCollider>();
             hit.radius = 1.2f;

@@ -20,7 +20,7 @@ namespace Host
             Network("Game/Units/CatapultViking", CatapultViking);
         }
 
-        // A machine: a slow body that is not knocked down.
+        // A machine (and the siege tower): a slow body that is not knocked down.
         static GameObject Machine<TUnit>(string name, int hp, float damage) where TUnit : TroopUnit
         {
             var go = Body<TUnit>(name, HeroKeys.HeroType.Undefine, false, hp, damage);
