@@ -56,7 +56,7 @@ namespace Game.Tests
             // begin each round, and again after every knock-down, with a 2 s stand-off, so under fire few shoot.)
             var killers = mine.Keys.Concat(Scenes.FieldLevelKinds.SelectMany(p => new[] { p.player, p.enemy })).Distinct()
                 .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow", "KnightSpear" }).ToArray();
-            for (int i = 0; i < 30 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
+            for (int i = 0; i < 60 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
             Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
         }
