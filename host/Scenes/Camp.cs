@@ -240,12 +240,12 @@ namespace Host
             view.BtnPurchase.gameObject.SetActive(false);
             view.PrefabSiegeWeapon = Build.Prefab(() =>
             {
-                var item = Build.UI<UI_Panel_SiegeWeaponItem>("SiegeWeapon", null);
+                // The toggle on the item itself: the controller looks for it while the tab may still be hidden.
+                var item = Build.Toggle("SiegeWeapon", null).gameObject.AddComponent<UI_Panel_SiegeWeaponItem>();
                 item.Img = Build.Image("Icon", item.transform);
                 item.TxtSiegeWeaponCount = Build.Text("Count", item.transform);
                 item.IconCoin = Build.Image("Coin", item.transform).gameObject;
                 item.HLayoutGroup = item.gameObject.AddComponent<HorizontalLayoutGroup>();
-                Build.Toggle("Toggle", item.transform);
                 return item.gameObject;
             });
             return view;

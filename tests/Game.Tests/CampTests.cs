@@ -209,15 +209,38 @@ namespace Game.Tests
             Run("click @MarketPlace/Close");
             Select(0);
 
-            Run("click @HeroTabs/Tabs/Bar/SiegeTab\nclick @HeroTabs/Tabs/Siege/Inventory/SiegeWeapon(Clone)/Toggle");
+            Run("click @HeroTabs/Tabs/Bar/SiegeTab\nclick @HeroTabs/Tabs/Siege/Inventory/SiegeWeapon(Clone)");
             for (int i = 0; i < 4; i++) Run("click @HeroTabs/Tabs/Siege/Move");
             Assert.Equal(3, Camp.CurrentHeroTmp.AbilityByName("AbilityLadderConstructV2").Count);
             Assert.Equal(1, Slot.Inventory.ListData.Single().Count);
 
-            Run("click @HeroTabs/Tabs/Siege/Stash/SiegeWeapon(Clone)/Toggle\nclick @HeroTabs/Tabs/Siege/Move");
+            Run("click @HeroTabs/Tabs/Siege/Stash/SiegeWeapon(Clone)\nclick @HeroTabs/Tabs/Siege/Move");
             Assert.Equal(2, Camp.CurrentHeroTmp.AbilityByName("AbilityLadderConstructV2").Count);
             Assert.Equal(2, Slot.Inventory.ListData.Single().Count);
             Assert.Equal("2", Text("HeroTabs/Tabs/Properties/SiegeMachines/Ability(Clone)/Level"));
+        }
+
+        [Fact]
+        public void ASiegeWeaponBoughtWhileItsTabIsHiddenIsMovedToAHeroWhoTakesItIntoTheCampsBattle()
+        {
+            // The tab is opened once before the market, so its row is made while the tab is hidden.
+            NewGame();
+            var hero = HireShieldTroop();
+            Select(0);
+            Run("click @HeroTabs/Tabs/Bar/SiegeTab\nclick @HeroTabs/Tabs/Bar/PropertiesTab");
+            Run("click @Menu/Market\nclick @MarketPlace/Market/Content/Item(Clone)\nclick @MarketPlace/Buy\nclick @MarketPlace/Close");
+            Run("click @HeroTabs/Tabs/Bar/SiegeTab\nclick @HeroTabs/Tabs/Siege/Inventory/SiegeWeapon(Clone)\nclick @HeroTabs/Tabs/Siege/Move");
+            Assert.Equal("1", Text("HeroTabs/Tabs/Siege/Stash/SiegeWeapon(Clone)/Count"));
+
+            Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Top/Battle\nwait 1");
+            Assert.Equal(Scenes.CampBattle, SceneManager.GetActiveScene().name);
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            var troop = CommandTests.Troops.AllPlayerTroops.Single(t => t.Data.TheHeroSaveData == hero);
+            // His troop can build the one ladder he was given.
+            Assert.Equal(1, AbilityTests.Ability<AbilityLadderConstructV2>(troop).Count);
+            // The ready hero stays out of the battles of the other tests.
+            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = null;
         }
 
         [Fact]
