@@ -146,6 +146,8 @@ INSERT INTO Data_LevelProfile (KeyText, en) VALUES
     ('Level_02_Description', 'Break through the gate.'),
     ('Level_03_Title', 'Level 3'),
     ('Level_03_Description', 'Take the castle.'),
+    ('Level_04_Title', 'Level 4'),
+    ('Level_04_Description', 'Meet every kind of troop in the open field, and break the enemy''s gate.'),
     ('NodeMap_01_Title', 'The Road to the Hill Fort'),
     ('NodeMap_01_Description', 'March across the campaign map and take the hill fort.'),
     ('MP_01_Title', 'Field Battle'),

@@ -39,6 +39,8 @@ namespace Host
             var camp = MercenaryCamp(canvas);
             camp.PanelSaveLoad = Build.UI<UI_Panel_SaveLoad>("PanelSaveLoad", camp.transform);
             camp.PanelSaveLoad.gameObject.SetActive(false);
+            // The camp's dialog, where its refusals show (the brief's Battle with no hero ready).
+            Dialog(canvas);
 
             var merc = Build.UI<UI_Scene_Mercenary_Configure>("Mercenary", camp.transform);
             merc.gameObject.AddComponent<Canvas>();

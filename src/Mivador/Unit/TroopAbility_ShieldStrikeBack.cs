@@ -35,7 +35,7 @@ namespace Mivador.Unit
 		protected Ability_ShieldStrikeBackData _levelData;
 
 		protected override object[] GetDescriptionParams() {
-			return new object[] { _levelData.S_StrikeBackChance * 100 };
+			return new object[] { ListData[0].ListLevelData[Mathf.Clamp(AbilityLevel - 1, 0, ListData[0].ListLevelData.Count - 1)].S_StrikeBackChance * 100 };
 		}
 
 
