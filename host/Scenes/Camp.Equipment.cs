@@ -1,5 +1,5 @@
 // The camp's equipment panel (overview, combat and siege pages with slots, inventory and stat compare)
-// and its portrait editor.
+// and the portrait editor the map editor's unit panels use.
 using System.Collections.Generic;
 using LORVIRA.Equipment;
 using Mivador.UI;
@@ -195,15 +195,6 @@ namespace Host
             row.TextColor_Same = row.IconColor_Same = Color.white;
             row.TextColor_Higher = row.IconColor_Higher = Color.green;
             return row;
-        }
-
-        // The camp's portrait editor, shown by the menu and closed by its own button.
-        static UI_PortraitEdit PortraitEditor(Transform canvas)
-        {
-            var edit = PortraitParts(canvas);
-            Build.Button("Close", edit.transform, () => edit.gameObject.SetActive(false));
-            edit.gameObject.SetActive(false);
-            return edit;
         }
 
         // A portrait editor, on a shield bearer to begin with: each part steps through its options,

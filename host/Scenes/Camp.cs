@@ -1,6 +1,6 @@
 // The camp ("Camp", the main menu's Start): the hero configure scene with its hero list, the tabs of the
 // selected hero (properties, abilities, siege weapons), level-up choice, tavern, healing, market, save
-// slots, next day, the equipment panel with stat compare, the portrait editor, and the battles it starts.
+// slots, next day, the equipment panel with stat compare, and the battles it starts.
 using System.Collections.Generic;
 using LORVIRA.Equipment;
 using Mivador;
@@ -72,7 +72,6 @@ namespace Host
             var market = Market(canvas);
             var saveLoad = SaveLoadPanel(canvas);
             var equipment = EquipmentPanel(canvas);
-            var portraitEdit = PortraitEditor(canvas);
             Dialog(canvas);
             Notices(canvas);
             Tips(canvas);
@@ -106,7 +105,6 @@ namespace Host
             Build.Button("Market", menu, scene.OnClickMarketPlace);
             Build.Button("Healing", menu, healing.OpenPanel);
             Build.Button("Equipment", menu, equipment.OpenPanel);
-            Build.Button("Portrait", menu, () => portraitEdit.gameObject.SetActive(true));
             Build.Button("NextDay", menu, scene.OnClickNextDay);
             Build.Button("DeleteAll", menu, scene.OnClearAll);
             battle.onClick.AddListener(scene.OnClickBattle);

@@ -7,30 +7,31 @@ using static Game.Tests.CampTests;
 
 namespace Game.Tests
 {
-    // Portraits drawn from parts: the tavern's heroes and the camp's portrait editor.
+    // Portraits drawn from parts: the tavern's heroes and the portrait editor of a unit in the sandbox's unit manager.
     [Collection("Game")]
     public class PortraitTests
     {
         [Fact]
         public void TheEditorStepsThroughPartsAndAClosedHelmetLeavesNoHairToChoose()
         {
-            NewGame();
-            Run("click @Menu/Portrait");
-            var edit = Player.Find(C + "PortraitEditor").GetComponent<UI_PortraitEdit>();
+            Sandbox.OpenTemplate();
+            const string Units = "Canvas/Editor/Units/", E = Units + "UnitDetail/Editor/PortraitEditor";
+            GameFixture.Run($"click Canvas/Editor/Toolbar/Units\nwait 0.3\nclick {Units}AddUnit\nclick {Units}UnitDetail/Editor/Init/Confirm\nclick {Units}UnitDetail/Editor/Basic/EditPortrait");
+            var edit = Player.Find(E).GetComponent<UI_PortraitEdit>();
             string Part(string key) => edit.TargetData.ListParts.Find(p => p.Key == key)?.Value;
-            var hair = Player.Find(C + "PortraitEditor/Parts/Part(Clone)[1]").GetComponent<UI_PortraitEditPartItem>();
+            var hair = Player.Find(E + "/Parts/Part(Clone)[1]").GetComponent<UI_PortraitEditPartItem>();
 
-            // The target names no helmet, so the editor starts on the last one, a closed helmet.
+            // The new unit names no helmet, so the editor starts on the last one, a closed helmet.
             Assert.Equal("Helmet_Closed", Part("Helmet"));
             Assert.Equal(("---", false), (hair.TxtPartName.text, hair.BtnNext.interactable));
             Assert.NotNull(edit.TargetData.TPortrait);
 
-            Run("click @PortraitEditor/Parts/Part(Clone)[0]/Next");
+            GameFixture.Run($"click {E}/Parts/Part(Clone)[0]/Next");
             Assert.Equal("Helmet_Open", Part("Helmet"));
             Assert.True(hair.BtnNext.interactable);
             Assert.StartsWith("Hair_", Part("Hair"));
-            Assert.Equal("Open helmet", Player.Find(C + "PortraitEditor/Parts/Part(Clone)[0]/Name").GetComponent<Text>().text);
-            Run("click @PortraitEditor/Close");
+            Assert.Equal("Open helmet", GameFixture.Text(E + "/Parts/Part(Clone)[0]/Name"));
+            GameFixture.Run($"click {E}/Back");
         }
 
         [Fact]
