@@ -53,6 +53,10 @@ namespace Host
             keep.GroupID = EnemyGroup;
             keep.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
             keep.gameObject.AddComponent<CastleHPMonitor>();
+            // Its fall loses the castle's side the level (the player's wins it).
+            var fallen = Build.Object<GameWinLost_Building>("KeepFallen", keep.transform);
+            fallen.IsWin = false;
+            fallen.ConditionTroopTeam = EnemyGroup;
 
             // The waves: a troop out of the keep's gate to the city square half a minute into the
             // battle and another a minute in; from a minute and a half on, a growing garrison in the keep.

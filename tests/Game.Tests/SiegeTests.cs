@@ -3,6 +3,7 @@ using Host;
 using Mivador;
 using Mivador.Building;
 using Mivador.Core;
+using Mivador.UI;
 using Mivador.Unit;
 using Unity.VisualScripting;
 using UnityEngine;
@@ -389,11 +390,39 @@ namespace Game.Tests
             Assert.Equal((Scenes.EnemyGroup, 6), (wave.GroupID, wave.Units.Count));
             Assert.True(GameUtility.HorizonOffset(wave.Destination, Scenes.CityPosition).magnitude < GameUtility.GridSize.x);
 
-            // The keep falls: the castle is taken and the game ends.
+            // The keep falls: the castle is taken and the game ends, won.
             var keep = Named<TroopUnitBuilding>("Keep");
             keep.TakeDamage(keep.Health.MaxHP + 50);
             GameFixture.Run("wait 2");
-            Assert.Contains("Player Won The Game", GameFixture.Log.ToString().Substring(log));
+            Assert.Contains("Game End, Game result: 1 ", GameFixture.Log.ToString().Substring(log));
+        }
+
+        // The siege opened after the first two levels were won: the keep's fall shows the victory,
+        // records the level, and with the first campaign done the menu opens the second.
+        [Fact]
+        public void TheKeepsFallWinsTheLevelAndOpensTheSecondCampaign()
+        {
+            const string Progress = "LEVEL_COMPLETE_SAVE_DATA", Campaigns = "Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)";
+            GameSaveMgr.shared.Storage.Save(Progress, System.Text.Encoding.UTF8.GetBytes("{\"LevelList\":[{\"LevelID\":\"Level_01\",\"Completed\":true},{\"LevelID\":\"Level_02\",\"Completed\":true}]}"));
+            UI_MenuLevelSelectController.LevelProgress = new LevelProgressRecord();
+            GameUtility.Clear();
+            MainMenuTests.OpenMenu();
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run($"click Canvas/Menu/Campaign\nclick {Campaigns}\nframes 3\nclick Canvas/Levels/List/LevelItem(Clone)[2]\nclick Canvas/Levels/Detail/Confirm\nwait 1\nclick Canvas/Deploy\nwait 3");
+            Assert.Equal(Scenes.Siege, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+
+            var keep = Named<TroopUnitBuilding>("Keep");
+            keep.TakeDamage(keep.Health.MaxHP + 50);
+            GameFixture.Run("wait 6");
+            Assert.True(GameFixture.Shown("Canvas/Statistic/Panel/Result/Win"));
+            Assert.False(GameFixture.Shown("Canvas/Statistic/Panel/Result/Lose"));
+            Assert.True(UI_MenuLevelSelectController.LevelProgress.GetLevelStatus("Level_03"));
+
+            GameFixture.Run("click Canvas/Statistic/Panel/MainMenu\nwait 1");
+            Assert.True(Player.Find(Campaigns + "[1]").GetComponent<UnityEngine.UI.Toggle>().interactable);
+            GameSaveMgr.shared.Storage.DeleteKey(Progress);
+            UI_MenuLevelSelectController.LevelProgress = new LevelProgressRecord();
+            CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
         }
 
         [Fact]
