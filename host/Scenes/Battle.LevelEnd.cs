@@ -1,7 +1,8 @@
 // Where a level's result goes. The menu's levels ("Battle", "Ford", "Siege") record a win in the level
 // progress (UI_LevelCompleteStatusUpdater, with the level's ID). The camp's battle ("CampBattle", the scene
 // of the camp's levels, Scenes/Camp.Battle.cs) goes back to the camp a day later with the level's bonus
-// for the survivors (GameLevelStatisticController, through its view).
+// for the survivors (GameLevelStatisticController, through its view): it holds no result screen, which would
+// pay the bonus again (UI_Scene_HeroConfigure.Battle keeps the camp's scene for this way back).
 using System.Collections.Generic;
 using Mivador;
 using Mivador.Game;
@@ -28,12 +29,6 @@ namespace Host
                 CampBattleEnd();
         }
 
-        // The result screen shows for a while before the way back leaves for the camp.
-        public static GameLevelStatisticView CampBattleEnd()
-        {
-            var view = Build.Object<GameLevelStatisticView>("LevelStatistic");
-            view.SettleDelay = 15;
-            return view;
-        }
+        public static GameLevelStatisticView CampBattleEnd() => Build.Object<GameLevelStatisticView>("LevelStatistic");
     }
 }

@@ -21,7 +21,9 @@ namespace Host
             Build.Object<GameHeroMgr>("GameHeroMgr");
             // What winning the level pays (when no campaign set it): its row of the bonus table.
             Object.FindObjectOfType<TroopSpawnTester>().LevelBonusConfig = GameReadOnlyDataMgr.shared.ListLevelBonus.LevelBonusByLevelName(Battle);
-            ResultScreen(canvas);
+            // The camp's battle ends on its way back to the camp instead (Scenes/Battle.LevelEnd.cs).
+            if (SceneManager.GetActiveScene().name != CampBattle)
+                ResultScreen(canvas);
             Hud(canvas);
             BattleResources(canvas);
             SelectedTroopHud(canvas);
@@ -96,13 +98,15 @@ namespace Host
             if (SceneManager.GetActiveScene().name == NodeBattle)
                 NodeBattleEnd(view);
 
-            view.PanelNextLevel = Build.UI("NextLevel", view.transform);
-            var detail = Build.UI<UI_LevelDetailController>("Detail", view.PanelNextLevel.transform);
+            // The next level's detail is the next-level panel itself: the result screen's Next shows
+            // it as the panel, the match result's Next as the detail, and its Cancel hides it.
+            var detail = Build.UI<UI_LevelDetailController>("NextLevel", view.transform);
             detail.TxtLevelTitle = Build.Text("Title", detail.transform);
             detail.TxtLevelDescription = Build.Text("Description", detail.transform);
             detail.BtnCancel = Build.Button("Cancel", detail.transform);
             detail.BtnConfirm = Build.Button("Confirm", detail.transform);
             view.NextLevelDetail = detail;
+            view.PanelNextLevel = detail.gameObject;
             view.PanelNextLevel.SetActive(false);
 
             MatchResult(canvas, switcher);
@@ -145,7 +149,7 @@ namespace Host
             manager.BtnNetworkMainMenu.gameObject.SetActive(false);
             manager.BtnPreviousPage = Build.Button("PreviousPage", overall);
             manager.BtnNextPage = Build.Button("NextPage", overall);
-            manager.NextLevelDetail = canvas.Find("Statistic/NextLevel/Detail").GetComponent<UI_LevelDetailController>();
+            manager.NextLevelDetail = canvas.Find("Statistic/NextLevel").GetComponent<UI_LevelDetailController>();
             manager.TeamDataContainerPrefab = Build.Prefab(() =>
             {
                 var team = Build.UI<UI_MatchResultTeamDataContainer>("Team", null);

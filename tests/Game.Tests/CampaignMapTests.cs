@@ -163,9 +163,8 @@ namespace Game.Tests
             foreach (var troop in ResultTests.Troops(Scenes.EnemyGroup)) ResultTests.Kill(troop);
             GameFixture.Run("wait 16");
             Assert.Equal(Scenes.CampaignMap, SceneManager.GetActiveScene().name);
-            // The level's bonus reached the slot: at least its coins (paid by both the result screen and
-            // the camp's statistic), and the survivors' experience.
-            Assert.True(Slot.Coins >= coins - 100 + 300);
+            // The level's bonus reached the slot once: its 300 coins, and the survivors' experience.
+            Assert.Equal(coins - 100 + 300, Slot.Coins);
             Assert.True(hero.Experience > 0);
             Assert.False(PanelOpen);
         }

@@ -133,8 +133,8 @@ namespace Game.Tests
             GameFixture.Run("wait 16");
             Assert.Equal(Scenes.Mercenary, SceneManager.GetActiveScene().name);
             Assert.Equal(days + 1, Slot.Days);
-            // The brief's level (Camp_01) pays its 300 coins (by the result screen and the camp's statistic).
-            Assert.True(Slot.Coins >= coins - hero.HiringFee + 300);
+            // The brief's level (Camp_01) pays its 300 coins.
+            Assert.Equal(coins - hero.HiringFee + 300, Slot.Coins);
             Assert.True(hero.Experience > 0);
             Assert.Same(hero, Assert.Single(Slot.ListHeroes));
         }
