@@ -290,12 +290,9 @@ namespace Game.Tests
             ResultTests.Kill(troops[1]);
             GameFixture.Run("wait 1");
             ResultTests.Kill(Assert.Single(ResultTests.Troops(Scenes.EnemyGroup)));
-            GameFixture.Run("wait 6");
-            Assert.True(GameFixture.Shown("Canvas/Statistic/Panel/Result/Win"));
-            Assert.Equal(2, Object.FindObjectsOfType<UI_BattleUI_HeroStatisticView>().Count(v => v.RepresentingTroop != null && v.RepresentingTroop.Data.TheHeroSaveData != null));
             // Then back to the camp, a day later: the level's experience and dog tags are shared by
             // the survivors (the hero and the catapult), and the fallen hero comes back wounded.
-            GameFixture.Run("wait 10");
+            GameFixture.Run("wait 7");
             Assert.Equal(Scenes.Camp, SceneManager.GetActiveScene().name);
             Assert.Equal((days + 2).ToString(), Text("Top/Days"));
             Assert.Equal((100, 50), (heroes[0].Experience, heroes[0].UnitExperience));

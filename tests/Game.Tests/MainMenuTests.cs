@@ -37,7 +37,7 @@ namespace Game.Tests
             CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
         }
 
-        static void OpenFirstCampaign(string savedProgress)
+        internal static void OpenFirstCampaign(string savedProgress)
         {
             if (savedProgress == null) GameSaveMgr.shared.Storage.DeleteKey(Progress);
             else GameSaveMgr.shared.Storage.Save(Progress, Encoding.UTF8.GetBytes(savedProgress));

@@ -402,13 +402,11 @@ namespace Game.Tests
         [Fact]
         public void TheKeepsFallWinsTheLevelAndOpensTheSecondCampaign()
         {
-            const string Progress = "LEVEL_COMPLETE_SAVE_DATA", Campaigns = "Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)";
-            GameSaveMgr.shared.Storage.Save(Progress, System.Text.Encoding.UTF8.GetBytes("{\"LevelList\":[{\"LevelID\":\"Level_01\",\"Completed\":true},{\"LevelID\":\"Level_02\",\"Completed\":true}]}"));
-            UI_MenuLevelSelectController.LevelProgress = new LevelProgressRecord();
+            const string Campaigns = "Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)";
             GameUtility.Clear();
-            MainMenuTests.OpenMenu();
+            MainMenuTests.OpenFirstCampaign("{\"LevelList\":[{\"LevelID\":\"Level_01\",\"Completed\":true},{\"LevelID\":\"Level_02\",\"Completed\":true}]}");
             EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            GameFixture.Run($"click Canvas/Menu/Campaign\nclick {Campaigns}\nframes 3\nclick Canvas/Levels/List/LevelItem(Clone)[2]\nclick Canvas/Levels/Detail/Confirm\nwait 1\nclick Canvas/Deploy\nwait 3");
+            GameFixture.Run("click Canvas/Levels/List/LevelItem(Clone)[2]\nclick Canvas/Levels/Detail/Confirm\nwait 1\nclick Canvas/Deploy\nwait 3");
             Assert.Equal(Scenes.Siege, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
 
             var keep = Named<TroopUnitBuilding>("Keep");
@@ -420,8 +418,7 @@ namespace Game.Tests
 
             GameFixture.Run("click Canvas/Statistic/Panel/MainMenu\nwait 1");
             Assert.True(Player.Find(Campaigns + "[1]").GetComponent<UnityEngine.UI.Toggle>().interactable);
-            GameSaveMgr.shared.Storage.DeleteKey(Progress);
-            UI_MenuLevelSelectController.LevelProgress = new LevelProgressRecord();
+            MainMenuTests.OpenFirstCampaign(null);
             CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
         }
 
