@@ -61,7 +61,7 @@ namespace Host
             var manager = GameObject.Find("Managers").GetComponent<AbilityMgr>();
             manager.ListAllAbilities.AddRange(new[] { abilities.Ladder, abilities.Trap, abilities.Mine, abilities.Schiltron, abilities.ResistKnockDown });
             manager.ListAllAbilities.AddRange(abilities.Learnt);
-            manager.PrefabUnitSpecificAbility = abilities.HeroAbilities;
+            manager.PrefabUnitSpecificAbility = EditorUnitAbilities(abilities.HeroAbilities);
             var block = Build.UI<UI_MapEditAIManagement_PanelAbilityUnit>("AbilityBlock", ai.transform);
             block.PanelAbility = ability;
             block.PrefabAIUnit = Build.Prefab(AIUnitItem);

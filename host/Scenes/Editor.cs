@@ -370,6 +370,7 @@ namespace Host
             UnitDetailInit(detail);
             UnitDetailShapeAndBattle(detail, basic.transform);
             UnitDetailEquipment(detail, basic.transform);
+            UnitDetailAbilities(detail, basic.transform);
             view.TabUnitDetail = detail;
 
             // A set's card, and its editor (name, description, members moved in and out).
@@ -387,7 +388,7 @@ namespace Host
             setDetail.InputSetDescription = Build.UI<InputField>("Description", setDetail.GOTabEdit.transform);
             setDetail.ListPanelItem = new List<UI_UnitManagement_SetDetail.SetDetailPanelItem>();
             var members = Build.UI("Members", setDetail.GOTabEdit.transform);
-            setDetail.ListPanelItem.Add(new UI_UnitManagement_SetDetail.SetDetailPanelItem { Target = members, EnumPanel = UI_UnitManagement_SetDetail.EnumEditPanel.UNIT });
+            setDetail.ListPanelItem.Add(new UI_UnitManagement_SetDetail.SetDetailPanelItem { Target = members, EnumPanel = UI_UnitManagement_SetDetail.EnumEditPanel.UNIT, FoldTab = SlidingPanel(members) });
             setDetail.EditUnitContainer = Build.UI("InSet", members.transform);
             setDetail.EditUndefineUnitContainer = Build.UI("NotInSet", members.transform);
             setDetail.PrefabEditUnit = Build.Prefab(() => UnitItem("Member"));

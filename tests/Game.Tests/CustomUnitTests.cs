@@ -103,5 +103,40 @@ namespace Game.Tests
             var saved = Singleton<MapEditSaveDataMgr>.shared.GetUnitData(new FileInfo(UnitFolder + "UNIT_" + id + ".tu"));
             Assert.Equal(("Pikeman", "Helmet_Open"), (saved.CustomUnitName, saved.CustomizedPortrait.ListParts.Find(p => p.Key == "Helmet").Value));
         }
+
+        // A passive ability, the largest body size and a helmet, picked in the unit's editor; the troop that is given
+        // the unit (as its soldiers and its hero) is spawned with them in the played map.
+        [Fact]
+        public void AUnitsAbilityBodySizeAndEquipmentAreSavedAndAPlayedMapSpawnsItWithThem()
+        {
+            var manager = OpenManager();
+            const string e = Units + "/UnitDetail/Editor";
+            GameFixture.Run("click " + Units + "/AddUnit\nclick " + e + "/Init/Confirm\ntype " + e + "/Basic/Name Pikeman\nclick " + e + "/Basic/EditPassives");
+            var ability = Player.Find(e + "/AbilityList/Pool/Ability(Clone)[0]").GetComponent<UI_UnitManagement_AbilityItem>().Ability;
+            GameFixture.Run("click " + e + "/AbilityList/Pool/Ability(Clone)[0]\nclick " + e + "/AbilityList/Confirm\n" +
+                "click " + e + "/Basic/EditBodyShape\nclick " + e + "/BodyShape/Sizes/Size(Clone)[3]/Select\nclick " + e + "/BodyShape/Apply\n" +
+                "click " + e + "/Basic/Equipment/Equipment(Clone)[2]/Select\nclick " + e + "/EquipmentList/Items/Content/Equipment(Clone)[1]/Select\n" +
+                "click " + e + "/EquipmentList/Apply\nclick " + e + "/Confirm\nwait 0.3");
+            var id = manager.CurrentUnit.Data.UnitID;
+            var saved = Singleton<MapEditSaveDataMgr>.shared.GetUnitData(new FileInfo(UnitFolder + "UNIT_" + id + ".tu"));
+            Assert.Equal((ability, new Vector3(1.5f, 1.5f, 1.5f), "Helmet01"), (saved.ListUnitAbilities.Single().AbilityName, saved.UnitScaler, saved.UnitEquipment.ListEquipments.Single().Equipment.EquipmentUniqueMark));
+
+            // A troop given the unit in the troop panel's selector, and the map played.
+            GameFixture.Run("click " + Units + "/Close\nclick Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\nclick Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
+            Sandbox.Click(3, 0, 1);
+            Sandbox.Click(3, 0, 1);
+            const string selector = "Canvas/Editor/Troops/UnitSelect";
+            foreach (var item in new[] { "TroopUnit", "HeroUnit" })
+            {
+                GameFixture.Run("click Canvas/Editor/Troops/" + item + "/Change\nwait 0.3");
+                var rows = Player.Find(selector + "/UnitList/TabUnit/Scroll/Content").GetComponentsInChildren<UI_UnitManagement_UnitItem>().ToList();
+                GameFixture.Run("click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[" + rows.FindIndex(r => r.Data.UnitID == id) + "]/Select\nclick " + selector + "/Take\nwait 0.2");
+            }
+            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nwait 0.5");
+            var troop = Object.FindObjectOfType<Mivador.Unit.Troop>();
+            Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), troop.Data.UnitScaler);
+            Assert.Contains(troop.Data.ListAbility, a => a.Prefab.name == ability);
+            Assert.Contains(troop.Data.TheHeroSaveData.UnitAppearanceSlotSaveDatas, q => q.EquipmentID == saved.UnitEquipment.ListEquipments.Single().Equipment.EquipmentID);
+        }
     }
 }
