@@ -22,6 +22,7 @@ namespace Host
             RegisterMercenary();
             RegisterPreSelection();
             RegisterBootScreens();
+            RegisterCampaignEnd();
         }
     }
 }
