@@ -197,7 +197,7 @@ namespace Host
             list.DetailPanel = detail;
         }
 
-        // Language, resolution and window mode, v-sync and the two volumes; each change is applied and saved.
+        // Language, resolution and window mode, v-sync, motion blur and low resolution, and the two volumes; each change is applied and saved.
         static void SettingsPanel(UI_MainMenuTreeView view, GameSettings settings)
         {
             var panel = view.gameObject.AddComponent<UI_Settings>();
@@ -226,6 +226,7 @@ namespace Host
             var onVSync = new UnityEngine.Events.UnityEvent<int>();
             onVSync.AddListener(i => vsyncOption.Index = i);
             Build.Set(vsync, "onValueChanged", onVSync);
+            OnOffSettings(view.transform);
 
             Volume("BgmVolume", view.transform, true);
             Volume("SfxVolume", view.transform, false);
