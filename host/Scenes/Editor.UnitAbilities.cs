@@ -32,6 +32,14 @@ namespace Host
             tab.PrefabAbilityItem = Build.Prefab(() => AbilityButton("Ability", null).gameObject);
             tab.GOAbilityContainer = Build.UI("Pool", tab.transform);
             tab.ListCurrentAbilities = new List<Mivador.AbilitySaveData>();
+            // The tip over an ability under the pointer: its title and description.
+            var tip = Build.UI<TroopAbilityTipsInstance>("Tip", tab.transform);
+            tip.gameObject.AddComponent<CanvasGroup>();
+            tip.TxtTitle = Build.Text("Title", tip.transform);
+            tip.TxtContent = Build.Text("Content", tip.transform);
+            tip.Layout = tip.gameObject.AddComponent<UnityEngine.UI.LayoutElement>();
+            tip.gameObject.SetActive(false);
+            tab.TipsInstance = tip;
             tab.BtnConfirm = Build.Button("Confirm", tab.transform);
             tab.BtnCancel = Build.Button("Cancel", tab.transform);
             detail.TabAbility = tab;
