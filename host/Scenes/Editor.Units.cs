@@ -66,6 +66,10 @@ namespace Host
             panel.PortraitEditor = PortraitParts(unit);
             panel.PortraitEditor.gameObject.AddComponent<UI_ConfigTabToggle>();
             Build.Button("Apply", panel.PortraitEditor.transform, panel.OnApplyPortrait);
+            // The unit's gear, picked in the camp's equipment panel and applied to it.
+            panel.EquipmentPanel = EquipmentPanel(unit);
+            Build.Button("EditEquipment", unit, panel.OnChangeEquipment);
+            Build.Button("ApplyEquipment", panel.EquipmentPanel.transform, panel.OnApplyEquipment);
         }
         // A unit's portrait in the unit manager: loaded from the unit, changed part by part, applied to it.
         static void UnitDetailPortrait(UI_UnitManagement_UnitDetail detail, Transform basic)
