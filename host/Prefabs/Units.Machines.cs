@@ -18,6 +18,7 @@ namespace Host
             Network("Game/Units/Ballista", Ballista);
             Network("Game/Units/Cannon", Cannon);
             Network("Game/Units/CatapultViking", CatapultViking);
+            RegisterBuildingUnits();
         }
 
         // A machine (and the siege tower): a slow body that is not knocked down.
