@@ -1,6 +1,6 @@
 // The field level's buildings with classes of their own, to the east of its machines: the player's arrow
 // tower 10 before enemy archers, and the player's trebuchet 10 before an enemy wall with the enemy's road
-// block on top of it (which drops onto the ground when the wall is brought down).
+// block on top of it (which drops onto the ground when the wall is brought down) and archers beside it.
 using Mivador;
 using Mivador.Unit;
 using UnityEngine;
@@ -9,7 +9,7 @@ namespace Host
 {
     public static partial class Scenes
     {
-        public static readonly Vector3 FieldTurretPosition = new Vector3(65, 0, -7);
+        public static readonly Vector3 FieldTurretPosition = new Vector3(65, 0, -7.5f);
         public static readonly Vector3 FieldTrebuchetPosition = new Vector3(85, 0, -7.5f);
         public static readonly Vector3 FieldWallPosition = new Vector3(85, 0, 2.5f);
 
@@ -22,6 +22,7 @@ namespace Host
             wall.name = "EnemyWall";
             wall.transform.position = FieldWallPosition;
             wall.GetComponent<TroopUnit>().GroupID = EnemyGroup;
+            FieldSpawn("EnemyBowBesideWall", "Bow", FieldWallPosition + new Vector3(-5, 0, 0), EnemyGroup);
             var block = Object.Instantiate(Resources.Load<GameObject>(Prefabs.RoadBlockPrefab));
             block.name = "EnemyRoadBlock";
             block.transform.position = FieldWallPosition + Vector3.up * GameUtility.GridSize.y;
