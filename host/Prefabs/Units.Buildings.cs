@@ -29,7 +29,8 @@ namespace Host
             EngineHost.RegisterPrefab(AbilityPath + "AbilityGateConstruct", GateConstruct);
         }
 
-        // A machine that stays where it stands (its troop is a building's, which does not move).
+        // A machine that stays where it stands: its own agent does not move (the arrow tower's troop, a
+        // building's, does not move either; the trebuchet's battle starts only in a troop that does).
         static GameObject Standing<TUnit>(string name, int hp, float damage) where TUnit : TroopUnitBuilding
         {
             var go = Machine<TUnit>(name, hp, damage);
@@ -38,7 +39,7 @@ namespace Host
             return go;
         }
 
-        // The trebuchet: it turns to the nearest enemy (soldier or building) 8 to 12 away and throws a stone
+        // The trebuchet: it turns to the nearest enemy (soldier or building) within 12 and throws a stone
         // high, which hurts all within 2 where it comes down.
         static GameObject Trebuchet()
         {
@@ -76,7 +77,7 @@ namespace Host
             obstacle.size = new Vector3(2.5f, 5, 2.5f);
             turret.Obstacle = obstacle.gameObject;
             Build.Set(turret, "_ListAttackerPosition", AttackerPositions(go.transform));
-            go.GetComponent<ItemInfo>().AddProperty("Turret");
+            go.GetComponent<ItemInfo>().ListProperties.Add("Turret");
             go.transform.Find("Radar").GetComponent<TroopUnitDetectTargetsBase>().DetectRange = new Vector2(0, 12);
             var battle = Build.Object<TroopUnitBattle_Turret>("Battle", go.transform.Find("BattleMgr"));
             battle.PrefabArrow = Arrow;
@@ -112,7 +113,7 @@ namespace Host
             obstacle.size = new Vector3(2.5f, 2.5f, 2.5f);
             block.Obstacle = obstacle.gameObject;
             Build.Set(block, "_ListAttackerPosition", AttackerPositions(block.transform));
-            block.GetComponent<ItemInfo>().AddProperty("RoadBlock");
+            block.GetComponent<ItemInfo>().ListProperties.Add("RoadBlock");
             return block.gameObject;
         }
 
