@@ -139,6 +139,7 @@ namespace Host
             coins.ResType = InGamePlayerResourcesMgr.EnumResourceType.Coin;
             coins.PopNotification = false;
             Flammable(go);
+            Marks(go);
             return go;
         }
 
@@ -179,6 +180,8 @@ namespace Host
             aim.IKRightHand = Build.Object("RightHand", go.transform).transform;
             var battle = Build.Object<TroopUnitBattle_Archer>("Battle", go.transform.Find("BattleMgr"));
             Build.Set(battle, "steady_attack_event", steady);
+            // The kick a possessed archer gives in place of a shot.
+            Build.Set(battle, "MeeleWeaponDetection", Reach(go, "Kick", 0.7f, 0.5f));
             battle.FirePos = Build.Object("FirePos", go.transform).transform;
             battle.FirePos.localPosition = new Vector3(0, 1.4f, 0.3f);
             battle.PrefabArrow = Arrow;
