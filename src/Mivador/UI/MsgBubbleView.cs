@@ -37,7 +37,8 @@ namespace Mivador.UI
 
         public void PopMsg(PopupAdditionalMsg msg)
         {
-            if (msg == null)
+            // A view made while the bubbles are hidden (the market open) has not woken: it pops nothing.
+            if (msg == null || _dictCache == null)
                 return;
             // A message type that has no template throws KeyNotFoundException here.
             var goCopy = GameObject.Instantiate(_dictCache[msg.MsgType].gameObject, MsgContainer);

@@ -79,6 +79,8 @@ namespace LORVIRA.Mobile.UI
             if (PhotonNetwork.PrefabPool is DefaultPool)
             {
                 //Preload prefabs for network instantiation
+                // The roster's troops share prefabs (all name one troop template): each is cached once.
+                var cached = new HashSet<GameObject>();
                 foreach (var dataCfg in Data)
                 {
                     GameObject[] prefabVariations = {
@@ -90,7 +92,8 @@ namespace LORVIRA.Mobile.UI
 
                     foreach (var prefabVar in prefabVariations)
                     {
-                        NetworkLocation.CachePrefab(prefabVar);
+                        if (cached.Add(prefabVar))
+                            NetworkLocation.CachePrefab(prefabVar);
                     }
                 }
             }
