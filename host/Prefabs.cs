@@ -14,6 +14,7 @@ namespace Host
             RegisterOtherAbilities();
             RegisterTraits();
             RegisterHud();
+            RegisterEvacuationPoint();
         }
     }
 }

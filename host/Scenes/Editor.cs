@@ -30,6 +30,7 @@ namespace Host
         {
             EngineHost.RegisterScene(Sandbox, BuildSandbox);
             RegisterEditorTutorials();
+            RegisterEditorBuildings();
             foreach (var tile in PlainTiles)
             {
                 var t = tile;
@@ -124,6 +125,7 @@ namespace Host
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
             SandboxPlay(canvas);
+            SandboxBuildingsPlay(canvas);
             var speed = Build.UI<TimeScaleControl>("GameSpeed", canvas);
             speed.TimeScaleFixClamp = new Vector2(0.5f, 2f);
             Build.Set(speed, "timeScaleFixText", Build.Text("Text", speed.transform));
@@ -156,6 +158,9 @@ namespace Host
             var editor = Build.Object<TestTiledMapEdit>("MapEditor", parent);
             editor.TileContainer = Build.Object("TileContainer", editor.transform);
             editor.DynamicTileContainer = Build.Object("DynamicTileContainer", editor.transform);
+            // Where the editor keeps its interactable things (the buildings placed): asleep, as a played
+            // map's copies of them are the live ones (Scenes/Editor.Buildings.cs).
+            editor.DynamicTileContainer.SetActive(false);
             editor.ListTriggerSets = new List<string> { "Sandbox" };
             editor.ListLogicUnitSets = new List<string> { "Sandbox" };
             editor.GOCameraContainer = cameraRig;
