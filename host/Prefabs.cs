@@ -15,6 +15,7 @@ namespace Host
             RegisterTraits();
             RegisterHud();
             RegisterEvacuationPoint();
+            RegisterMarket();
         }
     }
 }

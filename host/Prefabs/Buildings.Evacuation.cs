@@ -60,9 +60,11 @@ namespace Host
         static GameObject ButtonBubble(string name) => Build.Prefab(() =>
         {
             var view = Build.UI<ButtonBubbleView>(name, null);
-            view.RTBubble = view.GetComponent<RectTransform>();
+            // What shows over the building (hidden while it is behind the camera; the view goes on
+            // following it).
+            view.RTBubble = Build.UI<RectTransform>("Bubble", view.transform);
             view._ListItem = new System.Collections.Generic.List<BubbleButtonItem>();
-            view.GOButtonContainer = Build.UI("Buttons", view.transform).transform;
+            view.GOButtonContainer = Build.UI("Buttons", view.RTBubble).transform;
             view.PrefabButtonItem = Build.Prefab(() =>
             {
                 var item = Build.UI<BubbleButtonItem>("Button", null);

@@ -56,6 +56,7 @@ namespace Host
             // The shield bearers who man the ram and the ballista when sent to them.
             FieldSpawn("PlayerRamCrew", "Shield", FieldGatePosition + new Vector3(0, 0, -9), SWSNetworkManager.shared.LocalPlayerGroupID);
             FieldSpawn("PlayerBallistaCrew", "Shield", new Vector3(39, 0, -11), SWSNetworkManager.shared.LocalPlayerGroupID);
+            FieldBuildings(); // the market and the hospital behind the deploy point (Scenes/Battle.Field.Buildings.cs)
             // The ground a thrown raider lands on and stands up.
             GameObject.Find("Ground").AddComponent<ItemInfo>().UnitID = "Ground";
         });

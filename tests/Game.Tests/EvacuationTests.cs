@@ -1,6 +1,7 @@
 using System.Linq;
 using Host;
 using Mivador;
+using Mivador.UI;
 using Mivador.Unit;
 using UnityEngine;
 using Xunit;
@@ -26,18 +27,21 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Editor/Toolbar/Teams\nclick " + team + "/AddWin\nchoose " + team + "/TypeSelect/Type 2\nclick " + team + "/TypeSelect/Add\nclick Canvas/Editor/Teams/Apply\nclick Canvas/Editor/Teams/Close");
             Assert.Equal(ItemWinLostCondition.EnumConditionType.TROOP_EVACUATE, Assert.Single(editor.CurrentMapData.ListWinLostCondition).ConditionType);
 
-            int? result = null;
-            Share<MessageCenter>.shared.Register("WM.GAME.RESULT", (w, l) => result = (int)w);
+            int logStart = GameFixture.Log.ToString().Length;
             GameFixture.Run("click Canvas/Editor/Toolbar/Play\nclick Canvas/Play/Start\nwait 1");
-            var troop = CommandTests.Troops.AllTroops.Single(t => t.GroupID == 0);
-            const string button = "Canvas/Bubbles/EvacuateBubble(Clone)/Buttons/Button(Clone)";
-            Assert.Equal("撤离 " + troop.Data.CustomizedPortrait.CharacterName, GameFixture.Text(button + "/Title"));
-            Assert.Null(result);
+            // The troop placed (the save slot's troops may have deployed beside it), and its button in the point's bubble.
+            var point = Object.FindObjectOfType<TroopUnitBuildingEvacuationPoint>();
+            var troop = CommandTests.Troops.AllTroops.Where(t => t.GroupID == 0).OrderBy(t => (t.transform.position - point.transform.position).sqrMagnitude).First();
+            const string buttons = "Canvas/Bubbles/EvacuateBubble(Clone)/Bubble/Buttons";
+            var button = Player.Find(buttons).GetComponentsInChildren<BubbleButtonItem>().Single(b => b.Item.SelectedTroop == troop);
+            Assert.Equal("撤离 " + troop.Data.CustomizedPortrait.CharacterName, button.TxtButtonTitle.text);
+            Assert.DoesNotContain("Game End", GameFixture.Log.ToString().Substring(logStart));
 
-            GameFixture.Run("click " + button + "\nwait 10");
+            GameFixture.Run("click " + buttons + "/" + button.name + "[" + button.transform.GetSiblingIndex() + "]\nwait 10");
             Assert.True(troop == null || troop.Units.Count == 0);
             Assert.Contains(troop, CommandTests.Troops.AllTroopsEvacuated);
-            Assert.Equal(1, result);
+            // The player's team (bit 0) won.
+            Assert.Contains("Game End, Game result: 1 ", GameFixture.Log.ToString().Substring(logStart));
         }
     }
 }
