@@ -16,6 +16,7 @@ namespace Host
             RegisterHud();
             RegisterEvacuationPoint();
             RegisterMarket();
+            RegisterHospital();
         }
     }
 }
