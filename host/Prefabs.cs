@@ -14,6 +14,9 @@ namespace Host
             RegisterOtherAbilities();
             RegisterTraits();
             RegisterHud();
+            RegisterEvacuationPoint();
+            RegisterMarket();
+            RegisterHospital();
         }
     }
 }
