@@ -46,6 +46,9 @@ public class MobileNetworkMgr : MonoBehaviourPunCallbacks
         Debug.Log($"Joined room: {PhotonNetwork.CurrentRoom.Name}");
         Singleton<SWSNetworkManager>.shared.PlayMode = SWSNetworkManager.NetworkPlayMode.MultiPlayers;
         Singleton<SWSNetworkManager>.shared.WritePlayerGroupID2CustomProperties(PhotonNetwork.LocalPlayer, Singleton<SWSNetworkManager>.shared.LocalPlayerGroupID);
+        // The scene's network assist was made before the room, as a local copy: make it again as the room's.
+        if (NetworkSceneAssistCurrent.current != null) DestroyImmediate(NetworkSceneAssistCurrent.current.gameObject);
+        NetworkSceneAssistCurrent.Create();
     }
 
     private void ChangeNickName() {
