@@ -109,5 +109,22 @@ namespace Game.Tests
             Assert.Null(editor.TileContainer.transform.parent);
             Assert.Single(editor.CurrentMapData.ListTroopSpawn);
         }
+
+        [Fact]
+        public void ATroopsTypeChosenInTheUnitListAloneIsKeptAndPlayedAsThatType()
+        {
+            var editor = Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\nclick Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
+            Sandbox.Click(3, 0, 1);
+            Sandbox.Click(3, 0, 1);
+            // A built-in type (the new troop starts as a custom unit): picked in the dropdown alone, it is saved and played.
+            var type = TroopDataMgr.current.ListData[9];
+            GameFixture.Run("choose Canvas/Editor/Troops/Unit 9\nwait 0.2");
+            Assert.Equal(type.Key, Assert.Single(editor.CurrentMapData.ListTroopSpawn)._TroopUnitPrefabID);
+
+            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nwait 0.5");
+            Assert.Equal(type.Data.TroopUnitType, Object.FindObjectOfType<Troop>().TroopUnitType);
+            GameFixture.Run("click Canvas/Editor/Toolbar/Reset\nframes 2");
+        }
     }
 }

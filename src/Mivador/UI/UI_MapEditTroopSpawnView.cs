@@ -1571,6 +1571,10 @@ namespace Mivador.UI
             Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_LOAD_ABILITY", Config, null);
 
             UpdateSnapshot();
+            if (AutoSave)
+            {
+                OnClickApply();
+            }
         }
 
         public void OnChangeHeroUnit(int val)
