@@ -30,6 +30,7 @@ namespace Host
         {
             EngineHost.RegisterScene(Sandbox, BuildSandbox);
             RegisterEditorTutorials();
+            RegisterEditorAdditions();
             foreach (var tile in PlainTiles)
             {
                 var t = tile;
