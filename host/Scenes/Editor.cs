@@ -751,7 +751,7 @@ namespace Host
             return filter.gameObject;
         }
 
-        // The start panel: map size, type and rule set, the templates, Generate and Load.
+        // The start panel: map size, type and rule set, the templates, Generate and Load (of a saved map).
         static void SandboxInit(Transform canvas, MapEditLevelLoader loader, SandboxPlainMapGenerator generator, GameObject toolbar)
         {
             var panel = Build.UI("SandboxInit", canvas);
@@ -771,7 +771,13 @@ namespace Host
             init.PrefabMapTemplateItem = Build.Prefab(() => SaveDataItem("Template"));
             init.DefaultMapTemplate = SaveDataItem("NoTemplate", init.MapTemplateContainer).GetComponent<UI_MapEditSaveDataItem>();
             Build.Button("Generate", panel.transform, init.OnGenerate);
-            init.BtnLoadData = Build.Button("Load", panel.transform, init.OnClickLoad);
+            // Load counts the saved maps (and the editor's default save), opens their list, and the map loaded
+            // from it takes the start panel's place, as a generated one does; with none it stays refused.
+            init.useFileData = true;
+            var maps = canvas.Find("Editor/LoadMap").GetComponent<UI_PanelLoadMapData>();
+            maps.OnLoadComplete = new UnityEngine.Events.UnityEvent();
+            maps.OnLoadComplete.AddListener(() => { panel.SetActive(false); toolbar.SetActive(true); });
+            init.BtnLoadData = Build.Button("Load", panel.transform, maps.OpenPanel);
         }
 
         // A button that sends a message, as the editor's scene buttons do.

@@ -57,6 +57,8 @@ namespace Mivador.UI
             
             _CurrentKey = w as string;
 
+            // A title still waiting for the slide-out is dropped, so the last key sent is the one shown.
+            StopAllCoroutines();
             _ToggleVisualize(false);
             string title = w as string;
             if (!string.IsNullOrEmpty(title))
