@@ -135,7 +135,7 @@ namespace Host
             EditorTutorials(canvas, toolbar.transform);
             TriggerSelection(canvas);
             toolbar.SetActive(false);
-            SandboxInit(canvas, loader, generator, toolbar);
+            SandboxInit(canvas, loader, generator, toolbar, canvas.Find("Editor/LoadMap").GetComponent<UI_PanelLoadMapData>());
         }
 
         // The map editor (TestTiledMapEdit with its containers and cursor) and the level loader that plays
@@ -751,8 +751,8 @@ namespace Host
             return filter.gameObject;
         }
 
-        // The start panel: map size, type and rule set, the templates, Generate and Load (of a saved map).
-        static void SandboxInit(Transform canvas, MapEditLevelLoader loader, SandboxPlainMapGenerator generator, GameObject toolbar)
+        // The start panel: map size, type and rule set, the templates, Generate and Load (a carried map, or a saved one picked from maps).
+        static void SandboxInit(Transform canvas, MapEditLevelLoader loader, SandboxPlainMapGenerator generator, GameObject toolbar, UI_PanelLoadMapData maps = null)
         {
             var panel = Build.UI("SandboxInit", canvas);
             var init = panel.AddComponent<UI_SandBoxInitController>();
@@ -771,13 +771,14 @@ namespace Host
             init.PrefabMapTemplateItem = Build.Prefab(() => SaveDataItem("Template"));
             init.DefaultMapTemplate = SaveDataItem("NoTemplate", init.MapTemplateContainer).GetComponent<UI_MapEditSaveDataItem>();
             Build.Button("Generate", panel.transform, init.OnGenerate);
-            // Load counts the saved maps (and the editor's default save), opens their list, and the map loaded
-            // from it takes the start panel's place, as a generated one does; with none it stays refused.
+            init.BtnLoadData = Build.Button("Load", panel.transform, maps == null ? init.OnClickLoad : maps.OpenPanel);
+            if (maps == null) return;
+            // With the editor's list of saved maps, Load counts them (and the editor's default save) and opens
+            // the list, and the map loaded from it takes the start panel's place, as a generated one does; with
+            // none it stays refused.
             init.useFileData = true;
-            var maps = canvas.Find("Editor/LoadMap").GetComponent<UI_PanelLoadMapData>();
             maps.OnLoadComplete = new UnityEngine.Events.UnityEvent();
             maps.OnLoadComplete.AddListener(() => { panel.SetActive(false); toolbar.SetActive(true); });
-            init.BtnLoadData = Build.Button("Load", panel.transform, maps.OpenPanel);
         }
 
         // A button that sends a message, as the editor's scene buttons do.

@@ -568,7 +568,7 @@ namespace Mivador
         }
 
         /// <summary>
-        /// Without a hero unit this returns the unit's data (GetUnitData), not hero data.
+        /// Without a hero unit this returns the unit override, not hero data.
         /// </summary>
         public static CustomUnitData GetHeroData(WFCTroopSpawnConfig spawnConfig)
         {
@@ -576,7 +576,7 @@ namespace Mivador
             {
                 return null;
             }
-            var heroData = GetUnitData(spawnConfig);
+            var heroData = spawnConfig.OverrideUnitData;
             // 当前的英雄数据是否在游戏时需要用到，如果有的话，就使用它，否则则使用配置项，如果配置项没有的话，则要素材生成。
             if (spawnConfig.HasHeroUnit)
             {

@@ -1556,6 +1556,8 @@ namespace Mivador.UI
                     Config.OverrideHeroData = MapEditor.CurrentMapData.ListCustomizedUnit[val];
                 }
             }
+            // As a unit picked in the selector (CheckHeroUnit), the troop's hero is that unit's.
+            Config.HasHeroUnit = true;
 
             // 判断是否重设DropdownTroopUnits要素
             if (DropdownTroopUnits != null && DropdownTroopUnits.options.Count > MapEditor.CurrentMapData.ListCustomizedUnit.Count + TroopDataMgr.current.ListData.Count)
