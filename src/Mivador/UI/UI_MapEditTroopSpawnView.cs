@@ -1556,6 +1556,8 @@ namespace Mivador.UI
                     Config.OverrideHeroData = MapEditor.CurrentMapData.ListCustomizedUnit[val];
                 }
             }
+            // As a unit picked in the selector (CheckHeroUnit), the troop's hero is that unit's.
+            Config.HasHeroUnit = true;
 
             // 判断是否重设DropdownTroopUnits要素
             if (DropdownTroopUnits != null && DropdownTroopUnits.options.Count > MapEditor.CurrentMapData.ListCustomizedUnit.Count + TroopDataMgr.current.ListData.Count)
@@ -1571,6 +1573,10 @@ namespace Mivador.UI
             Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_LOAD_ABILITY", Config, null);
 
             UpdateSnapshot();
+            if (AutoSave)
+            {
+                OnClickApply();
+            }
         }
 
         public void OnChangeHeroUnit(int val)
