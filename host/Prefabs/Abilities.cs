@@ -441,9 +441,11 @@ namespace Host
 
         // A gate: a building unit whose door the gate controller opens and shuts (the door's
         // obstacle goes away while it is open, and it cannot be hurt).
-        static GameObject Gate()
+        static GameObject Gate() => Gate<TroopUnitBuildingGate>("Gate");
+
+        static GameObject Gate<T>(string name) where T : TroopUnitBuildingGate
         {
-            var gate = BuildingBody<TroopUnitBuildingGate>("Gate", 300, new Vector3(2.5f, 2.5f, 1));
+            var gate = BuildingBody<T>(name, 300, new Vector3(2.5f, 2.5f, 1));
             gate.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
             var agent = gate.gameObject.AddComponent<NavMeshAgent>();
             agent.speed = 0;

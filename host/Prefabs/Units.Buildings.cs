@@ -119,23 +119,7 @@ namespace Host
 
         // The gate a troop builds: the gate with its door, which falls with what lies under it and is gone
         // once broken.
-        static GameObject BuiltGate()
-        {
-            var gate = BuildingBody<TroopUnitBuildingGate_ConstructVersion>("Gate_ConstructVersion", 300, new Vector3(2.5f, 2.5f, 1));
-            gate.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
-            var agent = gate.gameObject.AddComponent<NavMeshAgent>();
-            agent.speed = 0;
-            agent.radius = 1.25f;
-            gate.gameObject.layer = Layers.Reveal;
-            gate.GateAnim = gate.gameObject.AddComponent<Animator>();
-            var controller = Build.Object<GateController>("Door", gate.transform);
-            controller.Anim = gate.GateAnim;
-            controller.UnitProbe = controller.gameObject.AddComponent<BoxCollider>();
-            controller.UnitProbe.isTrigger = true;
-            controller.UnitProbe.size = new Vector3(2.5f, 2, 3);
-            controller.NavObstacle = Build.Object<NavMeshObstacle>("Obstacle", gate.transform).gameObject;
-            return gate.gameObject;
-        }
+        static GameObject BuiltGate() => Gate<TroopUnitBuildingGate_ConstructVersion>("Gate_ConstructVersion");
 
         // Builds a gate in ten seconds where the troop is sent, facing the way the preview is turned.
         static GameObject GateConstruct()
