@@ -50,9 +50,6 @@ namespace Host
                     var battle = go.GetComponentInChildren<TroopUnitBattle_SpearMan>();
                     battle.SpearHead = Build.Object("SpearHead", go.transform).transform;
                     battle.SpearHead.localPosition = new Vector3(0, 1.2f, 1.5f);
-                    // A braced spearman thrusts at a foe within his spear's length (1.5, where its head
-                    // is) past both bodies, so spear lines on neighbouring cells reach each other.
-                    battle.AttackDistance = 1.5f;
                     Build.Set(battle, "MeeleWeaponDetection", Reach(go, "Spear", 1.5f, 0.5f));
                     Build.Set(battle, "KickMeeleWeaponDetection", Reach(go, "Kick", 0.7f, 0.5f));
                     return go;

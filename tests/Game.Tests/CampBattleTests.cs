@@ -35,20 +35,24 @@ namespace Game.Tests
             EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
             GameFixture.Run("click Canvas/Deploy\nwait 3");
 
-            // Each hero's troop is clicked and sent at an enemy soldier, again and again, the spearmen
-            // first: they brace beside the enemy's spearmen and strike them.
+            // Each hero's troop is clicked and sent at the ground an enemy soldier stands on, again and again
+            // (the ground under a soldier's body lies a cell beyond him, where spearmen would brace out of
+            // reach of the enemy's braced spearmen).
             for (int i = 0; i < 40 && ResultTests.Troops(Scenes.EnemyGroup).Length > 0; i++)
             {
                 var enemy = ResultTests.Troops(Scenes.EnemyGroup)[0].CaptainUnit;
-                foreach (var troop in ResultTests.Troops(0).Where(t => t.Data.TheHeroSaveData != null && t.CaptainUnit != null && (i >= 4 || t.TroopUnitType == HeroKeys.HeroType.Spear)))
+                foreach (var troop in ResultTests.Troops(0).Where(t => t.Data.TheHeroSaveData != null && t.CaptainUnit != null))
                 {
                     CommandTests.Select(troop);
-                    CommandTests.Mouse(enemy.transform.position + Vector3.up, 1);
+                    CommandTests.Mouse(enemy.transform.position, 1);
                 }
                 GameFixture.Run("wait 3");
             }
             GameFixture.Run("wait 6");
             Assert.True(GameFixture.Shown("Canvas/Statistic/Panel/Result/Win"));
+            // And back to the camp.
+            GameFixture.Run("wait 10");
+            Assert.Equal(Scenes.Camp, SceneManager.GetActiveScene().name);
         }
     }
 }
