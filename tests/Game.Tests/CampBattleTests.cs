@@ -33,6 +33,7 @@ namespace Game.Tests
             CampTests.Run("click @Top/Battle\nwait 1");
             Assert.Equal(Scenes.CampBattle, SceneManager.GetActiveScene().name);
             EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            int log = GameFixture.Log.ToString().Length;
             GameFixture.Run("click Canvas/Deploy\nwait 3");
 
             // Each hero's troop is clicked and sent at the ground an enemy soldier stands on, again and again
@@ -49,7 +50,7 @@ namespace Game.Tests
                 GameFixture.Run("wait 3");
             }
             GameFixture.Run("wait 6");
-            Assert.True(GameFixture.Shown("Canvas/Statistic/Panel/Result/Win"));
+            Assert.Contains("Game End, Game result: 1 ", GameFixture.Log.ToString().Substring(log));
             // And back to the camp.
             GameFixture.Run("wait 10");
             Assert.Equal(Scenes.Camp, SceneManager.GetActiveScene().name);
