@@ -400,6 +400,14 @@ namespace Host
             return building;
         }
 
+        // A building's agent: it does not move; its radius is the footprint the troops coming at it keep to.
+        public static void StillAgent(GameObject go, float radius)
+        {
+            var agent = go.AddComponent<NavMeshAgent>();
+            agent.speed = 0;
+            agent.radius = radius;
+        }
+
         // A wall block of one cell, with a walk on top and a ladder point on its front (the -z
         // face): from the ground before it up to its top edge. Brought down, it shows its ruin,
         // which lets go of what leans on it and drops who stands on it.
@@ -407,9 +415,7 @@ namespace Host
         {
             var wall = BuildingBody<TroopUnitBuildingWall>("Wall", 200, new Vector3(2.5f, 2.5f, 2.5f));
             wall.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
-            var agent = wall.gameObject.AddComponent<NavMeshAgent>();
-            agent.speed = 0;
-            agent.radius = 1.25f;
+            StillAgent(wall.gameObject, 1.25f);
             wall.AttackPosForward = Build.Object("AttackPosForward", wall.transform);
             wall.AttackPosForward.transform.localPosition = new Vector3(0, 0, -2.5f);
             var intact = Build.Object("Intact", wall.transform);
@@ -447,9 +453,7 @@ namespace Host
         {
             var gate = BuildingBody<T>(name, 300, new Vector3(2.5f, 2.5f, 1));
             gate.TroopUnitType = TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT;
-            var agent = gate.gameObject.AddComponent<NavMeshAgent>();
-            agent.speed = 0;
-            agent.radius = 1.25f;
+            StillAgent(gate.gameObject, 1.25f);
             gate.gameObject.layer = Layers.Reveal;
             gate.GateAnim = gate.gameObject.AddComponent<Animator>();
             var controller = Build.Object<GateController>("Door", gate.transform);

@@ -41,9 +41,7 @@ namespace Host
             go.AddComponent<ItemInfo>();
             go.AddComponent<UnitHealthDefault>().UnitHP = 1000;
             // It does not move (the troop's spawn sizes its formation from the agent).
-            var agent = go.AddComponent<UnityEngine.AI.NavMeshAgent>();
-            agent.speed = 0;
-            agent.radius = 1;
+            StillAgent(go, 1);
             var block = go.AddComponent<BoxCollider>();
             block.size = new Vector3(2, 2, 2);
             block.center = new Vector3(0, 1, 0);

@@ -24,9 +24,7 @@ namespace Host
         {
             var hospital = BuildingBody<TroopUnitBuilding>("Hospital", 800, new Vector3(2.5f, 2.5f, 2.5f));
             hospital.BuildingPositionWalkable = true;
-            var agent = hospital.gameObject.AddComponent<NavMeshAgent>();
-            agent.speed = 0;
-            agent.radius = 1.25f;
+            StillAgent(hospital.gameObject, 1.25f);
             var go = hospital.gameObject;
 
             // The door: its animator, and the obstacles in the doorway while it is shut.

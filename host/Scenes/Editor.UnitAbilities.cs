@@ -53,12 +53,7 @@ namespace Host
             slot.AbilityTypeFilter = new List<TroopAbilityBase.TroopAbilityTypeEnum>(kinds);
             slot.ToggleActive = toggleActive;
             slot.IncludeCannotRestore = true;
-            slot.ListSlots = new List<UI_UnitManagement_AbilityItem>();
-            for (int i = 0; i < UnitAbilitySlots; i++)
-            {
-                slot.ListSlots.Add(AbilityButton("Slot", slot.transform));
-                slot.ListSlots[i].GOSelected.SetActive(false);
-            }
+            slot.ListSlots = AbilityItems("Slot", slot.transform);
             return slot;
         }
 
@@ -66,13 +61,19 @@ namespace Host
         static List<UI_UnitManagement_AbilityItem> AbilityRow(string name, Transform parent, out GameObject newMark)
         {
             var row = Build.UI(name, parent).transform;
+            var items = AbilityItems("Ability", row);
+            newMark = Build.UI("New", row);
+            return items;
+        }
+
+        static List<UI_UnitManagement_AbilityItem> AbilityItems(string name, Transform parent)
+        {
             var items = new List<UI_UnitManagement_AbilityItem>();
             for (int i = 0; i < UnitAbilitySlots; i++)
             {
-                items.Add(AbilityButton("Ability", row));
+                items.Add(AbilityButton(name, parent));
                 items[i].GOSelected.SetActive(false);
             }
-            newMark = Build.UI("New", row);
             return items;
         }
 

@@ -1,4 +1,4 @@
-// The settings page's on/off rows beside v-sync: motion blur (UI_Settings_Blur) and low resolution (UI_Settings_LowRes),
+// The settings page's on/off rows: v-sync (built with the others in Scenes/MainMenu.cs), motion blur (UI_Settings_Blur) and low resolution (UI_Settings_LowRes),
 // each switched by its arrows, saved through GameSettings and shown as saved after a restart.
 using LORVIRA.UI;
 using UnityEngine;

@@ -217,15 +217,8 @@ namespace Host
             Build.Set(resolution, "resConfirmMessage", "MainMenu_Option_Resolution_Confirm");
             Build.Set(resolution, "messageBox", Build.Prefab(MessageBox).GetComponent<UI_MessageBox>());
 
-            var vsync = Build.UI<UI_Settings_Selection>("VSync", view.transform);
-            Build.Set(vsync, "label", Build.Text("Label", vsync.transform));
-            Build.Set(vsync, "btnL", Build.Button("Left", vsync.transform, () => vsync.Select(-1)));
-            Build.Set(vsync, "btnR", Build.Button("Right", vsync.transform, () => vsync.Select(1)));
-            var vsyncOption = vsync.gameObject.AddComponent<UI_Settings_VSync>();
-            Build.Set(vsyncOption, "optionKeys", new[] { "MainMenu_Option_On", "MainMenu_Option_Off" });
-            var onVSync = new UnityEngine.Events.UnityEvent<int>();
-            onVSync.AddListener(i => vsyncOption.Index = i);
-            Build.Set(vsync, "onValueChanged", onVSync);
+            var vsync = OnOffSetting<UI_Settings_VSync>("VSync", view.transform);
+            OnChange(vsync, i => vsync.Index = i);
             OnOffSettings(view.transform);
 
             Volume("BgmVolume", view.transform, true);

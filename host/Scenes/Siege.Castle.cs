@@ -58,9 +58,7 @@ namespace Host
             fallen.IsWin = false;
             fallen.ConditionTroopTeam = EnemyGroup;
             // Its footprint for the troops that come at it (as the wall's).
-            var agent = keep.gameObject.AddComponent<UnityEngine.AI.NavMeshAgent>();
-            agent.speed = 0;
-            agent.radius = 2.5f;
+            Prefabs.StillAgent(keep.gameObject, 2.5f);
 
             // The waves: a troop out of the keep's gate to the city square half a minute into the
             // battle and another a minute in; from a minute and a half on, a growing garrison in the keep.
