@@ -47,6 +47,8 @@ namespace Host
                 case "wait": EngineHost.RunFor(float.Parse(rest, CultureInfo.InvariantCulture)); break;
                 case "key": Key(rest); break;
                 case "hold": Hold(rest); break;
+                case "press": Press(rest, true); break;
+                case "release": Press(rest, false); break;
                 case "scroll": Scroll(rest); break;
                 case "mouse": Mouse(rest); break;
                 case "mousedrag": MouseDrag(rest); break;
@@ -88,6 +90,13 @@ namespace Host
             foreach (var key in keys) EngineHost.SetKey(key, true);
             EngineHost.RunFor(float.Parse(a[1], CultureInfo.InvariantCulture));
             foreach (var key in keys) EngineHost.SetKey(key, false);
+            EngineHost.RunFrame();
+        }
+
+        // Keys (or mouse buttons) put down, or let go, for a frame and the commands that follow: "press Mouse1".
+        static void Press(string names, bool down)
+        {
+            foreach (var key in Keys(names)) EngineHost.SetKey(key, down);
             EngineHost.RunFrame();
         }
 

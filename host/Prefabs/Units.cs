@@ -185,6 +185,12 @@ namespace Host
             battle.FirePos = Build.Object("FirePos", go.transform).transform;
             battle.FirePos.localPosition = new Vector3(0, 1.4f, 0.3f);
             battle.PrefabArrow = Arrow;
+            // The draw clip a possessed archer's aim waits on: drawn, held steady (where it stops while the
+            // aim is held), and done after the shot.
+            var animator = go.GetComponent<Animator>();
+            EngineHost.AddClipEvent(animator, "Attack", "PreAttack", 0.2f);
+            EngineHost.AddClipEvent(animator, "Attack", "Steady", 0.6f);
+            EngineHost.AddClipEvent(animator, "Attack", "AfterAttack", 0.9f);
             return go;
         }
 

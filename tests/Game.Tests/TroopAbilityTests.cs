@@ -120,6 +120,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void OneMineBuiltSpendsOneOfItsTwoCharges()
+        {
+            BattleTests.Deploy();
+            var troop = Shields;
+            var mine = Ability<AbilityMine>(troop);
+            Assert.Equal(2, mine.Count);
+            Select(troop);
+            Key(mine);
+            Mouse(new Vector3(0, 0, -5));
+            GameFixture.Run("frames 1");
+            Mouse(new Vector3(0, 0, -5), 0);
+            for (int i = 0; i < 20 && Object.FindObjectOfType<BuildConstructing>() != null; i++) GameFixture.Run("wait 0.5");
+            Assert.NotNull(Object.FindObjectOfType<TrapBase>());
+            Assert.Equal(1, mine.Count);
+        }
+
+        [Fact]
         public void KeepFormationIsSwitchedOnAndOffByItsButton()
         {
             BattleTests.Deploy();

@@ -310,11 +310,6 @@ namespace Mivador.Unit
 
                 if (constructing.IsTimeOut)
                 {
-                    if (null != TA && TA.Count > 0)
-                    {
-                        TA.Count--;
-                    }
-
                     State = 2;
 
                     if (null != _TroopConstruct)
