@@ -75,7 +75,8 @@ namespace Host
             var graph = unit.AddComponent<ScriptMachine>();
             var start = OnStart(graph);
             var route = graph.AddUnit(new InvokeMember(new Member(typeof(CustomWaypointParamData), nameof(CustomWaypointParamData.GetData))));
-            AIParam(graph, "Route").ConnectToValid(route.target);
+            var picked = AIParam(graph, "Route");
+            picked.ConnectToValid(route.target);
             var points = graph.AddUnit(new InvokeMember(new Member(typeof(CustomWaypointRouteData), nameof(CustomWaypointRouteData.GetRoute))));
             route.result.ConnectToValid(points.target);
             var each = graph.AddUnit(new ForEach());
@@ -83,12 +84,16 @@ namespace Host
             var walk = graph.AddUnit(new BoltTroopMoveAttackTo());
             Inline(walk.IsWait, true);
             each.currentItem.ConnectToValid(walk.Destination);
-            start.trigger.ConnectToValid(each.enter);
+            // A block given no route leaves the troop where it is.
+            OnlyIf(graph, start.trigger, Compare(graph, new NotEqual { numeric = false }, picked, null)).ConnectToValid(each.enter);
             each.body.ConnectToValid(walk.Enter);
             return unit;
         }
 
-        // Uses the troop's chosen ability each time its cooldown has passed.
+        // Uses the troop's chosen ability at the nearest enemy when that enemy is within the block's range and uses
+        // are left (each use takes one from its count; a count below zero never runs out), then waits the block's
+        // cooldown: the timer's wait is put to nothing until the ability is tried, to the cooldown after a try. A
+        // block with no ability chosen tries nothing.
         static GameObject AutoAbility()
         {
             var unit = AIUnit<MapEditAIAbilityUnit>("AutoAbility");
@@ -97,9 +102,60 @@ namespace Host
             var timer = graph.AddUnit(new BoltCustomTimer { TriggerAtOnce = true });
             AIParam(graph, "AbilityCD").ConnectToValid(timer.Interval);
             var use = graph.AddUnit(new BoltTroopTriggerAbility());
-            AIParam(graph, "AbilityName").ConnectToValid(use.AbilityID);
-            timer.trigger.ConnectToValid(use.Enter);
+            var ability = AIParam(graph, "AbilityName");
+            ability.ConnectToValid(use.AbilityID);
+            var enemy = graph.AddUnit(new BoltTroopNearestEnemy { HasControlPort = false });
+            enemy.PosTroopEnemy.ConnectToValid(use.Param1);
+            var troop = graph.AddUnit(new GetMember(new Member(typeof(Component), nameof(Component.transform))));
+            use.TroopOut.ConnectToValid(troop.target);
+            var at = graph.AddUnit(new GetMember(new Member(typeof(Transform), nameof(Transform.position))));
+            troop.value.ConnectToValid(at.target);
+            var distance = graph.AddUnit(new Vector3Distance());
+            enemy.PosTroopEnemy.ConnectToValid(distance.a);
+            at.value.ConnectToValid(distance.b);
+            var count = AIParam(graph, "AbilityCount");
+            var retry = graph.AddUnit(new SetVariable());
+            Inline(retry.name, "AbilityCD");
+            Inline(retry.input, 0f);
+            timer.trigger.ConnectToValid(retry.assign);
+            var go = OnlyIf(graph, retry.assigned, Compare(graph, new NotEqual { numeric = false }, ability, ""));
+            go = OnlyIf(graph, go, Compare(graph, new NotEqual(), count, 0f));
+            go = OnlyIf(graph, go, Compare(graph, new NotEqual { numeric = false }, enemy.TroopEnemy, null));
+            go = OnlyIf(graph, go, Compare(graph, new GreaterOrEqual(), distance.distance, AIParam(graph, "AbilityMinRange")));
+            go = OnlyIf(graph, go, Compare(graph, new LessOrEqual(), distance.distance, AIParam(graph, "AbilityMaxRange")));
+            go.ConnectToValid(use.Enter);
+            var less = graph.AddUnit(new ScalarSubtract());
+            count.ConnectToValid(less.minuend);
+            Inline(less.subtrahend, 1f);
+            var spend = graph.AddUnit(new SetVariable());
+            Inline(spend.name, "AbilityCount");
+            less.difference.ConnectToValid(spend.input);
+            use.Exit.ConnectToValid(spend.assign);
+            var wait = graph.AddUnit(new SetVariable());
+            Inline(wait.name, "AbilityCD");
+            graph.AddUnit(new GetMember(new Member(typeof(MapEditAIAbilityUnit), nameof(MapEditAIAbilityUnit.AbilityCD)))).value.ConnectToValid(wait.input);
+            spend.assigned.ConnectToValid(wait.assign);
+            use.ExitIfFail.ConnectToValid(wait.assign);
             return unit;
+        }
+
+        // Goes on from an output only when the condition holds.
+        static ControlOutput OnlyIf(ScriptMachine graph, ControlOutput from, ValueOutput condition)
+        {
+            var test = graph.AddUnit(new If());
+            from.ConnectToValid(test.enter);
+            condition.ConnectToValid(test.condition);
+            return test.ifTrue;
+        }
+
+        // A comparison of a value with another value or with a constant.
+        static ValueOutput Compare(ScriptMachine graph, BinaryComparisonUnit comparison, ValueOutput a, object b)
+        {
+            graph.AddUnit(comparison);
+            a.ConnectToValid(comparison.a);
+            if (b is ValueOutput other) other.ConnectToValid(comparison.b);
+            else Inline(comparison.b, b);
+            return comparison.comparison;
         }
 
         // Switches the troop to the AI set it names once its time has passed.

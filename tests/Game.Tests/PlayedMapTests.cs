@@ -99,5 +99,42 @@ namespace Game.Tests
             Assert.Equal((4, "AI_Default"), (sending.Count, sending.AI));
             Assert.True(GameUtility.HorizonOffset(sending.At, Cell(3, 7)).magnitude < 2.5f);
         }
+
+        [Fact]
+        public void ArchersGivenAnAbilitySetWithTheirFireArrowsShootThemAtTheNearestEnemy()
+        {
+            Sandbox.OpenTemplate();
+            // Archers of the enemy group 1 with their own AI: a new ability set, the fire arrows added to it, twice.
+            const string place = "click Canvas/Editor/Troops/Definitions/Definition(Clone)/Place";
+            const string ai = "Canvas/Editor/Troops/AISets", block = ai + "/AbilityBlock";
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\n" + place);
+            Sandbox.Click(1, 0, 1);
+            Sandbox.Click(1, 0, 1);
+            GameFixture.Run("choose Canvas/Editor/Troops/Group 1\nchoose Canvas/Editor/Troops/AI 1\nwait 0.2\nclick " + ai + "/Ability\nclick " + ai + "/AddSet\nwait 0.2");
+            GameFixture.Run("click " + ai + "/AbilitySet/AddAbility\nwait 0.2\nclick " + block + "/Abilities/List/Content/Ability(Clone)[1]\ntype " + block + "/Count 2");
+            // A troop of the player's three cells from them.
+            GameFixture.Run(place);
+            Sandbox.Click(4, 0, 1);
+            Sandbox.Click(4, 0, 1);
+
+            var logged = GameFixture.Log.ToString().Length;
+            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nclick Canvas/Play/Start");
+            var archers = CommandTests.Troops.AllTroops.Single(t => t.GroupID == 1);
+            var target = CommandTests.Troops.AllTroops.Single(t => t.GroupID == 0);
+            var fire = AbilityTests.Ability<Ability_ArcherFireArrow>(archers);
+            bool shooting = false;
+            for (int i = 0; i < 3 * 60; i++)
+            {
+                EngineHost.RunFrames(1);
+                shooting |= !fire.IsAllFinished;
+            }
+
+            // The archers (which shoot at nothing on their own) sent their volley, which felled soldiers of the player's troop.
+            Assert.True(shooting);
+            Assert.True(target.Units.Count < 6);
+            var log = GameFixture.Log.ToString().Substring(logged);
+            Assert.DoesNotContain("Exception", log);
+            Assert.DoesNotContain("fails to trigger", log);
+        }
     }
 }
