@@ -114,13 +114,14 @@ namespace Host
 
         // ---- the hero list and the selected hero's tabs ----
 
-        static void HeroList(Transform canvas)
+        static UI_HeroList HeroList(Transform canvas)
         {
             var list = Build.UI<UI_HeroList>("Heroes", canvas);
             var group = list.gameObject.AddComponent<ToggleGroup>();
             group.allowSwitchOff = true;
             list.RootHeroList = Build.UI("List", list.transform).GetComponent<RectTransform>();
             list.PrefabHeroItem = HeroRowTemplate(list.transform, group);
+            return list;
         }
 
         static void HeroTabs(Transform canvas, GameObject readOnly)

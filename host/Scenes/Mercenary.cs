@@ -33,6 +33,9 @@ namespace Host
             builder.ListAdjacencyRules = new List<string> { "Plain" };
             wfc.AddComponent<WFCTiledMapPreProcessor_2DMap>().TerrianOnly = true;
 
+            // The hired heroes' list is made before the camp's hub (UI_Scene_HeroConfigure), though it stands
+            // under it, so it is awake to hear the slot the hub loads in its Awake (as in the camp scene).
+            var heroes = HeroList(null);
             var canvas = Build.Canvas("Canvas").transform;
             SceneSwitcher(canvas);
 
@@ -62,7 +65,7 @@ namespace Host
 
             // The hired heroes (a row selected shows in the properties panel, where it is readied), and the
             // level brief (Scenes/Camp.Battle.cs) that the Battle button opens; its Battle starts the level.
-            HeroList(camp.transform);
+            heroes.transform.SetParent(camp.transform, false);
             var brief = LevelBrief(camp.transform);
             Build.Button("Battle", camp.transform, () => brief.gameObject.SetActive(true));
 
