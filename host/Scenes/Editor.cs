@@ -100,7 +100,11 @@ namespace Host
             crossScene.ListTroopGroup = new List<int> { 0, 1, 2, 3, 4, 5 };
             TroopDataManager();
             PrefabLists();
-            Build.Object<TroopTeamMgr>("TroopTeamMgr");
+            // The troop groups' names, which the editor's group dropdowns and team rows show (the names the data
+            // localizes: Player, CPU1...).
+            var teamMgr = Build.Object<TroopTeamMgr>("TroopTeamMgr");
+            foreach (var group in crossScene.ListTroopGroup)
+                teamMgr.ListTroopGroupName.Add(new TroopTeamMgr.ItemTroopGroupName { GroupID = group, GroupName = group == 0 ? "Player" : "CPU" + group });
             Build.Object<MapEditVisualizerContainer>("Visualizers");
             Build.Object<MapEditEscapeController>("Escape");
             Build.Object<CustomUnitListLoader>("CustomUnits");
@@ -486,7 +490,15 @@ namespace Host
                 Build.Button("Add", team.PanelConditionTypeSelect.transform, team.AddCondition);
                 team.GOCondition_AllTroopDie = Build.Prefab(() => Condition<UI_MapEditCondition_AllTroopDie>("AllTroopDie"));
                 team.GOCondition_LastGroupSurvive = Build.Prefab(() => Condition<UI_MapEditCondition_LastGroupSurvive>("LastGroupSurvive"));
-                team.GOCondition_TroopEvacuate = Build.Prefab(() => Condition<UI_MapEditCondition_TroopEvacuate>("TroopEvacuate"));
+                team.GOCondition_TroopEvacuate = Build.Prefab(() =>
+                {
+                    // Counted by group or team, whose troops, and how many must evacuate.
+                    var evacuate = Condition<UI_MapEditCondition_TroopEvacuate>("TroopEvacuate").GetComponent<UI_MapEditCondition_TroopEvacuate>();
+                    evacuate.DropdownCheckingType = Choice("CheckingType", evacuate.transform);
+                    evacuate.DropdownCheckTroopGroupID = Choice("Group", evacuate.transform);
+                    evacuate.InputEvacuateCount = Build.UI<InputField>("Count", evacuate.transform);
+                    return evacuate.gameObject;
+                });
                 return team.gameObject;
             });
             Build.Button("Apply", teams.transform, teams.ApplyConditions);
