@@ -71,6 +71,14 @@ namespace Host
             return a.gameObject;
         }
 
+        // A troop's own skill: a tent or an elixir gives its charges back (bought goods and
+        // constructions are spent for good).
+        static GameObject Skill(TroopAbilityBase a, int count, float cd)
+        {
+            a.DataCanRestore = true;
+            return Charges(a, count, cd);
+        }
+
         // A command of the troop's command panel, used as often as wished.
         static GameObject Command<T>(string name, string id) where T : TroopAbilityBase => Charges(Ability<T>(name, id), -1, 0);
 
@@ -230,7 +238,7 @@ namespace Host
                 }),
                 CD = 15, SelectorRangeRadius = 8, HealRadius = 2.5f, HP = 50, MaxCount = 3,
             });
-            return a.gameObject;
+            return Skill(a, 3, 0);
         }
 
         // A fire bottle: it bursts into flames where it lands, burning those who stand there.
@@ -256,7 +264,7 @@ namespace Host
                 }),
                 GroundIgnitedDuration = 5, CD = 15, SelectorRangeRadius = 8, DamageRadius = 2.5f, Damage = 50, MaxCount = 3,
             });
-            return a.gameObject;
+            return Skill(a, 3, 0);
         }
 
         // Soldiers close to an enemy throw a bomb at him instead of striking; it bursts on what it hits.
@@ -291,7 +299,7 @@ namespace Host
         {
             var a = Ability<Ability_FasterReload>("Ability_FasterReload", "Ability_FasterReload");
             a.ListData = Levels(new Ability_FasterReload.Data { N_SpeedIncreased = 0.5f, S_Rounds = 5, CD = 30 });
-            return Charges(a, 2, 30);
+            return Skill(a, 2, 30);
         }
 
         // A kind of bolt the crossbowmen load instead of their own (one kind on at a time).
@@ -333,7 +341,7 @@ namespace Host
             a.PosIndicator = TargetPicker(a.transform).gameObject;
             a.PrefabRangeIndicator = RangeRing("ChargeRange");
             a.ListData = Levels(new Ability_Charge.Data { S_Distance_Race = 10, Distance_Attack = 3, N_DamageTimes = 2, CD = 30 });
-            return Charges(a, 2, 30);
+            return Skill(a, 2, 30);
         }
 
         // Leap onto the cell picked and strike all around on landing.
@@ -342,7 +350,7 @@ namespace Host
             var a = Ability<Ability_JumpSlash>("Ability_JumpSlash", "Ability_JumpSlash");
             a.PrefabRangeIndicator = GridRange("JumpRange");
             a.ListData = Levels(new Ability_JumpSlash.Data { N_DamageTimes = 2, S_DamageRadius = 2.5f, CD = 30 });
-            return Charges(a, 2, 30);
+            return Skill(a, 2, 30);
         }
 
         // The hammer's blows grow heavier and smash all around for a while.
@@ -350,7 +358,7 @@ namespace Host
         {
             var a = Ability<AbilityTwoHandedHammerSmash>("Ability_TwoHandedHammer_Smash", "Ability_TwoHandedHammer_Smash");
             a.ListData = Levels(new AbilityTwoHandedHammerSmash.Data { DamageIncrement = 0.5f, DamageRadius = 2, EffectDuration = 8, MaxHitCount = 3, CD = 30 });
-            return Charges(a, 2, 30);
+            return Skill(a, 2, 30);
         }
 
         // Axes thrown at the enemy picked.
@@ -361,7 +369,7 @@ namespace Host
             picker.InstIndicator = Build.Object("Mark", picker.transform);
             picker.gameObject.SetActive(false);
             a.ListData = Levels(new TroopAbilityThrowingAxe.Data { MaxCount = 2, DamageTimes = 2, CD = 5 });
-            return Charges(a, 2, 5);
+            return Skill(a, 2, 5);
         }
     }
 }

@@ -99,8 +99,7 @@ namespace Host
             a.PrefabRangeIndicator = RangeRing("VolleyRange");
             a.ArrowPrefab = Arrow;
             a.ListData = Levels(new Ability_ArcherArrowVolley.Data { S_FireRound = 3, N_FireInterval = 0.3f, CD = 30, MaxErrors = 1 });
-            a.DataMaxCount = 2;
-            return a.gameObject;
+            return Skill(a, 2, 0);
         }
 
         // The ground that burns where fire arrows land, hurting those standing in it.
@@ -134,8 +133,7 @@ namespace Host
             Build.Set(a, "PrefabIgniteGround", IgniteGround());
             Build.Set(a, "FireArrowPrefab", Arrow);
             a.ListData = Levels(data);
-            a.DataMaxCount = 2;
-            return a.gameObject;
+            return Skill(a, 2, 0);
         }
 
         // ---- passives ----
@@ -184,8 +182,7 @@ namespace Host
         {
             var a = Ability<Ability_Defense_Immune2RangeAttack>("Ability_Defense_Immune2RangeAttack", "Ability_Defense_Immune2RangeAttack");
             a.ListData = Levels(new Ability_Defense_Immune2RangeAttack.Data { N_MoveSpeedSlowDown = 0.5f, S_EffectDuration = 8, CD = 30 });
-            a.DataMaxCount = 2;
-            return a.gameObject;
+            return Skill(a, 2, 0);
         }
     }
 }

@@ -92,9 +92,8 @@ namespace Host
         static GameObject Race()
         {
             var a = Ability<TroopAbilityRace>("AbilityRace", "Ability_Race");
-            a.DataMaxCount = -1;
             a.ListData = Levels(new TroopAbilityRace.Data { EffectValue = 50, EffectDuration = 5, CD = 15 });
-            return a.gameObject;
+            return Skill(a, -1, 0);
         }
 
         // The ground point an ability is aimed at, under the mouse (inactive until the ability shows it).

@@ -104,14 +104,14 @@ namespace Game.Tests
             Assert.Equal(("Pikeman", "Helmet_Open"), (saved.CustomUnitName, saved.CustomizedPortrait.ListParts.Find(p => p.Key == "Helmet").Value));
         }
 
-        // A passive ability, the largest body size and a helmet, picked in the unit's editor; the troop that is given
+        // An active ability, the largest body size and a helmet, picked in the unit's editor; the troop that is given
         // the unit (as its soldiers and its hero) is spawned with them in the played map.
         [Fact]
         public void AUnitsAbilityBodySizeAndEquipmentAreSavedAndAPlayedMapSpawnsItWithThem()
         {
             var manager = OpenManager();
             const string e = Units + "/UnitDetail/Editor";
-            GameFixture.Run("click " + Units + "/AddUnit\nclick " + e + "/Init/Confirm\ntype " + e + "/Basic/Name Pikeman\nclick " + e + "/Basic/EditPassives");
+            GameFixture.Run("click " + Units + "/AddUnit\nclick " + e + "/Init/Confirm\ntype " + e + "/Basic/Name Pikeman\nclick " + e + "/Basic/EditAbilities");
             var ability = Player.Find(e + "/AbilityList/Pool/Ability(Clone)[0]").GetComponent<UI_UnitManagement_AbilityItem>().Ability;
             GameFixture.Run("click " + e + "/AbilityList/Pool/Ability(Clone)[0]\nclick " + e + "/AbilityList/Confirm\n" +
                 "click " + e + "/Basic/EditBodyShape\nclick " + e + "/BodyShape/Sizes/Size(Clone)[3]/Select\nclick " + e + "/BodyShape/Apply\n" +
@@ -136,6 +136,8 @@ namespace Game.Tests
             var troop = Object.FindObjectOfType<Mivador.Unit.Troop>();
             Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), troop.Data.UnitScaler);
             Assert.Contains(troop.Data.ListAbility, a => a.Prefab.name == ability);
+            // The sandbox's played map shows no skill bar: the list the bar is made from holds it.
+            Assert.Contains(troop.ListAbility, a => a.AbilityName == ability && a.AbilityType == Mivador.Unit.TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility);
             Assert.Contains(troop.Data.TheHeroSaveData.UnitAppearanceSlotSaveDatas, q => q.EquipmentID == saved.UnitEquipment.ListEquipments.Single().Equipment.EquipmentID);
         }
     }
