@@ -292,6 +292,8 @@ INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Ability_AmmoCancel_Description', 'Stops bringing stones.'),
     ('Ability_BuildStoneAmmo_Title', 'Stone Ammo'),
     ('Ability_BuildStoneAmmo_Description', 'Makes a chest of stones to bring to a catapult.'),
+    ('Ability_GateConstruct_Title', 'Gate'),
+    ('Ability_GateConstruct_Description', 'Builds a gate where the troop is sent.'),
     ('Ability_DiscardAmmo_Title', 'Drop Ammo'),
     ('Ability_DiscardAmmo_Description', 'Drops the carried stones.'),
     ('Ability_Artillery_Title', 'Aim'),
