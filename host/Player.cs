@@ -24,6 +24,9 @@ namespace Host
         {
             ProjectSettings.Register();
             Scenes.RegisterAll();
+            // The mouse rests mid-screen, as a cursor the user has not moved (at the screen's edge it pans the
+            // battle's camera away until it is moved).
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
             EngineHost.Boot(firstScene, Game);
             float end = Time.unscaledTime + 60f;
             while (SceneManager.GetActiveScene().name == FirstScene && Time.unscaledTime < end && !Quitting)

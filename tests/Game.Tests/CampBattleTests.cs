@@ -14,7 +14,7 @@ namespace Game.Tests
     public class CampBattleTests
     {
         [Fact]
-        public void ASpearAndATwoHandedSwordHeroWinTheCampsBattleByAttackOrders()
+        public void AnArcherAndASpearHeroWinTheCampsBattleByAttackOrders()
         {
             GameFixture.Load(Scenes.MainMenu);
             GameFixture.Run("key Space\nclick Canvas/Menu/Start\nwait 1");
@@ -25,7 +25,7 @@ namespace Game.Tests
                 Random.InitState(seed);
                 CampTests.Run("click @Menu/Tavern");
                 var kinds = new[] { 0, 1 }.Select(i => Player.Find(CampTests.C + "Tavern/Candidate" + i).GetComponent<UI_Panel_Candidate>().HeroData.UnitType);
-                if (kinds.OrderBy(k => k).SequenceEqual(new[] { "Body_Spear", "Body_TwoHandedSword" })) break;
+                if (kinds.OrderBy(k => k).SequenceEqual(new[] { "Body_Bow", "Body_Spear" })) break;
                 CampTests.Run("click @Tavern/Candidate0/Cancel\nclick @Menu/NextDay");
             }
             CampTests.Run("click @Tavern/Candidate0/HireSwitch/Hire\nclick @Menu/Tavern\nclick @Tavern/Candidate1/HireSwitch/Hire");
