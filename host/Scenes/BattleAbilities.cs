@@ -45,12 +45,19 @@ namespace Host
             // The confirm buttons the battle input hides when a unit picker closes.
             Build.Object<LORVIRA.UI.ConfirmUI>("ConfirmUI", GameObject.Find("BattleFSM").transform);
 
+            TroopHud(canvas);
+            if (s_BuildingSiege) Castle();
+        }
+
+        // The HUD of the player's troops (a played sandbox map's too): the selected troop's panel with its
+        // ability bar, the busy troop's sub-menu, the roster that selects, and the ability tips.
+        static void TroopHud(Transform canvas)
+        {
             // The panel listens before the roster, so it is shown when the roster refreshes the bar in it.
             AbilityBar(SelectedTroop(canvas).transform);
             AbilitySubMenu(canvas);
             Roster(canvas);
             AbilityTips(canvas);
-            if (s_BuildingSiege) Castle();
         }
 
         // The enemy's wall the player's ladders go against, and the player's own camp gate (a

@@ -265,6 +265,8 @@ namespace Host
             play.GOTarget = start.gameObject;
             start.gameObject.SetActive(false);
             Build.UI("Popup", canvas);
+            // The battle's HUD of the player's troops: the roster, the selected troop's panel and ability bar (Scenes/BattleAbilities.cs).
+            TroopHud(canvas);
             var canvases = Build.Object("BattleUICanvas").AddComponent<BattleUICanvasController>();
             Build.Set(canvases, "CanvasSettings", new[] { new BattleUICanvasController.CanvasSetting { CanvasObject = canvas.GetComponent<Canvas>() } });
         }

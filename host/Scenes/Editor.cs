@@ -124,6 +124,8 @@ namespace Host
             managers.AddComponent<GameServiceMgr>();
             managers.AddComponent<Mivador.Unit.AbilityMgr>();
             managers.AddComponent<Mivador.Unit.TroopHotKeyMgr>();
+            // The battle input that selects the player's troops (their roster, their hotkeys) and orders them.
+            BattleInput();
             rig.gameObject.AddComponent<PossessController>();
             rig.gameObject.AddComponent<PlatformSpecificController>();
 

@@ -132,12 +132,12 @@ namespace Game.Tests
                 var rows = Player.Find(selector + "/UnitList/TabUnit/Scroll/Content").GetComponentsInChildren<UI_UnitManagement_UnitItem>().ToList();
                 GameFixture.Run("click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[" + rows.FindIndex(r => r.Data.UnitID == id) + "]/Select\nclick " + selector + "/Take\nwait 0.2");
             }
-            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nwait 0.5");
+            GameFixture.Run("click Canvas/Editor/Toolbar/Play\nclick Canvas/Play/Start\nwait 0.5");
             var troop = Object.FindObjectOfType<Mivador.Unit.Troop>();
             Assert.Equal(new Vector3(1.5f, 1.5f, 1.5f), troop.Data.UnitScaler);
-            Assert.Contains(troop.Data.ListAbility, a => a.Prefab.name == ability);
-            // The sandbox's played map shows no skill bar: the list the bar is made from holds it.
-            Assert.Contains(troop.ListAbility, a => a.AbilityName == ability && a.AbilityType == Mivador.Unit.TroopAbilityBase.TroopAbilityTypeEnum.ActiveAbility);
+            // Its portrait in the roster picked, the troop's skill bar shows the ability's button.
+            GameFixture.Run("click Canvas/Roster/Avatar(Clone)\nwait 0.2");
+            Assert.Contains(Player.Find("Canvas/Selected/Abilities").GetComponentsInChildren<TroopAbilityUIBtn>(), b => b.Ability?.AbilityName == ability && b.gameObject.activeInHierarchy);
             Assert.Contains(troop.Data.TheHeroSaveData.UnitAppearanceSlotSaveDatas, q => q.EquipmentID == saved.UnitEquipment.ListEquipments.Single().Equipment.EquipmentID);
         }
     }
