@@ -40,19 +40,20 @@ namespace Host
             foreach (var name in Prefabs.AbilityNames.Concat(Prefabs.MoreAbilityNames).Concat(Prefabs.OtherAbilityNames).Concat(Prefabs.TraitNames))
                 abilities.ListAllAbilities.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
 
-            BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
-            ConstructArea(); // the build grid a machine's aimed fire shows (Scenes/Battle.ConstructArea.cs)
-            // The confirm buttons the battle input hides when a unit picker closes.
-            Build.Object<LORVIRA.UI.ConfirmUI>("ConfirmUI", GameObject.Find("BattleFSM").transform);
-
             TroopHud(canvas);
             if (s_BuildingSiege) Castle();
         }
 
         // The HUD of the player's troops (a played sandbox map's too): the selected troop's panel with its
-        // ability bar, the busy troop's sub-menu, the roster that selects, and the ability tips.
+        // ability bar, the busy troop's sub-menu, the roster that selects, and the ability tips; with the root
+        // and build grid of what its construction abilities build.
         static void TroopHud(Transform canvas)
         {
+            BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
+            ConstructArea(); // the build grid a machine's aimed fire shows (Scenes/Battle.ConstructArea.cs)
+            // The confirm buttons the battle input hides when a unit picker closes.
+            Build.Object<LORVIRA.UI.ConfirmUI>("ConfirmUI", GameObject.Find("BattleFSM").transform);
+
             // The panel listens before the roster, so it is shown when the roster refreshes the bar in it.
             AbilityBar(SelectedTroop(canvas).transform);
             AbilitySubMenu(canvas);

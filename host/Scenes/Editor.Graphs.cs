@@ -254,7 +254,7 @@ namespace Host
         }
 
         // What a played map adds to the sandbox: the button that starts the battle (the troops' search for
-        // enemies, the game's start) and the canvas the notification pool puts its messages on.
+        // enemies, the game's start), the player's troop HUD and the canvas the notification pool puts its messages on.
         static void SandboxPlay(Transform canvas)
         {
             // Shown while a map is played (the editor's objects are hidden), hidden again once it is reset.
@@ -265,8 +265,10 @@ namespace Host
             play.GOTarget = start.gameObject;
             start.gameObject.SetActive(false);
             Build.UI("Popup", canvas);
-            // The battle's HUD of the player's troops: the roster, the selected troop's panel and ability bar (Scenes/BattleAbilities.cs).
+            // The battle's HUD of the player's troops: the roster, the selected troop's panel and ability bar (Scenes/BattleAbilities.cs),
+            // and the canvas over the field that a construction's orientation tip stands on.
             TroopHud(canvas);
+            Build.Object<Canvas>("WorldCanvas").gameObject.AddComponent<WorldCanvasCurrent>();
             var canvases = Build.Object("BattleUICanvas").AddComponent<BattleUICanvasController>();
             Build.Set(canvases, "CanvasSettings", new[] { new BattleUICanvasController.CanvasSetting { CanvasObject = canvas.GetComponent<Canvas>() } });
         }
