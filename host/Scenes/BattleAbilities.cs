@@ -40,6 +40,15 @@ namespace Host
             foreach (var name in Prefabs.AbilityNames.Concat(Prefabs.MoreAbilityNames).Concat(Prefabs.OtherAbilityNames).Concat(Prefabs.TraitNames))
                 abilities.ListAllAbilities.Add(Resources.Load<TroopAbilityBase>(Prefabs.AbilityPath + name));
 
+            TroopHud(canvas);
+            if (s_BuildingSiege) Castle();
+        }
+
+        // The HUD of the player's troops (a played sandbox map's too): the selected troop's panel with its
+        // ability bar, the busy troop's sub-menu, the roster that selects, and the ability tips; with the root
+        // and build grid of what its construction abilities build.
+        static void TroopHud(Transform canvas)
+        {
             BuildConstructing.GOConstructRoot = Build.Object("Constructions").transform;
             ConstructArea(); // the build grid a machine's aimed fire shows (Scenes/Battle.ConstructArea.cs)
             // The confirm buttons the battle input hides when a unit picker closes.
@@ -50,7 +59,6 @@ namespace Host
             AbilitySubMenu(canvas);
             Roster(canvas);
             AbilityTips(canvas);
-            if (s_BuildingSiege) Castle();
         }
 
         // The enemy's wall the player's ladders go against, and the player's own camp gate (a
