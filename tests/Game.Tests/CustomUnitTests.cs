@@ -129,8 +129,9 @@ namespace Game.Tests
             foreach (var item in new[] { "TroopUnit", "HeroUnit" })
             {
                 GameFixture.Run("click Canvas/Editor/Troops/" + item + "/Change\nwait 0.3");
-                var rows = Player.Find(selector + "/UnitList/TabUnit/Scroll/Content").GetComponentsInChildren<UI_UnitManagement_UnitItem>().ToList();
-                GameFixture.Run("click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[" + rows.FindIndex(r => r.Data.UnitID == id) + "]/Select\nclick " + selector + "/Take\nwait 0.2");
+                var rows = Player.Find(selector + "/UnitList/TabUnit/Scroll/Content").GetComponentsInChildren<UI_UnitManagement_UnitItem>(true).ToList();
+                // The rows of an earlier opening stay, hidden, before the list's new ones.
+                GameFixture.Run("click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[" + rows.FindIndex(r => r.Data.UnitID == id && r.gameObject.activeSelf) + "]/Select\nclick " + selector + "/Take\nwait 0.2");
             }
             GameFixture.Run("click Canvas/Editor/Toolbar/Play\nclick Canvas/Play/Start\nwait 0.5");
             var troop = Object.FindObjectOfType<Mivador.Unit.Troop>();
