@@ -443,6 +443,7 @@ public class WeaponArrow : MonoBehaviour, IWeaponOwner
         //停用脚本，防止此时发生碰撞
 
         this.enabled = false;
+        _flag = true;
         GameObject.Destroy(this.gameObject);
     }
 

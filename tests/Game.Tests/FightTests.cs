@@ -110,6 +110,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AnArrowHitsOnlyTheFirstOfSoldiersItMeetsAtOnce()
+        {
+            GameFixture.Load(Scenes.Battle);
+            GameFixture.Run("wait 2");
+            // Two soldiers side by side, under an arrow that falls across both.
+            var a = Enemy.Units[1];
+            var b = Enemy.Units.Skip(2).OrderBy(u => Vector3.Distance(u.transform.position, a.transform.position)).First();
+
+            var arrow = Object.Instantiate(Resources.Load<GameObject>("Game/Units/Unit_Bow").GetComponentInChildren<TroopUnitBattle_Archer>().PrefabArrow);
+            arrow.transform.position = (a.transform.position + b.transform.position) / 2 + Vector3.up * 2.5f;
+            arrow.transform.rotation = Quaternion.LookRotation(b.transform.position - a.transform.position);
+            var weapon = arrow.GetComponent<WeaponArrow>();
+            // Shot for the player's side (its group 0 is not theirs).
+            weapon.TU = Enemy.CaptainUnit;
+            weapon.DefaultDamage = 15;
+            arrow.GetComponent<Rigidbody>().velocity = Vector3.down * 8;
+            GameFixture.Run("wait 0.5");
+            Assert.Equal(2 * 100 - 15, HP(a) + HP(b));
+        }
+
+        [Fact]
         public void ATroopSentToTheCatapultMansItAndItThrowsStonesWhileItHasAny()
         {
             BattleTests.Deploy();
