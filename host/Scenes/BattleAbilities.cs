@@ -97,12 +97,14 @@ namespace Host
             });
         }
 
-        // The selected troop's panel (hidden while none is selected).
+        // The selected troop's panel (hidden while none is selected): its portrait (without which the panel
+        // leaves the name unset), name and count of soldiers.
         static UI_BattleUI_Bottom_Portrait SelectedTroop(Transform canvas)
         {
             var panel = Build.UI<UI_BattleUI_Bottom_Portrait>("Selected", canvas);
             panel.PortraitPositions = Build.UI<RectTransform>("PortraitPositions", panel.transform);
             panel.DefaultPortraitPos = Build.UI<RectTransform>("DefaultPortraitPos", panel.transform);
+            panel.ImgPortrait = Build.Image("Portrait", panel.DefaultPortraitPos);
             panel.TextCharacterName = Build.Text("Name", panel.transform);
             panel.TextUnitCount = Build.Text("UnitCount", panel.transform);
             return panel;

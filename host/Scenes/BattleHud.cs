@@ -338,8 +338,8 @@ namespace Host
         }
 
         // What the roster and the selected troop's panel (Scenes/BattleAbilities.cs) show of a
-        // troop: each portrait's bar of its hero's health, tinted from red to green; the selected
-        // troop's portrait and the icon of its kind of troop.
+        // troop: each portrait's bar of its hero's health, tinted from red to green; the icon of
+        // the selected troop's kind of troop.
         static void SelectedTroopHud(Transform canvas)
         {
             var health = canvas.Find("Roster").GetComponent<UI_BattleUI_TopLeft_Avatar>().PrefabAvatarContainer.transform.Find("Image-hp").gameObject.AddComponent<UI_BattleUI_HpColorByUnitCount>();
@@ -347,7 +347,6 @@ namespace Host
             health.ListColor.Add(new UI_BattleUI_FillAmountColorControlBase.UI_BattleUI_HpColorByUnitCount_Color { Percent = 1, ColorHealth = Color.green });
 
             var panel = canvas.Find("Selected").GetComponent<UI_BattleUI_Bottom_Portrait>();
-            panel.ImgPortrait = Build.Image("Portrait", panel.DefaultPortraitPos);
             var arms = Build.UI<UI_BattleUI_ArmsIcon>("Arms", panel.transform);
             foreach (var body in BodyKeys) Build.Image(body, arms.transform);
         }
