@@ -57,11 +57,9 @@ namespace Host
         // The trebuchet's stone: a ball that bursts on the ground, setting those it hurts alight.
         static GameObject TrebuchetStone => s_TrebuchetStone != null ? s_TrebuchetStone : s_TrebuchetStone = Build.Prefab(() =>
         {
-            var go = Build.Object("TrebuchetStone");
-            go.layer = Layers.Attack;
-            go.AddComponent<Rigidbody>();
-            go.AddComponent<SphereCollider>().radius = 0.4f;
-            go.AddComponent<WindageSim>();
+            var ball = Shot<SphereCollider>("TrebuchetStone");
+            var go = ball.gameObject;
+            ball.radius = 0.4f;
             go.AddComponent<WeaponTrebuchet>().PrefabParticle = Effect("Burning");
             return go;
         });

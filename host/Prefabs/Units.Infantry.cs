@@ -314,14 +314,11 @@ namespace Host
         // The crossbow's bolt: an arrow's body, shorter and heavier.
         static GameObject Bolt => s_Bolt != null ? s_Bolt : s_Bolt = Build.Prefab(() =>
         {
-            var go = Build.Object("Bolt");
-            go.layer = Layers.Attack;
-            var body = go.AddComponent<Rigidbody>();
-            var shaft = go.AddComponent<BoxCollider>();
+            var shaft = Shot<BoxCollider>("Bolt");
+            var go = shaft.gameObject;
             shaft.size = new Vector3(0.05f, 0.05f, 0.4f);
-            go.AddComponent<WindageSim>();
             var bolt = go.AddComponent<WeaponArrow>();
-            bolt.ArrowRigidbody = body;
+            bolt.ArrowRigidbody = go.GetComponent<Rigidbody>();
             bolt.ArrowCollider = shaft;
             bolt.PrefabArrowDeathBody = Build.Prefab(() => Build.Object("BoltInGround"));
             return go;

@@ -134,11 +134,9 @@ namespace Host
         // The cannon's shell: a ball that bursts on what it touches, hurting all around.
         static GameObject CannonBall => s_CannonBall != null ? s_CannonBall : s_CannonBall = Build.Prefab(() =>
         {
-            var go = Build.Object("CannonBall");
-            go.layer = Layers.Attack;
-            go.AddComponent<Rigidbody>();
-            go.AddComponent<SphereCollider>().radius = 0.2f;
-            go.AddComponent<WindageSim>();
+            var ball = Shot<SphereCollider>("CannonBall");
+            var go = ball.gameObject;
+            ball.radius = 0.2f;
             var shell = go.AddComponent<WeaponCannon>();
             shell.VisualEffect = Build.Object("Burst", go.transform);
             shell.VisualEffect.SetActive(false);
@@ -149,12 +147,10 @@ namespace Host
         // anything else he breaks apart.
         static GameObject VikingShell => s_VikingShell != null ? s_VikingShell : s_VikingShell = Build.Prefab(() =>
         {
-            var go = Build.Object("VikingShell");
-            go.layer = Layers.Attack;
-            go.AddComponent<Rigidbody>();
-            go.AddComponent<SphereCollider>().radius = 0.4f;
+            var ball = Shot<SphereCollider>("VikingShell");
+            var go = ball.gameObject;
+            ball.radius = 0.4f;
             go.AddComponent<Animator>();
-            go.AddComponent<WindageSim>();
             go.AddComponent<ItemInfo>().UnitID = "Unit_Viking_Shell";
             var shell = go.AddComponent<UnitVikingShell>();
             shell.PrefabUnitReplaced = Resources.Load<GameObject>("Game/Units/Unit_Viking");

@@ -228,18 +228,25 @@ namespace Host
             return go;
         }
 
+        // A shot's body on the attack layer: it flies under gravity, slowed by the wind, and touches by its collider.
+        static T Shot<T>(string name) where T : Collider
+        {
+            var go = Build.Object(name);
+            go.layer = Layers.Attack;
+            go.AddComponent<Rigidbody>();
+            go.AddComponent<WindageSim>();
+            return go.AddComponent<T>();
+        }
+
         static GameObject s_Stone;
 
         // The stone: a ball that bursts on the first thing it touches and hurts all around it.
         static GameObject Stone => s_Stone != null ? s_Stone : s_Stone = Build.Prefab(() =>
         {
-            var go = Build.Object("Stone");
-            go.layer = Layers.Attack;
-            go.AddComponent<Rigidbody>();
-            var ball = go.AddComponent<SphereCollider>();
+            var ball = Shot<SphereCollider>("Stone");
+            var go = ball.gameObject;
             ball.radius = 0.3f;
             ball.isTrigger = true;
-            go.AddComponent<WindageSim>();
             var weapon = go.AddComponent<WeaponCatapult>();
             weapon.VisualEffect = Build.Object("Burst", go.transform);
             weapon.VisualEffect.SetActive(false);
@@ -253,14 +260,11 @@ namespace Host
         // what it leaves stuck in the ground.
         static GameObject Arrow => s_Arrow != null ? s_Arrow : s_Arrow = Build.Prefab(() =>
         {
-            var go = Build.Object("Arrow");
-            go.layer = Layers.Attack;
-            var body = go.AddComponent<Rigidbody>();
-            var shaft = go.AddComponent<BoxCollider>();
+            var shaft = Shot<BoxCollider>("Arrow");
+            var go = shaft.gameObject;
             shaft.size = new Vector3(0.05f, 0.05f, 0.6f);
-            go.AddComponent<WindageSim>();
             var arrow = go.AddComponent<WeaponArrow>();
-            arrow.ArrowRigidbody = body;
+            arrow.ArrowRigidbody = go.GetComponent<Rigidbody>();
             arrow.ArrowCollider = shaft;
             arrow.PrefabArrowDeathBody = Build.Prefab(() => Build.Object("ArrowInGround"));
             return go;
