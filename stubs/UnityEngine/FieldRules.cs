@@ -53,7 +53,9 @@ namespace UnityEngine
             }
         }
 
-        // What Instantiate copies: every instance field of the game's (or a stand-in's) own classes that is not [NonSerialized].
+        // What Instantiate copies: the instance fields that are not [NonSerialized]; of the game's classes, as Unity's serializer,
+        // only the public and [SerializeField] ones (a prefab's state that Init set, such as an ability's _init and counts, stays
+        // behind); of a stand-in's (or the player's) own classes every one, as they hold what the engine keeps natively.
         static FieldInfo[] CopiedFields(Type type)
         {
             lock (s_Copied)
@@ -61,7 +63,7 @@ namespace UnityEngine
                 if (s_Copied.TryGetValue(type, out var cached)) return cached;
                 var list = new List<FieldInfo>();
                 foreach (var f in DeclaredFields(type))
-                    if (!f.IsDefined(typeof(NonSerializedAttribute), false)) list.Add(f);
+                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false) || f.DeclaringType.Assembly.GetName().Name != "Assembly-CSharp")) list.Add(f);
                 return s_Copied[type] = list.ToArray();
             }
         }
