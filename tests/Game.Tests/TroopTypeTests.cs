@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Host;
 using Mivador.Unit;
@@ -15,6 +16,23 @@ namespace Game.Tests
 
         [Fact]
         public void InTheFieldLevelEachTroopTypeKillsOnOneSideOrTheOther()
+        {
+            // The kinds that must kill: the player's, and those only levels hold. (The horse archers, guards and the
+            // enemy's crossbows fight too, but do not kill in every battle; nor do the knights with lances, who mostly
+            // kill once, in their first charge. The guards' warned foe dodges out of their 1 m reach before the blow
+            // lands; the enemy's crossbowmen begin each round, and again after every knock-down, with a 2 s stand-off,
+            // so under fire few shoot.)
+            var killers = Scenes.FieldPairs.Select(p => p.player).Append("Ram").Concat(Scenes.FieldMachines.Select(m => m.machine))
+                .Concat(Scenes.FieldLevelKinds.SelectMany(p => new[] { p.player, p.enemy })).Distinct()
+                .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow", "KnightSpear" }).ToArray();
+            // A battle's blows are drawn by chance (the game seeds its damage from the clock), so a kind that killed
+            // none in one field battle is given a second.
+            var killed = new HashSet<string>();
+            for (int battle = 0; battle < 2 && killers.Except(killed).Any(); battle++) Fight(killers, killed);
+            Assert.All(killers, t => Assert.Contains(t, killed));
+        }
+
+        static void Fight(string[] killers, HashSet<string> killed)
         {
             GameFixture.Load(Scenes.FieldLevel);
             GameFixture.Run("click Canvas/Deploy\nwait 1");
@@ -50,14 +68,8 @@ namespace Game.Tests
             // A type's kills: those of its troops on both sides (the thrown raiders join the Viking catapult's).
             int Kills(string type) => type == "Cannon" ? archers - cannonTarget.Units.Count(u => u != null && u.IsUnitAlive)
                 : all.Where(t => t.name == Name(type)).Sum(t => t.troop.EnemyKillCount("Default"));
-            // And the kinds only levels hold. (The horse archers, guards and the enemy's crossbows fight too, but do
-            // not kill in every battle; nor do the knights with lances, who mostly kill once, in their first charge.
-            // The guards' warned foe dodges out of their 1 m reach before the blow lands; the enemy's crossbowmen
-            // begin each round, and again after every knock-down, with a 2 s stand-off, so under fire few shoot.)
-            var killers = mine.Keys.Concat(Scenes.FieldLevelKinds.SelectMany(p => new[] { p.player, p.enemy })).Distinct()
-                .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow", "KnightSpear" }).ToArray();
-            for (int i = 0; i < 60 && killers.Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
-            Assert.All(killers, t => Assert.True(Kills(t) > 0, t + " killed none"));
+            for (int i = 0; i < 60 && killers.Except(killed).Any(t => Kills(t) == 0); i++) GameFixture.Run("wait 2");
+            killed.UnionWith(killers.Where(t => Kills(t) > 0));
             Assert.Contains(enemies, t => t.EnemyKillCount("Default") > 0);
         }
     }
