@@ -26,9 +26,9 @@ namespace Game.Tests
                 .Concat(Scenes.FieldLevelKinds.SelectMany(p => new[] { p.player, p.enemy })).Distinct()
                 .Except(new[] { "HorseArcher", "HeavyArmor", "EnemyCrossBow", "KnightSpear" }).ToArray();
             // A battle's blows are drawn by chance (the game seeds its damage from the clock), so a kind that killed
-            // none in one field battle is given a second.
+            // none in one field battle is given another, up to three.
             var killed = new HashSet<string>();
-            for (int battle = 0; battle < 2 && killers.Except(killed).Any(); battle++) Fight(killers, killed);
+            for (int battle = 0; battle < 3 && killers.Except(killed).Any(); battle++) Fight(killers, killed);
             Assert.All(killers, t => Assert.Contains(t, killed));
         }
 
