@@ -47,15 +47,17 @@ namespace UnityEngine
                 if (s_Serialized.TryGetValue(type, out var cached)) return cached;
                 var list = new List<FieldInfo>();
                 foreach (var f in DeclaredFields(type))
-                    if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && IsSerializableType(f.FieldType))
-                        list.Add(f);
+                    if (IsSerialized(f)) list.Add(f);
                 return s_Serialized[type] = list.ToArray();
             }
         }
 
-        // What Instantiate copies: the instance fields that are not [NonSerialized]; of the game's classes, as Unity's serializer,
-        // only the public and [SerializeField] ones (a prefab's state that Init set, such as an ability's _init and counts, stays
-        // behind); of a stand-in's (or the player's) own classes every one, as they hold what the engine keeps natively.
+        static bool IsSerialized(FieldInfo f) =>
+            !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && IsSerializableType(f.FieldType);
+
+        // What Instantiate copies: of the game's classes the fields Unity's serializer keeps (a prefab's state that Init set, such
+        // as an ability's _init and counts, stays behind); of a stand-in's (or the player's) own classes every instance field that
+        // is not [NonSerialized], as they hold what the engine keeps natively.
         static FieldInfo[] CopiedFields(Type type)
         {
             lock (s_Copied)
@@ -63,7 +65,7 @@ namespace UnityEngine
                 if (s_Copied.TryGetValue(type, out var cached)) return cached;
                 var list = new List<FieldInfo>();
                 foreach (var f in DeclaredFields(type))
-                    if (!f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false) || f.DeclaringType.Assembly.GetName().Name != "Assembly-CSharp")) list.Add(f);
+                    if (f.DeclaringType.Assembly.GetName().Name == "Assembly-CSharp" ? IsSerialized(f) : !f.IsDefined(typeof(NonSerializedAttribute), false)) list.Add(f);
                 return s_Copied[type] = list.ToArray();
             }
         }
