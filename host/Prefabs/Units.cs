@@ -185,6 +185,8 @@ namespace Host
             battle.FirePos = Build.Object("FirePos", go.transform).transform;
             battle.FirePos.localPosition = new Vector3(0, 1.4f, 0.3f);
             battle.PrefabArrow = Arrow;
+            // An aimed arrow starts at the bow, not offset from it in FirePos's space.
+            Build.Set(battle, "cross_hair_firepos_fix", Vector3.zero);
             // The draw clip a possessed archer's aim waits on: drawn, held steady (where it stops while the
             // aim is held), and done after the shot.
             var animator = go.GetComponent<Animator>();

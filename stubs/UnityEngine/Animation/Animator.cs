@@ -66,7 +66,7 @@ namespace UnityEngine
         }
 
         // The animation step: each playing clip moves on by the frame's time at the animator's speed and sends
-        // the events it passes (SendMessage to the animator's object, as Unity does).
+        // the events it passes (SendMessage to the animator's object, as Unity does); one an event starts again keeps playing.
         static void StepClipEvents()
         {
             foreach (var animator in s_Playing.ToArray())
@@ -84,10 +84,10 @@ namespace UnityEngine
                     if (e.Time > from || (from == 0f && e.Time == 0f))
                     {
                         animator.gameObject.SendMessage(e.Function, null, SendMessageOptions.DontRequireReceiver);
-                        if (animator == null || animator.m_Playing != state) break;
+                        if (animator == null || animator.m_Playing != state || animator.m_PlayTime != to) break;
                     }
                 }
-                if (!more && animator != null && animator.m_Playing == state) s_Playing.Remove(animator);
+                if (!more && animator != null && animator.m_Playing == state && animator.m_PlayTime == to) s_Playing.Remove(animator);
             }
         }
 
