@@ -317,11 +317,11 @@ namespace Host
 
         // More soldiers in the troop at each level.
         static GameObject TroopUnitCount() => Leveled<Ability_TroopUnitCount, Ability_TroopUnitCount.Data>("AbilityTroopUnitCount", "Ability_TroopUnitCount",
-            new Ability_TroopUnitCount.Data { UnitCount = 2 }, new Ability_TroopUnitCount.Data { UnitCount = 4 });
+            new Ability_TroopUnitCount.Data { Title = "More Soldiers", UnitCount = 2 }, new Ability_TroopUnitCount.Data { Title = "More Soldiers", UnitCount = 4 });
 
         // Stronger soldiers at each level.
         static GameObject TroopUnitAttributes() => Leveled<TroopAbilityUnitAttribute, TroopAbilityUnitAttribute.DataType>("AbilityTroopUnitAttributes", "Ability_TroopUnitAttributes",
-            new TroopAbilityUnitAttribute.DataType { HPInc = 20, AtkInc = 2 }, new TroopAbilityUnitAttribute.DataType { HPInc = 40, AtkInc = 4 });
+            new TroopAbilityUnitAttribute.DataType { Title = "Drilled Soldiers", HPInc = 20, AtkInc = 2 }, new TroopAbilityUnitAttribute.DataType { Title = "Drilled Soldiers", HPInc = 40, AtkInc = 4 });
 
         // ---- knights, two-handed troops and axe throwers ----
 

@@ -225,10 +225,16 @@ namespace Host
         {
             var a = Ability<AbilityTrap>("AbilityTrap", "Ability_Trap");
             Construction(a, "Trap", 3, TrapPreview, Build.Prefab(() => TrapBody("Trap", 0.2f)));
+            a.ListData = TrapLevels();
+            return a.gameObject;
+        }
+
+        // The trap's levels (the camp's trap has them too).
+        public static List<BuildConstructingUpgradableT<AbilityTrap.AbilityTrapData>.InternalData<AbilityTrap.AbilityTrapData>> TrapLevels()
+        {
             var data = new BuildConstructingUpgradableT<AbilityTrap.AbilityTrapData>.InternalData<AbilityTrap.AbilityTrapData>();
             data.ArrayData.Add(new AbilityTrap.AbilityTrapData { FuzeRadius = 0.5f, StunRadius = 2.5f, StunEffectDuration = 3, MaxCount = 2, LifeTime = -1 });
-            a.ListData = new List<BuildConstructingUpgradableT<AbilityTrap.AbilityTrapData>.InternalData<AbilityTrap.AbilityTrapData>> { data };
-            return a.gameObject;
+            return new List<BuildConstructingUpgradableT<AbilityTrap.AbilityTrapData>.InternalData<AbilityTrap.AbilityTrapData>> { data };
         }
 
         // Buries a mine in three seconds that blasts the enemies around it.

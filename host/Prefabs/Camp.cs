@@ -118,6 +118,7 @@ namespace Host
                 Mine = AbilityPrefab<AbilityMine>("AbilityMine", "Ability_Mine"),
                 Schiltron = AbilityPrefab<AbilitySchiltron>("AbilitySchiltron", "Ability_Schiltron"),
             };
+            ((AbilityTrap)a.Trap).ListData = Prefabs.TrapLevels();
             ((AbilityMine)a.Mine).ListData = Prefabs.MineLevels();
             var resist = AbilityPrefab<AbilityPassive_ResistranceKnockDownRatioIncrease>("AbilityResistKnockDown", "Ability_ResistKnockDown");
             resist.ListData = Prefabs.Levels(

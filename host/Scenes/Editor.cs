@@ -705,9 +705,11 @@ namespace Host
             view.TogAIEdit.onValueChanged.AddListener(view.OnToggleAIEditor);
             var ai = Build.UI<UI_MapEditAIManagementController>("AISets", panel.transform);
             ai.MapEditor = editor;
-            ai.TogNavigation = Build.UI<Toggle>("Navigation", ai.transform);
+            // Navigation and Ability are one switch (Navigation on at first): one on turns the other off.
+            var modes = ai.gameObject.AddComponent<ToggleGroup>();
+            ai.TogNavigation = Build.Toggle("Navigation", ai.transform, modes, true);
             ai.TogNavigation.onValueChanged.AddListener(ai.OnSelectNaviMode);
-            ai.TogAbility = Build.UI<Toggle>("Ability", ai.transform);
+            ai.TogAbility = Build.Toggle("Ability", ai.transform, modes);
             ai.TogAbility.onValueChanged.AddListener(ai.OnSelectAbilityMode);
             Build.Button("AddSet", ai.transform, ai.OnAddAIItem);
             AIManagementPanels(ai);
