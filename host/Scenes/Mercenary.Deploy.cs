@@ -19,6 +19,9 @@ namespace Host
             Audio();
             managers.AddComponent<TroopTeamMgr>();
             HeroTroopData(managers);
+            // The battle input that selects the squad's troops (their roster, their hotkeys) and orders them.
+            managers.AddComponent<TroopHotKeyMgr>();
+            BattleInput();
 
             // The squad's ready heroes deploy from the tent.
             var spawner = Build.Object<TroopSpawnTester>("TroopSpawner", tent);
@@ -33,6 +36,7 @@ namespace Host
 
             MercenaryMap(managers);
             BattleConditions(canvas);
+            TroopHud(canvas); // the squad's roster, the selected troop's panel and ability bar (Scenes/BattleAbilities.cs)
             Build.Object<GameHeroMgr>("GameHeroMgr");
             ResultScreen(canvas);
         }

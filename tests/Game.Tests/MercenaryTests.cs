@@ -140,8 +140,8 @@ namespace Game.Tests
         }
 
         // The level played in the scene itself: the deploy button is usable once the squad is full, plays the
-        // mode's map (its enemy troop of four comes out) and deploys the readied heroes' troops; they fight it
-        // down, and the result screen's Continue starts a new run.
+        // mode's map (its enemy troop of four comes out) and deploys the readied heroes' troops; picked from the
+        // roster and sent at it by a right click, they fight it down, and the result screen's Continue starts a new run.
         [Fact]
         public void AFullSquadDeploysHereAndTheResultsContinueStartsANewRun()
         {
@@ -161,6 +161,15 @@ namespace Game.Tests
             var enemy = Assert.Single(ResultTests.Troops(Scenes.EnemyGroup));
             Assert.Equal(4, enemy.Units.Count);
             Assert.False(GameFixture.Shown("Canvas/Statistic/Panel"));
+            // Each troop of the squad, picked by its portrait in the roster, is sent at the enemy by a right click.
+            for (int i = 0; i < 3; i++)
+            {
+                GameFixture.Run($"click Canvas/Roster/Avatar(Clone)[{i}]");
+                var troop = CommandTests.Troops.TroopSelected;
+                Assert.Same(ResultTests.Troops(0)[i], troop);
+                CommandTests.Mouse(enemy.Units[0].transform.position, 1);
+                Assert.Equal(Mivador.Unit.TroopCommandEnum.MOVEATTACK, troop.TroopCommand.Command);
+            }
             GameFixture.Run("wait 20");
             Assert.Empty(ResultTests.Troops(Scenes.EnemyGroup));
             Assert.Equal("Victory", GameFixture.Text("Canvas/Statistic/Panel/Result/Win"));
