@@ -135,6 +135,7 @@ namespace Mivador.UI
                         // so most of the icon stays dimmed.
                         item.AbilityMask.fillAmount = 1.0f - _lastTroop.CurrentListAbility[item.AbilityIndex].Percent;
                         item.UpdateAbility(_lastTroop.CurrentListAbility[item.AbilityIndex]);
+                        item.UpdateAbilityCount(_lastTroop.CurrentListAbility[item.AbilityIndex].Count, _lastTroop.CurrentListAbility[item.AbilityIndex].MaxCount);
                     }
                 }
             }
