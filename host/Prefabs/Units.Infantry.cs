@@ -179,6 +179,7 @@ namespace Host
                     battle.FirePos = Build.Object("FirePos", go.transform).transform;
                     battle.FirePos.localPosition = new Vector3(0, 2.2f, 0.3f);
                     battle.PrefabArrow = Arrow;
+                    Build.Set(battle, "cross_hair_firepos_fix", Vector3.zero); // an aimed arrow starts at the bow
                     Build.Set(battle, "steady_attack_event", steady);
                     return go;
                 }
