@@ -98,12 +98,13 @@ namespace Host
             public GameObject HeroAbilities;
         }
 
-        static T AbilityPrefab<T>(string name, string id) where T : TroopAbilityBase
+        static T AbilityPrefab<T>(string name, string id, string title) where T : TroopAbilityBase
         {
             T ability = null;
             Build.Prefab(() =>
             {
                 ability = Prefabs.Ability<T>(name, id);
+                ability.DataTitle = title;
                 return ability.gameObject;
             });
             return ability;
@@ -113,14 +114,14 @@ namespace Host
         {
             var a = new CampAbilities
             {
-                Ladder = AbilityPrefab<AbilityLadderConstructV2>("AbilityLadderConstructV2", "Ability_Ladder"),
-                Trap = AbilityPrefab<AbilityTrap>("AbilityTrap", "Ability_Trap"),
-                Mine = AbilityPrefab<AbilityMine>("AbilityMine", "Ability_Mine"),
-                Schiltron = AbilityPrefab<AbilitySchiltron>("AbilitySchiltron", "Ability_Schiltron"),
+                Ladder = AbilityPrefab<AbilityLadderConstructV2>("AbilityLadderConstructV2", "Ability_Ladder", "Ladder"),
+                Trap = AbilityPrefab<AbilityTrap>("AbilityTrap", "Ability_Trap", "Trap"),
+                Mine = AbilityPrefab<AbilityMine>("AbilityMine", "Ability_Mine", "Mine"),
+                Schiltron = AbilityPrefab<AbilitySchiltron>("AbilitySchiltron", "Ability_Schiltron", "Schiltron"),
             };
             ((AbilityTrap)a.Trap).ListData = Prefabs.TrapLevels();
             ((AbilityMine)a.Mine).ListData = Prefabs.MineLevels();
-            var resist = AbilityPrefab<AbilityPassive_ResistranceKnockDownRatioIncrease>("AbilityResistKnockDown", "Ability_ResistKnockDown");
+            var resist = AbilityPrefab<AbilityPassive_ResistranceKnockDownRatioIncrease>("AbilityResistKnockDown", "Ability_ResistKnockDown", "Steady Feet");
             resist.ListData = Prefabs.Levels(
                 new AbilityPassive_ResistranceKnockDownRatioIncrease.Data { Increment = 0.1f },
                 new AbilityPassive_ResistranceKnockDownRatioIncrease.Data { Increment = 0.2f },
