@@ -168,7 +168,7 @@ namespace Host
                     go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
                     Sight(go, 8); // its ShootRange
                     Horse(go);
-                    var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
+                    var steady = SteadyDraw(go);
                     var aim = go.AddComponent<ArcherAnimationEvent>();
                     aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
                     aim.IKRightHand = Build.Object("RightHand", go.transform).transform;

@@ -174,7 +174,7 @@ namespace Host
             var go = Body<TroopUnitArcher>(name, HeroKeys.HeroType.Bow, hero, hero ? 300 : 80, hero ? 30 : 20);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
             Sight(go, 12);
-            var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
+            var steady = SteadyDraw(go);
             var aim = go.AddComponent<ArcherAnimationEvent>();
             aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
             aim.IKRightHand = Build.Object("RightHand", go.transform).transform;
@@ -187,13 +187,18 @@ namespace Host
             battle.PrefabArrow = Arrow;
             // An aimed arrow starts at the bow, not offset from it in FirePos's space.
             Build.Set(battle, "cross_hair_firepos_fix", Vector3.zero);
-            // The draw clip a possessed archer's aim waits on: drawn, held steady (where it stops while the
-            // aim is held), and done after the shot.
+            return go;
+        }
+
+        // The relay of a bowman's draw clip, which a possessed archer's (or horse archer's) aim waits on: drawn,
+        // held steady (where it stops while the aim is held), and done after the shot.
+        static UnitAnimationSteadyAttackEvent SteadyDraw(GameObject go)
+        {
             var animator = go.GetComponent<Animator>();
             EngineHost.AddClipEvent(animator, "Attack", "PreAttack", 0.2f);
             EngineHost.AddClipEvent(animator, "Attack", "Steady", 0.6f);
             EngineHost.AddClipEvent(animator, "Attack", "AfterAttack", 0.9f);
-            return go;
+            return go.AddComponent<UnitAnimationSteadyAttackEvent>();
         }
 
         // A catapult: a machine (its own troop of one) that a troop on foot mans from two seats; it

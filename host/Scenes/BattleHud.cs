@@ -517,6 +517,7 @@ namespace Host
                 (HeroKeys.HeroType.Shield, new[] { "左键攻击", "右键举盾格挡" }),
                 (HeroKeys.HeroType.Spear, new[] { "左键刺击", "右键架枪" }),
                 (HeroKeys.HeroType.Bow, new[] { "按住左键拉弓，松开放箭" }),
+                (HeroKeys.HeroType.HorseArcher, new[] { "按住右键瞄准，左键放箭" }),
             })
             {
                 var asset = ScriptableObject.CreateInstance<CheckListAssets_Possess>();
