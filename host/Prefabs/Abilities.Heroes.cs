@@ -103,7 +103,7 @@ namespace Host
         {
             var unlock = Build.Object<HeroAbilityUnitAttributeLevelUnlock>("HeroAbility_UnitAttribute", loader);
             unlock.MaxLevelUnlockStartFrom1 = 2;
-            unlock.DataTitle = "HeroAbility_UnitAttribute";
+            unlock.DataTitle = "Drilled Soldiers";
             unlock.DataIcon = BlankSprite();
             return unlock;
         }

@@ -142,19 +142,20 @@ namespace Host
                 var loader = Build.Object<HeroAbilityDataLoader>("HeroAbilities");
                 var common = new[]
                 {
-                    ("HeroAbility_Vigour", 200, 0), ("HeroAbility_Strength", 0, 20), ("HeroAbility_Guard", 100, 10),
+                    ("HeroAbility_Vigour", "Vigour", 200, 0), ("HeroAbility_Strength", "Strength", 0, 20), ("HeroAbility_Guard", "Guard", 100, 10),
                 };
-                foreach (var (name, hpIncrease, atk) in common)
+                foreach (var (name, title, hpIncrease, atk) in common)
                 {
                     var ability = Build.Object<HeroAbilityCommon>(name, loader.transform);
                     ability.HPMaximumIncrease = hpIncrease;
                     ability.AtkMaximumIncrease = atk;
-                    ability.DataTitle = name;
+                    ability.DataTitle = title; // shown as it is (the level-up choice's tip)
                     ability.DataIcon = Prefabs.BlankSprite();
                     loader.ListHeroCommonAbility.Add(ability);
                 }
                 var unitCount = Build.Object<HeroAbilityUnitCountLevelUnlock>("HeroAbility_UnitCount", loader.transform);
                 unitCount.MaxLevelUnlockStartFrom1 = 2;
+                unitCount.DataTitle = "More Soldiers";
                 unitCount.ListPrerequisite.Add(loader.transform.Find("HeroAbility_Vigour").gameObject);
                 loader.ListHeroCommonAbility.Add(unitCount);
                 loader.ListHeroCommonAbility.Add(Prefabs.UnitAttributeUnlock(loader.transform));
