@@ -103,7 +103,7 @@ namespace Host
         {
             var unlock = Build.Object<HeroAbilityUnitAttributeLevelUnlock>("HeroAbility_UnitAttribute", loader);
             unlock.MaxLevelUnlockStartFrom1 = 2;
-            unlock.DataTitle = "Drilled Soldiers";
+            unlock.DataTitle = "Drilled Soldiers - Level 2";
             unlock.DataIcon = BlankSprite();
             return unlock;
         }

@@ -155,7 +155,7 @@ namespace Host
                 }
                 var unitCount = Build.Object<HeroAbilityUnitCountLevelUnlock>("HeroAbility_UnitCount", loader.transform);
                 unitCount.MaxLevelUnlockStartFrom1 = 2;
-                unitCount.DataTitle = "More Soldiers";
+                unitCount.DataTitle = "More Soldiers - Level 2";
                 unitCount.ListPrerequisite.Add(loader.transform.Find("HeroAbility_Vigour").gameObject);
                 loader.ListHeroCommonAbility.Add(unitCount);
                 loader.ListHeroCommonAbility.Add(Prefabs.UnitAttributeUnlock(loader.transform));
