@@ -138,12 +138,12 @@ namespace Host
 
         // ---- passives ----
 
-        // One blow in five kills outright.
+        // One blow in five does three times the damage (the description reads the increment).
         static GameObject CriticalAttack()
         {
             var a = Ability<AbilityCriticalAttack>("AbilityCriticalAttack", "Ability_CriticalAttack");
             a.Chance = 0.2f;
-            a.OneHitKill = true;
+            a.DamageIncrement = 2;
             return a.gameObject;
         }
 
