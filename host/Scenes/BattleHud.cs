@@ -518,6 +518,14 @@ namespace Host
                 (HeroKeys.HeroType.Spear, new[] { "左键刺击", "右键架枪" }),
                 (HeroKeys.HeroType.Bow, new[] { "按住左键拉弓，松开放箭" }),
                 (HeroKeys.HeroType.HorseArcher, new[] { "按住右键瞄准，左键放箭" }),
+                (HeroKeys.HeroType.ThrowingAxe, new[] { "左键劈砍", "按住右键瞄准，左键掷斧" }),
+                (HeroKeys.HeroType.CrossBow, new[] { "左键踢击", "按住右键瞄准，左键射击" }),
+                (HeroKeys.HeroType.Flail, new[] { "按住左键蓄力，松开挥击" }),
+                (HeroKeys.HeroType.Hunk, new[] { "左键猛砸" }),
+                (HeroKeys.HeroType.Knight, new[] { "左键挥砍" }),
+                (HeroKeys.HeroType.KnightSpear, new[] { "策马奔驰时自动平枪冲刺", "按住右键备枪，左键刺击" }),
+                (HeroKeys.HeroType.TwoHandedSword, new[] { "左键挥砍", "按左键时移动鼠标改变挥砍方向" }),
+                (HeroKeys.HeroType.TwoHandedHammer, new[] { "左键挥锤", "按住左键重砸" }),
             })
             {
                 var asset = ScriptableObject.CreateInstance<CheckListAssets_Possess>();
