@@ -516,7 +516,7 @@ namespace Host
             {
                 (HeroKeys.HeroType.Shield, new[] { "左键攻击", "右键举盾格挡" }),
                 (HeroKeys.HeroType.Spear, new[] { "左键刺击", "右键架枪" }),
-                (HeroKeys.HeroType.Bow, new[] { "按住左键拉弓，松开放箭" }),
+                (HeroKeys.HeroType.Bow, new[] { "左键踢击", "按住右键瞄准，左键放箭" }),
                 (HeroKeys.HeroType.HorseArcher, new[] { "按住右键瞄准，左键放箭" }),
                 (HeroKeys.HeroType.ThrowingAxe, new[] { "左键劈砍", "按住右键瞄准，左键掷斧" }),
                 (HeroKeys.HeroType.CrossBow, new[] { "左键踢击", "按住右键瞄准，左键射击" }),
