@@ -113,9 +113,7 @@ namespace Host
             Build.OnValueChanged(c.CandidateToggle, c, nameof(UI_Panel_MercenaryCandidate.OnSelected));
             c.InputFieldName = Build.UI<InputField>("Name", c.transform);
             // A name typed there is the hero's (a call kept on the field, so each copy calls its own candidate).
-            var named = c.InputFieldName.gameObject.AddComponent<ToggleCall>();
-            (named.Target, named.Method) = (c, nameof(UI_Panel_MercenaryCandidate.OnHeroNameEditEnd));
-            c.InputFieldName.onEndEdit.AddListener(named.Call);
+            c.InputFieldName.onEndEdit.AddListener(Build.Call(c.InputFieldName, c, nameof(UI_Panel_MercenaryCandidate.OnHeroNameEditEnd)).Call);
             c.HeroTraits = Build.UI<UI_Panel_AbilityItem_ReadOnlyList>("Traits", c.transform);
             c.UnitHP = Build.UI<UICountIndicatorMonoBahviour>("UnitHP", c.transform);
             c.UnitAttack = Build.UI<UICountIndicatorMonoBahviour>("UnitAttack", c.transform);
