@@ -247,6 +247,29 @@ INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Trait_UnitHP_Title', 'Hardy Men'),
     ('Trait_UnitHP_Description', 'Soldiers have more HP.');
 
+-- The hero traits' titles: the tip reads the trait's ID (host/Prefabs/Abilities.Heroes.cs) and "_Title".
+INSERT INTO Data_Ability (KeyText, en) VALUES
+    ('Trait_UnitHPIncrease_Title', 'Hardy Men'),
+    ('Trait_ActiveSkillCDReduction_Title', 'Quick Study'),
+    ('Trait_AlwaysFlee_Title', 'Faint Heart'),
+    ('Trait_ArcherIncreaseRange_Title', 'Eagle Eye'),
+    ('Trait_Architect_Title', 'Architect'),
+    ('Trait_AtkIncrease_Title', 'Strong Arms'),
+    ('Trait_BuildingBreaker_Title', 'Wall Breaker'),
+    ('Trait_Craftman_Title', 'Craftsman'),
+    ('Trait_ExtraDogTags_Title', 'Collector'),
+    ('Trait_Heal_Title', 'Quick Healer'),
+    ('Trait_MoveFaster_Title', 'Swift'),
+    ('Trait_NotAffectedByFatigue_Title', 'Tireless'),
+    ('Trait_Reckless_Title', 'Reckless'),
+    ('Trait_SiegeMachineMaster_Title', 'Siege Master'),
+    ('Trait_Solo_Title', 'Lone Wolf'),
+    ('Trait_Unyielding_Title', 'Unyielding'),
+    ('Trait_WillNotBeKilled_Title', 'Deathless'),
+    ('Trait_Leader_Title', 'Leader'),
+    ('Trait_LeaderButLoseHPAtk_Title', 'Frail Leader'),
+    ('Trait_LeaderPoorHealth_Title', 'Sickly Leader');
+
 -- The battle's abilities: their names and what they do (the numbers are the ability's own).
 INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Ability_HealthPack_Title', 'Health Pack'),
