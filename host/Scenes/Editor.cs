@@ -433,8 +433,9 @@ namespace Host
             // Unit editing or set editing.
             var modes = Build.UI<UI_UnitManagement_ModeSelect>("Modes", panel.transform);
             modes.ListModeSelectItem = new List<UI_UnitManagement_ModeSelect.ModeSelectItem>();
+            var group = modes.gameObject.AddComponent<ToggleGroup>();
             foreach (var mode in new[] { UI_UnitManagement_ModeSelect.EnumMode.UNIT_EDIT, UI_UnitManagement_ModeSelect.EnumMode.SET_EDIT })
-                modes.ListModeSelectItem.Add(new UI_UnitManagement_ModeSelect.ModeSelectItem { ItemEnumMode = mode, TogItem = Build.UI<Toggle>(mode.ToString(), modes.transform) });
+                modes.ListModeSelectItem.Add(new UI_UnitManagement_ModeSelect.ModeSelectItem { ItemEnumMode = mode, TogItem = Build.Toggle(mode.ToString(), modes.transform, group) });
             view.ModeSelect = modes;
             Build.Button("Close", panel.transform, view.HidePanel);
             return view;
