@@ -490,17 +490,19 @@ namespace Host
                 team.PanelConditionTypeSelect = Build.UI("TypeSelect", team.transform);
                 team.DropdownTypeSelect = Choice("Type", team.PanelConditionTypeSelect.transform);
                 Build.Button("Add", team.PanelConditionTypeSelect.transform, team.AddCondition);
-                team.GOCondition_AllTroopDie = Build.Prefab(() => Condition<UI_MapEditCondition_AllTroopDie>("AllTroopDie"));
+                team.GOCondition_AllTroopDie = Build.Prefab(() => Condition<UI_MapEditCondition_AllTroopDie>("AllTroopDie", row =>
+                {
+                    // Counted by group or team, whose troops, and whether troops of the ignored type are left out.
+                    (row.DropdownCheckingType, row.DropdownCheckTroopGroupID) = CheckedGroup(row.transform);
+                    row.TogEnableTypeCheck = Build.UI<Toggle>("TypeCheck", row.transform);
+                }));
                 team.GOCondition_LastGroupSurvive = Build.Prefab(() => Condition<UI_MapEditCondition_LastGroupSurvive>("LastGroupSurvive"));
-                team.GOCondition_TroopEvacuate = Build.Prefab(() =>
+                team.GOCondition_TroopEvacuate = Build.Prefab(() => Condition<UI_MapEditCondition_TroopEvacuate>("TroopEvacuate", row =>
                 {
                     // Counted by group or team, whose troops, and how many must evacuate.
-                    var evacuate = Condition<UI_MapEditCondition_TroopEvacuate>("TroopEvacuate").GetComponent<UI_MapEditCondition_TroopEvacuate>();
-                    evacuate.DropdownCheckingType = Choice("CheckingType", evacuate.transform);
-                    evacuate.DropdownCheckTroopGroupID = Choice("Group", evacuate.transform);
-                    evacuate.InputEvacuateCount = Build.UI<InputField>("Count", evacuate.transform);
-                    return evacuate.gameObject;
-                });
+                    (row.DropdownCheckingType, row.DropdownCheckTroopGroupID) = CheckedGroup(row.transform);
+                    row.InputEvacuateCount = Build.UI<InputField>("Count", row.transform);
+                }));
                 return team.gameObject;
             });
             Build.Button("Apply", teams.transform, teams.ApplyConditions);
@@ -669,13 +671,17 @@ namespace Host
             });
         }
 
-        // A win or lose condition in a team's list, with its remove button.
-        static GameObject Condition<T>(string name) where T : UI_MapEditCondition_Base
+        // A win or lose condition in a team's list, with its remove button and the fields its kind reads.
+        static GameObject Condition<T>(string name, System.Action<T> fields = null) where T : UI_MapEditCondition_Base
         {
             var condition = Build.UI<T>(name, null);
             condition.BtnRemoveCondition = Build.Button("Remove", condition.transform, condition.OnRemoveCondition);
+            fields?.Invoke(condition);
             return condition.gameObject;
         }
+
+        // A condition counted by group or team: its checking-type dropdown and the group's (or team's).
+        static (Dropdown, Dropdown) CheckedGroup(Transform row) => (Choice("CheckingType", row), Choice("Group", row));
 
         // The troop panel: troop definitions (new, edit, place, delete) and the selected troop's settings.
         static void TroopPanel(Transform parent, TestTiledMapEdit editor, TestMapEditCursor cursor)
