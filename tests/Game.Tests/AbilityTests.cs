@@ -54,12 +54,14 @@ namespace Game.Tests
             Assert.IsType<AbilityToughness>(passive.Ability);
 
             Wound(troop);
+            int log = GameFixture.Log.ToString().Length;
             Key(heal);
             Assert.All(troop.Units, u => Assert.Equal(u.Health.MaxHP, u.Health.HP));
             Assert.Equal(1, heal.Count);
             Assert.True(heal.Percent < 1);
             Assert.Null(Troops.TroopSelected);
             Assert.Equal(BattleFSMController.BattleStateType.NoneSelect, State);
+            Assert.DoesNotContain("Exception", GameFixture.Log.ToString().Substring(log));
         }
 
         [Fact]

@@ -134,8 +134,8 @@ namespace Mivador.UI
                         // Percent is cooldown progress. With Percent 0.25 the mask fill is 0.75,
                         // so most of the icon stays dimmed.
                         item.AbilityMask.fillAmount = 1.0f - _lastTroop.CurrentListAbility[item.AbilityIndex].Percent;
-                        item.UpdateAbility(_lastTroop.CurrentListAbility[item.AbilityIndex]);
                         item.UpdateAbilityCount(_lastTroop.CurrentListAbility[item.AbilityIndex].Count, _lastTroop.CurrentListAbility[item.AbilityIndex].MaxCount);
+                        item.UpdateAbility(_lastTroop.CurrentListAbility[item.AbilityIndex]);
                     }
                 }
             }
