@@ -56,7 +56,6 @@ namespace Host
             fire.onClick.AddListener(ui.Fire);
             Build.Button("Exit", ui.transform).onClick.AddListener(ui.Exit);
             ui.OnExit.AddListener(ui.Hide);
-            ui.gameObject.SetActive(false);
             return ui.gameObject;
         }).GetComponent<ArtilleryCommandUI>();
 
