@@ -137,10 +137,14 @@ namespace Host
                     battle.Axe = axes.Axe;
                     Build.Set(battle, "MeeleWeaponDetection", Reach(go, "Handaxe", 0.9f, 0.8f));
                     Build.Set(battle, "throwing_axe_animation_event", axes);
-                    // The throw clip lets the axe go from the hand and takes the next one up.
+                    // The throw clip draws back and holds steady (where a possessed aim stops), lets the axe go from the
+                    // hand, takes the next one up and is done.
                     var animator = go.GetComponent<Animator>();
+                    EngineHost.AddClipEvent(animator, "Throw", "PreAttack", 0.1f);
+                    EngineHost.AddClipEvent(animator, "Throw", "Steady", 0.2f);
                     EngineHost.AddClipEvent(animator, "Throw", "OnThrowHideAxe", 0.3f);
                     EngineHost.AddClipEvent(animator, "Throw", "OnThrowShowAxe", 0.6f);
+                    EngineHost.AddClipEvent(animator, "Throw", "AfterAttack", 0.8f);
                     EngineHost.AddClipEvent(animator, "Throw", "OnThrowEnd", 0.9f);
                     return go;
                 }
@@ -149,7 +153,7 @@ namespace Host
                     var go = Body<TroopUnitCrossBow>(name, type, hero, hero ? 300 : 80, hero ? 30 : 20);
                     go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.RANGE;
                     Sight(go, 12);
-                    var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
+                    var steady = SteadyDraw(go);
                     var aim = go.AddComponent<CrossBowAnimationEvent>();
                     aim.IKLeftHand = Build.Object("LeftHand", go.transform).transform;
                     aim.IKRightHand = Build.Object("RightHand", go.transform).transform;

@@ -190,7 +190,7 @@ namespace Host
             return go;
         }
 
-        // The relay of a bowman's draw clip, which a possessed archer's (or horse archer's) aim waits on: drawn,
+        // The relay of a bowman's draw clip, which a possessed archer's (or horse archer's, or crossbowman's) aim waits on: drawn,
         // held steady (where it stops while the aim is held), and done after the shot.
         static UnitAnimationSteadyAttackEvent SteadyDraw(GameObject go)
         {
