@@ -243,9 +243,7 @@ INSERT INTO Data_Name (KeyText, en) VALUES
 
 INSERT INTO Data_Ability (KeyText, en) VALUES
     ('Ability_ResistKnockDown_Title', 'Steady Feet'),
-    ('Ability_ResistKnockDown_Description', 'Soldiers resist being knocked down by {0}.'),
-    ('Trait_UnitHP_Title', 'Hardy Men'),
-    ('Trait_UnitHP_Description', 'Soldiers have more HP.');
+    ('Ability_ResistKnockDown_Description', 'Soldiers resist being knocked down by {0}.');
 
 -- The hero traits' titles: the tip reads the trait's ID (host/Prefabs/Abilities.Heroes.cs) and "_Title".
 INSERT INTO Data_Ability (KeyText, en) VALUES
