@@ -138,14 +138,14 @@ namespace Host
                     Build.Set(battle, "MeeleWeaponDetection", Reach(go, "Handaxe", 0.9f, 0.8f));
                     Build.Set(battle, "throwing_axe_animation_event", axes);
                     // The throw clip draws back and holds steady (where a possessed aim stops), lets the axe go from the
-                    // hand, takes the next one up and is done.
+                    // hand, takes the next one up and is done, past the second a possessed throw waits before the next.
                     var animator = go.GetComponent<Animator>();
                     EngineHost.AddClipEvent(animator, "Throw", "PreAttack", 0.1f);
                     EngineHost.AddClipEvent(animator, "Throw", "Steady", 0.2f);
                     EngineHost.AddClipEvent(animator, "Throw", "OnThrowHideAxe", 0.3f);
                     EngineHost.AddClipEvent(animator, "Throw", "OnThrowShowAxe", 0.6f);
-                    EngineHost.AddClipEvent(animator, "Throw", "AfterAttack", 0.8f);
-                    EngineHost.AddClipEvent(animator, "Throw", "OnThrowEnd", 0.9f);
+                    EngineHost.AddClipEvent(animator, "Throw", "AfterAttack", 1.3f);
+                    EngineHost.AddClipEvent(animator, "Throw", "OnThrowEnd", 1.4f);
                     return go;
                 }
                 case Type.CrossBow:
@@ -337,6 +337,8 @@ namespace Host
             go.AddComponent<Rigidbody>();
             go.AddComponent<BoxCollider>().size = new Vector3(0.1f, 0.3f, 0.4f);
             go.AddComponent<WeaponThrowingAxe>();
+            // The axe it drops where it hits (the weapon drops nothing without it); no soldier holds it.
+            Build.Object<TroopUnitDropItemsAfterDeath>("Axe", go.transform).IgnoreNullTroopUnit = true;
             return go;
         });
 

@@ -191,13 +191,13 @@ namespace Host
         }
 
         // The relay of a bowman's draw clip, which a possessed archer's (or horse archer's, or crossbowman's) aim waits on: drawn,
-        // held steady (where it stops while the aim is held), and done after the shot.
+        // held steady (where it stops while the aim is held), and done after the shot and its cool down (0.3 s at most).
         static UnitAnimationSteadyAttackEvent SteadyDraw(GameObject go)
         {
             var animator = go.GetComponent<Animator>();
             EngineHost.AddClipEvent(animator, "Attack", "PreAttack", 0.2f);
             EngineHost.AddClipEvent(animator, "Attack", "Steady", 0.6f);
-            EngineHost.AddClipEvent(animator, "Attack", "AfterAttack", 0.9f);
+            EngineHost.AddClipEvent(animator, "Attack", "AfterAttack", 1.0f);
             return go.AddComponent<UnitAnimationSteadyAttackEvent>();
         }
 

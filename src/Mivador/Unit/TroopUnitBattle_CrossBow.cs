@@ -943,8 +943,8 @@ namespace Mivador.Unit {
 				aim_status = AimingStatus.PreAim;
 			};
 			steady_attack_event.OnPreAttack += delegate () {
-				// Each handler replaces itself with an empty delegate, so it runs once per aiming
-				// session. RestAnimationSetting is expected to rearm them.
+				// Each handler replaces itself with an empty delegate, so it runs once per round;
+				// the next round starts StartAiming again, which sets them anew.
 				steady_attack_event.OnPreAttack = delegate () {
 				};
 				aim_status = AimingStatus.PreAim;
@@ -974,7 +974,7 @@ namespace Mivador.Unit {
 				// automatically. Otherwise the animation setup is reset.
 				if (CurrentBaseT<LORVIRA.PossessController>.current.IsAiming && CurrentBaseT<LORVIRA.PossessController>.current.CheckPossessAttackCoolDown (timeFlag: 1)) {
 					steady_attack_event.DebugText ("Prepare for another round");
-					steady_attack_event.AttackTrigger ();
+					StartCoroutine (StartAiming ());
 				} else {
 					steady_attack_event.DebugText ("No need to continue attack");
 					steady_attack_event.RestAnimationSetting ();

@@ -701,7 +701,7 @@ namespace Mivador.Unit
                 {
                     steady_attack_event.DebugText("Prepare for another round");
                     aim_status = AimingStatus.None;
-                    steady_attack_event.AttackTrigger();
+                    StartCoroutine(StartAiming());
                 }
                 else
                 {
