@@ -62,6 +62,7 @@ namespace Host
                     battle.Rush = new Vector2(6, 8);
                     battle.Brake = new Vector3(1.5f, 12, 2);
                     Build.Set(battle, "MeeleWeaponDetection", new[] { Reach(go, "SwordLeft", 1f, 0.8f), Reach(go, "SwordRight", 1f, 0.8f) });
+                    Swing(go, "PossessAttack"); // a possessed rider's swing
                     // The radar a charge strikes what it rides into with (on only while charging).
                     var charge = Build.Object<SphereCollider>("ChargeRadar", battle.transform);
                     charge.isTrigger = true;
@@ -81,6 +82,7 @@ namespace Host
                     battle.Walk = new Vector3(2.5f, 5, 6);
                     battle.Rush = new Vector2(6, 8);
                     battle.Brake = new Vector3(1.5f, 12, 2);
+                    Swing(go, "PrepareAimAttack"); // a possessed rider's aimed jab
                     // The lowered lance: a trigger ahead that strikes what the charge runs into.
                     var lance = Build.Object<BoxCollider>("LegionLance", go.transform);
                     lance.isTrigger = true;
@@ -111,7 +113,9 @@ namespace Host
                 case Type.TwoHandedSword:
                 {
                     var go = Fighter<TroopUnitTwoHandedSword, TroopUnitBattle_TwoHandedSword>(name, type, hero, hp, damage);
-                    Build.Set(go.GetComponentInChildren<TroopUnitBattle_TwoHandedSword>(), "MeeleWeaponDetection", new[] { Reach(go, "Greatsword", 1.2f, 1f) });
+                    // One reach for each of a possessed swordsman's three strokes.
+                    var blade = Reach(go, "Greatsword", 1.2f, 1f);
+                    Build.Set(go.GetComponentInChildren<TroopUnitBattle_TwoHandedSword>(), "MeeleWeaponDetection", new[] { blade, blade, blade });
                     Slash(go);
                     return go;
                 }
@@ -119,7 +123,8 @@ namespace Host
                 {
                     var go = Fighter<TroopUnitTwoHandedHammer, TroopUnitBattle_TwoHandedHammer>(name, type, hero, hp, damage * 1.5f);
                     var battle = go.GetComponentInChildren<TroopUnitBattle_TwoHandedHammer>();
-                    Build.Set(battle, "MeeleWeaponDetection", new[] { Reach(go, "Hammer", 1.2f, 1f) });
+                    var hammer = Reach(go, "Hammer", 1.2f, 1f);
+                    Build.Set(battle, "MeeleWeaponDetection", new[] { hammer, hammer }); // a possessed swing's and smash's
                     Build.Set(battle, "smash_event", Smash(go, "HammerSmash", false));
                     // The glow on the hammer hand, which the smash ability lights.
                     Build.Object<EffectOnRightHand_TwoHandedHammer>("RightHandEffect", go.transform);
@@ -239,16 +244,29 @@ namespace Host
         }
 
         // A soldier on foot who fights close: its body, the steady-attack relay most swings and possessed
-        // attacks listen to, and its battle component.
+        // attacks listen to (with its events on the swing clip), and its battle component.
         static GameObject Fighter<TUnit, TBattle>(string name, Type type, bool hero, int hp, float damage) where TUnit : TroopUnit where TBattle : TroopUnitBattleBase
         {
             var go = Body<TUnit>(name, type, hero, hp, damage);
             go.GetComponent<TroopUnit>().TroopUnitType = TroopUnit.TroopUnitTypeEnum.MELEE;
             var steady = go.AddComponent<UnitAnimationSteadyAttackEvent>();
+            Swing(go, "Attack");
             var battle = Build.Object<TBattle>("Battle", go.transform.Find("BattleMgr"));
             if (typeof(TBattle).GetField("steady_attack_event", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic) != null)
                 Build.Set(battle, "steady_attack_event", steady);
             return go;
+        }
+
+        // The relay's events on the clip of a swing (the state its trigger starts): drawn back, held steady (where a
+        // held button stops it), the blow at the reach's detection delay, and done past the possessed cool downs the
+        // blow starts (0.5 s; the flail's 1 s is waited out by the next swing, if the button is still held).
+        static void Swing(GameObject go, string state)
+        {
+            var animator = go.GetComponent<Animator>();
+            EngineHost.AddClipEvent(animator, state, "PreAttack", 0.05f);
+            EngineHost.AddClipEvent(animator, state, "Steady", 0.15f);
+            EngineHost.AddClipEvent(animator, state, "Attack", 0.3f);
+            EngineHost.AddClipEvent(animator, state, "AfterAttack", 0.9f);
         }
 
         // A fighter on horseback: the rider's agent takes the horse's size and pace.
