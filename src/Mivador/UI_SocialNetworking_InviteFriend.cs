@@ -11,8 +11,8 @@ namespace Mivador
 
         void Awake()
         {
-            // Destroyed in Awake when there is no network or no friends, so OnEnable never runs
-            // with a null dropdown.
+            // Destroyed in Awake when there is no network or no friends; the Destroy takes effect at
+            // the end of the frame, so OnEnable still runs, without a dropdown.
             if (SocialNetworkingFeature.Instance.SocialNetworking == null)
             {
                 Destroy(gameObject);
@@ -32,6 +32,10 @@ namespace Mivador
 
         void OnEnable()
         {
+            if (m_dropDown == null)
+            {
+                return;
+            }
             m_dropDown.ClearOptions();
             var list = SocialNetworkingFeature.Instance.SocialNetworking.GetFriends();
 
