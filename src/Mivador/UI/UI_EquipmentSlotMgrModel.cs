@@ -279,7 +279,7 @@ namespace Mivador.UI
 
 			// Take On is enabled only when the selected inventory item has a usable count above
 			// zero.
-			if (Inventory != null)
+			if (Inventory != null && SelectedSlot != null)
 			{
 				if (Inventory.SelectedInventoryItem != null && Inventory.SelectedInventoryItem.ItemInventoryData.Useable > 0)
 				{
