@@ -763,9 +763,10 @@ namespace Host
         static void TroopDataManager()
         {
             var mgr = Build.Object<Mivador.Unit.TroopDataMgr>("TroopDataMgr");
-            // (The soldier types first: the first entry is the type a new custom unit starts from; machines, whose
-            // key is Body_Undefine, sort after them though their files may sort ahead, as Troop_Ballista does.)
-            foreach (var data in System.Linq.Enumerable.OrderBy(Resources.LoadAll<Mivador.Unit.TroopData>("Game/TroopData"), d => d.TroopUnitType == Mivador.Unit.HeroKeys.HeroType.Undefine))
+            // (The soldier types, each with its default spawn data below: the troop panel and the unit editor offer
+            // this list, whose first entry is the type a new custom unit starts from. Machines and the other kinds,
+            // all keyed Body_Undefine, have none and are left out.)
+            foreach (var data in System.Linq.Enumerable.Where(Resources.LoadAll<Mivador.Unit.TroopData>("Game/TroopData"), d => d.TroopUnitType != Mivador.Unit.HeroKeys.HeroType.Undefine))
                 mgr.ListData.Add(new Mivador.Unit.TroopDataMgr.TroopDataMgrItem { Key = data.TroopUnitKey, Data = data });
             // Each type's default soldier and hero, the start of a new custom unit.
             foreach (var data in Resources.LoadAll<Mivador.Unit.TroopSpawnData>("Game/TroopSpawnData"))
