@@ -797,9 +797,14 @@ namespace Host
             init.InputSizeX = Build.UI<InputField>("SizeX", panel.transform);
             init.InputSizeY = Build.UI<InputField>("SizeY", panel.transform);
             init.InputSizeZ = Build.UI<InputField>("SizeZ", panel.transform);
-            init.MapTemplateContainer = Build.UI("Templates", panel.transform).transform;
-            init.PrefabMapTemplateItem = Build.Prefab(() => SaveDataItem("Template"));
+            // The rows' select toggles are one group (the row template is kept in the scene, inactive, so its toggle is of it).
+            var templates = Build.UI<ToggleGroup>("Templates", panel.transform);
+            init.MapTemplateContainer = templates.transform;
+            init.PrefabMapTemplateItem = SaveDataItem("Template", panel.transform);
+            init.PrefabMapTemplateItem.GetComponent<UI_MapEditSaveDataItem>().TogSelector.group = templates;
+            init.PrefabMapTemplateItem.SetActive(false);
             init.DefaultMapTemplate = SaveDataItem("NoTemplate", init.MapTemplateContainer).GetComponent<UI_MapEditSaveDataItem>();
+            init.DefaultMapTemplate.TogSelector.group = templates;
             Build.Button("Generate", panel.transform, init.OnGenerate);
             init.BtnLoadData = Build.Button("Load", panel.transform, maps == null ? init.OnClickLoad : maps.OpenPanel);
             if (maps == null) return;
