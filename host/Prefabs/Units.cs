@@ -129,6 +129,8 @@ namespace Host
             hit.height = 1.8f;
             hit.transform.localPosition = new Vector3(0, 0.9f, 0);
             hit.gameObject.AddComponent<TroopUnitRevealBase>();
+            // Its skinned mesh (blank: nothing is drawn), which burning and panic effects attach to.
+            Build.Object<SkinnedMeshRenderer>("Mesh", go.transform);
 
             var radar = Build.Object<TroopUnitDetectTargetsBase>("Radar", go.transform);
             radar.DetectTargetUnitType = TroopUnit.TroopUnitTypeEnum.UNITS;
