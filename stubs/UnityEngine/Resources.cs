@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Resources and TextAsset. Text assets and ScriptableObjects (JSON) come from
-// data/Resources/; sprites, textures, audio clips and materials are blank objects where the file exists;
+// data/Resources/; sprites, textures, audio clips, materials and animator controllers are blank objects where the file exists;
 // prefabs are built by builders the player registers by path.
 using System;
 using System.Collections.Generic;
@@ -132,7 +132,7 @@ namespace UnityEngine
             if (ext.Equals(".json", StringComparison.OrdinalIgnoreCase) || ext.Equals(".asset", StringComparison.OrdinalIgnoreCase)) return Kind.Json;
             if (s_ImageExtensions.Contains(ext)) return Kind.Image;
             if (s_AudioExtensions.Contains(ext)) return Kind.Audio;
-            if (ext.Equals(".mat", StringComparison.OrdinalIgnoreCase) || ext.Equals(".prefab", StringComparison.OrdinalIgnoreCase)) return Kind.Other;
+            if (ext.Equals(".mat", StringComparison.OrdinalIgnoreCase) || ext.Equals(".controller", StringComparison.OrdinalIgnoreCase) || ext.Equals(".prefab", StringComparison.OrdinalIgnoreCase)) return Kind.Other;
             return Kind.Text;
         }
 
@@ -165,7 +165,7 @@ namespace UnityEngine
             return typeof(Object).IsAssignableFrom(type) && !type.IsAbstract && kind != Kind.Text && kind != Kind.Json;
         }
 
-        // An engine type for an untyped Load of a non-text file (images as Texture2D, audio as AudioClip, .mat as Material).
+        // An engine type for an untyped Load of a non-text file (images as Texture2D, audio as AudioClip, .mat as Material, .controller as RuntimeAnimatorController).
         static Type EngineType(string file)
         {
             string name;
@@ -173,7 +173,8 @@ namespace UnityEngine
             {
                 case Kind.Image: name = "UnityEngine.Texture2D"; break;
                 case Kind.Audio: name = "UnityEngine.AudioClip"; break;
-                default: name = Path.GetExtension(file).Equals(".mat", StringComparison.OrdinalIgnoreCase) ? "UnityEngine.Material" : null; break;
+                default: name = Path.GetExtension(file).Equals(".mat", StringComparison.OrdinalIgnoreCase) ? "UnityEngine.Material"
+                    : Path.GetExtension(file).Equals(".controller", StringComparison.OrdinalIgnoreCase) ? "UnityEngine.RuntimeAnimatorController" : null; break;
             }
             return name == null ? null : typeof(Object).Assembly.GetType(name);
         }
