@@ -225,6 +225,7 @@ namespace Host
                     var battle = go.GetComponentInChildren<TroopUnitBattle_Shield_PlayerV2>();
                     Build.Set(battle, "MeeleWeaponDetection_Sword", new[] { Reach(go, "Sword", 1f, 0.8f) });
                     Build.Set(battle, "MeeleWeaponDetection_Shield", Reach(go, "ShieldBash", 0.7f, 0.6f));
+                    Swing(go, "ShieldStrikeBack"); // a possessed bearer's shield bash
                     return go;
                 }
                 default: // HunkStone: its throw clip picks a stone up (Throw) and lets it fly (Throw2).

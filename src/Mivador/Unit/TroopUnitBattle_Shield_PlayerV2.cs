@@ -653,10 +653,11 @@ namespace Mivador.Unit
                 PossessController.current.IsAttack = false;
                 _anim.speed = 1f;
                 TroopUnitReference.Agent.speed = TroopUnitReference.AgentSpeed.Value;
-                // While the player keeps aiming, the unit returns to Steady so it can bash again.
+                // While the player keeps aiming, StartAiming runs again: it sets these one-shot
+                // handlers anew and returns the unit to Steady so it can bash again.
                 if (PossessController.current.IsAiming)
                 {
-                    aim_status = AimingStatus.Steady;
+                    StartCoroutine(StartAiming());
                 }
             };
 
