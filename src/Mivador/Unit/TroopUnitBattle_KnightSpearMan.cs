@@ -882,6 +882,7 @@ namespace Mivador.Unit
             (this.TroopUnitReference as TroopUnitKnightSpearMan).PunUnitPossess_LungeAttack_OthersPlayAnimation(false);
             this.isReadyForLunge = false;
             this.StopCoroutine(this.SpearLungeAttack());
+            this.Agent.speed = this.TroopUnitReference.AgentSpeed.Value;
         }
 
         /// <summary>
