@@ -383,7 +383,7 @@ namespace Mivador
                     Troop launchedTroop = null;
                     // MapOffset is added only to the spawn position; the later move command uses
                     // the raw SpawnPos.
-                    launchedTroop = BoltTroopCreateFromTroopSpawnData.SpawnFromTroopSpawnData(trData, td.GroupID, td.TroopCount, td.SpawnPos + MapEditor.MapOffset, true, td.GroupID);
+                    launchedTroop = BoltTroopCreateFromTroopSpawnData.SpawnFromTroopSpawnData(trData, td.GroupID, td.TroopCount, td.SpawnPos + MapEditor.MapOffset, td.HasHeroUnit, td.GroupID);
                     launchedTroop.TroopReadableName = "";
                     launchedTroop.TroopReadableGroupName = "";
                     launchedTroop.Init();

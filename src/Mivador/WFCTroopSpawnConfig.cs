@@ -454,7 +454,8 @@ namespace Mivador
             heroDataItem._Cache = true;
             heroDataItem.UnitDataItem = CustomUnitData.GetHeroData(this);
 
-            result.HeroData = heroDataItem;
+            if (heroDataItem.UnitDataItem != null)
+                result.HeroData = heroDataItem;
             result.UnitData = unitDataItem;
 
             if (ListTroopAbilities != null)
