@@ -695,7 +695,7 @@ namespace Host
             view.CursorTroopPos = Build.Object("TroopCursorMark");
             view._TroopMark = Build.Object<MapEditTroopSpawnMarkController>("Mark", view.CursorTroopPos.transform);
             view.TextTroopName = Build.UI<InputField>("Name", panel.transform);
-            view.TextTroopCount = Build.UI<InputField>("Count", panel.transform);
+            view.ScrollUnitCount = ValueInput("Count", panel.transform);
             view.DropdownGroupID = Choice("Group", panel.transform);
             view.ToggleTroopHasHero = Build.UI<Toggle>("HasHero", panel.transform);
             view.ButtonApplyModify = Build.Button("Apply", panel.transform);

@@ -2046,6 +2046,10 @@ namespace Mivador.UI
             }
 
             UpdateSnapshot();
+            if (AutoSave)
+            {
+                OnClickApply();
+            }
         }
 
         public void UpdateSnapshot()
