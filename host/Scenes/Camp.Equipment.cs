@@ -39,16 +39,19 @@ namespace Host
             return panel;
         }
 
-        // Slots named by type and number ("Hand0", "Hand1", "Head0", ...). Every troop shows them all but
-        // the mount, which only the riders have.
-        static UI_EquipmentSlotMgrView SlotManager(Transform page, UI_EquipmentInventoryView inventory, bool readOnly, params EquipmentBase.EquipmentSlotType[] types)
+        // Slots named by type and number ("Hand0", "Hand1", "Head0", ...), of every kind, as a page loads and
+        // saves the hero's whole loadout; it shows the kinds given. Every troop shows them all but the mount,
+        // which only the riders have.
+        static UI_EquipmentSlotMgrView SlotManager(Transform page, UI_EquipmentInventoryView inventory, bool readOnly, params EquipmentBase.EquipmentSlotType[] shown)
         {
             var view = Build.UI<UI_EquipmentSlotMgrView>("Slots", page);
             view.EquipmentView = inventory;
             view.SlotToggleGroup = view.gameObject.AddComponent<ToggleGroup>();
             view.SlotToggleGroup.allowSwitchOff = true;
             var all = new List<UI_EquipmentSlot>();
-            foreach (var type in types)
+            foreach (var type in new[] { EquipmentBase.EquipmentSlotType.Hand, EquipmentBase.EquipmentSlotType.Hand, EquipmentBase.EquipmentSlotType.Head,
+                EquipmentBase.EquipmentSlotType.Body, EquipmentBase.EquipmentSlotType.Mount, EquipmentBase.EquipmentSlotType.Accessory,
+                EquipmentBase.EquipmentSlotType.SiegeWeapon })
             {
                 var group = SlotGroup(view, type);
                 var slot = EquipmentSlot(type.ToString() + group.Count, view.transform, view.SlotToggleGroup, readOnly);
@@ -61,7 +64,7 @@ namespace Host
                 view.DynamicSlotDataList.Add(new UI_EquipmentSlotMgrView.DynamicSlotData
                 {
                     HeroType = hero,
-                    ShowingSlots = all.FindAll(s => rider || !s.name.StartsWith("Mount")),
+                    ShowingSlots = all.FindAll(s => (rider || !s.name.StartsWith("Mount")) && System.Array.Exists(shown, k => s.name.StartsWith(k.ToString()))),
                 });
             }
             return view;
