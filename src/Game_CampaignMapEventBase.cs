@@ -264,7 +264,7 @@ public class Game_CampaignMapEventBase : ScriptableObject
         {
         }
     }
-    public virtual string Title { get; set; }
+    public virtual string Title { get { return DataTitle; } set { DataTitle = value; } }
     public virtual string DialogueText
     {
         get
