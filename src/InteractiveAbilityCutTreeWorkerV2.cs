@@ -31,7 +31,7 @@ public class InteractiveAbilityCutTreeWorkerV2 : InteractiveAbilityWorkerThreadB
         IUnitHealth TreeHealth = _interactivePosition.transform.parent.parent.gameObject.GetComponent<IUnitHealth>();
 
         yield return new WaitForSeconds(N);
-        if (TreeHealth != null && TreeHealth.HP > 0)
+        if ((TreeHealth as Object) != null && TreeHealth.HP > 0)
         {
             TreeHealth.TakeDamage(dmg);
             _interactivePosition.transform.parent.parent.gameObject.GetComponent<Animator>().SetTrigger("Cut");
