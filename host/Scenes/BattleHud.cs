@@ -443,6 +443,19 @@ namespace Host
         // the tip in the middle of the screen.
         static void BattleNotices(Transform canvas)
         {
+            PopUpNotices(canvas);
+            Build.UI("Popup", canvas);
+
+            var tips = Build.UI<UICenterTips>("CenterTips", canvas);
+            tips.txt = Build.Text("Text", tips.transform);
+            tips.GOContainer = tips.txt.gameObject;
+            tips.txt.gameObject.AddComponent<LayoutElement>();
+            tips.txt.gameObject.SetActive(false);
+        }
+
+        // The receiver of the WM_POPUP_NOTICE messages: each notice slides in under it with its text.
+        static void PopUpNotices(Transform canvas)
+        {
             var notices = Build.UI<PopUpNoticeController>("Notices", canvas);
             notices.PrefabNoticeItem = Build.Prefab(() =>
             {
@@ -452,13 +465,6 @@ namespace Host
                 item.Direction = PopUpNoticeItem.EnumDirection.Right;
                 return item.gameObject;
             });
-            Build.UI("Popup", canvas);
-
-            var tips = Build.UI<UICenterTips>("CenterTips", canvas);
-            tips.txt = Build.Text("Text", tips.transform);
-            tips.GOContainer = tips.txt.gameObject;
-            tips.txt.gameObject.AddComponent<LayoutElement>();
-            tips.txt.gameObject.SetActive(false);
         }
 
         // The minimap: a radar camera draws it, with a mark for each soldier (own, allied, enemy)

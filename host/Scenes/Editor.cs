@@ -144,6 +144,8 @@ namespace Host
             TriggerSelection(canvas);
             toolbar.SetActive(false);
             SandboxInit(canvas, loader, generator, toolbar, canvas.Find("Editor/LoadMap").GetComponent<UI_PanelLoadMapData>());
+            // The editor's notices, over its panels: a change refused, a map loaded, a troop placed.
+            PopUpNotices(canvas);
         }
 
         // The map editor (TestTiledMapEdit with its containers and cursor) and the level loader that plays
