@@ -1433,6 +1433,7 @@ namespace Mivador.UI
                     if (isEditHero)
                     {
                         Config.HasHeroUnit = true;
+                        ToggleTroopHasHero?.SetIsOnWithoutNotify(true);
                         Config._HeroUnitPrefabID = (unit.Data._Init ? unit.Data.UnitID : HeroKeys.GetKeyByType(unit.Data.UnitType));
                         Config.OverrideHeroData = (unit.Data._Init ? unit.Data : null);
 
@@ -1515,6 +1516,7 @@ namespace Mivador.UI
             }
                 
             Config.HasHeroUnit = true;
+            ToggleTroopHasHero?.SetIsOnWithoutNotify(true);
         }
 
         public void OnChangeTroopUnit(int val)
@@ -1558,6 +1560,7 @@ namespace Mivador.UI
             }
             // As a unit picked in the selector (CheckHeroUnit), the troop's hero is that unit's.
             Config.HasHeroUnit = true;
+            ToggleTroopHasHero?.SetIsOnWithoutNotify(true);
 
             // 判断是否重设DropdownTroopUnits要素
             if (DropdownTroopUnits != null && DropdownTroopUnits.options.Count > MapEditor.CurrentMapData.ListCustomizedUnit.Count + TroopDataMgr.current.ListData.Count)
