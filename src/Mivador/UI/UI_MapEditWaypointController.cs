@@ -535,9 +535,11 @@ namespace Mivador.UI
                     if (this.IsEditRoute)
                     {
                         // For a single waypoint a valid click both places it and leaves edit mode
-                        // with a save.
+                        // with a save, which ends the drag the click began (its release is read
+                        // only in edit mode).
                         if (this.OnSetWaypointPos((Vector3Int)w))
                         {
+                            this._Dragging = false;
                             this.OnToggleEditMode(false);
                         }
                     }
