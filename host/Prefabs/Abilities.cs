@@ -41,6 +41,8 @@ namespace Host
             EngineHost.RegisterPrefab(AbilityPath + "AbilityTrap", Trap);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityMine", Mine);
             EngineHost.RegisterPrefab(AbilityPath + "AbilityLadderConstructV2", LadderConstruct);
+            // The ladder gear's siege unit: a plain model, the shape the equipment panel reads it for.
+            EngineHost.RegisterPrefab("Game/Units/Ladder", () => Build.Object("Ladder"));
             EngineHost.RegisterPrefab(AbilityPath + "AbilitySiegeTower", SiegeTowerConstruct);
             Network(SiegeTowerPrefab, SiegeTower);
             EngineHost.RegisterPrefab(AbilityPath + "TroopAbilityTent", Tent);

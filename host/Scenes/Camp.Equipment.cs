@@ -1,4 +1,4 @@
-// The camp's equipment panel (overview, combat and siege pages with slots, inventory and stat compare)
+// The camp's equipment panel (overview, combat and siege pages with slots, inventory, stat compare and the siege item's info)
 // and the portrait editor the map editor's unit panels use.
 using System.Collections.Generic;
 using LORVIRA.Equipment;
@@ -33,6 +33,7 @@ namespace Host
             panel.Rect_Siege = Build.UI("Siege", t).GetComponent<RectTransform>();
             panel.InventoryView_Siege = EquipmentInventory(panel.Rect_Siege);
             panel.SlotMgrView_Siege = SlotManager(panel.Rect_Siege, panel.InventoryView_Siege, false, EquipmentBase.EquipmentSlotType.SiegeWeapon);
+            EquipmentInfo(panel.Rect_Siege);
 
             panel.Btn_Back = Build.Button("Back", t, panel.BackToOverAllPanel);
             Build.Button("Close", t, panel.CloseTab);
@@ -154,6 +155,36 @@ namespace Host
                 return item.gameObject;
             });
             return view;
+        }
+
+        // The picked item's name, description and, for siege gear, its rows (build time, HP, speed, attack).
+        static UI_EquipmentInfo EquipmentInfo(Transform page)
+        {
+            var info = Build.UI<UI_EquipmentInfo>("Info", page);
+            var t = info.transform;
+            info.EnableNamePanel = info.EnableDescPanel = info.EnableAttributeTextPanel = true;
+            info.Rect_NamePanel = info.Rect_Layout_Name = info.Rect_SizeFitter_Name = Build.UI("NamePanel", t).GetComponent<RectTransform>();
+            info.Text_Name = Build.Text("Name", info.Rect_NamePanel);
+            info.Rect_IconPanel = Build.UI("IconPanel", t).GetComponent<RectTransform>();
+            info.Rect_DescPanel = Build.UI("DescPanel", t).GetComponent<RectTransform>();
+            info.Text_Desc = Build.Text("Description", info.Rect_DescPanel);
+            info.Rect_AttributeIconPanel = Build.UI("AttributeIcons", t).GetComponent<RectTransform>();
+            info.Rect_AttributeTextPanel = Build.UI("Attributes", t).GetComponent<RectTransform>();
+            for (int i = 0; i < 5; i++)
+            {
+                var row = Build.UI<UI_EquipmentInfo_AttributeUnit>("Attribute" + i, info.Rect_AttributeTextPanel);
+                row.UseTextTitle = true;
+                var title = Build.Text("Title", row.transform);
+                Build.Set(row, "rect_attribute_title_text", title.GetComponent<RectTransform>());
+                Build.Set(row, "text_attribute_title", title);
+                var value = Build.Text("Value", row.transform);
+                Build.Set(row, "rect_attribute_value", value.GetComponent<RectTransform>());
+                Build.Set(row, "text_attribute_value", value);
+                Build.Set(row, "rect_attribute_title_icon", Build.UI("TitleIcon", row.transform).GetComponent<RectTransform>());
+                row.gameObject.SetActive(false);
+                info.AttributeUnitList.Add(row);
+            }
+            return info;
         }
 
         static void AttributeCompare(Transform page)
