@@ -18,10 +18,7 @@ namespace Host
             var t = panel.transform;
 
             panel.Rect_Overall = Build.UI("Overall", t).GetComponent<RectTransform>();
-            panel.SlotMgrView_Overall = SlotManager(panel.Rect_Overall, null, true,
-                EquipmentBase.EquipmentSlotType.Hand, EquipmentBase.EquipmentSlotType.Hand, EquipmentBase.EquipmentSlotType.Head,
-                EquipmentBase.EquipmentSlotType.Body, EquipmentBase.EquipmentSlotType.Mount, EquipmentBase.EquipmentSlotType.Accessory,
-                EquipmentBase.EquipmentSlotType.SiegeWeapon);
+            panel.SlotMgrView_Overall = SlotManager(panel.Rect_Overall, null, true, AllSlots);
 
             panel.Rect_Combat = Build.UI("Combat", t).GetComponent<RectTransform>();
             panel.InventoryView_Combat = EquipmentInventory(panel.Rect_Combat);
@@ -40,6 +37,13 @@ namespace Host
             return panel;
         }
 
+        static readonly EquipmentBase.EquipmentSlotType[] AllSlots =
+        {
+            EquipmentBase.EquipmentSlotType.Hand, EquipmentBase.EquipmentSlotType.Hand, EquipmentBase.EquipmentSlotType.Head,
+            EquipmentBase.EquipmentSlotType.Body, EquipmentBase.EquipmentSlotType.Mount, EquipmentBase.EquipmentSlotType.Accessory,
+            EquipmentBase.EquipmentSlotType.SiegeWeapon
+        };
+
         // Slots named by type and number ("Hand0", "Hand1", "Head0", ...), of every kind, as a page loads and
         // saves the hero's whole loadout; it shows the kinds given. Every troop shows them all but the mount,
         // which only the riders have.
@@ -50,9 +54,7 @@ namespace Host
             view.SlotToggleGroup = view.gameObject.AddComponent<ToggleGroup>();
             view.SlotToggleGroup.allowSwitchOff = true;
             var all = new List<UI_EquipmentSlot>();
-            foreach (var type in new[] { EquipmentBase.EquipmentSlotType.Hand, EquipmentBase.EquipmentSlotType.Hand, EquipmentBase.EquipmentSlotType.Head,
-                EquipmentBase.EquipmentSlotType.Body, EquipmentBase.EquipmentSlotType.Mount, EquipmentBase.EquipmentSlotType.Accessory,
-                EquipmentBase.EquipmentSlotType.SiegeWeapon })
+            foreach (var type in AllSlots)
             {
                 var group = SlotGroup(view, type);
                 var slot = EquipmentSlot(type.ToString() + group.Count, view.transform, view.SlotToggleGroup, readOnly);
