@@ -63,8 +63,12 @@ public class Ability_Interactive_Troop_Base : MonoBehaviour
     {
         foreach (TroopUnit tu in _troop.Units)
         {
-            // Assumes every unit carries a worker component; a unit without one throws here.
-            tu.GetComponent<Ability_Interactive_WorkerThread_Base>().DestroyThread();
+            // Units without a worker component are skipped.
+            var worker = tu.GetComponent<Ability_Interactive_WorkerThread_Base>();
+            if (worker != null)
+            {
+                worker.DestroyThread();
+            }
         }
         iob.workingTroop.Remove(this);
     }
