@@ -109,11 +109,13 @@ public class BuildingCanFallDownMgr:Singleton<BuildingCanFallDownMgr>
             overObj.BuildingOnBottom = underObj;
         }
 
-        // The key is computed from the current position, so a building that moved since
-        // registering leaves its old entry in place.
-        var key = GetKey(building);
-        // 清除映射
-        _dict.Remove(key);
+        // The key is the cell stored at registration, so a building that moved since
+        // registering still clears its old entry.
+        if (_dictReverse.TryGetValue(building, out var key) && _dict.TryGetValue(key, out var existing) && existing == building)
+        {
+            // 清除映射
+            _dict.Remove(key);
+        }
         _dictReverse.Remove(building);
     }
 
