@@ -126,7 +126,7 @@ public class DbUtil
             c.CommandText = sql;
             try
             {
-                c.ExecuteNonQueryAsync();
+                c.ExecuteNonQuery();
                 t.Commit();
             }
             catch (Exception e)
