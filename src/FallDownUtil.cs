@@ -26,6 +26,10 @@ public class FallDownUtil
         if (m_lastCoFall == null)
         {
             m_lastCoFall = Singleton<CoroutineUtil>.shared.StartCoroutine(CoFall());
+            if (m_FallOffsetY <= 0f)
+            {
+                m_lastCoFall = null;
+            }
         }
     }
 
