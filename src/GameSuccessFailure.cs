@@ -44,7 +44,8 @@ public class GameSuccessFailure : MonoBehaviour
     [OnMessage("WM.GAME.RESETSCENE")]
     void OnMsgGameReset(object w, object l)
     {
-        // _castleDestroyed is not cleared here, so it stays true after a reset.
+        // _castleDestroyed is cleared here, so it does not carry over a reset.
+        _castleDestroyed = false;
         _gameEnd = false;
         StopAllCoroutines();
         
