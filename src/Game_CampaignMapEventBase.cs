@@ -354,7 +354,7 @@ public class Game_CampaignMapEventBase : ScriptableObject
         }
         // Compared by name, so two different assets that share a DataName are treated as the same
         // event.
-        if (ListSelections[ButtonID].EventName != EventName)
+        if (ListSelections[ButtonID].Event != null && ListSelections[ButtonID].EventName != EventName)
         {
             // Reads Event after DialogueIndex has rolled, so the pick matches.
             ListSelections[ButtonID].Event.OnTriggered(this);
