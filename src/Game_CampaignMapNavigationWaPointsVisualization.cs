@@ -44,7 +44,8 @@ public class Game_CampaignMapNavigationWaPointsVisualization : NavigationWayPoin
         }
         // Movement speed is velocity divided by the cost of the current area, so costly terrain
         // slows the agent.
-        _agent.speed = paused ? 0 : (velocity / NavMesh.GetAreaCost(areaIndex));
+        float currentAreaCost = NavMesh.GetAreaCost(areaIndex);
+        _agent.speed = paused ? 0 : (velocity / currentAreaCost);
         for (int i = 0; i < SampleCount; i++)
         {
             _agent.SamplePathPosition(_agent.areaMask, samplingDistance * i, out hit);
@@ -69,7 +70,7 @@ public class Game_CampaignMapNavigationWaPointsVisualization : NavigationWayPoin
         int Hours = Mathf.FloorToInt((totalCost - days) * 24);
         //根据scale以及末尾点，我们可以减去时间从而实现，为什么速度不确定？因为仅仅第一次对移动幅度的微小约束，但无法
         //在之后的travel中持续追踪移动幅度。
-        UpdateTimeTrack((previousPos - transform.position).magnitude / (speed / NavMesh.GetAreaCost(areaIndex)));
+        UpdateTimeTrack((previousPos - transform.position).magnitude / (speed / currentAreaCost));
         previousPos = transform.position;
         text.text = "还有 " + days + "天" + Hours + "小时到达目的地";
 
