@@ -14,7 +14,7 @@ public class InnerGate : MonoBehaviour
 
     public List<Troop> ListActivateTroop = new List<Troop>();
 
-    void Awake()
+    void OnEnable()
     {
         MessageCenter.shared.Register(this, true);
     }
