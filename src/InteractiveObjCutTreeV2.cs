@@ -99,13 +99,13 @@ public class InteractiveObjCutTreeV2 : InteractiveObjBaseV2
                 if (_workingTroops.Count > 0)
                     agent = _workingTroops[0]?._troop.Agent;
                 // Falls back to the selected troop when the first working troop gives no agent.
-                if (agent == null)
+                if (agent == null && TroopMgr.shared.TroopSelected != null)
                     agent = TroopMgr.shared.TroopSelected.Agent;
  
 
                 foreach (GameObject item in obstacleController.reachableObjects)
                 {
-                    if (item != null)
+                    if (item != null && agent != null)
                     {
                         NavMeshPath path = new NavMeshPath();
                         if (agent.CalculatePath(item.transform.position, path))

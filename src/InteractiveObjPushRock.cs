@@ -83,14 +83,14 @@ public class InteractiveObjPushRock : InteractiveObjBaseV2
                 {
                     agentUsed = _workingTroops[0]?._troop.Agent;
                 }
-                if (agentUsed == null)
+                if (agentUsed == null && Singleton<TroopMgr>.shared.TroopSelected != null)
                 {
                     agentUsed = Singleton<TroopMgr>.shared.TroopSelected.Agent;
                 }
 
                 foreach (var item in pointsChecker.ReachablePositions)
                 {
-                    if (agentUsed.CalculatePath(item.transform.position, path))
+                    if (agentUsed != null && agentUsed.CalculatePath(item.transform.position, path))
                     {
                         if (path.status == NavMeshPathStatus.PathComplete)
                         {
