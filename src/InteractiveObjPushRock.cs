@@ -95,8 +95,8 @@ public class InteractiveObjPushRock : InteractiveObjBaseV2
                         if (path.status == NavMeshPathStatus.PathComplete)
                         {
                             var dis = CalculatePathLength(path.corners);
-                            // minDistance is indexed with reachablePoints only while every path
-                            // succeeds; a failed CalculatePath adds a distance with no point.
+                            // minDistance is indexed with reachablePoints; a failed CalculatePath
+                            // adds a null placeholder point so the indices stay aligned.
                             minDis = minDis > dis ? dis : minDis;
                             minDistance.Add(dis);
                             reachablePoints.Add(item);
@@ -105,6 +105,7 @@ public class InteractiveObjPushRock : InteractiveObjBaseV2
                     else
                     {
                         minDistance.Add(float.MaxValue);
+                        reachablePoints.Add(null);
                     }
                 }
             }
@@ -112,7 +113,7 @@ public class InteractiveObjPushRock : InteractiveObjBaseV2
             {
                 // Chooses the point group that contains the shortest reachable path; only that
                 // group's points are used.
-                if (minDistance[i] >= 0 && minDistance[i] == minDis)
+                if (minDistance[i] >= 0 && minDistance[i] == minDis && reachablePoints[i] != null)
                 {
                     targetGroup = reachablePoints[i].transform.parent.gameObject;
                     break;
