@@ -95,7 +95,7 @@ public class InteractiveObjPushRockStopController : MonoBehaviour
 
     public Vector3 NormalizePosition(Vector3 inputPosition)
     {
-        return (Vector3Int.RoundToInt(inputPosition / gridSize)) * gridSize;
+        return ((Vector3)Vector3Int.RoundToInt(inputPosition / gridSize)) * gridSize;
     }
 
     private void OnCollisionEnter(Collision collision)
