@@ -69,8 +69,8 @@ public class InteractiveObj_Mgr : MonoBehaviour
             {
                 if (interactiveObjUnderMouse != null)
                 {
-                    destinationdata.Override = false;
-                    interactiveObjUnderMouse.GetComponent<InteractiveObjBaseV2>();
+                    destinationdata.Override = true;
+                    destinationdata.Destination = interactiveObjUnderMouse.GetComponent<InteractiveObjBaseV2>().transform.position;
                 }
                 else
                 {
