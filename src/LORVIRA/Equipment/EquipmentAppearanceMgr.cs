@@ -278,10 +278,10 @@ namespace LORVIRA.Equipment
             {
                 foreach (EquipmentHeroSlotSaveData hero_equipment_data in hero_data.HeroAppearanceSlotSaveDatas)
                 {
-                    // FindEquipment results are added unchecked, so a null here reaches Type[0]
-                    // below and the caller loops.
+                    // FindEquipment results that are null are skipped, so Type[0] below only sees
+                    // found equipment.
                     IEquipmentBase find_equipment = EquipmentInventoryMgr.current.FindEquipment(hero_equipment_data.EquipmentID);
-                    appearance_slot_datas.Add(find_equipment);
+                    if (null != find_equipment) appearance_slot_datas.Add(find_equipment);
                 }
             }
             else
@@ -289,7 +289,7 @@ namespace LORVIRA.Equipment
                 foreach (EquipmentHeroSlotSaveData unit_equipment_data in hero_data.UnitAppearanceSlotSaveDatas)
                 {
                     IEquipmentBase find_equipment = EquipmentInventoryMgr.current.FindEquipment(unit_equipment_data.EquipmentID);
-                    appearance_slot_datas.Add(find_equipment);
+                    if (null != find_equipment) appearance_slot_datas.Add(find_equipment);
                 }
             }
             
@@ -300,6 +300,7 @@ namespace LORVIRA.Equipment
             foreach (EquipmentHeroSlotSaveData equipment_data in hero_data.EquipmentSlotSaveDatas)
             {
                 IEquipmentBase find_equipment = EquipmentInventoryMgr.current.FindEquipment(equipment_data.EquipmentID);
+                if (null == find_equipment) continue;
                 bool ignore = false;
                 foreach (IEquipmentBase appearance_equipment_data in appearance_slot_datas)
                 {
