@@ -202,7 +202,7 @@ namespace LORVIRA.Equipment
                 }
 
                 /***绑定实例化对象***/
-                EquipmentItemInfo[] appearance_item_infos = appearance_object_as_process.GetComponentsInChildren<EquipmentItemInfo>();
+                EquipmentItemInfo[] appearance_item_infos = appearance_object_as_process.GetComponentsInChildren<EquipmentItemInfo>(true);
 
                 if (null != appearance_item_infos)
                 {
