@@ -11,6 +11,8 @@ namespace UnityEngine.Networking
         internal DownloadHandler() { }
 
         public byte[] data => m_Data;
+
+        public string text => m_Data == null ? "" : System.Text.Encoding.UTF8.GetString(m_Data);
     }
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
@@ -18,7 +20,7 @@ namespace UnityEngine.Networking
         internal UnityWebRequestAsyncOperation() { }
     }
 
-    public class UnityWebRequest
+    public class UnityWebRequest : IDisposable
     {
         readonly string m_Url;
 
@@ -32,10 +34,15 @@ namespace UnityEngine.Networking
 
         public DownloadHandler downloadHandler { get; set; }
 
+        public string error { get; private set; }
+
+        public void Dispose() { }
+
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             var op = new UnityWebRequestAsyncOperation();
-            downloadHandler.m_Data = LocalFile.Read(m_Url, out _);
+            downloadHandler.m_Data = LocalFile.Read(m_Url, out var err);
+            error = err;
             op.Complete();
             return op;
         }

@@ -4,16 +4,34 @@ using Mivador;
 using Photon.Pun;
 using Photon.Realtime;
 using UnityEngine;
+using UnityEngine.Networking;
 
 namespace LORVIRA.Mobile.Multiplayer {
 [DisallowMultipleComponent]
 public class MobileNetworkMgr : MonoBehaviourPunCallbacks
 {
     void Start() {
+        StartCoroutine(CoConnect());
+    }
+
+    private IEnumerator CoConnect() {
         var path = System.IO.Path.Combine(Application.streamingAssetsPath, "Photon.txt");
-        // Throws if Photon.txt is missing from StreamingAssets; the connection is never attempted
+        // Fails if Photon.txt is missing from StreamingAssets; the connection is never attempted
         // then.
-        var json = System.IO.File.ReadAllText(path);
+        string json;
+        if (path.Contains("://")) {
+            using (var request = UnityWebRequest.Get(path)) {
+                yield return request.SendWebRequest();
+                if (!string.IsNullOrEmpty(request.error)) {
+                    Debug.LogError($"Failed to read {path}: {request.error}");
+                    yield break;
+                }
+                json = request.downloadHandler.text;
+            }
+        }
+        else {
+            json = System.IO.File.ReadAllText(path);
+        }
         var model = JsonUtility.FromJson<CustomPhotonServerInfo>(json);
         PhotonNetwork.ConnectUsingSettings(new AppSettings {
             Server = model.Server,
