@@ -152,13 +152,35 @@ namespace Game.Tests
             Assert.Equal(200f / 60f, Vector3.Dot(Camera.position - pos, right), 2);
             Assert.Equal(pos.y, Camera.position.y, 3);
 
-            // Two fingers spread zoom in (twice the spread's change in a frame's time), and a finger right after
+            // Two fingers spread zoom in (by the spread's change in a frame's time), and a finger right after
             // them is not taken for a drag.
             var radius = Radius();
             var middle = center.position;
             GameFixture.Run("touch 800 540 700 540 1100 540 1200 540\ntouch 900 500 700 500");
-            Assert.Equal(radius - 2 * 200f / 60f, Radius(), 2);
+            Assert.Equal(radius - 200f / 60f, Radius(), 2);
             Assert.Equal(middle, center.position);
+        }
+
+        // Under a locale that writes decimals with a comma, the camera keeps its settings (written with a point):
+        // a finger a third of a second after two fingers moved is taken for a drag, as the settings' delay is 0.1 s.
+        [Fact]
+        public void UnderACommaLocaleTheCameraKeepsItsSettings()
+        {
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Start();
+                FlagMan();
+                GameFixture.Run("touch 800 540 700 540 1100 540 1200 540\nframes 20");
+                var pos = Camera.position;
+                GameFixture.Run("touch 900 500 700 500");
+                Assert.NotEqual(pos, Camera.position);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+            }
         }
     }
 }

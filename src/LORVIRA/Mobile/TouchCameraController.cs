@@ -3,6 +3,7 @@ using Mivador.Unit;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace LORVIRA.Mobile {
@@ -218,13 +219,19 @@ public class TouchCameraController : MonoBehaviour
                     default:
                         break;
                 }
-            else if (i == 1 && float.TryParse(value, out rotateSpeed)) { }
-            else if (i == 2 && float.TryParse(value, out moveSpeed)) { }
-            else if (i == 3 && float.TryParse(value, out rotateAngleMax)) { }
-            else if (i == 4 && float.TryParse(value, out orthoZoomSpeed)) { }
-            else if (i == 5 && float.TryParse(value, out jerkDelay)) { }
+            else if (i == 1 && TryParseSetting(value, ref rotateSpeed)) { }
+            else if (i == 2 && TryParseSetting(value, ref moveSpeed)) { }
+            else if (i == 3 && TryParseSetting(value, ref rotateAngleMax)) { }
+            else if (i == 4 && TryParseSetting(value, ref orthoZoomSpeed)) { }
+            else if (i == 5 && TryParseSetting(value, ref jerkDelay)) { }
             i++;
         });
+    }
+
+    private static bool TryParseSetting(string value, ref float field) {
+        if (!float.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out var parsed)) return false;
+        field = parsed;
+        return true;
     }
 
     private bool Zoom() {
@@ -249,8 +256,6 @@ public class TouchCameraController : MonoBehaviour
             }
             dirty = true;
             lastPinchDistance = currDist;
-            // ZoomCamera applies the same delta again, so each pinch frame changes zoom twice.
-            ZoomCamera(delta);
         }
         return dirty;
     }
