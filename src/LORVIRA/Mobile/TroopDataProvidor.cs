@@ -51,7 +51,7 @@ namespace LORVIRA.Mobile
                             }
                             break;
                         case 2:
-                            if (float.TryParse(data, out var growth))
+                            if (float.TryParse(data, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out var growth))
                             {
                                 TroopMgr.shared.Army.ResGrowthRate = growth;
                             }
