@@ -211,6 +211,7 @@ namespace LORVIRA.Network
         {
             Ban.Clear();
             PhotonNetwork.RemoveCallbackTarget(this);
+            SceneManager.activeSceneChanged -= OnActiveSceneChanged;
         }
         void OnActiveSceneChanged(Scene cur, Scene next)
         {
