@@ -28,14 +28,18 @@ namespace LORVIRA.Temporary
 
             var source_bones = OriginalSMR.bones;
             var target_bones = new List<Transform>();
-            // Source bones with no same-named target are skipped, so the result can be shorter
-            // than the source array.
+            // Source bones with no same-named target keep the source bone, so the result keeps
+            // the same length and order as the source array.
             foreach (var item_ref in source_bones)
             {
                 Transform comp;
                 if (dict_target_bones.TryGetValue(item_ref.name, out comp))
                 {
                     target_bones.Add(comp);
+                }
+                else
+                {
+                    target_bones.Add(item_ref);
                 }
             }
 
