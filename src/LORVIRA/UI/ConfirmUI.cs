@@ -95,6 +95,7 @@ namespace LORVIRA.UI
                 if (tweenId.HasValue)
                     LeanTween.cancel(tweenId.Value);
 
+                canvasGroup.alpha = visible ? 1f : 0f;
                 canvasGroup.interactable = visible;
             }
         }
