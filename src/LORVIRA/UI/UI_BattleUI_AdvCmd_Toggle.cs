@@ -23,7 +23,7 @@ namespace LORVIRA.UI
                 battleUI.gameObject.SetActive(false);
         }
 
-        private void FixedUpdate()
+        private void Update()
         {
             // Any left mouse release while on switches it off.
             if (toggle.isOn && Input.GetMouseButtonUp(0))
