@@ -49,6 +49,7 @@ namespace LORVIRA.UI
                 box.Show("");
                 yield return new WaitForSeconds(1);
             }
+            countdown = null;
         }
     }
 }
