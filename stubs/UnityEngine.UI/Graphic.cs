@@ -1,5 +1,6 @@
-// Stand-in for Unity UI: Graphic, MaskableGraphic, Text, Image and RawImage. They hold their
-// values (text, colour, sprite, fill…); nothing is drawn and no text is measured.
+// Stand-in for Unity UI: Graphic, MaskableGraphic, Text, Image and RawImage, and the CanvasRenderer
+// a Graphic draws through. They hold their values (text, colour, sprite, fill…); nothing is drawn and
+// no text is measured.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -44,6 +45,8 @@ namespace UnityEngine.UI
         {
             get { return transform as RectTransform; }
         }
+
+        public CanvasRenderer canvasRenderer { get; } = new CanvasRenderer();
 
         /// <summary>A fade of what is drawn: nothing is drawn, so nothing changes.</summary>
         public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
@@ -149,5 +152,14 @@ namespace UnityEngine.UI
         [SerializeField] private Texture m_Texture;
 
         public Texture texture { get { return m_Texture; } set { m_Texture = value; } }
+    }
+}
+
+namespace UnityEngine
+{
+    /// <summary>What draws a Graphic: nothing is drawn, so its alpha changes nothing.</summary>
+    public sealed class CanvasRenderer
+    {
+        public void SetAlpha(float alpha) { }
     }
 }

@@ -32,10 +32,11 @@ namespace LORVIRA.UI
             var flashImg = flash.GetComponent<Image>();
             if (flashImg)
             {
+                flashImg.canvasRenderer.SetAlpha(1f);
                 flashImg.CrossFadeAlpha(0f, 0.5f, true);
             }
 
-            // Matches the 0.5 s fade; the image's alpha stays at 0 for the next Flash.
+            // Matches the 0.5 s fade; the image's alpha is restored to 1 at the next Flash.
             Invoke(nameof(DisableFlash), 0.5f);
         }
 
@@ -46,6 +47,13 @@ namespace LORVIRA.UI
 
         public void Highlight(bool isOn)
         {
+            if (isOn)
+            {
+                var c = onImage.color;
+                c.a = 1f;
+                onImage.color = c;
+                onImage.CrossFadeAlpha(1f, 0f, true);
+            }
             onImage.enabled = isOn;
             offImage.enabled = !isOn;
         }
