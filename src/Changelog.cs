@@ -36,7 +36,7 @@ public class Changelog
 			ChangeEntry entry = new ChangeEntry
 			() {
 				Date = reader.GetString(0),
-				Content = reader.GetString(1)
+				Content = reader.IsDBNull(1) ? string.Empty : reader.GetString(1)
 			}
 			;
 			entries.Add(entry);

@@ -186,7 +186,7 @@ public static class LocalizeUtil
                 // matched against the cn column.
                 var key = byName ? t.name : t.text;
                 var sql = $"select {Suffix} from localization where cn = '{EscapeSql(key)}'";
-                DbUtil.active.Read(sql, reader => { content = reader.GetString(0); });
+                DbUtil.active.Read(sql, reader => { if (!reader.IsDBNull(0)) content = reader.GetString(0); });
                 // If no row matches, content stays empty and the text is cleared.
                 t.text = content;
             }
