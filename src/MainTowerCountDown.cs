@@ -52,6 +52,7 @@ public class MainTowerCountDown : MonoBehaviour
     [OnMessage("WM.GAME.RESETSCENE")]
     void OnMsgGameReset(object w, object l)
     {
+        _start = false;
         gameObject.SetActive(true);
     }
     protected void OnEnable()
