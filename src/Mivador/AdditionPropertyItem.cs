@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 namespace Mivador
@@ -137,7 +138,7 @@ namespace Mivador
                 return Vector3.zero;
             }
             var splits = PropertyValue.Split(',');
-            return new Vector3(float.Parse(splits[0]), float.Parse(splits[1]), float.Parse(splits[2]));
+            return new Vector3(float.Parse(splits[0], CultureInfo.InvariantCulture), float.Parse(splits[1], CultureInfo.InvariantCulture), float.Parse(splits[2], CultureInfo.InvariantCulture));
         }
 
         public void SetVector3(Vector3 val)
@@ -146,9 +147,9 @@ namespace Mivador
             {
                 return;
             }
-            // Stored as "x,y,z"; in a culture that uses a comma as the decimal separator, the
-            // output holds extra commas and GetVector3 splits it wrongly.
-            PropertyValue = val.x.ToString() + "," + val.y.ToString() + "," + val.z.ToString();
+            // Stored as "x,y,z"; components are written with the invariant culture so the
+            // decimal separator never collides with the comma delimiter.
+            PropertyValue = val.x.ToString(CultureInfo.InvariantCulture) + "," + val.y.ToString(CultureInfo.InvariantCulture) + "," + val.z.ToString(CultureInfo.InvariantCulture);
         }
     }
 }
