@@ -364,8 +364,8 @@ namespace Mivador
                 UnityEngine.RaycastHit[] _tile_hit_list = UnityEngine.Physics.RaycastAll(ray_from_above, float.PositiveInfinity, UnityEngine.LayerMask.GetMask("Ground"));
                 if (_tile_hit_list != null && _tile_hit_list.Length > 0)
                 {
-                    // The last hit is never checked, because the loop stops at Length - 1.
-                    for (int i = 0; i < _tile_hit_list.Length - 1; i++)
+                    // Every hit is checked, up to and including the last one.
+                    for (int i = 0; i < _tile_hit_list.Length; i++)
                     {
                         if (_tile_hit_list[i].collider.tag == "GroundTile")
                         {
