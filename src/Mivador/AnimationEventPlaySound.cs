@@ -20,10 +20,10 @@ namespace Mivador
             if (UPS != null)
             {
                 UPS.PlaySound(SE);
+                return;
             }
 
-            // The local AudioSource also plays after forwarding to UPS, so both can sound for one
-            // event.
+            // The local AudioSource plays only when no UPS is set, so one event sounds once.
             if (null == AS)
             {
                 return;
@@ -63,6 +63,7 @@ namespace Mivador
             if (UPS != null)
             {
                 UPS.PlayRandomSound(SE);
+                return;
             }
 
             // Loads every clip under the folder and picks one; an empty folder makes clip.Length
