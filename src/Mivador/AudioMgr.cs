@@ -323,7 +323,8 @@ namespace Mivador
             if(string.IsNullOrEmpty(cueName))
                 return;
             
-            current.CriUIEnvSound.Stop();
+            if(current.CriUIEnvSound)
+                current.CriUIEnvSound.Stop();
             CriPlayBgm(cueName);
         }
 
@@ -443,6 +444,9 @@ namespace Mivador
         /// </summary>
         public static void UpdateUIVolume(float value)
         {
+            if (uiSource)
+                uiSource.volume = value;
+
             if (current == null)
                 return;
 
@@ -530,7 +534,7 @@ namespace Mivador
             }
 
             // Sort & It's okay
-            if (ActiveUnitSound.Count <= MaxAudioSource)
+            if (MaxAudioSource < 0 || ActiveUnitSound.Count <= MaxAudioSource)
                 return;
 
             ActiveUnitSound.Sort(delegate (UnitPlaySound a, UnitPlaySound b)

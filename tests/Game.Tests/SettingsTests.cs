@@ -83,5 +83,19 @@ namespace Game.Tests
             Assert.False(GameSaveMgr.shared.Storage.HasKey("GameSettings"));
             Assert.Equal((1920, 1080, FullScreenMode.FullScreenWindow, "en"), (Screen.width, Screen.height, Screen.fullScreenMode, LocalizeUtil.Suffix));
         }
+
+        // The UI sounds play on the first sound manager's source for the whole game: a volume
+        // chosen in a later menu reaches it.
+        [Fact]
+        public void TheSoundVolumeChosenInALaterMenuReachesTheUISoundsOfTheWholeGame()
+        {
+            MainMenuTests.OpenMenu();
+            OpenSettings();
+            GameFixture.Run("click Canvas/Settings/SfxVolume/Left");
+            var ui = (CriAtomSource)typeof(AudioMgr).GetField("uiSource", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.NotSame(AudioMgr.current.CriUISound, ui);
+            Assert.Equal(GameSettings.GetSFXVolume(), ui.volume, 3);
+            Forget();
+        }
     }
 }
