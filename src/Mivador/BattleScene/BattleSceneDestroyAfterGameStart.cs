@@ -25,6 +25,7 @@ namespace Mivador.BattleScene
 			if (CurrentBaseT<GameServiceMgr>.current != null && CurrentBaseT<GameServiceMgr>.current.GameStartStatus)
 			{
 				StartCoroutine(CoDestroy());
+				_destroy = true;
 			}
 		}
 
@@ -54,8 +55,13 @@ namespace Mivador.BattleScene
 		[OnMessage("WM.NETWORK.GAME.START")]
 		void OnMsgNetworkGameStart(object w, object l)
 		{
-			// This path sets no flag, so it can run in addition to the local start path.
+			// Shares the flag with the local start path, so only one of them runs the coroutine.
+			if (_destroy)
+				return;
+
 			StartCoroutine(CoDestroy());
+
+			_destroy = true;
 		}
 
 		IEnumerator CoDestroy()
