@@ -37,9 +37,9 @@ namespace Mivador {
         }
 
         protected virtual ControlOutput _DoAction(Flow flow) {
-            // In plain mode only DoAction runs, and ChooseOuput is bypassed.
+            // In plain mode DoAction runs, then ChooseOuput picks the output.
             DoAction(flow);
-            return Exit;            // 不考虑协程...
+            return ChooseOuput(flow);            // 不考虑协程...
         }
 
         protected abstract IEnumerator CoDoAction(Flow flow);

@@ -583,5 +583,22 @@ namespace Game.Tests
             Assert.True(catapult.HasOperators);
             Assert.Same(shields, catapult.Operator);
         }
+
+        // Run plainly (no coroutine), a unit that can fail leaves by its failure port: the shields
+        // carry no ladder to place.
+        [Fact]
+        public void ATroopWithNoLadderToPlaceFailsWhenTheScriptRunsPlainly()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var place = graph.AddUnit(new BoltTroopPlaceLadder());
+            Set(place.Troop, CommandTests.Shields);
+            place.Exit.ConnectToValid(Say(graph, "WM.TEST.PLACED").Enter);
+            place.ExitIfFailed.ConnectToValid(Say(graph, "WM.TEST.FAILED").Enter);
+
+            using var heard = new Heard("WM.TEST.FAILED", "WM.TEST.PLACED");
+            Run(place.Enter);
+            Assert.Equal("WM.TEST.FAILED", Assert.Single(heard).id);
+        }
     }
 }
