@@ -73,14 +73,14 @@ namespace Mivador
             {
                 return HeroKeys.GetTypeByKey(GetHeroSaveData(flow).UnitType);
             });
-            // Passes the stored value on unchanged, with no offset added.
+            // Adds one to the zero-based stored value so the level starts from 1.
             HeroLevel = ValueOutput("HeroLevel", (Flow flow) =>
             {
-                return GetHeroSaveData(flow).Level_StartsFrom0;
+                return GetHeroSaveData(flow).Level_StartsFrom0 + 1;
             });
             UnitLevel = ValueOutput("UnitLevel", (Flow flow) =>
             {
-                return GetHeroSaveData(flow).UnitLevel_StartsFrom0;
+                return GetHeroSaveData(flow).UnitLevel_StartsFrom0 + 1;
             });
             HeroStatus = ValueOutput("HeroStatus", (Flow flow) =>
             {
