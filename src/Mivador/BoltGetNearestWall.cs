@@ -223,7 +223,7 @@ namespace Mivador
             Troop troop = _last;
             // When the troop rides on a carrier platform, the parent troop's captain agent is used
             // for the reachability checks instead of the rider's own.
-            if (null != _last.CarrierPlatform && null != _last.CarrierPlatform.ParentTroop)
+            if (null != _last && null != _last.CarrierPlatform && null != _last.CarrierPlatform.ParentTroop)
             {
                 troop = _last.CarrierPlatform.ParentTroop;
             }
@@ -563,10 +563,12 @@ namespace Mivador
             _last = null;
             _wait = false;
 
-            // When no building input is given, the GetComponentInChildren call is made on null.
-            var tmp = flow.GetValue<GameObject>(this.GoBuilding).GetComponentInChildren<TroopUnitBuilding>();
+            // When no building input is given, no building component is looked up.
+            var go_building = flow.GetValue<GameObject>(this.GoBuilding);
+            var tmp = null == go_building ? null : go_building.GetComponentInChildren<TroopUnitBuilding>();
             if (null == tmp)
             {
+                _failed = true;
                 return;
             }
 
@@ -586,6 +588,7 @@ namespace Mivador
 
             if (null == troop || troop.Units.Count == 0)
             {
+                _failed = true;
                 return;
             }
 
@@ -594,6 +597,7 @@ namespace Mivador
             _tu = tu;
             if (null == tu)
             {
+                _failed = true;
                 return;
             }
 
