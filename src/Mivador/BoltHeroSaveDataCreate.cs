@@ -270,6 +270,13 @@ namespace Mivador
                     // 否则使用prefab的最大数量
                     else
                     {
+                        if (item.AbilityPrefab == null)
+                        {
+                            Debug.LogError("Ability prefab missing for default count, Create HeroSaveData failed.");
+
+                            success_mark = false;
+                            return null;
+                        }
                         int lv = 1;
                         int count = item.AbilityPrefab.DataMaxCount;
                         ability_params.Add(new TroopAbilityBase.CustomAbilityProperty(ability_key, lv, count));
