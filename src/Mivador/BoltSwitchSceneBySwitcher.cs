@@ -111,6 +111,7 @@ namespace Mivador
                         data.Add("KeyLevelProfile", scene_name);  // 添加Level Profile ID
 
                         data.Add("SwitchScene", false);
+                        PhotonNetwork.CurrentRoom.SetCustomProperties(data);
                     }
                     break;
             }
