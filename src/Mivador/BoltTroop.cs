@@ -488,6 +488,7 @@ namespace Mivador
             // attached.
             if (!valueHasHero)
             {
+                valueTroopData = valueTroopData.Clone();
                 valueTroopData.PrefabHero = null;
             }
             // This follows the same spawn, init, formation and move-to-free-spot order as the
