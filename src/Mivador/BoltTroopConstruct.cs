@@ -75,6 +75,7 @@ namespace Mivador
 
             // If the troop, prefab or indicator is missing, the coroutine ends without waiting.
             if(!InternalDoAction(flow)) { yield break; }
+            if(!flow.GetValue<bool>(this.IsWait)) { yield break; }
 
             // Captured once and never reassigned, so a non-null instance keeps this loop running
             // for as long as the coroutine is alive.
