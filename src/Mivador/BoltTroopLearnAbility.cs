@@ -145,7 +145,10 @@ namespace Mivador
 
             // Only other players are notified, because this client has already applied the change
             // just above.
-            troop.PunTroopOthersLearnAbility(prefab, (int)TheOptionIfExisting, initLevel, initMaxCount, initCount);
+            if (null != troop)
+            {
+                troop.PunTroopOthersLearnAbility(prefab, (int)TheOptionIfExisting, initLevel, initMaxCount, initCount);
+            }
             
             #endregion
             
