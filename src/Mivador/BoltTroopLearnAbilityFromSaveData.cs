@@ -68,7 +68,7 @@ namespace Mivador
                 Mivador.Unit.TroopAbilityBase originalTroopAbility = CurrentBaseT<Mivador.Unit.AbilityMgr>.current.AbilityByName(abilitySaveData.AbilityName);
 
                 // For Hero
-                if (Singleton<Mivador.Unit.HeroAbilityMgr>.shared.Init && Singleton<Mivador.Unit.HeroAbilityMgr>.shared.HeroAbility(troop.TroopUnitKey).Find(i => { return i.AbilityName == originalTroopAbility.AbilityName; }) == null)
+                if (null != originalTroopAbility && Singleton<Mivador.Unit.HeroAbilityMgr>.shared.Init && Singleton<Mivador.Unit.HeroAbilityMgr>.shared.HeroAbility(troop.TroopUnitKey).Find(i => { return i.AbilityName == originalTroopAbility.AbilityName; }) == null)
                 {
                     // Once HeroAbilityMgr is initialised, a troop may learn only the abilities
                     // listed for its TroopUnitKey.
