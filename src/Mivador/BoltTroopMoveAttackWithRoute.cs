@@ -129,7 +129,7 @@ namespace Mivador
           troop_for_fly = target_troop.CarrierPlatform.ParentTroop;
         // Both positions are normalized the same way; comparing raw vectors would fail on tiny
         // height or grid offsets.
-        if (GetPostionWithNormalizeCheck(troop_for_fly.Units[0].Agent.nextPosition,normalizedHeight) == GetPostionWithNormalizeCheck(destination_pos,normalizedHeight))
+        if (GetPostionWithNormalizeCheck(troop_for_fly.Units[0].Agent.nextPosition,normalizedHeight) == GetPostionWithNormalizeCheck(route_pos_list[route_index_rec],normalizedHeight))
           route_index = route_index_rec;
       }
 
@@ -177,7 +177,7 @@ namespace Mivador
 
       // The gate link update is requested before path calculation and released afterwards, so
       // every return after this point must release the uuid.
-      string uuid = Singleton<GateLinkMgr>.shared.RequestLinkUpdate(Singleton<SWSNetworkManager>.shared.LocalPlayerGroupID);
+      string uuid = Singleton<GateLinkMgr>.shared.RequestLinkUpdate(group_id);
 
       if (!NavMesh.CalculatePath(start_pos, end_pos, agentFilter, path))
         ret = false;
@@ -349,8 +349,7 @@ namespace Mivador
         }
 
         //到达最终目标地点
-        if (route_index == (route_pos_list.Count - 1))
-          have_reach_destination = true;
+        have_reach_destination = route_index == (route_pos_list.Count - 1);
 
         GameUtility.UseNormalizePositionExceptY = false;
       }
