@@ -60,7 +60,7 @@ namespace Mivador
       while (true)
       {
         siege_machine_troop = goSiegeMachine;
-        if (null == t || null == siege_machine_troop || siege_machine_troop.Units.Count == 0 || null == siege_machine_troop.TroopOperator)
+        if (null == t || t.Units.Count == 0 || null == siege_machine_troop || siege_machine_troop.Units.Count == 0 || null == siege_machine_troop.TroopOperator)
         {
           aborted = true;
           break;
