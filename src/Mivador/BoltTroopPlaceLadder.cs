@@ -75,7 +75,7 @@ namespace Mivador
             Troop last = _last;
             bool isWait = _isWait;
             var lastLadder = _lastLadder;
-            bool success = last != null && null != lastLadder  && null != lastLadder.TroopUnitCarrying && lastLadder.TroopUnitCarrying.IsUnitAlive;
+            bool success = last != null && null != lastLadder && null != _lastAttacher && null != lastLadder.TroopUnitCarrying && lastLadder.TroopUnitCarrying.IsUnitAlive;
             var attcher = _lastAttacher;
 
             if (last != null && isWait && null != lastLadder )
