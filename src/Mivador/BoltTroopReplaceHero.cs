@@ -34,6 +34,7 @@ namespace Mivador{
             var prefabHero = flow.GetValue<GameObject>(PrefabHero);
 
             var troop = BoltUtil.GetTroop(flow,Troop);
+            flow.SetValue(TroopOuput, troop);
 
             if (null == prefabHero || null == troop )
             {
