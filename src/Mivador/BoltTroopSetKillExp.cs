@@ -75,7 +75,7 @@ namespace Mivador
             }
 
             int targetValue = flow.GetValue<int>(TargetValue);
-            int targetIncreaseValue = flow.GetValue<int>(TargetIncreaseValue);
+            float targetIncreaseValue = flow.GetValue<float>(TargetIncreaseValue);
 
             bool changeUnit = flow.GetValue<bool>(ChangeUnit);
             bool changeHero = flow.GetValue<bool>(ChangeHero);
