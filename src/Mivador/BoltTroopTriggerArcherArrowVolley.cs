@@ -54,8 +54,8 @@ namespace Mivador
             var ab = InternalDoAction(flow);
             var timeout = flow.GetValue<float>(Timeout);
             // Waits until the ability finishes or the Timeout input runs out; a failed cast to
-            // Ability_ArcherArrowVolley leaves ab null here.
-            while (timeout > 0 && !ab.IsAllFinished)
+            // Ability_ArcherArrowVolley leaves ab null here, and then nothing is waited for.
+            while (timeout > 0 && ab != null && !ab.IsAllFinished)
             {
                 timeout -= Time.deltaTime;
                 yield return null;

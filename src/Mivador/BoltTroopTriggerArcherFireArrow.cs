@@ -55,9 +55,9 @@ namespace Mivador
         {
             var ab = InternalDoAction(flow);
             var timeout = flow.GetValue<float>(Timeout);
-            // Waits until the ability finishes or the Timeout input runs out; ab is not checked
-            // for null before IsAllFinished is read.
-            while(timeout > 0 && !ab.IsAllFinished)
+            // Waits until the ability finishes or the Timeout input runs out; with no ability
+            // (ab null) nothing is waited for.
+            while(timeout > 0 && ab != null && !ab.IsAllFinished)
             {
                 timeout -= Time.deltaTime;
                 yield return null;
