@@ -55,7 +55,7 @@ namespace Mivador
             var timeout = flow.GetValue<float>(Timeout);
             // Waits until the ability finishes or the Timeout input runs out, decreasing by frame
             // time.
-            while (timeout > 0 && !ab.IsAllFinished)
+            while (timeout > 0 && null != ab && !ab.IsAllFinished)
             {
                 timeout -= Time.deltaTime;
                 yield return null;
