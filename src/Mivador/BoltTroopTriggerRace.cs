@@ -40,7 +40,7 @@ namespace Mivador
         {
             float timer = 0f;
             bool finished = false;
-            int timeout = Mathf.Max(0, flow.GetValue<int>(this.Timeout));
+            float timeout = Mathf.Max(0f, flow.GetValue<float>(this.Timeout));
             // The callback ignores its bool, so the wait ends whether the skill succeeded or not.
             InternalDoAction(flow, (f) =>
             {
@@ -64,7 +64,7 @@ namespace Mivador
         {
             Troop troop = BoltUtil.GetTroop(flow, this.Troop);
             int level = Mathf.Max(1, flow.GetValue<int>(this.Level));
-            int timeout = Mathf.Max(0, flow.GetValue<int>(this.Timeout));
+            float timeout = Mathf.Max(0f, flow.GetValue<float>(this.Timeout));
             var ability = AbilityMgr.TroopAddNewAbilityIfNotExist(troop, "AbilityRace");
             // The clamped timeout is passed to the ability as its duration argument, where the
             // other skill nodes pass 10.
