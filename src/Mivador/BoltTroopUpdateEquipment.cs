@@ -330,7 +330,7 @@ namespace Mivador
                     knockDown += e.CustomData.KnockDown;
                     knockResist += e.CustomData.KnockDownResist;
                 }
-                else
+                else if (null != equip)
                 {
                     switch (equip.Type[0])
                     {
