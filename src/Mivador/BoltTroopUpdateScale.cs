@@ -80,15 +80,15 @@ namespace Mivador
             }
             foreach (var unit in troop.Units)
             {
-                // The else-if also catches heroes when only the unit flag is set, so a hero then
-                // takes the soldier scale and the soldier prefab.
+                // The else-if skips heroes, so a hero keeps its scale when only the unit flag is
+                // set.
                 if (unit.IsHero && isUpdateHero)
                 {
                     // Passes the prefab's local scale together with the computed multiplier, not
                     // the raw input vector.
                     unit.PunUpdateUnitScale(troop.Data.PrefabHero.transform.localScale, troop.Data.CalculatedHeroScaler);
                 }
-                else if (isUpdateUnits)
+                else if (!unit.IsHero && isUpdateUnits)
                 {
                     unit.PunUpdateUnitScale(troop.Data.PrefabTroopUnit.transform.localScale, troop.Data.CalculatedUnitScaler);
                 }
