@@ -25,7 +25,7 @@ namespace Mivador
                         continue;
                     if (ToggleGameObject)
                         v.SetActive(value);
-                    BuildingEventActivateToggle getComp = v.GetComponentInChildren<BuildingEventActivateToggle>();
+                    BuildingEventActivateToggle getComp = v.GetComponentInChildren<BuildingEventActivateToggle>(true);
                     if (null != getComp)
                     {
                         getComp.Toggle = value;
