@@ -90,7 +90,7 @@ namespace Mivador.Campaign
         {
             int y = idx / ColumnCount;
             int x = idx % ColumnCount;
-            return new Vector3(-(y * Interval.x), -(x * Interval.y), 0);
+            return new Vector3(-(x * Interval.x), -(y * Interval.y), 0);
         }
     }
 }
