@@ -673,7 +673,7 @@ namespace Mivador.Campaign
                 }
                 // Counts the safe node itself, so it is the last node of the retreat path.
                 i += 1;
-                lastNodes = lastNodes.GetRange(0, i);
+                lastNodes = lastNodes.GetRange(0, Mathf.Min(i, lastNodes.Count));
                 // The retreat spends no action points and does not cross to the opposite side.
                 MoveToNodeAcrossBlock(lastNodes, false, false, false);
             }
