@@ -189,6 +189,20 @@ namespace Game.Tests
             Assert.Equal(turns.IndexOf("Round of team 0 End."), turns.LastIndexOf("Round of team 0 End."));
         }
 
+        // A script's reveal of a node the map already shows ends at once and leaves the map idle,
+        // so the piece can still march.
+        [Fact]
+        public void RevealingANodeAlreadyShownEndsAndThePieceStillMarches()
+        {
+            StartCampaign();
+            var reveal = MapNodeMgr.RevealNodes(new System.Collections.Generic.List<string> { "Node_2" });
+            EngineHost.RunFrames(3);
+            Assert.True(reveal.IsDone);
+            Assert.Equal(EnumCampaignStatus.Idle, MapNodeMgr.CurrentStatus);
+            GameFixture.Run("key D\nkey Space\nwait 3");
+            Assert.Equal("Node_2", Piece("Chess_Player").CurrentNodeID);
+        }
+
         // Each new day of the player is kept in campaign slot 0; a campaign started anew can continue
         // from it.
         [Fact]

@@ -75,6 +75,8 @@ namespace Mivador.Campaign
 
         private Coroutine? _CoRevealNode;
 
+        private bool _RevealRunning;
+
         bool IVirtualCursorInteraction.IsActive => Revealed;
 
         /// <summary>
@@ -908,30 +910,31 @@ namespace Mivador.Campaign
 
         public AsyncProgress AsyncRevealNode()
         {
+            _RevealRunning = true;
            _CoRevealNode = StartCoroutine(CoRevealNode());
             return new AsyncProgress(
                 () =>
                 {
                     // Progress is all-or-nothing: 0 while the reveal coroutine runs, 1 once
-                    // CoRevealNode clears _CoRevealNode at its end.
-                    return _CoRevealNode == null ? 1 : 0;
+                    // CoRevealNode clears _RevealRunning at its end.
+                    return _RevealRunning ? 0 : 1;
                 },
                 () =>
                 {
-                    return _CoRevealNode == null;
+                    return !_RevealRunning;
                 }
                 );
         }
 
         /// <summary>
-        /// Returns at once when already revealed, so _CoRevealNode is left as set by
-        /// AsyncRevealNode; on that path the progress never reports done because the final reset is
-        /// skipped.
+        /// Returns at once when already revealed, after marking the reveal as no longer running so
+        /// the progress reports done.
         /// </summary>
         public IEnumerator CoRevealNode()
         {
             if (Revealed)
             {
+                _RevealRunning = false;
                 yield break;
             }
             Revealed = true;
@@ -966,6 +969,7 @@ namespace Mivador.Campaign
             }
 
             _CoRevealNode = null;
+            _RevealRunning = false;
         }  
 
         private void OnDrawGizmos()
