@@ -150,7 +150,10 @@ namespace Mivador.Campaign
         public System.Collections.IEnumerator CoRevealBlock()
         {
             if (Revealed)
+            {
+                RevealPending = false;
                 yield break;
+            }
             float InitHeight = RevealHeight;
             // Revealed is set before the animation, so a second call made while the block is still
             // rising exits at once.
@@ -179,13 +182,17 @@ namespace Mivador.Campaign
             NodeMapCameraController.SetFocus(focus);
             // Clearing the handle is the completion signal that AsyncRevealBlock's progress reads.
             CoReveal = null;
+            RevealPending = false;
         }
         public AsyncProgress AsyncRevealBlock()
         {
+            RevealPending = true;
             CoReveal = StartCoroutine(CoRevealBlock());
+            if (!RevealPending)
+                CoReveal = null;
             // Progress jumps from 0 to 1 with no steps in between. On an already revealed block
             // the coroutine ends during StartCoroutine, before CoReveal is assigned, so the handle
-            // is left set.
+            // is cleared here instead.
             return new AsyncProgress(() => CoReveal != null ? 0f : 1f, () => CoReveal == null);
         }
         public void TestRevealBlock()
@@ -195,6 +202,7 @@ namespace Mivador.Campaign
             StartCoroutine(CoRevealBlock());
         }
         private Coroutine CoReveal;
+        private bool RevealPending;
         #endregion
     }
     #endregion
