@@ -469,19 +469,19 @@ namespace Mivador.Campaign
                     switch (ResourceItem.ResourceType)
                     {
                         case LootResourceItem.EnumRecourceType.Coin:
-                            // Resource loot does not null-check chess, unlike the Equipment and
-                            // Hero branches.
-                            chess.AddCoin(ResourceItem.ResourceValue);
+                            // Like the Equipment and Hero branches, resource loot is only applied
+                            // when a chess piece is given.
+                            if (chess != null) chess.AddCoin(ResourceItem.ResourceValue);
                             text = "金币" + text;
                             sprIcon = UI_NodeMapLootReveal.current.SprCoinIcon;
                             break;
                         case LootResourceItem.EnumRecourceType.Food:
-                            chess.AddFood(ResourceItem.ResourceValue);
+                            if (chess != null) chess.AddFood(ResourceItem.ResourceValue);
                             text = "食物" + text;
                             sprIcon = UI_NodeMapLootReveal.current.SprFoodIcon;
                             break;
                         case LootResourceItem.EnumRecourceType.Unit:
-                            chess.AddUnit(ResourceItem.ResourceValue);
+                            if (chess != null) chess.AddUnit(ResourceItem.ResourceValue);
                             text = "兵员" + text; 
                             sprIcon = UI_NodeMapLootReveal.current.SprUnitIcon;
                             break;
