@@ -15,6 +15,7 @@ namespace Mivador.Campaign
         public float DotDistance = 0.1f;
         private List<NodeStateSwitch> ListNodeState;
         private float _distance;
+        private int _activeCount;
 
         void Awake()
         {
@@ -30,6 +31,7 @@ namespace Mivador.Campaign
             // The number of dots is floor(distance / spacing), for example 0.55 / 0.1 gives 5
             // dots. Surplus pooled dots are deactivated, not destroyed.
             int count = Mathf.FloorToInt(_distance / DotDistance);
+            _activeCount = count;
             while (ListDotInstance.Count < count)
             {
                 var go = Instantiate(PrefabDotItem) as GameObject;
@@ -83,10 +85,10 @@ namespace Mivador.Campaign
         {
             // The first wait covers the gap from the node to the first dot, which is distance /
             // (dots + 1).
-            float uplinkT = _distance / (ListDotInstance.Count + 1);
+            float uplinkT = _distance / (_activeCount + 1);
             var listCD = new List<float>();
             listCD.Add(uplinkT / speed);
-            foreach (var item in ListDotInstance)
+            for (int i = 0; i < _activeCount; i++)
             {
                 listCD.Add(DotDistance / speed);
             }
@@ -97,7 +99,7 @@ namespace Mivador.Campaign
             var result = new AsyncProgress(() => { return (initialCount - listCD.Count) / initialCount; }, () => { return listCD.Count == 0; });
 
             var listGeneratedInstance = new List<GameObject>();
-            listGeneratedInstance.AddRange(ListDotInstance);
+            listGeneratedInstance.AddRange(ListDotInstance.GetRange(0, _activeCount));
 
             // Revealing from the left node runs backwards, so the dots appear starting at that
             // end.
