@@ -189,6 +189,19 @@ namespace Game.Tests
             Assert.Equal(turns.IndexOf("Round of team 0 End."), turns.LastIndexOf("Round of team 0 End."));
         }
 
+        // Teams that a script registers on an empty queue in one frame take their turns in that
+        // order from day 1: the first is not passed over.
+        [Fact]
+        public void TeamsRegisteredAnewStartDayOneWithTheFirstTeamsTurn()
+        {
+            StartCampaign();
+            Mgr.ResetActionQueue();
+            Mgr.RegisterTeam(0, true);
+            Mgr.RegisterTeam(1, true);
+            EngineHost.RunFrames(2);
+            Assert.Equal((1, 0), (Mgr.RoundCount, Mgr.CurrentTeam.TeamID));
+        }
+
         // A script's reveal of a node the map already shows ends at once and leaves the map idle,
         // so the piece can still march.
         [Fact]

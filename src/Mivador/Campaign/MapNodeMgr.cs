@@ -664,10 +664,12 @@ namespace Mivador.Campaign
                 ActionQueue.Add(new ActionTeam(-1)); //for trigger round checking only
                 RoundCount=0;
             }
-            // The -1 sentinel always sits at the end of a round, so a new team is inserted just
-            // before it. With queue [A,B,-1] and new team C the result is [A,B,C,-1]. Teams added
-            // mid-round join the current round.
+            // The -1 sentinel sits at the end of a round, so a new team is inserted just before
+            // it. With queue [A,B,-1] and new team C the result is [A,B,C,-1]. Teams added
+            // mid-round join the current round. While the sentinel is in front, as before the
+            // first round, the team is appended behind it instead.
             int insertIndex=ActionQueue.FindIndex(i=>i.TeamID<0);
+            if(insertIndex==0){insertIndex=ActionQueue.Count;}
             
             var actionTeam=new ActionTeam(teamID);
             
@@ -676,16 +678,16 @@ namespace Mivador.Campaign
             if(isFirst)
             {
                 // Only the first registration starts play. The coroutine waits one frame, then
-                // EndRound rotates the sentinel to the back and starts the first real team. Teams
-                // registered in the same frame are therefore already queued when the first turn
-                // begins.
+                // ResumeRound, as after a load, closes round 0, rotates the sentinel to the back
+                // and starts the first real team as round 1. Teams registered in the same frame are
+                // therefore already queued when the first turn begins.
                 Singleton<CoroutineUtil>.shared.StartCoroutine(CoEndRound(),EnumLifeTime.LIFETIME_SCENE);
             }
         }
         private System.Collections.IEnumerator CoEndRound()
         {
             yield return null;
-            EndRound();
+            ResumeRound(true);
         }
 
         public MapNodeTeamInfoItem TeamInfoByID(int teamID)
