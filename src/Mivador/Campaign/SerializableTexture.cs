@@ -50,7 +50,7 @@ namespace Mivador.Campaign
         {
             get
             {
-                if (_Tex == null || _Tex.IsNotNull())
+                if (_Tex == null)
                 {
                     if (TexData != null)
                     {
