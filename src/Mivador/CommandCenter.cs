@@ -59,7 +59,8 @@ namespace Mivador{
 		    	}
 		    	// Removal follows the invoke, so if the callback throws, a FIREONCE entry stays
 		    	// registered.
-		    	if(theInter.fireType == FireTypeEnum.FIREONCE){
+		    	InternalValue current;
+		    	if(theInter.fireType == FireTypeEnum.FIREONCE && Commands.TryGetValue(key,out current) && current == theInter){
 		    		Commands.Remove(key);
 		    	}	
 	    	}
