@@ -106,7 +106,7 @@ namespace Mivador.Core
                 {
                     //交互第二次按键，判断是否可进行战斗指令
                     // 被选中的 部队
-                    if (_lastInteractiveObjUnderMouse != null || _InteractiveObjMarkerUnderMouse != null)
+                    if (_lastInteractiveObjUnderMouse != null || _lastInteractiveObjMarkerUnderMouse != null)
                     {
                         // Either the object or the marker has to match between press and release.
                         // Two nulls also count as a match, so a marker-only release can pass
