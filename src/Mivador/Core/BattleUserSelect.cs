@@ -318,9 +318,9 @@ namespace Mivador.Core
             // 認定滑鼠遊標下的王國/隊伍
             MouseCursorHoverCheck();
 
-            // This is never set to true in this method. The drag-to-move and finger-move branches
+            // True while a finger is on the screen. The drag-to-move and finger-move branches
             // below run only if it is.
-            bool touch_input = false;
+            bool touch_input = Input.touchCount > 0;
 
             // Hover has already run at this point, but clicks on UI never reach troop selection.
             if (GameUtility.IsPointerOverUIObject())
