@@ -428,6 +428,7 @@ namespace Mivador
 
             UnitKillCoin = data.UnitKillCoin;
             UnitKillCoinIncrease = data.UnitKillCoinIncrease;
+            UnitKillExpIncrease = data.UnitKillExpIncrease;
             UnitKillExp = data.UnitKillExp;
             UnitAtk = data.UnitAtk;
             UnitHP = data.UnitHP;
@@ -466,6 +467,10 @@ namespace Mivador
         public HeroSaveData GeneratePreviewSaveData()
         {
             var result = GenerateHeroSaveData(this, null);
+            if (result == null)
+            {
+                return null;
+            }
             result.UnitCount.Org = 1;
             result.NonHeroTroop = true;
             return result;
