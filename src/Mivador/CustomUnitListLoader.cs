@@ -311,12 +311,14 @@ namespace Mivador
 
                         foreach (var delay in delayRegen) {
                             // Regenerates until the unprefixed ID is unused within this set.
+                            var listIndex = dataSet.ListUnitID.IndexOf(delay.data.UnitID);
                             do {
                                 delay.data.ReGenerateID();
                             } while (idList.Contains(delay.data.UnitID));
                             
                             idList.Add(delay.data.UnitID);
                             delay.data.UnitID = idPrefix + delay.data.UnitID;
+                            if (listIndex >= 0) dataSet.ListUnitID[listIndex] = delay.data.UnitID;
                         }
                         
                         if (!dataSet.SetHidden) sets.Add(dataSet);
