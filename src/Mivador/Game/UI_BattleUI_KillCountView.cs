@@ -76,7 +76,24 @@ namespace Mivador.Game
                 if (killCount == 0) continue;
 
                 /** 设置信息条的默认属性 **/
-                var item = dict_kill_count_item[icondesc.Key];
+                UI_BattleUI_KillCountItem item;
+                if (!dict_kill_count_item.TryGetValue(icondesc.Key, out item))
+                {
+                    item = Instantiate(Prefab).GetComponent<UI_BattleUI_KillCountItem>();
+                    dict_kill_count_item[icondesc.Key] = item;
+                    item.transform.SetParent(transform);
+                    item.transform.localScale = Vector3.one;
+                }
+                if (killCount > 16)
+                    item.Root.GetComponent<HorizontalLayoutGroup>().spacing = -8;
+                while (list_spawn_icon_object.Count < Mathf.Min(killCount, 20))
+                {
+                    var spawnedIcon = Instantiate(icondesc.PrefabIcon);
+                    list_spawn_icon_object.Add(spawnedIcon);
+                    spawnedIcon.transform.SetParent(item.Root);
+                    spawnedIcon.gameObject.SetActive(false);
+                    spawnedIcon.transform.localScale = Vector3.one;
+                }
                 item.gameObject.SetActive(true);
 
                 /** 每x秒执行下去 **/
