@@ -100,6 +100,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AHeroStandingWhenTheLevelIsLostIsPaidNoneOfTheLevelsExperience()
+        {
+            var hero = Assert.Single(Slot(HeroKeys.HeroType.Shield));
+            GameUtility.Clear();
+            GameFixture.Load(Scenes.Siege);
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            // The siege is lost with its supplies, the shields still standing.
+            var supplies = GameObject.Find("Supplies").GetComponent<TroopUnitBuilding>();
+            supplies.TakeDamage(supplies.Health.MaxHP + 50);
+            GameFixture.Run("wait 6");
+            Assert.True(Shown(Panel + "/Result/Lose"));
+            var troop = Troop(HeroKeys.HeroType.Shield);
+            Assert.True(troop.Survival);
+            int total = GameHeroMgr.current.ListTroopSurvial.Count + GameHeroMgr.current.ListTroopEvacuated.Count;
+            Assert.Equal(Mathf.RoundToInt(troop.ExpGain * troop.ExpGainedRatio / total), hero.HeroStatisticExperience);
+            GameSaveMgr.shared.CurrentGameSaveSlot = null;
+        }
+
+        [Fact]
         public void AHeroFallenOnTheWinningSideComesBackInjured()
         {
             var heroes = Slot(HeroKeys.HeroType.Shield, HeroKeys.HeroType.Spear);

@@ -52,6 +52,7 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 	private List<UI_BattleUI_HeroStatisticView> list_hero_statistic = new List<UI_BattleUI_HeroStatisticView>();
 	private Dictionary<Troop, Vector2Int> dict_troop_heroEXP_and_unitEXP = new Dictionary<Troop, Vector2Int>();
 	private int survival_unit;
+	private int previous_statistic_unit_count;
 	private IEnumerator current_hero_status_anim;
 
 	#region Message
@@ -447,7 +448,7 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 		}
 
 		var level_config = GameData.shared.LevelBonusConfig;
-		if (level_config == null)
+		if (level_config == null || !player_win)
 			yield break;
 
 		const int max_speed = 400;
@@ -533,8 +534,8 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 				// on a duplicate troop, and the catch then skips that troop.
 				dict_troop_heroEXP_and_unitEXP.Add(troop, new Vector2Int(troop.Data.TheHeroSaveData.HeroStatisticExperience, troop.Data.TheHeroSaveData.UnitStatisticExperience));
 				// 單位戰力值與經驗值
-				troop.Data.TheHeroSaveData.HeroStatisticExperience = Mathf.RoundToInt((exps_to_earn + troop.ExpGain) * troop.ExpGainedRatio * 1.0f / total_count);
-				troop.Data.TheHeroSaveData.UnitStatisticExperience = Mathf.RoundToInt(level_config.DogTags * troop.ExpGainedRatio * 1.0f / total_count);
+				troop.Data.TheHeroSaveData.HeroStatisticExperience = Mathf.RoundToInt(((player_win ? exps_to_earn : 0) + troop.ExpGain) * troop.ExpGainedRatio * 1.0f / total_count);
+				troop.Data.TheHeroSaveData.UnitStatisticExperience = Mathf.RoundToInt((level_config != null ? level_config.DogTags : 0) * troop.ExpGainedRatio * 1.0f / total_count);
 				// 單位ID銜牌
 				int temp_int = troop.UnitCountExceptHero;
 				// Remark: 撤走時狀態會是陣亡，所以需要在加回來
@@ -548,6 +549,7 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 		}
 
 		// Slot total = units remaining outside the battle + survivors counted above.
+		previous_statistic_unit_count = GameSaveMgr.shared.CurrentGameSaveSlot.StatisticUnitCount;
 		GameSaveMgr.shared.CurrentGameSaveSlot.StatisticUnitCount = GameData.shared.RemainingUnitCount + survival_unit;
 
 		IsHeroStatusUpdated = true;
@@ -560,9 +562,8 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 			troop.Data.TheHeroSaveData.HeroStatisticExperience = dict_troop_heroEXP_and_unitEXP[troop].x;
 			troop.Data.TheHeroSaveData.UnitStatisticExperience = dict_troop_heroEXP_and_unitEXP[troop].y;
 		}
-		// This subtracts the survivors from the remaining count. It is not a restore of the
-		// previous value.
-		GameSaveMgr.shared.CurrentGameSaveSlot.StatisticUnitCount = GameData.shared.RemainingUnitCount - survival_unit;
+		// Restores the value held before the battle statistic was applied.
+		GameSaveMgr.shared.CurrentGameSaveSlot.StatisticUnitCount = previous_statistic_unit_count;
 
 		foreach (var obj in list_hero_statistic_object) {
 			GameObject.Destroy(obj);
