@@ -135,9 +135,8 @@ namespace Mivador
 
         public override bool OnDay(int day)
         {
-            // Finishes once the passed day is at least Slot.Days; the stored Day field is not used
-            // here.
-            if (day >= Slot.Days) {
+            // Finishes once the passed day is at least the stored Day.
+            if (day >= Day) {
                 var h = HeroByID();
                 if (h != null)
                 {
