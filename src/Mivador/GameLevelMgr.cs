@@ -72,14 +72,14 @@ namespace Mivador
         }
 
         /// <summary>
-        /// Returns true for any index outside the level list and false for every valid index,
-        /// including the last valid one.
+        /// Returns true for any index outside the level list and for the last valid index,
+        /// and false for every other valid index.
         /// </summary>
         public bool IsLastLevelOfCampaign(int levelIndex)
         {
             if (levelIndex >= 0 && levelIndex < _listLevels.Count)
             {
-                return false;
+                return levelIndex == _listLevels.Count - 1;
             }
             return true;
         }
