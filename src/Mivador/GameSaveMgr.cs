@@ -79,9 +79,19 @@ namespace Mivador
                 res = new GameSaveSlot();
             }
 
-            // Slot info comes from the index list of CurrentGameMode, whichever gameMode was
-            // loaded.
-            res.SlotInfo = SlotInformation(slotIndex);
+            // Slot info comes from the index list of the loaded gameMode.
+            if (gameMode == CurrentGameMode)
+            {
+                res.SlotInfo = SlotInformation(slotIndex);
+            }
+            else
+            {
+                var heldSlots = SaveSlots;
+                SaveSlots = null;
+                var modeSlots = LoadAllSlotsInformation(gameMode);
+                res.SlotInfo = modeSlots.Count > slotIndex ? modeSlots[slotIndex] : null;
+                SaveSlots = heldSlots;
+            }
             res.ValidateData();
             return res;
         }
