@@ -176,7 +176,7 @@ namespace Mivador
                     continue;
                 }
 
-                var arrBuildings = go.GetComponentsInChildren<TroopUnitBuilding>();
+                var arrBuildings = go.GetComponentsInChildren<TroopUnitBuilding>(true);
 
                 foreach(var ele in arrBuildings)
                 {
