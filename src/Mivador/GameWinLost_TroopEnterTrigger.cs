@@ -79,8 +79,8 @@ namespace Mivador
                         continue;
                     }
 
-                    // Team mode expects setGroup to be non-null here.
-                    if(CheckingType == EnumCheckingType.Team && !setGroup.Contains(troop.GroupID))
+                    // In team mode a missing team mapping compares the id as a group.
+                    if(CheckingType == EnumCheckingType.Team && (setGroup == null ? troop.GroupID != CheckTroopGroupTeamID : !setGroup.Contains(troop.GroupID)))
                     {
                         continue;
                     }
