@@ -506,8 +506,8 @@ namespace Mivador
             yield return new WaitForSeconds(0.1F); // why some time we got unit in jo's hand...
             // The probe box is computed once at start, so a gate that moves while open keeps
             // probing its old spot.
-            Vector3 center = transform.position + UnitProbe.center;
-            Vector3 halfExtents = UnitProbe.size / 2F;
+            Vector3 center = UnitProbe.transform.TransformPoint(UnitProbe.center);
+            Vector3 halfExtents = Vector3.Scale(UnitProbe.size, UnitProbe.transform.lossyScale) / 2F;
 
             int mask = LayerMask.GetMask("Reveal");
             float timer = 0F;
@@ -522,7 +522,7 @@ namespace Mivador
                     yield return null;
                     continue;
                 }
-                Collider[] getX = Physics.OverlapBox(center, halfExtents, transform.rotation, mask);
+                Collider[] getX = Physics.OverlapBox(center, halfExtents, UnitProbe.transform.rotation, mask);
                 bool reLoop = false;
                 if (ICollectionExtension.IsNullOrEmpty(getX))
                 {
