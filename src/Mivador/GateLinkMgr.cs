@@ -10,6 +10,7 @@ namespace Mivador
     {
         public List<IGateLink> RegisteredLinkList;
         private Stack<KeyValuePair<string, int>> StackRequestGroupID;
+        private int nextRequestKey;
         private GateLinkMgr()
         {
             RegisteredLinkList = new List<IGateLink>();
@@ -66,9 +67,9 @@ namespace Mivador
         {
             if (null == StackRequestGroupID)
                 StackRequestGroupID = new Stack<KeyValuePair<string, int>>();
-            // The key is the stack depth at push time, so a key can repeat after earlier requests
+            // The key is a running request number, so a key never repeats after earlier requests
             // are released.
-            var key = StackRequestGroupID.Count.ToString();
+            var key = (nextRequestKey++).ToString();
             StackRequestGroupID.Push(new KeyValuePair<string, int>(key, groupID));
             UpdateLinkStat();
             return key;
@@ -76,10 +77,19 @@ namespace Mivador
 
         /// <summary>
         /// Pops down to and including the matching key, which also drops every request pushed after
-        /// it; a missing key empties the stack.
+        /// it; a key that was never issued empties the stack, and one already dropped is ignored.
         /// </summary>
         public void ReleaseLinkReq(string key)
         {
+            bool live = false;
+            foreach (var entry in StackRequestGroupID)
+            {
+                if (entry.Key == key)
+                    live = true;
+            }
+            int issued;
+            if (!live && int.TryParse(key, out issued) && issued >= 0 && issued < nextRequestKey)
+                return;
             while(StackRequestGroupID.Count>0)
             {
                 var kv = StackRequestGroupID.Pop();
