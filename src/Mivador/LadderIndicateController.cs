@@ -120,14 +120,14 @@ namespace Mivador
                             cache.Add(attacher);
                             // The indicator sits 30% of the way from the top attach point toward
                             // the bottom one.
-                            pos = Vector3.Lerp(
+                            Vector3 indicatorPos = Vector3.Lerp(
                                 attacher.TopAttachTransform.position,
                                 attacher.BottomAttachTransform.position,
                                 0.3f
                             );
                             Vector3 forward = attacher.BottomAttachTransform.position - attacher.TopAttachTransform.position;
                             forward.y = 0;
-                            CreateIndicator(pos, forward.normalized);
+                            CreateIndicator(indicatorPos, forward.normalized);
                         }
                     }
                 }
@@ -137,7 +137,7 @@ namespace Mivador
         private void CreateIndicator(Vector3 pos, Vector3 dir)
         {
             GameObject go = Instantiate(prefab, transform);
-            go.transform.localPosition = pos;
+            go.transform.position = pos;
             go.transform.forward = dir;
             // Hidden until a ladder-carrying troop is selected.
             go.SetActive(false);
