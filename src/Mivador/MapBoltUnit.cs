@@ -445,9 +445,9 @@ namespace Mivador
 			// returned unchanged.
 			if (ibarrack.go != null)
 			{
-				int rotaIdx = Mathf.RoundToInt(ibarrack.go.transform.eulerAngles.y / 90f);
-				// rotaIdx is the yaw in quarter turns (0 to 3, or 4 when the angle rounds up near
-				// 360). The factor 2*(rotaIdx/2)-1 is -1 for 0 and 1, and +1 for 2 and 3. The x
+				int rotaIdx = Mathf.RoundToInt(ibarrack.go.transform.eulerAngles.y / 90f) % 4;
+				// rotaIdx is the yaw in quarter turns (0 to 3, with an angle near 360 wrapping to
+				// 0). The factor 2*(rotaIdx/2)-1 is -1 for 0 and 1, and +1 for 2 and 3. The x
 				// term uses it only when rotaIdx is odd, the z term only when it is even. Example:
 				// rotaIdx 0 gives +forward, 1 gives +right, 2 gives -forward, 3 gives -right, each
 				// one grid cell long.
@@ -595,16 +595,18 @@ namespace Mivador
 
 		protected bool GetStatus(Flow flow)
 		{
-			// Status reads only the wired object and its children, with no fallback to the graph's
-			// GameObject, so it can report false right after DoAction set the toggle through a
-			// parent.
+			// Status looks up the toggle component the same way DoAction does.
 			var rootGO = flow.GetValue<GameObject>(GOBonfire);
 			if (rootGO == null)
 			{
-				return false;
+				rootGO = gameObject(flow);
 			}
 			
-			var bfScript = rootGO.GetComponentInChildren<BuildingEventActivateToggle>();
+			var bfScript = rootGO.GetComponentInParent<BuildingEventActivateToggle>();
+			if (bfScript == null)
+			{
+				bfScript = rootGO.GetComponentInChildren<BuildingEventActivateToggle>();
+			}
 			if (bfScript == null)
 			{
 				return false;
