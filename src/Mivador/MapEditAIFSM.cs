@@ -39,6 +39,11 @@ namespace Mivador
             InitCache();
         }
 
+        void OnDisable()
+        {
+            CoCD = null;
+        }
+
         /// <summary>
         /// Runs once; the flag is serialized, so a prefab saved after init skips this pass when
         /// instantiated.
