@@ -56,10 +56,10 @@ namespace Mivador
                 if (variable5 != null)
                 {
                     bool isOK;
-                    // Only a successful parse (isOK) replaces the loose values; a failed parse
-                    // leaves them as they were.
+                    // Only a successful parse (isOK) into ability data replaces the loose values;
+                    // anything else leaves them as they were.
                     var obj = LogicUnitUtilities.ValueFromStr(variable5.ParamValue, variable5.ParamType, out isOK);
-                    if (isOK)
+                    if (isOK && obj is AbilitySaveData)
                     {
                         var val = obj as AbilitySaveData;
                         AbilityID = val.AbilityID;

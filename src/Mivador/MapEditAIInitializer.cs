@@ -331,7 +331,7 @@ namespace Mivador
                         // If the string parses to something other than AbilitySaveData,
                         // abilityData becomes null while isOK is true.
                         abilityData = LogicUnitUtilities.ValueFromStr(abilityDataVar.ParamValue, abilityDataVar.ParamType, out isOK) as AbilitySaveData;
-                        if(isOK)
+                        if(isOK && abilityData != null)
                         {
                             abilityID = abilityData.AbilityID;
                         }
