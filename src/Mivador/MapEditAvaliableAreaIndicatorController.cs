@@ -56,8 +56,8 @@ namespace Mivador
                     MapEditAvailableAreaIndicatorItem item;
                     if (_DictItems.TryGetValue(pos, out item))
                     {
-                        bool valid = MapEditor.IsPosAvailableToPlaceTroop(pos, true);
-                        item.GOItem.SetActive(valid);
+                        bool valid = MapEditor.IsPosAvailableToPlaceTroop(pos, _editArea);
+                        item.GOItem.SetActive(valid && !(_forcePlace && !_editArea));
                         var _level = MapEditor.GetGridHeightAtPos(pos, true);
                         var maskSide = MapEditor.GetAdjacencyAvailableMask(pos);
                         var maskVertex = MapEditor.GetCornerAvailableMask(pos);
@@ -234,14 +234,12 @@ namespace Mivador
         {
             // Polls every frame because ForcePlaceTroop may change from another scene without
             // sending a message.
-            if (CrossSceneEnvironmentVariables.Current != null)
+            if ((CrossSceneEnvironmentVariables.Current != null
+                    && CrossSceneEnvironmentVariables.Current.ForcePlaceTroop != _forcePlace)
+                || _updateArea)
             {
-                if (CrossSceneEnvironmentVariables.Current.ForcePlaceTroop != _forcePlace
-                    || _updateArea)
-                {
-                    Init();
-                    _updateArea = false;
-                }
+                Init();
+                _updateArea = false;
             }
         }
 
