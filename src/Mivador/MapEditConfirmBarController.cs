@@ -43,6 +43,7 @@ namespace Mivador
         private void WakeUpBar(object w, object l)
         {
             gameObject.SetActive(true);
+            _HideBar = false;
             var rect = this.GetComponent<RectTransform>();
             if (rect != null)
             {
@@ -64,8 +65,8 @@ namespace Mivador
             // The Escape entry is removed before invoking the action, so the action's own
             // registrations stay on the stack.
             MapEditEscapeController.current.UnregisterAction("CONFIRM");
-            ActionYes?.Invoke();
             HideBar();
+            ActionYes?.Invoke();
         }
 
         /// <summary>
@@ -83,8 +84,8 @@ namespace Mivador
         public void OnClickNo()
         {
             MapEditEscapeController.current.UnregisterAction("CONFIRM");
-            ActionNo?.Invoke();
             HideBar();
+            ActionNo?.Invoke();
         }
 
         public void HideBar()

@@ -43,6 +43,7 @@ namespace Mivador
         private void WakeUp(object w, object l)
         {
             gameObject.SetActive(true);
+            this._HideBar = false;
 
             // w must be an ActionListContainer; A1 is confirm and A2 is cancel, either possibly
             // null.
