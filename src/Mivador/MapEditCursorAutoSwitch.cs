@@ -194,7 +194,7 @@ namespace Mivador
                     foreach (var pos in set)
                     {
                         var indicator = GameObject.Instantiate(PrefabAdditionFloor, go.transform);
-                        indicator.transform.localPosition = transform.localPosition = GameUtility.GridIndex2PositionV3(pos);
+                        indicator.transform.localPosition = GameUtility.GridIndex2PositionV3(pos);
                         indicator.SetActive(true);
                     }
                 }
