@@ -381,8 +381,7 @@ namespace Mivador
                 if (td.TroopCount > 0) {
                     var trData = td.GetSpawnData();
                     Troop launchedTroop = null;
-                    // MapOffset is added only to the spawn position; the later move command uses
-                    // the raw SpawnPos.
+                    // MapOffset is added to the spawn position and to the later move command.
                     launchedTroop = BoltTroopCreateFromTroopSpawnData.SpawnFromTroopSpawnData(trData, td.GroupID, td.TroopCount, td.SpawnPos + MapEditor.MapOffset, td.HasHeroUnit, td.GroupID);
                     launchedTroop.TroopReadableName = "";
                     launchedTroop.TroopReadableGroupName = "";
@@ -392,7 +391,7 @@ namespace Mivador
                     launchedTroop.OnTroopCreate();
                     // The move is deferred one frame because the troop finishes setting up in its
                     // first frame.
-                    StartCoroutine(CoSetDestination(launchedTroop, td.SpawnPos));
+                    StartCoroutine(CoSetDestination(launchedTroop, td.SpawnPos + MapEditor.MapOffset));
                     // Rotation counts quarter turns: a value of 3 gives a 270 degree yaw on the
                     // troop and on every unit.
                     launchedTroop.transform.eulerAngles = (float)td.Rotation * Vector3.up * 90f;
@@ -614,6 +613,9 @@ namespace Mivador
             //拷贝额外的，不可烘焙的物体
             if (AdditionalObject == null) {
                 AdditionalObject = new GameObject();
+            }
+            if (DuplicatedAdditionalObject != null) {
+                Destroy(DuplicatedAdditionalObject);
             }
             DuplicatedAdditionalObject = Instantiate(AdditionalObject);
             DuplicatedAdditionalObject.SetActive(true);
