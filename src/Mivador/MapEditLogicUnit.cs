@@ -2,6 +2,7 @@ using Mivador.Unit;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 namespace Mivador
@@ -611,7 +612,7 @@ namespace Mivador
         }
         public static string Vector2Str(Vector2 vec)
         {
-            return vec.x.ToString() + "," + vec.y.ToString();
+            return vec.x.ToString(CultureInfo.InvariantCulture) + "," + vec.y.ToString(CultureInfo.InvariantCulture);
         }
         /// <summary>
         /// Accepts "x,y,z" or "x,z": with two parts the second goes to z and y stays 0, e.g. "3,5"
@@ -639,8 +640,8 @@ namespace Mivador
         {
             string[] strs = val.Split(",", StringSplitOptions.None);
             Vector2 vec = new Vector2(0, 0);
-            vec.x = float.Parse (strs[0]);
-            vec.y = float.Parse(strs[1]);
+            vec.x = float.Parse (strs[0], CultureInfo.InvariantCulture);
+            vec.y = float.Parse(strs[1], CultureInfo.InvariantCulture);
             return vec;
         }
 
