@@ -37,7 +37,7 @@ namespace Mivador
         }
 
         [SerializeField]
-        List<OverrideTileGroupActiveItem> DefaultTileGroupActive;
+        List<OverrideTileGroupActiveItem> DefaultTileGroupActive = new List<OverrideTileGroupActiveItem>();
 
 
         List<OverrideTileGroupActiveItem> OverrideTileGroupActive;
