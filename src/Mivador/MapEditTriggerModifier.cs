@@ -97,8 +97,8 @@ namespace Mivador
 
                     TestTiledMapEdit.current.UpdateTrigger(TriggerOriginal, TriggerTemp, true);
 
-                    // After a commit both references are cleared, so another drag before the next
-                    // selection message would dereference null here.
+                    // After a commit both references are cleared, so no drag starts again before the
+                    // next selection message.
                     TriggerOriginal = null;
                     TriggerTemp = null;
 
@@ -161,7 +161,7 @@ namespace Mivador
             // A drag can start only on a handle highlighted in this same frame.
             if (Input.GetMouseButtonDown(0))
             {
-                if (AnchorMouseOn != null)
+                if (AnchorMouseOn != null && TriggerOriginal != null)
                 {
                     AnchorPos = AnchorMouseOn.transform.position;
                     AnchorOppositePos = OppositeGO(AnchorMouseOn).transform.position;
@@ -178,7 +178,7 @@ namespace Mivador
         public void ToggleModifier(System.Object w, System.Object l)
         {
             // Each selection resets the hover and drag state; a trigger without info is shown but
-            // keeps no original, so a drag would fail when it ends.
+            // keeps no original, so no drag can start on it.
             Visualizer = MapEditTriggerSelector.SelectedTrigger;
 
 
