@@ -197,7 +197,7 @@ namespace Mivador
             {
                 // Boxes are never turned on while the trigger view is hidden, whatever this
                 // message asks.
-                trigger.gameObject.SetActive(setActive && Visible);
+                trigger.gameObject.SetActive(setActive && Visible && trigger.HasTriggerInfo);
             }
             if (!setActive)
             {
