@@ -494,12 +494,12 @@ namespace Mivador
             var ov_unit_scaler = Vector3.one;
             var ov_hero_scaler = Vector3.one;
 
-            // When hero save data exists, the unit gets HeroScaler and the hero gets UnitScaler,
-            // the reverse of SetSpawnMark.
+            // When hero save data exists, the unit gets UnitScaler and the hero gets HeroScaler,
+            // as in SetSpawnMark.
             if (conf.OverrideHeroSaveData != null)
             {
-                ov_unit_scaler = conf.OverrideHeroSaveData.HeroScaler;
-                ov_hero_scaler = conf.OverrideHeroSaveData.UnitScaler;
+                ov_unit_scaler = conf.OverrideHeroSaveData.UnitScaler;
+                ov_hero_scaler = conf.OverrideHeroSaveData.HeroScaler;
             }
             else
             {
