@@ -265,7 +265,7 @@ namespace Mivador
             }
             // One colour per point, all the route's preview colour. An empty route still gets one
             // colour so that index 0 lookups below work.
-            for (int i = 0; i < route.ListRoutePoints.Count; i++)
+            for (int i = 0; i < ListRoutePositions.Count; i++)
             {
                 this.ListNodeColor.Add(route.PreviewColor);
             }
@@ -399,7 +399,7 @@ namespace Mivador
                 }
                 if (this.EndNode != null)
                 {
-                    this.EndNode.gameObject.SetActive(!IsRouteLoop && ListRouteNodes.Count > 1);
+                    this.EndNode.gameObject.SetActive(!IsRouteLoop && ListRoutePositions.Count > 1);
                 }
                 
                 for (int i = 0; i < ListRouteNodes.Count; i ++)
@@ -520,7 +520,7 @@ namespace Mivador
             // show not connected.
             if (this.ListRouteNodes.Count > 0)
             {
-                for (int i = 0; i < ListRoutePositions.Count; i++)
+                for (int i = 0; i < ListRoutePositions.Count && i < ListRouteNodes.Count; i++)
                 {
                     ListRouteNodes[i].SetConnected(i < routeLength);
                 }
@@ -751,7 +751,9 @@ namespace Mivador
                 }
                 
                 
+                int nodeIdxCount = ListRouteNodeIdx.Count;
                 var routeLength = CalculatePath(allPoints, out List<Vector3> path);
+                ListRouteNodeIdx.RemoveRange(nodeIdxCount, ListRouteNodeIdx.Count - nodeIdxCount);
                 if (PreviewRouteNodeItem_ConnectionMark != null)
                 {
                     // Marks the preview as unconnected when the first leg failed (routeLength
