@@ -89,8 +89,8 @@ namespace Mivador
                 // maximum level.
                 this.ItemMaxCount = Mathf.Min(ListLevelPrices.Count, existAbility.MaxLevel);
                 curLevel = Mathf.Clamp(existAbility.AbilityLevel, 0, ItemMaxCount);
-                // Full once the owned level reaches the number of prices.
-                ownCapacity = ListLevelPrices.Count > existAbility.AbilityLevel;
+                // Full once the owned level reaches the level cap.
+                ownCapacity = ItemMaxCount > existAbility.AbilityLevel;
             }
             else
             {
