@@ -207,6 +207,10 @@ namespace Mivador
         /// </summary>
         public bool CheckValid( Mivador.Unit.Troop t )
         {
+            if (!t && this.CheckType != EnumValidCheckType.TROOP_GREATER_THAN)
+            {
+                return true;
+            }
             switch( this.CheckType )
             {
                 case EnumValidCheckType.TROOP_GREATER_THAN:
@@ -216,7 +220,7 @@ namespace Mivador
                         {
                             int num2 = 0;
                             // A null troop falls back to the local player's group; the other cases
-                            // dereference t.
+                            // count a null troop as true.
                             int groupID = t ? t.GroupID : Singleton<SWSNetworkManager>.shared.LocalPlayerGroupID;
                             List<Mivador.Unit.Troop> list = Singleton<Mivador.Unit.TroopMgr>.shared.TroopsOfGroup(groupID);
                             // Troops with no units are dropped before counting.
