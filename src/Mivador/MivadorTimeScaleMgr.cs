@@ -33,8 +33,8 @@ namespace Mivador
             }
 
             /// <summary>
-            /// Items with equal priority and approximately equal scale compare as 0, and the
-            /// SortedSet then keeps only one of them.
+            /// Items with equal priority and approximately equal scale are ordered by id, so the
+            /// SortedSet keeps each of them.
             /// </summary>
             public int Compare(MivadorTimeScaleMgrItem x, MivadorTimeScaleMgrItem y)
             {
@@ -44,7 +44,10 @@ namespace Mivador
                 }
 
                 if (x.Priority == y.Priority)
-                    return _compare(x.TimeScale, y.TimeScale);
+                {
+                    int scaleCompare = _compare(x.TimeScale, y.TimeScale);
+                    return scaleCompare != 0 ? scaleCompare : string.CompareOrdinal(x.ID, y.ID);
+                }
                 else if (x.Priority > y.Priority)
                     return 1;
                 else if (x.Priority < y.Priority)
@@ -98,10 +101,11 @@ namespace Mivador
         /// </summary>
         public MivadorTimeScaleMgrItem SetTimeScale(string id, float timeScale, float duration = -1f, int priority = 50)
         {
+            MivadorTimeScaleMgrItem oldItem;
+            // The stored entry is removed while it still has its old sort keys.
+            if (_dictItem.TryGetValue(id, out oldItem))
+                _data.Remove(oldItem);
             var item = UpdateItemByKey(id, priority, timeScale, duration);
-            // This removal looks the item up by its new keys, so it can miss the old entry while
-            // the item is still stored.
-            _data.Remove(item);
             _data.Add(item);
             return item;
         }
