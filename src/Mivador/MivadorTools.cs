@@ -37,12 +37,12 @@ namespace Mivador{
 	        {
 	            totalWeight += arr[i * 2 + 1];
 	        }
-	        var randWeight = UnityEngine.Random.Range(0, totalWeight + 1);
+	        var randWeight = UnityEngine.Random.Range(0, totalWeight);
 	        var compWeight = 0;
 	        for (int i = 0; i < totalCount; i++)
 	        {
 	            compWeight += arr[i * 2 + 1];
-	            if (randWeight <= compWeight)
+	            if (randWeight < compWeight)
 	            {
 	                return arr[i * 2];
 	            }
