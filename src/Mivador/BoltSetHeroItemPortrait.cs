@@ -126,7 +126,7 @@ namespace Mivador
                 heroItem.CustomPortrait.DictParts.Dict.Clear();
                 heroItem.CustomPortrait.ListParts.Add(new PortraitData.PortraitDataPartItem("Body", HeroKeys.GetKeyByType(heroItem.HeroType)));
                 heroItem.CustomPortrait.DictParts.Dict.Add("Body", HeroKeys.GetKeyByType(heroItem.HeroType));
-                heroItem.CustomPortrait.ColorBody = TroopColorMgr.current.TroopColorUI(0);
+                heroItem.CustomPortrait.ColorBody = TroopColorMgr.current != null ? TroopColorMgr.current.TroopColorUI(0) : heroItem.CustomPortrait.ColorBody;
                 heroItem.CustomPortrait.GeneratePortrait();
             }
             else
@@ -151,7 +151,7 @@ namespace Mivador
                 }
 
                 // Color group 0 is used regardless of the hero's own group.
-                heroItem.CustomPortrait.ColorBody = TroopColorMgr.current.TroopColorUI(0);
+                heroItem.CustomPortrait.ColorBody = TroopColorMgr.current != null ? TroopColorMgr.current.TroopColorUI(0) : heroItem.CustomPortrait.ColorBody;
                 heroItem.CustomPortrait.GeneratePortrait();
             }
 

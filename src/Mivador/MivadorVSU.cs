@@ -117,9 +117,8 @@ namespace Mivador
                     component.Data.CustomizedPortrait.ListParts.Add(new PortraitData.PortraitDataPartItem("Body", component.CaptainUnit.TroopUnitKey));
                     component.Data.CustomizedPortrait.DictParts.Dict.Add("Body", component.CaptainUnit.TroopUnitKey);
                     // The body colour for group -1 is white. Any other group reads
-                    // TroopColorMgr.current without checking it for null, unlike the guarded block
-                    // above.
-                    component.Data.CustomizedPortrait.ColorBody = groupID == -1 ? Color.white : TroopColorMgr.current.TroopColorUI(groupID);
+                    // TroopColorMgr.current when it exists and otherwise keeps the current colour.
+                    component.Data.CustomizedPortrait.ColorBody = groupID == -1 ? Color.white : TroopColorMgr.current != null ? TroopColorMgr.current.TroopColorUI(groupID) : component.Data.CustomizedPortrait.ColorBody;
                     component.Data.CustomizedPortrait.GeneratePortrait();
 
                     string localizedUnitName = LocalizeUtil.GetLocalized("UI_Element", LocalizeUtil.Suffix, "KeyText", "Troop_" + component.CaptainUnit.TroopUnitKey);
@@ -228,7 +227,7 @@ namespace Mivador
                 component.Data.CustomizedPortrait.DictParts.Dict.Clear();
                 component.Data.CustomizedPortrait.ListParts.Add(new PortraitData.PortraitDataPartItem("Body", component.CaptainUnit.TroopUnitKey));
                 component.Data.CustomizedPortrait.DictParts.Dict.Add("Body", component.CaptainUnit.TroopUnitKey);
-                component.Data.CustomizedPortrait.ColorBody = component.GroupID == -1 ? Color.white : TroopColorMgr.current.TroopColorUI(component.GroupID);
+                component.Data.CustomizedPortrait.ColorBody = component.GroupID == -1 ? Color.white : TroopColorMgr.current != null ? TroopColorMgr.current.TroopColorUI(component.GroupID) : component.Data.CustomizedPortrait.ColorBody;
                 component.Data.CustomizedPortrait.GeneratePortrait();
             }
             else
@@ -249,7 +248,7 @@ namespace Mivador
                 {
                     component.Data.CustomizedPortrait.DictParts.Dict.Add(portraitDataParts[i].Key, portraitDataParts[i].Value);
                 }
-                component.Data.CustomizedPortrait.ColorBody = component.GroupID == -1 ? Color.white : TroopColorMgr.current.TroopColorUI(component.GroupID);
+                component.Data.CustomizedPortrait.ColorBody = component.GroupID == -1 ? Color.white : TroopColorMgr.current != null ? TroopColorMgr.current.TroopColorUI(component.GroupID) : component.Data.CustomizedPortrait.ColorBody;
                 component.Data.CustomizedPortrait.GeneratePortrait();
             }
             // The avatar-update message goes out before CharacterName is set below, so anything
