@@ -18,7 +18,7 @@ namespace Mivador
             {
                 return (true, go, go.position);
             }
-            if (groupid < ListSpawnPos.Length)
+            if (groupid >= 0 && groupid < ListSpawnPos.Length)
             {
                 return (true, ListSpawnPos[groupid], ListSpawnPos[groupid].position);
             }
