@@ -562,7 +562,7 @@ namespace Mivador
                 return;
             }
 
-            ToggleReady.gameObject.SetActive(true);
+            ToggleReady.gameObject.SetActive((CustomPlayerData != null && CustomPlayerData.Player != null) || !ShouldDisplayEmptyRow());
             if (remoteState)
             {
                 remoteState.gameObject.SetActive(true);
@@ -572,7 +572,7 @@ namespace Mivador
             if (CustomPlayerData == null || CustomPlayerData.Player == null)
             {
                 ToggleReady.SetIsOnWithoutNotify(false);
-                ToggleReady.GetComponentInChildren<Text>().text = notReady;
+                ToggleReady.GetComponentInChildren<Text>(true).text = notReady;
                 if (remoteState)
                 {
                     remoteState.text = notReady;

@@ -225,6 +225,15 @@ namespace Game.Tests
             Assert.Equal((3, 1), (Mine(SWSNetworkManager.Player_SlotIndex_In_Room), Mine(SWSNetworkManager.Player_Team_In_Room)));
         }
 
+        // Where colours are free, a slot nobody holds shows no ready toggle; the player's own does.
+        [Fact]
+        public void AnEmptySlotsRowShowsNoReadyToggle()
+        {
+            CreateRoom();
+            Assert.False(SlotRow(1).transform.Find("Ready").gameObject.activeSelf);
+            Assert.True(LocalRow().transform.Find("Ready").gameObject.activeSelf);
+        }
+
         [Fact]
         public void AnObserverLeavesItsSlotAndNoGameStartsWithoutPlayers()
         {
