@@ -26,6 +26,8 @@ namespace Mivador
         private List<ButtonBubbleView.ButtonItem> _biCache;
         private bool m_gameStart;
         private bool _init;
+        private Unit.TroopUnit _unit;
+        private Action<int, int> _onUnitGroupIdChanged;
         /// <summary>
         /// Runs once only; both Awake and OnEnable call it, so whichever comes first reads the
         /// current game-start state.
@@ -48,8 +50,11 @@ namespace Mivador
             if (market && market.Market.Neutral) yield break;
             var unit = GetComponentInParent<Unit.TroopUnit>();
             if (!unit) yield break;
-            // Re-checks the team whenever the unit changes group.
-            unit.OnGroupIdChanged += (_, groupId) => OnGroupIdChanged(groupId);
+            // Re-checks the team whenever the unit changes group, until OnDestroy takes the
+            // handler off.
+            _unit = unit;
+            _onUnitGroupIdChanged = (_, groupId) => OnGroupIdChanged(groupId);
+            unit.OnGroupIdChanged += _onUnitGroupIdChanged;
             // Waits one frame before the first team check, so the group ID is read after this
             // frame's setup.
             yield return null; 
@@ -59,6 +64,7 @@ namespace Mivador
         private void OnDestroy()
         {
             Share<MessageCenter>.shared.UnRegister(this);
+            if (_unit) _unit.OnGroupIdChanged -= _onUnitGroupIdChanged;
         }
 
         private void OnGroupIdChanged(int groupId)
