@@ -84,6 +84,8 @@ namespace Mivador
                                 SourceData._Map[idx] += Mathf.FloorToInt(noise2[idx] * 1.4f);
                             }
                             SourceData._DetailMap[idx] = GenerateGrass ? 0 : -1;
+                            SourceData._ClearMap[idx] = 0;
+                            SourceData._PlayAreaMap[idx] = 0;
                         }
                     }
                     ClearMargin();
