@@ -176,9 +176,9 @@ namespace Mivador{
 				    float indexX = (float)x * (float)sizeX / (float)maxX - 0.5f;
 				    float indexZ = (float)z * (float)sizeZ / (float)maxZ - 0.5f;
 				    int indexMinX = Mathf.FloorToInt(indexX);
-				    int indexMaxX = Mathf.CeilToInt(indexX);
+				    int indexMaxX = indexMinX + 1;
 				    int indexMinZ= Mathf.FloorToInt(indexZ);
-				    int indexMaxZ = Mathf.CeilToInt(indexZ);
+				    int indexMaxZ = indexMinZ + 1;
 				    float leftUp = densityMap[Mathf.Clamp(indexMaxX, 0, sizeX - 1), Mathf.Clamp(indexMinZ, 0, sizeZ - 1)];
 				    float rightUp = densityMap[Mathf.Clamp(indexMinX, 0, sizeX - 1), Mathf.Clamp(indexMinZ, 0, sizeZ - 1)];
 				    float leftDown= densityMap[Mathf.Clamp(indexMinX, 0, sizeX - 1), Mathf.Clamp(indexMaxZ, 0, sizeZ - 1)];
@@ -226,9 +226,9 @@ namespace Mivador{
 				    float indexZ = (float)z * (float)sizeZ / (float)maxZ - 0.5f;
 
 				    int indexMinX = Mathf.FloorToInt(indexX);
-				    int indexMaxX = Mathf.CeilToInt(indexX);
+				    int indexMaxX = indexMinX + 1;
 				    int indexMinZ= Mathf.FloorToInt(indexZ);
-				    int indexMaxZ = Mathf.CeilToInt(indexZ);
+				    int indexMaxZ = indexMinZ + 1;
 				    float leftUp = densityMap[Mathf.Clamp(indexMaxX, 0, sizeX - 1), Mathf.Clamp(indexMinZ, 0, sizeZ - 1)];
 				    float rightUp = densityMap[Mathf.Clamp(indexMinX, 0, sizeX - 1), Mathf.Clamp(indexMinZ, 0, sizeZ - 1)];
 				    float leftDown= densityMap[Mathf.Clamp(indexMinX, 0, sizeX - 1), Mathf.Clamp(indexMaxZ, 0, sizeZ - 1)];
