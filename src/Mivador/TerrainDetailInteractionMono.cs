@@ -380,6 +380,7 @@ namespace Mivador
 
             if (pref == null)
             {
+                _EnteredTrigger += 1;
                 return;
             }
 
@@ -461,12 +462,16 @@ namespace Mivador
                         _tu.UpdateAgentSpeedByPercent(_CurrentWater.SpeedDecrease);
                     }
                     _CurrentWater = profile;
-                    _tu.UpdateAgentSpeedByPercent(-_CurrentWater.SpeedDecrease);
+                    if (_CurrentWater != null)
+                    {
+                        _tu.UpdateAgentSpeedByPercent(-_CurrentWater.SpeedDecrease);
+                    }
                 }
             }
 
             if (profile == null)
             {
+                _EnteredTrigger += 1;
                 return;
             }
             if (profile.EffectTrampRipple != null && _InstanceRipple == null)
@@ -505,6 +510,10 @@ namespace Mivador
             }
 
             _EnteredTrigger += 1;
+            if (_ParticleRipple == null)
+            {
+                return;
+            }
             foreach (var p in _ParticleRipple)
             {
                 p?.Play();
