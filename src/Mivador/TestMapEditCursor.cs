@@ -297,6 +297,7 @@ namespace Mivador
 
         private EditorCursorDataTypeEnum previousBrushType = EditorCursorDataTypeEnum.Default;
         private int previousMode;
+        private BrushParam lastBrushParam;
 
         public List<Vector3Int> _ListOccupiedPos = new List<Vector3Int>();
         private Func<Vector3Int, bool> FuncAdditionalEmptyCheck = null;
@@ -2233,8 +2234,8 @@ namespace Mivador
             if (param.TileGroup == "empty")
             {
                 // Captured so escape returns to the group used before erasing.
-                string tempGroup = CurrentTileGroup;
-                MapEditEscapeController.current.RegisterAction(() => { Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_BRUSH_CHANGE", tempGroup); }, "BRUSH_ERASE", "BRUSH");
+                BrushParam tempParam = lastBrushParam;
+                MapEditEscapeController.current.RegisterAction(() => { Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_BRUSH_CHANGE", tempParam); }, "BRUSH_ERASE", "BRUSH");
                 CurrentCursorIconType = EditorCursorDataTypeEnum.Eraser;
                 isEmptyTile = true;
             }
@@ -2245,6 +2246,7 @@ namespace Mivador
             }
             IsAddition = param.IsAddition;
             CurrentTileGroup = param.TileGroup;
+            lastBrushParam = param;
             isCurrentTileStone = param.IsStoneTile;
 
             if (IsAddition)
