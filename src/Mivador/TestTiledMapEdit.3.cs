@@ -420,9 +420,13 @@ namespace Mivador
             {
                 Debug.LogError("Collapse Failed.");
 
-                // On failure the unsolved tiles are marked collapsed again, so they keep their
+                // On failure every re-opened tile is marked collapsed again, so they keep their
                 // previous TileID and rotation and are not left open.
                 foreach (TileSaveData data in dataList) 
+                {
+                    data.CollapseInfo.Collapsed = true;
+                }
+                foreach (TileSaveData data in collapsedList) 
                 {
                     data.CollapseInfo.Collapsed = true;
                 }
