@@ -754,28 +754,28 @@ namespace Mivador
                 var new_group = TryAddBuildingGroup(GetAdjacencyPos(Pos, LORVIRA.LocationEnum.Right_2d), Temp.BuildingGroupID,
                     Temp.BuildingTroopGroup, excludePos);
                 if (new_group != null)
-                    modifiedRecord?.ModifiedBuildingGroupInfo.Add(Temp);
+                    modifiedRecord?.ModifiedBuildingGroupInfo.Add(new_group);
             }
             if (temp2 == null)
             {
                 var new_group = TryAddBuildingGroup(GetAdjacencyPos(Pos, LORVIRA.LocationEnum.Down_2d), Temp.BuildingGroupID,
                     Temp.BuildingTroopGroup, excludePos);
                 if (new_group != null)
-                    modifiedRecord?.ModifiedBuildingGroupInfo.Add(Temp);
+                    modifiedRecord?.ModifiedBuildingGroupInfo.Add(new_group);
             }
             if (temp3 == null)
             {
                 var new_group = TryAddBuildingGroup(GetAdjacencyPos(Pos, LORVIRA.LocationEnum.Left_2d), Temp.BuildingGroupID,
                     Temp.BuildingTroopGroup, excludePos);
                 if (new_group != null)
-                    modifiedRecord?.ModifiedBuildingGroupInfo.Add(Temp);
+                    modifiedRecord?.ModifiedBuildingGroupInfo.Add(new_group);
             }
             if (temp4 == null)
             {
                 var new_group = TryAddBuildingGroup(GetAdjacencyPos(Pos, LORVIRA.LocationEnum.Up_2d), Temp.BuildingGroupID,
                     Temp.BuildingTroopGroup, excludePos);
                 if (new_group != null)
-                    modifiedRecord?.ModifiedBuildingGroupInfo.Add(Temp);
+                    modifiedRecord?.ModifiedBuildingGroupInfo.Add(new_group);
             }
 
             if (Pos == Temp.PivotPos)
@@ -911,10 +911,10 @@ namespace Mivador
                 );
                 AddRecord(record);
             }
-            else
+            else if (newData != null)
             {
-                // Without a record step, newData is used directly, so a null newData is not
-                // handled on this path.
+                // Without a record step, newData is used directly; a null newData has nothing
+                // to initialise.
                 newData.Visualizer.Init(this, newData);
             }
         }
