@@ -689,9 +689,9 @@ namespace Mivador
                 foreach(var i in modifiedTiles)
                 {
                     // ClearBuildingDataAtPos runs before TileAdditionID is set again, so the
-                    // cleared state does not wipe the new ID. It always records a step, whatever
-                    // recordStep says.
-                    ClearBuildingDataAtPos(i.Pos, true);
+                    // cleared state does not wipe the new ID. It records a step only when
+                    // recordStep is set.
+                    ClearBuildingDataAtPos(i.Pos, recordStep);
                     i.TileAdditionID = addition.ItemID;
                     if(AdditionSet[addition.AdditionID].ListTags.Contains("Building"))
                     {
