@@ -135,7 +135,7 @@ namespace Mivador
                     index = 5;
                     break;
                 case TileAttachAdjacency.EnumAttachDirection.Bottom:
-                    index = 6;
+                    index = 4;
                     break;
             }
             ListAttach[index] = attach;
@@ -181,6 +181,10 @@ namespace Mivador
             if (ListAttach == null)
             {
                 ListAttach = new List<TileAttachAdjacency>(6);
+            }
+            while (ListAttach.Count < 6)
+            {
+                ListAttach.Add(null);
             }
             if (ListConnection == null) { return; }
             for (int i = 0; i < 6; i++)
