@@ -69,8 +69,8 @@ namespace Mivador
                 var height = _Troop.NearestTarget.transform.position.y - transform.position.y;
                 var dis2 = Mathf.Abs(transform.position.z - _Troop.NearestTarget.transform.position.z);
 
-                var _1 = dis >= detectRange.x && dis <= detectRange.y;
-                var _2 = dis2 >= detectRange.x && dis2 <= detectRange.y;
+                var _1 = dis <= detectRange.y && dis2 <= detectRange.y;
+                var _2 = dis >= detectRange.x || dis2 >= detectRange.x;
                 var _3 = height >= detectHeight.x && height <= detectHeight.y;
 
                 _Enemy = _Troop?.NearestTarget?.ParentTroop;

@@ -38,9 +38,9 @@ namespace Mivador.Unit
         private bool usePlayerDetectDistance = false;
         private HeroKeys.HeroType _lastTroopType;
         /// <summary>
-        /// Sphere tests a ring: distance between d.x and d.y. Other types test x and z each within
-        /// [d.x, d.y] and the signed height within [h.x, h.y]; e.g. d=(0,12) and h=(-20,20) accept
-        /// a unit 5 m east and 3 m above.
+        /// Sphere tests a ring: distance between d.x and d.y. Other types test a square ring (x and
+        /// z each within d.y, and at least one of them d.x or more) and the signed height within
+        /// [h.x, h.y]; e.g. d=(0,12) and h=(-20,20) accept a unit 5 m east and 3 m above.
         /// </summary>
         private bool WithinRadarRange(Transform tu ,TroopUnitMgr.DetectTypeEnum t  , Vector2 d , Vector2 h)
         {
@@ -56,8 +56,8 @@ namespace Mivador.Unit
                 var temX =  Mathf.Abs( transform.position.x - tu.position.x);
                 var temY = tu.position.y - transform.position.y;
                 var temZ = Mathf.Abs( transform.position.z - tu.position.z);
-                var fX = temX >= d.x && temX <= d.y;
-                var fZ = temZ >= d.x && temZ <= d.y;
+                var fX = temX <= d.y && temZ <= d.y;
+                var fZ = temX >= d.x || temZ >= d.x;
                 var fY = temY >= h.x && temY <= h.y;
                 return fX && fZ && fY;
             }
