@@ -105,8 +105,8 @@ namespace Mivador
                 List<GameObject> result = new();
                 foreach (var item in troop.Units)
                 {
-                    // Every entry is included, dead ones too. A null entry in Units would throw
-                    // here.
+                    // Every entry is included, dead ones too. Null entries in Units are skipped.
+                    if (null == item) continue;
                     result.Add(item.gameObject);
                 }
                 return result.ToArray();
@@ -123,12 +123,11 @@ namespace Mivador
             if (troop != null && troop.Units != null && troop.Units.Count > 0)
             {
                 // The last entry in Units stands for the troop's type and name, whether or not
-                // that unit is alive. The null check below covers an empty slot, but GetComponent
-                // would still be called on it.
+                // that unit is alive. An empty slot gives NONE and an empty name.
                 TroopUnit unit = troop.Units[troop.Units.Count - 1];
                 return (
                     unit is null ? TroopUnit.TroopUnitTypeEnum.NONE : unit.TroopUnitType,
-                    unit.GetComponent<ItemInfo>()?.UnitID ?? ""
+                    unit?.GetComponent<ItemInfo>()?.UnitID ?? ""
                 );
             }
             return (TroopUnit.TroopUnitTypeEnum.NONE, "");
@@ -292,7 +291,7 @@ namespace Mivador
         protected override void CustomDefinition()
         {
             // 1. 定义输入端口
-            TroopUnit = ValueInput<Troop>("TroopUnit", null);
+            TroopUnit = ValueInput<TroopUnit>("TroopUnit", null);
             Key = ValueInput<string>("Key", "");
             // 2. 定义输出
             Value = ValueOutput<object>(nameof(Value), (flow) =>
@@ -493,6 +492,7 @@ namespace Mivador
             return troop != null
                 && troop.Units != null
                 && troop.Units.Count > 0
+                && troop.Units[^1] != null
                 && (((int)troop.Units[^1].TroopUnitType & (int)type) != 0);
         }
     }
@@ -524,7 +524,8 @@ namespace Mivador
             string name = flow.GetValue<string>(TroopName);
             if (troop != null
                 && troop.Units != null
-                && troop.Units.Count > 0)
+                && troop.Units.Count > 0
+                && troop.Units[^1] != null)
             {
                 // Only the last unit's UnitID is compared. If itemInfo is missing, the result is
                 // null, which equals no string, so even an empty name input returns false.
