@@ -13,7 +13,7 @@ namespace Mivador.UI
         private List<Image> image_list = new List<Image>();
 
         [ColorHtmlProperty]
-        public Color EnableColor = new Color(255, 255, 255, 255);
+        public Color EnableColor = new Color(1, 1, 1, 1);
 
         [ColorHtmlProperty]
         public Color DisableColor = new Color(0, 0, 0, 0);
