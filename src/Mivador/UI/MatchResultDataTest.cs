@@ -121,13 +121,13 @@ namespace Mivador.UI
         }
 
         /// <summary>
-        /// Picks with replacement, so duplicate IDs are expected. An empty pool with a count above
-        /// zero throws on indexing, because Range(0, 0) returns 0.
+        /// Picks with replacement, so duplicate IDs are expected. An empty pool gives an empty
+        /// list.
         /// </summary>
         protected List<string> GetRandomIDFromPoolByCount(int count, List<string> id_pool)
         {
             List<string> list = new List<string>();
-            if (id_pool == null)
+            if (id_pool == null || id_pool.Count == 0)
             {
                 return list;
             }
