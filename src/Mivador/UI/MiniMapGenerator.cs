@@ -111,8 +111,8 @@ namespace Mivador.UI
             gsprite.AddComponent<SpriteRenderer>().sprite = sprite;
             gsprite.layer = LayerMask.NameToLayer("MiniMap");
             gsprite.transform.SetParent(transform);
-            // Each cell is 0.64 local units apart; z = 1 places it behind icon sprites created
-            // later at the same spot.
+            // Each cell is 0.64 local units apart, all at z = 1; icon sprites at the same spot
+            // draw over the tile through their higher sorting order.
             gsprite.transform.localPosition = new Vector3(x * 0.64f, y * 0.64f, 1f);
             gsprite.transform.localRotation = Quaternion.identity;
             return gsprite;
@@ -145,6 +145,7 @@ namespace Mivador.UI
             if (icon != null)
             {
                 var gObj = CreateSprite(x, y, icon.Icon);
+                gObj.GetComponent<SpriteRenderer>().sortingOrder = 1;
                 Vector3 euler = Vector3.zero;
                 // Turns the icon to match the tile's yaw seen from above.
                 euler.z = center.transform.eulerAngles.y;
