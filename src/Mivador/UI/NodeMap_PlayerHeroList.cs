@@ -176,8 +176,8 @@ namespace Mivador.UI
                 Init(chess);
                 Share<MessageCenter>.shared.SendMessage("WM_UI_EQUIPMENT_INVENTORY_REDIRECT", chess.EquipmentDict);
                 // Selects the first listed item, which is the first matching hero in save order;
-                // if none of the chess heroes are in the save, that item is hidden or missing.
-                if (chess.HeroList.Count > 0)
+                // if none of the chess heroes are in the save, nothing is selected.
+                if (chess.HeroList.Count > 0 && ListItems != null && ListItems.Count > 0 && ListItems[0].gameObject.activeSelf)
                 {
                     ListItems[0].OnSelectHero();
                 }
