@@ -850,9 +850,10 @@ namespace Mivador.UI
                 }
                 else if (TroopTeamMgr.GetTeamByGroupID(tu.GroupID) != TroopTeamMgr.GetTeamByGroupID(currentBuildingTmp.GroupID))
                 {
-                    // This assumes the unit has a TroopUnitDetectTargetsBase child. The earlier
-                    // check at 651 guards against a missing one, but this one does not.
-                    bool canTarget = (tu.GetComponentInChildren<TroopUnitDetectTargetsBase>().DetectTargetUnitType & currentBuildingTmp.TroopUnitType) != 0;
+                    // A unit without a TroopUnitDetectTargetsBase child can only target through
+                    // its additional target type, as in the earlier check.
+                    var detector = tu.GetComponentInChildren<TroopUnitDetectTargetsBase>();
+                    bool canTarget = null != detector && (detector.DetectTargetUnitType & currentBuildingTmp.TroopUnitType) != 0;
                     bool canTargetSpecifically = (tu.AdditionalTargetBuildingType & currentBuildingTmp.TroopUnitType) != 0;
                     var attackPositionTran = currentBuildingTmp.GetAttckerPositionTransform(tu);
                     if (attackPositionTran != null && (canTarget || canTargetSpecifically))
