@@ -95,7 +95,7 @@ namespace Mivador.UI
                 DictParts.Dict.Add(p.Key, p.Value);
             }
 
-            this._init = source._init;
+            this._init = false;
             this.CharacterName = source.CharacterName;
             this.ColorBody = source.ColorBody;
             this.ColorHorse = source.ColorHorse;
@@ -129,7 +129,8 @@ namespace Mivador.UI
             if(!_init)
                 return;
             _init = false;
-            // TAvatar_Clear is left alive and referenced here.
+            // TAvatar_Clear is destroyed and cleared along with the others.
+            UnityEngine.Object.Destroy(TAvatar_Clear);
             UnityEngine.Object.Destroy(TPortrait);
             UnityEngine.Object.Destroy(TAvatar);
             UnityEngine.Object.Destroy(TAvatarHover);
@@ -139,6 +140,7 @@ namespace Mivador.UI
             TAvatar = null;
             TAvatarHover = null;
             TAvatarHighlight = null;
+            TAvatar_Clear = null;
         }
     }
 }
