@@ -179,10 +179,10 @@ namespace Mivador.UI
                     data.TAvatarHover = tAvatarHover;
                     data.TAvatarHighlight = tAvatarHighlight;
 
-                    // Render textures are released after copying; the clear avatar's render
-                    // texture is not destroyed here.
+                    // Render textures are released after copying.
                     GameObject.Destroy(rtPortrait);
                     GameObject.Destroy(rtAvatar);
+                    GameObject.Destroy(rtAvatarClear);
                     GameObject.Destroy(rtHover);
                     GameObject.Destroy(rtHighlight);
                 }
