@@ -117,6 +117,19 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ADialogWithButtonsShownWhileTheNextDaysNoticeIsUpStaysUntilAButtonIsClicked()
+        {
+            NewGame();
+            // The next day's notice hides itself after a second; the market's refusal shown before
+            // then keeps the dialog up.
+            Run("click @Menu/NextDay\nclick @Menu/Market\nwait 1.5");
+            Assert.True(Player.Find(C + "SimpleDialog/Dialog").activeSelf);
+            Assert.Equal("无法进入市场", Text("SimpleDialog/Dialog/Title"));
+            Run("click @SimpleDialog/Buttons/Button(Clone)");
+            Assert.False(Player.Find(C + "SimpleDialog/Dialog").activeSelf);
+        }
+
+        [Fact]
         public void ExperienceRaisesLevelsAtTheTablesThresholdsUpToTheLastLevel()
         {
             NewGame();

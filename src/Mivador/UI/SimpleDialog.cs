@@ -16,6 +16,8 @@ namespace Mivador.UI
 
         public GameObject Dialog;
 
+        int _showVersion;
+
         /// <summary>
         /// Timed notice: hides the dialog after duration seconds through an LORVIRAEase finish
         /// callback; the null check covers a dialog destroyed before the callback runs.
@@ -26,9 +28,10 @@ namespace Mivador.UI
             Content.text = content;
             Dialog.SetActive(true);
             
+            var version = ++_showVersion;
             var ease = new LORVIRAEase();
             ease.OnFinish += ()=> {
-                if (this.Dialog != null) this.Dialog.SetActive(false);
+                if (this.Dialog != null && version == _showVersion) this.Dialog.SetActive(false);
             };
             ease.StartEasing(duration);
         }
@@ -38,6 +41,7 @@ namespace Mivador.UI
             Title.text = title;
             Content.text = content;
 
+            _showVersion++;
             _listButtonItems.Clear();
             _listButtonItems.AddRange(listButtonItems);
             
