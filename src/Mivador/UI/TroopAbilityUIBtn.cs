@@ -113,6 +113,8 @@ namespace Mivador.UI {
 
             if (!IsAbilityInteractable) {
                 Internal_UpdateStatus(TroopAbilityUIBtnStatusEnum.Disabled);
+            } else {
+                Internal_UpdateStatus(m_clicked ? TroopAbilityUIBtnStatusEnum.Pressed : (m_hover ? TroopAbilityUIBtnStatusEnum.Highlighted : TroopAbilityUIBtnStatusEnum.Normal));
             }
 
         }
