@@ -58,6 +58,7 @@ namespace Mivador.UI {
         [SerializeField] protected List<TutorialGroup> TutorialGroups = new List<TutorialGroup>();
 
         protected Canvas TutorialCanvas;
+        private bool started;
 
         private void Awake() {
             TutorialCanvas = GetComponent<Canvas>();
@@ -65,7 +66,7 @@ namespace Mivador.UI {
 
         private void OnEnable() {
             Share<MessageCenter>.shared.Register(this, true);
-            if (TutorialGroups != null && TutorialGroups.Count > 0) {
+            if (!started && TutorialGroups != null && TutorialGroups.Count > 0) {
                 // This runs before Start appends the basic groups, so it only sees the serialized
                 // list.
                 CurrentTutorial = TutorialGroups[0].GroupTutorialType;
@@ -77,6 +78,7 @@ namespace Mivador.UI {
         }
 
         void Start() {
+            started = true;
             if (LoadBasicTutorialOnStart) {
                 // Basic groups go after any serialized groups, so the serialized steps come first.
                 TutorialGroups.AddRange(BasicControlTutorialGroups);
