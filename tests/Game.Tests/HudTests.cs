@@ -203,6 +203,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AStoryDialoguesEmptyLineLetsSpaceGoOnToTheEnd()
+        {
+            BattleTests.Deploy();
+            var talk = new BoltTroopAVGDialog();
+            bool ended = false;
+            var stop = OnCue(talk, () => ended = true);
+            var asset = ScriptableObject.CreateInstance<AVGDialog>();
+            asset.Item = new AVGDialogItem
+            {
+                ListCharacter = new List<AVGDialogCharacter> { new AVGDialogCharacter { CharacterID = "Captain", CharacterType = AVGDialogCharacter.EnumCharacterType.FriendTroop } },
+                ListContents = new List<AVGDialogContent> { new AVGDialogContent { Character = "Captain", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "" } },
+            };
+            Scenes.Inline(talk.Content, asset);
+            Scenes.Inline(talk.FriendlyTroop, Troop(HeroKeys.HeroType.Shield));
+            Share<MessageCenter>.shared.SendMessage("WM.TEST.CUE");
+            GameFixture.Run("frames 2\nkey Space");
+            Assert.True(ended);
+            Assert.False(Player.Find("Canvas/StoryDialogue").activeSelf);
+            stop();
+        }
+
+        [Fact]
         public void ANoticeSlidesInStaysThreeSecondsAndSlidesOutOnlyTextIsPosted()
         {
             GameFixture.Load(Scenes.Battle);

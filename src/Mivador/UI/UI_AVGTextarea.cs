@@ -102,6 +102,11 @@ public class UI_AVGTextarea : MonoBehaviour
 
         ToggleCursor(active: false);
         Skip = false;
+        if (buf.Length == 0)
+        {
+            // Waits one frame so the coroutine is running when its handle is stored.
+            yield return null;
+        }
         // Adds one character per wait. Skip dumps the rest at once. For example, TextSpeed 20
         // gives a wait of 1/20.01, about 0.05 s per character.
         while (buf.Length > 0)
