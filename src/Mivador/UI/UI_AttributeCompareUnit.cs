@@ -236,6 +236,7 @@ namespace Mivador.UI
                             time_counter += Time.unscaledDeltaTime;
                             yield return null;
                         }
+                        yield return null;
                     }
                 case CompareResult.Same:
                     break;
