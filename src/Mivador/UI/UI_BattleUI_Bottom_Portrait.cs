@@ -144,8 +144,10 @@ namespace Mivador.UI
             }
             gameObject.SetActive(true);
             Show(true);
-            string body;
-            t.Data.CustomizedPortrait.DictParts.Dict.TryGetValue("Body", out body);
+            string body = null;
+            var portrait = t.Data.CustomizedPortrait;
+            if (portrait != null)
+                portrait.DictParts.Dict.TryGetValue("Body", out body);
             Transform pos = null;
             if (!string.IsNullOrEmpty(body))
             {
@@ -154,14 +156,17 @@ namespace Mivador.UI
             pos = pos == null ? DefaultPortraitPos : pos;
             if (!ImgPortrait)
                 return;
-            MivadorTextureUtility.UpdateImage(ImgPortrait, t.Data.CustomizedPortrait.TPortrait);
+            if (portrait != null)
+                MivadorTextureUtility.UpdateImage(ImgPortrait, portrait.TPortrait);
+            else
+                MivadorTextureUtility.UpdateImage(ImgPortrait, (Sprite)null);
             // Reparenting under the body-specific anchor and zeroing the local transform places
             // the portrait at that anchor.
             ImgPortrait.transform.SetParent(pos);
             ImgPortrait.transform.localPosition = Vector3.zero;
             ImgPortrait.transform.localScale = Vector3.one;
             if (TextCharacterName)
-                TextCharacterName.text = t.Data.CustomizedPortrait.CharacterName;
+                TextCharacterName.text = portrait != null ? portrait.CharacterName : string.Empty;
         }
 
         [OnMessageAttribute("WM.TROOP.TOGGLEPORTRAIT")]
