@@ -337,13 +337,11 @@ namespace Mivador.UI
                         if (listAbility[index].AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.Constructing)
                         {
                             // Shared construct abilities take their count from the save inventory,
-                            // clamped at 0. If no item matches, the cast gives null and this
-                            // throws.
-                            listAbility[index].Count = Mathf.Max(0, (
-                                Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.Inventory.ListData.Find(
+                            // clamped at 0. If no item matches, the count is 0.
+                            var savedItem = Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.Inventory.ListData.Find(
                                     (i) => { return i.InstID == listAbility[index].AbilityID; }
-                                    ) as InventorySaveData.InventoryItemData
-                                ).Count);
+                                    ) as InventorySaveData.InventoryItemData;
+                            listAbility[index].Count = savedItem == null ? 0 : Mathf.Max(0, savedItem.Count);
                         }
                         itemScript.EnableItem(listAbility[index].Count != 0);
                     }

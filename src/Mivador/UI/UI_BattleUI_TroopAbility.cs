@@ -264,10 +264,10 @@ namespace Mivador.UI
                     {
                         // Constructing abilities that are shared take their count from the save
                         // inventory entry whose InstID matches the AbilityID. Values are clamped
-                        // to 0 or above.
+                        // to 0 or above, and a missing entry counts as 0.
                         ab.Count = Mathf.Max(0,
                             Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.Inventory.ListData
-                            .Find(e=> e.InstID == ab.AbilityID).Count
+                            .Find(e=> e.InstID == ab.AbilityID)?.Count ?? 0
                             );
                     }
 
