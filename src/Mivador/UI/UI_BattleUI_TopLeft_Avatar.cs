@@ -412,7 +412,7 @@ namespace Mivador.UI
                     }
                 }
 
-                for (int i = 1; i < allItems.Count; i++) {
+                for (int i = 0; i < allItems.Count; i++) {
                     if (allItems[i] == null) {
                         continue;
                     }
@@ -425,8 +425,8 @@ namespace Mivador.UI
                     KeyCode previousKey = allItems[i].TheTroop.Hotkey == KeyCode.Alpha0 ? KeyCode.Alpha9 + 1 : allItems[i].TheTroop.Hotkey;
                     KeyCode currentKey = avatarItem.TheTroop.Hotkey == KeyCode.Alpha0 ? KeyCode.Alpha9 + 1 : avatarItem.TheTroop.Hotkey;
                     // Stops at the first sibling with a higher key or with no hotkey, so keyed
-                    // portraits stay ahead of unkeyed ones; the loop starts at 1 because index 0
-                    // has nothing before it to compare.
+                    // portraits stay ahead of unkeyed ones; the loop starts at 0 so a lower key
+                    // can be placed first.
                     if (previousKey > currentKey ||  allItems[i].TheTroop.Hotkey == 0) {
                         avatarItem.transform.SetSiblingIndex(i);
                         break;
