@@ -392,6 +392,7 @@ namespace Mivador.UI
 
             _lastTroop = t;
 
+            AdvCommands.RemoveWhere(m => !m);
             // Fall back to the serialized command when no live host is registered.
             if(AdvCommands.Count(m => m) == 0 && m_AdvancedCommand)
             {
