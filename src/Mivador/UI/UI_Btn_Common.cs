@@ -145,7 +145,7 @@ namespace Mivador.UI
         public void UpdateStatus(UIBtnStatusEnum status)
         {
             Init();
-            m_btn.interactable = status != UIBtnStatusEnum.Disabled;
+            _Interactable = status != UIBtnStatusEnum.Disabled;
             Internal_UpdateStatus(status);
         }
 
