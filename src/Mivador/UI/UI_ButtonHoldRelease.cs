@@ -104,6 +104,17 @@ namespace Mivador.UI
                 : TroopAbilityUIBtn.TroopAbilityUIBtnStatusEnum.Normal);
         }
 
+        private void OnDisable()
+        {
+            m_hover = false;
+            if (m_btnClicked >= 0)
+            {
+                int held = m_btnClicked;
+                m_btnClicked = -1;
+                ActionOnButtonRelease?.Invoke(held);
+            }
+        }
+
 
         private void Internal_UpdateStatus(TroopAbilityUIBtn.TroopAbilityUIBtnStatusEnum status)
         {
