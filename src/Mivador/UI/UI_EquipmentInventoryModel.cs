@@ -58,6 +58,7 @@ public class UI_EquipmentInventoryModel : MonoBehaviour, IMVCCallback {
                 ChangeInventoryViewBySlotFilter(type, value, false);
                 SetSlotTypeToggleIsOnWithoutNotify(type, value);
             }
+            UpdateInventoryListBySlotType();
         });
         _view.ToggleWeapon.onValueChanged.AddListener((value) => {
             ChangeInventoryViewBySlotFilter(EquipmentBase.EquipmentSlotType.Hand, value);
