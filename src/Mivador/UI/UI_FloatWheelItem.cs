@@ -51,7 +51,7 @@ namespace Mivador.UI
             {
                 Destroy(GoTig);
             }
-            if (ImageIcon != null)
+            if (ImageIcon != null && tex != null)
             {
                 ImageIcon.sprite = Sprite.Create(tex, new Rect(0, 0, tex.width, tex.height), Vector2.zero);
             }
