@@ -154,14 +154,21 @@ namespace Mivador.UI
         
         public void LoadAI(WFCTroopSpawnConfig config, bool keepPanel = false)
         {
+            if (config == null && Config != null)
+            {
+                _Data = null;
+            }
             Config = config;
             LoadAI(keepPanel);
         }
 
         public void LoadAI(bool keepPanel)
         {
-            // Clears the cached data so Data is re-read from the current Config.
-            _Data = null;
+            // When a Config is set, clears the cached data so Data is re-read from it.
+            if (Config != null)
+            {
+                _Data = null;
+            }
             
             if (TabToggle != null)
             {
@@ -173,6 +180,7 @@ namespace Mivador.UI
                 MapEditEscapeController.current.RegisterAction(()=>
                 {
                     // Escape reloads with no config, which closes the editor.
+                    _Data = null;
                     LoadAI(null, false);
                 }, "CUSTOM_AI_EDIT");
             }
