@@ -98,6 +98,10 @@ namespace Mivador.UI
 
         public void OnItemSelect(bool isOn)
         {
+            if (!_notify)
+            {
+                return;
+            }
             ActionOnItemSelected?.Invoke(isOn, Data);
         }
 
