@@ -194,6 +194,10 @@ namespace Mivador.UI
 
             // Removed from the save data and the list before pooling, so the row is not drawn
             // again.
+            if (_SelectedItem == item)
+            {
+                item.SetItemIsOn(false, true);
+            }
             SetData.ListAllAI.Remove(item.Data);
             ListAbilityItem.Remove(item);
             RecollectAbilityItem(item);
