@@ -112,7 +112,9 @@ namespace Mivador.UI {
         public void Init(MapEditAIUnitSaveData data) {
             // Clears the previous unit's state before anything reads it, so a half-finished call
             // cannot leave the old ability showing.
-            AbilityItem.Ability = null;
+            if(AbilityItem != null) {
+                AbilityItem.Ability = null;
+            }
             ParamASD = null;
             Data = data;
             // Closes an open ability selector by clicking the button again. The click runs
@@ -226,7 +228,9 @@ namespace Mivador.UI {
                             if(AutoSave){
                                 OnUpdateAI();
                             }
-                            AbilityItem.Ability = asd.AbilityName;
+                            if(AbilityItem != null) {
+                                AbilityItem.Ability = asd.AbilityName;
+                            }
                         };
                     }
                 }
