@@ -170,8 +170,8 @@ namespace Mivador.UI {
                     }
                     SelectedSwitcher = null;
                 };
-            }else {
-                // Reached only when PanelSwitcher is null, so this call dereferences null.
+            }else if(PanelSwitcher != null) {
+                // Guarded so that an unassigned PanelSwitcher is left untouched.
                 PanelSwitcher.Init(null, ThisUnitType == MapEditAIUnit.EnumUnitType.Ability);
             }
         }
