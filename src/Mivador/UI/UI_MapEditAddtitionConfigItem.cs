@@ -69,15 +69,29 @@ namespace Mivador.UI
                         InitInputGroupID(Item.GetGroupID());
                         break;
                     // Boolean and Vector3 properties show only the title, and the input widgets
-                    // keep whatever state they had before.
+                    // are hidden.
                     case AdditionPropertyItem.EnumPropertyType.Boolean:
+                        HideInputWidgets();
                         break;
                     case AdditionPropertyItem.EnumPropertyType.Vector3:
+                        HideInputWidgets();
                         break;
                     default:
                         break;
                 }
             }            
+        }
+
+        private void HideInputWidgets()
+        {
+            if (InputParamValue != null)
+            {
+                InputParamValue.gameObject.SetActive(false);
+            }
+            if (DropdownParamGroupID != null)
+            {
+                DropdownParamGroupID.gameObject.SetActive(false);
+            }
         }
 
         private void InitInputParamValueAndType(string val, InputField.ContentType ty)
