@@ -59,10 +59,10 @@ namespace Mivador.UI
                 var ListGroup = MapEditor.GetAllBuildingGroups();
                 DropdownBuildingGroup.options.Clear();
                 DropdownBuildingGroup.AddOptions(ListGroup);
-                // An entry whose building group is not in the list falls back to option 0; during
-                // init that call returns at once because of the flag.
-                if (!ListGroup.Contains(Param.BuildingGroupID))
-                    OnChangeBuildingGroup(0);
+                // An entry whose building group is not in the list falls back to option 0; the
+                // group is assigned directly because the change handler returns during init.
+                if (!ListGroup.Contains(Param.BuildingGroupID) && ListGroup.Count > 0)
+                    Param.BuildingGroupID = ListGroup[0];
                 // If the group is still not found, IndexOf gives -1 and the dropdown shows no
                 // valid choice.
                 DropdownBuildingGroup.value = ListGroup.IndexOf(Param.BuildingGroupID);
