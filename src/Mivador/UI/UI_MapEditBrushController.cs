@@ -51,6 +51,11 @@ namespace Mivador.UI
         /// </summary>
         bool _blockFilterUpdate;
 
+        /// <summary>
+        /// Brush type mask last applied by ToggleBrushActive; null shows every type.
+        /// </summary>
+        private EnumMapEditBrushType? _activeBrushType;
+
         public void OnMVCReady()
         {
             Init();
@@ -147,9 +152,9 @@ namespace Mivador.UI
                 {
                     // The reset toggle is created once and kept across reloads; it is removed only
                     // when its row switches to multi-select.
+                    tg1 = _view.ContainerFilter1.GetComponent<ToggleGroup>();
                     if (_Filter1Reset == null)
                     {
-                        tg1 = _view.ContainerFilter1.GetComponent<ToggleGroup>();
 
                         var item = GameObject.Instantiate(_view.PrefabBrushFilter1, _view.ContainerFilter1.transform);
                         item.SetActive(true);
@@ -291,6 +296,9 @@ namespace Mivador.UI
             var filter2 = Editor.ListFilter2;
             if (filter2 != null)
             {
+                if (!allowMultiSelect2)
+                    tg2 = _view.ContainerFilter2.GetComponent<ToggleGroup>();
+
                 foreach (var f in filter2)
                 {
                     var item = GameObject.Instantiate(_view.PrefabBrushFilter2, _view.ContainerFilter2.transform);
@@ -298,9 +306,9 @@ namespace Mivador.UI
 
                     var uiFilter = item.GetComponent<UI_MapEditBrushFilterItem>();
 
-                    // Row 2 toggles get no group, so even when single-select is set the toggles
-                    // are not exclusive in the UI.
-                    uiFilter.Init(f);
+                    // Row 2 toggles share the row's group in single-select mode, so only one is on
+                    // at a time.
+                    uiFilter.Init(f, tg2);
                     uiFilter.TogFilter.onValueChanged.AddListener((i) =>
                     {
                         if (allowMultiSelect2)
@@ -361,7 +369,7 @@ namespace Mivador.UI
                 ltiles.Add(Editor.AdditionSet[i]);
             }
 
-            // ltilegroup is built but never read below; hiding uses ruleTileGroup and the property
+            // ltilegroup holds the hidden and rule-hidden groups; hiding uses it and the property
             // dictionary.
             var ltilegroup = new List<string>(Editor.ListHiddenGroups);
 
@@ -378,7 +386,7 @@ namespace Mivador.UI
             {
                 var tile = t.Item2;
 
-                var isHide = ruleTileGroup?.Contains(tile.TileGroup) ?? false;
+                var isHide = ltilegroup.Contains(tile.TileGroup);
 
                 if (tileDict.TryGetValue(tile.TileGroup, out var data))
                 {
@@ -428,6 +436,7 @@ namespace Mivador.UI
         //切换active状态
         public void ToggleBrushActive(EnumMapEditBrushType BrushType)
         {
+            _activeBrushType = BrushType;
             foreach (var brush in ListBrushs)
             {
                 // Flags test: a brush is shown when its type shares any bit with BrushType.
@@ -530,7 +539,9 @@ namespace Mivador.UI
                     }
                 }
 
-                item.gameObject.SetActive(filter1Contains && filter2Contains);
+                bool typeShown = _activeBrushType == null || (_activeBrushType.Value & item.ItemBrushType) > 0;
+
+                item.gameObject.SetActive(filter1Contains && filter2Contains && typeShown);
             }
         }
         
