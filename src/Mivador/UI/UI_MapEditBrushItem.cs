@@ -115,6 +115,15 @@ namespace Mivador.UI
             while (tex == null)
             {
                 yield return null;
+                if (IconGenetate == null && PrefabTileIconGenerator != null)
+                {
+                    if (GoTig == null)
+                    {
+                        GoTig = GameObject.Instantiate(PrefabTileIconGenerator);
+                    }
+
+                    IconGenetate = GoTig.GetComponent<UI_TileIconGenerate>();
+                }
                 if (IconGenetate != null)
                 {
                     tex = IconGenetate.GenerateTileIcon(go, tileGroup);
