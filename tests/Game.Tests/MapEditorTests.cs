@@ -266,5 +266,16 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Editor/Logic/Processes/New\ntype Canvas/Editor/Logic/Processes/NewProcess/Name Alarm");
             Assert.False(Player.Find("Canvas/Editor/Logic/Processes/NewProcess/Confirm").GetComponent<UnityEngine.UI.Button>().interactable);
         }
+
+        [Fact]
+        public void AnEvacuationCountLeftAtALoneMinusKeepsTheLastNumberAndTheTeamsPanelOpensAgain()
+        {
+            var editor = Sandbox.OpenTemplate();
+            const string team = "Canvas/Editor/Teams/Conditions/Team(Clone)[0]", count = team + "/Win/TroopEvacuate(Clone)/Count";
+            GameFixture.Run("click Canvas/Editor/Toolbar/Teams\nclick " + team + "/AddWin\nchoose " + team + "/TypeSelect/Type 2\nclick " + team + "/TypeSelect/Add");
+            GameFixture.Run("type " + count + " 3\ntype " + count + " -\nclick Canvas/Editor/Teams/Apply\nclick Canvas/Editor/Teams/Close\nclick Canvas/Editor/Toolbar/Teams");
+            Assert.Equal("3", Assert.Single(editor.CurrentMapData.ListWinLostCondition).DictParams.Dict["CHECKING_EVACUATED"]);
+            Assert.Equal("3", Player.Find(count).GetComponent<UnityEngine.UI.InputField>().text);
+        }
     }
 }

@@ -130,6 +130,10 @@ namespace Mivador.UI
                     // The target list is rebuilt because Group and Team options mean different
                     // things.
                     UpdateCheckingTroopGroupID();
+                    if (DropdownCheckTroopGroupID != null && Condition.DictParams.Dict.ContainsKey("CHECK_TROOP_GROUP_ID"))
+                    {
+                        Condition.DictParams.Dict["CHECK_TROOP_GROUP_ID"] = DropdownCheckTroopGroupID.value.ToString();
+                    }
                 }
             }
         }

@@ -122,6 +122,10 @@ namespace Mivador.UI
                     CheckingType = (GameWinLost_TroopEvacuateCount.EnumCheckingType)val;
                     Condition.DictParams.Dict["CHECKING_TYPE"] = CheckingType.ToString();
                     UpdateCheckingTroopGroupID();
+                    if (DropdownCheckTroopGroupID != null && Condition.DictParams.Dict.ContainsKey("CHECK_TROOP_GROUP_ID"))
+                    {
+                        Condition.DictParams.Dict["CHECK_TROOP_GROUP_ID"] = DropdownCheckTroopGroupID.value.ToString();
+                    }
                 }
             }
         }
@@ -132,9 +136,12 @@ namespace Mivador.UI
             {
                 if (Condition.DictParams.Dict.ContainsKey("CHECKING_EVACUATED"))
                 {
-                    // The raw text is stored as typed, so an empty field or a lone "-" can be
-                    // saved.
-                    Condition.DictParams.Dict["CHECKING_EVACUATED"] = val;
+                    // The text is stored only when it is an integer, so an empty field or a lone
+                    // "-" is not saved.
+                    if (int.TryParse(val, out _))
+                    {
+                        Condition.DictParams.Dict["CHECKING_EVACUATED"] = val;
+                    }
                 }
             }
         }
