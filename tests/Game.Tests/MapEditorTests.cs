@@ -268,6 +268,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AStepAddedAfterTheLastOneIsRemovedFollowsTheFirstAndShowsWhenTheProcessIsOpenedAgain()
+        {
+            var editor = Sandbox.OpenTemplate();
+            const string steps = "Canvas/Editor/Logic/Process";
+            GameFixture.Run("click Canvas/Editor/Modes/Logic\nclick Canvas/Editor/Logic/Processes/New\ntype Canvas/Editor/Logic/Processes/NewProcess/Name Alarm\nclick Canvas/Editor/Logic/Processes/NewProcess/Confirm");
+            GameFixture.Run("click " + steps + "/Add\nclick " + steps + "/AddStep/Confirm\nclick " + steps + "/Add\nclick " + steps + "/AddStep/Confirm");
+            // The second step taken off, another put in its place.
+            GameFixture.Run("click " + steps + "/Steps/Step(Clone)[1]/Remove\nclick " + steps + "/Add\nclick " + steps + "/AddStep/Confirm\nclick " + steps + "/Save");
+            var process = Assert.Single(editor.CurrentMapData.ListProcessSaveData);
+            Assert.Same(process.ListLogicUnits[1], Assert.Single(process.ListLogicUnits[0].ListUnitPointerReference));
+
+            GameFixture.Run("click Canvas/Editor/Logic/Processes/List/Process(Clone)/Edit");
+            Assert.Equal(2, Player.Find(steps + "/Steps").GetComponentsInChildren<Mivador.UI.UI_MapEditLogicUnitItem>().Length);
+        }
+
+        [Fact]
         public void AnEvacuationCountLeftAtALoneMinusKeepsTheLastNumberAndTheTeamsPanelOpensAgain()
         {
             var editor = Sandbox.OpenTemplate();

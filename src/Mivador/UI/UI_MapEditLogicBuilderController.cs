@@ -319,7 +319,10 @@ namespace Mivador.UI
                 // 接回去
                 var idx = unit.PreviousUnit.ListUnitPointerReference.IndexOf(unit);
                 unit.PreviousUnit.ListUnitPointerReference.RemoveAt(idx);
-                unit.PreviousUnit.ListUnitPointerReference.Insert(idx, nextUnit);
+                if(nextUnit != null)
+                {
+                    unit.PreviousUnit.ListUnitPointerReference.Insert(idx, nextUnit);
+                }
             }
 
             if(nextUnit != null)
