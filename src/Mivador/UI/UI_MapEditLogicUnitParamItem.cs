@@ -240,10 +240,10 @@ namespace Mivador.UI
             }
 
             this.ParamInitValueDropdown.AddOptions(ValidParamList);
-            if (!string.IsNullOrEmpty(this._Data.ParamName))
+            if (!string.IsNullOrEmpty(this._Data.ParamValue))
             {
                 // IndexOf returns -1 when the name is not in the list.
-                this.ParamInitValueDropdown.SetValueWithoutNotify(ValidParamList.IndexOf(this._Data.ParamName));
+                this.ParamInitValueDropdown.SetValueWithoutNotify(ValidParamList.IndexOf(this._Data.ParamValue));
             }
 
             this.ParamInitValueDropdown.onValueChanged.AddListener(OnChangeReferenceValue);
