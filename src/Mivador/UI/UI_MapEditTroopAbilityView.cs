@@ -212,8 +212,8 @@ namespace Mivador.UI
         /// </summary>
         public void RefreshAbilityList()
         {
-            // This needs _Config to be set; calling it before LoadFromConfig with a config throws.
-            List<string> listAllAbility = GetAvaliableAbilityList(_Config.UnitType) ?? new List<string>();
+            // With no _Config set, no abilities are available.
+            List<string> listAllAbility = (_Config == null ? null : GetAvaliableAbilityList(_Config.UnitType)) ?? new List<string>();
             // remove owned ability from all abilities
             foreach (var ability in _CurrentAbilityList)
             {
