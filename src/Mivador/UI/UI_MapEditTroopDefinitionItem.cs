@@ -117,7 +117,7 @@ namespace Mivador.UI
                     }
                 }
 
-                if (ImgAvatar != null && unitdata != null)
+                if (ImgAvatar != null && unitdata != null && unitdata.CustomizedPortrait != null)
                 {
                     unitdata.CustomizedPortrait.GeneratePortrait();
                     ImgAvatar.sprite = MivadorTextureUtility.SpriteFromTexture2D(unitdata.CustomizedPortrait.TPortrait);
