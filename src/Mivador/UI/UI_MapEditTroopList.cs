@@ -209,10 +209,10 @@ namespace Mivador.UI
                 return;
             }
 
-            currentFilterGroupID = overrideGroupID;
-            currentTroopList = troopList;
+            RefreshTroopList(troopList, overrideGroupID);
             if (currentTroopList == null)
             {
+                CurrentFilterType = oldWasFilterType;
                 return;
             }
 
@@ -240,6 +240,10 @@ namespace Mivador.UI
                 {
                     item.SetFocus(item.TroopConfig == focus);
                 }
+            }
+            else
+            {
+                CurrentFilterType = oldWasFilterType;
             }
         }
 
