@@ -1573,6 +1573,7 @@ namespace Mivador.UI
 
             // Changing the unit clears all of the troop's abilities.
             Config.ListTroopAbilities.Clear();
+            _tempUnitData = GenerateTempUnitdata();
             Share<MessageCenter>.shared.SendMessage("WM_MAP_EDITOR_LOAD_ABILITY", Config, null);
 
             UpdateSnapshot();
