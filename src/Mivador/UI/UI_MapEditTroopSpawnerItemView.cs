@@ -281,10 +281,18 @@ namespace Mivador.UI
 
             if (TroopList != null)
             {
-                // item is dereferenced without a check, so the parameterless overload, which
-                // passes null, throws here whenever TroopList is set.
-                TroopList.ActionOnSelectItem = item.OnSelectDefinition;
-                TroopList.ActionOnClosePanel = item.OnEndTroopSelect;
+                // The parameterless overload passes a null item, which leaves no item callbacks
+                // bound to the list.
+                if (item != null)
+                {
+                    TroopList.ActionOnSelectItem = item.OnSelectDefinition;
+                    TroopList.ActionOnClosePanel = item.OnEndTroopSelect;
+                }
+                else
+                {
+                    TroopList.ActionOnSelectItem = null;
+                    TroopList.ActionOnClosePanel = null;
+                }
                 TroopList.RefreshTroopList(CurrentTroopList, CurrentGroupID);
                 TroopList.UpdateFocus(currentID);
             }
