@@ -272,9 +272,9 @@ namespace Mivador.UI
         {
             if (_selectedItem != null)
             {
-                // Only one troop item may be selecting at a time. The previous one gets a null
-                // definition first.
-                _selectedItem.OnSelectDefinition(null);
+                // Only one troop item may be selecting at a time. The previous one's selection
+                // is ended first.
+                _selectedItem.OnEndTroopSelect();
             }
 
             _selectedItem = item;
@@ -311,7 +311,7 @@ namespace Mivador.UI
                 // into it.
                 if (_selectedItem != item)
                 {
-                    _selectedItem.OnSelectDefinition(null);
+                    _selectedItem.OnEndTroopSelect();
                 }
             }
 

@@ -45,7 +45,7 @@ namespace Mivador.UI
             // cleared before rebinding.
             if (isTroopSelecting)
             {
-                OnSelectDefinition(null);
+                OnEndTroopSelect();
             }
             isTroopSelecting = false;
 
@@ -323,8 +323,7 @@ namespace Mivador.UI
         }
 
         /// <summary>
-        /// A definition is applied only while this row is selecting. The view passes null to
-        /// cancel, and null is ignored.
+        /// A definition is applied only while this row is selecting; null is ignored.
         /// </summary>
         public void OnSelectDefinition(IUITroopDefItem item)
         {
