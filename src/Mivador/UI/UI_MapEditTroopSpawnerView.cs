@@ -141,7 +141,7 @@ namespace Mivador.UI {
                 // The item is positioned from the tail's sibling index, so the tail element stays
                 // after the group items.
                 int t = SpawnerGroupTail.GetSiblingIndex();
-                go.transform.SetSiblingIndex(t - 1);
+                go.transform.SetSiblingIndex(go.transform.GetSiblingIndex() > t ? t : t - 1);
             } else {
                 go.transform.SetAsLastSibling();
             }
