@@ -97,12 +97,22 @@ namespace Mivador.UI
                             ListConditions.Add(item);
                         }
                     }
-                    // A team past the last bucket keeps whatever list its container already held.
+                    // A team past the last bucket gets an empty list.
                     if (i < teamConditions.Count)
                     {
                         ListConditions[i].SetConditionList(teamConditions[i]);
                     }
+                    else
+                    {
+                        ListConditions[i].SetConditionList(new List<ItemWinLostCondition>());
+                    }
+                    ListConditions[i].gameObject.SetActive(true);
                     ListConditions[i].Init(i);
+                }
+                for (int i = CurrentBaseT<TroopTeamMgr>.current.TotalGroupCount; i < ListConditions.Count; i++)
+                {
+                    ListConditions[i].SetConditionList(new List<ItemWinLostCondition>());
+                    ListConditions[i].gameObject.SetActive(false);
                 }
             }
         }
