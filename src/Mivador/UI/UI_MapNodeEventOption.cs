@@ -47,9 +47,9 @@ namespace Mivador.UI
         private void Update()
         {
             base.Update();
-            if (Input.GetKeyDown(KeyCode.Space))
+            if (Input.GetKeyDown(KeyCode.Space) && GOPanelRoot.activeSelf)
             {
-                // Space always picks the first option, even while the panel is hidden.
+                // Space picks the first option while the panel is shown.
                 OnSelectOption(0);
             }
         }
