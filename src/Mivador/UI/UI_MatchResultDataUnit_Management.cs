@@ -193,7 +193,7 @@ namespace Mivador.UI {
             ManagementTitleMark.Show(match_result_data.CurrentManagementTitle, use_animation);
 
             if (use_animation) {
-                yield return new WaitForSeconds(BarDelay);
+                yield return new WaitForSecondsRealtime(BarDelay);
             }
 
             // Only the top scorer gets the badge and the MVP border.
