@@ -161,12 +161,12 @@ namespace Mivador.UI {
 					item.BtnSelectItem.onValueChanged.AddListener(delegate (bool isOn) { if (isOn) selGroup.Select(idx); });
 					// On mouse leave the description returns to the campaign currently selected in
 					// selGroup.
-					item.OnMouseEnter += delegate (bool enter) { if (enter) { UpdateCampaignDesc(item, null); } else { UpdateCampaignDesc(ListUICampaignItem[selGroup.Cur], null); } };
+					item.OnMouseEnter += delegate (bool enter) { if (enter) { UpdateCampaignDesc(item, null); } else if (selGroup.Cur >= 0) { UpdateCampaignDesc(ListUICampaignItem[selGroup.Cur], null); } };
 					item.OnDoubleClick += ShowCurCampaignDetails;
 				}
 				item.BtnSelectItem.group = toggleGroup;
 			}
-			InitPageIndicator(pageIdx);
+			InitPageIndicator(ListCampaign.Count > 0 && ListCampaign.Count % countPerPage == 0 ? pageIdx - 1 : pageIdx);
 		}
 
 		protected override void ToggleItem(int index) {
