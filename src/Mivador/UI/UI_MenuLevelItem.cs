@@ -65,7 +65,7 @@ namespace Mivador.UI
 						ImgLevelCompleted.sprite = levelStatus[2];
 					}
 					else {
-						ImgLevelCompleted.sprite = levelStatus[1];
+						ImgLevelCompleted.sprite = profile.Unlocked ? levelStatus[1] : levelStatus[0];
 					}
 				}
 				else {
