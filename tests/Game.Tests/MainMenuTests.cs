@@ -139,7 +139,7 @@ namespace Game.Tests
             Assert.True(UI_MenuLevelSelectController.LevelProgress.GetLevelStatus("Level_01"));
             Hold(5.2f);
             Assert.False(UI_MenuLevelSelectController.LevelProgress.GetLevelStatus("Level_01"));
-            Assert.Null(GameSaveMgr.shared.Storage.Load(Progress));
+            Assert.Equal("{\"LevelList\":[]}", Encoding.UTF8.GetString(GameSaveMgr.shared.Storage.Load(Progress)));
             Assert.Contains("Reset Level Complete Save Data", GameFixture.Log.ToString());
             CrossSceneEnvironmentVariables.Current.ListMainMenuPanelStat.Clear();
         }

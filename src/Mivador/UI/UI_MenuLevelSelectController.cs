@@ -248,13 +248,13 @@ namespace Mivador.UI
                 LevelProgress = JsonUtility.FromJson<LevelProgressRecord>(Encoding.UTF8.GetString(data));
             }
 
-            // When no record exists or a reset is asked, the current state is written and a new
-            // empty record is used in memory.
+            // When no record exists or a reset is asked, a new empty record is used in memory
+            // and written.
             if (LevelProgress == null || reset)
             {
+                LevelProgress = new LevelProgressRecord();
                 string json = JsonUtility.ToJson(LevelProgress);
                 Singleton<GameSaveMgr>.shared.Storage.Save(_SAVE_NAME, Encoding.UTF8.GetBytes(json));
-                LevelProgress = new LevelProgressRecord();
             }
 
         }
@@ -424,8 +424,8 @@ namespace Mivador.UI
                         continue;
                     }
                     bool conditionMet = true;
-                    if(LevelProgress != null) {
-                        // Assumes LevelCompleteRequestList is not null for every level it reaches.
+                    if(LevelProgress != null && nextLevel.LevelCompleteRequestList != null) {
+                        // A level with no requirement list has its condition met.
                         foreach(var request in nextLevel.LevelCompleteRequestList) {
                             if(!LevelProgress.GetLevelStatus(request.LevelID)) {
                                 conditionMet = false;
