@@ -122,6 +122,12 @@ namespace Mivador.UI
 
         public void OpenPanel(bool animation = true)
         {
+            if (CoAnimation != null && _PanelClosing)
+            {
+                StopCoroutine(CoAnimation);
+                CoAnimation = null;
+                _PanelClosing = false;
+            }
             GORoot.SetActive(true);
             _PanelClosed = false;
             // The first queued entry is shown straight away on opening.
