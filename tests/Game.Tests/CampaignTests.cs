@@ -233,5 +233,21 @@ namespace Game.Tests
             Assert.Equal(("Node_2", 2, 2), (Piece("Chess_Player").CurrentNodeID, Piece("Chess_Player").RemainAP, Mgr.RoundCount));
             Assert.Equal("002日", Text("Canvas/Round/Day"));
         }
+
+        // A banner asked for while another shows opens after it closes; each runs its own callback
+        // and the map is idle again.
+        [Fact]
+        public void ABannerAskedForWhileOneShowsOpensAfterItAndBothCallBack()
+        {
+            StartCampaign();
+            GameFixture.Run("wait 6");
+            var banner = UI_NodeMapRoundUpdateBanner.current;
+            int closed = 0;
+            banner.ShowRoundBanner(2, () => closed++);
+            GameFixture.Run("wait 1");
+            banner.ShowRoundBanner(3, () => closed++);
+            GameFixture.Run("wait 8");
+            Assert.Equal((2, EnumCampaignStatus.Idle), (closed, MapNodeMgr.CurrentStatus));
+        }
     }
 }

@@ -146,10 +146,17 @@ namespace Mivador.UI
                 ImgTeamIcon.sprite = item.TexTeamIcon.Spr;
             }
 
+            // A second Show while one is running waits until the campaign is Idle before taking
+            // its callback and opening.
+            StartCoroutine(CoShowPanel(actionOnBannerClosed));
+        }
+        private IEnumerator CoShowPanel(System.Action actionOnBannerClosed)
+        {
+            while (MapNodeMgr.CurrentStatus != EnumCampaignStatus.Idle)
+            {
+                yield return null;
+            }
             ActionOnBannerClosed = actionOnBannerClosed;
-
-            // A second Show while one is running replaces the callback and starts another open
-            // coroutine.
             _PanelClosed = false;
             CoAnimation = StartCoroutine(CoOpenPanel());
         }
@@ -164,10 +171,7 @@ namespace Mivador.UI
                 TxtRoundCount.text = "第 " + currentRound.ToString() + " 天";
             }
 
-            ActionOnBannerClosed = actionOnBannerClosed;
-
-            _PanelClosed = false;
-            CoAnimation = StartCoroutine(CoOpenPanel());
+            StartCoroutine(CoShowPanel(actionOnBannerClosed));
         }
         #endregion
 
