@@ -139,7 +139,7 @@ namespace Mivador.UI
             var valid = new HashSet<string>(Singleton<HeroAbilityMgr>.shared.HeroAbility(_USHCF.CurrentHeroTmp.UnitType).Select(e => e.AbilityName));
             var filtered = new List<TroopAbilityBase>(Abilities);
             filtered.RemoveAll(e => e.NeedUnlock && !valid.Contains(e.name));
-            filtered =  CurrentBaseT<Mivador.Unit.HeroTraitCurrent>.current?.RemoveIncompatible(_USHCF.CurrentHeroTmp.ListHeroAbility,filtered);
+            filtered =  CurrentBaseT<Mivador.Unit.HeroTraitCurrent>.current?.RemoveIncompatible(_USHCF.CurrentHeroTmp.ListHeroAbility,filtered) ?? filtered;
             
             Abilities = filtered;
             
@@ -200,7 +200,7 @@ namespace Mivador.UI
 
         /// <summary>
         /// True when nothing is selected. Otherwise compares the hero's tags with the cost at the
-        /// current level, or level 1 if unlearned; for example 3 tags against a cost of 5 returns
+        /// next level (capped), or level 1 if unlearned; for example 3 tags against a cost of 5 returns
         /// false.
         /// </summary>
         private bool HasEnoughDogTags()
@@ -212,7 +212,7 @@ namespace Mivador.UI
             int currentLevel = 1;
             if (hasData != null)
             {
-                currentLevel = hasData.Level;
+                currentLevel = Mathf.Min(hasData.Level + 1, CurrentBaseT<Mivador.Unit.AbilityMgr>.current.AbilityByName(item.AbilityName).CurrentMaxLevel);
             }
 
             var res = CurrentBaseT<Mivador.Unit.AbilityMgr>.current.AbilityByName(item.AbilityName);
