@@ -214,7 +214,7 @@ namespace Mivador.UI
             {
                 HeroSaveData index_hero = index >= 0 && index < USHCF.CurrentSlot.ListHeroes.Count ? USHCF.CurrentSlot.ListHeroes[index] : null;
                 // A null hero throws here, so neither message is sent for an invalid index.
-                var ml_index = Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.ListTavernHeroes.FindIndex(e => e.HeroID == index_hero.HeroID);
+                var ml_index = Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.ListTavernHeroes.FindIndex(e => e?.HeroID == index_hero.HeroID);
                 Share<MessageCenter>.shared.SendMessage("WM_UI_HERO_SELECTION_CHANGE", index, null);
                 Share<MessageCenter>.shared.SendMessage("WM_UI_MERCENARY_TAVERN_HERO_SELECT", ml_index, true);//走正常的按钮，会重置英雄状态
             }

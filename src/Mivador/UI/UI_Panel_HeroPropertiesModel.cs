@@ -437,7 +437,7 @@ namespace Mivador.UI
             // ListTavernHeroes. If no hero matches, the button keeps its last state.
             for (int i = 0; i < GameSaveMgr.shared.CurrentGameSaveSlot.ListTavernHeroes.Count; i++)
             {
-                if (data.HeroID == GameSaveMgr.shared.CurrentGameSaveSlot.ListTavernHeroes[i].HeroID)
+                if (data.HeroID == GameSaveMgr.shared.CurrentGameSaveSlot.ListTavernHeroes[i]?.HeroID)
                 {
                     _view.BtnBackToTavern.gameObject.SetActive(GameSaveMgr.shared.CurrentGameSaveSlot.HiredStatus[i]);
                     return;

@@ -135,6 +135,10 @@ namespace Mivador.UI
                     Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.ListTavernHeroes.Add(new HeroSaveData());
                     Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.HiredStatus.Add(false);
                 }
+                if (Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.ListTavernHeroes[Index] == null)
+                {
+                    Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.ListTavernHeroes[Index] = new HeroSaveData();
+                }
                 Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.HiredStatus[Index] = _hired;
                 // Stores the generated hero at this slot so the next UpdateCandidate takes the
                 // first branch and shows the same hero.
