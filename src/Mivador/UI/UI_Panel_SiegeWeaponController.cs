@@ -85,6 +85,10 @@ namespace Mivador.UI{
                         // The inventory gains the unit even when the hero had no record for this
                         // weapon.
                         _USHCF.CurrentSlot.Inventory.AddItem(_currentWeapontem.SiegeWeaponName, _currentWeapontem.SiegeWeaponName, "", 1);
+                        if (_USHCF.CurrentHeroTmp.AbilityByName(_currentWeapontem.SiegeWeaponName) == null)
+                        {
+                            DeselectAllSiegeWeaponItem();
+                        }
                     }
                     // Lists are rebuilt before the button is refreshed, because UpdatePurchaseBtn
                     // reads the item's activeInHierarchy, and a market item whose stock reaches 0
