@@ -113,8 +113,8 @@ namespace Mivador.UI {
         }
 
         private void Awake() {
-            // The OnDestroy baseline is the count present at Awake, before Init(item) sets
-            // MaxCount.
+            // The OnDestroy baseline is the count present at Awake, and Init(item) resets it
+            // after setting MaxCount.
             _OriginalCount = RemainingCount;
             Share<MessageCenter>.shared.Register(this);
 
@@ -192,7 +192,7 @@ namespace Mivador.UI {
                         _Config.OverrideUnitData.CustomizedPortrait.GeneratePortrait();
                     }
                     avatar = _Config.OverrideUnitData.CustomizedPortrait.TAvatar_Clear;
-                } else {
+                } else if(data != null) {
                     if(!_Config.HasHeroUnit) {
                         data.CustomizedPortrait.DictParts.Dict.Remove("Helmet");
                         data.CustomizedPortrait.DictParts.Dict.Remove("Hair");
@@ -302,6 +302,7 @@ namespace Mivador.UI {
 
         public void Init(PreDefinedTroopList.ItemDefinedTroop item) {
             RemainingCount = item.MaxCount;
+            _OriginalCount = RemainingCount;
             _Config = item._Troop;
             Init();
         }
