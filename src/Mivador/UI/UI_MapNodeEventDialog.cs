@@ -459,6 +459,7 @@ namespace Mivador.UI
                 foreach (var h in chess.HeroList)
                 {
                     HeroSaveData val = Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.ListHeroes.Find(i => i.HeroID == h);
+                    if (val == null) continue;
                     // The experience earned in the battle is moved into the totals and the battle
                     // counters are reset to zero.
                     val.Experience += val.HeroStatisticExperience;

@@ -257,9 +257,10 @@ namespace Mivador.UI
                     {
                         foreach (var hid in c.ListHeroID)
                         {
-                            // Find returns null for a hero ID that is not in the save, and the
-                            // next line would then throw.
+                            // Find returns null for a hero ID that is not in the save, and that
+                            // hero is skipped.
                             var save = list.Find(i => i.HeroID == hid);
+                            if (save == null) continue;
                             // 不管里面存了啥，点塔选中材料出站的时候都按照1级士兵处理
                             save.HeroStatisticExperience = 0;
                             save.UnitStatisticExperience = 0;
