@@ -92,7 +92,7 @@ namespace Mivador.UI
         }
         public void SwitchUICanvas(bool value)
         {
-            OnSwitchBlurEffect(value);
+            OnSwitchUICanvas(value);
         }
 
         public void OnClickEquipment()
