@@ -116,7 +116,7 @@ namespace Mivador.UI
                 if (InputType != EnumInputType.Direct) {
                     ToggleEditMode(false);
                 }
-                // ApplyValueChange clears _Notify for Direct and Click, so a value applied during
+                // ApplyValueChange clears _Notify for Direct, so a value applied during
                 // a drag does not rebuild the controls being dragged.
                 if (_Notify) {
                     if (InputType == EnumInputType.Direct) {
@@ -303,9 +303,14 @@ namespace Mivador.UI
 
         public void OnUpdateTextValue(string val)
         {
-            // float.Parse throws on empty or non-numeric text; the character validation set in
-            // SetSetting limits what can be typed.
-            _tempValue = float.Parse(val);
+            // Empty or non-numeric text keeps the pending value and restores its text; the
+            // character validation set in SetSetting limits what can be typed.
+            float parsed;
+            if (!float.TryParse(val, out parsed)) {
+                UpdateTextValue();
+                return;
+            }
+            _tempValue = parsed;
 
             var applyText = false;
             
@@ -413,9 +418,9 @@ namespace Mivador.UI
         }
 
         public void ApplyValueChange(bool confirm = false) {
-            // Only ClickConfirm rebuilds the view on apply; the other modes keep their edit
+            // Click and ClickConfirm refresh the view on apply; Direct keeps its edit
             // controls untouched.
-            _Notify = InputType == EnumInputType.ClickConfirm;
+            _Notify = InputType != EnumInputType.Direct;
             Value = _tempValue;
             _Notify = true;
             OnValueChanged?.Invoke(Value);
