@@ -56,7 +56,8 @@ namespace Mivador.UI
         {
             // Converts the normalized position into content units within the scrollable range,
             // e.g. 0.5 of a 600-unit range is 300.
-            UpdateTargetPos(ContentSize * ScrollController.normalizedPosition);
+            ContentSize = RTTarget.rect.size - RTViewPort.rect.size;
+            UpdateTargetPos(GetContentPos());
         }
 
         public void UpdateTargetPos(Vector2 currentPos)
@@ -106,12 +107,23 @@ namespace Mivador.UI
         public Vector2 GetRTAnchor(RectTransform rt)
         {
             // Item position measured from its rect's left and top edges rather than its pivot.
-            return rt.anchoredPosition + rt.rect.position.x0() - rt.rect.position._0y();
+            var pos = rt.anchoredPosition + rt.rect.position.x0() - rt.rect.position._0y();
+            pos.y = -pos.y;
+            return pos;
+        }
+
+        private Vector2 GetContentPos()
+        {
+            // Vertical normalized position is 1 at the top, so y is measured down from the top
+            // like item positions.
+            var pos = ContentSize * ScrollController.normalizedPosition;
+            pos.y = ContentSize.y - pos.y;
+            return pos;
         }
 
         public void SetObjectInViewport(RectTransform target)
         {
-            var contentPos = ContentSize * ScrollController.normalizedPosition;
+            var contentPos = GetContentPos();
             var targetPos = GetRTAnchor(target);
             // Range of content positions keeping the target fully visible; the current position is
             // clamped into it so the scroll moves as little as possible.
@@ -127,7 +139,7 @@ namespace Mivador.UI
 
         public bool IsObjectInViewport(RectTransform target)
         {
-            var contentPos = ContentSize * ScrollController.normalizedPosition;
+            var contentPos = GetContentPos();
             var targetPos = GetRTAnchor(target);
             Vector2 minPosToView = targetPos - RTViewPort.rect.size + target.rect.size;
             Vector2 maxPosToView = targetPos;
@@ -158,7 +170,7 @@ namespace Mivador.UI
         {
             // Returns 0 to 1 per axis across the visible area; InverseLerp clamps, so items
             // outside give 0 or 1.
-            var contentPos = ContentSize * ScrollController.normalizedPosition;
+            var contentPos = GetContentPos();
             Vector2 minPosToView = contentPos;
             Vector2 maxPosToView = contentPos + RTViewPort.rect.size;
             var targetPos = GetRTAnchor(target);
@@ -220,6 +232,7 @@ namespace Mivador.UI
             // Target back to normalized units; an axis with a zero range divides by zero, which
             // the ContentSize checks below keep out of use.
             Vector2 targetScrollPos = TargetPos / ContentSize;
+            targetScrollPos.y = 1f - targetScrollPos.y;
             Vector2 currentScrollPos = ScrollController.normalizedPosition;
             if (m_controlHorizontal && this.ContentSize.x > 0)
             {
