@@ -75,7 +75,7 @@ namespace Mivador.UI
             {
                 // Behind the camera the direction from the center is reversed, so the marker
                 // always sits on the edge and stays visible.
-                localPos = forceSetPosIntoRect(_Controller.GOCanvas.rect, pos);
+                localPos = forceSetPosIntoRect(_Controller.GOCanvas.rect, localPos);
             }
             else
             {
