@@ -102,7 +102,7 @@ namespace Mivador.UI
 
             if (this.DisableEscapeButton)
             {
-                Singleton<CoroutineUtil>.shared.StartCoroutine(this.CoDisableEscape(), EnumLifeTime.LIFETIME_GAME);
+                this.currentDisableEscape = Singleton<CoroutineUtil>.shared.StartCoroutine(this.CoDisableEscape(), EnumLifeTime.LIFETIME_GAME);
             }
         }
 
