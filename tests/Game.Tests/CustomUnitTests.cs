@@ -89,6 +89,23 @@ namespace Game.Tests
             Assert.False(manager.DictUnits.ContainsKey(id));
             Assert.False(File.Exists(UnitFolder + "UNIT_" + id + ".tu"));
         }
+
+        // The troop panel's unit selector, opened again, shows the unit the troop was given.
+        [Fact]
+        public void TheUnitSelectorOpensOnTheTroopsUnit()
+        {
+            Sandbox.OpenTemplate();
+            GameFixture.Run("click Canvas/Editor/Modes/PlaceTroop\nclick Canvas/Editor/Troops/NewDefinition\nclick Canvas/Editor/Troops/Definitions/Definition(Clone)/Place");
+            Sandbox.Click(3, 0, 1);
+            Sandbox.Click(3, 0, 1);
+            const string selector = "Canvas/Editor/Troops/UnitSelect";
+            GameFixture.Run("click Canvas/Editor/Troops/TroopUnit/Change\nwait 0.3");
+            var rows = Player.Find(selector + "/UnitList/TabUnit/Scroll/Content").GetComponentsInChildren<UI_UnitManagement_UnitItem>(true).ToList();
+            GameFixture.Run("click " + selector + "/UnitList/TabUnit/Scroll/Content/Unit(Clone)[" + rows.FindIndex(r => r.Data.UnitID == "BUILD_IN_Basic_CrossBow") + "]/Select\nclick " + selector + "/Take\nwait 0.2\n" +
+                "click Canvas/Editor/Troops/TroopUnit/Change\nwait 0.3");
+            Assert.Equal("BUILD_IN_Basic_CrossBow", Player.Find(selector).GetComponent<UI_UnitManagementBaseView>().CurrentUnit.Data.UnitID);
+        }
+
         [Fact]
         public void AUnitsPortraitIsChangedInItsEditorAndSavedWithIt()
         {

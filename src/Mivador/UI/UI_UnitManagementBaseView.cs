@@ -219,6 +219,9 @@ namespace Mivador.UI
             // loading is selected once the list is visible.
             TabUnit.UpdateSetFilter(() =>
             {
+                // Clearing CoLoading tells TrySelectUnit that it can now select at once instead of
+                // deferring.
+                CoLoading = null;
                 ResetFocus();
                 TrySelectUnit(trySelectUnit);
                 trySelectUnit = null;
@@ -226,10 +229,6 @@ namespace Mivador.UI
             Share<UI_TutorialPanelMgr>.shared.ShowTutorial("EDITOR_UNIT_MANAEMENT_BASIC");
 
             if (GOLoading != null) GOLoading.SetActive(false);
-
-            // Clearing CoLoading tells TrySelectUnit that it can now select at once instead of
-            // deferring.
-            CoLoading = null;
         }
 
         public void Init(List<CustomUnitData> unitList, List<CustomUnitSetData> setList)
@@ -756,7 +755,7 @@ namespace Mivador.UI
         string trySelectUnit = null;
         /// <summary>
         /// Selects a unit by key. If loading is in progress, the key is stored and applied when
-        /// CoInit finishes. A key that resolves to a HeroType selects that type's "DEFAULT_" unit.
+        /// the list is shown. A key that resolves to a HeroType selects that type's "DEFAULT_" unit.
         /// Any other key is matched against UnitID, and the first match in set order wins.
         /// </summary>
         public void TrySelectUnit(string key)
