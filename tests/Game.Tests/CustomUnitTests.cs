@@ -68,6 +68,21 @@ namespace Game.Tests
             Assert.Equal(new[] { unit.UnitID }, saved.ListUnitID);
         }
 
+        // A new set begun and discarded leaves the card on the set shown before: its Edit and Delete act on that set.
+        [Fact]
+        public void AfterANewSetIsDiscardedTheShownSetIsEditedAndDeleted()
+        {
+            var manager = OpenManager();
+            const string d = Units + "/SetDetail";
+            GameFixture.Run("click " + Units + "/Modes/SET_EDIT\nwait 0.2\nclick " + d + "/Card/NewSet\ntype " + d + "/Editor/Name Guards\nclick " + d + "/Editor/Confirm\nwait 0.3\n" +
+                "click " + d + "/Card/NewSet\nclick " + d + "/Editor/Discard\nclick " + d + "/Card/Edit\ntype " + d + "/Editor/Name Watch\nclick " + d + "/Editor/Confirm\nwait 0.3");
+            Assert.Single(manager.ListUnitSet.Values, s => s.SetData.SetName == "Watch");
+            Assert.DoesNotContain(manager.ListUnitSet.Values, s => s.SetData.SetName == "Guards");
+
+            GameFixture.Run("click " + d + "/Card/NewSet\nclick " + d + "/Editor/Discard\nclick " + d + "/Card/Delete\nwait 0.3");
+            Assert.DoesNotContain(manager.ListUnitSet.Values, s => s.SetData.SetName == "Watch");
+        }
+
         [Fact]
         public void AUnitsValuesStayInTheirLimitsAndAnUnfitNameIsRefused()
         {

@@ -42,6 +42,8 @@ namespace Mivador.UI
 
         private UI_UnitManagementBaseView.UnitListSetItem Item;
 
+        private UI_UnitManagementBaseView.UnitListSetItem PreviewItem;
+
         [Space(10)]
         public GameObject GOTabPreview;
 
@@ -202,6 +204,7 @@ namespace Mivador.UI
         public void Init(UI_UnitManagementBaseView.UnitListSetItem item)
         {
             Item = item;
+            PreviewItem = item;
             TxtSetTitle.text = item.SetData.SetName;
             TxtSetDescription.text = item.SetData.SetDescription;
             if (TxtSetUnitCount != null)
@@ -361,6 +364,7 @@ namespace Mivador.UI
         /// </summary>
         public void OnEditSet()
         {
+            Item = PreviewItem;
             Data = Item.SetData;
             OnToggleEditPanel(EnumEditPanel.BASIC);
             GOTabPreview.gameObject.SetActive(false);
@@ -500,6 +504,7 @@ namespace Mivador.UI
         /// </summary>
         public void OnDeleteSet()
         {
+            Item = PreviewItem;
             Data = null;
             OnConfirmEdit();
         }
