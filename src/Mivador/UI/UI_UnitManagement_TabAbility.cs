@@ -373,8 +373,8 @@ namespace Mivador.UI {
 			else
 			{
 				// A new ability is added only while the filtered slot list has room. This compares
-				// against every slot object, not only _activeSlotCount.
-				if (GetFilteredList().Count < AbilitySlots.Count)
+				// against the slots in use, _activeSlotCount.
+				if (GetFilteredList().Count < _activeSlotCount)
 				{
 					// Right-clicking an unselected ability does nothing when counts are in use.
 					if ((btnID == 0) || (!UpdateCount))
