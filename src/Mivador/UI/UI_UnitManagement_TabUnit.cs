@@ -55,6 +55,7 @@ namespace Mivador.UI
 		{
 			if (emptiedUnitItem.TryPop(out var result))
 			{
+				result.transform.SetAsLastSibling();
 				return result.gameObject;
 			}
 			return GameObject.Instantiate(PrefabUnit, ScrollUnitContainer.content.transform);
@@ -310,8 +311,12 @@ namespace Mivador.UI
 				RTUnitEmptyPlaceholder.sizeDelta = desiredHeight;
 			}
 
-			// Clamped to at least 1, so the values are only ever scaled down into [0,1].
-			maxValue = Mathf.Max(1, maxValue);
+			// Rescaled to the final scroll range. When padding fills a short list that range is
+			// maxValue of the measured height; otherwise it is clamped to at least 1.
+			if (!fillScrollSpace || maxValue <= 0)
+			{
+				maxValue = Mathf.Max(1, maxValue);
+			}
 			foreach (var unitListSetItem in ListUnitSet.Values)
 			{
 				unitListSetItem.SetTop /= maxValue;
