@@ -100,7 +100,7 @@ namespace Mivador
         //播放声音引擎源
         public void PlaySound(string SE) 
         {
-            if (_convertDictCache != null)
+            if (UseCri && _convertDictCache != null)
             {
                 if (_convertDictCache.TryGetValue(SE, out var p))
                 {
@@ -199,7 +199,7 @@ namespace Mivador
 
         public void PlayRandomSound(string SE)
         {
-            if (_convertDictCache != null)
+            if (UseCri && _convertDictCache != null)
             {
                 if (_convertDictCache.TryGetValue(SE, out var p))
                 {
