@@ -163,8 +163,8 @@ namespace Mivador
                 InputSizeX.contentType = InputField.ContentType.IntegerNumber;
                 InputSizeX.onValueChanged.RemoveAllListeners();
                 InputSizeX.text = CurrentMapSize.x.ToString();
-                // int.Parse throws on text it cannot parse as an integer, such as an empty field.
-                InputSizeX.onValueChanged.AddListener((string v) => { OnInputMapSize(int.Parse(v), 0); });
+                // Text that does not parse as an integer, such as an empty field, is ignored.
+                InputSizeX.onValueChanged.AddListener((string v) => { if (int.TryParse(v, out int n)) OnInputMapSize(n, 0); });
             }
 
             if (InputSizeY != null)
@@ -172,7 +172,7 @@ namespace Mivador
                 InputSizeY.contentType = InputField.ContentType.IntegerNumber;
                 InputSizeY.onValueChanged.RemoveAllListeners();
                 InputSizeY.text = CurrentMapSize.y.ToString();
-                InputSizeY.onValueChanged.AddListener((string v) => { OnInputMapSize(int.Parse(v), 1); });
+                InputSizeY.onValueChanged.AddListener((string v) => { if (int.TryParse(v, out int n)) OnInputMapSize(n, 1); });
             }
 
             if (InputSizeZ != null)
@@ -180,7 +180,7 @@ namespace Mivador
                 InputSizeZ.contentType = InputField.ContentType.IntegerNumber;
                 InputSizeZ.onValueChanged.RemoveAllListeners();
                 InputSizeZ.text = CurrentMapSize.z.ToString();
-                InputSizeZ.onValueChanged.AddListener((string v) => { OnInputMapSize(int.Parse(v), 2); });
+                InputSizeZ.onValueChanged.AddListener((string v) => { if (int.TryParse(v, out int n)) OnInputMapSize(n, 2); });
             }
 
             if (SliderValueX != null)
