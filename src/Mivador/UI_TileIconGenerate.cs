@@ -55,6 +55,9 @@ namespace Mivador
 
             ShotCamera.Render();
             Texture2D icon = MivadorTextureUtility.RenderTexture2Texture2D(rt);
+            ShotCamera.targetTexture = null;
+            rt.Release();
+            DestroyImmediate(rt);
 
             // The copy is removed at once so it does not show up in later frames or in the next
             // icon.
