@@ -154,6 +154,12 @@ namespace Mivador.Unit
 
         public override bool Interrupt()
         {
+            if (null != _lastTroop)
+            {
+                _lastTroop.ClearAllSpecialBattleStatus();
+                CursorCurrent.Current.DisableCursorHandler(this);
+                this.m_selector.gameObject.SetActive(false);
+            }
             _lastTroop = null;
             return true;
         }
