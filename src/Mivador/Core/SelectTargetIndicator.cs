@@ -93,11 +93,12 @@ namespace Mivador.Core
             if (null != OnClick)
             {
                 // When the troop cannot interrupt its current ability, the indicator closes
-                // without invoking OnClick and without sending the end message.
+                // without invoking OnClick; true ends the ability state, whose exit sends the end
+                // message.
                 if (null != _lastTroop && !_lastTroop.InterruptAbility())
                 {
                     this.gameObject.SetActive(false);
-                    return false;
+                    return true;
                 }
                 OnClick?.Invoke(true, m_lastPosEveryFrame);
             }

@@ -169,9 +169,9 @@ namespace Mivador.Unit
                     // OnClick, so the ammo ability's troop reference is left set.
                     if (!Owner.InterruptAbility())
                     {
-                        // This path returns without sending the indicator-end message.
+                        // true ends the ability state, whose exit sends the indicator-end message.
                         this.gameObject.SetActive(false);
-                        return false;
+                        return true;
                     }
                 }
                 OnClick(true, m_validPos.Value);

@@ -291,11 +291,11 @@ namespace Mivador.Unit
             if (OnClick != null)
             {
                 // If the running ability refuses the interrupt, the selector closes without
-                // OnClick and without the end message.
+                // OnClick; true ends the ability state, whose exit sends the end message.
                 if (Owner != null && !Owner.InterruptAbility())
                 {
                     gameObject.SetActive(false);
-                    return false;
+                    return true;
                 }
                 OnClick(true, m_validPos.Value);
             }

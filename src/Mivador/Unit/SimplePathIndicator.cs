@@ -75,10 +75,10 @@ namespace Mivador.Unit{
 			}
 			if(OnClick != null) {
 				// A troop that refuses to interrupt its current ability closes the marker without
-				// firing OnClick or the end message.
+				// firing OnClick; true ends the ability state, whose exit sends the end message.
 				if(_lastTroop != null && !_lastTroop.InterruptAbility()) {
 					gameObject.SetActive(false);
-					return false;
+					return true;
 				}
 				OnClick(true, _lastPos);
 			}
