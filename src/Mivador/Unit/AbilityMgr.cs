@@ -31,9 +31,12 @@ namespace Mivador.Unit
                 return null;
             }
 
-            // queryAbility is null when the name is not registered, and the loop below
-            // dereferences it.
+            // queryAbility is null when the name is not registered; nothing is added then.
             TroopAbilityBase queryAbility = CurrentBaseT<AbilityMgr>.current.AbilityByName(abilityName);
+            if (null == queryAbility)
+            {
+                return null;
+            }
 
             TroopAbilityBase realAbility = null;
             foreach (var ability in troop.ListAbility)
