@@ -600,5 +600,26 @@ namespace Game.Tests
             Run(place.Enter);
             Assert.Equal("WM.TEST.FAILED", Assert.Single(heard).id);
         }
+
+        // A script's burning arrows: every archer of the troop shoots its two rounds at the point.
+        [Fact]
+        public void AScriptsBurningArrowsAreShotByEveryArcherOfTheTroop()
+        {
+            BattleTests.Deploy();
+            var graph = Graph;
+            var archers = CommandTests.Archers;
+            var target = archers.CaptainUnit.transform.position + new Vector3(0, 0, 6);
+            var fire = graph.AddUnit(new BoltTroopTriggerArcherFireArrowV2());
+            Set(fire.Troop, archers);
+            Set(fire.TargetPosition, target);
+            Run(fire.Enter);
+            var landed = new HashSet<Transform>();
+            for (int i = 0; i < 12; i++)
+            {
+                GameFixture.Run("wait 0.5");
+                landed.UnionWith(UnityEngine.Object.FindObjectsOfType<Transform>().Where(t => t.name == "ArrowInGround(Clone)" && Vector3.Distance(t.position, target) < 5));
+            }
+            Assert.True(landed.Count >= 2 * archers.Units.Count);
+        }
     }
 }

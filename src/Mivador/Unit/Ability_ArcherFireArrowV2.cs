@@ -206,7 +206,6 @@ namespace Mivador.Unit
                     // -1.
                     worker_thread.Damage = (d == null) ? -1f : tu.DefaultDamage * d.DamageTimes;
                     worker_thread.TakeEffect(pos + tu.PositionOffsetInTroop, d.FireRound, FireArrowPrefab, 1.5f,-1f, false);
-                    break;
                 }
                 // Stopping the previous messager before replacing it keeps two warning loops from
                 // running for the same ability.
