@@ -33,6 +33,7 @@ namespace UnityEngine.Events
         [NonSerialized] List<UnityAction> m_Calls = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => m_Calls.Add(call);
+        public void RemoveListener(UnityAction call) => m_Calls.Remove(call);
         public override void RemoveAllListeners() => m_Calls.Clear();
 
         public void Invoke()

@@ -1,6 +1,7 @@
 using LORVIRA;
 using LORVIRA.UI;
 using UnityEngine;
+using UnityEngine.Events;
 
 namespace Mivador.Unit
 {
@@ -19,6 +20,10 @@ namespace Mivador.Unit
 
         CatapultAimController controller;   // 控制器
 
+        TroopUnitBattle_Catapult catapultBattle;
+
+        UnityAction uiFire;
+
         protected override void Initialize(TroopUnit unit)
         {
             var pos = unit.transform.position + Vector3.up * ctrlOffsetY;
@@ -26,15 +31,18 @@ namespace Mivador.Unit
             {
                 controller = Instantiate(ctrlPrefab, pos, Quaternion.identity);
                 ui.OnExit.AddListener(() => controller.gameObject.SetActive(false));
+                controller.OnFire += (aimPos) => { if (catapultBattle != null) catapultBattle.Artillery.Fire(aimPos); };
             }
             var battle = unit.BattleMgr.CurrentBattle;
             var battle_cantapult = battle as TroopUnitBattle_Catapult;
+            catapultBattle = battle_cantapult;
             if (battle_cantapult != null)
             {
-                // These handlers are added on every Initialize call, not only when the controller
-                // is first made, so repeated triggers add more fire handlers.
-                controller.OnFire += (aimPos) => battle_cantapult.Artillery.Fire(aimPos);
-                ui.OnFire.AddListener(() => battle_cantapult.Artillery.Fire(controller.Pos));
+                // The controller fire handler is added once when the controller is made; the UI
+                // fire handler replaces the previous one so each trigger keeps a single handler.
+                if (uiFire != null) ui.OnFire.RemoveListener(uiFire);
+                uiFire = () => battle_cantapult.Artillery.Fire(controller.Pos);
+                ui.OnFire.AddListener(uiFire);
                 // Range and spread come from the current catapult battle, so the aim area matches
                 // what it can reach.
                 controller.AttackRange = battle_cantapult.ShootRange;
