@@ -176,7 +176,7 @@ namespace Mivador.Unit
         {
             var data = DataByLevelStartFrom1(levelStartFrom1);
 
-            if (valid)
+            if (valid && null != t && t.Units.Count > 0)
             {
                 Vector3 temp_pos;
                 // The small offset moves the destination off the exact clicked point before the
@@ -190,8 +190,7 @@ namespace Mivador.Unit
                 t.CurrentActionAbility = this;
 
                 // Enemies near the clicked point within a radius that scales with troop size,
-                // excluding the troop's first unit. This indexes Units[0] before the null check on
-                // t below, so t must not be null here.
+                // excluding the troop's first unit.
                 var ret = Singleton<TroopUnitMgr>.shared.NearestUnits(pos, SelectRange(t), new Vector2(-1, 1), false, TroopUnitMgr.DetectTypeEnum.Cylinder, TroopUnit.TroopUnitTypeEnum.UNITS, t.Units[0]);
                 // Targets are handed out round-robin. With 7 units and 3 enemies, the enemies get
                 // 3, 2 and 2 chargers.
