@@ -55,6 +55,11 @@ namespace Mivador.Unit
             if (null != _lastCoroutine)
             {
                 StopCoroutine(_lastCoroutine);
+                if (null != _tu.Agent && !_tu.Agent.enabled)
+                {
+                    _tu.Agent.enabled = true;
+                    _tu.Agent.Warp(transform.position);
+                }
             }
             _lastCoroutine = StartCoroutine(CoTakeEffect(target, pos, data));
         }
