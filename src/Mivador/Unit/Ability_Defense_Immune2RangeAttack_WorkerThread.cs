@@ -9,6 +9,8 @@ namespace Mivador.Unit
 
         private Coroutine _last;
 
+        private bool? _orgKnockDown;
+
         void Awake()
         {
             _tu = GetComponent<TroopUnit>();
@@ -20,8 +22,8 @@ namespace Mivador.Unit
 
             if (!_tu.IsUnitAlive) return;
 
-            // A restart stops the old coroutine before its cleanup runs. orgKnockDown is then read
-            // again while knock-down is already false.
+            // A restart stops the old coroutine before its cleanup runs. The original knock-down
+            // value is kept in _orgKnockDown so the new coroutine restores it.
             if (_last != null)
             {
                 StopCoroutine(_last);
@@ -52,7 +54,8 @@ namespace Mivador.Unit
             // reversing it. For example, Org 4 with slowdown 0.25 gives speed 3.
             _tu.Agent.speed = orgAgentSpeed * Mathf.Clamp01(1.0f - data.N_MoveSpeedSlowDown);
 
-            var orgKnockDown = _tu.IsSupportKnockDown;
+            var orgKnockDown = _orgKnockDown ?? _tu.IsSupportKnockDown;
+            _orgKnockDown = orgKnockDown;
             _tu.IsSupportKnockDown = false;
 
             float timer = 0;
@@ -71,6 +74,7 @@ namespace Mivador.Unit
             // Value in the meantime are kept.
             _tu.Agent.speed = _tu.AgentSpeed.Value;
             _tu.IsSupportKnockDown = orgKnockDown;
+            _orgKnockDown = null;
 
             _last = null;
         }
