@@ -222,6 +222,10 @@ namespace Mivador.Unit
 
             var offsetStartPos = new List<Vector3>(CalculateFormation(troop, startPos, true));
             var offsetEndPos = new List<Vector3>(CalculateFormation(troop, targetPos, false));
+            if (offsetStartPos.Count == 0 || offsetEndPos.Count == 0)
+            {
+                return;
+            }
             troop.SetDestination(targetPos, false, false, default, false, true, true);
             Singleton<TroopMgr>.shared.SetDestinationAndAvoidTroopOverlap(troop, targetPos, true, true, true);
             troop.ExecuteCommand(TroopCommandEnum.MOVEATTACK, targetPos);
@@ -229,8 +233,7 @@ namespace Mivador.Unit
             troop.CurrentActionAbility = this;
             int i = 0;
             // Dead units are skipped, so the slot index i counts living units only; slots wrap
-            // with modulo when there are fewer slots than units, which throws if a slot list is
-            // empty.
+            // with modulo when there are fewer slots than units.
             foreach (var u in troop.Units)
             {
                 if (u.IsUnitAlive)
