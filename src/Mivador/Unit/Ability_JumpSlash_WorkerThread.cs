@@ -17,6 +17,7 @@ namespace Mivador.Unit
         TroopUnit _tu = null;
         UnityEngine.AI.ObstacleAvoidanceType _agent_avoidance_rec;
         private Coroutine _lastCoroutine = null;
+        private bool _avoidanceDisabled = false;
         #endregion
 
         #region Interface Variable
@@ -60,6 +61,7 @@ namespace Mivador.Unit
                 {
                     _tu.Agent.enabled = true;
                     _tu.Agent.obstacleAvoidanceType = _agent_avoidance_rec;
+                    _avoidanceDisabled = false;
                     _tu.PunResetTrigger("JumpSlash");
                     _tu.PunSetTrigger("Idle");
                     _tu.BattleMgr.ForceStartBattle();
@@ -86,10 +88,12 @@ namespace Mivador.Unit
                 yield return null;
             }
             InterruptInstantly = true;
-            NavMesh.SamplePosition(targetPos, out var nmh, 0.5f, _tu.Agent.areaMask);
-            targetPos = nmh.position;
+            if (NavMesh.SamplePosition(targetPos, out var nmh, 0.5f, _tu.Agent.areaMask))
+                targetPos = nmh.position;
             _tu.BattleMgr.StopBattle(true);
-            this._agent_avoidance_rec = _tu.Agent.obstacleAvoidanceType;
+            if (!_avoidanceDisabled)
+                this._agent_avoidance_rec = _tu.Agent.obstacleAvoidanceType;
+            _avoidanceDisabled = true;
             // Avoidance is switched off so units in the same troop do not push one another away
             // from their start slots.
             _tu.Agent.obstacleAvoidanceType = UnityEngine.AI.ObstacleAvoidanceType.NoObstacleAvoidance;
@@ -117,7 +121,7 @@ namespace Mivador.Unit
                 _tu.SetDestination(startPos, false, true);
                 if (!_tu.Agent.pathPending && _tu.Agent.pathStatus == UnityEngine.AI.NavMeshPathStatus.PathInvalid)
                 {
-                    timer += Time.deltaTime;
+                    timer += 0.1f;
                 }
                 // After more than 3 s of invalid paths, the unit gives up and interrupts itself.
                 if (timer > 3)
@@ -128,6 +132,7 @@ namespace Mivador.Unit
                 yield return new WaitForSeconds(0.1f);// wait in case the agent will teleport
             }
             _tu.Agent.obstacleAvoidanceType = _agent_avoidance_rec;
+            _avoidanceDisabled = false;
             DebugText("Unit arrive start pos!");
             // A random 0 to 0.2 s delay staggers the jumps of the troop's units.
             yield return new WaitForSeconds(Random.Range(0, 0.2f));
