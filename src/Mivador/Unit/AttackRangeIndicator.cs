@@ -100,9 +100,9 @@ namespace Mivador.Unit
                 if (NavMesh.SamplePosition(check_pos, out NavMeshHit sample_hit, 0.5f, NavMesh.AllAreas))
                 {
                     NavMeshPath path = new NavMeshPath();
-                    // The path runs from the sampled NavMesh point to the raw position, so a spot
+                    // The path runs from the troop's captain to the sampled NavMesh point, so a spot
                     // more than 0.5 off the mesh already failed during sampling.
-                    bool cal_result = UnityEngine.AI.NavMesh.CalculatePath(sample_hit.position, check_pos, this.navmesh_filter, path);
+                    bool cal_result = UnityEngine.AI.NavMesh.CalculatePath(_lastTroop.Captain.transform.position, sample_hit.position, this.navmesh_filter, path);
                     if (cal_result)
                     {
                         if (path.status != NavMeshPathStatus.PathComplete)
