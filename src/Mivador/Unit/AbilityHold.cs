@@ -281,7 +281,7 @@ namespace Mivador.Unit
         {
             if (null == m_sharedIndicator_When_SelectTroop)
             {
-                m_sharedIndicator_When_SelectTroop = GameObject.Instantiate(Resources.Load<GameObject>("Game\\Effect\\UI\\AbilityHold_Range_Indicator_When_SelectTroop")).GetComponent<AbilityHold_Range_Indicator_When_SelectTroop>();
+                m_sharedIndicator_When_SelectTroop = GameObject.Instantiate(Resources.Load<GameObject>("Game/Effect/UI/AbilityHold_Range_Indicator_When_SelectTroop")).GetComponent<AbilityHold_Range_Indicator_When_SelectTroop>();
             }
 
             m_sharedIndicator_When_SelectTroop.Owner = t;

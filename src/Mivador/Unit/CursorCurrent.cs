@@ -61,7 +61,7 @@ namespace Mivador.Unit
         static void LoadData()
         {
             // Requires this prefab resource. A missing prefab makes go null and the loop throws.
-            GameObject go = Resources.Load<GameObject>("Game\\CursorData\\CursorDataProvider");
+            GameObject go = Resources.Load<GameObject>("Game/CursorData/CursorDataProvider");
             var dict = Current.m_dict;
             dict.Clear();
             foreach (var item in go.GetComponentsInChildren<TroopUnitCursorData>().EmptyIfNull())

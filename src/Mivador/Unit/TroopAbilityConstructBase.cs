@@ -90,7 +90,7 @@ namespace Mivador.Unit
             }
             if (null == s_RotationIndicator)
             {
-                s_RotationIndicator = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI\\Construction\\Construction_Orientation_Tip"), CurrentBaseT<WorldCanvasCurrent>.current.transform);
+                s_RotationIndicator = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/Construction/Construction_Orientation_Tip"), CurrentBaseT<WorldCanvasCurrent>.current.transform);
             }
             if (null != s_RotationIndicator)
             {
