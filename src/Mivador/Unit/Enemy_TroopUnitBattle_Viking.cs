@@ -238,10 +238,11 @@ namespace Mivador.Unit
             // The animation event is reset before handlers are subscribed for this swing.
             steady_attack_event.RestAnimationSetting();
             int attackIndex = 1;
+            bool chained = false;
 
             steady_attack_event.OnAttackTrigger += () =>
             {
-                StopCoroutine(PossessAttack());
+                chained = true;
                 StartCoroutine(PossessAttack());
             };
 
@@ -361,7 +362,7 @@ namespace Mivador.Unit
             PossessController.current.IsAttack = true;
             // This loop ends when OnAfterAttack sets the status to None, or when the input is
             // released at the steady pose.
-            while (aim_status != AimingStatus.None)
+            while (aim_status != AimingStatus.None && !chained)
             {
                 if (aim_status == AimingStatus.Steady)
                 {
@@ -377,6 +378,12 @@ namespace Mivador.Unit
                 }
 
                 yield return null;
+            }
+
+            // A chained swing has taken over; leave its state untouched.
+            if (chained)
+            {
+                yield break;
             }
 
             // Both exit paths restore these values, so the animator is never left frozen.
@@ -505,7 +512,7 @@ namespace Mivador.Unit
                         // After a miss, the unit rejoins the troop's destination.
                         TroopUnitReference.SetDestination(TroopUnitReference.ParentTroop.Destination, true, true,
                             false);
-                        yield return 1f;
+                        yield return new WaitForSeconds(1f);
                     }
                 }
             }

@@ -247,11 +247,12 @@ namespace Mivador.Unit
             steady_attack_event.RestAnimationSetting();
             //现只有一种攻击
             int attackIndex = Random.Range(1, 2);
+            bool chained = false;
  
             //动画触发攻击
             steady_attack_event.OnAttackTrigger += () =>
             {
-                this.StopCoroutine(PossessAttack());
+                chained = true;
                 this.StartCoroutine(PossessAttack());
             };
 
@@ -385,7 +386,7 @@ namespace Mivador.Unit
             // The loop spins until OnAfterAttack resets aim_status to None. During Steady it waits
             // one frame and then checks for release, which resumes the frozen animation and tells
             // the other players.
-            while (aim_status != TroopUnitBattleBase.AimingStatus.None)
+            while (aim_status != TroopUnitBattleBase.AimingStatus.None && !chained)
             {
                 if (aim_status == TroopUnitBattleBase.AimingStatus.Steady)
                 {
@@ -399,6 +400,12 @@ namespace Mivador.Unit
                 }
 
                 yield return null;
+            }
+
+            // A chained swing has taken over; leave its state untouched.
+            if (chained)
+            {
+                yield break;
             }
 
             CurrentBaseT<PossessController>.current.IsAttack = false;

@@ -473,10 +473,11 @@ namespace Mivador.Unit
                 }
             }
 
+            bool chained = false;
             // Handlers are added with +=, but each one replaces itself with an empty delegate the
             // first time it runs, so it fires once per swing.
             steady_attack_event.OnAttackTrigger += () => {
-                StopCoroutine(PossessAttack());
+                chained = true;
                 StartCoroutine(PossessAttack());
             };
 
@@ -624,7 +625,7 @@ namespace Mivador.Unit
             CurrentBaseT<LORVIRA.PossessController>.current.IsAttack = true;
             // Holds the coroutine until OnAfterAttack sets aim_status back to None, or until the
             // input is released at Steady.
-            while (aim_status != AimingStatus.None)
+            while (aim_status != AimingStatus.None && !chained)
             {
                 if (aim_status == AimingStatus.Steady)
                 {
@@ -660,6 +661,9 @@ namespace Mivador.Unit
                 }
                 yield return null;
             }
+            // A chained swing has taken over; leave its state untouched.
+            if (chained)
+                yield break;
             // Clears attack state and restores animation speed on every exit path from the loop.
             CurrentBaseT<LORVIRA.PossessController>.current.IsAttack = false;
             _anim.speed = 1;
