@@ -73,10 +73,9 @@ namespace Mivador.Unit
                 }
             };
 
-            // Typed picks are made even when count is smaller than 3, so the result can be longer
-            // than count (for example, 3 picks when count is 1).
-            action(listSource, listTarget, "Attribute", 1);
-            action(listSource, listTarget, "Skill", 2);
+            // Typed picks are capped by count, so the result is never longer than count.
+            action(listSource, listTarget, "Attribute", Mathf.Min(1, count));
+            action(listSource, listTarget, "Skill", Mathf.Min(2, count - listTarget.Count));
 
             count = count - listTarget.Count;
 
