@@ -89,11 +89,10 @@ namespace Mivador.Unit
                 if (null != ii && ii.ContainProperty("GROUP"))
                 {
                     var ts = ii.GetComponentsInChildren<T>(true);
-                    if (null != ts)
+                    if (null != ts && ts.Length > 1)
                     {
                         // Index 0 is skipped because GetComponentsInChildren lists the group root
-                        // first; a group with only the root throws here, since Range(1, 1) returns
-                        // 1.
+                        // first; a group with only the root adds nothing.
                         ret.Add(ts[UnityEngine.Random.Range(1, ts.Length)]);
                     }
                 }
