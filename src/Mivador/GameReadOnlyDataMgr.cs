@@ -73,20 +73,20 @@ namespace Mivador
         protected override void InitDataAfterInstance()
         {
             string parentPath = "Game/Data/";
-            CommonData = JsonUtility.FromJson<CommonDataClass>(Resources.Load<TextAsset>(parentPath + "CommonData.json").text);
-            DataHeroExperience = JsonUtility.FromJson<ReadOnlyDataHeroExperienceLevelUp>(Resources.Load<TextAsset>(parentPath + "HeroExperience.json").text);
-            DataUnitExperience = JsonUtility.FromJson<ReadOnlyDataHeroExperienceLevelUp>(Resources.Load<TextAsset>(parentPath + "UnitExperience.json").text);
+            CommonData = JsonUtility.FromJson<CommonDataClass>(Resources.Load<TextAsset>(parentPath + "CommonData").text);
+            DataHeroExperience = JsonUtility.FromJson<ReadOnlyDataHeroExperienceLevelUp>(Resources.Load<TextAsset>(parentPath + "HeroExperience").text);
+            DataUnitExperience = JsonUtility.FromJson<ReadOnlyDataHeroExperienceLevelUp>(Resources.Load<TextAsset>(parentPath + "UnitExperience").text);
 
-            ListLevelBonus = JsonUtility.FromJson<ReadOnlyDataLevelBonus>(Resources.Load<TextAsset>(parentPath + "LevelBonus.json").text);
+            ListLevelBonus = JsonUtility.FromJson<ReadOnlyDataLevelBonus>(Resources.Load<TextAsset>(parentPath + "LevelBonus").text);
 
-            ItemCosts = JsonUtility.FromJson<ReadOnlyDataItemCostList>(Resources.Load<TextAsset>(parentPath + "ItemCost.json").text);
+            ItemCosts = JsonUtility.FromJson<ReadOnlyDataItemCostList>(Resources.Load<TextAsset>(parentPath + "ItemCost").text);
             // Builds the key lookup; without Init, CostByItem always returns 0.
             if (ItemCosts != null) ItemCosts.Init();
 
-            ListHeroInitProperties = JsonUtility.FromJson<ReadOnlyDataHeroProperties>(Resources.Load<TextAsset>(parentPath + "HeroInitProperties.json").text);
+            ListHeroInitProperties = JsonUtility.FromJson<ReadOnlyDataHeroProperties>(Resources.Load<TextAsset>(parentPath + "HeroInitProperties").text);
             if (ListHeroInitProperties != null) ListHeroInitProperties.Init();
 
-            ListHeroFatigueLevel = JsonUtility.FromJson<ReadOnlyDataHeroFatigueLevel>(Resources.Load<TextAsset>(parentPath + "HeroFatigue.json").text);
+            ListHeroFatigueLevel = JsonUtility.FromJson<ReadOnlyDataHeroFatigueLevel>(Resources.Load<TextAsset>(parentPath + "HeroFatigue").text);
             if (ListHeroFatigueLevel != null && ListHeroFatigueLevel.ListItem != null)
             {
                 int index = 0;

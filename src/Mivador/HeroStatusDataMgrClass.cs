@@ -26,7 +26,7 @@ namespace Mivador
             {
                 try
                 {
-                    var textAsset = Resources.Load<TextAsset>(foldPath + t.Name + ".json");
+                    var textAsset = Resources.Load<TextAsset>(foldPath + t.Name);
                     T1 res = null;
                     if (textAsset == null)
                     {

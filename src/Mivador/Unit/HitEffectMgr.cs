@@ -17,7 +17,7 @@ namespace Mivador.Unit
         /// </summary>
         protected override void InitDataAfterInstance()
         {
-            var text = Resources.Load<TextAsset>("Game/VisualEffect/HitVisualEffect.json");
+            var text = Resources.Load<TextAsset>("Game/VisualEffect/HitVisualEffect");
             _ht = JsonConvert.DeserializeObject<HitEffect>(text.text);
             _config = HitEffectConfig.DefaultPreference;
         }
