@@ -850,7 +850,7 @@ namespace Mivador.Unit
 
             var path = new NavMeshPath();
             Vector3 gridPosition = GameUtility.GridIndex2PositionV3(GameUtility.Position2GridIndexV3(destination, false));
-            if (!NavMesh.CalculatePath(destination, gridPosition, filter, path)
+            if (!NavMesh.CalculatePath(this.transform.position, gridPosition, filter, path)
                 || path.status != NavMeshPathStatus.PathComplete)
                 return false;
 
@@ -871,9 +871,9 @@ namespace Mivador.Unit
                 if (walked + segment >= segmentLength && Mathf.Abs(from.y - corners[i].y) < 0.5f && segment >= 5f)
                 {
                     Vector3 dir = (corners[i] - from).normalized;
-                    // Probes every 2.5 units along the stretch. Each probe is snapped to the map
+                    // Probes every 2.5 units from where segmentLength is reached. Each probe is snapped to the map
                     // grid, because command targets elsewhere are grid-normalised too.
-                    for (float step = 2.5f; step < segment; step += 2.5f)
+                    for (float step = Mathf.Max(2.5f, segmentLength - walked); step < segment; step += 2.5f)
                     {
                         Vector3 point = GameUtility.GridIndex2PositionV3(GameUtility.Position2GridIndexV3(from + dir * step, false));
                         NavMeshHit navHit;
@@ -885,6 +885,7 @@ namespace Mivador.Unit
                             && (navHit.position - point).sqrMagnitude < 0.25f)
                         {
                             split = true;
+                            walked = 0f;
                             // After a cut, `from` moves forward but `i` stays the same, so the
                             // rest of the same corner segment is scanned again from the waypoint.
                             from += dir * step;
