@@ -298,8 +298,8 @@ namespace Mivador.Unit
         {
             m_IsAllFinished = false;
             int result = -1;
-            // Removes the display offset to get the real build position; BoltTriggerAbility sets
-            // the preview position directly, so the offset is subtracted there too.
+            // Removes the display offset to get the real build position; BoltTriggerAbility adds
+            // the offset to the requested position, so the subtraction applies there too.
             Vector3 vector2 = _LasetSemiTransparent.transform.position - previewOffset2;
             // The site object and its callbacks are created once and reused for later placements,
             // so the delegates are added only once.
@@ -319,9 +319,9 @@ namespace Mivador.Unit
                         m_IsAllFinished = true;
                         // Fills the Bolt outputs with the created object and its Troop, falling
                         // back to the parent troop of a TroopUnit.
-                        if (p != null && null != go)
+                        if (m_LastParams != null && null != go)
                         {
-                            p.Output1 = go;
+                            m_LastParams.Output1 = go;
                             Troop component = go.GetComponent<Troop>();
                             if (null == component)
                             {
@@ -331,7 +331,7 @@ namespace Mivador.Unit
                                     component = component2.ParentTroop;
                                 }
                             }
-                            p.Output2 = component;
+                            m_LastParams.Output2 = component;
                         }
                     };
                 }
@@ -347,6 +347,7 @@ namespace Mivador.Unit
             if (buildConstructing != null && 2 == buildConstructing.State)
             {
                 buildConstructing.Duration = DataDuration;
+                m_LastParams = p;
                 _LastReadyConstruct.transform.position = vector2;
                 buildConstructing.TroopConstruct = _LastTroop;
                 if (_LasetSemiTransparent == null)
@@ -454,6 +455,8 @@ namespace Mivador.Unit
 
         protected bool m_IsAllFinished;
 
+        private BoltTroopTriggerAbility.BoltTroopTriggerAbilityParams m_LastParams;
+
         public bool IsAllFinished => m_IsAllFinished;
 
         /// <summary>
@@ -468,7 +471,7 @@ namespace Mivador.Unit
             {
                 _LasetSemiTransparent = UnityEngine.Object.Instantiate(PrefabSemiTransparentBuilding);
             }
-            _LasetSemiTransparent.transform.position = vector;
+            _LasetSemiTransparent.transform.position = vector + previewOffset2;
             _LastTroop = p.troop;
             StartConstruction(p);
             return true;
