@@ -31,6 +31,10 @@ namespace Mivador.Unit
                 base.StopCoroutine(this.co_effect_on_unit);
                 this.co_effect_on_unit = null;
                 UpdateSpeedOnUnit(this.effect_unit, -rec_percent);
+                if (this.effect_unit != null)
+                {
+                    this.effect_unit.UnitDeltaSpeedRatio -= rec_percent;
+                }
                 rec_percent = 0;
             }
             this.co_effect_on_unit = base.StartCoroutine(CoEffectOnUnit(effectDuration, effectValue));
