@@ -48,7 +48,7 @@ namespace Mivador.Unit
         {
             _lastTroop = t;
             if (_lastSiegeTower != null) {
-                Destroy(_lastSiegeTower);
+                Destroy(_lastSiegeTower.gameObject);
             }
 
             var siegeTowerUnit = Instantiate(PrefabSiegeTowerUnit, t.transform.position, Quaternion.identity);
