@@ -202,5 +202,40 @@ namespace Game.Tests
             }
             Assert.True(blocked > 0);
         }
+
+        [Fact]
+        public void AStrikeBackLearntToItsLastLevelHitsTheFoeWhoseBlowTheShieldBlocked()
+        {
+            // A shield hero learns to block, and to strike back as far as it goes, and goes to the battle.
+            CampTests.NewGame();
+            var hero = CampTests.HireShieldTroop();
+            hero.UnitExperience = 500;
+            GameFixture.Load(Scenes.Camp);
+            CampTests.Select(0);
+            CampTests.Run("click @HeroTabs/Tabs/Bar/SkillsTab");
+            foreach (var (name, tags) in new[] { ("AbilityShieldBlock", 1), ("Ability_ShieldStrikeBack", 3) })
+            {
+                var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
+                int i = items.FindIndex(item => item.Ta.name == name);
+                CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle" + string.Concat(Enumerable.Repeat("\nclick @HeroTabs/Tabs/Skills/Upgrade", tags)));
+            }
+            CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Top/Battle\nwait 1");
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+
+            // Now and then a blow from the front is blocked and struck back at the foe at once.
+            var soldier = Troops.AllPlayerTroops.Single(t => t.Data.TheHeroSaveData == hero).Units[1];
+            var foe = Enemy.Units[0];
+            int struck = 0;
+            for (int n = 0; n < 12 && struck == 0; n++)
+            {
+                foe.transform.position = soldier.transform.position + soldier.transform.forward;
+                float hp = foe.Health.HP;
+                soldier.TakeDamage(5, foe.transform);
+                if (foe.Health.HP < hp) struck++;
+                GameFixture.Run("wait 1.1");
+            }
+            Assert.True(struck > 0);
+        }
     }
 }

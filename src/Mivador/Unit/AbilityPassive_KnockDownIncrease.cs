@@ -18,20 +18,20 @@ namespace Mivador.Unit
             return new object[] { _effectValue};
         }
         /// <summary>
-        /// AbilityLevel is used here as a 0-based index into the effect values; levels past the
+        /// AbilityLevel starts at 1: level 1 reads the first effect value; levels past the
         /// list leave the value and title as they were.
         /// </summary>
         public override void Init()
         {
             base.Init();
             // The start0 >= 0 test is always true after Max.
-            var start0 = Mathf.Max(0, AbilityLevel);
+            var start0 = Mathf.Max(0, AbilityLevel - 1);
 
             if (start0 >= 0 && start0 < ListData[0].ListEffectValues.Count)
             {
                 _effectValue = ListData[0].ListEffectValues[start0];
 
-                Title = LocalizedDataTitle() + PasssiveAbilityLevelTitle(start0);
+                Title = LocalizedDataTitle() + PasssiveAbilityLevelTitle(start0 + 1);
             }
         }
         public override bool IsUpgradable => true;

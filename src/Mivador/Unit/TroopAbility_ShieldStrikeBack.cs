@@ -42,14 +42,15 @@ namespace Mivador.Unit
 
 		public override void Init() {
             base.Init();
-		    // A negative level is clamped to 0. A level past the last entry leaves _levelData
+		    // Levels start at 1: level 1 reads entry 0, and a level below 1 is clamped to entry 0.
+		    // A level past the last entry leaves _levelData
 		    // unset, so Description and GetDescriptionParams depend on a valid level.
-		    int level = Mathf.Max(0, AbilityLevel);
+		    int level = Mathf.Max(0, AbilityLevel - 1);
 
 		    if (level >= 0 && level < ListData[0].ListLevelData.Count) {
 		        _levelData = ListData[0].ListLevelData[level];
 			
-                Title = LocalizedDataTitle() + PasssiveAbilityLevelTitle(level);
+                Title = LocalizedDataTitle() + PasssiveAbilityLevelTitle(level + 1);
             }
         }
 
