@@ -92,8 +92,8 @@ namespace Mivador.Unit
 
         public void UpdateMemberTroopID()
         {
-            Troop[] componentsInChildren = GetComponentsInChildren<Troop>();
-            TroopUnit[] componentsInChildren2 = GetComponentsInChildren<TroopUnit>();
+            Troop[] componentsInChildren = GetComponentsInChildren<Troop>(true);
+            TroopUnit[] componentsInChildren2 = GetComponentsInChildren<TroopUnit>(true);
             Troop[] array = componentsInChildren;
             foreach (Troop troop in array)
             {
