@@ -938,6 +938,12 @@ namespace Mivador.Unit
         {
             AtLeastOneOperatorIsReady = false;
 
+            // Until CoUpdateOperators has picked up the machine unit, there is nothing to update.
+            if (null == mselfTU && null != m_parentTroop && m_parentTroop.Units.Count == 0)
+            {
+                return;
+            }
+
             // Once the machine unit is gone or dead, an active possession is stopped first. The
             // component is destroyed only when no possession is active, so a possessed machine
             // gets one more frame before cleanup.
