@@ -394,13 +394,13 @@ namespace Mivador.Unit
                 int saveDataIndex = 0;
                 foreach (var tu in troop.Units)
                 {
-                    // Soldiers use the saved entries in list order, skipping the hero. The flag
-                    // bearer also takes an entry, so the list must cover every non-hero unit.
+                    // Soldiers use the saved entries in list order, skipping the hero. A flag
+                    // bearer added on top of them leaves the last unit without an entry.
                     if (tu.IsHero == true)
                     {
                         tu.OverwriteSaveData(saveData.HeroData);
                     }
-                    else
+                    else if (saveDataIndex < saveData.ListUnitData.Count)
                     {
                         tu.OverwriteSaveData(saveData.ListUnitData[saveDataIndex++]);
                     }
@@ -657,7 +657,7 @@ namespace Mivador.Unit
 
             //Create units
             float orgRadius = Data.PrefabTroopUnit.GetComponentInChildren<NavMeshAgent>().radius;
-            var orgGap = troop.UnitsGapScaled;
+            var orgGap = troop.UnitsGap;
             // Units spawn in a formation widened by 0.15 per axis, then walk to the normal-gap
             // positions computed right after. The gap is restored near the end.
             troop.UnitsGap += Vector2.one * 0.15f;
@@ -769,7 +769,7 @@ namespace Mivador.Unit
                 {
                     // The hero takes slot 0 with unit type 1. Soldiers fill slots 1 and up with
                     // unit type 0.
-                    var go = Create(Data.PrefabHero, heroIndex, 1);
+                    var go = null == Data.PrefabHero ? null : Create(Data.PrefabHero, heroIndex, 1);
                     if (go != null)
                     {
                         troop.Captain = go;
@@ -804,7 +804,7 @@ namespace Mivador.Unit
                     }
                 }
 
-                for (var i = 1; i < troop.Data.InitUnitCount; i++)
+                for (var i = null == Data.PrefabHero ? 0 : 1; i < troop.Data.InitUnitCount; i++)
                 {
                     var go = Create(Data.PrefabTroopUnit, i, 0);
                     go.transform.localScale = Vector3.Scale(data.PrefabTroopUnit.transform.localScale, Data.UnitScaler);
