@@ -789,12 +789,13 @@ namespace Mivador.Unit
         }
 
         /// <summary>
-        /// ApplyEquipmentValue is not copied, so a duplicate always starts with it set to false.
+        /// ApplyEquipmentValue is copied along with UseEquipments.
         /// </summary>
         public CustomUnitEquipments Duplicate()
         {
             CustomUnitEquipments Return = new CustomUnitEquipments();
             Return.UseEquipments = UseEquipments;
+            Return.ApplyEquipmentValue = ApplyEquipmentValue;
             Return.ListEquipments = new List<EquipmentItem>();
             foreach(var item in ListEquipments)
             {
@@ -918,9 +919,11 @@ namespace Mivador.Unit
                 return;
             }
 
-            // Every entry with a matching ID is removed. This reads i.Equipment, so every item
-            // must have an Equipment set.
-            ListEquipments.RemoveAll(i => i.Equipment.EquipmentID == equipment.EquipmentID);
+            // Every entry with a matching ID is removed. Items without an Equipment are matched
+            // by their stored _EquipmentID.
+            ListEquipments.RemoveAll(i => i.Equipment != null
+                ? i.Equipment.EquipmentID == equipment.EquipmentID
+                : i._EquipmentID == equipment.EquipmentID);
         }
 
         public void AddEquipment(IEquipmentBase equipment)
