@@ -39,6 +39,10 @@ namespace Mivador.Unit
             var enumerator = _dict.TryGetValue(action, out var impl) ? impl.DoAction(isSubAction, wParam, lParam) : null;
             if (null == enumerator)
             {
+                if (!isSubAction && null == impl)
+                {
+                    _troopUnit.TroopCommandFinished = true;
+                }
                 return null;
             }
             // Only the previous coroutine of the same command is stopped, so restarting MOVE as a
