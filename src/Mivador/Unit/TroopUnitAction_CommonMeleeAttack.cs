@@ -69,7 +69,7 @@ namespace Mivador.Unit
                 {
                     BattleUtility.BattleMsg(targetTu.gameObject, "UNDERATTACK", _troopUnit);
 
-                    targetTu.TakeDamage(_troopUnit.DefaultDamage, _troopUnit.transform, DamageTypeEnum.NONE);
+                    targetTu.TakeDamage(_troopUnit.DefaultDamage * data.DamageTimes, _troopUnit.transform, DamageTypeEnum.NONE);
                 }
                 else
                 {
