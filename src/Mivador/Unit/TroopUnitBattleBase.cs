@@ -191,6 +191,7 @@ namespace Mivador.Unit
         public virtual void StopBattle(bool disableGameObject = false)
         {
             StopAllCoroutines();
+            if (null != m_lastTryStartBattleCoroutine) { Singleton<CoroutineUtil>.shared.StopCoroutine(m_lastTryStartBattleCoroutine); m_lastTryStartBattleCoroutine = null; }
             // Unstops the agent so normal command movement can continue after combat ends.
             TroopUnitReference.AgentIsStopped = false;
             if (disableGameObject)
@@ -767,7 +768,7 @@ namespace Mivador.Unit
             if (TroopUnitReference.UnitCommand == TroopCommandEnum.MOVE)
             {
                 var dest = TroopUnitReference.DesiredAgentDestination;
-                if (TroopUnitReference.Agent.enabled)
+                if (null != TroopUnitReference.Agent && TroopUnitReference.Agent.enabled)
                 {
                     // tolerance is compared against squared distance here and below, so the
                     // default of about 0.01 means within about 0.1 units.
@@ -778,7 +779,7 @@ namespace Mivador.Unit
                 }
                 var positon = TroopUnitReference.AgentPosition;
 
-                bool movecompleted = (positon - TroopUnitReference.Agent.destination).sqrMagnitude <= tolerance;
+                bool movecompleted = (positon - (null != TroopUnitReference.Agent ? TroopUnitReference.Agent.destination : dest)).sqrMagnitude <= tolerance;
 
                 // Non-local troops end a move 3 seconds after they stop progressing, even if they
                 // never reach the exact point. Local troops only finish on arrival within
@@ -802,7 +803,7 @@ namespace Mivador.Unit
                 // it returns -1 so combat logic can take over.
                 if (_nearestUnits.Count == 0)
                 {
-                    if (TroopUnitReference.Agent.enabled)
+                    if (null != TroopUnitReference.Agent && TroopUnitReference.Agent.enabled)
                     {
                         if ((dest - TroopUnitReference.Agent.destination).sqrMagnitude > tolerance)
                         {
@@ -826,7 +827,7 @@ namespace Mivador.Unit
                     loopDelay = -1;
                 }
 
-                if (TroopUnitReference.Agent.enabled)
+                if (null != TroopUnitReference.Agent && TroopUnitReference.Agent.enabled)
                 {
                     // Arrival needs to be within 0.5 units of the destination with almost no
                     // remaining path. The command ID must also still match the one read at the
@@ -959,9 +960,8 @@ namespace Mivador.Unit
         protected bool PositionWithinHoldRadius(UnityEngine.Vector3 pos)
         {
             var holdRadius = TroopUnitReference.ParentTroop.HoldRadius;
-            // A negative hold radius means unlimited. A radius of zero accepts no point, because
-            // the check uses strict less-than.
-            if (holdRadius < 0f)
+            // A hold radius of zero or less means unlimited.
+            if (holdRadius <= 0f)
             {
                 return true;
             }
