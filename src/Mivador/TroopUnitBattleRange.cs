@@ -79,15 +79,15 @@ namespace Mivador
                     while (true)
                     {
                         yield return null;
+                        if (!IsTargetValid)
+                        {
+                            break;
+                        }
                         Vector3 horizon_temp = TargetSeeking.transform.position - TroopUnitReference.transform.position;
                         horizon_temp.y = 0;
                         distanceToTarget = horizon_temp.magnitude;
                         if (distanceToTarget < distance
                             && Mathf.Abs(TargetSeeking.transform.position.y - TroopUnitReference.transform.position.y) < 0.5f)
-                        {
-                            break;
-                        }
-                        if (!IsTargetValid)
                         {
                             break;
                         }
@@ -99,7 +99,7 @@ namespace Mivador
                     float backDistance = 0.4f;
                     float ratio = 1;
 
-                    Vector3 horizon_taget_from_commander = TargetSeeking.transform.position - TroopUnitReference.ParentTroop.transform.position;
+                    Vector3 horizon_taget_from_commander = IsTargetValid ? TargetSeeking.transform.position - TroopUnitReference.ParentTroop.transform.position : Vector3.zero;
                     horizon_taget_from_commander.y = 0;
                     float commanderDistanceToTarget = horizon_taget_from_commander.magnitude;
 

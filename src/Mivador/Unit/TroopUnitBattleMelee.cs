@@ -37,6 +37,12 @@ namespace Mivador.Unit
                 while (true)
                 {
                     yield return null;
+                    // Checked before the target is read, so an invalid target ends the wait and
+                    // falls through to the backing-off step.
+                    if (!IsTargetValid)
+                    {
+                        break;
+                    }
                     Vector3 horizon_temp = TargetSeeking.transform.position - TroopUnitReference.transform.position;
                     horizon_temp.y = 0;
                     distanceToTarget = horizon_temp.magnitude;
@@ -44,12 +50,6 @@ namespace Mivador.Unit
                     // stalemate.
                     if (distanceToTarget < distance
                         && Mathf.Abs(TargetSeeking.transform.position.y - TroopUnitReference.transform.position.y) < 0.5f)
-                    {
-                        break;
-                    }
-                    // Checked after the distance test, so an invalid target also ends the wait and
-                    // falls through to the backing-off step.
-                    if (!IsTargetValid)
                     {
                         break;
                     }
@@ -63,7 +63,7 @@ namespace Mivador.Unit
 
                 // Flat distance from the commander to the target. It is compared with this unit's
                 // own distance to the target.
-                Vector3 horizon_taget_from_commander = TargetSeeking.transform.position - TroopUnitReference.ParentTroop.transform.position;
+                Vector3 horizon_taget_from_commander = IsTargetValid ? TargetSeeking.transform.position - TroopUnitReference.ParentTroop.transform.position : Vector3.zero;
                 horizon_taget_from_commander.y = 0;
                 float commanderDistanceToTarget = horizon_taget_from_commander.magnitude;
 
