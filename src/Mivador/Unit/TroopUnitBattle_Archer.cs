@@ -1338,7 +1338,7 @@ namespace Mivador.Unit
 			{
 				steady_attack_event.DebugText("Attack Animation Start!");
 				StopCoroutine("StopAiming");
-				StartCoroutine(StartAiming());
+				StartCoroutine("StartAiming");
 			};
 			TroopUnitReference.UnitSound.PlaySound(SEDraw);
 			steady_attack_event.OnPreAttack += () =>
@@ -1483,7 +1483,7 @@ namespace Mivador.Unit
             // A 0.2 s aim cool down stops another shot from being queued during the release.
             CurrentBaseT<PossessController>.current.StartPossessAttackCoolDown((int)PossessPlayerBattle.PossessAttactType.Aim, 0.2f);
 
-            StopCoroutine(StartAiming());
+            StopCoroutine("StartAiming");
             TroopUnitReference.Agent.isStopped = true;
             aim_status = TroopUnitBattleBase.AimingStatus.Shooting;
 
