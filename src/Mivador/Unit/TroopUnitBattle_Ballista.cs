@@ -571,6 +571,11 @@ namespace Mivador.Unit
             {
                 return;
             }
+            if (!TroopUnitReference.AgentIsStopped)
+            {
+                base.StartBattle();
+                return;
+            }
             _lastCoResetBattleCoroutine = StartCoroutine(CoResetBattleCoroutine());
         }
 

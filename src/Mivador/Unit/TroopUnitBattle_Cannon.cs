@@ -352,6 +352,11 @@ namespace Mivador.Unit
             // waiting are ignored.
             if (_lastCoResetBattleCoroutine != null)
                 return;
+            if (!TroopUnitReference.AgentIsStopped)
+            {
+                base.StartBattle();
+                return;
+            }
             _lastCoResetBattleCoroutine = StartCoroutine(CoResetBattleCoroutine());
         }
 

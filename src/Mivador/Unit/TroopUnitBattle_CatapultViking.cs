@@ -295,6 +295,11 @@ namespace Mivador.Unit
         {
             if (_lastCoResetBattleCoroutine != null)
                 return;
+            if (!TroopUnitReference.AgentIsStopped)
+            {
+                base.StartBattle();
+                return;
+            }
             _lastCoResetBattleCoroutine = StartCoroutine(CoResetBattleCoroutine());
         }
 

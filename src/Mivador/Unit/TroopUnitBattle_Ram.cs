@@ -259,6 +259,11 @@ namespace Mivador.Unit
 			// Only one pending restart at a time; later calls are dropped until it runs.
 			if ((object)_lastCoResetBattleCoroutine == null)
 			{
+				if (!TroopUnitReference.AgentIsStopped)
+				{
+					base.StartBattle();
+					return;
+				}
 				_lastCoResetBattleCoroutine = StartCoroutine(CoResetBattleCoroutine());
 			}
 		}
