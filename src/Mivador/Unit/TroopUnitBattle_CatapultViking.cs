@@ -135,10 +135,9 @@ namespace Mivador.Unit
                 return;
             Vector3 pos = FirePos.position;
             
-            // Aims straight ahead along the unit's facing at the target's horizontal distance, at
-            // the target's mass centre height, instead of at the target itself.
+            // Aims at the target's mass centre, whatever the unit's current facing.
             float pd = GameUtility.HorizonOffset(pos, TargetSeeking.MassCenter).magnitude;
-            Vector3 targetPos = TroopUnitReference.transform.position + TroopUnitReference.transform.forward * pd;
+            Vector3 targetPos = TargetSeeking.MassCenter;
             targetPos.y = TargetSeeking.MassCenter.y;
             Vector2 v2 = ProjectileUtility.ProjectileSpeedV(
                 ArrowSpeed,
