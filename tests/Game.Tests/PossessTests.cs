@@ -156,6 +156,20 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APossessedKnightsSwingDirectionStaysANumberWithTheViewStraightAlongHim()
+        {
+            GameFixture.Load(Scenes.FieldLevel);
+            GameFixture.Run("click Canvas/Deploy\nwait 1");
+            Select(Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Knight));
+            GameFixture.Run("mouse 960 540\nkey F");
+            var unit = Possess.PossessUnit;
+            Assert.Equal(HeroKeys.HeroType.Knight, unit.ParentTroop.TroopUnitType);
+            CameraTests.Hold(KeyCode.W, 1);   // he walks, and so turns, straight the way the view looks
+            Assert.False(float.IsNaN(unit.GetComponent<Animator>().GetFloat("PossessAttackDirecion")));
+            GameFixture.Run("key F");
+        }
+
+        [Fact]
         public void AtTheFootOfTheLedgeEClimbsUpAndAtItsTopQClimbsDown()
         {
             BattleTests.Deploy();

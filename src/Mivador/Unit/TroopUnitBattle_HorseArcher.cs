@@ -701,9 +701,9 @@ namespace Mivador.Unit
             //arccos()
 
             float direction = horse2_fwd.x * camera2_fwd.y - horse2_fwd.y * camera2_fwd.x;
-            // The sign of the 2D cross product gives left or right; when direction is 0 the
-            // division yields NaN.
-            float angle = Mathf.Acos((camera2_fwd.x * horse2_fwd.x + camera2_fwd.y * horse2_fwd.y) / (camera2_fwd.magnitude * horse2_fwd.magnitude)) * Mathf.Rad2Deg * (direction / Mathf.Abs(direction));
+            // The sign of the 2D cross product gives left or right; when direction is 0 it
+            // counts as positive.
+            float angle = Mathf.Acos(Mathf.Clamp((camera2_fwd.x * horse2_fwd.x + camera2_fwd.y * horse2_fwd.y) / (camera2_fwd.magnitude * horse2_fwd.magnitude), -1f, 1f)) * Mathf.Rad2Deg * (direction < 0 ? -1f : 1f);
 
             float percentX = _hae.Angle2Percent(angle + AnimIKFixX, -180, 180);
             // The vertical camera angle is mapped over 25 to 175 degrees into the spine's Z

@@ -166,9 +166,9 @@ namespace Mivador.Unit
                 // Signed angle in degrees from the unit's forward to the camera's forward on the
                 // ground plane, mapped into 0..1 across PossessAttackAngleLimit. With limits
                 // -75..75, an angle of 0 gives 0.5, +75 gives 1 and -75 gives 0. The sign comes
-                // from cross / |cross|, so when cross is exactly zero (camera straight ahead or
-                // straight behind) the division yields NaN.
-                var ratio = Mathf.Clamp01((Mathf.Acos((cam_f.x * t_f.x + cam_f.y * t_f.y) / (cam_f.magnitude * t_f.magnitude)) * Mathf.Rad2Deg * (cross / Mathf.Abs(cross)) - PossessAttackAngleLimit.x) / (PossessAttackAngleLimit.y- PossessAttackAngleLimit.x));
+                // from the sign of cross; when cross is exactly zero (camera straight ahead or
+                // straight behind) it counts as positive.
+                var ratio = Mathf.Clamp01((Mathf.Acos(Mathf.Clamp((cam_f.x * t_f.x + cam_f.y * t_f.y) / (cam_f.magnitude * t_f.magnitude), -1f, 1f)) * Mathf.Rad2Deg * (cross < 0 ? -1f : 1f) - PossessAttackAngleLimit.x) / (PossessAttackAngleLimit.y- PossessAttackAngleLimit.x));
                 var directionTemp = Mathf.Lerp(_anim.GetFloat("PossessAttackDirecion"), ratio, Time.deltaTime * PossessAttackAngleAdjustSpeed);
                 _anim.SetFloat("PossessAttackDirecion", directionTemp);
                 // Limits network updates of the swing direction to one every 0.08 s of unscaled
@@ -689,9 +689,9 @@ namespace Mivador.Unit
 
             base.DispatchEnemies();
 
-            // The old target is kept unless the new one is more than twice as close. Comparing 4 *
-            // d on squared distances equals comparing 2x on plain distances, which stops the
-            // target from switching back and forth.
+            // The old target is kept only if the new one is more than twice as far. Comparing 4 *
+            // d on squared distances equals comparing 2x on plain distances, so the unit does not
+            // leave a near target for a far one.
             if(null != oldTarget && oldTarget.IsUnitAlive && IsTargetValid)
             {
                 float d = (oldTarget.AgentPosition - TroopUnitReference.AgentPosition).sqrMagnitude;
