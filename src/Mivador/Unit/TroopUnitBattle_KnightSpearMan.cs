@@ -347,10 +347,10 @@ namespace Mivador.Unit
                 //如果正在进入突刺状态,且 1:正在瞄准 或者 2:速度过低 , 那么退出突刺状态
                 if (this.isReadyForLunge)
                 {
-                    // A lunge stops when speed falls below full walk speed but starts only above
-                    // half of it, so the gap between the two keeps the state from flickering near
+                    // A lunge stops when speed falls below half of walk speed but starts only above
+                    // full walk speed, so the gap between the two keeps the state from flickering near
                     // a single threshold.
-                    if (this.Agent.velocity.magnitude < this.Walk.x || CurrentBaseT<LORVIRA.PossessController>.current.IsAiming)
+                    if (this.Agent.velocity.magnitude < this.Walk.x / 2 || CurrentBaseT<LORVIRA.PossessController>.current.IsAiming)
                     {
                         this.StopLungeAttack();
                     }
@@ -361,7 +361,7 @@ namespace Mivador.Unit
                     if (!CurrentBaseT<LORVIRA.PossessController>.current.IsAiming)
                     {
                         var speed = this.Agent.velocity.magnitude;
-                        if (speed > this.Walk.x / 2)
+                        if (speed > this.Walk.x)
                         {
                             this.StartLungeAttack();
                         }
@@ -386,7 +386,7 @@ namespace Mivador.Unit
                     var isClockWise = unitVec.x * screenVec.y - unitVec.y * screenVec.x;
 
                     //计算角度，并且调整到目标范围内
-                    var unrestricted_direction = (Mathf.Acos((screenVec.x * unitVec.x + screenVec.y * unitVec.y) / (screenVec.magnitude * unitVec.magnitude)) * Mathf.Rad2Deg * (isClockWise / Mathf.Abs(isClockWise)) - this.PossessAttackAngleLimit.x) / (this.PossessAttackAngleLimit.y - this.PossessAttackAngleLimit.x);
+                    var unrestricted_direction = (Mathf.Acos(Mathf.Clamp((screenVec.x * unitVec.x + screenVec.y * unitVec.y) / (screenVec.magnitude * unitVec.magnitude), -1f, 1f)) * Mathf.Rad2Deg * (isClockWise < 0 ? -1f : 1f) - this.PossessAttackAngleLimit.x) / (this.PossessAttackAngleLimit.y - this.PossessAttackAngleLimit.x);
                     // Angles beyond the limit are clamped, so for -45..45 an angle of 60 degrees
                     // gives 1.17 before clamping and 1 after.
                     var pos_direction = Mathf.Clamp01(unrestricted_direction);
