@@ -34,6 +34,8 @@ namespace Mivador.Unit
 
         [SerializeField] protected float ShieldAttackFix = 0.5f;
 
+        private int m_possessGeneration;
+
         public override void OverwriteBattleData(UnitBattleDataItem data)
         {
             if (data == null) return;
@@ -386,6 +388,7 @@ namespace Mivador.Unit
         {
             Debug.Log("Entering Shield Possess, Laydown Shield");
             StopCoroutine(ExitPossess());
+            m_possessGeneration++;
 
             TroopUnitReference.PunSetPossessMode(true);
 
@@ -793,6 +796,7 @@ namespace Mivador.Unit
             StopCoroutine(StartAiming());
             StopCoroutine(StopAiming());
             Debug.Log("Exiting Shield Possess");
+            int possessGeneration = m_possessGeneration;
 
             // Leaving possession raises the shield back to full, the AI's default carry pose,
             // before the possessed flag is cleared on the network.
@@ -812,6 +816,11 @@ namespace Mivador.Unit
 
                     rise_shield_time_counter += Time.deltaTime;
                     yield return null;
+
+                    if (possessGeneration != m_possessGeneration)
+                    {
+                        yield break;
+                    }
                 }
 
                 _anim.SetLayerWeight(1, 1);
