@@ -968,7 +968,7 @@ namespace Mivador.Unit  {
             if (!(aim_status == AimingStatus.PreAim) || PossessController.current.IsAttack)
                 yield break;
 
-            if (!PossessController.current.CheckPossessAttackCoolDown(1))
+            while (!PossessController.current.CheckPossessAttackCoolDown(1))
             {
                 if (PossessController.current.IsAttackInputReleased)
                     yield break;
