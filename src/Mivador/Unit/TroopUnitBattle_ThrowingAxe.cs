@@ -215,10 +215,6 @@ namespace Mivador.Unit
                             axe_instance.SetActive(true);
                             sendLoc = true;
                         }
-                        // This early return skips the mirrored axe for other players and the
-                        // AxeCount decrease for a throw sent straight at the target.
-                        if (sendLoc)
-                            return;
                     }
                     if (!sendLoc)
                     {
@@ -449,6 +445,8 @@ namespace Mivador.Unit
 
         protected bool m_ShouldThrowAxe_PossessMode = false;
 
+        private int m_PossessAttackGeneration = 0;
+
         public override IEnumerator PossessAttack()
         {
             // A new melee swing cancels an aim in progress and resets the animator so a queued
@@ -475,6 +473,7 @@ namespace Mivador.Unit
                 yield return null;
             }
             steady_attack_event.RestAnimationSetting();
+            int generation = ++m_PossessAttackGeneration;
 
             // Each handler below is added with += but clears itself to an empty delegate when it
             // first fires, so every swing cycle runs each stage once; RestAnimationSetting is
@@ -585,6 +584,8 @@ namespace Mivador.Unit
 
             while (true)
             {
+                if (generation != m_PossessAttackGeneration)
+                    yield break;
                 if (AimingStatus.None == aim_status)
                     break;
                 // The loop ends when the cycle resets to None, or once the button is released
