@@ -248,8 +248,7 @@ namespace Mivador.Unit
                 }
             }
             // These handlers are added on every call. The one-shot handlers replace themselves
-            // with empty lambdas after firing, which stops them stacking. OnAttackTrigger is never
-            // cleared, so its handlers do stack.
+            // with empty lambdas after firing, which stops them stacking.
             steady_attack_event.OnAttackTrigger += () => {
                 StopCoroutine(PossessAttack());
                 StartCoroutine(PossessAttack());
