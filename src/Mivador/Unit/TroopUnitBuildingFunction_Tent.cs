@@ -675,7 +675,7 @@ namespace Mivador.Unit {
                             if (null != t) {
                                 foreach (var tu in t.Units) {
                                     if (null == tu || tu == selfTU) continue;
-                                    tu.Agent.enabled = true;
+                                    if (null != tu.Agent) tu.Agent.enabled = true;
                                     //Sync Local Position,  When Waitting For Remote Client to exit Tent....
                                     if (null != tu.Agent) {
                                         //Check distance whether arrived at the destination
@@ -832,12 +832,13 @@ namespace Mivador.Unit {
                 unitCount = (int)((t.Data.InitUnitCount - _preUnitCount - t.Units.Count + 1) * (_RecoveryTimer / duration));
                 // The restored count never exceeds the tent's remaining pool.
                 unitCount = Mathf.Min(unitCount, leftUnitsCount);
+                CurRemainingUnitCount = leftUnitsCount - unitCount;
+                _lastUnitsCount = unitCount + _preUnitCount + t.Units.Count - 1;
                 if (td != null) {
-                    CurRemainingUnitCount = leftUnitsCount - unitCount;
                     // The displayed strength is restored plus entered plus those still walking in,
                     // without the tent. With the numbers above, 2 + 4 + 3 - 1 = 8. This value
                     // becomes the recreated unit count.
-                    _lastUnitsCount = td.tuCountCurrent = unitCount + _preUnitCount + t.Units.Count - 1;
+                    td.tuCountCurrent = _lastUnitsCount;
                 }
                 // Recovery ends early once the tent's pool is used up.
                 if (unitCount >= leftUnitsCount) {

@@ -680,7 +680,7 @@ namespace Mivador.Unit
                                 {
                                     continue;
                                 }
-                                tu.Agent.enabled = true;
+                                if (tu.Agent != null) tu.Agent.enabled = true;
                                 if (tu.Agent != null)
                                 {
                                     // Every half second, any soldier whose path does not end
