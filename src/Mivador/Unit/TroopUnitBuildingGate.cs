@@ -158,7 +158,7 @@ namespace Mivador.Unit
                         componentInParent.OnBuildingUnderAttack(base.transform);
                     }
                 }
-                else
+                else if (!_sendMsg)
                 {
                     _anim.ResetTrigger("OpenDoor");
                     _anim.ResetTrigger("CloseDoor");

@@ -57,6 +57,7 @@ namespace Mivador.Unit
         // 攻城
         protected override bool InternalTakeDamage(int randomSeed, float damage, Transform damageSource, Vector3 velocityAfterDeath, DamageTypeEnum damageType)
         {
+            var alive = IsUnitAlive;
             // The base applies the damage first, so IsUnitAlive below already reflects this hit.
             var b = base.InternalTakeDamage(randomSeed, damage, damageSource, velocityAfterDeath, damageType);
 
@@ -71,7 +72,7 @@ namespace Mivador.Unit
                     // group can react.
                     bg.OnBuildingUnderAttack(transform);
                 }
-            }else
+            }else if (alive)
             {
                 // 打完会通知一次, 等Client来"领"
                 Share<MessageCenter>.shared.SendMessage("WM.WALL.BREAK", transform);
