@@ -94,7 +94,10 @@ namespace Mivador.Unit
             if (m_lastCoBuildingFall == null)
             {
                 m_lastCoBuildingFall = StartCoroutine(CoBuildingFall());
-
+                if (m_BuildingFallOffsetY <= 0.0f)
+                {
+                    m_lastCoBuildingFall = null;
+                }
             }
         }
 

@@ -74,6 +74,9 @@ namespace Mivador.Unit {
             m_BuildingFallOffsetY += offsetY;
             if(m_lastCoBuildingFall == null) {
                 m_lastCoBuildingFall = StartCoroutine(CoBuildingFall());
+                if(m_BuildingFallOffsetY <= 0) {
+                    m_lastCoBuildingFall = null;
+                }
             }
         }
 

@@ -108,6 +108,10 @@ namespace Mivador.Unit
             if (m_lastCoBuildingFall == null)
             {
                 m_lastCoBuildingFall = StartCoroutine(CoBuildingFall());
+                if (m_BuildingFallOffsetY <= 0)
+                {
+                    m_lastCoBuildingFall = null;
+                }
             }
 
         }
