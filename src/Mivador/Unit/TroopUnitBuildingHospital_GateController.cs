@@ -260,7 +260,7 @@ namespace Mivador.Unit
                 m_openDoorMode = DoorOpenModeEnum.Outwards;
                 m_DoorOpenNotifier.Value = true;
             }
-            else
+            else if (!m_DoorOpenNotifier.Value)
             {
                 m_openDoorMode = DoorOpenModeEnum.Inwards;
             }
