@@ -124,7 +124,12 @@ namespace Mivador.Unit
         {
             m_BuildingFallOffsetY += offsetY;
             if (null == m_lastCoBuildingFall)
-                m_lastCoBuildingFall = StartCoroutine(CoBuildingFall());
+            {
+                var co = StartCoroutine(CoBuildingFall());
+                // The coroutine may already have finished during its first step.
+                if (m_BuildingFallOffsetY > 0)
+                    m_lastCoBuildingFall = co;
+            }
         }
 
         /// <summary>
