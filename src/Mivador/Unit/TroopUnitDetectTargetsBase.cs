@@ -232,8 +232,8 @@ namespace Mivador.Unit
 					increaseHeight += transform.position.y * DetectRangeEnhanced;
 				}
 
-				// IncreaseRange (the archer trait) is counted here but is not added in
-				// GetRadarVolume, so the actual detection does not include it.
+				// IncreaseRange (the archer trait) is counted here and is also added in
+				// GetRadarVolume, so the actual detection includes it.
 				increaseHeight += IncreaseRange.y;
 
                 return UnitDetectRange.y + increaseHeight;
@@ -256,6 +256,8 @@ namespace Mivador.Unit
 			{
 				range.y += transform.position.y * DetectRangeEnhanced;
 			}
+
+			range.y += IncreaseRange.y;
 
 			return (isTroop, type, range, height);
 		}
@@ -330,6 +332,10 @@ namespace Mivador.Unit
 							{
 								dest = _tu.transform.forward;
 							}
+						}
+						else
+						{
+							dest = GameUtility.HorizonOffset(_tu.Agent.steeringTarget, _tu.AgentPosition).normalized;
 						}
 					}
 					else
@@ -432,8 +438,8 @@ namespace Mivador.Unit
 			get
 			{
 				// Half-height example: (-2.5, 2.5) gives 2.5. Horizontally the box is a square of
-				// half-size DetectRange.y, not a cylinder.
-				return new Vector3(DetectRange.y, (DetectHeightRange.y - DetectHeightRange.x) * 0.5f, DetectRange.y);
+				// half-size UnitDetectRange.y, not a cylinder.
+				return new Vector3(UnitDetectRange.y, (DetectHeightRange.y - DetectHeightRange.x) * 0.5f, UnitDetectRange.y);
 			}
 		}
 

@@ -70,6 +70,9 @@ namespace UnityEngine.AI
             set { Check("isStopped"); m_IsStopped = value; if (value) m_Velocity = Vector3.zero; }
         }
 
+        // The next corner of its straight path is its destination.
+        public Vector3 steeringTarget => destination;
+
         public Vector3 velocity { get => m_Velocity; set => m_Velocity = value; }
 
         public Vector3 destination
