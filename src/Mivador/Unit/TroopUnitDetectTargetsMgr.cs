@@ -11,6 +11,8 @@ public class TroopUnitDetectTargetsMgr
 	protected static List<TroopUnit> ListEmpty = new List<TroopUnit>();
 
 	protected List<TroopUnitDetectTargetsBase> _listDetections = new List<TroopUnitDetectTargetsBase>(8);
+	private Dictionary<TroopUnitDetectTargetsBase, int> _activationIds = new Dictionary<TroopUnitDetectTargetsBase, int>();
+	private int _activationSeq = 0;
     public List<TroopUnit> ListCandidate
 	{
 		get
@@ -117,19 +119,21 @@ public class TroopUnitDetectTargetsMgr
         {
 			_listDetections.Add(detection);
 		}
+		int activationId = ++_activationSeq;
+		_activationIds[detection] = activationId;
 		
 		if(duration > 0)
         {
 			// With duration > 0 the detection is removed after that many seconds. The coroutine
 			// lives for the scene, not the owning object.
-			Singleton<CoroutineUtil>.shared.StartCoroutine(CoDeActivate(this, detection, duration), EnumLifeTime.LIFETIME_SCENE);
+			Singleton<CoroutineUtil>.shared.StartCoroutine(CoDeActivate(this, detection, duration, activationId), EnumLifeTime.LIFETIME_SCENE);
         }
 	}
 
-    IEnumerator CoDeActivate(TroopUnitDetectTargetsMgr mgr, TroopUnitDetectTargetsBase detection,float duration)
+    IEnumerator CoDeActivate(TroopUnitDetectTargetsMgr mgr, TroopUnitDetectTargetsBase detection,float duration, int activationId)
 	{
 		yield return new WaitForSeconds(duration);
-		if (mgr != null && detection != null)
+		if (mgr != null && detection != null && mgr._activationIds[detection] == activationId)
 		{
 			mgr.DeActivate(detection);
 		}
