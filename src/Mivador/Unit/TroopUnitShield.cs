@@ -39,26 +39,27 @@ namespace Mivador.Unit
                 if (rs != null)
                 {
                     _r = rs;
-                    // When the block flash ends, battle resumes if a block animation had paused
-                    // it, and the shield tint is reset.
-                    _easeShieldProtectionIndicator.OnFinish += () =>
-                    {
-                        if (_IsBlockAnimation)
-                        {
-                            TroopUnitBattle.enabled = true;
-                            TroopUnitBattle.StartBattle();
-                            _anim.SetFloat("Velocity", 0);
-                        }
-
-                        if (_r != null)
-                        {
-                            _r.GetPropertyBlock(_mpb);
-                            _mpb.SetFloat("_ColorLerp", 0);
-                            _r.SetPropertyBlock(_mpb);
-                        }
-                    };
                 }
             }
+
+            // When the block flash ends, battle resumes if a block animation had paused
+            // it, and the shield tint is reset.
+            _easeShieldProtectionIndicator.OnFinish += () =>
+            {
+                if (_IsBlockAnimation)
+                {
+                    TroopUnitBattle.enabled = true;
+                    TroopUnitBattle.StartBattle();
+                    _anim.SetFloat("Velocity", 0);
+                }
+
+                if (_r != null)
+                {
+                    _r.GetPropertyBlock(_mpb);
+                    _mpb.SetFloat("_ColorLerp", 0);
+                    _r.SetPropertyBlock(_mpb);
+                }
+            };
 
             OnCommonEvent += (arg1, arg2, arg3) =>
             {
@@ -274,6 +275,13 @@ namespace Mivador.Unit
                     // reappear.
                     GameObject.Destroy(this.Shield.gameObject);
                     Shield = null;
+                    var loadedBattle = this.TroopUnitBattle as IUnitHasShield;
+                    if (null != loadedBattle)
+                    {
+                        loadedBattle.HasShield = false;
+                    }
+                    GetComponent<Animator>().SetLayerWeight(1, 0);
+                    GetComponent<Animator>().SetFloat("Shield", 1);
                 }
             }
         }
