@@ -251,8 +251,9 @@ namespace Mivador.Unit
             tData.PrefabTroop = Resources.Load(@"Game/Troop/Assist/Troop-Bolt-Template") as GameObject;
 
             string unitKey = string.Empty;
-            // CustomizedPortrait must be assigned, since Clone is called without a null check.
-            tData.CustomizedPortrait = CustomizedPortrait.Clone();
+            // CustomizedPortrait is optional; without it the troop keeps TroopData's default portrait.
+            if (null != CustomizedPortrait)
+                tData.CustomizedPortrait = CustomizedPortrait.Clone();
             // The hero prefab's key wins over the unit prefab's key when looking up shared troop
             // data.
             if (null != PrefabHero)
@@ -314,13 +315,21 @@ namespace Mivador.Unit
             if (null == tsd_i)
                 return;
 
+            if (!MultiplayerCheckSpawn())
+            {
+                return;
+            }
+
             int groudId = GroupID;
-            // Always spawns at this object's position; TroopMarker is ignored on this path.
+            // Spawns at TroopMarker when set, otherwise at this object's position.
             Vector3 location = transform.position;
+            if (null != TroopMarker)
+            {
+                location = TroopMarker.transform.position;
+            }
 
             GameObject prefabAI = PrefabAI;
             int _UnitCount = UnitCount;
-            // The multiplayer spawn check is not applied on this path.
             if (_UnitCount <= 0)
                 _UnitCount = 1;
             TroopData tData = tsd_i.GenerateTroopData();
