@@ -217,6 +217,7 @@ namespace Mivador.Unit
                 Timer = 0f
             };
             m_ListBuff.Add(item);
+            this.enabled = true;
             buff.OnActive(TargetingUnit, true);
             InternalHandleBufftypeCount(buff, +1);
         }
