@@ -85,7 +85,9 @@ namespace Mivador.Unit
             && _targetRepath != null
             && _targetRepath.ShouldRepath(_curTargetInfo))
             {
-                GetComponentInParent<UnitPathFinding>().SetDestination(_curTargetInfo.gameObject.transform.position);
+                UnitPathFinding pathFinding = GetComponentInParent<UnitPathFinding>();
+                if (pathFinding != null)
+                    pathFinding.SetDestination(_curTargetInfo.gameObject.transform.position);
             }
         }
 
