@@ -351,6 +351,11 @@ namespace Mivador.Unit
                 _agent.isStopped = false;
 				startPos = _agent.transform.position;
 
+				if (buildingAttacher != null && null != _troopUnit)
+				{
+					buildingAttacher.GameObjectOffLink(_troopUnit.gameObject);
+				}
+
 				_moveAcrossNavMeshesStarted = false;
 
 				yield break;
