@@ -45,9 +45,8 @@ namespace Mivador.Unit
         private bool loop()
         {
             _timer += Time.deltaTime;
-            // With the default timeout of -1 this is true on the first frame, so the wait ends at
-            // once unless a timeout is given.
-            if (_timer >= _timeout)
+            // A negative timeout, such as the default of -1, means the wait has no time limit.
+            if (_timeout >= 0 && _timer >= _timeout)
             {
                 return false;
             }
@@ -75,9 +74,10 @@ namespace Mivador.Unit
 
 
             // Only x and z are compared, so a height difference never blocks arrival;
-            // Mathf.Approximately needs a near exact match, so the timeout is often what ends the
-            // wait.
-            if (Mathf.Approximately(triggered.x, finalPos.x) && Mathf.Approximately(triggered.z, finalPos.z))
+            // arrival counts once the unit is within the agent's stopping distance of the spot,
+            // with 0.1 to spare (the default stopping distance is 0).
+            var offsetXZ = new Vector2(triggered.x - finalPos.x, triggered.z - finalPos.z);
+            if (offsetXZ.magnitude < _tuTriggering.Agent.stoppingDistance + 0.1f)
             {
                 return false;
             }
