@@ -10,8 +10,8 @@ namespace Mivador
 	{
 		
 		/// <summary>
-		/// Goes from the lowest floor upward. The previous floor is used only when prevIdx &gt; 0,
-		/// so floor 0 never acts as a lower neighbour.
+		/// Goes from the lowest floor upward. The previous floor is used whenever prevIdx &gt;= 0,
+		/// so floor 0 also acts as a lower neighbour.
 		/// </summary>
 		public void PostProcess(List<FloorData> mapData, RandomWrapper rnd)
 		{
@@ -30,7 +30,7 @@ namespace Mivador
 				List<WFCTileSetMixer> upper = null;
 				
 				//아래층이 있는지 확인
-				if (prevIdx > 0)
+				if (prevIdx >= 0)
 				{
 					upper = mapData[prevIdx].data;
 				}
@@ -64,9 +64,9 @@ namespace Mivador
 				List<TileSaveData> lower = mapData[i].data;
 				List<TileSaveData> upper = null;
 				List<TileSaveData> above = null;
-				// Floor 0 is never used as the floor below, so floor 1 is set up as if nothing
-				// were underneath it.
-				if (preIdx > 0)
+				// Floor 0 is also used as the floor below, so floor 1 is set up with what lies
+				// underneath it.
+				if (preIdx >= 0)
 				{
 					upper = mapData[preIdx].data;
 				}
@@ -116,7 +116,7 @@ namespace Mivador
 			List<TileSaveData> lower = null;
 			List<TileSaveData> upper = null;
 			List<TileSaveData> above = null;
-			if (preIdx > 0)
+			if (preIdx >= 0)
 			{
 				upper = mapData[preIdx].data;
 			}
