@@ -65,7 +65,11 @@ namespace Mivador
                 var health = data.ListAdditionPeoperties.Find((i) => { return i.PropertyKey == KEY_HEALTH; });
                 if (health != null)
                 {
-                    TargetGate.GetComponent<IUnitHealth>().HP = health.GetInt();
+                    var healthInfo = TargetGate.GetComponent<IUnitHealth>();
+                    if (healthInfo != null)
+                    {
+                        healthInfo.HP = health.GetInt();
+                    }
                 }
             }
         }
