@@ -29,9 +29,9 @@ namespace Mivador
                     Debug.LogErrorFormat("There is a tile without tileid ,{0}-{1}", this.gameObject.name, item.gameObject.name);
                     continue;
                 }
-                // GetComponentInParent also finds the item's own component, so this call always
-                // returns non-null and LoadTile is never reached.
-                var dataSetting = item.transform.GetComponentInParent<WFCTileDataSetting>();
+                // GetComponentInParent also finds the item's own component, so the lookup starts
+                // from the parent; only tiles not nested under another tile are loaded.
+                var dataSetting = item.transform.parent != null ? item.transform.parent.GetComponentInParent<WFCTileDataSetting>() : null;
                 if (dataSetting == null)
                 {
                     tileSet.LoadTile(item.gameObject, loadForCache);
