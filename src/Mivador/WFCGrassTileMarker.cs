@@ -87,6 +87,7 @@ namespace Mivador
                 }
             }
 
+            if (SetAllMarkers == null) return result;
             foreach (var pair in SetAllMarkers)
             {
                 //filter out of range marker
