@@ -30,7 +30,7 @@ namespace Mivador
             foreach (var tile in arr_tile)
             {
                 // Skips tiles without an ID and tiles that sit inside another tile setting.
-                if (string.IsNullOrEmpty(tile.TileID) || tile.transform.GetComponentInParent<WFCTileDataSetting>() != null) continue;
+                if (string.IsNullOrEmpty(tile.TileID) || (tile.transform.parent != null && tile.transform.parent.GetComponentInParent<WFCTileDataSetting>() != null)) continue;
                 var arr_sub = tile.transform.GetComponentsInChildren<WFCTileDataSetting>();
                 // The child search includes the tile itself, so two or more results mean it has
                 // nested tile settings.
