@@ -45,8 +45,9 @@ namespace Mivador
         public List<ItemKeyGOPair> ListKeyGO_W;
 
         /// <summary>
-        /// Not marked serializable, so Unity does not save these lists with the component.
+        /// Marked serializable, so Unity saves these lists with the component.
         /// </summary>
+        [System.Serializable]
         public class ItemKeyGOPair
         {
             public string Key;
