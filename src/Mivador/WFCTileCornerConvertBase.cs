@@ -175,7 +175,7 @@ namespace Mivador
                 }
 
                 var goCombinedMesh = new GameObject("Combined mesh");
-                goCombinedMesh.transform.SetParent(transform);
+                goCombinedMesh.transform.SetParent(transform, false);
                 goCombinedMesh.transform.localPosition = Vector3.zero;
                 goCombinedMesh.transform.localEulerAngles = Vector3.zero;
                 var CombinedFilter = goCombinedMesh.AddComponent<MeshFilter>();
