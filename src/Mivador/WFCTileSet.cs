@@ -73,7 +73,7 @@ namespace Mivador {
 
             // At least two settings means the root plus one or more children; a lone root adds no
             // children.
-            if(listDataSettings.Length >= 2) {
+            if(tile != null && listDataSettings.Length >= 2) {
                 tile.ListChildrenTile = new List<WFCTile>();
                 foreach(WFCTileDataSetting dataSetting2 in listDataSettings) {
                     if(dataSetting2 == dataSetting) {
