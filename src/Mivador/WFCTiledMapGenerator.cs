@@ -471,7 +471,6 @@ namespace Mivador
                 }
             }
 
-            else
             {
                 // 上一层
                 var nextFloor = floorIndex + 1;
