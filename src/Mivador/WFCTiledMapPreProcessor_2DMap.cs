@@ -254,7 +254,7 @@ public class WFCTiledMapPreProcessor_2DMap : MonoBehaviour, IWFCTiledMapPreproce
         // Agent 寬度為 2 格，如果小於牆就要把最後一個房間的狀態解除
         if (lastSizeX < 3 || lastSizeZ < 3)
         {
-            TriggerToSafe = false;
+            TriggerToSafe = true;
         }
 
         for (int i = 0; i < SourceData.ListBlocks.Count - 1; i++)
@@ -287,7 +287,7 @@ public class WFCTiledMapPreProcessor_2DMap : MonoBehaviour, IWFCTiledMapPreproce
             }
 
             // Difficulty is read at the trigger centre, converted back to whole source cells.
-            var dbgID = SourceData._DifficultyMap[Mathf.FloorToInt(pos.x / GameUtility.GridSize.x) + Mathf.FloorToInt(pos.z / GameUtility.GridSize.z) * SourceData.MapSize.x];
+            var dbgID = SourceData._DifficultyMap[Mathf.FloorToInt(pos.x / GameUtility.GridSize.x - MarginWidth) + Mathf.FloorToInt(pos.z / GameUtility.GridSize.z - MarginWidth) * SourceData.MapSize.x];
 
             var triggerInfo = new ItemTriggerInfo(TriggerE, ATEnter_ID, dbgID, SourceData.ListBlocks.Count - 1 - i, pos, sz);
 
@@ -985,6 +985,8 @@ public class WFCTiledMapPreProcessor_2DMap : MonoBehaviour, IWFCTiledMapPreproce
                 }
             }
 
+            GeneratedMapInfo.ListBarracksInfo = temp;
+
             // The enemy base is added only when its position lies strictly inside the map. It goes
             // to the front of ListBarracks and the end of the info list, so the reversed pairing
             // still holds.
@@ -992,7 +994,6 @@ public class WFCTiledMapPreProcessor_2DMap : MonoBehaviour, IWFCTiledMapPreproce
             {
                 SourceData.ListBarracks.Insert(0, new BlockMapSourceData.ItemBarrack(SourceData.EnemyBasePos, 0, SourceData.PrefabEnemyBaseConfig, 0, ""));
 
-                GeneratedMapInfo.ListBarracksInfo = temp;
                 GeneratedMapInfo.ListBarracksInfo.Add(new ItemBarrackInfo(GeneratedMapInfo.GOEnemyBase, SourceData.ListBlocks.Count - 1, -1, (int)SourceData.EnemyBasePos.y, 0));
             }
 
