@@ -28,6 +28,7 @@ namespace  Mivador
             for(int i=0; i< mapData.Count; i++)
             {
                 var newGO = Instantiate(PrefabDetailTerrain);
+                newGO.SetActive(true);
                var dtScript = newGO.GetComponent<IWFCDEtailTerrain>();
 
                if (dtScript != null)
