@@ -259,7 +259,7 @@ namespace Mivador.Weapon
             {
                 // Only the view in charge applies damage, which keeps a networked hit from being
                 // counted once per client.
-                if (TU.InChargeOfThisView)
+                if (TU == null || TU.InChargeOfThisView)
                 {
                     if( unit.TroopUnitType == TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT 
                         || unit.TroopUnitType == TroopUnit.TroopUnitTypeEnum.FIRM_BUILDING_UNIT
@@ -290,7 +290,7 @@ namespace Mivador.Weapon
 
                 // Passenger damage is again limited to the view in charge; the CatchFire event
                 // above runs on every view.
-                if (!TU.InChargeOfThisView) continue;
+                if (TU != null && !TU.InChargeOfThisView) continue;
                 if( unit.TroopUnitType == TroopUnit.TroopUnitTypeEnum.CARRIER ) 
                     (unit as TroopUnitCarrierPlatform).PassengerTroopTakeDamage(
                         Damage,  
