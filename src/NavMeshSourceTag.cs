@@ -151,19 +151,19 @@ public class NavMeshSourceTag : MonoBehaviour
 		if (IncludeChilds)
 		{
 			var layer = LocalNavMeshMgr.GetActiveLayer();
-			var meshFilters = GetComponentsInChildren<MeshFilter>();
+			var meshFilters = GetComponentsInChildren<MeshFilter>(true);
 			foreach (var v in meshFilters)
 			{
 				if (v != null && (layer.value & (1 << v.gameObject.layer)) > 0)
 					item.dict_m_Meshes.Remove(GetSourceTagID(v));
 			}
-			var terrains = GetComponentsInChildren<Terrain>();
+			var terrains = GetComponentsInChildren<Terrain>(true);
 			foreach (var v in terrains)
 			{
 				if (v != null && (layer.value & (1 << v.gameObject.layer)) > 0)
 					item.dict_m_Terrains.Remove(GetSourceTagID(v));
 			}
-			var volumes = GetComponentsInChildren<NavMeshModifierVolume>().EmptyIfNull();
+			var volumes = GetComponentsInChildren<NavMeshModifierVolume>(true).EmptyIfNull();
 			foreach (var v in volumes)
 			{
 				if (v != null)
