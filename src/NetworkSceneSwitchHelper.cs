@@ -64,8 +64,11 @@ public class NetworkSceneSwitchHelper : MonoBehaviourPunCallbacks
                         levelName = SWSNetworkManager.shared.CurMapInfo.SceneID;
                     }                
                 }
-                PhotonNetwork.LoadLevel(levelName);
-                switched = true;
+                if (!string.IsNullOrEmpty(levelName))
+                {
+                    PhotonNetwork.LoadLevel(levelName);
+                    switched = true;
+                }
             }
 
             if (ProgressBar != null && switched)
