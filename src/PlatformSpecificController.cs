@@ -109,6 +109,7 @@ public class PlatformSpecificController : CurrentBaseT<PlatformSpecificControlle
             focus_target = hit.point;
         }
         focus_target.y = 0;
+        if (CurrentBaseT<CameraController>.current == null) { return; }
         CurrentBaseT<CameraController>.current.SetCameraPos(focus_target, false);
         // 进入肩射视角
         if (CurrentBaseT<CameraController>.current.CurrentCameraType == CameraController.CameraType.ShoulderSurfingCamera)
