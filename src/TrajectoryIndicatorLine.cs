@@ -129,7 +129,7 @@ public class TrajectoryIndicatorLine : MonoBehaviour
     {
         Vector3 vectorXZ = shootVector;
         vectorXZ.y = 0;
-        // Horizontal speed; zero horizontal speed makes the flight time infinite.
+        // Horizontal speed; zero horizontal speed gives a flight time of zero.
         float speedSin = vectorXZ.magnitude;
 
         Vector3 destanceXZ = targetPosition - shootPosition;
@@ -137,7 +137,7 @@ public class TrajectoryIndicatorLine : MonoBehaviour
         float destanceSin = destanceXZ.magnitude;
 
         /// caculate target timeTick
-        float timeTickTarget = destanceSin / speedSin;
+        float timeTickTarget = speedSin > 0 ? destanceSin / speedSin : 0;
         /// caculate count of points
         float detalTime = Time.fixedDeltaTime * reduceLineRate;
         // Points are taken every fixed step up to the target time, plus an exact endpoint; e.g. 1s
@@ -178,13 +178,13 @@ public class TrajectoryIndicatorLine : MonoBehaviour
         Vector3[] collideLine = new Vector3[total + 1];
 
         /// 使用length来计算可用点
-        for (int i = 0; i < total - 1; i++)
+        for (int i = 0; i < total; i++)
         {
             collideLine[i] = vectors[i * reduceColliderRate];
         }
 
         // The final point is always sampled, whatever the rate.
-        collideLine[total - 1] = vectors[vectors.Length - 1];
+        collideLine[total] = vectors[vectors.Length - 1];
 
         /// 碰撞检测
         for (int i = 0; i < total; i++)
@@ -208,6 +208,11 @@ public class TrajectoryIndicatorLine : MonoBehaviour
             }
         }
 
+        if (!colliderStatus)
+        {
+            return vectors.Length - 1;
+        }
+
         /// 判定往后延续 shellRadius （小球半径）那么长的距离上是否存在碰撞，如果存在那么碰撞点往后延续
         hitLineIndex = hitLineIndex + 1 > total  ? total - 1 : hitLineIndex + 1;
         float lenth = 0;
@@ -224,11 +229,11 @@ public class TrajectoryIndicatorLine : MonoBehaviour
             }
         }
 
-        // The returned value is a sample index and is not multiplied back by reduceColliderRate,
-        // so it only matches vertex indices when the rate is 1.
+        // The sample index is multiplied back by reduceColliderRate so that it matches the
+        // vertex indices.
         if (hitLineIndex * reduceColliderRate <= vectors.Length - 1)
         {
-            return hitLineIndex;
+            return hitLineIndex * reduceColliderRate;
         }
         else
         {
