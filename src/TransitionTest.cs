@@ -119,9 +119,9 @@ public class TransitionTest : MonoBehaviour
         // and 0 holds the overlook camera.
         TransitionCamera.transform.position = Vector3.Lerp(OverlookCamera.transform.position, ShoulderSurfingCamera.transform.position, GetLerpValue(PositionMode) * T_LerpFix);
 
-        // Euler angles are interpolated per component. Going from 350 to 10 sweeps back through
-        // 180 rather than turning 20 degrees.
-        TransitionCamera.transform.eulerAngles = Vector3.Lerp(OverlookCamera.transform.eulerAngles, ShoulderSurfingCamera.transform.eulerAngles, GetLerpValue(RotationMode) * R_LerpFix);
+        // Rotations are interpolated along the shortest arc, so going from 350 to 10 turns 20
+        // degrees.
+        TransitionCamera.transform.rotation = Quaternion.Slerp(OverlookCamera.transform.rotation, ShoulderSurfingCamera.transform.rotation, GetLerpValue(RotationMode) * R_LerpFix);
 
         TransitionCamera.m_Lens.FieldOfView = Mathf.Lerp(OverlookCamera.m_Lens.FieldOfView, ShoulderSurfingCamera.m_Lens.FieldOfView, GetLerpValue(FOVMode) * F_LerpFix);
 
