@@ -178,6 +178,8 @@ public class TroopAbilityAutoFireToggle : TroopAbilityBase, IBoltTriggerAbility
             bool b = (bool)l;
             Troop t;
             t = w as Troop ?? last_troop;
+            if (t == null)
+                return;
             Toggle(t, b);
             Share<MessageCenter>.shared.SendMessage("WM.UI.UPDATETROOPABILITY", t);
         }
