@@ -69,6 +69,7 @@ public class UICenterTips : CurrentBaseT<UICenterTips>
             content = LocalizeUtil.GetLocalized(TipsLocalizeTable, LocalizeUtil.Suffix, "KeyText", content);
         }
         txt.text = content;
+        container_layout_element.enabled = false;
 
         // At scale zero the text stays hidden while layout rebuilds, so the rect width reflects
         // the new content.
