@@ -186,8 +186,6 @@ public class UI_BattleUI_CrosshairController : CurrentBaseT<UI_BattleUI_Crosshai
     {
         Vector3 target_offset = Vector3.zero;
 
-        // Reseeds Unity's shared Random state from the current millisecond, which is 0–999.
-        UnityEngine.Random.InitState(DateTime.Now.Millisecond);
         target_offset.x = UnityEngine.Random.Range(-x_range, x_range);
         target_offset.y = UnityEngine.Random.Range(-y_range, y_range);
 
