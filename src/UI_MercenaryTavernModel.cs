@@ -347,7 +347,7 @@ public class UI_MercenaryTavernModel : MonoBehaviour, IMVCCallback
                 if(input_dir == last_input_value)
                 {
                     // The first repeat waits until the counter falls below zero, and the counter
-                    // starts from zero on a new press.
+                    // starts from the interval on a new press.
                     if(interval_counter >= 0)
                     {
                         interval_counter -= Time.deltaTime;
@@ -358,6 +358,10 @@ public class UI_MercenaryTavernModel : MonoBehaviour, IMVCCallback
                     {
                         interval_counter = interval;
                     }
+                }
+                else
+                {
+                    interval_counter = interval;
                 }
 
                 int new_select = SelectedCandidate.Index;

@@ -102,6 +102,18 @@ namespace Game.Tests
             Assert.False(Slot.HiredStatus[1]);
         }
 
+        // A key held down for a few frames moves the tavern's selection by one candidate, not two.
+        [Fact]
+        public void TheDownKeyHeldForAFewFramesSelectsTheNextCandidate()
+        {
+            StartLevel(0);
+            const string Level = "Canvas/Camp/Mercenary/HeroProperties/TxtLevel";
+            GameFixture.Run("click Canvas/Camp/Mercenary/OpenTavern\nhold S 0.05");
+            Assert.Equal("1", GameFixture.Text(Level));
+            GameFixture.Run("key S");
+            Assert.Equal("3", GameFixture.Text(Level));
+        }
+
         // From the main menu's Mercenary: the selected candidate's properties show in the panel, a hired
         // one cannot be hired again, and the level is played from the camp's brief, its result coming back.
         [Fact]
