@@ -87,6 +87,8 @@ public class UI_PageScroll : MonoBehaviour
     private static SelectionGroup _selGroup;
     // curr page index group (default)
     private static SelectionGroup _pageSelGroup;
+    // number of live instances sharing the static groups
+    private static int instanceCount;
     
     private UI_PageIndicator pageIndicator;
 
@@ -98,6 +100,7 @@ public class UI_PageScroll : MonoBehaviour
         }
         
         MessageCenter.shared.Register(this);
+        instanceCount++;
         
         if (_selGroup == null)
         {
@@ -111,15 +114,19 @@ public class UI_PageScroll : MonoBehaviour
     }
 
     /// <summary>
-    /// This clears the shared groups for every instance, not only this one. The default groups then
+    /// The shared groups are cleared only when the last instance is destroyed. The default groups then
     /// stay null until another Awake runs.
     /// </summary>
     protected virtual void OnDestroy()
     {
-        _selGroup = null;
-        _pageSelGroup = null;
-        dictSelGroup.Clear();
-        dictPageSelGroup.Clear();
+        if (--instanceCount <= 0)
+        {
+            instanceCount = 0;
+            _selGroup = null;
+            _pageSelGroup = null;
+            dictSelGroup.Clear();
+            dictPageSelGroup.Clear();
+        }
         MessageCenter.shared.UnRegister(this);
     }
 
