@@ -112,9 +112,8 @@ public class UI_Panel_Equipment : PanelBaseView
         //avoid create slot while disable object
         Rect_Overall.gameObject.SetActive(false);
 
-        // Waits only while the slot manager is ready but the inventory is not; if the slot manager
-        // has not initialised, the page is hidden at once.
-        while (slot_mgr_combat.Init && !inventory_combat.Init)
+        // Waits until both the slot manager and the inventory have initialised.
+        while (!slot_mgr_combat.Init || !inventory_combat.Init)
         {
             yield return null;
         }
@@ -122,7 +121,7 @@ public class UI_Panel_Equipment : PanelBaseView
         //avoid create slot while disable object
         Rect_Combat.gameObject.SetActive(false);
 
-        while (slot_mgr_siege.Init && !inventory_siege.Init)
+        while (!slot_mgr_siege.Init || !inventory_siege.Init)
         {
             yield return null;
         }
