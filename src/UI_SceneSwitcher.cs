@@ -48,8 +48,8 @@ public class UI_SceneSwitcher : CurrentBaseT<UI_SceneSwitcher>
         {
             PlatformSpecificController.current.ExitCameraState(PlatformSpecificController.CameraControllerState.Possess);
         }
-        // The check is on TroopMgr but the cleared set is on TroopUnitMgr.
-        if(TroopMgr.shared != null) {
+        // The check and the cleared set are both on TroopUnitMgr.
+        if(TroopUnitMgr.shared != null) {
             TroopUnitMgr.shared.HashSpecialHero.Clear();
         }
     }
@@ -258,15 +258,16 @@ public class UI_SceneSwitcher : CurrentBaseT<UI_SceneSwitcher>
         }
 
         var crv = CrossSceneEnvironmentVariables.Current;
-        // crv is used here before its null check below, so this coroutine needs a current
-        // environment.
-        crv.ReleaseAllRegisteredReferences(false);
-        var operation = profile.LoadAllAssets(crv.ListLoadedReferences);
+        // Assets are loaded into the current environment's reference list when one exists.
+        if (crv != null) {
+            crv.ReleaseAllRegisteredReferences(false);
+            var operation = profile.LoadAllAssets(crv.ListLoadedReferences);
 
-        ProgressBar?.StartLoadingProgress(operation);
-        while (!operation.IsDone)
-        {
-            yield return null;
+            ProgressBar?.StartLoadingProgress(operation);
+            while (!operation.IsDone)
+            {
+                yield return null;
+            }
         }
 
         if (crv != null) {
