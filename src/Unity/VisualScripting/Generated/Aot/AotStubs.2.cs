@@ -35,9 +35,10 @@ namespace Unity.VisualScripting.Generated.Aot
 		[Preserve]
 		public static void UnityEngine_Vector3Int_op_UnaryNegation()
 		{
-			// No operator expression appears here. Only the invoker instantiation keeps the unary
-			// negation path for this type.
+			// The operator expression keeps the unary negation method, and the invoker
+			// instantiation keeps the matching generated code for this type.
 			var a = default(UnityEngine.Vector3Int);
+			var r0 = -a;
 
 			var invoker = new StaticFunctionInvoker<UnityEngine.Vector3Int, UnityEngine.Vector3Int>(null);
 			invoker.Invoke(null, a);
@@ -138,8 +139,9 @@ namespace Unity.VisualScripting.Generated.Aot
 		[Preserve]
 		public static void UnityEngine_Vector4_op_UnaryNegation()
 		{
-			// As with Vector3Int, negation is kept only through the invoker reference.
+			// As with Vector3Int, negation is kept through the operator expression and the invoker reference.
 			var a = default(UnityEngine.Vector4);
+			var r0 = -a;
 
 			var invoker = new StaticFunctionInvoker<UnityEngine.Vector4, UnityEngine.Vector4>(null);
 			invoker.Invoke(null, a);
