@@ -308,6 +308,7 @@ namespace Unity.VisualScripting.Generated.Aot
         public static void UnityEngine_Vector3_op_UnaryNegation()
         {
             UnityEngine.Vector3 a = new UnityEngine.Vector3(default(float), default(float), default(float));
+            var b = -a;
             var c = new StaticFunctionInvoker<UnityEngine.Vector3, UnityEngine.Vector3>(null);
 
             c.Invoke(null, a);
@@ -489,6 +490,7 @@ namespace Unity.VisualScripting.Generated.Aot
         public static void UnityEngine_Vector2_op_UnaryNegation()
         {
             UnityEngine.Vector2 a = new UnityEngine.Vector2(default(float), default(float));
+            var b = -a;
             var c = new StaticFunctionInvoker<UnityEngine.Vector2, UnityEngine.Vector2>(null);
 
             c.Invoke(null, a);
