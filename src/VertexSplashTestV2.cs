@@ -88,7 +88,7 @@ public class VertexSplashTestV2 : MonoBehaviour
             }
             // Averaging keeps extra sources from raising amplitude. For example, sums of 1 and 0
             // from two sources give 0.5.
-            waveTotal /= i;
+            if (i > 0) waveTotal /= i;
 
             // The offset is added to the base coordinate on the normal axis only.
             switch (surfaceNormal)
