@@ -40,6 +40,7 @@ public class WFCRandomTile : MonoBehaviour
             }
         }
 
+        if (transform.childCount == 0) return null;
         var index = Random.Range(0, transform.childCount);
         GameObject res = transform.GetChild(index).gameObject;
         
