@@ -143,6 +143,27 @@ public class Water : MonoBehaviour
 
     private void FixedUpdate()
     {
+        // Objects destroyed or deactivated while in the water get no exit event, so drop them here.
+        for(int i = floatingObjs.Count - 1; i >= 0; i--)
+        {
+            FloatingObj gone = floatingObjs[i];
+            if(gone != null && gone.gameObject.activeInHierarchy)
+            {
+                continue;
+            }
+            floatingObjs.RemoveAt(i);
+            if(waveObjEffects.TryGetValue(gone, out ParticleSystem goneWave))
+            {
+                StartCoroutine(DestroyEffectAfterNs(goneWave, 0f));
+            }
+            waveObjEffects.Remove(gone);
+            if(standingWaveEffects.TryGetValue(gone, out ParticleSystem goneStanding))
+            {
+                StartCoroutine(DestroyEffectAfterNs(goneStanding, 0f));
+            }
+            standingWaveEffects.Remove(gone);
+        }
+
         foreach(FloatingObj floatingObj in floatingObjs)
         {
             Vector3 localFloatForce = Vector3.zero;
