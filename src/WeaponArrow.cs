@@ -157,7 +157,7 @@ public class WeaponArrow : MonoBehaviour, IWeaponOwner
 
         // Both objects are tested because the collider may sit on a child of the object that owns
         // the rigidbody.
-        if (collision.gameObject.layer == LayerMask.NameToLayer("Ground") || collision.collider.gameObject.layer == LayerMask.NameToLayer("Ground"))
+        if (PrefabArrowDeathBody != null && (collision.gameObject.layer == LayerMask.NameToLayer("Ground") || collision.collider.gameObject.layer == LayerMask.NameToLayer("Ground")))
         {
             
             GameObject go = Instantiate(PrefabArrowDeathBody);
@@ -386,7 +386,7 @@ public class WeaponArrow : MonoBehaviour, IWeaponOwner
 
         // This runs before the alive check, so the effect also shows on dead units. Its yaw
         // follows the camera.
-        if (TU.InChargeOfThisView && null != PrefabWhenDamageTarget && troopUnit != null)
+        if ((TU == null || TU.InChargeOfThisView) && null != PrefabWhenDamageTarget && troopUnit != null)
         {
             // 在场景中生成一个跟随朝向的特效
 
@@ -404,9 +404,9 @@ public class WeaponArrow : MonoBehaviour, IWeaponOwner
         // Dead units let the arrow pass on.
         if (!troopUnit.IsUnitAlive) return;
 
-        // Damage, the callback and fire apply only where TU.InChargeOfThisView holds. Other
+        // Damage, the callback and fire apply only where TU is unset or in charge of this view. Other
         // instances only show effects and remove the arrow.
-        if (TU.InChargeOfThisView)
+        if (TU == null || TU.InChargeOfThisView)
         {
             OnHitTarget?.Invoke(troopUnit);
 
