@@ -16,6 +16,7 @@ namespace ZenriNex
         void OnEnable() //启用时执行
         {
             // A fresh holder is made on every enable, also in edit mode.
+            if (basicGridHolder != null) DestroyImmediate(basicGridHolder);
             basicGridHolder = new GameObject("BasicGridHolder"); //创建网格画布名
             basicGridScript = basicGridHolder.AddComponent<DrawBasicGrids>(); //附加绘制网格脚本
         }
