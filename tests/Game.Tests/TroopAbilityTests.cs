@@ -157,27 +157,35 @@ namespace Game.Tests
             Assert.Same(keep.DataUIIconOff, Player.Find(Button(keep) + "/Icon").GetComponent<UnityEngine.UI.Image>().sprite);
         }
 
+        // A new game's shield hero with that experience learns each passive in the camp's skills tab (one
+        // upgrade a dog tag), is made ready and deploys in the camp's battle.
+        static HeroSaveData ShieldHeroLearnsAndGoesToBattle(int experience, params (string name, int tags)[] passives)
+        {
+            CampTests.NewGame();
+            var hero = CampTests.HireShieldTroop();
+            hero.UnitExperience = experience;
+            GameFixture.Load(Scenes.Camp);
+            CampTests.Select(0);
+            CampTests.Run("click @HeroTabs/Tabs/Bar/SkillsTab");
+            foreach (var (name, tags) in passives)
+            {
+                var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
+                int i = items.FindIndex(item => item.Ta.name == name);
+                CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle" + string.Concat(Enumerable.Repeat("\nclick @HeroTabs/Tabs/Skills/Upgrade", tags)));
+            }
+            CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Top/Battle\nwait 1");
+            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
+            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            return hero;
+        }
+
         [Fact]
         public void APassiveAHeroLearntInTheCampWorksInHisTroopInTheBattle()
         {
             // A shield hero with dog tags learns to stand firm (never knocked down) and to block with
             // his shield, is made ready and goes to the battle.
-            CampTests.NewGame();
-            var hero = CampTests.HireShieldTroop();
-            hero.UnitExperience = 150;
-            GameFixture.Load(Scenes.Camp);
-            CampTests.Select(0);
-            CampTests.Run("click @HeroTabs/Tabs/Bar/SkillsTab");
-            foreach (var name in new[] { "AbilityImmuneKnockDown", "AbilityShieldBlock" })
-            {
-                var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
-                int i = items.FindIndex(item => item.Ta.name == name);
-                CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle\nclick @HeroTabs/Tabs/Skills/Upgrade");
-            }
-            CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Top/Battle\nwait 1");
+            var hero = ShieldHeroLearnsAndGoesToBattle(150, ("AbilityImmuneKnockDown", 1), ("AbilityShieldBlock", 1));
             Assert.Equal(Scenes.CampBattle, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            GameFixture.Run("click Canvas/Deploy\nwait 3");
 
             // His troop holds it and shows it among its passives;
             // none of his soldiers can be knocked down, unlike those of the other troops.
@@ -207,21 +215,7 @@ namespace Game.Tests
         public void AStrikeBackLearntToItsLastLevelHitsTheFoeWhoseBlowTheShieldBlocked()
         {
             // A shield hero learns to block, and to strike back as far as it goes, and goes to the battle.
-            CampTests.NewGame();
-            var hero = CampTests.HireShieldTroop();
-            hero.UnitExperience = 500;
-            GameFixture.Load(Scenes.Camp);
-            CampTests.Select(0);
-            CampTests.Run("click @HeroTabs/Tabs/Bar/SkillsTab");
-            foreach (var (name, tags) in new[] { ("AbilityShieldBlock", 1), ("Ability_ShieldStrikeBack", 3) })
-            {
-                var items = Player.Find(CampTests.C + "HeroTabs/Tabs/Skills/Passive").GetComponentsInChildren<UI_Panel_AbilityItem>().ToList();
-                int i = items.FindIndex(item => item.Ta.name == name);
-                CampTests.Run($"click @HeroTabs/Tabs/Skills/Passive/Ability(Clone)[{i}]/Toggle" + string.Concat(Enumerable.Repeat("\nclick @HeroTabs/Tabs/Skills/Upgrade", tags)));
-            }
-            CampTests.Run("click @HeroTabs/Tabs/Bar/PropertiesTab\nclick @HeroTabs/Tabs/Properties/Ready\nclick @Top/Battle\nwait 1");
-            EngineHost.SetMousePosition(new Vector3(Screen.width / 2, Screen.height / 2, 0));
-            GameFixture.Run("click Canvas/Deploy\nwait 3");
+            var hero = ShieldHeroLearnsAndGoesToBattle(500, ("AbilityShieldBlock", 1), ("Ability_ShieldStrikeBack", 3));
 
             // Now and then a blow from the front is blocked and struck back at the foe at once.
             var soldier = Troops.AllPlayerTroops.Single(t => t.Data.TheHeroSaveData == hero).Units[1];
