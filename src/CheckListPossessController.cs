@@ -56,7 +56,7 @@ public class CheckListPossessController : CheckListController
         {
             if (CheckListPossessDatas[i].PossessHeroType == hero_type)
             {
-                check_list_weapon_data = CheckListPossessDatas[i] as CheckListAssets_Possess;
+                check_list_weapon_data = CheckListPossessDatas[i];
                 break;
             }
         }

@@ -218,7 +218,7 @@ public class NavMeshSourceTag : MonoBehaviour
 			{
 				shape = NavMeshBuildSourceShape.Terrain,
 				sourceObject = v.terrainData,
-				transform = Matrix4x4.TRS((Vector3)(v.transform.position), Quaternion.identity, Vector3.one),
+				transform = Matrix4x4.TRS(v.transform.position, Quaternion.identity, Vector3.one),
 				area = 0
 			};
 			sources.Add(source);

@@ -93,13 +93,13 @@ public class PathShowerWithoutTroop : MonoBehaviour
 		}
 		if (_adl.Lr == null || _adl.SmoothWayPoints.Count <= 1)
 		{
-			((Component)_adl).gameObject.SetActive(false);
+			_adl.gameObject.SetActive(false);
 			return;
 		}
 		float magnitude = _agent.velocity.magnitude;
 		if (Mathf.Approximately(magnitude, 0f) && !_agent.hasPath)
 		{
-			((Component)_adl).gameObject.SetActive(false);
+			_adl.gameObject.SetActive(false);
 			return;
 		}
 		List<Vector3> smoothWayPoints = _adl.SmoothWayPoints;
@@ -125,7 +125,7 @@ public class PathShowerWithoutTroop : MonoBehaviour
 			// the next point is no farther from the line's origin.
 			if (segment.sqrMagnitude < step * step)
 			{
-				if ((prevPoint - ((Component)_adl).transform.position).sqrMagnitude <= (lastPoint - ((Component)_adl).transform.position).sqrMagnitude)
+				if ((prevPoint - _adl.transform.position).sqrMagnitude <= (lastPoint - _adl.transform.position).sqrMagnitude)
 				{
 					smoothWayPoints.RemoveAt(smoothWayPoints.Count - 1);
 					continue;
@@ -135,7 +135,7 @@ public class PathShowerWithoutTroop : MonoBehaviour
 			// Advance the tail toward the previous point by speed times deltaTime; for example,
 			// speed 4 at 0.02 s moves it 0.08 units.
 			movedPoint = lastPoint + segment.normalized * step;
-			if ((movedPoint - ((Component)_adl).transform.position).sqrMagnitude <= (lastPoint - ((Component)_adl).transform.position).sqrMagnitude)
+			if ((movedPoint - _adl.transform.position).sqrMagnitude <= (lastPoint - _adl.transform.position).sqrMagnitude)
 			{
 				smoothWayPoints[smoothWayPoints.Count - 1] = movedPoint;
 				continue;
@@ -147,7 +147,7 @@ public class PathShowerWithoutTroop : MonoBehaviour
 			float nearestSqrDistance = float.PositiveInfinity;
 			for (int i = 0; i < count; i++)
 			{
-				movedPoint = smoothWayPoints[i] - ((Component)_adl).transform.position;
+				movedPoint = smoothWayPoints[i] - _adl.transform.position;
 				if (movedPoint.sqrMagnitude < nearestSqrDistance)
 				{
 					nearestSqrDistance = movedPoint.sqrMagnitude;
@@ -199,7 +199,7 @@ public class PathShowerWithoutTroop : MonoBehaviour
 
 	protected virtual void OnUpdateWayPoints(List<Vector3> waypoints)
 	{
-		((Component)_adl).gameObject.SetActive(true);
+		_adl.gameObject.SetActive(true);
 		_adl.WayPoints = waypoints;
 	}
 
@@ -208,7 +208,7 @@ public class PathShowerWithoutTroop : MonoBehaviour
 		_adl = GetComponentInChildren<AnimatedDashLine>();
 		// Reuses a dash line only if it is a direct child; otherwise it loads the prefab and
 		// parents it here at the local origin.
-		if (_adl == null || ((Component)_adl).transform.parent != base.transform)
+		if (_adl == null || _adl.transform.parent != base.transform)
 		{
 			GameObject obj = Object.Instantiate(Resources.Load<GameObject>("DashLine/DashLine"));
 			obj.transform.SetParent(base.transform);

@@ -365,8 +365,8 @@ public class PlatformSpecificController : CurrentBaseT<PlatformSpecificControlle
     private Vector3 GetDeltaAlongScreenEdge(Vector3 mousePos)
     {
         Vector3 deltaPos = Vector3.zero;
-        deltaPos.x = mousePos.x - (float)Screen.width * 0.5f;
-        deltaPos.z = mousePos.y - (float)Screen.height * 0.5f;
+        deltaPos.x = mousePos.x - Screen.width * 0.5f;
+        deltaPos.z = mousePos.y - Screen.height * 0.5f;
         // The pan direction runs from the screen centre toward the cursor and is normalised, so
         // the speed does not depend on how far out the cursor sits.
         return Vector3.Normalize(deltaPos);

@@ -24,12 +24,12 @@ public class SelectBehaviour : MonoBehaviour, IFSMBehaviour<BattleFSMController.
         CurrentBaseT<BattleFSMController>.current.FSMDebugLog("Entering Select Behaviour");
         CurrentBaseT<BattleFSMController>.current.BattleUserSelect.IgnoreTroopSelection = false;
         // Turns on the path indicator for the current selection as soon as the state is entered.
-        Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", (object)true, Singleton<TroopMgr>.shared.TroopSelected);
+        Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", true, Singleton<TroopMgr>.shared.TroopSelected);
         // Tutorial messages are sent only after the tutorial-start message has arrived, and only
         // while the current tutorial value is at or below the given threshold.
         if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 100)
         {
-            Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", (object)TutorialManager.TutorialType.MOUSE_SELECT_TROOP, null);
+            Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", TutorialManager.TutorialType.MOUSE_SELECT_TROOP, null);
         }
     }
 
@@ -53,18 +53,18 @@ public class SelectBehaviour : MonoBehaviour, IFSMBehaviour<BattleFSMController.
                 // reset, so no move order is issued.
                 if (battleFsm.IsPointerOverUIElement())
                 {
-                    Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", (object)false, null);
+                    Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", false, null);
                     GameUtility.ResetToDefaultCursor();
                 }
                 else
                 {
-                    Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", (object)true, Singleton<TroopMgr>.shared.TroopSelected);
+                    Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", true, Singleton<TroopMgr>.shared.TroopSelected);
                     // A result of 0 means a move order was given, which ends selection.
                     if (battleFsm.BattleUserMove.UserMove(Singleton<TroopMgr>.shared.TroopSelected) == 0)
                     {
                         if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 101)
                         {
-                            Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", (object)TutorialManager.TutorialType.MOUSE_MOVE_TROOP, null);
+                            Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", TutorialManager.TutorialType.MOUSE_MOVE_TROOP, null);
                         }
                         battleFsm.SwitchState(BattleFSMController.BattleStateType.NoneSelect);
                         GameUtility.ResetToDefaultCursor();
@@ -88,7 +88,7 @@ public class SelectBehaviour : MonoBehaviour, IFSMBehaviour<BattleFSMController.
     public void OnStateExit()
     {
         CurrentBaseT<BattleFSMController>.current.FSMDebugLog("Exit Select Behaviour");
-        Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", (object)false, null);
+        Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", false, null);
         CurrentBaseT<BattleFSMController>.current.BattleUserSelect.ClearHoverHighLight();
         GameUtility.ResetToDefaultCursor();
     }

@@ -79,7 +79,7 @@ public class TroopSpawnTester : MonoBehaviour
 		});
 		if (totalUnitCountRequired > GameData.shared.RemainingUnitCount)
 		{
-			scale = (float)GameData.shared.RemainingUnitCount * 1f / (float)totalUnitCountRequired;
+			scale = GameData.shared.RemainingUnitCount * 1f / totalUnitCountRequired;
 		}
 		float remainder = 0f;
 		GameData.shared.ListTroopData.Clear();
@@ -97,11 +97,11 @@ public class TroopSpawnTester : MonoBehaviour
 			GameData.shared.ListTroopData.Add(troopData);
 			troopData.CustomizedPortrait = listHero.CustomizedPortrait;
 			troopData.TheHeroSaveData = listHero;
-			int unitCount = Mathf.RoundToInt(scale * (float)listHero.MaxUnitCountExceptHero);
+			int unitCount = Mathf.RoundToInt(scale * listHero.MaxUnitCountExceptHero);
 			// Carries rounding error across heroes. For example, a scale of 0.5 with sizes 3 and 3
 			// rounds 1.5 to 2 and 2, giving a remainder of -1 that takes one unit back off the
 			// second squad.
-			remainder += scale * (float)listHero.MaxUnitCountExceptHero - (float)unitCount;
+			remainder += scale * listHero.MaxUnitCountExceptHero - unitCount;
 			if (Mathf.Abs(remainder) >= 1f)
 			{
 				unitCount += (int)remainder;
@@ -120,7 +120,7 @@ public class TroopSpawnTester : MonoBehaviour
 				}
 				// Each ability is an inactive clone of the registered prefab, so changing its
 				// level or counts does not touch the shared prefab.
-				GameObject gameObject = Object.Instantiate(((Component)troopAbilityBase).gameObject);
+				GameObject gameObject = Object.Instantiate(troopAbilityBase.gameObject);
 				gameObject.SetActive(false);
 				TroopAbilityBase component = gameObject.GetComponent<TroopAbilityBase>();
 				if (component != null)
