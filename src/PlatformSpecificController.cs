@@ -144,7 +144,7 @@ public class PlatformSpecificController : CurrentBaseT<PlatformSpecificControlle
                 // frame-scaled amount whatever its size.
                 CurrentBaseT<CameraController>.current.CameraZoomWithDelay(-Mathf.Sign(Input.mouseScrollDelta.y)*
                     Time.unscaledDeltaTime / ZoomDuration);
-                if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 2) // 1. camera basics or 2. unit selecting
+                if (enable_tutorial_message && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.MOUSE_ZOOM) // 1. camera basics or 2. unit selecting
                 {
                     MessageCenter.shared.SendMessage(MessageDefine.WM_TUTORIAL_COMPLETE, TutorialManager.TutorialType.MOUSE_ZOOM);
                 }
@@ -171,7 +171,7 @@ public class PlatformSpecificController : CurrentBaseT<PlatformSpecificControlle
         if (!Mathf.Approximately(delta, 0.0f))
         {
             CurrentBaseT<CameraController>.current.CameraZoomWithDelay(-Mathf.Sign(delta)*Time.unscaledDeltaTime/ZoomDuration);
-            if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 2) // 1. camera basics or 2. unit selecting
+            if (enable_tutorial_message && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.MOUSE_ZOOM) // 1. camera basics or 2. unit selecting
             {
                 MessageCenter.shared.SendMessage(MessageDefine.WM_TUTORIAL_COMPLETE, TutorialManager.TutorialType.MOUSE_ZOOM);
             }
@@ -195,7 +195,7 @@ public class PlatformSpecificController : CurrentBaseT<PlatformSpecificControlle
         if (direction != 0)
         {
             CurrentBaseT<CameraController>.current.CameraZoomWithDelay(direction * KeyboardZoomSpeed * Time.unscaledDeltaTime / ZoomDuration);
-            if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 2) // 1. camera basics or 2. unit selecting
+            if (enable_tutorial_message && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.MOUSE_ZOOM) // 1. camera basics or 2. unit selecting
             {
                 MessageCenter.shared.SendMessage(MessageDefine.WM_TUTORIAL_COMPLETE, TutorialManager.TutorialType.MOUSE_ZOOM);
             }
@@ -254,7 +254,7 @@ public class PlatformSpecificController : CurrentBaseT<PlatformSpecificControlle
         if (Input.GetKey(KeyCode.L)) { direction++; }
         if (direction != 0)
         {
-            if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 1) // 1. camera basics
+            if (enable_tutorial_message && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.MOUSE_ROTATE_CAMERA) // 1. camera basics
             {
                 MessageCenter.shared.SendMessage(MessageDefine.WM_TUTORIAL_COMPLETE, TutorialManager.TutorialType.MOUSE_ROTATE_CAMERA);
             }
@@ -319,7 +319,7 @@ public class PlatformSpecificController : CurrentBaseT<PlatformSpecificControlle
         {
             isAvailable = true;
             useKeyboard = true; // 遇到老玩家时，取消掉教学提示，并跳过这一课。
-            if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 0) // 0. keyboard pan camera
+            if (enable_tutorial_message && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.KEYBOARD_PAN_CAMERA) // 0. keyboard pan camera
             {
                 MessageCenter.shared.SendMessage(MessageDefine.WM_TUTORIAL_COMPLETE, TutorialManager.TutorialType.KEYBOARD_PAN_CAMERA);
             }
@@ -537,7 +537,7 @@ public class PlatformSpecificController : CurrentBaseT<PlatformSpecificControlle
                 if (ZoomViewByKeyBoard()) { break; }
                 if (isRotating)
                 {
-                    if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 1) // 1. camera basics
+                    if (enable_tutorial_message && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.MOUSE_ROTATE_CAMERA) // 1. camera basics
                     {
                         MessageCenter.shared.SendMessage(MessageDefine.WM_TUTORIAL_COMPLETE, TutorialManager.TutorialType.MOUSE_ROTATE_CAMERA);
                     }

@@ -27,7 +27,7 @@ public class SelectBehaviour : MonoBehaviour, IFSMBehaviour<BattleFSMController.
         Share<MessageCenter>.shared.SendMessage("WM_SHOW_PATH_INDICATOR", true, Singleton<TroopMgr>.shared.TroopSelected);
         // Tutorial messages are sent only after the tutorial-start message has arrived, and only
         // while the current tutorial value is at or below the given threshold.
-        if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 100)
+        if (enable_tutorial_message && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.MOUSE_SELECT_TROOP)
         {
             Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", TutorialManager.TutorialType.MOUSE_SELECT_TROOP, null);
         }
@@ -62,7 +62,7 @@ public class SelectBehaviour : MonoBehaviour, IFSMBehaviour<BattleFSMController.
                     // A result of 0 means a move order was given, which ends selection.
                     if (battleFsm.BattleUserMove.UserMove(Singleton<TroopMgr>.shared.TroopSelected) == 0)
                     {
-                        if (enable_tutorial_message && (int)TutorialManager.CurrentTutorial <= 101)
+                        if (enable_tutorial_message && TutorialManager.CurrentTutorial <= TutorialManager.TutorialType.MOUSE_MOVE_TROOP)
                         {
                             Share<MessageCenter>.shared.SendMessage("WM_TUTORIAL_COMPLETE", TutorialManager.TutorialType.MOUSE_MOVE_TROOP, null);
                         }
