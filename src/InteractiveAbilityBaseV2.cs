@@ -1,11 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// <b> 主线 Step1 R9 继令3，转变为支持互动的对象 </b>
+/// <b> 转变为支持互动的对象 </b>
 /// </summary>
 /// <remarks>
 /// <para>1. 大兵 <see cref="Mivador.Unit.Troop"/> 对象  </para>
-/// <para> -----> 2.<b> 继令3，将其转变为支持互动的对象 </b></para>
+/// <para> -----> 2.<b> 将其转变为支持互动的对象 </b></para>
 /// <para> 3. 作用于 <see cref="LORVIRA.CharAssist.SkinnedCharAssistBase"/> </para>
 /// </remarks>  
 public class InteractiveAbilityBaseV2 : Mivador.Unit.TroopAbilityBase

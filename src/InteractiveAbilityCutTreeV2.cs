@@ -1,6 +1,6 @@
 using UnityEngine;
 /// <summary>
-/// 树障碍,R9/可砍树 
+/// 树障碍/可砍树 
 /// </summary>
 public class InteractiveAbilityCutTreeV2 : InteractiveAbilityBaseV2
 {

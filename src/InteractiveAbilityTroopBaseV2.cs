@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// <b> 主线 Step 2 将 Troop 对象 </b>
+/// <b> 将 Troop 对象 </b>
 /// </summary>
 /// <remarks>
 /// <para>1. 大兵 <see cref="Mivador.Unit.Troop"/> 对象  </para>
-/// <para> 2. 继令 <see cref="InteractiveAbilityBaseV2"/> <see cref="InteractiveObjBaseV2"/>   </para>
+/// <para> 2. <see cref="InteractiveAbilityBaseV2"/> <see cref="InteractiveObjBaseV2"/>   </para>
 /// <para>  -----> 3.<b> 将 Troop 对象转变为支持互动的对象 </b></para>
 /// </remarks>  
 public class InteractiveAbilityTroopBaseV2 : MonoBehaviour

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// <b> 主线 Step 3 将TroopUnit对象进es实例化，具体实现interactive动作 </b>
+/// <b> 将TroopUnit对象进es实例化，具体实现interactive动作 </b>
 /// </summary>
 /// <remarks>
 /// <para>1. 大兵 <see cref="Mivador.Unit.TroopUnit"/> 对象  </para>

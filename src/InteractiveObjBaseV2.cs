@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 /// <summary>
-/// <b>主线 Step 1.1 继承 TrooUnit 使其成为Troop对象的子对象</b>
+/// <b>继承 TrooUnit 使其成为Troop对象的子对象</b>
 /// </summary>
 /// <remarks>
 /// <para>1. 大兵 <see cref="Mivador.Unit.TroopUnit"/> 对象  </para>

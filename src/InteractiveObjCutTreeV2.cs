@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.AI;
 
 /// <summary>
-/// 树障碍,R9/可砍树 
+/// 树障碍/可砍树 
 /// </summary>
 public class InteractiveObjCutTreeV2 : InteractiveObjBaseV2
 {

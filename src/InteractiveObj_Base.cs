@@ -2,7 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 /// <summary>
-/// <b>主线 -1 同一位置仅允许一个 TroopUnit交互</b>
+/// <b>同一位置仅允许一个 TroopUnit交互</b>
 /// </summary>
 /// <remarks>
 /// <para>1. 大兵 <see cref="Mivador.Unit.TroopUnit"/> 对象  </para>
