@@ -107,15 +107,15 @@ public class Game_CampaignMapEventBase : ScriptableObject
         public static bool Checklist(List<Condition> list, int buttonID = -1)
         {
             ID = buttonID;
-            bool flag = true;
+            bool allSatisfied = true;
             if (list != null)
             {
                 foreach (Condition con in list)
                 {
-                    flag = flag && con.Satisfied;
+                    allSatisfied = allSatisfied && con.Satisfied;
                 }
             }
-            return flag;
+            return allSatisfied;
         }
     }
 

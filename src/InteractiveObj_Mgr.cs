@@ -121,14 +121,14 @@ public class InteractiveObj_Mgr : MonoBehaviour
             {
                 GameObject.Destroy(aibt);
             }
-            var flag = false;
+            var hasMatchingAbility = false;
             foreach (var tab in troopSelected.ListAbility)
             {
                 if(tab.AbilityType == TroopAbilityBase.TroopAbilityTypeEnum.Interactive)
                 {
                     if ((tab as Ability_InteractiveObj_Base)._interactiveObjType == interactiveObj._interactiveObjType)
                     {
-                        flag = true;
+                        hasMatchingAbility = true;
                     }
                 }
             }

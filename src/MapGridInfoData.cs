@@ -71,13 +71,13 @@ public class MapGridInfoData : MonoBehaviour, IMapTileRunAfterInstantiate
 		info.Offset = Offset == null ? Vector3.zero : (Offset.position - GameUtility.NormalizePositionV3(transform.position));
 		if (TransCustomFormationPositions != null && TransCustomFormationPositions.Length > 0)
 		{
-			Vector3[] array = new Vector3[TransCustomFormationPositions.Length];
-			for (int i = 0; i < array.Length; i++)
+			Vector3[] formationOffsets = new Vector3[TransCustomFormationPositions.Length];
+			for (int i = 0; i < formationOffsets.Length; i++)
 			{
 				// Every array slot must be assigned. Offsets are relative to this transform.
-				array[i] = TransCustomFormationPositions[i].position - transform.position;
+				formationOffsets[i] = TransCustomFormationPositions[i].position - transform.position;
 			}
-			info.CustomFormationPosition = array;
+			info.CustomFormationPosition = formationOffsets;
 		}
 		return info;
 	}

@@ -179,9 +179,9 @@ public class PathShowerWithoutTroop : MonoBehaviour
 		int lastIndex = _agent.path.corners.Length - 2;
 		for (int i = 1; i < lastIndex; i++)
 		{
-			Vector3 normalized = (_agent.path.corners[i - 1] - _agent.path.corners[i]).normalized;
-			Vector3 normalized2 = (_agent.path.corners[i + 1] - _agent.path.corners[i]).normalized;
-			if (Vector3.Dot(normalized, normalized2) > 0.707f)
+			Vector3 toPrevious = (_agent.path.corners[i - 1] - _agent.path.corners[i]).normalized;
+			Vector3 toNext = (_agent.path.corners[i + 1] - _agent.path.corners[i]).normalized;
+			if (Vector3.Dot(toPrevious, toNext) > 0.707f)
 			{
 				return;
 			}
@@ -210,21 +210,21 @@ public class PathShowerWithoutTroop : MonoBehaviour
 		// parents it here at the local origin.
 		if (_adl == null || _adl.transform.parent != base.transform)
 		{
-			GameObject obj = Object.Instantiate(Resources.Load<GameObject>("DashLine/DashLine"));
-			obj.transform.SetParent(base.transform);
-			obj.transform.localPosition = Vector3.zero;
-			_adl = obj.GetComponentInChildren<AnimatedDashLine>();
+			GameObject dashLineObject = Object.Instantiate(Resources.Load<GameObject>("DashLine/DashLine"));
+			dashLineObject.transform.SetParent(base.transform);
+			dashLineObject.transform.localPosition = Vector3.zero;
+			_adl = dashLineObject.GetComponentInChildren<AnimatedDashLine>();
 		}
 	}
 
 	public void ShowEffect()
 	{
-		GameObject gameObject = Resources.Load<GameObject>("Game/VisualEffect/WayPointsTips");
-		if (gameObject != null)
+		GameObject effectPrefab = Resources.Load<GameObject>("Game/VisualEffect/WayPointsTips");
+		if (effectPrefab != null)
 		{
-			GameObject obj = Object.Instantiate(gameObject);
-			obj.transform.position = _agent.destination;
-			Object.Destroy(obj, 0.48888892f);
+			GameObject effect = Object.Instantiate(effectPrefab);
+			effect.transform.position = _agent.destination;
+			Object.Destroy(effect, 0.48888892f);
 		}
 	}
 

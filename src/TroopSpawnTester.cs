@@ -83,25 +83,25 @@ public class TroopSpawnTester : MonoBehaviour
 		}
 		float remainder = 0f;
 		GameData.shared.ListTroopData.Clear();
-		foreach (HeroSaveData listHero in currentGameSaveSlot.ListHeroes)
+		foreach (HeroSaveData hero in currentGameSaveSlot.ListHeroes)
 		{
-			if (CheckTroopStatus && !listHero.IsReadyForBattle)
+			if (CheckTroopStatus && !hero.IsReadyForBattle)
 			{
 				continue;
 			}
-			TroopData troopData = TroopDataMgr.current.TroopDataByName(listHero.UnitType);
+			TroopData troopData = TroopDataMgr.current.TroopDataByName(hero.UnitType);
 			if (troopData == null)
 			{
 				continue;
 			}
 			GameData.shared.ListTroopData.Add(troopData);
-			troopData.CustomizedPortrait = listHero.CustomizedPortrait;
-			troopData.TheHeroSaveData = listHero;
-			int unitCount = Mathf.RoundToInt(scale * listHero.MaxUnitCountExceptHero);
+			troopData.CustomizedPortrait = hero.CustomizedPortrait;
+			troopData.TheHeroSaveData = hero;
+			int unitCount = Mathf.RoundToInt(scale * hero.MaxUnitCountExceptHero);
 			// Carries rounding error across heroes. For example, a scale of 0.5 with sizes 3 and 3
 			// rounds 1.5 to 2 and 2, giving a remainder of -1 that takes one unit back off the
 			// second squad.
-			remainder += scale * listHero.MaxUnitCountExceptHero - unitCount;
+			remainder += scale * hero.MaxUnitCountExceptHero - unitCount;
 			if (Mathf.Abs(remainder) >= 1f)
 			{
 				unitCount += (int)remainder;
@@ -111,28 +111,28 @@ public class TroopSpawnTester : MonoBehaviour
 			troopData.InitUnitCount = Mathf.Min(unitCount, GameData.shared.RemainingUnitCount) + 1;
 			GameData.shared.RemainingUnitCount -= unitCount;
 			troopData.ListAbility.Clear();
-			foreach (AbilitySaveData item in listHero.ListHeroAbility)
+			foreach (AbilitySaveData item in hero.ListHeroAbility)
 			{
-				TroopAbilityBase troopAbilityBase = AbilityMgr.current.AbilityByName(item.AbilityName);
-				if (!(troopAbilityBase != null))
+				TroopAbilityBase abilityPrefab = AbilityMgr.current.AbilityByName(item.AbilityName);
+				if (!(abilityPrefab != null))
 				{
 					continue;
 				}
 				// Each ability is an inactive clone of the registered prefab, so changing its
 				// level or counts does not touch the shared prefab.
-				GameObject gameObject = Object.Instantiate(troopAbilityBase.gameObject);
-				gameObject.SetActive(false);
-				TroopAbilityBase component = gameObject.GetComponent<TroopAbilityBase>();
-				if (component != null)
+				GameObject abilityObject = Object.Instantiate(abilityPrefab.gameObject);
+				abilityObject.SetActive(false);
+				TroopAbilityBase ability = abilityObject.GetComponent<TroopAbilityBase>();
+				if (ability != null)
 				{
-					component.AbilityLevel = item.Level;
-					component.ShareCount = item.ShareCount;
-					component.DataMaxCount = item.Count;
+					ability.AbilityLevel = item.Level;
+					ability.ShareCount = item.ShareCount;
+					ability.DataMaxCount = item.Count;
 					TroopData.TroopAbilityData troopAbilityData = new TroopData.TroopAbilityData();
-					troopAbilityData.Prefab = gameObject;
+					troopAbilityData.Prefab = abilityObject;
 					troopAbilityData.Level = item.Level;
-					component.TheAbilitySaveData = item;
-					component.TheHeroSaveData = listHero;
+					ability.TheAbilitySaveData = item;
+					ability.TheHeroSaveData = hero;
 					troopData.ListAbility.Add(troopAbilityData);
 				}
 			}
