@@ -53,8 +53,7 @@ public class InteractiveObj_Mgr : MonoBehaviour
         {
             return null;
         }
-        var ret = raycastHit.transform.GetComponentInParent<InteractiveObjBaseV2>();
-        return ret;
+        return raycastHit.transform.GetComponentInParent<InteractiveObjBaseV2>();
     }
     void Update()
     {

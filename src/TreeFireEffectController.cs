@@ -36,8 +36,7 @@ public class TreeFireEffectController : MonoBehaviour
 
     public Coroutine StartFireEffect(float destroyTime)
     {
-        Coroutine returnVal = StartCoroutine(PropertyBurnEffect(destroyTime));
-        return returnVal;
+        return StartCoroutine(PropertyBurnEffect(destroyTime));
     }
     IEnumerator PropertyBurnEffect(float destroyTime)
     {
