@@ -155,7 +155,7 @@ public class AnimatedDashLine : MonoBehaviour
         int steps = Mathf.CeilToInt(distance / 0.1f);
         for (int i = 1; i <= steps; i++)
         {
-            Vector3 point = Vector3.Lerp(last, p, (float)i / (float)steps);
+            Vector3 point = Vector3.Lerp(last, p, (float)i / steps);
             float sampleRange = Mathf.Max(Mathf.Abs(point.y - atlStart), Mathf.Abs(point.y - atlEnd)) + 0.1f;
             sampleRange = Mathf.Max(sampleRange, 0.3f);
             NavMeshAgent agent = GetComponentInParent<NavMeshAgent>();
@@ -230,14 +230,14 @@ public class AnimatedDashLine : MonoBehaviour
             int segments = Mathf.CeilToInt(((start - control).magnitude + (control - end).magnitude) / 0.08f);
             if (segments > 0)
             {
-                float stepT = 1f / (float)segments;
+                float stepT = 1f / segments;
                 if (!Mathf.Approximately((smooth[smooth.Count - 1] - start).magnitude, 0f))
                 {
                     AddSmoothPoint(smooth, start, minY, maxY);
                 }
                 for (int j = 1; j < segments; j++)
                 {
-                    AddSmoothPoint(smooth, MivadorBezier.Bezier(start, control, end, (float)j * stepT), minY, maxY);
+                    AddSmoothPoint(smooth, MivadorBezier.Bezier(start, control, end, j * stepT), minY, maxY);
                 }
                 AddSmoothPoint(smooth, end, minY, maxY);
             }

@@ -64,7 +64,7 @@ namespace Mivador.UI
         }
 
         public MsgBubbleView GetMsgView(TroopUnit trackingUnit) {
-            return (MsgBubbleView)GetView<MsgBubbleView>(trackingUnit, PrefabMsgBubble);
+            return GetView<MsgBubbleView>(trackingUnit, PrefabMsgBubble);
         }
         /// <summary>
         /// One bubble per unit: a second request for the same unit returns the cached view, cast to
@@ -110,9 +110,9 @@ namespace Mivador.UI
             Mivador.Unit.TroopUnit tu = target.GetComponent<TroopUnit>();
             if (tu != null)
             {
-                return (MsgBubbleView)GetView<MsgBubbleView>(tu, PrefabMsgBubble);
+                return GetView<MsgBubbleView>(tu, PrefabMsgBubble);
             }
-            return (MsgBubbleView)GetView<MsgBubbleView>(target, PrefabMsgBubble);
+            return GetView<MsgBubbleView>(target, PrefabMsgBubble);
         }
 
         public T GetView<T>(GameObject trackingGO, GameObject prefabBubble) where T : BaseBubbleView

@@ -29,7 +29,7 @@ namespace Mivador.UI
             // Only a non-empty string payload creates a notice; anything else is ignored.
             string text = w as string;
             if (string.IsNullOrEmpty(text)) return;
-            GameObject noticeObj = Instantiate(PrefabNoticeItem) as GameObject;
+            GameObject noticeObj = Instantiate(PrefabNoticeItem);
             // Added under the container so the layout there places each new notice.
             noticeObj.transform.SetParent(RootNoticeContainer);
             noticeObj.transform.localScale = Vector3.one;

@@ -165,7 +165,7 @@ namespace Mivador.UI {
 		bool IsAbilityInteractable {
             get {
 
-                ITroopAbility ab = Ability as ITroopAbility;
+                ITroopAbility ab = Ability;
                 if (ab == null) {
                     return false;
                 }

@@ -140,7 +140,7 @@ namespace Mivador.UI
                 // Only the last icon is partial: max = 3.4 gives 4 icons, and the last fill is 1 -
                 // (4 - 3.4) = 0.4. A whole value like 3 leaves the last icon fully filled.
                 if (max_ceiled_number > 0)
-                    back_image_list[max_ceiled_number - 1].fillAmount = 1 - ((float)max_ceiled_number - max);
+                    back_image_list[max_ceiled_number - 1].fillAmount = 1 - (max_ceiled_number - max);
 
                 for (int i = 0; i < min_ceiled_number; i++)
                 {
@@ -150,7 +150,7 @@ namespace Mivador.UI
                     front_image_list.Add(fill);
                 }
                 if (min_ceiled_number > 0)
-                    front_image_list[min_ceiled_number - 1].fillAmount = 1 - ((float)min_ceiled_number - min);
+                    front_image_list[min_ceiled_number - 1].fillAmount = 1 - (min_ceiled_number - min);
             }
             else
             {

@@ -54,7 +54,7 @@ namespace Mivador.UI
             {
                 // Only the integer HP is compared for change, so MaxHP changes or sub-integer HP
                 // changes do not redraw the bar.
-                _valueNotifier.Value = (int)CurHeroUnit.Health.HP;
+                _valueNotifier.Value = CurHeroUnit.Health.HP;
             }
             else
             {

@@ -340,7 +340,7 @@ namespace Mivador.UI
                             // clamped at 0. If no item matches, the count is 0.
                             var savedItem = Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot.Inventory.ListData.Find(
                                     (i) => { return i.InstID == listAbility[index].AbilityID; }
-                                    ) as InventorySaveData.InventoryItemData;
+                                    );
                             listAbility[index].Count = savedItem == null ? 0 : Mathf.Max(0, savedItem.Count);
                         }
                         itemScript.EnableItem(listAbility[index].Count != 0);

@@ -84,7 +84,7 @@ namespace Mivador.UI
                 // The indicator pool only grows. Extras past maxCount are hidden, never destroyed.
                 while (ListAbilityCountUGUI.Count < maxCount)
                 {
-                    GameObject go = (GameObject)Instantiate(PrefabAbilityCount, ContainerAbilityCount);
+                    GameObject go = Instantiate(PrefabAbilityCount, ContainerAbilityCount);
                     go.transform.localScale = Vector3.one;
                     MivadorRectTransformUtility.AdjustUGUIZPosition(go, 0);
                     ListAbilityCountUGUI.Add(go);

@@ -65,7 +65,7 @@ namespace Mivador.UI
             }
             // If the ID does not resolve to a MapEditLogicUnit, the method returns before _Data is
             // set.
-            var unit = _Controller.UnitSet[data.UnitID] as MapEditLogicUnit;
+            var unit = _Controller.UnitSet[data.UnitID];
             if(unit == null)
             {
                 return;

@@ -206,7 +206,7 @@ namespace Mivador.UI
 
             // Stats fall back to values loaded from the unit key when the config has no hero or
             // unit data.
-            IUnitProperty hdata = _Config.HeroData ?? (hclass as IUnitProperty);
+            IUnitProperty hdata = _Config.HeroData ?? hclass;
             if (TxtHeroHp)
                 TxtHeroHp.text = $"{hdata.Hp}";
 
@@ -222,7 +222,7 @@ namespace Mivador.UI
             if (txtHeroAntiKnock)
                 txtHeroAntiKnock.text = $"{hdata.Resistance:F1}";
 
-            IUnitProperty udata = _Config.UnitData ?? (uclass as IUnitProperty);
+            IUnitProperty udata = _Config.UnitData ?? uclass;
             if (txtUnitAtk)
             {
                 txtUnitAtk.text = $"{udata.Atk}";

@@ -67,7 +67,7 @@ namespace Mivador.UI
                 {
                     if (i >= ListItems.Count)
                     {
-                        GameObject go = GameObject.Instantiate(PrefabItem) as GameObject;
+                        GameObject go = GameObject.Instantiate(PrefabItem);
                         go.SetActive(true);
                         go.transform.SetParent(GOItemContainer.transform);
                         UI_MapEditTroopTeamItem item = go.GetComponent<UI_MapEditTroopTeamItem>();
@@ -88,7 +88,7 @@ namespace Mivador.UI
                 {
                     if (i >= ListConditions.Count)
                     {
-                        GameObject go = GameObject.Instantiate(PrefabTeamCondition) as GameObject;
+                        GameObject go = GameObject.Instantiate(PrefabTeamCondition);
                         go.transform.SetParent(GOConditionContainer.transform);
                         go.SetActive(true);
                         UI_WinLostConditionContainer item = go.GetComponent<UI_WinLostConditionContainer>();

@@ -22,7 +22,7 @@ namespace Mivador.UI
 		/// <summary>
 		/// Prefers the toggle; falls back to the older button when no toggle is assigned.
 		/// </summary>
-		public Selectable Toggle { get { return toggle ? (Selectable)toggle : ButtonSelectLevel; } }
+		public Selectable Toggle { get { return toggle ? toggle : ButtonSelectLevel; } }
 
 		void Awake ()
 		{

@@ -31,7 +31,7 @@ namespace Mivador.UI
                 }
                 // The generator is only created when Mgr is unassigned. A preassigned Mgr skips
                 // Init entirely, and so does the container fallback.
-                GameObject go = Instantiate(Prefab_Generate_Portrait) as GameObject;
+                GameObject go = Instantiate(Prefab_Generate_Portrait);
                 Mgr = go.GetComponentInChildren<PortraitRandomMgr>();
 
                 if (GOPartItemContainer == null)
@@ -51,7 +51,7 @@ namespace Mivador.UI
     
             foreach (var part in ListParts)
             {
-                GameObject _itemGO = GameObject.Instantiate(PrefabPartItem, GOPartItemContainer.transform) as GameObject;
+                GameObject _itemGO = GameObject.Instantiate(PrefabPartItem, GOPartItemContainer.transform);
                 UI_PortraitEditPartItem item = _itemGO.GetComponent<UI_PortraitEditPartItem>();
                 List<string> idxItems = new List<string>();
 
