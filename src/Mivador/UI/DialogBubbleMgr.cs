@@ -26,8 +26,7 @@ namespace Mivador.UI
         {
             if (isOn is bool)
             {
-                bool b = (bool)(isOn);
-                gameObject.SetActive(b);
+                gameObject.SetActive((bool)isOn);
             }
         }
 

@@ -106,8 +106,7 @@ namespace Mivador.UI
             if (goList == null || goList.Count == 0) return;
             if (l is bool)
             {
-                var b = (bool)l;
-                isCurrentTileStone = b;
+                isCurrentTileStone = (bool)l;
             }
             this.gameObject.SetActive(true);
             UpdateItemList(goList);

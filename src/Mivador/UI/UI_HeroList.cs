@@ -110,8 +110,7 @@ namespace Mivador.UI
                         ui_hero.Normal.material = M_Gray;
                         ui_hero.Highlight.material = M_Gray;
                     }
-                    var b = hero.IsReadyForBattle;
-                    ui_hero.ImgReady.gameObject.SetActive(b);
+                    ui_hero.ImgReady.gameObject.SetActive(hero.IsReadyForBattle);
                 }
                 else
                 {

@@ -249,8 +249,7 @@ namespace Mivador.UI
             {
                 if (typeItem.GOTriggerItem != null)
                 {
-                    var flag = typeItem.TriggerType == triggerType;
-                    typeItem.GOTriggerItem.SetActive(flag);
+                    typeItem.GOTriggerItem.SetActive(typeItem.TriggerType == triggerType);
                 }
 
                 if (typeItem.TogSelectTrigger != null)

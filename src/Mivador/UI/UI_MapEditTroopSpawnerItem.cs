@@ -81,8 +81,7 @@ namespace Mivador.UI
             {
                 if (typeIcon.Icon != null)
                 {
-                    var flag = data.SpawnerType == typeIcon.SpawnerType;
-                    typeIcon.Icon.SetActive(flag);
+                    typeIcon.Icon.SetActive(data.SpawnerType == typeIcon.SpawnerType);
                 }
             }
         }

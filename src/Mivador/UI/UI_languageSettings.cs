@@ -24,8 +24,7 @@ namespace Mivador.UI
 			// not re-trigger a language change.
 			language_drop_down.SetValueWithoutNotify(new_index);
 
-			var text1 = LocalizeUtil.GetLocalized("UI_Element",LocalizeUtil.Suffix, "KeyText", "MainMenu_Language");
-            LanguageDropDownLabel.text = text1;
+			LanguageDropDownLabel.text = LocalizeUtil.GetLocalized("UI_Element",LocalizeUtil.Suffix, "KeyText", "MainMenu_Language");
         }
 
 		void Awake()
