@@ -373,7 +373,7 @@ namespace Mivador.UI
 
             // A portrait without a hotkey slides right until the next sibling is also unkeyed,
             // keeping unkeyed portraits grouped after the keyed ones.
-            if (avatarItem.TheTroop.Hotkey == 0) {
+            if (avatarItem.TheTroop.Hotkey == KeyCode.None) {
                 List<UI_BattleUI_TopLeft_Avatar_Item> allItems = new List<UI_BattleUI_TopLeft_Avatar_Item>();
                 for (int i = 0; i < transform.childCount; i++) {
                     var item = transform.GetChild(i).GetComponent<UI_BattleUI_TopLeft_Avatar_Item>();
@@ -392,7 +392,7 @@ namespace Mivador.UI
                     }
                     // Placing the item at i puts it just before the first unkeyed neighbour; when
                     // the end of the list is reached it goes last.
-                    if (i + 1 < allItems.Count && allItems[i + 1].TheTroop.Hotkey == 0) {
+                    if (i + 1 < allItems.Count && allItems[i + 1].TheTroop.Hotkey == KeyCode.None) {
                         avatarItem.transform.SetSiblingIndex(i);
                         break;
                     } else if(i + 1 >= allItems.Count) {
@@ -427,7 +427,7 @@ namespace Mivador.UI
                     // Stops at the first sibling with a higher key or with no hotkey, so keyed
                     // portraits stay ahead of unkeyed ones; the loop starts at 0 so a lower key
                     // can be placed first.
-                    if (previousKey > currentKey ||  allItems[i].TheTroop.Hotkey == 0) {
+                    if (previousKey > currentKey ||  allItems[i].TheTroop.Hotkey == KeyCode.None) {
                         avatarItem.transform.SetSiblingIndex(i);
                         break;
                     }
@@ -633,7 +633,7 @@ namespace Mivador.UI
             if (null != t && t.Hotkey != KeyCode.None && t.Hotkey >= KeyCode.Alpha0 && t.Hotkey <= KeyCode.Alpha9) {
                 // Alpha0..Alpha9 are KeyCode values 48..57, so subtracting 48 gives the digit to
                 // show; e.g. Alpha3 (51) shows "3".
-                TxtHotKey.text = ((int)t.Hotkey - 48).ToString();
+                TxtHotKey.text = ((int)t.Hotkey - (int)KeyCode.Alpha0).ToString();
             } else {
                 TxtHotKey.text = "";
             }

@@ -99,7 +99,7 @@ namespace Mivador.UI
         {
             DisableAll();
         }
-        [OnMessage("UpdateAbilities")]
+        [OnMessage(MsgUpdate)]
         private void OnMsgUpdateAbilitis(object w, object a)
         {
             UpdateAbilities();
