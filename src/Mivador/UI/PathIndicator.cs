@@ -748,12 +748,12 @@ namespace Mivador.UI
             Artillery = null;
             // An operable troop under the cursor on the Reveal layer takes priority, and the
             // building checks are skipped.
-            if (Physics.Raycast(ray, out var hitInfo2, float.PositiveInfinity, LayerMask.GetMask("Reveal")))
+            if (Physics.Raycast(ray, out var revealHit, float.PositiveInfinity, LayerMask.GetMask("Reveal")))
             {
-                var component = hitInfo2.collider.GetComponentInParent<TroopUnit>();
-                if ((component) && (component.ParentTroop != null) && component.ParentTroop.CanOperate)
+                var hitUnit = revealHit.collider.GetComponentInParent<TroopUnit>();
+                if ((hitUnit) && (hitUnit.ParentTroop != null) && hitUnit.ParentTroop.CanOperate)
                 {
-                    Artillery = component.ParentTroop;
+                    Artillery = hitUnit.ParentTroop;
                 }
             }
             if (null == Artillery)
@@ -802,12 +802,12 @@ namespace Mivador.UI
             }
 
 
-            if (Physics.Raycast(ray, out var hit2, float.PositiveInfinity, LayerMask.GetMask("Assist", "Ground", "TransparentFX")))
+            if (Physics.Raycast(ray, out var groundHit, float.PositiveInfinity, LayerMask.GetMask("Assist", "Ground", "TransparentFX")))
             {
-                gridPosTmp = GameUtility.Position2GridIndexV3(hit2.point, false);
+                gridPosTmp = GameUtility.Position2GridIndexV3(groundHit.point, false);
 
-                rayCastPositon = hit2.point;
-                mousePosDirection = GridPositionDirection(hit2.point);
+                rayCastPositon = groundHit.point;
+                mousePosDirection = GridPositionDirection(groundHit.point);
             }
             else
             {
@@ -818,7 +818,7 @@ namespace Mivador.UI
             }
 
             TargetBuildingTintColor = Color.white * 0.2f;
-            InteractableBuilding = CheckWhetherHoverOverInteractableBuilding(GameUtility.NormalizePositionV3(hit2.point), tu.GroupID, tu.ParentTroop);
+            InteractableBuilding = CheckWhetherHoverOverInteractableBuilding(GameUtility.NormalizePositionV3(groundHit.point), tu.GroupID, tu.ParentTroop);
             if (InteractableBuilding != null)
             {
                 ShowGrids(false);

@@ -585,7 +585,7 @@ namespace Mivador.UI
 				if (TargetSlots.Count > 0)
 				{
 					// 进行目标集合的脱戴行为
-					bool flag = false;
+					bool hasSlotToEquip = false;
 					// Replaced or conflicting items are taken off first, with false so no nested
 					// save or preview happens; if no target is Adding, Replace or Conflict there
 					// is nothing to equip and the method returns.
@@ -595,15 +595,15 @@ namespace Mivador.UI
 						{
 							case UI_EquipmentSlot.SlotStatus.Conflict:
 							case UI_EquipmentSlot.SlotStatus.Replace:
-								flag = true;
+								hasSlotToEquip = true;
 								Share<MessageCenter>.shared.SendMessage("WM_UI_EQUIPMENT_SLOT_TAKE_OFF", slot, false);
 								break;
 							case UI_EquipmentSlot.SlotStatus.Adding:
-								flag = true;
+								hasSlotToEquip = true;
 								break;
 						}
 					}
-					if (!flag)
+					if (!hasSlotToEquip)
 					{
 						return;
 					}

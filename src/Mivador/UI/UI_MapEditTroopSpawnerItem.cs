@@ -99,13 +99,13 @@ namespace Mivador.UI
         {
             // The previous value is restored afterwards, so a call made inside OnSelect keeps its
             // guard.
-            var flag = _isSpawnerSelect;
+            var previousSpawnerSelect = _isSpawnerSelect;
             _isSpawnerSelect = !notify;
             if (TogItem != null)
             {
                 TogItem.isOn = isOn;
             }
-            _isSpawnerSelect = flag;
+            _isSpawnerSelect = previousSpawnerSelect;
         }
 
         public void OnSelectItem(bool isOn)

@@ -77,17 +77,17 @@ namespace Mivador.UI
         {
             try
             {
-                bool flag = false;
+                bool activeFound = false;
                 foreach (var item in ListTabs)
                 {
-                    if (flag && (item.Tog.isOn == true))
+                    if (activeFound && (item.Tog.isOn == true))
                     {
                         item.Tog.isOn = false;
                     }
-                    if (!flag && (item.Tog.isOn == true))
+                    if (!activeFound && (item.Tog.isOn == true))
                     {
                         TogglePanel(item.Tog);
-                        flag = true;
+                        activeFound = true;
                     }
                 }
             }

@@ -27,15 +27,15 @@ namespace Mivador.UI
             string text_to_be_limited = this.DisplayText;
             this.TextRef.text = text_to_be_limited;
 
-            Vector2 vector = this.TextRef.rectTransform.rect.size;
-            TextGenerationSettings textGenerationSettings = this.TextRef.GetGenerationSettings(vector);
+            Vector2 rectSize = this.TextRef.rectTransform.rect.size;
+            TextGenerationSettings textGenerationSettings = this.TextRef.GetGenerationSettings(rectSize);
             this.TextRef.cachedTextGenerator.Populate(text_to_be_limited, textGenerationSettings);
             // A ratio below 1 means the preferred width is wider than the rect.
-            float num = vector.x / this.TextRef.preferredWidth;
+            float widthRatio = rectSize.x / this.TextRef.preferredWidth;
 
             int truncate_mark_add_length = 0;
             int original_length = this.TextRef.text.Length;
-            while (num < 1f)
+            while (widthRatio < 1f)
             {
                 truncate_mark_add_length += 1;
                 // Stops when no characters are left to remove, so the loop always ends.
@@ -47,12 +47,12 @@ namespace Mivador.UI
                 text_to_be_limited = DisplayText.Substring(0, original_length - truncate_mark_add_length);
                 this.TextRef.text = text_to_be_limited + TruncateMark;
 
-                vector = this.TextRef.rectTransform.rect.size;
-                textGenerationSettings = this.TextRef.GetGenerationSettings(vector);
+                rectSize = this.TextRef.rectTransform.rect.size;
+                textGenerationSettings = this.TextRef.GetGenerationSettings(rectSize);
                 // The width is measured again after each cut, and the loop stops as soon as the
                 // text fits.
                 this.TextRef.cachedTextGenerator.Populate(text_to_be_limited, textGenerationSettings);
-                num = vector.x / this.TextRef.preferredWidth;
+                widthRatio = rectSize.x / this.TextRef.preferredWidth;
             }
         }
 

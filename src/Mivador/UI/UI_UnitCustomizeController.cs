@@ -454,10 +454,10 @@ namespace Mivador.UI
         {
             if (CurrentBaseT<UI_MapEditTroopSnapshotGenerate>.current != null)
             {
-                var _sss = new WFCTroopSpawnConfig(data);
-                _sss.HasHeroUnit = false;
+                var snapshotConfig = new WFCTroopSpawnConfig(data);
+                snapshotConfig.HasHeroUnit = false;
 
-                return CurrentBaseT<UI_MapEditTroopSnapshotGenerate>.current.GenerateSnapshot(_sss, hasGround);
+                return CurrentBaseT<UI_MapEditTroopSnapshotGenerate>.current.GenerateSnapshot(snapshotConfig, hasGround);
             }
             return null;
         }
