@@ -98,33 +98,33 @@ namespace Mivador.UI {
             var localPos = rtSelf.localPosition;
             if (controlXPos)
             {
-                var overMaxRight = true;//边缘是否超出右边界
-                var overLeftRight = true;//边缘是否超出左边界
+                var fitsRight = true;//右边缘是否在右边界之内
+                var fitsLeft = true;//左边缘是否在左边界之内
                 // The tip is centred on x, so half its width must fit on each side. For example,
                 // with pos.x 500, width 200 and xMax 550, the right edge would be at 600 and gets
                 // pulled back to 450.
                 if (pos.x + rtSelf.sizeDelta.x / 2 > rtParent.rect.xMax)
                 {
-                    overMaxRight = false;
+                    fitsRight = false;
                 }
 
                 if (pos.x - rtSelf.sizeDelta.x / 2 < rtParent.rect.xMin)
                 {
-                    overLeftRight = false;
+                    fitsLeft = false;
                 }
 
-                if (overLeftRight && overMaxRight)
+                if (fitsLeft && fitsRight)
                 {//在范围之内时
                     localPos.x = pos.x;
                 }
                 else //超出范围调整
                 {
-                    if (!overLeftRight && !overMaxRight)
+                    if (!fitsLeft && !fitsRight)
                     {
                         // Note that this uses the parent's world position, not a local coordinate.
                         localPos.x = rtParent.position.x;
                     }
-                    else if (!overLeftRight)
+                    else if (!fitsLeft)
                     {
                         localPos.x = rtParent.rect.xMin + rtSelf.sizeDelta.x / 2;
                     }
@@ -137,30 +137,30 @@ namespace Mivador.UI {
 
             if (controlYPos)
             {
-                var overMaxBorderBottom = true;//距离屏幕下边缘是否超出
-                var overMaxBorderBottom1 = true;//距离屏幕上边缘是否超出
+                var fitsTop = true;//上边缘是否在屏幕上边界之内
+                var fitsBottom = true;//下边缘是否在屏幕下边界之内
                 // On y the tip extends upward from pos by its full height, so it is tested against
                 // yMax using the whole height.
                 if (pos.y + rtSelf.sizeDelta.y > rtParent.rect.yMax)
                 {
-                    overMaxBorderBottom = false;
+                    fitsTop = false;
                 }
                 if (pos.y < rtParent.rect.yMin)
                 {
-                    overMaxBorderBottom1 = false;
+                    fitsBottom = false;
                 }
 
-                if (overMaxBorderBottom && overMaxBorderBottom1)
+                if (fitsTop && fitsBottom)
                 {
                     localPos.y = pos.y;
                 }
                 else
                 {
-                    if (!overMaxBorderBottom && !overMaxBorderBottom1)
+                    if (!fitsTop && !fitsBottom)
                     {
                         localPos.y = rtParent.position.y;
                     }
-                    else if (!overMaxBorderBottom1)
+                    else if (!fitsBottom)
                     {
                         localPos.y = rtParent.rect.yMin;
                     }
