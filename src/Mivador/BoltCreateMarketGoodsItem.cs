@@ -136,13 +136,12 @@ namespace Mivador
 
             // dict
             res.DictProperties = new Dictionary<string, System.Object>();
-            // Only string keys are copied; entries with other key types are dropped. The cast
-            // assumes AotDictionary derives from OrderedDictionary.
-            foreach (var one in (extra_property as System.Collections.Specialized.OrderedDictionary).Keys)
+            // Only string keys are copied; entries with other key types are dropped.
+            foreach (var one in extra_property.Keys)
             {
                 if (one is string)
                 {
-                    var tmp = (extra_property as System.Collections.Specialized.OrderedDictionary)[one];
+                    var tmp = extra_property[one];
 
                     res.DictProperties[one as string] = tmp;
                 }

@@ -90,7 +90,7 @@ namespace Mivador
                 {
                     // With a filter list given, the mask is rebuilt only from the listed types; an
                     // empty list gives 0 and lets nothing through.
-                    FilteredType = (TroopAbilityBase.TroopAbilityTypeEnum)0;
+                    FilteredType = 0;
                     foreach (var item in FilterList)
                     {
                         // Types are OR-ed together, which works as a filter only while each enum

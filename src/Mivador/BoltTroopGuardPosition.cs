@@ -80,11 +80,11 @@ namespace Mivador
                 _last.ExecuteCommand(TroopCommandEnum.MOVE, toPos);
             }
             // Null when no troop was resolved, in which case no command is sent.
-            flow.SetValue(TroopOutPut, (object)_last);
+            flow.SetValue(TroopOutPut, _last);
             // Waiting needs a coroutine flow, so the guard throws for a non-coroutine flow after
             // the command has already been issued.
             if (_isWait && false == flow.isCoroutine)
-                throw new Exception(string.Format("Event's coroutine should set to true if IsWait is set to true {0}", (object)this));
+                throw new Exception(string.Format("Event's coroutine should set to true if IsWait is set to true {0}", this));
         }
     }
 }

@@ -101,9 +101,9 @@ namespace Mivador
                 _last.ExecuteCommand(TroopCommandEnum.MOVEATTACK, toPos);
             }
 
-            flow.SetValue(TroopOutPut, (object)_last);
+            flow.SetValue(TroopOutPut, _last);
             if (_isWait && false == flow.isCoroutine)
-                throw new Exception(string.Format("Event's coroutine should set to true if IsWait is set to true {0}", (object)this));
+                throw new Exception(string.Format("Event's coroutine should set to true if IsWait is set to true {0}", this));
         }
     }
 }

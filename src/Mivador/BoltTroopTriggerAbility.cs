@@ -94,10 +94,10 @@ namespace Mivador
             AbilityPrefab = ValueInput(nameof(AbilityPrefab), (GameObject)null);
             // Zero or less means the level the troop has learnt is used instead of a forced one.
             Level = ValueInput(nameof(Level), 0);
-            Param1 = ValueInput<object>(nameof(Param1) , (object)null);
-            Param2 = ValueInput<object>(nameof(Param2) , (object)null);
-            Param3 = ValueInput<object>(nameof(Param3) , (object)null);
-            Param4 = ValueInput<object>(nameof(Param4) , (object)null);
+            Param1 = ValueInput<object>(nameof(Param1) , null);
+            Param2 = ValueInput<object>(nameof(Param2) , null);
+            Param3 = ValueInput<object>(nameof(Param3) , null);
+            Param4 = ValueInput<object>(nameof(Param4) , null);
             // Off by default, so the coroutine path waits with no time limit until the ability
             // reports it has finished.
             UseTimeout = ValueInput(nameof(UseTimeout), false);

@@ -275,7 +275,7 @@ namespace Mivador
         /// </summary>
         public void ReGenerateID()
         {
-            UnitID = (Mathf.FloorToInt(UnityEngine.Random.value * (float)Int32.MaxValue)).ToString();
+            UnitID = (Mathf.FloorToInt(UnityEngine.Random.value * Int32.MaxValue)).ToString();
         }
 
         /// <summary>

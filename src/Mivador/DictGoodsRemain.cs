@@ -18,7 +18,7 @@ namespace Mivador
         static DictGoodsRemain()
         {
             // The type registers itself with Photon the first time this class is touched.
-            ExitGames.Client.Photon.PhotonPeer.RegisterType(typeof(DictGoodsRemain), (byte)2, Serialize, Deserialize);
+            ExitGames.Client.Photon.PhotonPeer.RegisterType(typeof(DictGoodsRemain), 2, Serialize, Deserialize);
         }
         static byte[] Serialize(object customObject)
         {

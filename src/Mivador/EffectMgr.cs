@@ -42,7 +42,7 @@ namespace Mivador
 			// call and returns null each time.
 			if (_dictPrefab.ContainsKey(effectPath))
 			{
-				second = Object.Instantiate(_dictPrefab[effectPath]) as GameObject;
+				second = Object.Instantiate(_dictPrefab[effectPath]);
 			}
 			else
 			{
@@ -50,7 +50,7 @@ namespace Mivador
 				if(null!=prefab)
 				{
 					_dictPrefab[effectPath]=prefab;
-					second=Object.Instantiate(prefab) as GameObject;
+					second=Object.Instantiate(prefab);
 				}
 			}
 

@@ -20,7 +20,7 @@ namespace Mivador
             {
                 // Registered with Photon as custom type code 1 using protobuf. This must not
                 // collide with DictGoodsRemain's code 2.
-                ExitGames.Client.Photon.PhotonPeer.RegisterType(typeof(PlayerResourceItem), (byte)1, Serialize, Deserialize);
+                ExitGames.Client.Photon.PhotonPeer.RegisterType(typeof(PlayerResourceItem), 1, Serialize, Deserialize);
             }
             static byte[] Serialize(object customObject)
             {

@@ -240,7 +240,7 @@ namespace Mivador
                     MapEditAIUnit staticUnit;
                     if(_dictCache.TryGetValue(AI_Unit.UnitID, out staticUnit))
                     {
-                        var obj = GameObject.Instantiate<GameObject>((staticUnit as MonoBehaviour).gameObject, stateRoot.transform);
+                        var obj = GameObject.Instantiate<GameObject>(staticUnit.gameObject, stateRoot.transform);
                         obj.gameObject.name = string.Format("Unit_{0}", FSM_Index++);
                         staticUnit = obj.GetComponent<MapEditAIUnit>();
                         if(staticUnit != null)
@@ -259,7 +259,7 @@ namespace Mivador
                     MapEditAIUnit staticUnit;
                     if(_dictCache.TryGetValue(AI_Switcher.UnitID, out staticUnit))
                     {
-                        var obj = GameObject.Instantiate<GameObject>((staticUnit as MonoBehaviour).gameObject, stateRoot.transform);
+                        var obj = GameObject.Instantiate<GameObject>(staticUnit.gameObject, stateRoot.transform);
                         obj.gameObject.name = string.Format("Switcher_{0}", FSM_Index++);
                         var unit = obj.GetComponent<MapEditAISwitcherUnit>();
                         if(unit != null)

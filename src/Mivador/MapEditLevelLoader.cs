@@ -394,9 +394,9 @@ namespace Mivador
                     StartCoroutine(CoSetDestination(launchedTroop, td.SpawnPos + MapEditor.MapOffset));
                     // Rotation counts quarter turns: a value of 3 gives a 270 degree yaw on the
                     // troop and on every unit.
-                    launchedTroop.transform.eulerAngles = (float)td.Rotation * Vector3.up * 90f;
+                    launchedTroop.transform.eulerAngles = td.Rotation * Vector3.up * 90f;
                     foreach (var x in launchedTroop.Units) {
-                        x.transform.eulerAngles = (float)td.Rotation * Vector3.up * 90f;
+                        x.transform.eulerAngles = td.Rotation * Vector3.up * 90f;
                     }
 
                     //群组非零的单位为enemy（敌人）

@@ -188,7 +188,7 @@ namespace Mivador{
                 // instance of a type would add the same static method again.
                 if(alreadyRegisterCheck || newReceiver.Method.IsStatic)
                 {
-                    var l = new HashSet<Delegate>(((Delegate)actions).GetInvocationList());
+                    var l = new HashSet<Delegate>(actions.GetInvocationList());
                     if(!l.Contains(newReceiver))
                         actions +=newReceiver;
                 }else{

@@ -167,7 +167,7 @@ namespace Mivador
             TargetTroopObject = ValueInput("TargetTroopObject", null as object);
             PortraitDataParts_Keys = ValueInput("PortraitDataParts_Keys", null as List<string>);
             PortraitDataParts_Values = ValueInput("PortraitDataParts_Values", null as List<string>);
-            TroopName = ValueInput("TroopName", string.Empty as string);
+            TroopName = ValueInput("TroopName", string.Empty);
             Troop = ValueOutput<Troop>("Troop", null);
         }
 

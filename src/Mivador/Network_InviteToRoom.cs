@@ -24,7 +24,7 @@ namespace Mivador
             var comRoom = NextPage.GetComponent<Network_Room>();
             comRoom.ShouldCreateRoom = false;
 
-            var curRoom = (Photon.Realtime.Room)(PhotonNetwork.CurrentRoom);
+            var curRoom = PhotonNetwork.CurrentRoom;
             curRoom.CustomProperties.TryGetValue("SceneID", out var mapName);
             comRoom.MapInfo = Share<MapInfoMgr>.shared[(string)mapName];
             Singleton<SWSNetworkManager>.shared.CurMapInfo = comRoom.MapInfo;

@@ -155,7 +155,7 @@ namespace Mivador{
 					    if(indexX >= 0 && indexX < maxX && indexZ >= 0 && indexZ < maxZ)
 					    {
 						    // Unity detail arrays are indexed [row z, column x].
-						    detail[indexZ, indexX] = Mathf.Max(detail[indexZ, indexX], Mathf.FloorToInt(((float)MaxDensityForCut) * Mathf.Clamp((sqrDis - sqrDis2) / (sqrDis - halfSize) + overflow / 2f, 0, 1)));
+						    detail[indexZ, indexX] = Mathf.Max(detail[indexZ, indexX], Mathf.FloorToInt(MaxDensityForCut * Mathf.Clamp((sqrDis - sqrDis2) / (sqrDis - halfSize) + overflow / 2f, 0, 1)));
 					    }
 				    }
 			    }

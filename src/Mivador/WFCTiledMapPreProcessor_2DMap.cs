@@ -994,7 +994,7 @@ public class WFCTiledMapPreProcessor_2DMap : MonoBehaviour, IWFCTiledMapPreproce
             {
                 SourceData.ListBarracks.Insert(0, new BlockMapSourceData.ItemBarrack(SourceData.EnemyBasePos, 0, SourceData.PrefabEnemyBaseConfig, 0, ""));
 
-                GeneratedMapInfo.ListBarracksInfo.Add(new ItemBarrackInfo(GeneratedMapInfo.GOEnemyBase, SourceData.ListBlocks.Count - 1, -1, (int)SourceData.EnemyBasePos.y, 0));
+                GeneratedMapInfo.ListBarracksInfo.Add(new ItemBarrackInfo(GeneratedMapInfo.GOEnemyBase, SourceData.ListBlocks.Count - 1, -1, SourceData.EnemyBasePos.y, 0));
             }
 
             // 將部隊基地指派給區塊，使區塊完成目的時自動解鎖
