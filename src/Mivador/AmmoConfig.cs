@@ -429,9 +429,7 @@ namespace Mivador
 
                     if (NavigationAgent.isOnNavMesh)
                     {
-                        bool flag2 = NavigationAgent.FindClosestEdge(out var navinfo);
-
-                        if (flag2)
+                        if (NavigationAgent.FindClosestEdge(out var navinfo))
                         {
                             navTargetPos = navinfo.position;
                             _last_troop_unit.Agent.CalculatePath(navTargetPos, navigation_path);

@@ -23,9 +23,8 @@ public class MapProfileMgr : Share<MapProfileMgr>
 		List<string> list = new List<string>();
 		list.Add("Network/Official/Profile/");
 		list.Add("Network/Profile/");
-		List<string> list2 = list;
 		List<MenuLevelSelectProfile> list3 = new List<MenuLevelSelectProfile>();
-		foreach (string item2 in list2)
+		foreach (string item2 in list)
 		{
 			list3.AddRange(Resources.LoadAll<MenuLevelSelectProfile>(item2));
 		}

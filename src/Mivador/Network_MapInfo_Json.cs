@@ -75,16 +75,14 @@ public class Network_MapInfo_Json : ISerializationCallbackReceiver
 		if (PlayerColorSetting != null && PlayerColorSetting.Length != 0)
 		{
 			CurrentBaseT<TroopColorMgr>.current.ListColorData.Clear();
-			TroopColorDataJson[] playerColorSetting = PlayerColorSetting;
-			foreach (TroopColorDataJson item in playerColorSetting)
+			foreach (TroopColorDataJson item in PlayerColorSetting)
 			{
 				CurrentBaseT<TroopColorMgr>.current.ListColorData.Add(item);
 			}
 			if (ComputerColorSetting != null && ComputerColorSetting.Length != 0)
 			{
 				TroopColorMgr.NetworkListComputerColorData = new List<TroopColorData>();
-				TroopColorDataJson[] computerColorSetting = ComputerColorSetting;
-				foreach (TroopColorDataJson item2 in computerColorSetting)
+				foreach (TroopColorDataJson item2 in ComputerColorSetting)
 				{
 					TroopColorMgr.NetworkListComputerColorData.Add(item2);
 				}
@@ -184,8 +182,7 @@ public class Network_MapInfo_Json : ISerializationCallbackReceiver
 		else
 		{
 			MaxPlayerCount = 0;
-			int[] playerCountInEachTeam = PlayerCountInEachTeam;
-			foreach (int num in playerCountInEachTeam)
+			foreach (int num in PlayerCountInEachTeam)
 			{
 				MaxPlayerCount += num;
 			}
@@ -194,8 +191,7 @@ public class Network_MapInfo_Json : ISerializationCallbackReceiver
 		{
 			return;
 		}
-		LocalizationInfo[] localizations = Localizations;
-		foreach (LocalizationInfo localizationInfo in localizations)
+		foreach (LocalizationInfo localizationInfo in Localizations)
 		{
 			if (localizationInfo != null && !string.IsNullOrEmpty(localizationInfo.Key))
 			{

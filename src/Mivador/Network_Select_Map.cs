@@ -25,8 +25,7 @@ public class Network_Select_Map : MonoBehaviourPunCallbacks
 			{
 				return;
 			}
-			string[] mapFileNameList = MapFileNameList;
-			foreach (string item in mapFileNameList)
+			foreach (string item in MapFileNameList)
 			{
 				strings.Add(item.ToLower());
 			}

@@ -177,8 +177,7 @@ namespace Mivador
             bool load = false;
             try
             {
-                CustomPhotonServerInfo ono = JsonUtility.FromJson<CustomPhotonServerInfo>(Resources.Load<TextAsset>("Network/Photon").text);
-                ServerInfo = ono;
+                ServerInfo = JsonUtility.FromJson<CustomPhotonServerInfo>(Resources.Load<TextAsset>("Network/Photon").text);
                  
                 if (ServerInfo != null)
                 {
