@@ -138,7 +138,7 @@ namespace Mivador
         public UnitBattleDataItem _BattleData = new UnitBattleDataItem();
         /// <summary>
         /// The getter prefers the key mapped from UnitType and only falls back to the obsolete
-        /// BasicUnitType string when UnitType is the zero enum value. The setter writes both, so a
+        /// BasicUnitType string when UnitType is Undefine. The setter writes both, so a
         /// key with no matching type still round-trips through BasicUnitType.
         /// </summary>
         public string UnitKey
@@ -146,7 +146,7 @@ namespace Mivador
             get
             {
                 var type = HeroKeys.GetKeyByType(UnitType);
-                if (UnitType == 0) {
+                if (UnitType == HeroKeys.HeroType.Undefine) {
                     type = BasicUnitType;
                 }
                 return type;

@@ -76,13 +76,13 @@ namespace Mivador {
                 if(yIndex < 0) {
                     switch(yIndex)
                     {
-                        case -1:
+                        case PBID:
                         color = LowColor;
                         break;
-                        case -2:
+                        case EBID:
                         color = EBColor;
                         break;
-                        case -3:
+                        case ROUTEID:
                         color = RouteColor;
                         break;
                     }

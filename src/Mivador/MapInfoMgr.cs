@@ -49,7 +49,7 @@ public class MapInfoMgr : Share<MapInfoMgr>
 			{
 				Debug.LogError("faild to parse map info: " + textAsset.text + "\n" + ex.Message);
 			}
-			if (network_MapInfo_Json != null && network_MapInfo_Json.NetworkMapType != 0)
+			if (network_MapInfo_Json != null && network_MapInfo_Json.NetworkMapType != NetworkMapTypeEnum.Unknown)
 			{
 				network_MapInfo_Json.SpriteMapPreview = Resources.Load<Sprite>(text + network_MapInfo_Json.MapPreview);
 				network_MapInfo_Json.InfoID = textAsset.name;

@@ -45,8 +45,7 @@ namespace Mivador
             var cur_index = floorData[pos.x + pos.z * size.x].CollapseTileInfo.RotationIndex;
             if (Detect_NE)
             {
-                // The numbers 4, 2, 8 and 1 are the corner arguments passed for NE, NW, SE and SW.
-                var detect = GetCornerStat(floorData, pos, size, 4);
+                var detect = GetCornerStat(floorData, pos, size, NE);
                 if(detect)
                 {
                     // Both objects must be assigned when Detect is set; exactly one of the pair is
@@ -63,7 +62,7 @@ namespace Mivador
 
             if (Detect_NW)
             {
-                var detect = GetCornerStat(floorData, pos, size, 2);
+                var detect = GetCornerStat(floorData, pos, size, NW);
                 if (detect)
                 {
                     GOKey_NW.SetActive(true);
@@ -78,7 +77,7 @@ namespace Mivador
         
             if (Detect_SE)
             {
-                var detect = GetCornerStat(floorData, pos, size, 8);
+                var detect = GetCornerStat(floorData, pos, size, SE);
                 if (detect)
                 {
                     GOKey_SE.SetActive(true);
@@ -93,7 +92,7 @@ namespace Mivador
             
             if (Detect_SW)
             {
-                var detect = GetCornerStat(floorData, pos, size, 1);
+                var detect = GetCornerStat(floorData, pos, size, SW);
                 if (detect)
                 {
                     GOKey_SW.SetActive(true);
@@ -114,7 +113,7 @@ namespace Mivador
             var cur_index = floorData[pos.x + pos.z * size.x].RotationIndex;
             if (Detect_NE)
             {
-                var detect = GetCornerStat(floorData, pos, size, 4);
+                var detect = GetCornerStat(floorData, pos, size, NE);
                 if (detect)
                 {
                     GOKey_NE.SetActive(true);
@@ -129,7 +128,7 @@ namespace Mivador
 
             if (Detect_NW)
             {
-                var detect = GetCornerStat(floorData, pos, size, 2);
+                var detect = GetCornerStat(floorData, pos, size, NW);
                 if (detect)
                 {
                     GOKey_NW.SetActive(true);
@@ -144,7 +143,7 @@ namespace Mivador
 
             if (Detect_SE)
             {
-                var detect = GetCornerStat(floorData, pos, size, 8);
+                var detect = GetCornerStat(floorData, pos, size, SE);
                 if (detect)
                 {
                     GOKey_SE.SetActive(true);
@@ -159,7 +158,7 @@ namespace Mivador
 
             if (Detect_SW)
             {
-                var detect = GetCornerStat(floorData, pos, size, 1);
+                var detect = GetCornerStat(floorData, pos, size, SW);
                 if (detect)
                 {
                     GOKey_SW.SetActive(true);
