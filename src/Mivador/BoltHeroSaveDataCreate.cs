@@ -191,15 +191,15 @@ namespace Mivador
             string troop_key = HeroKeys.GetKeyByType(basic_type);
 
             // 读取特殊英雄ID
-            string special_unit_id = special_hero_growthdata == null ? string.Empty : special_hero_growthdata.SpecialUnitID;
+            string special_hero_id = special_hero_growthdata == null ? string.Empty : special_hero_growthdata.SpecialUnitID;
             // 读取特殊士兵ID
-            string special_unit_id2 = special_unit_growthdata == null ? string.Empty : special_unit_growthdata.SpecialUnitID;
+            string special_unit_id = special_unit_growthdata == null ? string.Empty : special_unit_growthdata.SpecialUnitID;
 
             // 创建HeroSaveData
             HeroSaveData result = new HeroSaveData();
 
             // 带入均质数据
-            result.InitData(troop_key, special_unit_id, hero_lvl, special_unit_id2, unit_lvl, port_group_id);
+            result.InitData(troop_key, special_hero_id, hero_lvl, special_unit_id, unit_lvl, port_group_id);
 
             #region 判断装备
 

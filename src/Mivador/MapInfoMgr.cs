@@ -37,8 +37,8 @@ public class MapInfoMgr : Share<MapInfoMgr>
 
 	public static void LoadOfficialMaps(List<Network_MapInfo_Json> mapsList)
 	{
-		string text = "Network/Official/";
-		foreach (TextAsset textAsset in Resources.LoadAll<TextAsset>(text).EmptyIfNull())
+		string folder = "Network/Official/";
+		foreach (TextAsset textAsset in Resources.LoadAll<TextAsset>(folder).EmptyIfNull())
 		{
 			Network_MapInfo_Json network_MapInfo_Json = null;
 			try
@@ -51,7 +51,7 @@ public class MapInfoMgr : Share<MapInfoMgr>
 			}
 			if (network_MapInfo_Json != null && network_MapInfo_Json.NetworkMapType != NetworkMapTypeEnum.Unknown)
 			{
-				network_MapInfo_Json.SpriteMapPreview = Resources.Load<Sprite>(text + network_MapInfo_Json.MapPreview);
+				network_MapInfo_Json.SpriteMapPreview = Resources.Load<Sprite>(folder + network_MapInfo_Json.MapPreview);
 				network_MapInfo_Json.InfoID = textAsset.name;
 				network_MapInfo_Json.Profile = Share<MapProfileMgr>.shared[textAsset.name];
 				mapsList.Add(network_MapInfo_Json);

@@ -20,15 +20,15 @@ public class MapProfileMgr : Share<MapProfileMgr>
 
 	public static void LoadProfiles(List<MenuLevelSelectProfile> mapsList, Dictionary<string, MenuLevelSelectProfile> dict)
 	{
-		List<string> list = new List<string>();
-		list.Add("Network/Official/Profile/");
-		list.Add("Network/Profile/");
-		List<MenuLevelSelectProfile> list3 = new List<MenuLevelSelectProfile>();
-		foreach (string item2 in list)
+		List<string> folders = new List<string>();
+		folders.Add("Network/Official/Profile/");
+		folders.Add("Network/Profile/");
+		List<MenuLevelSelectProfile> profiles = new List<MenuLevelSelectProfile>();
+		foreach (string folder in folders)
 		{
-			list3.AddRange(Resources.LoadAll<MenuLevelSelectProfile>(item2));
+			profiles.AddRange(Resources.LoadAll<MenuLevelSelectProfile>(folder));
 		}
-		foreach (MenuLevelSelectProfile item in list3.EmptyIfNull())
+		foreach (MenuLevelSelectProfile item in profiles.EmptyIfNull())
 		{
 			if (!string.IsNullOrEmpty(item.LevelID))
 			{

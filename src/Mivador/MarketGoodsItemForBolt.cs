@@ -218,7 +218,7 @@ namespace Mivador
                         int num;
                         if (int.TryParse(this.Param0, out num))
                         {
-                            int num2 = 0;
+                            int troopCount = 0;
                             // A null troop falls back to the local player's group; the other cases
                             // count a null troop as true.
                             int groupID = t ? t.GroupID : Singleton<SWSNetworkManager>.shared.LocalPlayerGroupID;
@@ -239,18 +239,18 @@ namespace Mivador
                                             // 计算运输队主体的数量
                                             if (item.Operator != null && item.Operator.IsTroopAlive == true && list.Contains(item.Operator) == false)
                                             {
-                                                num2++;
+                                                troopCount++;
                                             }
                                             break;
                                         default:// 计算此为主体单位
-                                            num2++;
+                                            troopCount++;
                                             break;
                                     }
                                 }                                
                             }
                             
                             // Strictly greater, e.g. Param0 "3" with 3 counted troops gives false.
-                            return num2 > num;
+                            return troopCount > num;
                         }
                     }
                     break;

@@ -82,9 +82,9 @@ public class Network_MapInfo_Json : ISerializationCallbackReceiver
 			if (ComputerColorSetting != null && ComputerColorSetting.Length != 0)
 			{
 				TroopColorMgr.NetworkListComputerColorData = new List<TroopColorData>();
-				foreach (TroopColorDataJson item2 in ComputerColorSetting)
+				foreach (TroopColorDataJson item in ComputerColorSetting)
 				{
-					TroopColorMgr.NetworkListComputerColorData.Add(item2);
+					TroopColorMgr.NetworkListComputerColorData.Add(item);
 				}
 			}
 		}
@@ -111,14 +111,14 @@ public class Network_MapInfo_Json : ISerializationCallbackReceiver
 	public int TeamIndexByPlayerIndex(int playerIndex, int defaultValue = 0)
 	{
 		int teamCount = GetTeamCount();
-		int num = 0;
+		int playersBefore = 0;
 		for (int i = 0; i < teamCount; i++)
 		{
-			if (playerIndex < PlayerCountInEachTeam[i] + num)
+			if (playerIndex < PlayerCountInEachTeam[i] + playersBefore)
 			{
 				return i;
 			}
-			num += PlayerCountInEachTeam[i];
+			playersBefore += PlayerCountInEachTeam[i];
 		}
 		return defaultValue;
 	}
@@ -182,9 +182,9 @@ public class Network_MapInfo_Json : ISerializationCallbackReceiver
 		else
 		{
 			MaxPlayerCount = 0;
-			foreach (int num in PlayerCountInEachTeam)
+			foreach (int playerCount in PlayerCountInEachTeam)
 			{
-				MaxPlayerCount += num;
+				MaxPlayerCount += playerCount;
 			}
 		}
 		if (Localizations == null)

@@ -126,9 +126,9 @@ public class Network_Select_Map : MonoBehaviourPunCallbacks
 				}
 			});
 		}
-		foreach (Toggle item2 in ListToggleOfficialMap)
+		foreach (Toggle item in ListToggleOfficialMap)
 		{
-			Toggle tog = item2;
+			Toggle tog = item;
 			tog.onValueChanged.AddListener(delegate(bool isOn)
 			{
 				if (isOn)
@@ -221,11 +221,11 @@ public class Network_Select_Map : MonoBehaviourPunCallbacks
 	{
 		m_CurMapInfo = null;
 		NetworkMapTypeEnum networkMapTypeEnum = MapTypes[m_mapTypeIndex];
-		bool flag = OfficialMapArray[m_mapOfficialMapIndex];
+		bool officialMap = OfficialMapArray[m_mapOfficialMapIndex];
 		MapsFiltered.Clear();
 		foreach (Network_MapInfo_Json item in MapsAll)
 		{
-			if (item.NetworkMapType != networkMapTypeEnum || item.OfficialMap != flag)
+			if (item.NetworkMapType != networkMapTypeEnum || item.OfficialMap != officialMap)
 			{
 				continue;
 			}

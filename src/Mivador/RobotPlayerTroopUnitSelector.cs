@@ -110,7 +110,7 @@ namespace Mivador
                         GoClear.SetActive(true);
                         GoBtnApply.SetActive(true);
                         GoBtnCancel.SetActive(true);
-                        var flag = false;
+                        var matched = false;
                         foreach (var item in m_listUnitSelectorItems)
                         {
                             item.ShowBtn(true);
@@ -120,10 +120,10 @@ namespace Mivador
                             if (item.Key == unitkeySelected)
                             {
                                 item.GetComponentInChildren<Toggle>(true).isOn = true;
-                                flag = true;
+                                matched = true;
                             }
                         }
-                        if (!flag)
+                        if (!matched)
                         {
                             GoClear.GetComponentInChildren<Toggle>(true).isOn = true;
                         }

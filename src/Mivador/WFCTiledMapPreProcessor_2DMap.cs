@@ -869,14 +869,14 @@ public class WFCTiledMapPreProcessor_2DMap : MonoBehaviour, IWFCTiledMapPreproce
         {
             for (int z = MarginWidth; z < mapData[floorIndex].FloorSize.z - MarginWidth; z++)
             {
-                bool flag = true;
+                bool allowLow = true;
                 if (SourceData._Map[(x - MarginWidth) + (z - MarginWidth) * SourceData.MapSize.x] >= 0)
                 {
-                    flag = false;
+                    allowLow = false;
                 }
                 if (SourceData._WallMap[(x - MarginWidth) + (z - MarginWidth) * SourceData.MapSize.x] > 0)
                 {
-                    flag = false;
+                    allowLow = false;
                 }
 
                 foreach (var step in SourceData.ListGates)
@@ -884,7 +884,7 @@ public class WFCTiledMapPreProcessor_2DMap : MonoBehaviour, IWFCTiledMapPreproce
                     if (Mathf.Abs(step.x - x + MarginWidth) < NeighborLength &&
                         Mathf.Abs(step.z - z + MarginWidth) < NeighborLength)
                     {
-                        flag = false;
+                        allowLow = false;
                         break;
                     }
                 }
@@ -894,12 +894,12 @@ public class WFCTiledMapPreProcessor_2DMap : MonoBehaviour, IWFCTiledMapPreproce
                     if (Mathf.Abs(step.x - x + MarginWidth) < NeighborLength &&
                         Mathf.Abs(step.z - z + MarginWidth) < NeighborLength)
                     {
-                        flag = false;
+                        allowLow = false;
                         break;
                     }
                 }
 
-                if (!flag)
+                if (!allowLow)
                 {
                     foreach (WFCTileInfo t in InGameTiles)
                     {
