@@ -64,7 +64,7 @@ public class Network_MapList : MonoBehaviour
 		if (!(null != currentSelectedGameObject) || !currentSelectedGameObject.transform.IsChildOf(Root))
 		{
 			Toggle toggle = m_listInst.FirstOrDefault((Toggle m) => m.gameObject.activeSelf && m.isOn);
-			if ((bool)toggle)
+			if (toggle)
 			{
 				toggle.OnSelect(null);
 			}
