@@ -289,7 +289,7 @@ namespace LORVIRA
                 // Example: at 0.65 a 1920x1080 screen renders at about 1248x702, and at 0.5 on
                 // mobile it renders at 960x540.
                 float resValue = Application.isMobilePlatform ? 0.5f : 0.65f;
-                UnityEngine.Rendering.Universal.UniversalRenderPipelineAsset renderPipeline = (UnityEngine.Rendering.Universal.UniversalRenderPipeline.asset as UnityEngine.Rendering.Universal.UniversalRenderPipelineAsset);
+                UnityEngine.Rendering.Universal.UniversalRenderPipelineAsset renderPipeline = UnityEngine.Rendering.Universal.UniversalRenderPipeline.asset;
                 renderPipeline.renderScale = value ? resValue : 1.0f;
 
                 Settings.LowResMode = value;

@@ -81,7 +81,7 @@ public class MobileNetworkMgr : MonoBehaviourPunCallbacks
     public override void OnJoinRandomFailed(short returnCode, string message) {
         // If no room is available, a new room with a unique GUID name is created, so the first
         // player becomes its host.
-        if (returnCode == (short)ErrorCode.NoRandomMatchFound) {
+        if (returnCode == ErrorCode.NoRandomMatchFound) {
             PhotonNetwork.CreateRoom(System.Guid.NewGuid().ToString());
         }
         else {
