@@ -370,7 +370,7 @@ namespace Mivador.Campaign
                     // LoadingCount at 1, it reports (4 - 1) / 4 = 0.75. A reference whose Asset is
                     // already set takes two off LoadingCount, so the count can go below zero and
                     // the value can pass 1.
-                    return (MaxLoadingCount == 0) ? ((float)1) : (((float)MaxLoadingCount - LoadingCount) / MaxLoadingCount);
+                    return (MaxLoadingCount == 0) ? 1f : (((float)MaxLoadingCount - LoadingCount) / MaxLoadingCount);
                 }
                 , delegate {
                     return Loaded;

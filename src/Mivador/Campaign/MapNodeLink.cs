@@ -307,7 +307,7 @@ namespace Mivador.Campaign
         /// </summary>
         public static MapNodeLink CreateLink(GameObject prefab, string idl, string idr)
         {
-            var go = Instantiate(prefab) as GameObject;
+            var go = Instantiate(prefab);
             var comp = go.GetComponent<MapNodeLink>();
             if (comp != null)
             {

@@ -34,7 +34,7 @@ namespace Mivador.Campaign
             _activeCount = count;
             while (ListDotInstance.Count < count)
             {
-                var go = Instantiate(PrefabDotItem) as GameObject;
+                var go = Instantiate(PrefabDotItem);
                 go.transform.SetParent(DotContainer.transform);
                 var state = go.GetComponent<NodeStateSwitch>();
                 if (state != null)
@@ -53,7 +53,7 @@ namespace Mivador.Campaign
                 {
                     // Dots are placed evenly with both end points left out: 5 dots sit at 1/6 up
                     // to 5/6 of the way along.
-                    var pos = Vector3.Lerp(start, end, (float)(i + 1) / (float)(count + 1));
+                    var pos = Vector3.Lerp(start, end, (float)(i + 1) / (count + 1));
                     go.transform.position = pos;
                 }
             }
