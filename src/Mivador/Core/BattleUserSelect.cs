@@ -509,7 +509,7 @@ namespace Mivador.Core
                             pressed = pressed.EscortTarget;
 
                         // 點選到的是我方攜帶的假單位
-                        TroopFake fakeOne = unit.GetComponent<TroopFake>() as TroopFake;
+                        TroopFake fakeOne = unit.GetComponent<TroopFake>();
                         if (null != fakeOne && TroopMgr.shared.IsLocalTroop(fakeOne))
                         {
                             isOccupyingAndNotSelected = true;
@@ -608,7 +608,7 @@ namespace Mivador.Core
                         {
                             if (unit == minTroop)
                             {
-                                pressed = unit as Troop;
+                                pressed = unit;
                                 TroopMgr.shared.TroopSelected = pressed;
 
                                 // This starts the touch flow. The finger id is recorded and the
