@@ -337,7 +337,7 @@ namespace Photon.Pun
                 if (LocalMaster.Find(name) != null)
                 {
                     ReturnToMaster();
-                    ForEachCallbacks(c => c.OnCreateRoomFailed((short)ErrorCode.GameIdAlreadyExists, "A game with the specified id already exist."));
+                    ForEachCallbacks(c => c.OnCreateRoomFailed(ErrorCode.GameIdAlreadyExists, "A game with the specified id already exist."));
                     return;
                 }
                 EnterRoom(LocalMaster.Create(name, roomOptions));
@@ -376,7 +376,7 @@ namespace Photon.Pun
                 if (room == null)
                 {
                     ReturnToMaster();
-                    ForEachCallbacks(c => c.OnJoinRoomFailed((short)ErrorCode.GameDoesNotExist, "Game does not exist"));
+                    ForEachCallbacks(c => c.OnJoinRoomFailed(ErrorCode.GameDoesNotExist, "Game does not exist"));
                     return;
                 }
                 JoinExisting(room);
@@ -395,7 +395,7 @@ namespace Photon.Pun
                 if (room == null)
                 {
                     ReturnToMaster();
-                    ForEachCallbacks(c => c.OnJoinRandomFailed((short)ErrorCode.NoRandomMatchFound, "No match found"));
+                    ForEachCallbacks(c => c.OnJoinRandomFailed(ErrorCode.NoRandomMatchFound, "No match found"));
                     return;
                 }
                 EnterRoom(room);
@@ -483,12 +483,12 @@ namespace Photon.Pun
             if (!room.IsOpen)
             {
                 ReturnToMaster();
-                ForEachCallbacks(c => c.OnJoinRoomFailed((short)ErrorCode.GameClosed, "Game closed"));
+                ForEachCallbacks(c => c.OnJoinRoomFailed(ErrorCode.GameClosed, "Game closed"));
             }
             else if (LocalMaster.IsFull(room))
             {
                 ReturnToMaster();
-                ForEachCallbacks(c => c.OnJoinRoomFailed((short)ErrorCode.GameFull, "Game full"));
+                ForEachCallbacks(c => c.OnJoinRoomFailed(ErrorCode.GameFull, "Game full"));
             }
             else
             {

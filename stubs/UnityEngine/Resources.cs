@@ -103,7 +103,7 @@ namespace UnityEngine
             {
                 GameObject prefab = Prefab(path);
                 if (prefab == null || type.IsAssignableFrom(typeof(GameObject))) return prefab;
-                return prefab.GetComponent(type) as Object;
+                return prefab.GetComponent(type);
             }
             string file = FileFor(path, type);
             if (file == null) return null;
