@@ -70,9 +70,9 @@ namespace Mivador.HunkStone
 
         private void OnCollisionEnter(Collision collision)
         {
-            var gameObject = collision.gameObject;
+            var hitObject = collision.gameObject;
             // Hits on layers outside DamageMask are ignored and the boulder keeps flying.
-            if (((1 << gameObject.layer) & DamageMask) == 0)
+            if (((1 << hitObject.layer) & DamageMask) == 0)
             {
                 return;
             }
@@ -92,7 +92,7 @@ namespace Mivador.HunkStone
             {
                 AudioMgr.CriPlay3DSound(_listStones[0], "Unit_TSC", "Unit_TSC_Hit_Rock_P3");
             }
-            HashSet<MaterialTypeEnum> other = new HashSet<MaterialTypeEnum>();
+            HashSet<MaterialTypeEnum> hitMaterials = new HashSet<MaterialTypeEnum>();
             IWeaponOwner weapon = this;
             // Damage is applied only by the view in charge of the owning unit, so other views show
             // only the effects.
@@ -100,12 +100,12 @@ namespace Mivador.HunkStone
             {
                 // Box half-extents are DamageRadius across and 1 high around the impact point.
                 List<TroopUnit> nearbyUnits = GetNearbyUnits(this.transform.position, 1f, DamageRadius, TroopUnit.TroopUnitTypeEnum.MELEE | TroopUnit.TroopUnitTypeEnum.HEAVY | TroopUnit.TroopUnitTypeEnum.RANGE | TroopUnit.TroopUnitTypeEnum.SIEGE | TroopUnit.TroopUnitTypeEnum.RANGEMELEE | TroopUnit.TroopUnitTypeEnum.CARRIER | TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT | TroopUnit.TroopUnitTypeEnum.FIRM_BUILDING_UNIT);
-                TroopUnit component = gameObject.GetComponentInParent<TroopUnit>();
-                if (null != component && component.IsUnitAlive && component.TroopUnitType != TroopUnit.TroopUnitTypeEnum.IMMORTAL_BUILDING_UNIT)
+                TroopUnit hitUnit = hitObject.GetComponentInParent<TroopUnit>();
+                if (null != hitUnit && hitUnit.IsUnitAlive && hitUnit.TroopUnitType != TroopUnit.TroopUnitTypeEnum.IMMORTAL_BUILDING_UNIT)
                 {
                     // The directly hit unit is added even if outside the box, except immortal
                     // buildings.
-                    nearbyUnits.Add(component);
+                    nearbyUnits.Add(hitUnit);
                 }
                 // Distinct stops a unit in both lists from being damaged twice.
                 TroopUnit[] array = nearbyUnits.Distinct().ToArray();
@@ -116,7 +116,7 @@ namespace Mivador.HunkStone
                     float dist = (unit.transform.position - transform.position).magnitude;
                     // The unit's Radius widens the reach; with DamageRadius 0.5 and Radius 0.3 a
                     // unit centre up to 0.8 away is hit.
-                    if (dist <= DamageRadius + unit.Radius || unit == component)
+                    if (dist <= DamageRadius + unit.Radius || unit == hitUnit)
                     {
                         Vector3 dir = unit.transform.position - transform.position;
                         dir.y = 0;
@@ -132,17 +132,17 @@ namespace Mivador.HunkStone
                             unit.PunKnockBack(unit.transform.position - transform.position, 1f, 0.3f, true, true);
                         }
                         alreadyDamaged.Add(unit);
-                        other.Add(unit.UnitMatType);
+                        hitMaterials.Add(unit.UnitMatType);
                     }
                 }
             }
             // Stone effect takes priority over wood; the ground effect is used only when no
             // damaged unit was stone or wood.
-            if (other.Contains(MaterialTypeEnum.STONE))
+            if (hitMaterials.Contains(MaterialTypeEnum.STONE))
             {
                 ShowDamageSfx(stoneSfxPrefab, collision.GetContact(0));
             }
-            else if (other.Contains(MaterialTypeEnum.WOOD))
+            else if (hitMaterials.Contains(MaterialTypeEnum.WOOD))
             {
                 ShowDamageSfx(woodSfxPrefab, collision.GetContact(0));
             }
@@ -167,21 +167,21 @@ namespace Mivador.HunkStone
 
         public static List<TroopUnit> GetNearbyUnits(Vector3 pos, float height, float radius, TroopUnit.TroopUnitTypeEnum unitType)
         {
-            Vector3 vector = new Vector3(radius, height, radius);
+            Vector3 halfExtents = new Vector3(radius, height, radius);
             // Results go into the shared Utility.PhysicsResults buffer, so the count is capped by
             // its size and it is read before any other query.
-            int num = Physics.OverlapBoxNonAlloc(pos, vector, Utility.PhysicsResults, Quaternion.identity, DamageMask);
-            List<TroopUnit> list = new List<TroopUnit>(num);
-            for (int i = 0; i < num; i++)
+            int hitCount = Physics.OverlapBoxNonAlloc(pos, halfExtents, Utility.PhysicsResults, Quaternion.identity, DamageMask);
+            List<TroopUnit> units = new List<TroopUnit>(hitCount);
+            for (int i = 0; i < hitCount; i++)
             {
-                TroopUnit componentInParent = Utility.PhysicsResults[i].GetComponentInParent<TroopUnit>();
+                TroopUnit unit = Utility.PhysicsResults[i].GetComponentInParent<TroopUnit>();
                 // unitType is a flag set; a unit matches if its type shares any bit with it.
-                if ((bool)componentInParent && componentInParent.IsUnitAlive && (componentInParent.TroopUnitType & unitType) != 0)
+                if ((bool)unit && unit.IsUnitAlive && (unit.TroopUnitType & unitType) != 0)
                 {
-                    list.Add(componentInParent);
+                    units.Add(unit);
                 }
             }
-            return list;
+            return units;
         }
 
         private void ShowDamageSfx(GameObject prefab, ContactPoint contact)
