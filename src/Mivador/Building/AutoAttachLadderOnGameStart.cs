@@ -137,10 +137,10 @@ namespace Mivador.Building
 				goLadder.transform.LookAt(attacher.TopAttachTransform.position + targetDirection);
 
 				//fake ladder
-				LadderSimple flag = goLadder.GetComponentInChildren<LadderSimple>();
-				flag.Attacher = attacher;
-				flag.LadderPlaceDuration = 0;
-				LadderNetwork.AddFakeAttach(attacher, flag);
+				LadderSimple fakeLadder = goLadder.GetComponentInChildren<LadderSimple>();
+				fakeLadder.Attacher = attacher;
+				fakeLadder.LadderPlaceDuration = 0;
+				LadderNetwork.AddFakeAttach(attacher, fakeLadder);
 
             }
             Destroy(gameObject);
