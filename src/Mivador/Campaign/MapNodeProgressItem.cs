@@ -71,7 +71,7 @@ namespace Mivador.Campaign
         public void RemoveNodeEvent(string key)
         {
             var toRemove = EnumNodeEventType.None;
-            bool flag = false;
+            bool emptied = false;
             foreach (var item in NodeEvents.Dict)
             {
                 if (item.Value != null)
@@ -81,7 +81,7 @@ namespace Mivador.Campaign
                         item.Value.Events.Remove(key);
                         if (item.Value.Events.Count == 0)
                         {
-                            flag = true;
+                            emptied = true;
                             toRemove = item.Key;
                         }
                         break;
@@ -91,7 +91,7 @@ namespace Mivador.Campaign
 
             // The entry is removed after the loop, because removing during the foreach would break
             // enumeration.
-            if (flag)
+            if (emptied)
             {
                 NodeEvents.Dict.Remove(toRemove);
             }
