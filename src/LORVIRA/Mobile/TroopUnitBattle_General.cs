@@ -144,13 +144,13 @@ namespace LORVIRA.Mobile
             {
                 yield break;
             }
-            var resultNull = Army.FlagmanPath.NextWaypoint();
-            if (resultNull == null)
+            var nextWaypoint = Army.FlagmanPath.NextWaypoint();
+            if (nextWaypoint == null)
             {
                 yield break;
             }
             // NextWaypoint returns a nullable; null means no waypoint is left.
-            var pos = (Vector3)resultNull;
+            var pos = (Vector3)nextWaypoint;
             var parent = TroopUnitReference.ParentTroop;
             // Special battle states are cleared first so the move order is not overridden by a
             // pending dodge or lock.
