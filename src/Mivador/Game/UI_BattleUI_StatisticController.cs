@@ -191,7 +191,7 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 				() => {
 					try {Share<MessageCenter>.shared.SendMessage("WM.SYS.PLAYAGAIN");}
 					catch {}
-					Scene active_temp;
+					Scene active_scene;
 
 					// 標準遊戲模式重啟
 					switch (GameSaveMgr.shared.CurrentGameMode) {
@@ -214,7 +214,7 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 							break;
 						// 佣兵模式回到MainMenu
 						case GameSaveMgr.GameMode.Mercenary:
-							active_temp = SceneManager.GetActiveScene();
+							active_scene = SceneManager.GetActiveScene();
 
 							_view.BtnContinue.interactable = false;
 							// Mercenary mode drops the current save slot before reloading the
@@ -222,7 +222,7 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 							GameSaveMgr.shared.CurrentGameSaveSlot?.Clear();
 							GameSaveMgr.shared.CurrentGameSaveSlot = null;
 							
-							UnityEngine.Object.FindObjectOfType<UI_SceneSwitcher>().LoadSceneByName(active_temp.name);
+							UnityEngine.Object.FindObjectOfType<UI_SceneSwitcher>().LoadSceneByName(active_scene.name);
 							break;
 						case GameSaveMgr.GameMode.Sandbox:
 							//　沙盒編輯器模式
@@ -537,13 +537,13 @@ public class UI_BattleUI_StatisticController : MonoBehaviour, IMVCCallback {
 				troop.Data.TheHeroSaveData.HeroStatisticExperience = Mathf.RoundToInt(((player_win ? exps_to_earn : 0) + troop.ExpGain) * troop.ExpGainedRatio * 1.0f / total_count);
 				troop.Data.TheHeroSaveData.UnitStatisticExperience = Mathf.RoundToInt((level_config != null ? level_config.DogTags : 0) * troop.ExpGainedRatio * 1.0f / total_count);
 				// 單位ID銜牌
-				int temp_int = troop.UnitCountExceptHero;
+				int troop_survivors = troop.UnitCountExceptHero;
 				// Remark: 撤走時狀態會是陣亡，所以需要在加回來
 				if (troop.Evacuated) {
 					// Remark: in fact -1, because "Hero" counts as 1 unit
-					temp_int = troop._evacuatingRoutine.EvacuatedUnitCount - 1;
+					troop_survivors = troop._evacuatingRoutine.EvacuatedUnitCount - 1;
 				}
-				survival_unit += temp_int;
+				survival_unit += troop_survivors;
 			}
 			catch {}
 		}
