@@ -108,8 +108,7 @@ namespace Mivador.HunkStone
                     nearbyUnits.Add(hitUnit);
                 }
                 // Distinct stops a unit in both lists from being damaged twice.
-                TroopUnit[] array = nearbyUnits.Distinct().ToArray();
-                foreach (TroopUnit unit in array)
+                foreach (TroopUnit unit in nearbyUnits.Distinct().ToArray())
                 {
                     if (alreadyDamaged.Contains(unit) || !unit.IsUnitAlive)
                         continue;
