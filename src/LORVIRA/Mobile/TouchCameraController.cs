@@ -279,8 +279,7 @@ public class TouchCameraController : MonoBehaviour
         var mouseWheelDelta = Input.mouseScrollDelta.y;
         if (Mathf.Abs(mouseWheelDelta) > Mathf.Epsilon) {
             dirty = true;
-            var d = mouseWheelDelta;
-            ZoomCamera(d);
+            ZoomCamera(mouseWheelDelta);
         }
         return dirty;
     }

@@ -32,8 +32,7 @@ namespace LORVIRA.Temporary
             go.transform.position = spawn_pos;
             go.transform.eulerAngles = spawn_euler_angle;
 
-            var tmpl = go.GetComponent<TroopUnit>();
-            return tmpl;
+            return go.GetComponent<TroopUnit>();
         }
 
         protected void SpawnAllUnit()

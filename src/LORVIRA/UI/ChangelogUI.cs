@@ -171,8 +171,7 @@ namespace LORVIRA.UI
             var target = fullView ? targetContentHeight : smallContentHeight;
             // Frame-rate-scaled easing: each frame closes about 5 * deltaTime of the gap, e.g. 8%
             // at 60 fps.
-            var val = Mathf.Lerp(Height, target, Time.deltaTime * 5.0f);
-            Height = val;
+            Height = Mathf.Lerp(Height, target, Time.deltaTime * 5.0f);
         }
 
         public void OnPointerEnter(PointerEventData eventData)

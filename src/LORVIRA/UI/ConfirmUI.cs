@@ -85,8 +85,7 @@ namespace LORVIRA.UI
 
         public void UpdatePosition()
         {
-            var v = Input.mousePosition;
-            SetScreenPos(v);
+            SetScreenPos(Input.mousePosition);
         }
 
         public void SetVisible(bool visible)
