@@ -220,7 +220,7 @@ namespace Mivador.Campaign
         /// </summary>
         public bool NodeLocked(int team)
         {
-            bool safe = !IsNodeSafe(team);
+            bool notSafe = !IsNodeSafe(team);
 
             bool hasHostile = false;
             var chessList = _Item.Progress.CurrentChesspieces;
@@ -238,7 +238,7 @@ namespace Mivador.Campaign
                 }
             }
 
-            return safe || hasHostile;
+            return notSafe || hasHostile;
         }
 
 
