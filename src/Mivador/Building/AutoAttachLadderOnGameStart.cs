@@ -59,13 +59,13 @@ namespace Mivador.Building
             if (null != WallDetection)
             {
                 Collider[] cols = Physics.OverlapBox(WallDetection.transform.position, Vector3.one, Quaternion.identity, LayerMask.GetMask("Ground"));
-                bool is_null = cols != null;
+                bool has_ground = cols != null;
                 float distance = float.MaxValue;
                 if (cols != null)
                 {
-                    is_null &= cols.Length > 0;
+                    has_ground &= cols.Length > 0;
 #if SERVER_ON && !CLIENT_ON
-                    is_null = false;
+                    has_ground = false;
 #endif
                     foreach (Collider col in cols)
                     {
