@@ -60,7 +60,7 @@ namespace Mivador.Unit
             {
                 // When the trigger hides, its current units are copied out as the targets, so
                 // OnClick sees the set that was under the circle.
-                this.m_trigger.OnInvisible += (Action) (() => {
+                this.m_trigger.OnInvisible += () => {
                     this.m_listTargets.Clear();
                     foreach (TroopUnit unit in this.m_trigger._listTu)
                     {
@@ -69,17 +69,17 @@ namespace Mivador.Unit
                             this.m_listTargets.Add(unit);
                         }
                     }
-                });
-                componentInChildren.OnInvisible += (Action) (() => {
+                };
+                componentInChildren.OnInvisible += () => {
                     CursorCurrent.Current.DisableCursorHandler(this);
                     // Mouse wheel zoom is turned off while the indicator shows, since the wheel
                     // then resizes the circle in UpdateScale.
                     this.EnableZoomCamera(true);
-                });
-                componentInChildren.OnVisible += (Action) (() => {
+                };
+                componentInChildren.OnVisible += () => {
                     CursorCurrent.Current.EnableCursorHandler(this);
                     this.EnableZoomCamera(false);
-                });
+                };
             }
             this.indicator = componentInChildren;
         }

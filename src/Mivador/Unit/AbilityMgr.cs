@@ -53,7 +53,7 @@ namespace Mivador.Unit
             {
                 // Each troop gets its own instance of the prefab, so the registered prefabs are
                 // never changed.
-                realAbility = GameObject.Instantiate((queryAbility as TroopAbilityBase).gameObject)
+                realAbility = GameObject.Instantiate(queryAbility.gameObject)
                     .GetComponentInChildren<TroopAbilityBase>(true);
                 
                 if (null != realAbility)
@@ -66,7 +66,7 @@ namespace Mivador.Unit
                     {
 
                     }
-                    troop.ListAbility.Add((ITroopAbility)realAbility);
+                    troop.ListAbility.Add(realAbility);
                     // The ability is added to the list before Init runs, so during Init the troop
                     // already holds it.
                     realAbility.Init();
@@ -152,7 +152,7 @@ namespace Mivador.Unit
                 {
                     foreach (HeroTraitCurrent.HeroTraitCurrentDataConfig data in CurrentBaseT<HeroTraitCurrent>.current.ListData)
                     {
-                        var abilities = ((IEnumerable<GameObject>)data.ListData).Select(e => e.GetComponent<TroopAbilityBase>())?.ToList();
+                        var abilities = data.ListData.Select(e => e.GetComponent<TroopAbilityBase>())?.ToList();
                         // Union keeps the first occurrence of each ability and drops duplicates
                         // across trait sets.
                         ListAllAbilities = ListAllAbilities.Union(abilities).ToList();

@@ -355,7 +355,7 @@ namespace Mivador.Unit
             // skill still owns it.
             if (ability_worker_threads.Count == 0 && _lastTroop != null)
             {
-                if (_lastTroop.CurrentActionAbility != null && (Object)_lastTroop.CurrentActionAbility == (Object)this)
+                if (_lastTroop.CurrentActionAbility != null && (Object)_lastTroop.CurrentActionAbility == this)
                 {
                     _lastTroop.CurrentActionAbility = null;
                 }

@@ -40,7 +40,7 @@ namespace Mivador.Unit
                 HeroNegativeStatusWound wound = new HeroNegativeStatusWound();
                 if (t.Data.TheHeroSaveData.HeroStatusMgr.HeroNegativeStatusMgr.ListObjects.Find((e) => e.ID == wound.ID) == null)
                 {
-                    t.Data.TheHeroSaveData.HeroStatusMgr.HeroNegativeStatusMgr.ListObjects.Add((HeroStatusBase)wound);
+                    t.Data.TheHeroSaveData.HeroStatusMgr.HeroNegativeStatusMgr.ListObjects.Add(wound);
                 }
             }
             catch { }

@@ -47,7 +47,7 @@ namespace Mivador.Unit
                 {
                     if (null != selfTU && selfTU.InChargeOfThisView)
                     {
-                        tu.TakeDamage((float)Damage, null, DamageTypeEnum.NONE);
+                        tu.TakeDamage(Damage, null, DamageTypeEnum.NONE);
                     }
                 }
 

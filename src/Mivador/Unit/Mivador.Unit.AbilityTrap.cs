@@ -60,7 +60,7 @@ namespace Mivador.Unit
                 // radius.
                 return new object[]
                 {
-                    (int)0,
+                    0,
                     _LastTroop.GroupID,
                     m_data.StunRadius,
                     m_data.FuzeRadius

@@ -32,7 +32,7 @@ namespace Mivador.Unit
             // Cancel still reports a direction, with false so listeners can skip casting; the
             // direction is flattened to the XZ plane before normalizing.
             OnClick?.Invoke(arg1: false,
-                ((Component)this).transform.forward.x0z().normalized);
+                transform.forward.x0z().normalized);
 
             return true;
         }
@@ -40,7 +40,7 @@ namespace Mivador.Unit
         public bool OnConfirm()
         {
             OnClick?.Invoke(arg1: true,
-                ((Component)this).transform.forward.x0z().normalized);
+                transform.forward.x0z().normalized);
 
             return true;
         }
@@ -51,14 +51,14 @@ namespace Mivador.Unit
             if (OwnerTroop != null && OwnerTroop.Units.Count > 0 &&
                 null != OwnerTroop.Units[0])
             {
-                ((Component)this).transform.localScale = Vector3.one;
-                ((Component)this).transform.position = OwnerTroop.Units[0].transform.position;
+                transform.localScale = Vector3.one;
+                transform.position = OwnerTroop.Units[0].transform.position;
                 // The offset is horizontal, so the indicator never tilts toward a raised or
                 // lowered hit point.
                 var a = GameUtility.HorizonOffset(pos,
                     OwnerTroop.Units[0].transform.position).normalized;
 
-                ((Component)this).transform.LookAt(((Component)this).transform.position + a);
+                transform.LookAt(transform.position + a);
             }
         }
 
@@ -85,7 +85,7 @@ namespace Mivador.Unit
             }
             else
             {
-                ((Component)this).transform.localScale = Vector3.zero;
+                transform.localScale = Vector3.zero;
             }
         }
 

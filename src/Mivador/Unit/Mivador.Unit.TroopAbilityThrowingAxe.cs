@@ -93,7 +93,7 @@ namespace Mivador.Unit
                     item.GetComponent<ThrowingAxeAnimationEvent>().OnThrowShowAxe();
                 }
 
-                TroopOwner.AddProperty(TroopAbilityThrowingAxeTimesEntry, (object)data.DamageTimes);
+                TroopOwner.AddProperty(TroopAbilityThrowingAxeTimesEntry, data.DamageTimes);
             }
             catch
             {
@@ -119,7 +119,7 @@ namespace Mivador.Unit
                     item.GetComponent<ThrowingAxeAnimationEvent>().OnThrowShowAxe();
                 }
 
-                TroopOwner.AddProperty(TroopAbilityThrowingAxeTimesEntry, (object)data.DamageTimes);
+                TroopOwner.AddProperty(TroopAbilityThrowingAxeTimesEntry, data.DamageTimes);
             }
             catch
             {
@@ -225,8 +225,8 @@ namespace Mivador.Unit
             if (m_Indicator != null)
             {
                 m_Indicator.OwnerTroop = t;
-                ((Component)m_Indicator).transform.localScale = Vector3.zero;
-                ((Component)m_Indicator).gameObject.SetActive(true);
+                m_Indicator.transform.localScale = Vector3.zero;
+                m_Indicator.gameObject.SetActive(true);
             }
         }
 
@@ -237,7 +237,7 @@ namespace Mivador.Unit
         public override bool Interrupt()
         {
             bool ret = true;
-            if (_lastTroop != (Troop)null)
+            if (_lastTroop != null)
             {
                 foreach (var i in ability_worker_threads)
                 {

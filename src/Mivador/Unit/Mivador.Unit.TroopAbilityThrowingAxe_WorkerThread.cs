@@ -43,7 +43,7 @@ namespace Mivador.Unit
             var unit = GetComponent<TroopUnit>() as TroopUnitThrowingAxe;
             // A unit with no axes finishes at once without registering; a non-axe unit still runs
             // the sequence.
-            if (unit != (TroopUnitThrowingAxe)null &&
+            if (unit != null &&
                 unit.AxeCount <= 0)
             {
                 WorkerThreadMgr.OnWorkerThreadFinished(this);
@@ -61,7 +61,7 @@ namespace Mivador.Unit
             WorkerThreadMgr.AddWorkerThread(this);
             WorkerThreadMgr.OnWorkerThreadStart(this);
 
-            TroopUnit tu = ((Component)this).GetComponent<TroopUnit>();
+            TroopUnit tu = GetComponent<TroopUnit>();
             tu.BattleMgr.StopBattle(true);
             tu.Agent.velocity = Vector3.zero;
             tu.Agent.isStopped = true;
@@ -73,7 +73,7 @@ namespace Mivador.Unit
             Ability?.ShowActiveSkillStartStageVisualEffect(tu);
 
             var e = new LORVIRA.LORVIRAEase();
-            var dir = (targetPos - ((Component)tu).transform.position).normalized;
+            var dir = (targetPos - tu.transform.position).normalized;
             // Stores the throw direction on the unit for ThrowAxe to read.
             tu.AddProperty("ThrowingAxe", dir);
             e.OnFinish += delegate
@@ -90,10 +90,10 @@ namespace Mivador.Unit
             while (timeout > 0 && tu.IsUnitAlive)
             {
                 // Flattening to the unit's height keeps the facing test horizontal.
-                targetPos.y = ((Component)tu).transform.position.y;
-                dir = (targetPos - ((Component)tu).transform.position).normalized;
-                BattleUtility.FaceTarget(((Component)tu).gameObject, targetPos, 2400f);
-                if (Vector3.Dot(dir, ((Component)tu).transform.forward) >=
+                targetPos.y = tu.transform.position.y;
+                dir = (targetPos - tu.transform.position).normalized;
+                BattleUtility.FaceTarget(tu.gameObject, targetPos, 2400f);
+                if (Vector3.Dot(dir, tu.transform.forward) >=
                     0.99f)
                 {
                     break;

@@ -68,9 +68,9 @@ namespace Mivador.Unit
 
             // Adds TroopUnitColor once so the new mesh gets team colouring.
             if (null != smr &&
-                null == ((Component)smr).GetComponent<TroopUnitColor>())
+                null == smr.GetComponent<TroopUnitColor>())
             {
-                ((Component)smr).gameObject.AddComponent<TroopUnitColor>().Update();
+                smr.gameObject.AddComponent<TroopUnitColor>().Update();
             }
 
             iiTf.gameObject.SetActive(false);
@@ -91,14 +91,14 @@ namespace Mivador.Unit
                 return;
             }
 
-            var smr = ((Component)ii).GetComponent<SkinnedMeshRenderer>();
+            var smr = ii.GetComponent<SkinnedMeshRenderer>();
 
             if (null == smr)
             {
                 return;
             }
 
-            var smrTf = ((Component)smr).transform;
+            var smrTf = smr.transform;
 
             transform.SetParent(smrTf.parent);
             transform.localPosition = Vector3.zero;
@@ -128,12 +128,12 @@ namespace Mivador.Unit
             // 替换模式下隐藏原部件
             if ((EnumWearType.Replace == WearType))
             {
-                ((Component)smr).gameObject.SetActive(false);
+                smr.gameObject.SetActive(false);
             }
 
-            if (null == ((Component)_smr).GetComponent<TroopUnitColor>())
+            if (null == _smr.GetComponent<TroopUnitColor>())
             {
-                ((Component)_smr).gameObject.AddComponent<TroopUnitColor>().Update();
+                _smr.gameObject.AddComponent<TroopUnitColor>().Update();
             }
         }
 

@@ -56,8 +56,8 @@ namespace Mivador.Unit
                 pdata.BaseInfo = new TroopPhotonBaseInfoData()
                 {
                     TroopDataName = tdata.name,
-                    UnitKillExp = (int)tdata.UnitKillExp,
-                    UnitKillCoin = (int)tdata.UnitKillCoin,
+                    UnitKillExp = tdata.UnitKillExp,
+                    UnitKillCoin = tdata.UnitKillCoin,
                     UnitKillExpIncrease = tdata.UnitKillExpIncrease,
                     UnitKillCoinIncrease = tdata.UnitKillCoinIncrease,
                     InitUnitCount = tdata.InitUnitCount

@@ -1279,7 +1279,7 @@ namespace Mivador.Unit
                     while(true){
                         if(transform.position.y < fall_to_pos.Value.y){
                             transform.position = new Vector3(transform.position.x, fall_to_pos.Value.y, transform.position.z);
-                            TakeDamage((float)_health.HP, null, DamageTypeEnum.NONE);
+                            TakeDamage(_health.HP, null, DamageTypeEnum.NONE);
                             break;
                         }
                         yield return null;

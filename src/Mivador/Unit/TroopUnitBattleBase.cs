@@ -166,7 +166,7 @@ namespace Mivador.Unit
             // component exists and chaos was actually set, so every client sees the state end.
             var chaos = TroopUnitReference.Chaos;
             TroopUnitReference.Chaos = false;
-            var chaoscomp = (TroopUnitReference as TroopUnit).GetComponent<TroopUnitChaos>();
+            var chaoscomp = TroopUnitReference.GetComponent<TroopUnitChaos>();
             if (null != chaoscomp && chaos)
             {
                 TroopUnitReference.PunChaosStatus(false, 0, -1, Photon.Pun.RpcTarget.All);

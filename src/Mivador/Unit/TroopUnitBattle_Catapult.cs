@@ -95,7 +95,7 @@ namespace Mivador.Unit
 			// Rotates the muzzle offset out of the agent's current facing into a facing toward the
 			// target. This predicts where FirePos would be if the unit stood at attackPosition
 			// aimed at tgtPosition.
-			Vector3 vector = Quaternion.LookRotation(tgtPosition - attackPosition, Vector3.up) * Quaternion.Inverse(((Component)Agent).transform.rotation) * (FirePos.position - ((Component)Agent).transform.position);
+			Vector3 vector = Quaternion.LookRotation(tgtPosition - attackPosition, Vector3.up) * Quaternion.Inverse(Agent.transform.rotation) * (FirePos.position - Agent.transform.position);
 			shootPosition = attackPosition + vector;
 			// The launch is solved with an elevation bound of tan 50°, the same constant
 			// CreateProjectile uses, so the predicted and real trajectories match.
@@ -118,7 +118,7 @@ namespace Mivador.Unit
 		public void SyncAutoFireStatus()
 		{
 			bool isAutoFire = false;
-			if ((Object)TroopUnitReference != (Object)null && (Object)TroopUnitReference.ParentTroop != (Object)null)
+			if (TroopUnitReference != null && TroopUnitReference.ParentTroop != null)
 			{
 				for (int i = 0; i < TroopUnitReference.ParentTroop.CurrentListAbility.Count; i++)
 				{
@@ -134,7 +134,7 @@ namespace Mivador.Unit
 
 		public float UnitAttack_CalDistribution(Vector3 target_pos)
 		{
-			float magnitude = GameUtility.HorizonOffset(((Component)this).transform.position, target_pos).magnitude;
+			float magnitude = GameUtility.HorizonOffset(transform.position, target_pos).magnitude;
 			if (ShootRange.y - ShootRange.x > 0f)
 			{
 				// Same lerp as the scatter in CreateProjectile, but measured from this transform
@@ -155,7 +155,7 @@ namespace Mivador.Unit
 			set
 			{
 				// Assigning a new indicator destroys the previous one, so only one marker exists.
-				if ((Object)_TargetPosIndicator != (Object)null)
+				if (_TargetPosIndicator != null)
 				{
 					Object.Destroy(_TargetPosIndicator);
 				}
@@ -167,7 +167,7 @@ namespace Mivador.Unit
 		{
 			if (IsTargetValid)
 			{
-				Debug.DrawLine(((Component)TroopUnitReference).gameObject.transform.position, ((Component)TargetSeeking).gameObject.transform.position);
+				Debug.DrawLine(TroopUnitReference.gameObject.transform.position, TargetSeeking.gameObject.transform.position);
 			}
 		}
 
@@ -230,7 +230,7 @@ namespace Mivador.Unit
 					return;
 				}
 				FireRequest fireRequest = fireQueue.Peek();
-				BattleUtility.FaceTarget(((Component)TroopUnitReference).gameObject, fireRequest.Target, face_target_angular_speed);
+				BattleUtility.FaceTarget(TroopUnitReference.gameObject, fireRequest.Target, face_target_angular_speed);
 				if (!rotating)
 				{
 					rotating = true;
@@ -256,19 +256,19 @@ namespace Mivador.Unit
 				float sqrMagnitude = GameUtility.HorizonOffset(TroopUnitReference.AgentPosition, TargetPos).sqrMagnitude;
 				if (sqrMagnitude <= ShootRange.y * ShootRange.y && sqrMagnitude >= ShootRange.x * ShootRange.x)
 				{
-					if ((Object)TroopUnitReference != (Object)null)
+					if (TroopUnitReference != null)
 					{
 						TroopUnitReference.AgentResetPath();
 					}
-					BattleUtility.FaceTarget(((Component)TroopUnitReference).gameObject, TargetPosIndicator, face_target_angular_speed);
+					BattleUtility.FaceTarget(TroopUnitReference.gameObject, TargetPosIndicator, face_target_angular_speed);
 					Agent.updateRotation = false;
 				}
 			}
 			else if (IsAutoFire)
 			{
-				if (TroopUnitReference.TroopUnitStatus == TroopUnit.TroopUnitStatusEnum.TARGET_LOCK && (Object)TargetSeeking != (Object)null)
+				if (TroopUnitReference.TroopUnitStatus == TroopUnit.TroopUnitStatusEnum.TARGET_LOCK && TargetSeeking != null)
 				{
-					BattleUtility.FaceTarget(((Component)TroopUnitReference).gameObject, ((Component)TargetSeeking).gameObject, face_target_angular_speed);
+					BattleUtility.FaceTarget(TroopUnitReference.gameObject, TargetSeeking.gameObject, face_target_angular_speed);
 					Agent.updateRotation = false;
 				}
 				if (!Agent.hasPath && !IsTargetValid && !IsTargetValid)
@@ -288,7 +288,7 @@ namespace Mivador.Unit
 					item.Dispose();
 				}
 			}
-			if ((Object)TargetPosIndicator != (Object)null)
+			if (TargetPosIndicator != null)
 			{
 				Object.Destroy(TargetPosIndicator);
 			}
@@ -296,7 +296,7 @@ namespace Mivador.Unit
 
 		protected override void AfterInit()
 		{
-			_cae = ((Component)TroopUnitReference).GetComponent<Mivador.AnimationEvent.CatapultAnimationEvent>();
+			_cae = TroopUnitReference.GetComponent<Mivador.AnimationEvent.CatapultAnimationEvent>();
 			SyncAutoFireStatus();
 			Reload();
 		}
@@ -312,7 +312,7 @@ namespace Mivador.Unit
 				fireQueue.Last().SetPosition(pos);
 				return;
 			}
-			Text text = Object.Instantiate(fireRequestPrefab, ((Component)CurrentBaseT<WorldCanvasCurrent>.current).transform);
+			Text text = Object.Instantiate(fireRequestPrefab, CurrentBaseT<WorldCanvasCurrent>.current.transform);
 			GameObject gameObject = Object.Instantiate(fireTargetPrefab);
 			FireRequest fireRequest = new FireRequest
 			{
@@ -391,7 +391,7 @@ namespace Mivador.Unit
 		{
 			get
 			{
-				if (!((Object)Agent != (Object)null))
+				if (!(Agent != null))
 				{
 					return 540f;
 				}
@@ -502,14 +502,14 @@ namespace Mivador.Unit
 		{
 			if (destroyFake)
 			{
-				if ((Object)_lastFakeProjectile != (Object)null)
+				if (_lastFakeProjectile != null)
 				{
 					Object.Destroy(_lastFakeProjectile);
 					_lastFakeProjectile = null;
 				}
 				return;
 			}
-			if ((Object)_lastFakeProjectile != (Object)null)
+			if (_lastFakeProjectile != null)
 			{
 				Transform obj = go.transform;
 				// When not destroyed, the loaded dummy is parented to the real projectile so it
@@ -523,12 +523,12 @@ namespace Mivador.Unit
 		{
 			if (forceReload)
 			{
-				if ((Object)_lastFakeProjectile != (Object)null)
+				if (_lastFakeProjectile != null)
 				{
 					Object.Destroy(_lastFakeProjectile);
 				}
 			}
-			else if ((Object)_lastFakeProjectile != (Object)null)
+			else if (_lastFakeProjectile != null)
 			{
 				return;
 			}
@@ -548,11 +548,11 @@ namespace Mivador.Unit
 				GetFakeAmmo(FakePrefabArrow, out go);
 			}
 			GameObject gameObject = Object.Instantiate(go);
-			gameObject.transform.SetParent(((Component)FirePos).transform);
+			gameObject.transform.SetParent(FirePos.transform);
 			// The scale is restored after parenting to FirePos so the parent's scale does not
 			// distort the dummy.
 			gameObject.transform.localScale = go.transform.localScale;
-			gameObject.transform.rotation = ((Component)TroopUnitReference).transform.rotation;
+			gameObject.transform.rotation = TroopUnitReference.transform.rotation;
 			gameObject.transform.localPosition = Vector3.zero;
 			_lastFakeProjectile = gameObject;
 		}
@@ -573,7 +573,7 @@ namespace Mivador.Unit
 			while (true)
 			{
 				TroopUnitReference.TroopUnitStatus = TroopUnit.TroopUnitStatusEnum.NONE;
-				while ((Object)TroopUnitReference != (Object)null && TroopUnitReference.IsUnitAlive && TroopUnitReference.AgentHasPath)
+				while (TroopUnitReference != null && TroopUnitReference.IsUnitAlive && TroopUnitReference.AgentHasPath)
 				{
 					if (ForceAttack)
 					{
@@ -588,7 +588,7 @@ namespace Mivador.Unit
 						float sqrMagnitude = GameUtility.HorizonOffset(TroopUnitReference.AgentPosition, TargetPos).sqrMagnitude;
 						if (sqrMagnitude <= ShootRange.y * ShootRange.y && sqrMagnitude >= ShootRange.x * ShootRange.x)
 						{
-							if ((Object)TroopUnitReference != (Object)null)
+							if (TroopUnitReference != null)
 							{
 								TroopUnitReference.AgentResetPath();
 							}
@@ -608,7 +608,7 @@ namespace Mivador.Unit
 									break;
 								}
 								rotating = true;
-								AudioMgr.CriPlay3DSound(((Component)this).gameObject, "Unit_TSC", "Unit_TSC_Move_Start_P3");
+								AudioMgr.CriPlay3DSound(gameObject, "Unit_TSC", "Unit_TSC_Move_Start_P3");
 								break;
 							}
 						}
@@ -618,7 +618,7 @@ namespace Mivador.Unit
 				TroopUnitReference.TroopUnitStatus = TroopUnit.TroopUnitStatusEnum.TARGET_LOCK;
 				// angle_check 0.999 is about 2.6°. A forced attack holds fire until it is nearly
 				// exactly aligned.
-				if (ForceAttack && Vector3.Dot(((Component)this).transform.forward, GameUtility.HorizonOffset(TargetPos, ((Component)this).transform.position).normalized) < angle_check)
+				if (ForceAttack && Vector3.Dot(transform.forward, GameUtility.HorizonOffset(TargetPos, transform.position).normalized) < angle_check)
 				{
 					yield return null;
 				}
@@ -657,8 +657,8 @@ namespace Mivador.Unit
 				{
 					yield break;
 				}
-				Vector3 lhs = GameUtility.HorizonOffset(((Component)TargetSeeking).transform.position, ((Component)this).transform.position).normalized;
-				Vector3 rhs = GameUtility.HorizonOffset(((Component)this).transform.forward, Vector3.zero).normalized;
+				Vector3 lhs = GameUtility.HorizonOffset(TargetSeeking.transform.position, transform.position).normalized;
+				Vector3 rhs = GameUtility.HorizonOffset(transform.forward, Vector3.zero).normalized;
 				// Auto fire tolerates about 26° of misalignment. Below that it skips this cycle
 				// rather than firing off-axis.
 				if (Vector3.Dot(lhs, rhs) < 0.9f)
@@ -681,7 +681,7 @@ namespace Mivador.Unit
 					if (rotating)
 					{
 						rotating = false;
-						AudioMgr.CriPlay3DSound(((Component)this).gameObject, "Unit_TSC", "Unit_TSC_Move_End_P3");
+						AudioMgr.CriPlay3DSound(gameObject, "Unit_TSC", "Unit_TSC_Move_End_P3");
 					}
 					Artillery.Fire(vector);
 					yield return new WaitForSeconds(AttackInterval);
@@ -764,7 +764,7 @@ namespace Mivador.Unit
 
 		protected override void OnUnitNavigation()
 		{
-			if ((Object)TargetPosIndicator != (Object)null)
+			if (TargetPosIndicator != null)
 			{
 				Object.Destroy(TargetPosIndicator);
 			}

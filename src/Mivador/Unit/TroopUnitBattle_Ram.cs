@@ -257,7 +257,7 @@ namespace Mivador.Unit
 		public override void StartBattle()
 		{
 			// Only one pending restart at a time; later calls are dropped until it runs.
-			if ((object)_lastCoResetBattleCoroutine == null)
+			if (_lastCoResetBattleCoroutine == null)
 			{
 				if (!TroopUnitReference.AgentIsStopped)
 				{

@@ -159,7 +159,7 @@ namespace Mivador.Unit
 				{
 					// The shield goes up only when no unit is within ListShiledRange; otherwise it
 					// stays down to fight.
-					if (Singleton<TroopUnitMgr>.shared.NearestUnits(TroopUnitReference, ListShiledRange, Vector2.zero, false, TroopUnitMgr.DetectTypeEnum.Sphere, TroopUnit.TroopUnitTypeEnum.UNITS, TroopUnitMgr.SortTypeEnum.PART, (List<TroopUnit>)null).Count == 0)
+					if (Singleton<TroopUnitMgr>.shared.NearestUnits(TroopUnitReference, ListShiledRange, Vector2.zero, false, TroopUnitMgr.DetectTypeEnum.Sphere, TroopUnit.TroopUnitTypeEnum.UNITS, TroopUnitMgr.SortTypeEnum.PART, null).Count == 0)
 					{
 						ListShield(this);
 						NotifyMatesLiftShield();

@@ -274,7 +274,7 @@ namespace Mivador.Unit
                 {
                     if (null != OnOwnerChanged)
                     {
-                        OnOwnerChanged((TroopUnitBuildingFunctionBase)this);
+                        OnOwnerChanged(this);
                     }
                 }
 
@@ -482,7 +482,7 @@ namespace Mivador.Unit
             {
                 if (null != OnOwnerChanged && p != _owner)
                 {
-                    OnOwnerChanged((TroopUnitBuildingFunctionBase)this);
+                    OnOwnerChanged(this);
                 }
 
                 if (false == m_bDestroyed)
@@ -490,7 +490,7 @@ namespace Mivador.Unit
                     m_lastCoAfterExitTent = Singleton<CoroutineUtil>.shared.StartCoroutine(CoAfterExitTent(p, this.transform.position), EnumLifeTime.LIFETIME_SCENE);
                     if (null != OnTroopExitEvent)
                     {
-                        OnTroopExitEvent((TroopUnitBuildingFunctionBase)this);
+                        OnTroopExitEvent(this);
                     }
                 }
             }
@@ -887,7 +887,7 @@ namespace Mivador.Unit
                     // Size the troop will be rebuilt with: the recovered delta, plus the absorbed
                     // units, plus the units still outside, excluding the tent's unit. Continuing
                     // the example, 3+3+2-1 = 7.
-                    _lastUnitsCount = (int)( _CurUnitsCountDelta + _preUnitCount + t.Units.Count - 1);
+                    _lastUnitsCount = _CurUnitsCountDelta + _preUnitCount + t.Units.Count - 1;
                     if(null != td)
                     {
                         td.tuCountCurrent = _lastUnitsCount;

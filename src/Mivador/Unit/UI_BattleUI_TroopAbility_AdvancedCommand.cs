@@ -139,7 +139,7 @@ namespace Mivador.Unit
 			base.gameObject.SetActive(show);
 			if ((bool)ImgBackGroundBorder)
 			{
-				((Component)ImgBackGroundBorder).gameObject.SetActive((bool)t && (t.HasOperators || null != t.EscortTarget));
+				ImgBackGroundBorder.gameObject.SetActive((bool)t && (t.HasOperators || null != t.EscortTarget));
 			}
 			Init();
 			foreach (InternalData item in ListData)
