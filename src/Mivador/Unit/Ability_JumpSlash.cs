@@ -393,8 +393,7 @@ namespace Mivador.Unit
         {
             get
             {
-                bool flag = (ability_worker_threads?.Count ?? 0) == 0;
-                return flag;
+                return (ability_worker_threads?.Count ?? 0) == 0;
             }
         }
     }

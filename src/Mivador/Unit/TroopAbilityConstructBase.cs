@@ -285,8 +285,7 @@ namespace Mivador.Unit
                     _LasetSemiTransparent.transform.position = GameUtility.NormalizePositionV3(hitInfo.point, true);
                 }
                 color.a = a;
-                MeshRenderer[] componentsInChildren = _LasetSemiTransparent.GetComponentsInChildren<MeshRenderer>();
-                foreach (MeshRenderer obj in componentsInChildren)
+                foreach (MeshRenderer obj in _LasetSemiTransparent.GetComponentsInChildren<MeshRenderer>())
                 {
                     obj.material.color = color;
                 }
@@ -388,8 +387,7 @@ namespace Mivador.Unit
                         {
                             continue;
                         }
-                        Vector3 vector3 = GameUtility.HorizonOffset(allTroop.Destination, vector2);
-                        if (vector3.sqrMagnitude <= 0.1f && Mathf.Abs(allTroop.Destination.y - vector2.y) < 0.5f)
+                        if (GameUtility.HorizonOffset(allTroop.Destination, vector2).sqrMagnitude <= 0.1f && Mathf.Abs(allTroop.Destination.y - vector2.y) < 0.5f)
                         {
                             allTroop.SetDestination(Singleton<TroopMgr>.shared.SuggestDestination(allTroop, vector2));
                         }

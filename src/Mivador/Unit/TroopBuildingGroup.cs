@@ -94,8 +94,7 @@ namespace Mivador.Unit
         {
             Troop[] componentsInChildren = GetComponentsInChildren<Troop>(true);
             TroopUnit[] componentsInChildren2 = GetComponentsInChildren<TroopUnit>(true);
-            Troop[] array = componentsInChildren;
-            foreach (Troop troop in array)
+            foreach (Troop troop in componentsInChildren)
             {
                 if (troop != null)
                 {
@@ -103,8 +102,7 @@ namespace Mivador.Unit
                 }
             }
 
-            TroopUnit[] array2 = componentsInChildren2;
-            foreach (TroopUnit troopUnit in array2)
+            foreach (TroopUnit troopUnit in componentsInChildren2)
             {
                 if (troopUnit != null)
                 {

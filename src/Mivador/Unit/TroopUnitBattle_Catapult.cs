@@ -446,8 +446,7 @@ namespace Mivador.Unit
 				// 1.
 				float num3 = Mathf.Abs(Mathf.Sin(num2 * 90f * ((float)System.Math.PI / 180f)));
 				DebugText($"Graph Fix Value {num3}");
-				Vector3 vector2 = vector * r * num3;
-				posTarget2 += vector2;
+				posTarget2 += vector * r * num3;
 			}
 			Ammo curAmmo = request.Ammo;
 			Vector2 vector3 = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, position, posTarget2, Mathf.Tan(50f * ((float)System.Math.PI / 180f)));
@@ -511,10 +510,9 @@ namespace Mivador.Unit
 			}
 			if (_lastFakeProjectile != null)
 			{
-				Transform obj = go.transform;
 				// When not destroyed, the loaded dummy is parented to the real projectile so it
 				// travels with it.
-				_lastFakeProjectile.transform.SetParent(obj);
+				_lastFakeProjectile.transform.SetParent(go.transform);
 				_lastFakeProjectile = null;
 			}
 		}

@@ -208,8 +208,7 @@ namespace Mivador.Unit
 			{
 				return;
 			}
-			bool flag = (bool)l;
-			if (flag)
+			if ((bool)l)
 			{
 				states.Push(base.gameObject.activeSelf);
 				base.gameObject.SetActive(value: false);
