@@ -96,9 +96,9 @@ namespace Mivador.Unit
 					HeroKeys.HeroType heroType = values[i];
 					// Skips Undefine, which has no asset. A missing file is logged and that type
 					// is left out, so lookups for it return null.
-					if (heroType != 0)
+					if (heroType != HeroKeys.HeroType.Undefine)
 					{
-						string text = "Game/MercenaryMode/TroopGrowthData/" + DataFileNameFormater(heroType);
+						string text = TroopPropertyGrowthDataPath + DataFileNameFormater(heroType);
 						TroopPropertyGrowthDataItem troopPropertyGrowthDataItem = new TroopPropertyGrowthDataItem();
 						troopPropertyGrowthDataItem.TroopType = heroType;
 						troopPropertyGrowthDataItem.TroopPropertyGrowthData = Resources.Load<TroopPropertyGrowthData>(text);
@@ -164,7 +164,7 @@ namespace Mivador.Unit
 		{
 			int length = "PreDefine_".Length;
 			string text = "Troop_UnitPropertyGrowthData_" + special_unit_ID.Substring(length);
-			string text2 = "Game/MercenaryMode/SpecialUnitGrowthData/" + text;
+			string text2 = SpecialUnitGrowthDataPath + text;
 			UnitPropertyGrowthData result = Resources.Load<UnitPropertyGrowthData>(text2);
 			if (result == null || (object)result == null)
 			{

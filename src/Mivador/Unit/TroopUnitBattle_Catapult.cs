@@ -307,7 +307,7 @@ namespace Mivador.Unit
 		{
 			// The queue holds at most one request. A new order while one is pending only moves its
 			// target and markers, and the ammo captured at creation is kept.
-			if (fireQueue.Count >= 1)
+			if (fireQueue.Count >= MaxFireQueue)
 			{
 				fireQueue.Last().SetPosition(pos);
 				return;
