@@ -46,14 +46,14 @@ namespace Mivador.Unit
             {
                 this.m_trigger.OwnerID = "AbilityLockAttackUnit";
                 this.m_trigger.ShouldChooseThisTroopUnit += tu => {
-                    bool flag = false;
+                    bool chosen = false;
                     // Enemies only unless IncludePlayer is set, and never buildings, immortal
                     // buildings or siege units.
                     if ((this.m_trigger.IncludePlayer || (TroopTeamMgr.GetTeamByGroupID(tu.GroupID) != TroopTeamMgr.GetTeamByGroupID(Singleton<SWSNetworkManager>.shared.LocalPlayerGroupID))) && (!tu.IsBuilding && (!tu.IsImmortalBuilding && (tu.TroopUnitType != TroopUnit.TroopUnitTypeEnum.SIEGE))))
                     {
-                        flag = true;
+                        chosen = true;
                     }
-                    return flag;
+                    return chosen;
                 };
             }
             if (componentInChildren != null)
@@ -102,13 +102,13 @@ namespace Mivador.Unit
             }
             t.LockTargetUnits.Add(unit);
             t.StartLockTargetsMonitor();
-            foreach (TroopUnit unit2 in t.LockTargetUnits)
+            foreach (TroopUnit target in t.LockTargetUnits)
             {
-                unit2.SetLockedStatus(t, true);
+                target.SetLockedStatus(t, true);
             }
-            foreach (TroopUnit unit3 in t.Units)
+            foreach (TroopUnit member in t.Units)
             {
-                TroopUnitBattleBase behaviour = unit3.BattleMgr.CurrentBattle as TroopUnitBattleBase;
+                TroopUnitBattleBase behaviour = member.BattleMgr.CurrentBattle as TroopUnitBattleBase;
                 if (behaviour != null)
                 {
                     behaviour.PositiveAttackMode = true;
@@ -135,9 +135,9 @@ namespace Mivador.Unit
             {
                 unit.SetLockedStatus(t, true);
             }
-            foreach (TroopUnit unit2 in t.Units)
+            foreach (TroopUnit member in t.Units)
             {
-                TroopUnitBattleBase behaviour = unit2.BattleMgr.CurrentBattle as TroopUnitBattleBase;
+                TroopUnitBattleBase behaviour = member.BattleMgr.CurrentBattle as TroopUnitBattleBase;
                 if (behaviour != null)
                 {
                     behaviour.PositiveAttackMode = true;
@@ -181,9 +181,9 @@ namespace Mivador.Unit
                     }
                 }
             }
-            foreach (TroopUnit unit2 in this._lastTroop.Units)
+            foreach (TroopUnit member in this._lastTroop.Units)
             {
-                TroopUnitBattleBase behaviour = unit2.BattleMgr.CurrentBattle as TroopUnitBattleBase;
+                TroopUnitBattleBase behaviour = member.BattleMgr.CurrentBattle as TroopUnitBattleBase;
                 if (behaviour != null)
                 {
                     behaviour.PositiveAttackMode = true;
@@ -199,8 +199,8 @@ namespace Mivador.Unit
             // locks.
             for (int j = this.m_listTargets.Count - 1; j >= 0; j--)
             {
-                TroopUnit unit3 = this.m_listTargets[j];
-                if ((null == unit3) || (unit3 is TroopUnitBuilding))
+                TroopUnit target = this.m_listTargets[j];
+                if ((null == target) || (target is TroopUnitBuilding))
                 {
                     this.m_listTargets.RemoveAt(j);
                 }
@@ -210,10 +210,10 @@ namespace Mivador.Unit
                 this._lastTroop.LockTargetUnits.AddRange(this.m_listTargets);
                 this._lastTroop.StartLockTargetsMonitor();
             }
-            foreach (TroopUnit unit4 in this._lastTroop.LockTargetUnits)
+            foreach (TroopUnit target in this._lastTroop.LockTargetUnits)
             {
-                unit4.SetLockedStatus(this._lastTroop, true);
-                unit4._SpriteSelectedIndicator?.ShowLocked(false);
+                target.SetLockedStatus(this._lastTroop, true);
+                target._SpriteSelectedIndicator?.ShowLocked(false);
             }
             if (TroopMgr.UserInteractionMode == TroopMgr.UserInteractionModeEnum.RTS)
             {
@@ -332,8 +332,8 @@ namespace Mivador.Unit
                     if (null != this.m_switchAnimator)
                     {
                         // Range mapped to 0..1 across the clamp, capped at 0.99.
-                        float num = (this.SelectTargetRange - this.SelectTargetRangeClamp.x) / (this.SelectTargetRangeClamp.y - this.SelectTargetRangeClamp.x);
-                        this.m_switchAnimator.SetFloat("Percent", Mathf.Clamp(num, 0f, 0.99f));
+                        float percent = (this.SelectTargetRange - this.SelectTargetRangeClamp.x) / (this.SelectTargetRangeClamp.y - this.SelectTargetRangeClamp.x);
+                        this.m_switchAnimator.SetFloat("Percent", Mathf.Clamp(percent, 0f, 0.99f));
                     }
                 }
                 if (null != this.m_trigger)

@@ -28,21 +28,21 @@ namespace Mivador.Unit
             {
                 // Key is unique per ability instance, so two copies of this ability on one unit
                 // track their own applied amounts.
-                string text = "AbilityPassive_ResistranceKnockDownRatioIncrease" + base.gameObject.GetInstanceID();
-                Data property = tu.itemInfo.GetProperty<Data>(text, null);
+                string propertyKey = "AbilityPassive_ResistranceKnockDownRatioIncrease" + base.gameObject.GetInstanceID();
+                Data property = tu.itemInfo.GetProperty<Data>(propertyKey, null);
                 Data data = DataByLevelStartFrom1(AbilityLevel);
-                float num = data.Increment;
+                float delta = data.Increment;
                 // Only the change from the last applied level is added, so calling this again at
                 // the same level adds zero instead of stacking, e.g. 0.3 stored and 0.5 now adds
                 // 0.2.
                 if (property != null)
                 {
-                    num -= property.Increment;
+                    delta -= property.Increment;
                 }
-                tu.ResistranceKnockDownRatio += num;
+                tu.ResistranceKnockDownRatio += delta;
                 // Stored after the resistance is changed; it becomes the baseline that the next
                 // call subtracts.
-                tu.itemInfo.AddProperty(text, data);
+                tu.itemInfo.AddProperty(propertyKey, data);
             }
             catch
             {

@@ -50,8 +50,8 @@ namespace Mivador.Unit
             // A one-second cooldown limits how fast it can be toggled repeatedly.
             StartCD(1);
             t.UpdateListAbilityInternalData();
-            bool flag = t.ContainsProperty(KeyAbility);
-            if (flag)
+            bool wasOn = t.ContainsProperty(KeyAbility);
+            if (wasOn)
             {
                 t.RemoveProperty(KeyAbility);
             }
@@ -60,7 +60,7 @@ namespace Mivador.Unit
                 t.AddProperty(KeyAbility);
             }
             // Passes the new state, which is the inverse of the state read before the change.
-            OnToggle(t, !flag);
+            OnToggle(t, !wasOn);
             Singleton<TroopMgr>.shared.DeSelectCurrentTroop();
         }
 

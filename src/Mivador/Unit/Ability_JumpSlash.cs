@@ -291,15 +291,15 @@ namespace Mivador.Unit
         /// </summary>
         public override bool Interrupt()
         {
-            bool flag = true;
+            bool interrupted = true;
             if (_lastTroop != null)
             {
                 foreach (var wt in ability_worker_threads)
                 {
                     if (!wt.Interruptable)
                     {
-                        flag = false;
-                        return flag;
+                        interrupted = false;
+                        return interrupted;
                     }
                 }
                 while (ability_worker_threads.Count > 0)
@@ -317,7 +317,7 @@ namespace Mivador.Unit
                     }
                 }
             }
-            return flag;
+            return interrupted;
         }
         public void AddWorkerThread(ITroopAbilityWorkerThread worker_thread)
         {

@@ -30,17 +30,17 @@ namespace Mivador.Unit
             TroopUnit componentInParent = other.GetComponentInParent<TroopUnit>();
             if (componentInParent != null && componentInParent.IsUnitAlive && componentInParent.ParentTroop != null)
             {
-                bool flag = false;
+                bool isEnemy = false;
                 // With an owning unit, the enemy is any unit on a different team; without one,
                 // only units on group 0's team count.
-                flag = ((!(null == _selfTU)) ? (TroopTeamMgr.GetTeamByGroupID(componentInParent.ParentTroop.GroupID) != TroopTeamMgr.GetTeamByGroupID(_selfTU.GroupID)) : (TroopTeamMgr.GetTeamByGroupID(componentInParent.ParentTroop.GroupID) == TroopTeamMgr.GetTeamByGroupID(0)));
-                if (flag)
+                isEnemy = ((!(null == _selfTU)) ? (TroopTeamMgr.GetTeamByGroupID(componentInParent.ParentTroop.GroupID) != TroopTeamMgr.GetTeamByGroupID(_selfTU.GroupID)) : (TroopTeamMgr.GetTeamByGroupID(componentInParent.ParentTroop.GroupID) == TroopTeamMgr.GetTeamByGroupID(0)));
+                if (isEnemy)
                 {
-                    TroopBuildingGroup componentInParent2 = GetComponentInParent<TroopBuildingGroup>();
-                    TroopUnitBuilding componentInParent3 = GetComponentInParent<TroopUnitBuilding>();
-                    if (componentInParent2 != null)
+                    TroopBuildingGroup buildingGroup = GetComponentInParent<TroopBuildingGroup>();
+                    TroopUnitBuilding building = GetComponentInParent<TroopUnitBuilding>();
+                    if (buildingGroup != null)
                     {
-                        componentInParent2.OnEnemyClimbupBuilding((null == componentInParent3) ? base.transform : componentInParent3.transform);
+                        buildingGroup.OnEnemyClimbupBuilding((null == building) ? base.transform : building.transform);
                         // The trigger is marked only after a group has been notified, so a trigger
                         // without a group never latches.
                         _Triggered = true;

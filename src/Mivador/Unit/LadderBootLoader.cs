@@ -34,14 +34,14 @@ namespace Mivador.Unit
                 {
                     return;
                 }
-                GameObject obj2 = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(this.FakeLadder, this.TroopConstruct.Captain.transform.position, this.TroopConstruct.Captain.transform.rotation, 0);
-                obj2.transform.localScale = Vector3.one;
+                GameObject fakeLadder = Singleton<SWSNetworkManager>.shared.InstantiateGameObject(this.FakeLadder, this.TroopConstruct.Captain.transform.position, this.TroopConstruct.Captain.transform.rotation, 0);
+                fakeLadder.transform.localScale = Vector3.one;
                 // Parented to the captain and zeroed locally so the ladder follows the captain's
                 // transform.
-                obj2.transform.SetParent(this.TroopConstruct.Captain.transform);
-                obj2.transform.localPosition = Vector3.zero;
-                obj2.transform.localRotation = Quaternion.identity;
-                LadderWhenCarrying carrying = obj2.GetComponent<LadderWhenCarrying>();
+                fakeLadder.transform.SetParent(this.TroopConstruct.Captain.transform);
+                fakeLadder.transform.localPosition = Vector3.zero;
+                fakeLadder.transform.localRotation = Quaternion.identity;
+                LadderWhenCarrying carrying = fakeLadder.GetComponent<LadderWhenCarrying>();
                 if (carrying != null)
                 {
                     carrying.TroopUnitCarrying = this.TroopConstruct.CaptainUnit;
@@ -93,41 +93,41 @@ namespace Mivador.Unit
             {
                 return false;
             }
-            foreach (BuildingAttacher attacher2 in componentsInChildren)
+            foreach (BuildingAttacher candidate in componentsInChildren)
             {
                 // Skips attachers already holding something or missing either end.
-                if (((attacher2.Attachment != null) || (attacher2.BottomAttachTransform == null)) || (attacher2.TopAttachTransform == null))
+                if (((candidate.Attachment != null) || (candidate.BottomAttachTransform == null)) || (candidate.TopAttachTransform == null))
                 {
                     continue;
                 }
                 // Skipped only when both ends differ from pos by 0.8 or more in height.
-                if ((Mathf.Abs((float) (attacher2.BottomAttachTransform.position.y - pos.y)) >= 0.8f) && (Mathf.Abs((float) (attacher2.TopAttachTransform.position.y - pos.y)) >= 0.8f))
+                if ((Mathf.Abs((float) (candidate.BottomAttachTransform.position.y - pos.y)) >= 0.8f) && (Mathf.Abs((float) (candidate.TopAttachTransform.position.y - pos.y)) >= 0.8f))
                 {
                     continue;
                 }
                 // maxLadderLength is compared with a squared distance, so callers pass a squared
                 // length.
-                if ((attacher2.BottomAttachTransform.position - attacher2.TopAttachTransform.position).sqrMagnitude > maxLadderLength)
+                if ((candidate.BottomAttachTransform.position - candidate.TopAttachTransform.position).sqrMagnitude > maxLadderLength)
                 {
                     continue;
                 }
                 // Near the bottom end, the attacher's back must point along dir; near the top end,
                 // its forward must.
-                if ((attacher2.BottomAttachTransform.position - pos).magnitude < (GameUtility.GridSize.x - 0.5f))
+                if ((candidate.BottomAttachTransform.position - pos).magnitude < (GameUtility.GridSize.x - 0.5f))
                 {
-                    if (Vector3.Dot((attacher2.transform.rotation * Vector3.back).normalized, dir) > 0.8f)
+                    if (Vector3.Dot((candidate.transform.rotation * Vector3.back).normalized, dir) > 0.8f)
                     {
-                        if (!CanAttach(attacher2, check_path))
+                        if (!CanAttach(candidate, check_path))
                         {
                             continue;
                         }
-                        attacher = attacher2;
+                        attacher = candidate;
                         return true;
                     }
                 }
-                if (((attacher2.TopAttachTransform.position - pos).magnitude < (GameUtility.GridSize.x - 0.5f)) && ((Vector3.Dot((attacher2.transform.rotation * Vector3.forward).normalized, dir) > 0.8f) && CanAttach(attacher2, check_path)))
+                if (((candidate.TopAttachTransform.position - pos).magnitude < (GameUtility.GridSize.x - 0.5f)) && ((Vector3.Dot((candidate.transform.rotation * Vector3.forward).normalized, dir) > 0.8f) && CanAttach(candidate, check_path)))
                 {
-                    attacher = attacher2;
+                    attacher = candidate;
                     return true;
                 }
             }
@@ -153,12 +153,12 @@ namespace Mivador.Unit
             List<TroopUnit> list = Singleton<TroopUnitMgr>.shared.NearestUnits(pos, GameUtility.GridSize.x * 1.8f, partFilter, true, TroopUnitMgr.DetectTypeEnum.Cylinder, TroopUnit.TroopUnitTypeEnum.BUILDING_UNIT | TroopUnit.TroopUnitTypeEnum.FIRM_BUILDING_UNIT | TroopUnit.TroopUnitTypeEnum.IMMORTAL_BUILDING_UNIT, null, -1, TroopUnitMgr.SortTypeEnum.PART, null);
             // Squared max length: 3.5 squared plus two thirds of a grid cell squared, e.g. cell 3
             // gives 12.25 + 4 = 16.25, about 4.03 long.
-            float num = (Mathf.Pow(3.5f, 2f) + Mathf.Pow((GameUtility.GridSize.x * 2f) / 3f, 2f));
+            float maxLengthSqr = (Mathf.Pow(3.5f, 2f) + Mathf.Pow((GameUtility.GridSize.x * 2f) / 3f, 2f));
             if (list.Count > 0)
             {
                 foreach (TroopUnit unit in list)
                 {
-                    if (CanAttach(unit, pos, dir, num, check_path, out attacher))
+                    if (CanAttach(unit, pos, dir, maxLengthSqr, check_path, out attacher))
                     {
                         return true;
                     }
@@ -181,28 +181,28 @@ namespace Mivador.Unit
         /// </summary>
         public static Vector3Int GridDirctionNormalize(Vector3 orgDirectoion)
         {
-            Vector3 vector = orgDirectoion;
-            vector.y = 0f;
-            if ((vector.x != 0f) || (vector.z != 0f))
+            Vector3 direction = orgDirectoion;
+            direction.y = 0f;
+            if ((direction.x != 0f) || (direction.z != 0f))
             {
-                if (Mathf.Abs(vector.x) > Mathf.Abs(vector.z))
+                if (Mathf.Abs(direction.x) > Mathf.Abs(direction.z))
                 {
-                    vector.z = 0f;
-                    if (vector.x != 0f)
+                    direction.z = 0f;
+                    if (direction.x != 0f)
                     {
-                        vector.x /= Mathf.Abs(vector.x);
+                        direction.x /= Mathf.Abs(direction.x);
                     }
                 }
                 else
                 {
-                    vector.x = 0f;
-                    if (vector.z != 0f)
+                    direction.x = 0f;
+                    if (direction.z != 0f)
                     {
-                        vector.z /= Mathf.Abs(vector.z);
+                        direction.z /= Mathf.Abs(direction.z);
                     }
                 }
             }
-            return Vector3Int.RoundToInt(vector);
+            return Vector3Int.RoundToInt(direction);
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace Mivador.Unit
                 return false;
             }
             NavMeshPath path = new NavMeshPath();
-            float num = 0f;
+            float pathLength = 0f;
             // Warps the shared helper agent and overwrites its path, so calls must not overlap
             // with other use of it.
             CalPathAgent.Warp(start_pos);
@@ -226,9 +226,9 @@ namespace Mivador.Unit
             {
                 for (int i = 1; i < path.corners.Length; i++)
                 {
-                    num += Vector3.Distance(path.corners[i - 1], path.corners[i]);
+                    pathLength += Vector3.Distance(path.corners[i - 1], path.corners[i]);
                 }
-                if (num < (Vector3.Distance(start_pos, end_pos) * 1.2f))
+                if (pathLength < (Vector3.Distance(start_pos, end_pos) * 1.2f))
                 {
                     return true;
                 }

@@ -69,17 +69,17 @@ namespace Mivador.Unit
                 ? CurrentBaseT<LORVIRA.CameraController>.current.Cam.ScreenPointToRay(Input.mousePosition)
                 : Camera.main.ScreenPointToRay(Input.mousePosition);
 
-            var flag = false;
+            var hitGround = false;
 
             if (Physics.Raycast(ray, out var hitInfo, float.PositiveInfinity,
                     LayerMask.GetMask("Assist", "Ground", "TransparentX")))
             {
-                flag = true;
+                hitGround = true;
             }
 
             // Scaling to zero hides the indicator while the cursor is off the ground layers,
             // without disabling it, so OnDisable does not fire.
-            if (flag)
+            if (hitGround)
             {
                 RotateToFace(hitInfo.point);
             }

@@ -190,25 +190,25 @@ namespace Mivador.Unit
                 return result;
             }
             Ray ray = (CurrentBaseT<CameraController>.current ? CurrentBaseT<CameraController>.current.Cam.ScreenPointToRay(Input.mousePosition) : Camera.main.ScreenPointToRay(Input.mousePosition));
-            bool flag = TryConstruct(ray);
-            int num = 0;
+            bool buildable = TryConstruct(ray);
+            int angle = 0;
             // Shift+Q and Shift+E rotate the preview by 90 degrees, one step per key press.
-            bool flag2 = Input.GetKey(KeyCode.RightShift) || Input.GetKey(KeyCode.LeftShift);
-            if (Input.GetKeyDown(KeyCode.Q) && flag2)
+            bool shiftHeld = Input.GetKey(KeyCode.RightShift) || Input.GetKey(KeyCode.LeftShift);
+            if (Input.GetKeyDown(KeyCode.Q) && shiftHeld)
             {
-                num = -90;
+                angle = -90;
             }
-            else if (Input.GetKeyDown(KeyCode.E) && flag2)
+            else if (Input.GetKeyDown(KeyCode.E) && shiftHeld)
             {
-                num = 90;
+                angle = 90;
             }
-            if (num != 0 && null != _LasetSemiTransparent)
+            if (angle != 0 && null != _LasetSemiTransparent)
             {
-                _LasetSemiTransparent.transform.Rotate(Vector3.up, num);
+                _LasetSemiTransparent.transform.Rotate(Vector3.up, angle);
             }
             // The click only counts on mouse-up over valid ground that is not behind UI, and only
             // if the current troop accepts being interrupted.
-            if (Input.GetMouseButtonUp(0) && flag && !EventSystem.current.IsPointerOverGameObject() && (CurrentBaseT<PathIndicator>.current?.Walkable ?? false))
+            if (Input.GetMouseButtonUp(0) && buildable && !EventSystem.current.IsPointerOverGameObject() && (CurrentBaseT<PathIndicator>.current?.Walkable ?? false))
             {
                 if (_LastTroop != null && !_LastTroop.InterruptAbility())
                 {
@@ -234,60 +234,60 @@ namespace Mivador.Unit
             if (Physics.Raycast(ray1, out var hitInfo, float.PositiveInfinity, LayerMask.GetMask("Ground")))
             {
                 ShowSemiTransparentIndicator(show: true);
-                bool flag = false;
+                bool placeable = false;
                 if (CurrentBaseT<PathIndicator>.current.Walkable)
                 {
                     if (!Share<BuildConstructingMgr>.shared.Contain(CurrentBaseT<PathIndicator>.current.TargetPos))
                     {
-                        bool flag2 = false;
+                        bool occupied = false;
                         // A target within 0.5 units of an existing building counts as occupied,
                         // because 0.25 is the squared distance.
                         foreach (TroopUnitBuilding building in Singleton<TroopUnitMgr>.shared.Buildings.EmptyIfNull())
                         {
                             if ((building.transform.position - CurrentBaseT<PathIndicator>.current.TargetPos).sqrMagnitude <= 0.25f)
                             {
-                                flag2 = true;
+                                occupied = true;
                                 break;
                             }
                         }
-                        if (!flag2)
+                        if (!occupied)
                         {
                             Vector3 targetPos = CurrentBaseT<PathIndicator>.current.TargetPos;
                             color = Color.white;
                             _LasetSemiTransparent.transform.position = targetPos + previewOffset2;
                             result = true;
-                            flag = true;
+                            placeable = true;
                         }
                     }
                     // With an agent type set, the site also needs nav mesh for that agent within
                     // 0.5 units; an unknown type name (-1) skips this check.
-                    if (flag && !string.IsNullOrEmpty(AgentTypeName))
+                    if (placeable && !string.IsNullOrEmpty(AgentTypeName))
                     {
-                        int num = NavMeshExtensions.AgentTypeIDFromName(AgentTypeName);
-                        if (num != -1)
+                        int agentTypeID = NavMeshExtensions.AgentTypeIDFromName(AgentTypeName);
+                        if (agentTypeID != -1)
                         {
                             NavMeshQueryFilter filter = default(NavMeshQueryFilter);
                             NavMeshHit hit = default(NavMeshHit);
-                            filter.agentTypeID = num;
+                            filter.agentTypeID = agentTypeID;
                             filter.areaMask = -1;
                             if (!NavMesh.SamplePosition(CurrentBaseT<PathIndicator>.current.TargetPos, out hit, 0.5f, filter))
                             {
                                 result = false;
-                                flag = false;
+                                placeable = false;
                             }
                         }
                     }
                 }
-                if (!flag)
+                if (!placeable)
                 {
                     result = false;
                     color = Color.red;
                     _LasetSemiTransparent.transform.position = GameUtility.NormalizePositionV3(hitInfo.point, true);
                 }
                 color.a = a;
-                foreach (MeshRenderer obj in _LasetSemiTransparent.GetComponentsInChildren<MeshRenderer>())
+                foreach (MeshRenderer meshRenderer in _LasetSemiTransparent.GetComponentsInChildren<MeshRenderer>())
                 {
-                    obj.material.color = color;
+                    meshRenderer.material.color = color;
                 }
             }
             return result;
@@ -299,7 +299,7 @@ namespace Mivador.Unit
             int result = -1;
             // Removes the display offset to get the real build position; BoltTriggerAbility adds
             // the offset to the requested position, so the subtraction applies there too.
-            Vector3 vector2 = _LasetSemiTransparent.transform.position - previewOffset2;
+            Vector3 buildPos = _LasetSemiTransparent.transform.position - previewOffset2;
             // The site object and its callbacks are created once and reused for later placements,
             // so the delegates are added only once.
             if (_LastReadyConstruct == null)
@@ -321,16 +321,16 @@ namespace Mivador.Unit
                         if (m_LastParams != null && null != go)
                         {
                             m_LastParams.Output1 = go;
-                            Troop component = go.GetComponent<Troop>();
-                            if (null == component)
+                            Troop troop = go.GetComponent<Troop>();
+                            if (null == troop)
                             {
-                                TroopUnit component2 = go.GetComponent<TroopUnit>();
-                                if (null != component2)
+                                TroopUnit troopUnit = go.GetComponent<TroopUnit>();
+                                if (null != troopUnit)
                                 {
-                                    component = component2.ParentTroop;
+                                    troop = troopUnit.ParentTroop;
                                 }
                             }
-                            m_LastParams.Output2 = component;
+                            m_LastParams.Output2 = troop;
                         }
                     };
                 }
@@ -347,7 +347,7 @@ namespace Mivador.Unit
             {
                 buildConstructing.Duration = DataDuration;
                 m_LastParams = p;
-                _LastReadyConstruct.transform.position = vector2;
+                _LastReadyConstruct.transform.position = buildPos;
                 buildConstructing.TroopConstruct = _LastTroop;
                 if (_LasetSemiTransparent == null)
                 {
@@ -357,14 +357,14 @@ namespace Mivador.Unit
                 {
                     if (p != null)
                     {
-                        bool flag = false;
+                        bool autoBoarding = false;
                         // Params[1] is optional; a missing index or a non-bool value leaves
                         // AutoBoardingCarrier unchanged.
                         object obj = p.Params[1];
                         if (obj is bool)
                         {
-                            flag = (bool)obj;
-                            buildConstructing.AutoBoardingCarrier = flag;
+                            autoBoarding = (bool)obj;
+                            buildConstructing.AutoBoardingCarrier = autoBoarding;
                         }
                     }
                 }
@@ -372,10 +372,10 @@ namespace Mivador.Unit
                 {
                 }
                 buildConstructing.ConstructPosIndicatorGameObject = _LasetSemiTransparent;
-                buildConstructing.ConstructPosIndicatorGameObject.transform.position = vector2;
+                buildConstructing.ConstructPosIndicatorGameObject.transform.position = buildPos;
                 buildConstructing.TA = this;
                 _LastTroop.EnterSpecialStatus("TroopAbilityConstructBase");
-                _LastTroop.SetDestination(vector2);
+                _LastTroop.SetDestination(buildPos);
                 try
                 {
                     // Other troops of the same group heading to this spot (within about 0.32
@@ -387,9 +387,9 @@ namespace Mivador.Unit
                         {
                             continue;
                         }
-                        if (GameUtility.HorizonOffset(allTroop.Destination, vector2).sqrMagnitude <= 0.1f && Mathf.Abs(allTroop.Destination.y - vector2.y) < 0.5f)
+                        if (GameUtility.HorizonOffset(allTroop.Destination, buildPos).sqrMagnitude <= 0.1f && Mathf.Abs(allTroop.Destination.y - buildPos.y) < 0.5f)
                         {
-                            allTroop.SetDestination(Singleton<TroopMgr>.shared.SuggestDestination(allTroop, vector2));
+                            allTroop.SetDestination(Singleton<TroopMgr>.shared.SuggestDestination(allTroop, buildPos));
                         }
                     }
                 }
@@ -464,12 +464,12 @@ namespace Mivador.Unit
         public bool BoltTriggerAbility(BoltTroopTriggerAbility.BoltTroopTriggerAbilityParams p)
         {
             m_IsAllFinished = false;
-            Vector3 vector = (Vector3)p.Params[0];
+            Vector3 buildPos = (Vector3)p.Params[0];
             if (_LasetSemiTransparent == null)
             {
                 _LasetSemiTransparent = UnityEngine.Object.Instantiate(PrefabSemiTransparentBuilding);
             }
-            _LasetSemiTransparent.transform.position = vector + previewOffset2;
+            _LasetSemiTransparent.transform.position = buildPos + previewOffset2;
             _LastTroop = p.troop;
             StartConstruction(p);
             return true;

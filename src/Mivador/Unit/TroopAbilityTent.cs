@@ -20,24 +20,24 @@ namespace Mivador.Unit
             }
             // Warping both the agent and the transform makes the troop's anchor sit exactly on the
             // tent.
-            Vector3 vector = GameUtility.NormalizePositionV3(t.Agent.destination, true);
-            GameObject gameObject = UnityEngine.Object.Instantiate(PrefabTent);
-            gameObject.transform.position = vector;
-            t.Agent.Warp(vector);
-            t.SetDestination(vector);
+            Vector3 tentPos = GameUtility.NormalizePositionV3(t.Agent.destination, true);
+            GameObject tent = UnityEngine.Object.Instantiate(PrefabTent);
+            tent.transform.position = tentPos;
+            t.Agent.Warp(tentPos);
+            t.SetDestination(tentPos);
             // The tent is added as a unit, so the troop keeps at least one unit while its soldiers
             // are destroyed.
-            t.AddSpawnUnit(gameObject.GetComponent<TroopUnit>());
+            t.AddSpawnUnit(tent.GetComponent<TroopUnit>());
             foreach (TroopUnit unit in t.Units)
             {
                 unit.GetComponentInChildren<TroopUnitBattleBase>().StopBattle();
                 unit.GetComponentInChildren<TroopUnitBattleBase>().enabled = false;
                 unit.AgentIsStopped = false;
-                unit.SetDestination(vector);
+                unit.SetDestination(tentPos);
             }
-            t.transform.position = vector;
+            t.transform.position = tentPos;
             t.enabled = false;
-            OnActive(t, gameObject);
+            OnActive(t, tent);
         }
 
         public override void OnActive(Troop t, object customData)
@@ -61,16 +61,16 @@ namespace Mivador.Unit
                 }
                 // Iterates backwards because entries are removed during the loop; entering means
                 // within 1.5 units.
-                for (int num = t.Units.Count - 1; num >= 0; num--)
+                for (int i = t.Units.Count - 1; i >= 0; i--)
                 {
-                    if ((t.Units[num].transform.position - go.transform.position).sqrMagnitude <= 2.25f)
+                    if ((t.Units[i].transform.position - go.transform.position).sqrMagnitude <= 2.25f)
                     {
-                        TroopUnit troopUnit = t.Units[num];
+                        TroopUnit troopUnit = t.Units[i];
                         if (t.Captain == troopUnit.gameObject)
                         {
                             t.Captain = null;
                         }
-                        t.Units.RemoveAt(num);
+                        t.Units.RemoveAt(i);
                         UnityEngine.Object.Destroy(troopUnit.gameObject);
                         unitEnterTentFlag = true;
                     }

@@ -92,9 +92,9 @@ namespace Mivador.Unit
 
         public void UpdateMemberTroopID()
         {
-            Troop[] componentsInChildren = GetComponentsInChildren<Troop>(true);
-            TroopUnit[] componentsInChildren2 = GetComponentsInChildren<TroopUnit>(true);
-            foreach (Troop troop in componentsInChildren)
+            Troop[] troops = GetComponentsInChildren<Troop>(true);
+            TroopUnit[] troopUnits = GetComponentsInChildren<TroopUnit>(true);
+            foreach (Troop troop in troops)
             {
                 if (troop != null)
                 {
@@ -102,7 +102,7 @@ namespace Mivador.Unit
                 }
             }
 
-            foreach (TroopUnit troopUnit in componentsInChildren2)
+            foreach (TroopUnit troopUnit in troopUnits)
             {
                 if (troopUnit != null)
                 {

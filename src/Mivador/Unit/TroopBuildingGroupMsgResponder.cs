@@ -95,10 +95,10 @@ namespace Mivador.Unit
         {
             try
             {
-                string text = w as string;
+                string groupID = w as string;
                 // Both IDs must be non-empty and equal, so a responder with no WallGroupID never
                 // fires.
-                if (string.IsNullOrEmpty(WallGroupID) || string.IsNullOrEmpty(text) || !(text == WallGroupID))
+                if (string.IsNullOrEmpty(WallGroupID) || string.IsNullOrEmpty(groupID) || !(groupID == WallGroupID))
                 {
                     return;
                 }
@@ -118,8 +118,8 @@ namespace Mivador.Unit
         {
             try
             {
-                string text = w as string;
-                if (string.IsNullOrEmpty(WallGroupID) || string.IsNullOrEmpty(text) || !(text == WallGroupID))
+                string groupID = w as string;
+                if (string.IsNullOrEmpty(WallGroupID) || string.IsNullOrEmpty(groupID) || !(groupID == WallGroupID))
                 {
                     return;
                 }
@@ -139,8 +139,8 @@ namespace Mivador.Unit
         {
             try
             {
-                string text = w as string;
-                if (string.IsNullOrEmpty(WallGroupID) || string.IsNullOrEmpty(text) || !(text == WallGroupID))
+                string groupID = w as string;
+                if (string.IsNullOrEmpty(WallGroupID) || string.IsNullOrEmpty(groupID) || !(groupID == WallGroupID))
                 {
                     return;
                 }
@@ -160,8 +160,8 @@ namespace Mivador.Unit
         {
             try
             {
-                string text = w as string;
-                if (string.IsNullOrEmpty(WallGroupID) || string.IsNullOrEmpty(text) || !(text == WallGroupID))
+                string groupID = w as string;
+                if (string.IsNullOrEmpty(WallGroupID) || string.IsNullOrEmpty(groupID) || !(groupID == WallGroupID))
                 {
                     return;
                 }

@@ -87,8 +87,8 @@ namespace Mivador.Unit
                 Troop troop = componentInParent.ParentTroop;
                 // Crewed units are credited to their operator's squad, except carriers and siege
                 // units, which count for their own squad.
-                bool flag = componentInParent.TroopUnitType == TroopUnit.TroopUnitTypeEnum.CARRIER || componentInParent.TroopUnitType == TroopUnit.TroopUnitTypeEnum.SIEGE;
-                if (troop.Operator != null && !flag)
+                bool isCarrierOrSiege = componentInParent.TroopUnitType == TroopUnit.TroopUnitTypeEnum.CARRIER || componentInParent.TroopUnitType == TroopUnit.TroopUnitTypeEnum.SIEGE;
+                if (troop.Operator != null && !isCarrierOrSiege)
                 {
                     troop = troop.Operator;
                 }
@@ -146,8 +146,8 @@ namespace Mivador.Unit
             if (componentInParent != null && componentInParent.ParentTroop != null)
             {
                 Troop troop = componentInParent.ParentTroop;
-                bool flag = componentInParent.TroopUnitType == TroopUnit.TroopUnitTypeEnum.CARRIER || componentInParent.TroopUnitType == TroopUnit.TroopUnitTypeEnum.SIEGE;
-                if (troop.Operator != null && !flag)
+                bool isCarrierOrSiege = componentInParent.TroopUnitType == TroopUnit.TroopUnitTypeEnum.CARRIER || componentInParent.TroopUnitType == TroopUnit.TroopUnitTypeEnum.SIEGE;
+                if (troop.Operator != null && !isCarrierOrSiege)
                 {
                     troop = troop.Operator;
                 }
@@ -211,9 +211,9 @@ namespace Mivador.Unit
 
             if (list.Count > 0)
             {
-                foreach (Troop item2 in list)
+                foreach (Troop troop in list)
                 {
-                    ListTroopEntered.Remove(item2);
+                    ListTroopEntered.Remove(troop);
                 }
 
                 Debug.LogError(list.Count + " troop(s) has been removed from trigger.");

@@ -98,17 +98,17 @@ namespace Mivador.Unit
 					// is left out, so lookups for it return null.
 					if (heroType != HeroKeys.HeroType.Undefine)
 					{
-						string text = TroopPropertyGrowthDataPath + DataFileNameFormater(heroType);
+						string assetPath = TroopPropertyGrowthDataPath + DataFileNameFormater(heroType);
 						TroopPropertyGrowthDataItem troopPropertyGrowthDataItem = new TroopPropertyGrowthDataItem();
 						troopPropertyGrowthDataItem.TroopType = heroType;
-						troopPropertyGrowthDataItem.TroopPropertyGrowthData = Resources.Load<TroopPropertyGrowthData>(text);
+						troopPropertyGrowthDataItem.TroopPropertyGrowthData = Resources.Load<TroopPropertyGrowthData>(assetPath);
 						if (troopPropertyGrowthDataItem.TroopPropertyGrowthData != null)
 						{
 							list.Add(troopPropertyGrowthDataItem);
 						}
 						else
 						{
-							Debug.LogError("Load TroopPropertyGrowthData failed, Full path: " + text);
+							Debug.LogError("Load TroopPropertyGrowthData failed, Full path: " + assetPath);
 						}
 					}
 				}
@@ -163,12 +163,12 @@ namespace Mivador.Unit
 		public UnitPropertyGrowthData GetUnitGrowthDataByID(string special_unit_ID)
 		{
 			int length = "PreDefine_".Length;
-			string text = "Troop_UnitPropertyGrowthData_" + special_unit_ID.Substring(length);
-			string text2 = SpecialUnitGrowthDataPath + text;
-			UnitPropertyGrowthData result = Resources.Load<UnitPropertyGrowthData>(text2);
+			string fileName = "Troop_UnitPropertyGrowthData_" + special_unit_ID.Substring(length);
+			string assetPath = SpecialUnitGrowthDataPath + fileName;
+			UnitPropertyGrowthData result = Resources.Load<UnitPropertyGrowthData>(assetPath);
 			if (result == null || (object)result == null)
 			{
-				Debug.LogError("Load UnitPropertyGrowthData failed, Full path: " + text2);
+				Debug.LogError("Load UnitPropertyGrowthData failed, Full path: " + assetPath);
 				return null;
 			}
 			return result;

@@ -247,29 +247,29 @@ namespace Mivador.Unit
 			// Restores the animator speed, which may have been set to 0 while a possessed archer
 			// held its aim.
 			_animator.SetSpeed(1);
-			GameObject gameObject = null;
+			GameObject arrow = null;
 
 			// The index arrives over the network, and anything at or past the list length falls
 			// back to PrefabArrow. A null NetworkPrefabList counts as length 0. A negative index
 			// passes this check and goes on to the list indexer.
 			if ( prefabIndex < (TroopUnitReference.NetworkPrefabList?.Count ?? 0))
 			{
-				gameObject = GameObject.Instantiate(TroopUnitReference.NetworkPrefabList[prefabIndex]);
+				arrow = GameObject.Instantiate(TroopUnitReference.NetworkPrefabList[prefabIndex]);
 			}
 			else
 			{
 				// 特殊情况
-				gameObject = GameObject.Instantiate(PrefabArrow);
+				arrow = GameObject.Instantiate(PrefabArrow);
 			}
 
-			gameObject.transform.position = firePos;
-			WeaponArrow bullet = gameObject.GetComponent<WeaponArrow>();
+			arrow.transform.position = firePos;
+			WeaponArrow bullet = arrow.GetComponent<WeaponArrow>();
 			// A negative damage means the unit's DefaultDamage is used instead. This is the same
 			// -1 default the callers pass.
 			bullet.DefaultDamage = damage < 0 ? TroopUnitReference.DefaultDamage : damage;
 			bullet.GroupID = TroopUnitReference.ParentTroop.GroupID;
 			bullet.TU = TroopUnitReference;
-			Rigidbody bulletRb = gameObject.GetComponent<Rigidbody>();
+			Rigidbody bulletRb = arrow.GetComponent<Rigidbody>();
 
 			Vector3 horizonOffset = GameUtility.HorizonOffset(targetPos, firePos).normalized;
 
@@ -277,8 +277,8 @@ namespace Mivador.Unit
 			// vertical speed goes straight into y. The CreateArrow offline branch rebuilds the
 			// same velocity, so both paths fly the same arc.
 			bulletRb.velocity = new Vector3(horizonOffset.x * speed.x, speed.y, horizonOffset.z * speed.x);
-			gameObject.transform.rotation = Quaternion.LookRotation(bulletRb.velocity, Vector3.up);
-			WindageSim sim = gameObject.GetComponent<WindageSim>();
+			arrow.transform.rotation = Quaternion.LookRotation(bulletRb.velocity, Vector3.up);
+			WindageSim sim = arrow.GetComponent<WindageSim>();
 			if (sim != null)
 			{
 				sim.Windage = Windage;
@@ -320,21 +320,21 @@ namespace Mivador.Unit
 			// so the sender also builds its own arrow through PhotonNetworkCreateArrow.
 			if (Singleton<SWSNetworkManager>.shared.PlayMode == SWSNetworkManager.NetworkPlayMode.SinglePlayer)
 			{
-				GameObject gameObject = GameObject.Instantiate(arrowPrefab);
+				GameObject arrow = GameObject.Instantiate(arrowPrefab);
 
-				gameObject.transform.position = _firePos;
-				WeaponArrow bullet = gameObject.GetComponent<WeaponArrow>();
+				arrow.transform.position = _firePos;
+				WeaponArrow bullet = arrow.GetComponent<WeaponArrow>();
 				bullet.DefaultDamage = damage < 0 ? TroopUnitReference.DefaultDamage : damage;
 				bullet.GroupID = TroopUnitReference.ParentTroop.GroupID;
 				bullet.TU = TroopUnitReference;
-				Rigidbody bulletRb = gameObject.GetComponent<Rigidbody>();
+				Rigidbody bulletRb = arrow.GetComponent<Rigidbody>();
 
 				Vector3 horizonOffset = GameUtility.HorizonOffset(targetPos, _firePos).normalized;
 
 				bulletRb.velocity = new Vector3(horizonOffset.x * speed.x, speed.y, horizonOffset.z * speed.x);
-				gameObject.transform.rotation = Quaternion.LookRotation(bulletRb.velocity, Vector3.up);
+				arrow.transform.rotation = Quaternion.LookRotation(bulletRb.velocity, Vector3.up);
 
-				WindageSim sim = gameObject.GetComponent<WindageSim>();
+				WindageSim sim = arrow.GetComponent<WindageSim>();
 				if (sim != null)
 				{
 					sim.Windage = Windage;
@@ -406,19 +406,19 @@ namespace Mivador.Unit
 			// Fires at a speed chosen for the range, not at ArrowSpeed. The range gets a random
 			// ±max_errors, which moves the landing point along the shot.
 			Vector3 velocity = ProjectileUtility.ProjectileVelocity_Range_Parabola(max_range + UnityEngine.Random.Range(-max_errors, max_errors), direction);
-			GameObject gameObject = GameObject.Instantiate(arrow_prefab);
+			GameObject arrow = GameObject.Instantiate(arrow_prefab);
 
-			gameObject.transform.position = firepos;
-			WeaponArrow bullet = gameObject.GetComponent<WeaponArrow>();
+			arrow.transform.position = firepos;
+			WeaponArrow bullet = arrow.GetComponent<WeaponArrow>();
 			bullet.DefaultDamage = damage < 0 ? TroopUnitReference.DefaultDamage : damage;
 			bullet.GroupID = TroopUnitReference.ParentTroop.GroupID;
 			bullet.TU = TroopUnitReference;
-			Rigidbody bulletRb = gameObject.GetComponent<Rigidbody>();
+			Rigidbody bulletRb = arrow.GetComponent<Rigidbody>();
 
 			bulletRb.velocity = velocity;
-			gameObject.transform.rotation = Quaternion.LookRotation(bulletRb.velocity, Vector3.up);
+			arrow.transform.rotation = Quaternion.LookRotation(bulletRb.velocity, Vector3.up);
 
-			WindageSim sim = gameObject.GetComponent<WindageSim>();
+			WindageSim sim = arrow.GetComponent<WindageSim>();
 			if (sim != null)
 			{
 				// Without windage the simulation is switched off, so the arrow follows the pure

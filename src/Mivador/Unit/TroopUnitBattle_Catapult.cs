@@ -95,15 +95,15 @@ namespace Mivador.Unit
 			// Rotates the muzzle offset out of the agent's current facing into a facing toward the
 			// target. This predicts where FirePos would be if the unit stood at attackPosition
 			// aimed at tgtPosition.
-			Vector3 vector = Quaternion.LookRotation(tgtPosition - attackPosition, Vector3.up) * Quaternion.Inverse(Agent.transform.rotation) * (FirePos.position - Agent.transform.position);
-			shootPosition = attackPosition + vector;
+			Vector3 muzzleOffset = Quaternion.LookRotation(tgtPosition - attackPosition, Vector3.up) * Quaternion.Inverse(Agent.transform.rotation) * (FirePos.position - Agent.transform.position);
+			shootPosition = attackPosition + muzzleOffset;
 			// The launch is solved with an elevation bound of tan 50°, the same constant
 			// CreateProjectile uses, so the predicted and real trajectories match.
-			Vector2 vector2 = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, shootPosition, tgtPosition, Mathf.Tan(50f * ((float)System.Math.PI / 180f)));
-			Vector3 vector3 = GameUtility.HorizonOffset(tgtPosition, shootPosition).normalized;
+			Vector2 speed = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, shootPosition, tgtPosition, Mathf.Tan(50f * ((float)System.Math.PI / 180f)));
+			Vector3 direction = GameUtility.HorizonOffset(tgtPosition, shootPosition).normalized;
 			// x of the solved speed is horizontal and is split along the flat direction to the
 			// target; y is vertical.
-			return new Vector3(vector3.x * vector2.x, vector2.y, vector3.z * vector2.x);
+			return new Vector3(direction.x * speed.x, speed.y, direction.z * speed.x);
 		}
 
 		public float UnitAttack_Windage => Windage;
@@ -140,8 +140,8 @@ namespace Mivador.Unit
 				// Same lerp as the scatter in CreateProjectile, but measured from this transform
 				// rather than FirePos, so the two radii can differ slightly. A zero-width range
 				// reports 0.
-				float num = Mathf.Clamp01((magnitude - ShootRange.x) / (ShootRange.y - ShootRange.x));
-				return ShootDistribution.x + (ShootDistribution.y - ShootDistribution.x) * num;
+				float t = Mathf.Clamp01((magnitude - ShootRange.x) / (ShootRange.y - ShootRange.x));
+				return ShootDistribution.x + (ShootDistribution.y - ShootDistribution.x) * t;
 			}
 			return 0f;
 		}
@@ -236,10 +236,10 @@ namespace Mivador.Unit
 					rotating = true;
 					AudioMgr.CriPlay3DSound(base.gameObject, "Unit_TSC", "Unit_TSC_Move_Start_P3");
 				}
-				Vector3 vector = GameUtility.HorizonOffset(fireRequest.Target, base.transform.position).normalized;
+				Vector3 toTarget = GameUtility.HorizonOffset(fireRequest.Target, base.transform.position).normalized;
 				Vector3 lhs = GameUtility.HorizonOffset(base.transform.forward, Vector3.zero).normalized;
 				// A dot product above 0.95 means within about 18° of the target.
-				if (Vector3.Dot(vector, lhs) > 0.95f)
+				if (Vector3.Dot(toTarget, lhs) > 0.95f)
 				{
 					rotating = false;
 					AudioMgr.CriPlay3DSound(base.gameObject, "Unit_TSC", "Unit_TSC_Move_End_P3");
@@ -312,13 +312,13 @@ namespace Mivador.Unit
 				fireQueue.Last().SetPosition(pos);
 				return;
 			}
-			Text text = Object.Instantiate(fireRequestPrefab, CurrentBaseT<WorldCanvasCurrent>.current.transform);
-			GameObject gameObject = Object.Instantiate(fireTargetPrefab);
+			Text requestText = Object.Instantiate(fireRequestPrefab, CurrentBaseT<WorldCanvasCurrent>.current.transform);
+			GameObject attackPoint = Object.Instantiate(fireTargetPrefab);
 			FireRequest fireRequest = new FireRequest
 			{
 				Ammo = CurAmmo,
-				UI = text,
-				AttackPoint = gameObject
+				UI = requestText,
+				AttackPoint = attackPoint
 			};
 			fireRequest.SetPosition(pos);
 			fireRequest.UpdateIndex(fireQueue.Count + 1);
@@ -419,7 +419,7 @@ namespace Mivador.Unit
 		{
 			Vector3 position = FirePos.position;
 			float magnitude = GameUtility.HorizonOffset(position, posTarget).magnitude;
-			Vector3 posTarget2 = posTarget;
+			Vector3 aimPos = posTarget;
 			// A zero-width or inverted range skips scatter entirely, so the shot aims at the exact
 			// point.
 			if (ShootRange.y - ShootRange.x > 0f)
@@ -428,41 +428,41 @@ namespace Mivador.Unit
 				// ShootRange (8, 12) and ShootDistribution (1.25, 3.75), a target 10 away gives t
 				// = 0.5 and r = 2.5. Closer than 8 clamps to 1.25 and farther than 12 clamps to
 				// 3.75.
-				float num = Mathf.Clamp01((magnitude - ShootRange.x) / (ShootRange.y - ShootRange.x));
-				float r = ShootDistribution.x + (ShootDistribution.y - ShootDistribution.x) * num;
-				float value = UnityEngine.Random.Range(-1f, 1f);
-				float value2 = UnityEngine.Random.Range(-1f, 1f);
+				float t = Mathf.Clamp01((magnitude - ShootRange.x) / (ShootRange.y - ShootRange.x));
+				float r = ShootDistribution.x + (ShootDistribution.y - ShootDistribution.x) * t;
+				float dirX = UnityEngine.Random.Range(-1f, 1f);
+				float dirZ = UnityEngine.Random.Range(-1f, 1f);
 				// Random horizontal direction. If both draws are 0, normalized returns the zero
 				// vector and the shot lands with no scatter.
-				Vector3 vector = new Vector3(value, 0f, value2).normalized;
-				float value3 = UnityEngine.Random.Range(0f, 1f);
-				float value4 = UnityEngine.Random.Range(0f, 1f);
-				// Box-Muller normal sample scaled by 0.5. A draw of exactly 0 for value3 makes Log
+				Vector3 scatterDir = new Vector3(dirX, 0f, dirZ).normalized;
+				float u1 = UnityEngine.Random.Range(0f, 1f);
+				float u2 = UnityEngine.Random.Range(0f, 1f);
+				// Box-Muller normal sample scaled by 0.5. A draw of exactly 0 for u1 makes Log
 				// return negative infinity, which gives an infinite value here.
-				float num2 = Mathf.Sqrt(-2f * Mathf.Log(value3)) * Mathf.Cos(MathF.PI * 2f * value4) * 0.5f;
-				DebugText($"Gaussian Random Value{num2}");
+				float gaussian = Mathf.Sqrt(-2f * Mathf.Log(u1)) * Mathf.Cos(MathF.PI * 2f * u2) * 0.5f;
+				DebugText($"Gaussian Random Value{gaussian}");
 				// Folds the normal sample through |sin(n·90°)|, so the scatter factor always stays
 				// in [0, 1]. For example, n = 0.5 gives sin 45° ≈ 0.71, and n = 1 or n = -1 gives
 				// 1.
-				float num3 = Mathf.Abs(Mathf.Sin(num2 * 90f * ((float)System.Math.PI / 180f)));
-				DebugText($"Graph Fix Value {num3}");
-				posTarget2 += vector * r * num3;
+				float scatterFactor = Mathf.Abs(Mathf.Sin(gaussian * 90f * ((float)System.Math.PI / 180f)));
+				DebugText($"Graph Fix Value {scatterFactor}");
+				aimPos += scatterDir * r * scatterFactor;
 			}
 			Ammo curAmmo = request.Ammo;
-			Vector2 vector3 = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, position, posTarget2, Mathf.Tan(50f * ((float)System.Math.PI / 180f)));
-			GameObject gameObject = Object.Instantiate(curAmmo.Prefab);
-			gameObject.transform.position = position;
-			if (gameObject.TryGetComponent<Mivador.Weapon.IWeaponDamage>(out var component))
+			Vector2 speed = ProjectileUtility.ProjectileSpeedV(ProjectileSpeed, Windage, position, aimPos, Mathf.Tan(50f * ((float)System.Math.PI / 180f)));
+			GameObject projectile = Object.Instantiate(curAmmo.Prefab);
+			projectile.transform.position = position;
+			if (projectile.TryGetComponent<Mivador.Weapon.IWeaponDamage>(out var weaponDamage))
 			{
-				component.Damage = curAmmo.Damage;
+				weaponDamage.Damage = curAmmo.Damage;
 			}
-			if (gameObject.TryGetComponent<Mivador.Weapon.IWeaponOwner>(out var component2))
+			if (projectile.TryGetComponent<Mivador.Weapon.IWeaponOwner>(out var weaponOwner))
 			{
-				component2.TU = TroopUnitReference;
+				weaponOwner.TU = TroopUnitReference;
 			}
-			if (gameObject.TryGetComponent<Mivador.Weapon.IWeaponDamageRadius>(out var component3))
+			if (projectile.TryGetComponent<Mivador.Weapon.IWeaponDamageRadius>(out var weaponDamageRadius))
 			{
-				component3.DamageRadius = curAmmo.DamageRadius;
+				weaponDamageRadius.DamageRadius = curAmmo.DamageRadius;
 			}
 			// Ammo is spent on launch, not on request. The count is pushed to others only in
 			// multiplayer.
@@ -471,30 +471,30 @@ namespace Mivador.Unit
 			{
 				SyncAmmo();
 			}
-			if (gameObject.TryGetComponent<IDestroyNotifier>(out var component4))
+			if (projectile.TryGetComponent<IDestroyNotifier>(out var destroyNotifier))
 			{
-				component4.NotifyDestroy += delegate
+				destroyNotifier.NotifyDestroy += delegate
 				{
 					request.FadeOutUI();
 				};
 			}
-			Rigidbody component5 = gameObject.GetComponent<Rigidbody>();
-			Vector3 vector4 = GameUtility.HorizonOffset(posTarget2, position).normalized;
-			component5.velocity = new Vector3(vector4.x * vector3.x, vector3.y, vector4.z * vector3.x);
-			component5.isKinematic = false;
-			component5.useGravity = true;
-			gameObject.transform.rotation = Quaternion.LookRotation(component5.velocity, Vector3.up);
+			Rigidbody body = projectile.GetComponent<Rigidbody>();
+			Vector3 direction = GameUtility.HorizonOffset(aimPos, position).normalized;
+			body.velocity = new Vector3(direction.x * speed.x, speed.y, direction.z * speed.x);
+			body.isKinematic = false;
+			body.useGravity = true;
+			projectile.transform.rotation = Quaternion.LookRotation(body.velocity, Vector3.up);
 			if (TroopUnitReference is TroopUnitCatapult troopUnitCatapult)
 			{
 				// Other clients replay the shot from launch point and velocity rather than
 				// receiving the projectile object.
-				troopUnitCatapult.PunCatapultFireAttack_OthersPlayAnimation(position, component5.velocity, DestroyFake, curAmmo.DamageRadius);
+				troopUnitCatapult.PunCatapultFireAttack_OthersPlayAnimation(position, body.velocity, DestroyFake, curAmmo.DamageRadius);
 			}
-			if (gameObject.TryGetComponent<WindageSim>(out var component6))
+			if (projectile.TryGetComponent<WindageSim>(out var windageSim))
 			{
-				component6.Windage = Windage;
+				windageSim.Windage = Windage;
 			}
-			ShouldDestroyFake(gameObject, DestroyFake);
+			ShouldDestroyFake(projectile, DestroyFake);
 		}
 
 		public void ShouldDestroyFake(GameObject go, bool destroyFake)
@@ -545,14 +545,14 @@ namespace Mivador.Unit
 			{
 				GetFakeAmmo(FakePrefabArrow, out go);
 			}
-			GameObject gameObject = Object.Instantiate(go);
-			gameObject.transform.SetParent(FirePos.transform);
+			GameObject fakeProjectile = Object.Instantiate(go);
+			fakeProjectile.transform.SetParent(FirePos.transform);
 			// The scale is restored after parenting to FirePos so the parent's scale does not
 			// distort the dummy.
-			gameObject.transform.localScale = go.transform.localScale;
-			gameObject.transform.rotation = TroopUnitReference.transform.rotation;
-			gameObject.transform.localPosition = Vector3.zero;
-			_lastFakeProjectile = gameObject;
+			fakeProjectile.transform.localScale = go.transform.localScale;
+			fakeProjectile.transform.rotation = TroopUnitReference.transform.rotation;
+			fakeProjectile.transform.localPosition = Vector3.zero;
+			_lastFakeProjectile = fakeProjectile;
 		}
 
 		protected override IEnumerator CoBattle()
@@ -598,8 +598,8 @@ namespace Mivador.Unit
 						DetectTargets(ShootRange.x, ShootRange.y);
 						if (IsTargetValid)
 						{
-							float sqrMagnitude2 = GameUtility.HorizonOffset(TroopUnitReference.AgentPosition, TargetSeeking.AgentPosition).sqrMagnitude;
-							if (sqrMagnitude2 <= ShootRange.y * ShootRange.y && sqrMagnitude2 >= ShootRange.x * ShootRange.x)
+							float distanceSqr = GameUtility.HorizonOffset(TroopUnitReference.AgentPosition, TargetSeeking.AgentPosition).sqrMagnitude;
+							if (distanceSqr <= ShootRange.y * ShootRange.y && distanceSqr >= ShootRange.x * ShootRange.x)
 							{
 								if (rotating)
 								{
@@ -648,7 +648,7 @@ namespace Mivador.Unit
 			{
 				yield break;
 			}
-			Vector3 vector = TargetPos;
+			Vector3 aimPos = TargetPos;
 			if (!ForceAttack)
 			{
 				if (!IsTargetValid || Agent.hasPath)
@@ -663,7 +663,7 @@ namespace Mivador.Unit
 				{
 					yield break;
 				}
-				vector = GameUtility.NormalizePositionV3(TargetSeeking.MassCenter, true);
+				aimPos = GameUtility.NormalizePositionV3(TargetSeeking.MassCenter, true);
 			}
 			if (Artillery != null && Artillery.CanFire)
 			{
@@ -681,7 +681,7 @@ namespace Mivador.Unit
 						rotating = false;
 						AudioMgr.CriPlay3DSound(gameObject, "Unit_TSC", "Unit_TSC_Move_End_P3");
 					}
-					Artillery.Fire(vector);
+					Artillery.Fire(aimPos);
 					yield return new WaitForSeconds(AttackInterval);
 				}
 			}
@@ -724,10 +724,10 @@ namespace Mivador.Unit
 		private IEnumerator CoFireAndDequeue(FireRequest request)
 		{
 			yield return StartCoroutine(CoAttack(request.Target, request));
-			int num = 0;
+			int index = 0;
 			foreach (FireRequest item in fireQueue)
 			{
-				item.UpdateIndex(++num);
+				item.UpdateIndex(++index);
 			}
 			fireRoutine = null;
 		}
@@ -784,9 +784,9 @@ namespace Mivador.Unit
 			{
 				return u;
 			}
-			float value = UnityEngine.Random.value;
-			float value2 = UnityEngine.Random.value;
-			return u + d * (Mathf.Sqrt(-2f * Mathf.Log(value)) * Mathf.Sin(MathF.PI * 2f * value2));
+			float u1 = UnityEngine.Random.value;
+			float u2 = UnityEngine.Random.value;
+			return u + d * (Mathf.Sqrt(-2f * Mathf.Log(u1)) * Mathf.Sin(MathF.PI * 2f * u2));
 		}
 
 		private class FireRequest : IDisposable

@@ -131,10 +131,10 @@ namespace Mivador.Unit
 					yield break;
 				}
 				Vector3 a = GameUtility.HorizonOffset(TargetSeeking.transform.position, TroopUnitReference.transform.position).normalized;
-				Vector3 vector = GameUtility.HorizonOffset(TroopUnitReference.transform.forward, Vector3.zero).normalized;
+				Vector3 forward = GameUtility.HorizonOffset(TroopUnitReference.transform.forward, Vector3.zero).normalized;
 				// Done when facing within about 8 degrees (dot above 0.99); otherwise rotate at
 				// 180 per frame step and retry.
-				if (Vector3.Dot(a, vector) > 0.99f)
+				if (Vector3.Dot(a, forward) > 0.99f)
 				{
 					break;
 				}
@@ -194,7 +194,7 @@ namespace Mivador.Unit
 			yield return null;
 			while (true)
 			{
-				float num = HandleCommand();
+				float commandDelay = HandleCommand();
 				_targetAttack = null;
 				// An operated ram waits in 1 second steps until at least one operator is ready.
 				if (TroopUnitReference.ParentTroop.CanOperate && !TroopUnitReference.ParentTroop.TroopOperator.AtLeastOneOperatorIsReady)
@@ -210,9 +210,9 @@ namespace Mivador.Unit
 				}
 				TroopUnitReference.TroopUnitStatus = TroopUnit.TroopUnitStatusEnum.NONE;
 				DetectTargets(DetectRange);
-				if (num > 0f)
+				if (commandDelay > 0f)
 				{
-					yield return new WaitForSeconds(num);
+					yield return new WaitForSeconds(commandDelay);
 					continue;
 				}
 				if (!IsTargetValid)

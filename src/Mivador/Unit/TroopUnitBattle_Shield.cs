@@ -193,14 +193,14 @@ namespace Mivador.Unit
 			// changes.
 			TroopUnit lastTarget = TargetSeeking;
 			yield return new WaitForSeconds(0.3f);
-			bool flag = false;
+			bool facingTarget = false;
 			if (lastTarget != null)
 			{
 				// A hit needs the target within about 73 degrees of the facing (dot above 0.3).
-				flag = Vector3.Dot(GameUtility.HorizonOffset(lastTarget.transform.position, TroopUnitReference.transform.position).normalized, TroopUnitReference.transform.forward) > 0.3f;
+				facingTarget = Vector3.Dot(GameUtility.HorizonOffset(lastTarget.transform.position, TroopUnitReference.transform.position).normalized, TroopUnitReference.transform.forward) > 0.3f;
 			}
 			// Contact range is both radii plus 0.4, e.g. radii 0.5 and 0.5 give 1.4.
-			if (flag && lastTarget != null && lastTarget.IsUnitAlive && (TroopUnitReference.transform.position - lastTarget.transform.position).magnitude <= TroopUnitReference.Radius + lastTarget.Radius + 0.4f)
+			if (facingTarget && lastTarget != null && lastTarget.IsUnitAlive && (TroopUnitReference.transform.position - lastTarget.transform.position).magnitude <= TroopUnitReference.Radius + lastTarget.Radius + 0.4f)
 			{
 				_lastHitTarget = true;
 				BattleUtility.BattleMsg(lastTarget.gameObject, "UNDERATTACK", TroopUnitReference);
@@ -289,10 +289,10 @@ namespace Mivador.Unit
 			{
 				TroopUnitReference.TroopUnitStatus = TroopUnit.TroopUnitStatusEnum.NONE;
 				DetectTargets();
-				float num = HandleCommand();
-				if (num > 0f)
+				float commandDelay = HandleCommand();
+				if (commandDelay > 0f)
 				{
-					yield return new WaitForSeconds(num);
+					yield return new WaitForSeconds(commandDelay);
 					continue;
 				}
 				if (!IsTargetValid)
@@ -345,10 +345,10 @@ namespace Mivador.Unit
 			base.DispatchEnemies();
 			if (targetSeeking != null && targetSeeking.IsUnitAlive && IsTargetValid)
 			{
-				float num = (targetSeeking.transform.position - TroopUnitReference.transform.position).sqrMagnitude;
+				float oldDistanceSqr = (targetSeeking.transform.position - TroopUnitReference.transform.position).sqrMagnitude;
 				// The old target is kept unless the new one is more than twice as far (distances
 				// compared squared, hence 4).
-				if ((TargetSeeking.transform.position - TroopUnitReference.transform.position).sqrMagnitude > 4f * num)
+				if ((TargetSeeking.transform.position - TroopUnitReference.transform.position).sqrMagnitude > 4f * oldDistanceSqr)
 				{
 					TargetSeeking = targetSeeking;
 				}

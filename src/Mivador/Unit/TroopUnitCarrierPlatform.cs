@@ -232,10 +232,10 @@ namespace Mivador.Unit
         {
 	        if (null != go)
 	        {
-		        TroopUnit gameObject = go.GetComponentInChildren<TroopUnit>();
-		        if (null != gameObject)
+		        TroopUnit unit = go.GetComponentInChildren<TroopUnit>();
+		        if (null != unit)
 		        {
-			        gameObject.UnitOnAttachment = this;
+			        unit.UnitOnAttachment = this;
 		        }
 		        m_hashGameObjectOnLink.Add(go);
 	        }
@@ -244,12 +244,12 @@ namespace Mivador.Unit
         {
 	        if (null != go)
 	        {
-		        TroopUnit gameObject = go.GetComponentInChildren<TroopUnit>();
+		        TroopUnit unit = go.GetComponentInChildren<TroopUnit>();
 		        // Clears the back-reference only if it still points to this carrier, so a link
 		        // made meanwhile by another attachment is left in place.
-		        if (null != gameObject && gameObject.UnitOnAttachment == this)
+		        if (null != unit && unit.UnitOnAttachment == this)
 		        {
-			        gameObject.UnitOnAttachment = null;
+			        unit.UnitOnAttachment = null;
 		        }
 		        m_hashGameObjectOnLink.Remove(go);
 	        }
