@@ -15,7 +15,7 @@ namespace Mivador.Unit
 		/// </summary>
 		public static int[] _workArray = new int[512];
 
-		private static IEnumerator Co201906141047(TroopUnit tu)
+		private static IEnumerator CoReachDestinationNextFrame(TroopUnit tu)
 		{
 			// Waits one frame so the reach-destination callback runs after the current swap
 			// decision has finished.
@@ -27,9 +27,9 @@ namespace Mivador.Unit
 		}
 
 		// 计算一个队伍的方阵排列后的实际行列数
-		public static int[] GetTeamSquareRowCol(int unitCount, Vector2Int org, out Vector2Int ret, out bool flag)
+		public static int[] GetTeamSquareRowCol(int unitCount, Vector2Int org, out Vector2Int ret, out bool isReverse)
 		{
-			flag = false;
+			isReverse = false;
 			Vector2Int mRowCol = org;
 			// A zero in org means that dimension is free; with both free the layout is a
 			// ceil(sqrt) square, e.g. 10 units gives 4 x 4.
@@ -68,11 +68,11 @@ namespace Mivador.Unit
 				mRowCol.y = mRowCol.x = Mathf.CeilToInt(Mathf.Sqrt(unitCount));
 			}
 
-			// Normalises so x is the larger side; flag records the swap so the caller can rotate
+			// Normalises so x is the larger side; isReverse records the swap so the caller can rotate
 			// the result back.
 			if (mRowCol.x < mRowCol.y)
 			{
-				flag = true;
+				isReverse = true;
 				int tmp = mRowCol.x;
 				mRowCol.x = mRowCol.y;
 				mRowCol.y = tmp;
@@ -116,7 +116,7 @@ namespace Mivador.Unit
 			// ret is swapped back to the caller's orientation, while the counts in _workArray stay
 			// in the normalised orientation.
 			ret = mRowCol;
-			if (flag)
+			if (isReverse)
 			{
 				ret.x = mRowCol.y;
 				ret.y = mRowCol.x;
@@ -376,7 +376,7 @@ namespace Mivador.Unit
 					unitsReachDestination.Remove(unitExchangeDestination);
 
 					// coroutine调下次OnReachDestination
-					Singleton<CoroutineUtil>.shared.StartCoroutine(Co201906141047(unitExchangeDestination), EnumLifeTime.LIFETIME_SCENE);
+					Singleton<CoroutineUtil>.shared.StartCoroutine(CoReachDestinationNextFrame(unitExchangeDestination), EnumLifeTime.LIFETIME_SCENE);
 					return units.FindIndex((obj) => obj == unitExchangeDestination);
 				}
 			}
