@@ -101,7 +101,7 @@ namespace Mivador.Unit
                     continue;
                 }
                 // Skipped only when both ends differ from pos by 0.8 or more in height.
-                if ((Mathf.Abs((float) (candidate.BottomAttachTransform.position.y - pos.y)) >= 0.8f) && (Mathf.Abs((float) (candidate.TopAttachTransform.position.y - pos.y)) >= 0.8f))
+                if ((Mathf.Abs(candidate.BottomAttachTransform.position.y - pos.y) >= 0.8f) && (Mathf.Abs(candidate.TopAttachTransform.position.y - pos.y) >= 0.8f))
                 {
                     continue;
                 }
