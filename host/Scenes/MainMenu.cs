@@ -55,7 +55,7 @@ namespace Host
             var sandbox = Build.Button("Sandbox", menu.transform, () => controller.OnClickSandBox(controller.SceneSandbox));
             Label(sandbox, "MainMenu_Sandbox");
             sandbox.interactable = false;
-            Build.Set(controller, "sandbox", (Selectable)sandbox);
+            Build.Set(controller, "sandbox", sandbox);
             Build.Set(menu, "MultiplayerSceneName", Multiplayer);
             Label(Build.Button("Multiplayer", menu.transform, menu.Multiplayer), "MainMenu_Multiplayer");
             // The campaign map and mercenary mode: the switcher's scene list, one entry each.

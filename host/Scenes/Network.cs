@@ -191,7 +191,7 @@ namespace Host
             Build.Set(teamView, "Label", team.captionText);
             Build.Set(teamView, "Border", Build.Image("Border", team.transform));
             Build.Set(teamView, "DropdownArrow", Build.Image("Arrow", team.transform));
-            Build.Set(row, "DropdownTeam", (Dropdown)team);
+            Build.Set(row, "DropdownTeam", team);
             var color = Choice("Color", t);
             var colorItem = color.itemText.transform.parent.gameObject.AddComponent<UI_Network_TeamColorItem>();
             Build.Set(colorItem, "ImgColor", Build.Image("Swatch", colorItem.transform));

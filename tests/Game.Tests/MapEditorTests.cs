@@ -259,9 +259,9 @@ namespace Game.Tests
             GameFixture.Run("type " + steps + "/Trigger/Values/Value(Clone)/Input Gate1\nclick " + steps + "/Add\nclick " + steps + "/AddStep/Confirm");
             GameFixture.Run("type " + steps + "/Steps/Step(Clone)/Values/Value(Clone)/Input Intruders!\nclick " + steps + "/Save");
             var process = Assert.Single(editor.CurrentMapData.ListProcessSaveData);
-            Assert.Equal(("Alarm", "OnEnterArea", "Gate1"), (process.ProcessName, process.ProcessTrigger.TriggerID, (string)process.ProcessTrigger.ListParamItems[0].ParamValue));
+            Assert.Equal(("Alarm", "OnEnterArea", "Gate1"), (process.ProcessName, process.ProcessTrigger.TriggerID, process.ProcessTrigger.ListParamItems[0].ParamValue));
             var step = Assert.Single(process.ListLogicUnits);
-            Assert.Equal(("ShowNotice", "Intruders!"), (step.UnitID, (string)step.ListParamItems[0].ParamValue));
+            Assert.Equal(("ShowNotice", "Intruders!"), (step.UnitID, step.ListParamItems[0].ParamValue));
 
             GameFixture.Run("click Canvas/Editor/Logic/Processes/New\ntype Canvas/Editor/Logic/Processes/NewProcess/Name Alarm");
             Assert.False(Player.Find("Canvas/Editor/Logic/Processes/NewProcess/Confirm").GetComponent<UnityEngine.UI.Button>().interactable);
