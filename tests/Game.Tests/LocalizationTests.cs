@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using Host;
 using UnityEngine.UI;
 using Xunit;
@@ -40,6 +42,24 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Campaign/CampaignSelect/Scroll/Viewport/Pages/Page-1/CampaignItem(Clone)\nframes 3");
             Assert.Equal(level, Text("Canvas/Levels/Detail/Title"));
             SettingsTests.Forget();
+        }
+
+        // Digits are part of a word, not separators: a banned word that holds them is found and masked.
+        [Fact]
+        public void TheWordFilterFindsAndMasksABannedWordThatHoldsDigits()
+        {
+            WordFilter.Init();
+            var words = (List<string>)typeof(WordFilter).GetField("ListMatchWord", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            words.Add("cheat99");
+            try
+            {
+                Assert.True(WordFilter.CheckStr("Cheat 99"));
+                Assert.Equal("a ******* b", WordFilter.ReplaceStr("a cheat99 b"));
+            }
+            finally
+            {
+                WordFilter.Init(true);
+            }
         }
     }
 }
