@@ -79,7 +79,7 @@ public class TerrainDetailInteractionMgr : CurrentBaseT<TerrainDetailInteraction
             int _avgCount = 0;
             if (_totalCount + _existing.Count > Dimension)
             {
-                _avgCount = (_totalCount + _existing.Count) / _existing.Count + 1;
+                _avgCount = Dimension / _existing.Count - 1;
             }
 
             foreach (var c in _existing)
@@ -93,7 +93,7 @@ public class TerrainDetailInteractionMgr : CurrentBaseT<TerrainDetailInteraction
 
                 if (EnableTrail)
                 {
-                    var _jCount = c.Trail.Count - _avgCount;    // 平均一项计算效果
+                    var _jCount = _avgCount > 0 ? Mathf.Min(c.Trail.Count, _avgCount) : c.Trail.Count;    // 平均一项计算效果
                     for (int j = 0; j < _jCount; j++)
                     {
                         TerrainDetailInteractionTrail ctrail = c.Trail[j];

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Host;
 using Mivador;
 using Mivador.Unit;
@@ -132,6 +133,55 @@ namespace Game.Tests
             GameFixture.Run("wait 20");
             Assert.True(grove == null);
             Assert.DoesNotContain(soldierFires, f => f != null && f.isOnfire);
+        }
+
+        // A unit that bends the grass, with a trail of that many points.
+        class Walker : ITerrainDetailInteraction
+        {
+            public Walker(Transform owner, Vector4 point, int points)
+            {
+                Owner = owner;
+                for (int i = 0; i < points; i++) Trail.Add(new TerrainDetailInteractionTrail { Value = point });
+            }
+            public TerrainDetailCutTypeEnum CutType => TerrainDetailCutTypeEnum.TRAMP;
+            public float Radius => 1;
+            public float CurrentVelocity => 0;
+            public float HalfArcAngle => 0;
+            public Transform Owner { get; }
+            public void OnEnterWater(GameObject pref, float height) { }
+            public void OnEnterWater(TerrainWaterProfile profile, float height) { }
+            public void OnExitWater(bool forceExit = false) { }
+            public bool InWater => false;
+            public int EffectConfigMask => 0;
+            public List<TerrainDetailInteractionTrail> Trail { get; } = new List<TerrainDetailInteractionTrail>();
+        }
+
+        // The grass gets each unit's place and trail in one buffer of 1023 points; trails that
+        // would overfill it are each cut to an even share, not dropped or run past its end.
+        [Fact]
+        public void TrailsThatWouldOverfillTheGrassBufferAreEachCutToAnEvenShare()
+        {
+            var mgr = new GameObject("Grass").AddComponent<TerrainDetailInteractionMgr>();
+            var buffer = (Vector4[])typeof(TerrainDetailInteractionMgr).GetField("_dataBuffer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mgr);
+            var lateUpdate = typeof(TerrainDetailInteractionMgr).GetMethod("LateUpdate", BindingFlags.NonPublic | BindingFlags.Instance);
+            var point = new Vector4(5, 0, 5, 0.5f);
+            try
+            {
+                var walkers = new[] { new Walker(mgr.transform, point, 2000), new Walker(mgr.transform, point, 0), new Walker(mgr.transform, point, 0) };
+                foreach (var w in walkers) mgr.Add(w);
+                lateUpdate.Invoke(mgr, null);
+                Assert.Equal(1023 / 3 - 1, buffer.Count(v => v == point));
+
+                foreach (var w in walkers) mgr.Remove(w);
+                mgr.Add(new Walker(mgr.transform, point, 600));
+                mgr.Add(new Walker(mgr.transform, point, 600));
+                lateUpdate.Invoke(mgr, null);
+                Assert.Equal(2 * (1023 / 2 - 1), buffer.Count(v => v == point));
+            }
+            finally
+            {
+                Object.DestroyImmediate(mgr.gameObject);
+            }
         }
     }
 }
