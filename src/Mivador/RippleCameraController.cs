@@ -41,6 +41,7 @@ public class RippleCameraController : MonoBehaviour
     {
 		if(null != RTRipple && !Application.isEditor)
 		{
+		    RTRipple.Release();
 		    RTRipple.width = Screen.width;
 		    RTRipple.height = Screen.height;
 			
