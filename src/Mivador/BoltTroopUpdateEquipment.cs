@@ -120,22 +120,22 @@ namespace Mivador
         /// Does nothing in single-player; otherwise sends the change to every client except this
         /// one.
         /// </summary>
-        public static void OtherClientsUpdateEquipment(Troop t, List<EquipmentBaseDataWrapper> listEquip, bool updateHero, bool updateUnits)
+        public static void OtherClientsUpdateEquipment(Troop t, List<EquipmentBaseDataWrapper> listEquip, bool updateHero, bool updateUnits, bool appearanceOnly = false)
         {
             if (Singleton<SWSNetworkManager>.shared.IsSinglePlayer)
             {
                 return;
             }
 
-            t.PunOthersClientUpdateEquip(listEquip, updateHero, updateUnits, RpcTarget.Others);
+            t.PunOthersClientUpdateEquip(listEquip, updateHero, updateUnits, RpcTarget.Others, appearanceOnly);
         }
 
         /// <summary>
         /// Writes the equipment into the troop's save data, refreshes every unit's appearance, then
-        /// adds the stat change to each unit. Hero units get the hero change, all other units get
-        /// the unit change.
+        /// adds the stat change to each unit unless appearanceOnly is set. Hero units get the hero
+        /// change, all other units get the unit change.
         /// </summary>
-        public static void UpdateTroopEquipment(Troop t, List<EquipmentBaseDataWrapper> listEquip, bool updateHero, bool updateUnits)
+        public static void UpdateTroopEquipment(Troop t, List<EquipmentBaseDataWrapper> listEquip, bool updateHero, bool updateUnits, bool appearanceOnly = false)
         {
             if (null == t)
             {
@@ -186,6 +186,10 @@ namespace Mivador
                 t.Units[i].UpdateUnitEquipmentAppearance();
             }
 
+            if (appearanceOnly)
+            {
+                return;
+            }
 
             for (int i = 0; i < t.Units.Count; i++)
             {
@@ -515,9 +519,9 @@ namespace Mivador
                 });
             }
 
-            // AppearanceOnly is read but has no effect on this call.
-            BoltTroopUpdateEquipment.UpdateTroopEquipment(troop, wrapperList, isUpdateHero, isUpdateUnits);
-            BoltTroopUpdateEquipment.OtherClientsUpdateEquipment(troop, wrapperList, isUpdateHero, isUpdateUnits);
+            // With AppearanceOnly the slots and looks change here and on the other clients, the stats do not.
+            BoltTroopUpdateEquipment.UpdateTroopEquipment(troop, wrapperList, isUpdateHero, isUpdateUnits, onlyAppearance);
+            BoltTroopUpdateEquipment.OtherClientsUpdateEquipment(troop, wrapperList, isUpdateHero, isUpdateUnits, onlyAppearance);
         }
     }
 }

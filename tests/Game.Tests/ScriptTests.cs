@@ -349,6 +349,50 @@ namespace Game.Tests
             Assert.Single(heard);
         }
 
+        // Gear put on a troop for its looks only: the slots and the appearance change, the soldiers' stats
+        // do not; without the flag the spear's damage is added.
+        [Fact]
+        public void GearForTheLooksOnlyLeavesTheSoldiersStatsAsTheyWere()
+        {
+            BattleTests.Deploy();
+            var store = new GameObject("Equipment");
+            store.SetActive(false);
+            Build.Set(store.AddComponent<EquipmentInventoryMgr>(), "EquipmentDataDB", Resources.Load<LORVIRA.Equipment.EquipmentDataDB>("Game/Equipment/EquipmentDB"));
+            store.SetActive(true);
+            var spear = Resources.Load<LORVIRA.Equipment.EquipmentWeaponData>("Game/Equipment/Items/Weapon_Spear_Spear01");
+            var graph = Graph;
+            BoltTroopUpdateEquipmentArray Equip(Troop troop, bool looksOnly)
+            {
+                // A troop data of its own, so the level's shared asset keeps no gear.
+                troop.Data = ScriptableObject.CreateInstance<TroopData>();
+                var equip = graph.AddUnit(new BoltTroopUpdateEquipmentArray());
+                Set(equip.Troop, troop);
+                Set(equip.ArrayEquip, new LORVIRA.Equipment.EquipmentBaseData[] { spear });
+                Set(equip.UpdateHero, true);
+                Set(equip.UpdateUnits, true);
+                Set(equip.AppearanceOnly, looksOnly);
+                return equip;
+            }
+            var shields = CommandTests.Shields;
+            var archers = CommandTests.Archers;
+            var damage = (shields.Units[0].DefaultDamage, archers.Units[0].DefaultDamage);
+
+            Run(Equip(shields, true).Enter);
+            Run(Equip(archers, false).Enter);
+            Assert.Equal("Weapon_Spear_Spear01", Assert.Single(shields.Data.TheHeroSaveData.UnitAppearanceSlotSaveDatas).EquipmentID);
+            Assert.Equal("Weapon_Spear_Spear01", Assert.Single(shields.Data.TheHeroSaveData.HeroAppearanceSlotSaveDatas).EquipmentID);
+            Assert.Equal((damage.Item1, damage.Item2 + spear.WeaponDamage), (shields.Units[0].DefaultDamage, archers.Units[0].DefaultDamage));
+
+            // Another client, given the same change over the network, keeps its stats too.
+            var enemy = CommandTests.Enemy;
+            enemy.Data = ScriptableObject.CreateInstance<TroopData>();
+            float enemyDamage = enemy.Units[0].DefaultDamage;
+            enemy.Internal_PunRpcOthersClientUpdateEquip(enemy.CreateEquipmentPhotonData(
+                new List<EquipmentBaseDataWrapper> { new EquipmentBaseDataWrapper { BaseData = spear } }, true, true, true));
+            Assert.Equal("Weapon_Spear_Spear01", Assert.Single(enemy.Data.TheHeroSaveData.UnitAppearanceSlotSaveDatas).EquipmentID);
+            Assert.Equal(enemyDamage, enemy.Units[0].DefaultDamage);
+        }
+
         // A unit of a logic process as the map editor's logic builder makes one: its parameters, its
         // trigger and its graph, which sends the message its "Message" parameter names and hands on.
         static BoltFunctionTrigger LogicUnit(string name, Transform loader, string message)

@@ -450,6 +450,9 @@ namespace Mivador.Unit
         //本次戰鬥裝備穿給一般棋子
         [ProtoMember(4)]
         public bool UpdateUnitEquip = false;
+        // Only the slots and looks change on the receiver; the stats are left as they are.
+        [ProtoMember(5)]
+        public bool AppearanceOnly = false;
 
         /// <summary>
         /// Tag 1 comes before tags 3 and 4 on the wire; declaration order does not matter, only the

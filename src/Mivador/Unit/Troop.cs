@@ -2880,7 +2880,7 @@ namespace Mivador.Unit
             catch { }
         }
 
-        public byte[] CreateEquipmentPhotonData(List<EquipmentBaseDataWrapper> equips, bool updateHeroEquip, bool updateUnitEquip)
+        public byte[] CreateEquipmentPhotonData(List<EquipmentBaseDataWrapper> equips, bool updateHeroEquip, bool updateUnitEquip, bool appearanceOnly = false)
         {
             try
             {
@@ -2891,6 +2891,7 @@ namespace Mivador.Unit
                 equipData.SerializeEquipment(equips);
                 equipData.UpdateHeroEquip = updateHeroEquip;
                 equipData.UpdateUnitEquip = updateUnitEquip;
+                equipData.AppearanceOnly = appearanceOnly;
                 return ProtoBufUtil.ToBinary(equipData);
             }
             catch { }
@@ -2909,11 +2910,11 @@ namespace Mivador.Unit
             return null;
         }
 
-        public void PunOthersClientUpdateEquip(List<EquipmentBaseDataWrapper> equips, bool updateHeroEquip, bool updateUnitEquip, RpcTarget target = RpcTarget.Others)
+        public void PunOthersClientUpdateEquip(List<EquipmentBaseDataWrapper> equips, bool updateHeroEquip, bool updateUnitEquip, RpcTarget target = RpcTarget.Others, bool appearanceOnly = false)
         {
             if (!Singleton<SWSNetworkManager>.shared.IsSinglePlayer && null != m_view)
             {
-                m_view.RPC("Internal_PunRpcOthersClientUpdateEquip", target, CreateEquipmentPhotonData(equips, updateHeroEquip, updateUnitEquip));
+                m_view.RPC("Internal_PunRpcOthersClientUpdateEquip", target, CreateEquipmentPhotonData(equips, updateHeroEquip, updateUnitEquip, appearanceOnly));
             }
         }
 
@@ -2938,7 +2939,7 @@ namespace Mivador.Unit
                     return;
                 var equipData = ProtoBufUtil.FromBinary<EquipmentPhotonData>(data);
                 equipData.DeserializeEquipment();
-                BoltTroopUpdateEquipment.UpdateTroopEquipment(this, equipData.ListEquipmentDeserialized, equipData.UpdateHeroEquip, equipData.UpdateUnitEquip);
+                BoltTroopUpdateEquipment.UpdateTroopEquipment(this, equipData.ListEquipmentDeserialized, equipData.UpdateHeroEquip, equipData.UpdateUnitEquip, equipData.AppearanceOnly);
             }
             catch (Exception e)
             {
