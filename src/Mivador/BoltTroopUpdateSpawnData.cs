@@ -88,8 +88,8 @@ namespace Mivador
                 ans._Cache = true;
                 if (_spawnInput != null)
                 {
-                    // Only the reference to the Item is copied, so the edits below still reach the
-                    // source asset's item.
+                    // Item gives a copy of an uncached asset's item, so the edits below don't reach
+                    // the source asset's item.
                     ans._Item = _spawnInput.Item;
                 }
                 else
