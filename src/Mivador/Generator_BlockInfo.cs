@@ -49,10 +49,8 @@ namespace Mivador
         public List<BlockMapSourceData.ItemBarrack> ListBarracks;
         public Generator_BlockInfo(Generator_BlockInfo info)
         {
-            // Init takes the world-space Exit, and the property setter subtracts Offset, but
-            // Offset is still zero when Exit is assigned inside Init, so the stored local _Exit
-            // equals the world value rather than info._Exit.
-            Init(info.Size, info.Exit, info.Offset);
+            // Init assigns Exit while Offset is still zero, so it takes the local _Exit.
+            Init(info.Size, info._Exit, info.Offset);
             for (int i = 0; i < HeightMap.Length; i++)
             {
                 HeightMap[i] = info.HeightMap[i];

@@ -110,6 +110,16 @@ namespace Game.Tests
             Assert.Single(editor.CurrentMapData.ListTroopSpawn);
         }
 
+        // A generated map's block, copied (as a saved map copies its blocks), keeps its exit and entrance where they were.
+        [Fact]
+        public void ACopiedMapBlockKeepsItsExitAndEntrance()
+        {
+            var block = new Generator_BlockInfo(new Vector3Int(6, 1, 6), new Vector3Int(5, 0, 2), new Vector3Int(12, 0, 3));
+            block.Entrance = new Vector3Int(12, 0, 5);
+            var copy = new Generator_BlockInfo(block);
+            Assert.Equal((new Vector3Int(17, 0, 5), new Vector3Int(12, 0, 5)), (copy.Exit, copy.Entrance));
+        }
+
         [Fact]
         public void ATroopsTypeChosenInTheUnitListAloneIsKeptAndPlayedAsThatType()
         {
