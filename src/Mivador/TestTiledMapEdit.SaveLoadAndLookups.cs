@@ -87,6 +87,10 @@ namespace Mivador
             {
                 var bytes = Singleton<GameSaveMgr>.shared.Storage.Load("TEST_MAP_EDITOR_SAVE_DATA");
                 str = bytes != null ? Encoding.UTF8.GetString(bytes) : null;
+                if(B64 && !string.IsNullOrEmpty(str))
+                {
+                    str = ConvertBase64(str);
+                }
             }
             if (WFCData)
             {

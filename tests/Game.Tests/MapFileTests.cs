@@ -95,6 +95,24 @@ namespace Game.Tests
             Assert.Equal(new[] { "Good" }, Listed());
         }
 
+        // The editor's save kept in Base64 (as SaveDataToStr keeps it) loads back when the text to load is empty.
+        [Fact]
+        public void TheEditorsBase64SaveLoadsBackWhenNoTextIsGiven()
+        {
+            var editor = OpenWithoutSavedMaps();
+            var storage = Singleton<GameSaveMgr>.shared.Storage;
+            var before = storage.Load("TEST_MAP_EDITOR_SAVE_DATA");
+            var kept = System.Convert.ToBase64String(System.Text.Encoding.Default.GetBytes("{\"FloorSize\":{\"x\":6,\"y\":2,\"z\":4}}"));
+            storage.Save("TEST_MAP_EDITOR_SAVE_DATA", System.Text.Encoding.UTF8.GetBytes(kept));
+            try
+            {
+                editor.LoadDataFromStr("", true);
+                Assert.Equal(new Vector3Int(6, 2, 4), editor.SaveData.FloorSize);
+            }
+            // The save put back as it was, so the load panel lists no temporary save for the tests after.
+            finally { storage.Save("TEST_MAP_EDITOR_SAVE_DATA", before ?? new byte[0]); }
+        }
+
         [Fact]
         public void AnUnnamedCampaignIsKeptInOneFileThatEachSaveReplaces()
         {
