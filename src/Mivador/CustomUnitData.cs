@@ -319,13 +319,12 @@ namespace Mivador
             {
                 var nmAgent = tu.GetComponentInChildren<UnityEngine.AI.NavMeshAgent>();
                 // A NavMeshAgent found only in children is scaled up by the root's x scale. An
-                // agent on TroopUnit is divided by the scale vector's magnitude, so a uniform
-                // scale of 1 gives speed / 1.732.
+                // agent on TroopUnit was already scaled so by its Awake, and is read as it is.
                 UnitSPD = nmAgent == null ? 2.289031f : nmAgent.speed * prefabTroopUnit.transform.localScale.x;
             }
             else
             {
-                UnitSPD = tu.Agent.speed / prefabTroopUnit.transform.localScale.magnitude;
+                UnitSPD = tu.Agent.speed;
             }
             // Abilities are reset rather than copied from the prefab.
             ListUnitAbilities = new List<AbilitySaveData>();

@@ -94,6 +94,18 @@ namespace Game.Tests
             Assert.NotEqual("badword", unit.CustomUnitName);
         }
 
+        // A unit read from a soldier of the battle (its agent on the soldier itself, at a scale of one) moves as fast as it.
+        [Fact]
+        public void AUnitReadFromASoldierKeepsItsSpeed()
+        {
+            BattleTests.Deploy();
+            var soldier = CommandTests.Shields.Units[1];
+            Assert.Equal(Vector3.one, soldier.transform.localScale);
+            var unit = new CustomUnitData();
+            unit.LoadFromUnitPrefab(soldier.gameObject);
+            Assert.Equal(soldier.Agent.speed, unit.UnitSPD);
+        }
+
         [Fact]
         public void DeletingAUnitRemovesItsFile()
         {
