@@ -236,6 +236,23 @@ namespace Game.Tests
             Assert.Equal(("Ability_ArcherFireArrow", "12", 3), (ability.AbilityName, ability.DictProperties.Dict[MapEditAIAbilityUnit.PROP_ABILITY_CD], ability.Count));
         }
 
+        // A troop's abilities, loaded into the ability view and applied again and again, hold its hero's ability once.
+        [Fact]
+        public void ATroopsAbilitiesAppliedAgainHoldItsHerosAbilityOnce()
+        {
+            Sandbox.OpenTemplate();
+            var view = new GameObject("Abilities").AddComponent<Mivador.UI.UI_MapEditTroopAbilityView>();
+            var troop = new WFCTroopSpawnConfig(new Vector3Int(3, 0, 1), 0);
+            troop.OverrideHeroData.ListAbilities.Add(new AbilityData { AbilityPrefab = Mivador.Unit.AbilityMgr.current.AbilityByName("Ability_ArcherFireArrow") });
+            for (int i = 0; i < 3; i++)
+            {
+                view.LoadFromConfig(troop);
+                view.OnApplyChange();
+            }
+            Assert.Equal(new[] { "Ability_ArcherFireArrow" }, troop.ListTroopAbilities);
+            Object.Destroy(view.gameObject);
+        }
+
         [Fact]
         public void ATimedSwitchOfATroopsAISetIsSavedWithTheSecondsTypedForIt()
         {

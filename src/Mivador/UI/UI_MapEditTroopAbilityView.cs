@@ -85,7 +85,7 @@ namespace Mivador.UI
             }
             _CurrentAbilityList.AddRange(config.ListTroopAbilities);
             // Hero save data replaces the config list entirely, while hero data abilities are
-            // appended on top of whatever is there.
+            // appended on top of whatever is there, unless already listed (an applied list keeps them).
             if (config.OverrideHeroSaveData != null)
             {
                 _CurrentAbilityList.Clear();
@@ -99,7 +99,7 @@ namespace Mivador.UI
             {
                 foreach (AbilityData abilitySave in config.OverrideHeroData.ListAbilities)
                 {
-                    if (abilitySave.AbilityPrefab != null)
+                    if (abilitySave.AbilityPrefab != null && !_CurrentAbilityList.Contains(abilitySave.AbilityPrefab.AbilityName))
                     {
                         _CurrentAbilityList.Add(abilitySave.AbilityPrefab.AbilityName);
                     }
