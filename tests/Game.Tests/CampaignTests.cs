@@ -3,6 +3,7 @@ using Mivador;
 using Mivador.Campaign;
 using Mivador.UI;
 using UnityEngine;
+using UnityEngine.AddressableAssets;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
@@ -249,5 +250,22 @@ namespace Game.Tests
             GameFixture.Run("wait 8");
             Assert.Equal((2, EnumCampaignStatus.Idle), (closed, MapNodeMgr.CurrentStatus));
         }
+
+        // A battle's additional prefabs, one already loaded and one not: each counts once, so the
+        // loading shows whole, not past it, once both are in.
+        [Fact]
+        public void ABattlesPrefabAlreadyLoadedCountsOnceInItsLoadingProgress()
+        {
+            const string prefab = "Game/LevelInformation/LevelDataLoader";
+            var loaded = new AssetReference(prefab);
+            loaded.LoadAssetAsync<GameObject>();
+            Assert.NotNull(loaded.Asset);
+            var battle = new MapNodeBattleProfileItem();
+            battle.ListAdditionalPrefab.Add(loaded);
+            battle.ListAdditionalPrefab.Add(new AssetReference(prefab));
+            var progress = battle.LoadAllAssets();
+            Assert.Equal((1f, true), (progress.Progress, progress.IsDone));
+        }
+
     }
 }

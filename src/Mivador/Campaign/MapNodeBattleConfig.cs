@@ -235,10 +235,7 @@ namespace Mivador.Campaign
                     {
                         if (Ref.Asset != null)
                         {
-                            // A reference whose Asset is already set takes two off LoadingCount
-                            // while counting as one in MaxLoadingCount. Mixed lists can therefore
-                            // report Loaded before the remaining handles have completed.
-                            LoadingCount--;
+                            // A reference whose Asset is already set counts as done at once.
                             LoadingCount--;
                             if (LoadingCount <= 0)
                             {
@@ -287,7 +284,6 @@ namespace Mivador.Campaign
                         if (Ref.Asset != null)
                         {
                             LoadingCount--;
-                            LoadingCount--;
                             if (LoadingCount <= 0)
                             {
                                 Loaded = true;
@@ -325,7 +321,6 @@ namespace Mivador.Campaign
                     {
                         if (Ref.Asset != null)
                         {
-                            LoadingCount--;
                             LoadingCount--;
                             if (LoadingCount <= 0)
                             {
@@ -367,9 +362,7 @@ namespace Mivador.Campaign
             return new AsyncProgress(
                 delegate {
                     // Progress is the share of non-null references finished: with 4 references and
-                    // LoadingCount at 1, it reports (4 - 1) / 4 = 0.75. A reference whose Asset is
-                    // already set takes two off LoadingCount, so the count can go below zero and
-                    // the value can pass 1.
+                    // LoadingCount at 1, it reports (4 - 1) / 4 = 0.75.
                     return (MaxLoadingCount == 0) ? 1f : (((float)MaxLoadingCount - LoadingCount) / MaxLoadingCount);
                 }
                 , delegate {
