@@ -267,5 +267,25 @@ namespace Game.Tests
             Assert.Equal((1f, true), (progress.Progress, progress.IsDone));
         }
 
+        // A hero given as loot, whose ability names its prefab without the prefab itself: the hero's
+        // save keeps the ability by that name.
+        [Fact]
+        public void AHeroLootsAbilityNamedWithoutItsPrefabIsKeptInTheHerosSave()
+        {
+            var loot = new MapNodeLootItem.LootHeroItem
+            {
+                HeroName = "Scout",
+                HeroLevel = 1,
+                CustomEquipment = new Mivador.Unit.CustomUnitEquipments(),
+                HeroApperanceEquipment = new Mivador.Unit.CustomUnitEquipments(),
+                CustomPortrait = new PortraitData(),
+                ListHeroAbilities = new System.Collections.Generic.List<AbilityData>
+                {
+                    new AbilityData { AbilityPrefabName = "Ability_ArcherFireArrow", UseCustomProperty = true, Level = 2, Count = 3 },
+                },
+            };
+            var ability = Assert.Single(loot.GetHeroSaveData().ListHeroAbility);
+            Assert.Equal(("Ability_ArcherFireArrow", 2, 3), (ability.AbilityName, ability.Level, ability.Count));
+        }
     }
 }

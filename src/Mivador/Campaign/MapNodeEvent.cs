@@ -576,9 +576,9 @@ namespace Mivador.Campaign
                         itemSave.AbilityName = item.AbilityPrefab.name;
                     else
                         itemSave.AbilityName = item.AbilityPrefabName;
-                    // Reads AbilityPrefab even when the name came from AbilityPrefabName, so that
-                    // fallback only works while the prefab is still assigned.
-                    itemSave.AbilityType = item.AbilityPrefab.AbilityType.ToString();
+                    // Without a prefab the type is left for GainAbility to look up by name.
+                    if (item.AbilityPrefab != null)
+                        itemSave.AbilityType = item.AbilityPrefab.AbilityType.ToString();
 
                     if (item.UseCustomProperty)
                     {
@@ -588,9 +588,10 @@ namespace Mivador.Campaign
                     else
                     {
                         // Without custom properties the ability starts at level 1 with the
-                        // prefab's DataMaxCount.
+                        // prefab's DataMaxCount, if it has a prefab.
                         itemSave.Level = 1;
-                        itemSave.Count = item.AbilityPrefab.DataMaxCount;
+                        if (item.AbilityPrefab != null)
+                            itemSave.Count = item.AbilityPrefab.DataMaxCount;
                     }
 
                     _ListHeroAbilities.Add(itemSave);
