@@ -168,5 +168,31 @@ namespace Game.Tests
             Assert.True(hero.Experience > 0);
             Assert.False(PanelOpen);
         }
+
+        // The bandits' brief opened (as their place does past the third day) with the only hero already
+        // readied: no hero is left to pick, so none is selected; its Escape closes it and a click on a
+        // panel's background clears the selection again.
+        [Fact]
+        public void TheBriefWithEveryHeroReadySelectsNoneAndItsEscapeFreesTheBackground()
+        {
+            NewGame();
+            WalkTo(Inn);
+            Choose("Visit the tavern");
+            CampTests.Run("click @Tavern/Candidate0/HireSwitch/Hire\nclick @Heroes/List/Hero(Clone)/Toggle\nclick @HeroTabs/Tabs/Properties/Ready");
+            Assert.Same(Assert.Single(Slot.ListHeroes), CampTests.Camp.CurrentHero);
+            Slot.Days = 4;
+            GameObject.Find("Bandits").GetComponent<Game_CampaignMapEventTrigger>().MapEvent.OnTriggered(null);
+            Assert.True(GameFixture.Shown("Camp/LevelBrief"));
+            Assert.Null(CampTests.Camp.CurrentHero);
+
+            Player.Execute("click Camp/LevelBrief/Escape");
+            Assert.False(GameFixture.Shown("Camp/LevelBrief"));
+            var selections = new List<object>();
+            Share<MessageCenter>.shared.Register("WM_UI_HERO_SELECTION_CHANGE", (w, l) => selections.Add(w));
+            var background = new GameObject("Background").AddComponent<UI_PanelBackground>();
+            background.hasLock = false;
+            background.OnButtonClick();
+            Assert.Equal(new object[] { -1 }, selections);
+        }
     }
 }

@@ -135,8 +135,7 @@ namespace Mivador.UI
             //关于英雄选择的处理
             //优先选择HP>0的英雄
             int index = 0;
-            // Stops at the first Injured or Idle hero. If none matches, no hero is selected (-1):
-            // the lookup below throws into the catch.
+            // Stops at the first Injured or Idle hero. If none matches, no hero is selected (-1).
             foreach (HeroSaveData item in USHCF.CurrentSlot.ListHeroes)
             {
                 if (item.HeroStatus == HeroSaveData.HeroStatusEnum.Injured)
@@ -156,12 +155,12 @@ namespace Mivador.UI
 
             try
             {
-                HeroSaveData heroSaveData = USHCF.CurrentSlot.ListHeroes.Count > 0 ? USHCF.CurrentSlot.ListHeroes[index] : null;
+                HeroSaveData heroSaveData = index >= 0 ? USHCF.CurrentSlot.ListHeroes[index] : null;
 
                 if (heroSaveData == null)
                 {
-                    // With no heroes the selection is a blank temporary hero and CurrentHero is
-                    // null.
+                    // With no hero selected the selection is a blank temporary hero and
+                    // CurrentHero is null.
                     USHCF.CurrentHeroTmp = new HeroSaveData(); USHCF.CurrentHero = null;
                 }
                 else
@@ -202,7 +201,7 @@ namespace Mivador.UI
                 CurrentBaseT<SimpleDialog>.current.Show("提示", "所有英雄处于濒死状态，已临时解除濒死英雄的出战限制。", list);
             }
 
-            // index is broadcast even when the lookup above failed (-1 when no hero matched).
+            // index is -1 when no hero matched, telling listeners that no hero is selected.
             Share<MessageCenter>.shared.SendMessage("WM_UI_HERO_SELECTION_CHANGE", index, null);
             UI_PanelBackground.SetLock(true);
 
@@ -214,7 +213,7 @@ namespace Mivador.UI
         /// </summary>
         public void EscapeFromBattle()
         {
-            UI_PanelBackground.SetLock(true);
+            UI_PanelBackground.SetLock(false);
             Share<MessageCenter>.shared.SendMessage("WM_UI_HERO_SELECTION_CHANGE", -1, null);
             gameObject.SetActive(false);
         }
