@@ -193,6 +193,8 @@ namespace Game.Tests
             background.hasLock = false;
             background.OnButtonClick();
             Assert.Equal(new object[] { -1 }, selections);
+            // The ready hero stays out of the battles of the other tests.
+            Singleton<GameSaveMgr>.shared.CurrentGameSaveSlot = null;
         }
     }
 }
