@@ -225,6 +225,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AStoryDialoguesEndActionCanOpenTheNextDialogueWhichStaysShownUntilItEnds()
+        {
+            BattleTests.Deploy();
+            var portrait = Troop(HeroKeys.HeroType.Shield).Data.CustomizedPortrait;
+            AVGDialogItem Line() => new AVGDialogItem
+            {
+                ListCharacter = new List<AVGDialogCharacter> { new AVGDialogCharacter { CharacterID = "Captain", CharacterType = AVGDialogCharacter.EnumCharacterType.FriendTroop } },
+                ListContents = new List<AVGDialogContent> { new AVGDialogContent { Character = "Captain", Movement = AVGDialogContent.EnumCharacterMovement.Show, Content = "" } },
+            };
+            var dialog = UI_AVGDialog.current;
+            bool ended = false;
+            dialog.InitFromPortrait(Line(), () => dialog.InitFromPortrait(Line(), () => ended = true, portrait), portrait);
+            GameFixture.Run("frames 2\nkey Space");
+            // The first dialogue's end opened the second: it shows, and the HUD stays hidden.
+            Assert.False(ended);
+            Assert.True(Player.Find("Canvas/StoryDialogue").activeSelf);
+            Assert.False(Player.Find("Canvas/MiniMap").activeSelf);
+            GameFixture.Run("frames 2\nkey Space");
+            Assert.True(ended);
+            Assert.False(Player.Find("Canvas/StoryDialogue").activeSelf);
+            Assert.True(Player.Find("Canvas/MiniMap").activeSelf);
+        }
+
+        [Fact]
         public void ANoticeSlidesInStaysThreeSecondsAndSlidesOutOnlyTextIsPosted()
         {
             GameFixture.Load(Scenes.Battle);

@@ -204,9 +204,9 @@ namespace Mivador.UI
 			// keeps its own callback and one end cannot fire twice.
 			Action actionOnDialogEnd = ActionOnDialogEnd;
 			ActionOnDialogEnd = null;
-			actionOnDialogEnd?.Invoke();
 			GORoot.SetActive(value: false);
 			Share<MessageCenter>.shared.SendMessage("WM.UI.AVG.STAT", false);
+			actionOnDialogEnd?.Invoke();
 		}
 
 		/// <summary>
