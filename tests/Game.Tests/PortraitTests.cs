@@ -35,6 +35,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APartPickerWhoseKindHasNoPartsWakesKeepingItsLabelAndFollowsItsRandomToggle()
+        {
+            var mgr = new UnityEngine.GameObject("Generator").AddComponent<PortraitRandomMgr>();
+            var beards = new UnityEngine.GameObject("Order_Beard").AddComponent<PortraitRandom>();
+            beards.ConfigName = "Beard";
+            mgr.ListGenerateOrder.Add(beards);
+            var picker = new UnityEngine.GameObject("Picker");
+            picker.SetActive(false);
+            var tester = picker.AddComponent<PortraitTester>();
+            tester.Mgr = mgr;
+            tester.configName = "Beard";
+            tester.txt = new UnityEngine.GameObject("Label").AddComponent<Text>();
+            tester.txt.text = "---";
+            tester.Randomrized = new UnityEngine.GameObject("Random").AddComponent<Toggle>();
+            tester.Randomrized.isOn = true;
+
+            picker.SetActive(true);
+            Assert.Equal("---", tester.txt.text);
+            Assert.True(mgr.Randomized);
+            foreach (var o in new UnityEngine.Component[] { mgr, beards, tester, tester.txt, tester.Randomrized })
+                UnityEngine.Object.Destroy(o.gameObject);
+        }
+
+        [Fact]
         public void AHiredHerosPortraitIsDrawnFromThePartsTheTavernDrew()
         {
             NewGame();

@@ -70,7 +70,7 @@ namespace Mivador.UI
                 }
             }
             catch { }
-            // UpdateText indexes _list[_Index], so an empty list throws here.
+            // UpdateText leaves the label as it is while the list is empty.
             UpdateText();
 
             OnToggleValueChanged();
@@ -145,7 +145,7 @@ namespace Mivador.UI
 
         private void UpdateText()
         {
-            if (null == txt) return;
+            if (null == txt || _list.Count == 0) return;
             txt.text = _list[_Index].name;
         }
 
