@@ -1,6 +1,7 @@
 using System.Linq;
 using Host;
 using LORVIRA.Equipment;
+using Mivador;
 using Mivador.UI;
 using Xunit;
 using static Game.Tests.CampTests;
@@ -71,6 +72,42 @@ namespace Game.Tests
             Run("click @Menu/Equipment\nclick @Equipment/Overall/Slots/Hand0/Toggle\nclick @Equipment/Combat/Slots/Hand0/TakeOnOff/TakeOff\nclick @Equipment/Close\nclick @Menu/Save");
             Assert.Equal((0, atk), (loaded.EquipmentSlotSaveDatas.Count, loaded.UnitAtk.Value));
             Run("click @Menu/DeleteAll\nclick @SimpleDialog/Buttons/Button(Clone)[1]");
+        }
+
+        [Fact]
+        public void AStackableItemPreviewedOntoASlotHoldingOneOfItCountsTwoAndOntoAnEmptiedSlotOne()
+        {
+            NewGame();
+            Hire(0);
+            Select(0);
+            Run("click @Menu/Equipment\nclick @Equipment/Overall/Slots/Hand0/Toggle\nclick @Equipment/Combat/Slots/Accessory0/Toggle");
+            var slot = Player.Find(C + Combat + "Slots/Accessory0").GetComponent<UI_EquipmentSlot>();
+            var banner = UnityEngine.ScriptableObject.CreateInstance<EquipmentAccessoryData_Flag>();
+            // A banner that stacks up to three, taking one accessory slot.
+            Build.Set(banner, "_EquipmentUniqueMark", "Banners01");
+            Build.Set(banner, "_Type", new System.Collections.Generic.List<EquipmentBase.EquipmentType> { EquipmentBase.EquipmentType.Accessory });
+            Build.Set(banner, "_SlotType", EquipmentBase.EquipmentSlotType.Accessory);
+            Build.Set(banner, "_SlotNumber", 1);
+            Build.Set(banner, "_Stackable", true);
+            Build.Set(banner, "_MaxStackNumber", 3);
+            Assert.True(slot.EquipToSlot(banner, new System.Collections.Generic.List<UI_EquipmentSlot> { slot }));
+
+            // The stats compared are those of the hero with the stack grown to two.
+            HeroSaveData compared = null;
+            System.Action<object, object> heard = (w, l) => compared = (HeroSaveData)w;
+            Share<MessageCenter>.shared.Register("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
+            Share<MessageCenter>.shared.SendMessage("WM_UI_EQUIPMENT_SLOT_PREVIEW", banner);
+            Share<MessageCenter>.shared.UnRegister("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
+            Assert.Equal(2, compared.EquipmentSlotSaveDatas.Single(s => s.EquipmentID == banner.EquipmentID).EquipmentCount);
+
+            // A stack of two taken off: a banner previewed onto the emptied slot is one again.
+            Assert.True(slot.EquipToSlot(banner, new System.Collections.Generic.List<UI_EquipmentSlot> { slot }));
+            Assert.True(slot.RemoveFromSlot());
+            Share<MessageCenter>.shared.Register("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
+            Share<MessageCenter>.shared.SendMessage("WM_UI_EQUIPMENT_SLOT_PREVIEW", banner);
+            Share<MessageCenter>.shared.UnRegister("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
+            Assert.Equal(1, compared.EquipmentSlotSaveDatas.Single(s => s.EquipmentID == banner.EquipmentID).EquipmentCount);
+            Run("click @Equipment/Close");
         }
 
         [Fact]

@@ -509,8 +509,8 @@ namespace Mivador.UI
 			cache_savedata.EquipmentCount = 1;
 			foreach (var slot in TargetSlots)
 			{
-				// 是adding情况下且叠加数量大于一，需要把原始的数量+1
-				if (slot.Status == UI_EquipmentSlot.SlotStatus.Adding && slot.EquipmentCount > 1)
+				// 是adding情况下且槽位已有该装备，需要把原始的数量+1
+				if (slot.Status == UI_EquipmentSlot.SlotStatus.Adding && slot.HasEquipment)
 				{
 					cache_savedata.EquipmentCount = slot.EquipmentCount + 1;
 				}
