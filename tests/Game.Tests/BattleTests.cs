@@ -56,5 +56,35 @@ namespace Game.Tests
             Assert.False(TroopTeamMgr.InSameTeam(player[0].GroupID, enemy.GroupID));
             Assert.Contains("---------------Game Start---------------", GameFixture.Log.ToString());
         }
+
+        // Markers stacked on one grid cell (ground, a bridge over it, a tower over that): taking one away
+        // leaves the others, and the cell's height is the highest of those left.
+        [Fact]
+        public void TakingAwayAStackedGridMarkerKeepsTheMarkersAboveIt()
+        {
+            Load();
+            var cell = new Vector3(GameUtility.GridSize.x * 200, 0f, GameUtility.GridSize.z * 200);
+            MapGridInfoData Marker(float height)
+            {
+                var marker = new GameObject("GridInfo").AddComponent<MapGridInfoData>();
+                marker.transform.position = cell + Vector3.up * height;
+                return marker;
+            }
+            var ground = Marker(1f);
+            var bridge = Marker(3f);
+            var tower = Marker(5f);
+            EngineHost.RunFrames(1);
+            Assert.Equal(5f, MapGridMgr.shared.GridHeight(cell));
+
+            Object.Destroy(bridge.gameObject);
+            EngineHost.RunFrames(1);
+            Assert.Equal(5f, MapGridMgr.shared.GridHeight(cell));
+            Object.Destroy(ground.gameObject);
+            EngineHost.RunFrames(1);
+            Assert.Equal(5f, MapGridMgr.shared.GridHeight(cell));
+            Object.Destroy(tower.gameObject);
+            EngineHost.RunFrames(1);
+            Assert.Equal(0f, MapGridMgr.shared.GridHeight(cell));
+        }
     }
 }

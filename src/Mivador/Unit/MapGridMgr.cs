@@ -117,19 +117,26 @@ namespace Mivador.Unit
         {
             if (m_dictGrids.TryGetValue(grid, out var value))
             {
+                IMapGridInfo above = null;
                 while (value != null && value != info)
                 {
+                    above = value;
                     value = value.PreviousInfo;
                 }
                 if (value != null)
                 {
+                    // 如果info在栈结构中间或最下层，将上一层与previousinfo连接
+                    if (above != null)
+                    {
+                        above.PreviousInfo = value.PreviousInfo;
+                        return;
+                    }
                     // 如果info是栈结构最上层，删除info
                     if (value.PreviousInfo == null)
                     {
                         Clear(grid);
                         return;
                     }
-                    // 如果info在栈结构中间，将previousinfo连接
                     m_dictGrids[grid] = value.PreviousInfo;
                 }
             }
