@@ -130,6 +130,32 @@ namespace Game.Tests
             Assert.Equal(2 * 100 - 15, HP(a) + HP(b));
         }
 
+        // A knight whose troop is on the move (not told to attack, holding nowhere) takes an enemy that has come
+        // within half a metre of his troop's centre when it is nearer that centre than he is.
+        [Fact]
+        public void AKnightOnTheMoveTakesAnEnemyCloserToHisTroopsCentreThanHeIs()
+        {
+            GameFixture.Load(Scenes.FieldLevel);
+            GameFixture.Run("click Canvas/Deploy\nwait 1");
+            var knights = Troops.AllPlayerTroops.First(t => t.TroopUnitType == HeroKeys.HeroType.Knight);
+            var knight = knights.Units[1];
+            var battle = (TroopUnitBattle_Knight)knight.BattleMgr.CurrentBattle;
+            var enemy = Troops.AllTroops.Where(t => t.GroupID == Scenes.EnemyGroup && t.Units.Count > 1)
+                .OrderBy(t => (t.transform.position - knights.transform.position).sqrMagnitude).First().Units[1];
+
+            // He stands 0.6 from the centre; the enemy's edge is 0.45 from it (0.45 is more than 0.6 squared).
+            var centre = knights.transform.position;
+            knight.transform.position = centre + Vector3.right * 0.6f;
+            enemy.transform.position = centre - Vector3.right * (0.45f + enemy.Radius + knight.Radius);
+            knight.TroopCommandFinished = false;
+            Assert.False(battle.PositiveAttackMode);
+            Assert.True(knights.HoldRadius < 0);
+            knight.DetectMgr.DetectTargets(true);
+            typeof(TroopUnitBattleMelee).GetMethod("DetectTargetsV2", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(battle, new object[] { -1f });
+            Assert.Same(enemy, battle.TargetSeeking);
+        }
+
         [Fact]
         public void ATroopSentToTheCatapultMansItAndItThrowsStonesWhileItHasAny()
         {

@@ -237,9 +237,9 @@ namespace Mivador.Unit
                     {
                         float distanceToEnemy = (unit.transform.position - commanderPos).magnitude - unit.Radius - TroopUnitReference.Radius;
 
-                        // distanceToEnemy is a plain length, but distanceToCommanderSqr is a
-                        // squared length.
-                        if (distanceToEnemy < m_DetectDistanceWheninNegativeMode && distanceToEnemy < distanceToCommanderSqr)
+                        // distanceToEnemy is a plain length, so it is compared with the root of
+                        // distanceToCommanderSqr.
+                        if (distanceToEnemy < m_DetectDistanceWheninNegativeMode && distanceToEnemy < Mathf.Sqrt(distanceToCommanderSqr))
                         {
                             TargetSeeking = unit;
                             return;
