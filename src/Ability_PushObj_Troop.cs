@@ -7,6 +7,7 @@ using UnityEngine.AI;
 /// </summary>
 public class Ability_PushObj_Troop : Ability_Interactive_Troop_Base
 {
+    public override string interactiveObjType { get => "INTERACTIVEOBJ_FALLINGROCK"; set { } }
     public override void MainStart(InteractiveObj_Base iob)
     {
         StartInteractive<Ability_PushObj_WorkerThread>(iob);

@@ -88,6 +88,17 @@ namespace Game.Tests
             Assert.Null(troop.GetComponent<InteractiveAbilityTroopBaseV2>());
         }
 
+        // The older push ability on a falling rock: the troop it starts on puts a worker on each of its soldiers.
+        [Fact]
+        public void ATroopStartedOnAFallingRockWithThePushAbilityPutsAWorkerOnEachSoldier()
+        {
+            BattleTests.Deploy();
+            var troop = Shields;
+            var rock = new GameObject("FallingRock").AddComponent<InteractiveObj_FallingRock>();
+            troop.gameObject.AddComponent<Ability_PushObj_Troop>().MainStart(rock);
+            Assert.All(troop.Units, u => Assert.NotNull(u.GetComponent<Ability_PushObj_WorkerThread>()));
+        }
+
         [Fact]
         public void TwoSoldiersCannotMoveTheRock()
         {
