@@ -27,7 +27,7 @@ public class InteractiveObj_Base : Mivador.Unit.TroopUnit
     /// </summary>
     public virtual void RefrishTrigger()
     {
-        foreach (var item in workingTroop)
+        foreach (var item in workingTroop.ToArray())
         {
             item.RefreshData();
         }
@@ -69,14 +69,14 @@ public class InteractiveObj_Base : Mivador.Unit.TroopUnit
     /// </summary>
     public virtual void InteractiveObjTrigger()
     {
-        foreach (var item in workingTroop)
+        foreach (var item in workingTroop.ToArray())
         {
             item.Ability_Interactive_Troop_Trigger();
         }
     }
     public void StopInteractive()
     {
-        foreach (var item in workingTroop)
+        foreach (var item in workingTroop.ToArray())
         {
             item.StopTroopInteractive(this);
         }

@@ -99,6 +99,52 @@ namespace Game.Tests
             Assert.All(troop.Units, u => Assert.NotNull(u.GetComponent<Ability_PushObj_WorkerThread>()));
         }
 
+        // The older cut-tree ability on a tree with four spots beside the shield bearers: the troops
+        // cutting it stop, and their soldiers fight again, once its spots are gone, whether a soldier
+        // finds them gone when his chop is over or the tree tells its troops to look again.
+        [Fact]
+        public void TroopsCuttingATreeWithTheOlderAbilityStopWhenItsSpotsAreGone()
+        {
+            BattleTests.Deploy();
+            Mivador.Core.BattleUserMove.Move(Enemy, new Vector3(60, 0, 10));
+            var troops = new[] { Shields, Archers };
+            var units = troops.SelectMany(t => t.Units).ToList();
+            foreach (var lookAgain in new System.Action<InteractiveObj_CutableTree>[] { null, t => t.InteractiveObjTrigger(), t => t.RefrishTrigger() })
+            {
+                var root = new GameObject("OldTree");
+                root.transform.position = troops[0].transform.position + new Vector3(3, 0, 0);
+                var obstacle = Build.Object<InteractiveObj_CutableTree_Obstacle>("Trees", root.transform);
+                var spots = Build.Object("Spots", Build.Object("Tree0", obstacle.transform).transform);
+                foreach (var offset in new[] { Vector3.left, Vector3.right, Vector3.back, Vector3.forward })
+                    Build.Object("Spot", spots.transform).transform.localPosition = offset;
+                spots.AddComponent<InteractiveObj_Reachable>();
+                var tree = root.AddComponent<InteractiveObj_CutableTree>();
+                int log = GameFixture.Log.ToString().Length;
+                foreach (var troop in troops)
+                    troop.gameObject.AddComponent<Ability_InteractiveObj_CutableTree_Troop>().MainStart(tree);
+                Assert.All(units, u => Assert.NotNull(u.GetComponent<Ability_Interactive_WorkerThread_Base>()));
+
+                if (lookAgain == null)
+                {
+                    // The first chop to end takes the spots away.
+                    for (int i = 0; i < 100 && spots != null; i++)
+                        GameFixture.Run("wait 0.2");
+                    GameFixture.Run("wait 4");
+                }
+                else
+                {
+                    Object.Destroy(spots);
+                    GameFixture.Run("frames 1");
+                    lookAgain(tree);
+                    GameFixture.Run("frames 1");
+                }
+                Assert.Empty(tree.workingTroop);
+                Assert.All(units, u => Assert.Null(u.GetComponent<Ability_Interactive_WorkerThread_Base>()));
+                Assert.All(units, u => Assert.False(((TroopUnitBattleBase)u.BattleMgr.CurrentBattle).PauseBattle));
+                Assert.DoesNotContain("InvalidOperationException", GameFixture.Log.ToString().Substring(log));
+            }
+        }
+
         [Fact]
         public void TwoSoldiersCannotMoveTheRock()
         {
