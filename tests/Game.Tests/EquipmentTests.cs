@@ -92,21 +92,22 @@ namespace Game.Tests
             Build.Set(banner, "_MaxStackNumber", 3);
             Assert.True(slot.EquipToSlot(banner, new System.Collections.Generic.List<UI_EquipmentSlot> { slot }));
 
-            // The stats compared are those of the hero with the stack grown to two.
-            HeroSaveData compared = null;
-            System.Action<object, object> heard = (w, l) => compared = (HeroSaveData)w;
-            Share<MessageCenter>.shared.Register("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
-            Share<MessageCenter>.shared.SendMessage("WM_UI_EQUIPMENT_SLOT_PREVIEW", banner);
-            Share<MessageCenter>.shared.UnRegister("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
-            Assert.Equal(2, compared.EquipmentSlotSaveDatas.Single(s => s.EquipmentID == banner.EquipmentID).EquipmentCount);
+            // The banners the hero compared would hold, with one more previewed onto the slot.
+            int Previewed()
+            {
+                HeroSaveData compared = null;
+                System.Action<object, object> heard = (w, l) => compared = (HeroSaveData)w;
+                Share<MessageCenter>.shared.Register("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
+                Share<MessageCenter>.shared.SendMessage("WM_UI_EQUIPMENT_SLOT_PREVIEW", banner);
+                Share<MessageCenter>.shared.UnRegister("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
+                return compared.EquipmentSlotSaveDatas.Single(s => s.EquipmentID == banner.EquipmentID).EquipmentCount;
+            }
+            Assert.Equal(2, Previewed());
 
             // A stack of two taken off: a banner previewed onto the emptied slot is one again.
             Assert.True(slot.EquipToSlot(banner, new System.Collections.Generic.List<UI_EquipmentSlot> { slot }));
             Assert.True(slot.RemoveFromSlot());
-            Share<MessageCenter>.shared.Register("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
-            Share<MessageCenter>.shared.SendMessage("WM_UI_EQUIPMENT_SLOT_PREVIEW", banner);
-            Share<MessageCenter>.shared.UnRegister("WM_UI_EQUIPMENT_ATTRIBUTE_COMPARE", heard);
-            Assert.Equal(1, compared.EquipmentSlotSaveDatas.Single(s => s.EquipmentID == banner.EquipmentID).EquipmentCount);
+            Assert.Equal(1, Previewed());
             Run("click @Equipment/Close");
         }
 
