@@ -26,6 +26,7 @@ namespace Game.Tests
             EngineHost.RunFrame();
             NetworkTests.LeaveMultiplayer();
             PhotonNetwork.PrefabPool.ResourceCache.Clear();
+            TroopDispatchUI.DragEventReceiver = null;
         }
 
         static Army Army => TroopMgr.shared.Army;
@@ -128,6 +129,25 @@ namespace Game.Tests
             Assert.Equal((Army.Id, 10), (troop.GroupID, troop.Units.Count));
             Assert.True(Vector3.Distance(troop.transform.position, flagMan.CaptainUnit.transform.position) < Army.PlaceRadius);
             Assert.True(troop.GetComponent<PhotonView>().ViewID > 0);
+        }
+
+        // Under a placement loader the first card picked up once the map is loaded lays the placement grid over the
+        // map's floor, a quad a cell, and the grid takes the drag from the aim.
+        [Fact]
+        public void TheFirstCardPickedUpLaysThePlacementGridOverTheMapsFloor()
+        {
+            Start();
+            FlagMan();
+            var aim = new GameObject("Aim");
+            aim.SetActive(false);
+            aim.AddComponent<AimDragHandler>();
+            var loader = Cards.gameObject.AddComponent<MapLoader_TroopPlacement>();
+            typeof(MapLoader_TroopPlacement).GetField("aimPrefab", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(loader, aim);
+            Drop(Cards.GetChild(0).gameObject, 960, 540);
+            var grid = Object.FindObjectOfType<TroopPlacementView>();
+            Assert.Same(grid, TroopDispatchUI.DragEventReceiver);
+            var floor = TestTiledMapEdit.current.CurrentMapData.FloorSize;
+            Assert.Equal((floor, floor.x * floor.z * 4), (grid.MapSize, grid.GetComponent<MeshFilter>().sharedMesh.vertexCount));
         }
 
         [Fact]

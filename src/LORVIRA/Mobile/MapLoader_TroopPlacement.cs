@@ -34,6 +34,7 @@ namespace LORVIRA.Mobile
                     aimAnimator.enabled = false;
                 }
                 TroopDispatchUI.DragEventReceiver = aim.GetComponent<IDragEventReceiver>();
+                CreatePlacementUI(TestTiledMapEdit.current.CurrentMapData.FloorSize);
             }
             catch (Exception e)
             {
