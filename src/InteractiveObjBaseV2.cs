@@ -76,9 +76,9 @@ public class InteractiveObjBaseV2 : TroopUnit
         {
             // Recorded only the first time, so repeated marking never stores the brightened color
             // as the original.
-            if (!colorDic.ContainsKey(item))
+            if (item != null && item.sharedMaterial != null && !colorDic.ContainsKey(item))
             {
-                colorDic.Add(item, _propBlock.GetColor("_Color"));
+                colorDic.Add(item, item.sharedMaterial.GetColor("_Color"));
             }
 
         }

@@ -57,6 +57,27 @@ namespace Game.Tests
             Assert.All(troop.Units, u => Assert.False(((TroopUnitBattleBase)u.BattleMgr.CurrentBattle).PauseBattle));
         }
 
+        // The mouse over a grove, with a troop picked that can cut it, brightens its renderers;
+        // once the mouse leaves, each gets its own colour back.
+        [Fact]
+        public void AMarkedGroveGetsItsRenderersOwnColourBackWhenTheMouseLeavesIt()
+        {
+            BattleTests.Deploy();
+            var tree = GameObject.Find("Woods").transform.Find("Trees/Tree0");
+            var look = tree.GetComponentInChildren<MeshRenderer>();
+            var colour = new Color(0.3f, 0.5f, 0.2f, 1);
+            look.sharedMaterial = new Material(Shader.Find("Standard")) { color = colour };
+            var block = new MaterialPropertyBlock();
+
+            Select(Shields);
+            Mouse(tree.position + Vector3.up * 2);
+            look.GetPropertyBlock(block);
+            Assert.Equal(new Color(1.2f, 1.2f, 1.2f, 1), block.GetColor("_Color"));
+            GameFixture.Run("mouse 960 540");
+            look.GetPropertyBlock(block);
+            Assert.Equal(colour, block.GetColor("_Color"));
+        }
+
         [Fact]
         public void ThreeSoldiersPushTheRockOffTheLedgeAndItCrushesWhoeverIsBelow()
         {
