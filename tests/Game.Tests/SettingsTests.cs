@@ -75,6 +75,24 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheExitPromptOverAChangedSettingClosesOnItsButtonsAndCanAskAgain()
+        {
+            OpenSettings();
+            GameFixture.Run("click Canvas/Settings/VSync/Right");
+            var panel = Player.Find("Canvas/Settings").GetComponent<LORVIRA.UI.UI_Settings>();
+            var box = typeof(UI_ResolustionSwitch).GetField("messageBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Player.Find("Canvas/Settings/Resolution").GetComponent<UI_ResolustionSwitch>());
+            typeof(LORVIRA.UI.UI_Settings).GetField("prefab", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(panel, box);
+            panel.CheckBeforeExit();
+            GameFixture.Run("wait 1.5\nclick MessageBox(Clone)/OK\nwait 1.5");
+            Assert.Throws<System.ArgumentException>(() => Player.Find("MessageBox(Clone)"));
+            // The closed prompt's countdown has ended, so leaving again asks again.
+            panel.CheckBeforeExit();
+            GameFixture.Run("click MessageBox(Clone)/Cancel\nframes 2");
+            Assert.Throws<System.ArgumentException>(() => Player.Find("MessageBox(Clone)"));
+            Forget();
+        }
+
+        [Fact]
         public void AnUnreadableSavedSettingsEntryIsDroppedAndTheDefaultsApply()
         {
             GameSaveMgr.shared.Storage.Save("GameSettings", new byte[] { 0x0a, 0xff, 0xff });

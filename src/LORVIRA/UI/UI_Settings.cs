@@ -36,6 +36,7 @@ namespace LORVIRA.UI
                 if (options.Any(m => m.Changed)) {
                     var ui = Instantiate(prefab);
                     ui.Show(string.Empty);
+                    ui.Register(null, null);
                     countdown = StartCoroutine(CoCountDown(ui));
                 }
             }
@@ -44,8 +45,8 @@ namespace LORVIRA.UI
         private IEnumerator CoCountDown(UI_MessageBox box)
         {
             var t = delay;
-            // Runs delay times, one second apart.
-            while (t-- > 0) {
+            // Runs delay times, one second apart, or until a button closes the box.
+            while (box && t-- > 0) {
                 box.Show("");
                 yield return new WaitForSeconds(1);
             }
