@@ -35,7 +35,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void APartPickerWhoseKindHasNoPartsWakesKeepingItsLabelAndFollowsItsRandomToggle()
+        public void APartPickerWhoseKindHasNoPartsWakesAndStepsKeepingItsLabelAndFollowsItsRandomToggle()
         {
             var mgr = new UnityEngine.GameObject("Generator").AddComponent<PortraitRandomMgr>();
             var beards = new UnityEngine.GameObject("Order_Beard").AddComponent<PortraitRandom>();
@@ -52,6 +52,8 @@ namespace Game.Tests
             tester.Randomrized.isOn = true;
 
             picker.SetActive(true);
+            tester.OnRandomizedNext();
+            tester.OnRandomizedPre();
             Assert.Equal("---", tester.txt.text);
             Assert.True(mgr.Randomized);
             foreach (var o in new UnityEngine.Component[] { mgr, beards, tester, tester.txt, tester.Randomrized })

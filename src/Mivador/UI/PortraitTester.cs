@@ -18,8 +18,7 @@ namespace Mivador.UI
         public GameObject Invalid;
 
         /// <summary>
-        /// _Index stays within 0.._Count-1; with _Count of 0, the previous/next modulo divides by
-        /// zero.
+        /// _Index stays within 0.._Count-1; with _Count of 0, previous/next leave it as it is.
         /// </summary>
         protected int _Index, _Count;
         List<GameObject> _list = new List<GameObject>();
@@ -87,6 +86,7 @@ namespace Mivador.UI
 
         public void OnRandomizedPre()
         {
+            if (_Count == 0) return;
             // Adding _Count before subtracting keeps the operand non-negative, e.g. index 0 of 5
             // gives (0+5-1)%5 = 4.
             _Index = (_Index + _Count - 1) % (_Count);
@@ -95,6 +95,7 @@ namespace Mivador.UI
         }
         public void OnRandomizedNext()
         {
+            if (_Count == 0) return;
             _Index = (_Index + _Count + 1) % (_Count);
             Generate();
             UpdateText();
