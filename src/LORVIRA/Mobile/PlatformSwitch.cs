@@ -12,7 +12,7 @@ namespace LORVIRA.Mobile
             Mobile,
         }
         /// <summary>
-        /// Only Mobile triggers removal; Standalone and any other value keep the object.
+        /// Only Mobile triggers removal, off a mobile platform; Standalone and any other value keep the object.
         /// </summary>
         private void Start()
         {
@@ -21,7 +21,8 @@ namespace LORVIRA.Mobile
                 case Platform.Standalone:
                     break;
                 case Platform.Mobile:
-                    Destroy(gameObject);
+                    if (!Application.isMobilePlatform)
+                        Destroy(gameObject);
                     break;
                 default:
                     break;
