@@ -217,6 +217,12 @@ namespace Game.Tests
             GameFixture.Run("click Canvas/Editor/Troops/AISets/AddSet\nwait 0.2");
             troop = Assert.Single(editor.CurrentMapData.ListTroopSpawn);
             Assert.Equal(new[] { "PathFollow", "PathFollow" }, troop.AIData.ListAISets.Select(s => s.ListAllAI[0].UnitID));
+
+            // The second set picked again (off, then on) with its block unset, as a map may hold it: the route
+            // row of the set shown before goes.
+            Player.Find("Canvas/Editor/Troops/AISets").GetComponent<Mivador.UI.UI_MapEditAIManagementController>().Data.ListAISets[1].ListAllAI[0].UnitID = "";
+            GameFixture.Run("click Canvas/Editor/Troops/AISets/NaviSets/Sets/Content/Set(Clone)[1]/Select\nclick Canvas/Editor/Troops/AISets/NaviSets/Sets/Content/Set(Clone)[1]/Select\nframes 1");
+            Assert.Equal(0, Player.Find("Canvas/Editor/Troops/AISets/NaviSet/Values").transform.childCount);
         }
 
         [Fact]

@@ -117,13 +117,13 @@ namespace Mivador.UI
         /// </summary>
         public void InitConfigPanel(MapEditAIUnit unit)
         {
-            if (unit == null) { return; }
-
             foreach (var editItem in ListParamItems)
             {
                 Destroy(editItem.gameObject);
             }
             ListParamItems.Clear();
+
+            if (unit == null) { return; }
 
             var parentTarget = transform;
             if (ParamItemContainer != null)
