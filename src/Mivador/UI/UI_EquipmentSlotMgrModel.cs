@@ -477,14 +477,14 @@ namespace Mivador.UI
 			foreach (var slot in Slots)
 			{
 				// Rebuilds the loadout as it would look after the change: cells about to be
-				// replaced or filled, placeholder-only cells and the selected slot are left out,
+				// replaced or filled, placeholder-only cells and the cells the item lands on are left out,
 				// so each item is written once, by its owner, and the previewed item is added
 				// separately below.
 				if (!slot.HasEquipment || slot.IsPlaceHolderOnly ||
 					slot.Status == UI_EquipmentSlot.SlotStatus.Conflict ||
 					slot.Status == UI_EquipmentSlot.SlotStatus.Replace ||
 					slot.Status == UI_EquipmentSlot.SlotStatus.Adding ||
-					slot == SelectedSlot)
+					TargetSlots.Contains(slot))
 				{
 					continue;
 				}
