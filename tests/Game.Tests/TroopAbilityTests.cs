@@ -47,7 +47,7 @@ namespace Game.Tests
             GameFixture.Run("wait 3");
 
             // Its aimed fire (E) shows the level's build grid while a point is picked; a click there
-            // and, with its auto fire on (G), it throws at that point; G again holds its fire.
+            // and it throws at that point, with its auto fire (G) on as with it off.
             var stones = battle.Artillery.Ammos.First();
             int count = stones.Count;
             var target = catapult.CaptainUnit.transform.position + new Vector3(0, 0, 9);
@@ -86,6 +86,29 @@ namespace Game.Tests
             GameFixture.Run("key Escape\nwait 1");
             Assert.False(GameFixture.Shown("ArtilleryCommand(Clone)"));
             Assert.Equal(PlatformSpecificController.CameraControllerState.Strategy, PlatformSpecificController.current.CurrentCameraControllerState);
+        }
+
+        [Fact]
+        public void TheCatapultsAimedFireThrowsAtThePointWithItsAutoFireOff()
+        {
+            BattleTests.Deploy();
+            var catapult = Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
+            var battle = (TroopUnitBattle_Catapult)catapult.CaptainUnit.BattleMgr.CurrentBattle;
+            Select(Shields);
+            Mouse(catapult.CaptainUnit.transform.position, 1);
+            for (int i = 0; i < 16 && !catapult.HasOperators; i++) GameFixture.Run("wait 0.5");
+            var stones = battle.Artillery.Ammos.First();
+            int count = stones.Count;
+
+            var target = catapult.CaptainUnit.transform.position + new Vector3(0, 0, 9);
+            Select(catapult);
+            Key(Ability<TroopAbilityForceAttack>(catapult));
+            Mouse(target);
+            GameFixture.Run("frames 2");
+            Mouse(target, 0);
+            for (int i = 0; i < 16 && stones.Count == count; i++) GameFixture.Run("wait 0.5");
+            Assert.False(battle.IsAutoFire);
+            Assert.True(stones.Count < count);
         }
 
         [Fact]

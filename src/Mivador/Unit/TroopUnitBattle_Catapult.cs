@@ -625,7 +625,7 @@ namespace Mivador.Unit
 					// Waits out the cooldown, bounded by AttackInterval.
 					yield return new WaitForTimeOut(AttackInterval, () => cool_down_timer > 0f);
 					// With OnlyFireWhenHasAmmo set, an empty catapult only keeps tracking.
-					if ((!OnlyFireWhenHasAmmo || HasAmmo()) && IsAutoFire)
+					if ((!OnlyFireWhenHasAmmo || HasAmmo()) && (IsAutoFire || ForceAttack))
 					{
 						// The agent is halted for the duration of the attack and released
 						// afterward.
