@@ -397,6 +397,23 @@ namespace Game.Tests
             Assert.Contains("Game End, Game result: 1 ", GameFixture.Log.ToString().Substring(log));
         }
 
+        [Fact]
+        public void ATroopOfOneEnteringTheKeepsHallEntersItWhole()
+        {
+            DeploySiege();
+            var troop = Shields;
+            foreach (var u in troop.Units.Skip(1).ToList()) u.TakeDamage(u.Health.MaxHP + 1);
+            GameFixture.Run("wait 1");
+            Assert.Single(troop.Units);
+            Troop whole = null;
+            System.Action<object, object> heard = (w, l) => whole = w as Troop;
+            Share<MessageCenter>.shared.Register("WM.AreaTrigger.WholeTroop.Enter", heard);
+            troop.ExecuteCommandToPostion(Scenes.KeepHallPosition, TroopCommandEnum.MOVE);
+            for (int i = 0; i < 40 && whole == null; i++) GameFixture.Run("wait 0.5");
+            Share<MessageCenter>.shared.UnRegister("WM.AreaTrigger.WholeTroop.Enter", heard);
+            Assert.Same(troop, whole);
+        }
+
         // The siege opened after the first two levels were won: the keep's fall shows the victory,
         // records the level, and with the first campaign done the menu opens the second.
         [Fact]

@@ -105,13 +105,14 @@ namespace Mivador.Unit
                 else
                 {
                     ListTroopEntered[troop].Add(componentInParent);
-                    // A whole-squad entry fires each time a unit joins once the set reaches the
-                    // squad's unit count, so it can repeat.
-                    if (ListTroopEntered[troop].Count >= troop.Units.Count)
-                    {
-                        Share<MessageCenter>.shared.SendMessage("WM.AreaTrigger.WholeTroop.Enter", troop, triggerInfo);
-                        ActionOnTriggerWholeTroopEnter?.Invoke(troop.GroupID);
-                    }
+                }
+
+                // A whole-squad entry fires each time a unit joins once the set reaches the
+                // squad's unit count, so it can repeat.
+                if (ListTroopEntered[troop].Count >= troop.Units.Count)
+                {
+                    Share<MessageCenter>.shared.SendMessage("WM.AreaTrigger.WholeTroop.Enter", troop, triggerInfo);
+                    ActionOnTriggerWholeTroopEnter?.Invoke(troop.GroupID);
                 }
             }
 
