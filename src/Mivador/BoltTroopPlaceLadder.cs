@@ -108,7 +108,7 @@ namespace Mivador
                         success = null == unit.CarryingItem;
                         break;
                     }
-                    else if (unit.Agent.remainingDistance < GameUtility.GridSize.x * 3)
+                    else if (unit.Agent.remainingDistance < GameUtility.GridSize.x * 3 || unit.Agent.velocity.sqrMagnitude < 0.01f)
                     {
                         timer += Time.deltaTime;
                     }

@@ -158,6 +158,37 @@ namespace Game.Tests
             Assert.False(ladder.GetComponentInChildren<NavMeshLink>(true).gameObject.activeSelf);
         }
 
+        [Fact]
+        public void AScriptWaitingForALadderGoesOnAsFailedWhenItsCarrierIsHeldFarFromTheWall()
+        {
+            DeploySiege();
+            var troop = Shields;
+            BuildAt(troop, Ability<AbilityLadderConstructV2>(troop), new Vector3(5, 0, -7.5f));
+            GameFixture.Run("wait 6");
+            Send(troop, new Vector3(5, 0, -17.5f));
+            GameFixture.Run("wait 5");
+            var graph = GameObject.Find(Scenes.LevelScript).GetComponent<ScriptMachine>();
+            var place = graph.AddUnit(new BoltTroopPlaceLadder());
+            Scenes.Inline(place.Troop, troop);
+            Scenes.Inline(place.DestinationWallBuilding, All<TroopUnitBuildingWall>().Single().gameObject);
+            Scenes.Inline(place.IsWait, true);
+            var failed = graph.AddUnit(new BoltMessageSender());
+            Scenes.Inline(failed.MsgID, "WM.TEST.LADDERFAILED");
+            place.ExitIfFailed.ConnectToValid(failed.Enter);
+            bool heard = false;
+            System.Action<object, object> hear = (w, l) => heard = true;
+            Share<MessageCenter>.shared.Register("WM.TEST.LADDERFAILED", hear);
+
+            // Sent at the wall with its carrier held far from it, the script gives up on it.
+            Flow.New(graph.reference).StartCoroutine(place.Enter);
+            GameFixture.Run("wait 0.5");
+            troop.CaptainUnit.AgentIsStopped = true;
+            GameFixture.Run("wait 15");
+            Share<MessageCenter>.shared.UnRegister("WM.TEST.LADDERFAILED", hear);
+            Assert.True(GameUtility.HorizonOffset(troop.CaptainUnit.transform.position, Scenes.WallPosition).magnitude > 3 * GameUtility.GridSize.x);
+            Assert.True(heard);
+        }
+
         // The archers build a siege tower before the wall's ladder point; they board it as soon as
         // it stands.
         static TroopUnitSiegeTowerForAbility BuildTower()
