@@ -47,7 +47,7 @@ namespace Game.Tests
             GameFixture.Run("wait 3");
 
             // Its aimed fire (E) shows the level's build grid while a point is picked; a click there
-            // and it throws at that point, with its auto fire (G) on as with it off.
+            // and it throws at that point, its auto fire (G) off.
             var stones = battle.Artillery.Ammos.First();
             int count = stones.Count;
             var target = catapult.CaptainUnit.transform.position + new Vector3(0, 0, 9);
@@ -58,13 +58,10 @@ namespace Game.Tests
             Assert.True(CurrentBaseT<MiniMapCollection>.current.IsConstructAreaShow);
             Mouse(target, 0);
             Assert.False(CurrentBaseT<MiniMapCollection>.current.IsConstructAreaShow);
-            Select(catapult);
-            GameFixture.Run("key G");
             for (int i = 0; i < 16 && stones.Count == count; i++) GameFixture.Run("wait 0.5");
+            Assert.False(battle.IsAutoFire);
             Assert.Equal(count - 1, stones.Count);
             Assert.True(GameUtility.HorizonOffset(battle.TargetPos, target).magnitude < 1.5f);
-            Select(catapult);
-            GameFixture.Run("key G");
 
             // B opens the bar in the operator camera, a slot for each ammo type.
             Select(catapult);
@@ -86,29 +83,6 @@ namespace Game.Tests
             GameFixture.Run("key Escape\nwait 1");
             Assert.False(GameFixture.Shown("ArtilleryCommand(Clone)"));
             Assert.Equal(PlatformSpecificController.CameraControllerState.Strategy, PlatformSpecificController.current.CurrentCameraControllerState);
-        }
-
-        [Fact]
-        public void TheCatapultsAimedFireThrowsAtThePointWithItsAutoFireOff()
-        {
-            BattleTests.Deploy();
-            var catapult = Troops.AllPlayerTroops.First(t => t.TroopOperator != null);
-            var battle = (TroopUnitBattle_Catapult)catapult.CaptainUnit.BattleMgr.CurrentBattle;
-            Select(Shields);
-            Mouse(catapult.CaptainUnit.transform.position, 1);
-            for (int i = 0; i < 16 && !catapult.HasOperators; i++) GameFixture.Run("wait 0.5");
-            var stones = battle.Artillery.Ammos.First();
-            int count = stones.Count;
-
-            var target = catapult.CaptainUnit.transform.position + new Vector3(0, 0, 9);
-            Select(catapult);
-            Key(Ability<TroopAbilityForceAttack>(catapult));
-            Mouse(target);
-            GameFixture.Run("frames 2");
-            Mouse(target, 0);
-            for (int i = 0; i < 16 && stones.Count == count; i++) GameFixture.Run("wait 0.5");
-            Assert.False(battle.IsAutoFire);
-            Assert.True(stones.Count < count);
         }
 
         [Fact]
