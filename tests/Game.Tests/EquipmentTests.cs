@@ -45,6 +45,11 @@ namespace Game.Tests
             Assert.All(saved.PlaceHolderDatas, p => Assert.Equal(EquipmentBase.EquipmentSlotType.Hand, p.HolderSlotType));
             Assert.Equal(atk + 12, hero.UnitAtk.Value);
             Assert.Equal("98/99", Item("Spear").ItemCount.text);
+
+            // The hand slot stays selected; a helmet picked under the helmet filter leaves the spear on.
+            Run($"click @{Combat}Inventory/Filters/Helmet\nclick @{Combat}Inventory/Filters/Helmet");
+            Pick("Helmet");
+            Assert.Equal(("0", (atk + 12).ToString()), (Text(Combat + "Attributes/Atk/Texts/Compare"), Text(Combat + "Attributes/Atk/Texts/After")));
             Run("click @Equipment/Close");
         }
 
@@ -108,24 +113,6 @@ namespace Game.Tests
             Assert.True(slot.EquipToSlot(banner, new System.Collections.Generic.List<UI_EquipmentSlot> { slot }));
             Assert.True(slot.RemoveFromSlot());
             Assert.Equal(1, Previewed());
-            Run("click @Equipment/Close");
-        }
-
-        [Fact]
-        public void AHelmetPreviewedWhileTheSpearsSlotIsSelectedKeepsTheSpearsAttack()
-        {
-            NewGame();
-            var hero = Hire(0);
-            Select(0);
-            int atk = hero.UnitAtk.Value;
-            Run("click @Menu/Equipment\nclick @Equipment/Overall/Slots/Hand0/Toggle");
-            Pick("Spear");
-            Run("click @Equipment/Combat/Slots/Hand0/TakeOnOff/TakeOn");
-
-            // The hand slot stays selected; a helmet picked under the helmet filter leaves the spear on.
-            Run($"click @{Combat}Inventory/Filters/Helmet\nclick @{Combat}Inventory/Filters/Helmet");
-            Pick("Helmet");
-            Assert.Equal(("0", (atk + 12).ToString()), (Text(Combat + "Attributes/Atk/Texts/Compare"), Text(Combat + "Attributes/Atk/Texts/After")));
             Run("click @Equipment/Close");
         }
 
